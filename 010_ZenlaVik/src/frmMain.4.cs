@@ -1,0 +1,6 @@
+namespace ZenlaVik
+{
+    partial class frmMain
+    {
+    }
+}

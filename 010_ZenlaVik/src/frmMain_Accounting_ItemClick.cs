@@ -1,0 +1,28 @@
+using System;
+
+namespace ZenlaVik
+{
+    public partial class frmMain
+    {
+        private void mnuAccounting_Payments_Click(object sender, EventArgs e)
+        {
+            // Each accounting item opens its form by name with the menu caption as title.
+            FormDisplay("frmVouchers", mnuAccounting_Payments.Caption);
+        }
+
+        private void mnuAccounting_Accounts_Click(object sender, EventArgs e)
+        {
+            FormDisplay("frmAccounts", mnuAccounting_Accounts.Caption);
+        }
+
+        private void mnuAccounting_PrintJournal_Click(object sender, EventArgs e)
+        {
+            FormDisplay("frmPrintJournal", mnuAccounting_PrintJournal.Caption);
+        }
+
+        private void mnuAccounting_Dunning_Click(object sender, EventArgs e)
+        {
+            FormDisplay("frmDunnings", mnuAccounting_Dunning.Caption);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NORNENIX.Interfaces
+{
+    public interface IPluginHost
+    {
+        bool RegisterPlugin(IPlugin plugin);
+    }
+}

@@ -1,0 +1,114 @@
+namespace ZallaFen
+{
+    /// <summary>
+    /// Holds type codes shared with another library.
+    /// </summary>
+    public class DataTypes
+    {
+        #region Global definitions
+
+        #region enum enuSDTypeCodes
+
+        //The type codes must be identical with that of ObjecList.Content
+        public enum enuSDTypeCodes : uint
+        {
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcObject
+            /// </summary>
+            TypeObject = 1,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcBoolean
+            /// </summary>
+            TypeBoolean = 3,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcInt16
+            /// </summary>
+            TypeInt16 = 7,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcInt32
+            /// </summary>
+            TypeInt32 = 9,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcInt64
+            /// </summary>
+            TypeInt64 = 11,
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcUInt64
+            /// </summary>
+            TypeUInt64 = 12,
+
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcSingle
+            /// </summary>
+            TypeSingle = 13,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDouble
+            /// </summary>
+            TypeDouble = 14,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDecimal
+            /// </summary>
+            TypeDecimal = 15,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDateTime
+            /// </summary>
+            TypeDateTime = 16,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcString
+            /// </summary>
+            TypeString = 18,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDateOrNull;
+            /// </summary>
+            TypeDateOrNull = 25,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcTime
+            /// </summary>
+            TypeTime = 26,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDate
+            /// </summary>
+            TypeDate = 27,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcDateTimeOrNull
+            /// </summary>
+            TypeDateTimeOrNull = 29,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcUcaseString
+            /// </summary>
+            TypeUcaseString = 24,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcMemo
+            /// </summary>
+            TypeMemo = 28,
+
+            /// <summary>
+            /// ZenlaVikLib3.sdObjectList.enuTypeCodes.twcEncryptedString
+            /// </summary>
+            TypeEncryptedString = 36
+        }
+        #endregion
+
+        #endregion
+
+
+
+
+
+    }
+}

@@ -1,0 +1,448 @@
+using System;
+using System.Windows.Forms;
+using System.Resources;
+using System.Reflection;
+using System.Data;
+using System.IO;
+using System.Text;
+using RoutinesWin32;
+using SDMessageBoxUC;
+
+namespace ZallaFen
+{
+    public class ExHandler
+    {
+        #region Exception Types
+        public const string cSqlCeException = "SqlCeException";
+        public const string cSqlException = "SqlException";
+        #endregion
+
+        #region Enums
+
+        /// <summary>
+        /// The numeric range selects the resource prefix in ExMessagePs: below 1000 is E, 1000-1999
+        /// is Q, 2000 and up is I. 1100 therefore reads "Q100". New values must stay in the
+        /// matching band.
+        /// </summary>
+        public enum enuMsgNoPs : uint
+        {
+            // Fehler
+            ErrRequired = 1,                           // Pflichtfeld '$1' nicht belegt
+            ErrItemNotFound = 5,                       // Datensatz '$1' wurde nicht gefunden
+            ErrItemAlreadyExists = 6,                  // Datensatz '$1' exitiert bereits
+            ErrNoItemSelected = 7,                     // Es ist kein Datensatz ausgewählt
+            ErrNoFieldsAssigned = 8,                   // Es muß mindestens ein Feld belegt sein (zB insert / update)
+            ErrInvalidValue = 9,                       // Eingabe für das Feld '$1' ist ungültig
+            ErrValueNotNumeric = 10,                   // Das Feld '$1' ist nicht numerisch
+            ErrValueTooLong = 11,                      // Die Eingabe für das Feld '$1' ist mehr als $2 Zeichen lang
+            ErrValueNotInRange = 12,                   // Eingabe für das Feld '$1' ist nicht im zulässigen Bereich
+            ErrInvalidDate =13,                        // akt321 : nicht zulässiges Datum
+            ErrOnlyDateOrEmptyAllowed = 14,              // akt321 : Nur Datum oder 
+            ErrInvalidTime = 15,
+            ErrCirculationLoop = 20,                   // Eine Struktur ist als abhängig von sich selbst in einer oder mehrere 
+                                                       // seiner Hierarchien definiert
+            ErrCalcualtion = 21,
+            ErrStructure = 22,
+            ErrStructureArticleHasSubItems = 23,
+            ErrCantDeleteLine = 24,
+            ErrRecordDoesNotExist = 101,               // Datensatz nicht gefunden
+            ErrRecordAlreadyExists = 102,              // Datensatz ist schon angelegt
+            ErrNoRecordFound = 103,                    // Datensatz nicht gefunden
+            ErrEOF = 104,                              // Ende Datei
+            ErrChangingValueOfPrimaryKey = 105,        // Ändern der Werte der Primärschlüsselfelder nicht erlaubt
+            ErrFirstDeleteRelations = 106,             // Drittabhängigkeiten sind noch vorhanden und müssen zunächst gelöscht 
+                                                       // oder bearbeitet werden
+            ErrRecordObstructed = 108,                 // Der Datensatz '$1' ist mit einer Sperre belegt
+            ErrRecordCanNotBeDeleted = 109,            // Datensatz '$1' kann nicht gelöscht werden
+            ErrCantUpdateRecord = 110,                 // Der Datensatz befindet sich im Bearbeitungsmodus durch einen anderen Anwender
+            ErrFirstPrintRecord = 120,
+            ErrFileNotFound = 200,                     // Datei nicht gefunden
+            ErrWorngFileformat = 201,                  // Datei hat das falsche Format
+            ErrDateiExistiertBereits = 203,            // Datei exitiert bereits, überschreiben ist nicht erlaubt
+            ErrFileCorrupted = 204,                    // Datei ist beschädigt
+            ErrCanceledByUser = 300,                   // Der Vorgang wurde vom Benutzer abgebrochen
+            ErrTimeout = 301,                          // Die Bearbeitungszeit war zu lang
+            /// <summary>
+            /// 888 maps to "E888". ExMessagePs then uses param 1 as the message text instead of a
+            /// resource lookup.
+            /// </summary>
+            ErrIndividual = 888,                       // nur interner Gebrauch : $1 beinhaltet text
+            ErrForbidden = 990,                        // Sie dürfen diese Funktion nicht ausführen
+            ErrLogin = 991,                            // Zugriff verweigert
+            ErrFurtherLicencesNeeded = 992,            // weitere Benutzerlizenzen erforderlich
+            ErrDemoTimeExpired = 993,                  // Registrierungszeit ist abgelaufen
+
+            // Fragen
+            QstSaveChanges = 1001,                     // Wollen Sie die Änderungen speichern ?
+            QstCancelProcess = 1002,                   // Wollen Sie den Vorgang wirklich abbrechen ?
+            QstStartProcess = 1003,                    // Wollen Sie den gewünschten Vorgang starten ?
+            QstFirstSaveChanges = 1004,                //Bevor Sie mit der Arbeit fortfahren, wollen Sie Ihre Änderungen zunächst speichern?
+            QstDeleteLine = 1020,                      // Wollen Sie die aktuelle Zeile löschen ?
+            QstDeleteAllLines = 1021,                  // Wollen Sie alle Zeilen löschen ?
+            QstAddToBasket = 1050,                     // Wollen Sie den aktuell geöffneten Datensatz zu einem vorhanden Warenkorb hinzufügen ?
+            QstDeleteBasket = 1052,                    // Soll der angezeigte temporär für die Verknüpfung angelegte Warenkorb gelöscht werden ?
+            QstSaveBasket = 1054,                      // Soll der angezeigte temporär für die Verknüpfung angelegte Warenkorb gespeichert werden ?
+            QstDeleteRecord = 1100,                    // Soll der Datensatz '$1' wirklich gelöscht werden ?
+            QstDeleteRecords = 1101,                   // Sollen die ausgewählten Datensätze wirklich gelöscht werden
+            QstCopyRecord = 1102,                      // Wollen Sie den aktuellen Datensatz wirklich kopieren
+            QstDeleteRecordInclRelations = 1103,       // Wollen Sie den Datensatz zusammen mit seinen (Teile-)Stücklisten löschen?
+            QstDeleteRelation = 1104,                      // Wollen Sie den Datensatz '$1' wirklich löschen ?
+            QstReconnectDatabase = 1110,
+            QstDeleteFile = 1200,                      // Soll die Datei '$1' wirklich gelöscht werden ?
+            QstRenameFile = 1201,                      // Soll die Datei '$1' umbenannt werden ?
+            QstOverwriteFile = 1202,                   // Wollen Sie die vorhandene Datei, '$1' überschreiben ?
+            QstPrintoutOk = 1300,                      // War der Druck in Ordnung ?
+            QstExitProgram = 1350,                     // Wollen Sie das Programm beenden?
+
+            // Infos
+            InfoRestartProgram = 2001,                 // Programm neu starten
+            InfoUnlockKeyNecessary = 2002,             // auk004 : Datensatz entsperren
+            InfoSuccess = 2010,                        // Vorgang erfolgreich ausgeführt
+            InfoTooMuchResults = 2011,                 // $1 Suchergebnisse -> zuviele Ergebnisse
+            InfoNoNewMessages = 2020,
+            InfoFirstOpenDatabase = 2100,              // Zuerst muß eine Datenbank geöffnet werden
+            InfoFileCreated = 2200                     // Die Datei $1 wurde angelegt
+        }
+        public enum enuMessageLevel
+        {
+            BaseLevel,
+            MediumLevel,
+            FullLevel
+        }
+        /// <summary>
+        /// Any value other than these cases makes the static HandleException discard the exception,
+        /// and ExIgnore does the same.
+        /// </summary>
+        public enum enuExHandling : int
+        {
+            ExIgnore = 0,
+            ExThrow = 2,
+            ExShow = 4,
+            ExInternal = 1024
+        }
+
+        #endregion
+
+        #region lokale Variablen
+        private enuMessageLevel meLevel;
+        private System.Resources.ResourceManager mResourceManager = null;
+        private String msDialogTitle = "";
+        private String msBaseName = "";
+        private String msFileName = "";
+        private IntPtr mOwnerHandle = IntPtr.Zero;
+        #endregion
+
+        #region Konstruktoren
+        public ExHandler()
+        {
+        }
+        public ExHandler(IntPtr owner)
+        {
+            this.mOwnerHandle = owner;
+        }
+        public ExHandler(String sDialogTitle)
+        {
+            this.msDialogTitle = sDialogTitle;
+        }
+        #endregion
+
+        #region Public Interfaces
+        public String DialogTitle
+        {
+            get { return msDialogTitle; }
+            set { msDialogTitle = value; }
+        }
+
+        public String FileName
+        {
+            get { return msFileName; }
+            set { msFileName = value; }
+        }
+
+        public IntPtr Owner
+        {
+            get { return mOwnerHandle; }
+            set { mOwnerHandle = value; }
+        }
+
+        public enuMessageLevel ErrorMessagesLevel
+        {
+            get { return meLevel; }
+            set { meLevel = value; }
+        }
+
+        /// <summary>
+        /// With no explicit name this falls back to the executing assembly's simple name, the text
+        /// before the first comma of FullName. That name prefixes the resource base names.
+        /// </summary>
+        public String BaseName
+        {
+            get
+            {
+                if (String.IsNullOrEmpty(msBaseName))
+                {
+                    string sName = System.Reflection.Assembly.GetExecutingAssembly().FullName.ToString();
+                    return sName.Substring(0, sName.IndexOf(","));
+                }
+                else return msBaseName;
+            }
+
+            set { msBaseName = value; }
+
+        }
+        #endregion
+
+        #region Public Methods
+
+        #region Exception
+        public void HandleException(Exception ex, enuExHandling iFct)
+        {
+            // "ZenlaVik" is the title whenever DialogTitle is null or empty. The same fallback is
+            // repeated in the other dialog methods.
+            string sDialogTitle = "ZenlaVik";
+            if (!String.IsNullOrEmpty(DialogTitle))
+            {
+                sDialogTitle = DialogTitle;
+            }
+            ExHandlerFunctions.HandleException(ex, sDialogTitle, meLevel, iFct);
+        }
+        /// <summary>
+        /// Only ExThrow and ExShow act; every other mode drops the message silently.
+        /// </summary>
+        public void HandleException(String msg, enuExHandling iFct)
+        {
+            switch (iFct)
+            {
+                case enuExHandling.ExThrow:
+                    {
+                        throw new Exception(msg);
+                    }
+                case enuExHandling.ExShow:
+                    {
+                        this.ShowException(msg);
+                        break;
+                    }
+            }
+        }
+        /// <summary>
+        /// The first successful write remembers the chosen file, so later calls append to it
+        /// without asking again. If the user cancels the save dialog, the name stays empty and the
+        /// next call asks again.
+        /// </summary>
+        public void WriteException(Exception ex)
+        {
+            string ss = ExHandlerFunctions.WriteException(ex, msFileName);
+
+            if (String.IsNullOrEmpty(msFileName))
+            {
+                msFileName = ss;
+            }
+        }
+        public void ThrowException(enuMsgNoPs iErrNoPs)
+        {
+            ThrowException(iErrNoPs, "", "");
+        }
+        public void ThrowException(enuMsgNoPs iErrNoPs, object vParam1)
+        {
+            ThrowException(iErrNoPs, vParam1, "");
+        }
+        public void ThrowException(enuMsgNoPs iErrNoPs, object vParam1, object vParam2)
+        {
+            throw new Exception(ExMessagePs(iErrNoPs, vParam1, vParam2));
+        }
+        public DialogResult ShowException(Exception ex)
+        {
+            return ShowException(ExMessage(ex));
+        }
+        public DialogResult ShowException(IWin32Window owner, Exception ex)
+        {
+            return ShowException(owner, ExMessage(ex), MessageBoxButtons.OK);
+        }
+        public DialogResult ShowException(Exception ex, bool mbAdvancedMessages)
+        {
+            return ShowException(ExHandlerFunctions.ExMessage(ex, mbAdvancedMessages));
+        }
+        public DialogResult ShowException(Exception ex, MessageBoxButtons btn)
+        {
+            return ShowException(ExMessage(ex), btn);
+        }
+        public DialogResult ShowException(String msg)
+        {
+            return ShowException(msg, MessageBoxButtons.OK);
+        }
+        public DialogResult ShowException(String msg, MessageBoxButtons btn)
+        {
+            string sDialogTitle = "ZenlaVik";
+            if (!String.IsNullOrEmpty(DialogTitle))
+            {
+                sDialogTitle = DialogTitle;
+            }
+            if (Owner != IntPtr.Zero)
+            {
+                /* 
+                 * Using WindowWrapper is required to avoid the modal dialog
+                 * to be merged with main window. Otherwise the user can 
+                 * minimize the main window while the modal dialog is shown.
+                 */
+                return ExHandlerFunctions.ShowException(new RoutinesWin32.WindowWrapper(Owner), msg, sDialogTitle, btn);
+            }
+            else
+            {
+                return ExHandlerFunctions.ShowException(msg, sDialogTitle, btn);
+            }
+        }
+        public DialogResult ShowException(IWin32Window owner, String msg, MessageBoxButtons btn)
+        {
+            string sDialogTitle = "ZenlaVik";
+            if (!String.IsNullOrEmpty(DialogTitle))
+            {
+                sDialogTitle = DialogTitle;
+            }
+            return ExHandlerFunctions.ShowException(owner, msg, sDialogTitle, btn);
+        }
+        #endregion
+
+        #region Messages
+        public string ExMessagePs(enuMsgNoPs iMsgNoPs, object vParam1, object vParam2)
+        {
+            try
+            {
+                string sMsgNo;
+                // Convert.ToUInt16 would throw OverflowException for values above 65535, and the
+                // catch below would return that exception's text as the message.
+                uint iTemp = System.Convert.ToUInt16(iMsgNoPs);
+                if (iTemp >= 2000)
+                    sMsgNo = String.Format("I{0:000}", iTemp - 2000);
+                else if (iTemp >= 1000)
+                    sMsgNo = String.Format("Q{0:000}", iTemp - 1000);
+                else
+                    sMsgNo = String.Format("E{0:000}", iTemp);
+
+                string sMessage;
+                if (String.Compare(sMsgNo, "E888", false) == 0)
+                {
+                    sMessage = vParam1.ToString();
+                }
+                else
+                {
+                    // Message resources hold "title | text". The $1/$2 placeholders are filled
+                    // next, and every "|" becomes a line break.
+                    sMessage = ResourceManager.GetString(sMsgNo);
+                }
+
+                // A missing resource key shows a fixed English text instead of throwing.
+                if (sMessage == null)
+                {
+                    return "No error description available !";
+                }
+                else 
+                {
+                    // Null parameters make ToString throw. The catch then returns the exception
+                    // message instead of the resource text, so callers pass "" for unused
+                    // parameters.
+                    sMessage = sMessage.Replace("$1", vParam1.ToString());
+                    sMessage = sMessage.Replace("$2", vParam2.ToString());
+                    sMessage = sMessage.Replace("|", "\n");
+                    return sMessage;
+                }
+            }
+            catch (Exception e)
+            {
+                return e.Message;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region private methodes
+        /// <summary>
+        /// The lookup starts with the "SDExMessagesCE" resources. Probing key E888 forces a load,
+        /// so a missing resource set throws here, and the code falls back to "SDExMessages". Once
+        /// set, the result is cached for this instance.
+        /// </summary>
+        private ResourceManager ResourceManager
+        {
+            get
+            {
+                try
+                {
+                    if (mResourceManager != null) return mResourceManager;
+                    mResourceManager = new System.Resources.ResourceManager(BaseName + ".SDExMessagesCE", Assembly.GetExecutingAssembly());
+                    string sCE = mResourceManager.GetString("E888");
+                    return mResourceManager;
+                }
+                catch (System.Resources.MissingManifestResourceException)
+                {
+                    mResourceManager = new System.Resources.ResourceManager(BaseName + ".SDExMessages", Assembly.GetExecutingAssembly());
+                    return mResourceManager;
+                }
+                catch (Exception e)
+                {
+                    throw new Exception(e.Message);
+                }
+            }
+        }
+        private string ExMessage(Exception ex)
+        {
+            return ExHandlerFunctions.ExMessage(ex, meLevel);
+        }
+
+        #region Dialoge zum anzeigen
+        public void DlgInfo(enuMsgNoPs iInfoNoPs, object vParam1, object vParam2)
+        {
+            string dlgTitle = "ZenlaVik";
+            // Unlike ShowException, a null DialogTitle passes this check and would be used as the
+            // title.
+            if (this.DialogTitle != "") dlgTitle = DialogTitle;
+            SDMessageBox.Show(ExMessagePs(iInfoNoPs, vParam1, vParam2), dlgTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+        }
+        public DialogResult DlgDeleteRecord(string id)
+        {
+            return DlgQuestion(ExHandler.enuMsgNoPs.QstDeleteRecord, id, "", false);
+        }
+        public DialogResult DlgFirstSaveChanges()
+        {
+            return DlgQuestion(ExHandler.enuMsgNoPs.QstFirstSaveChanges, "", "", false);
+        }
+        public DialogResult DlgSaveChanges()
+        {
+            return DlgQuestion(ExHandler.enuMsgNoPs.QstSaveChanges, "", "", true);
+        }
+        public DialogResult DlgStartProcess()
+        {
+            return DlgQuestion(ExHandler.enuMsgNoPs.QstStartProcess, "", "", false);
+        }
+        public DialogResult DlgOverwriteFile(string path)
+        {
+            // Yes is the default, so a missing file, or an exception while checking for it, lets
+            // the caller overwrite without asking.
+            DialogResult ret = DialogResult.Yes;
+
+            try
+            {
+                if (File.Exists(path))
+                {
+                    ret = DlgQuestion(ExHandler.enuMsgNoPs.QstOverwriteFile, path, "", false);
+                }
+            }
+            catch { }
+
+            return ret;
+        }
+        public DialogResult DlgQuestion(enuMsgNoPs iQstNoPs, object vParam1, object vParam2, bool bCancelButton)
+        {
+            MessageBoxButtons msgbuttons;
+            string dlgTitle = "ZenlaVik";
+            if (bCancelButton == true)
+                msgbuttons = MessageBoxButtons.YesNoCancel;
+            else
+                msgbuttons = MessageBoxButtons.YesNo;
+            if (this.DialogTitle != "") dlgTitle = DialogTitle;
+            // Button1, which is Yes, is the default button, so pressing Enter confirms.
+            return SDMessageBox.Show(ExMessagePs(iQstNoPs, vParam1, vParam2), dlgTitle, msgbuttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+        }
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+using System.Resources;
+using System.Runtime.ExceptionServices;
+using System.Security.Cryptography;
+
+namespace ZallaFen
+{
+}
