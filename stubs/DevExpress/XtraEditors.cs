@@ -1,0 +1,1 @@
+// Stand-in for DevExpress.XtraEditors (DevExpress is not served by any registry here): only the members that the project's code calls, built on System.Windows.Forms.

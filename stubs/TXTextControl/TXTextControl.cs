@@ -1,0 +1,1 @@
+// Stand-in for TX Text Control (not served by any registry here), built on RichTextBox.
