@@ -8,7 +8,7 @@ namespace ZallaFen
     /// Wraps a single DLL loaded with LoadFile. Most members dereference the assembly without
     /// checking it, so check IsAssemblyLoaded before using them.
     /// </summary>
-    public class AssemblyHelper
+    public partial class AssemblyHelper
     {
         public AssemblyHelper(string pathForDll)
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net.Mail;
 
 using AlneZo;
-using RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 
 
 namespace ZallaFen

@@ -1939,7 +1939,7 @@ namespace ZallaFen.Controls.IO
                             }
 							sel.Bold = Bold;
 							sel.Italic = Italic;
-							sel.Underline = UnderlineStyle;
+							sel.Underline = (FontUnderlineStyle)UnderlineStyle;
 						}
 				}
 				ret = true;
@@ -3409,7 +3409,7 @@ namespace ZallaFen.Controls.IO
                                 img = new TXTextControl.Image(SDImage);
                                 img.Name = iRow.ToString() + "_" + iCol.ToString() + "_" + ZallaFen.Routines.FileName(sPath, false).Split(new char[] { '.' })[0];
                                 img.Sizeable = true;
-                                img.SaveMode = ZallaFen.Controls.IO.PelriTra.txImageSaveMode.png;
+                                img.SaveMode = (ImageSaveMode)ZallaFen.Controls.IO.PelriTra.txImageSaveMode.png;
 
                                 int iImgWidth = SDImage.Width;
                                 // Scales the image so it fills the cell width: percent equals cell

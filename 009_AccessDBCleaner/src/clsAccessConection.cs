@@ -2,7 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Reflection;
 using System.Resources;
-using ZallaFen.RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 
 namespace AccessDBCleaner
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-using ZallaFen.Forms;
 
 namespace ZallaFen.Controls.IO
 {

@@ -17,7 +17,16 @@ namespace ZallaFen.Controls
             IsBiggerOrEqual,
             IsBetween,
             ContainsNot,
-            NotEqual
+            NotEqual,
+            // Names the main program uses for the same comparators.
+            IsEqualTo = Equal,
+            Less = IsLess,
+            LessOrEqual = IsLessOrEqual,
+            Greater = IsBigger,
+            GreaterOrEqual = IsBiggerOrEqual,
+            GreaterEqual = IsBiggerOrEqual,
+            Between = IsBetween,
+            BetweenInclusive = IsBetween
         }
 
         private SDSelectComboBox cmbFields;

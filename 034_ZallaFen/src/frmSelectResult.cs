@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.UserSkins;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
-using RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 using ZallaFen.Controls.IO;
 
 namespace ZallaFen

@@ -552,7 +552,7 @@ namespace ZallaFen
                 LogEvent(sActualTask + ": " + msOCRExportPath);
 
                 msInfoMessage += sActualTask + Environment.NewLine;
-                List<Image> lImages = ExtractImages(msOCRExportPath);
+                List<System.Drawing.Image> lImages = ExtractImages(msOCRExportPath);
 
                 string sTesseractDataPath = FindTesseractDataPath();
                 sActualTask = "Initialisiere Tesseract Engine: " + sTesseractDataPath;

@@ -1,1 +1,337 @@
 // Stand-in for DevExpress.Utils (DevExpress is not served by any registry here): only the members that the project's code calls, built on System.Windows.Forms.
+using System;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum GroupElementLocation { Default, BeforeText, AfterText }
+
+    public partial class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; } = "";
+        public IFormatProvider Format { get; set; }
+
+        public string GetDisplayText(object val)
+        {
+            if (val == null || val is DBNull)
+            {
+                return "";
+            }
+            if (string.IsNullOrEmpty(FormatString) || FormatType == FormatType.None)
+            {
+                return Convert.ToString(val);
+            }
+            try
+            {
+                if (FormatType == FormatType.Numeric && !(val is IFormattable))
+                {
+                    val = Convert.ToDecimal(val);
+                }
+                else if (FormatType == FormatType.DateTime && !(val is DateTime))
+                {
+                    val = Convert.ToDateTime(val);
+                }
+                return FormatString.Contains("{") ? string.Format(Format, FormatString, val) : string.Format(Format, "{0:" + FormatString + "}", val);
+            }
+            catch (FormatException)
+            {
+                return Convert.ToString(val);
+            }
+            catch (InvalidCastException)
+            {
+                return Convert.ToString(val);
+            }
+        }
+    }
+
+    public partial class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool HighPriority { get; set; }
+    }
+
+    public partial class AppearanceObject
+    {
+        public static Font DefaultFont = Control.DefaultFont;
+        Font font;
+        Color foreColor, backColor;
+        int updates;
+        public event EventHandler Changed;
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+
+        public Font Font
+        {
+            get { return font ?? DefaultFont; }
+            set { font = value; Options.UseFont = value != null; OnChanged(); }
+        }
+
+        public Color ForeColor
+        {
+            get { return foreColor; }
+            set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); }
+        }
+
+        public Color BackColor
+        {
+            get { return backColor; }
+            set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); }
+        }
+
+        public void BeginUpdate()
+        {
+            updates++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updates > 0 && --updates == 0)
+            {
+                OnChanged();
+            }
+        }
+
+        protected void OnChanged()
+        {
+            if (updates == 0)
+            {
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void Assign(AppearanceObject src)
+        {
+            if (src == null)
+            {
+                return;
+            }
+            BeginUpdate();
+            font = src.font;
+            foreColor = src.foreColor;
+            backColor = src.backColor;
+            Options.UseFont = src.Options.UseFont;
+            Options.UseForeColor = src.Options.UseForeColor;
+            Options.UseBackColor = src.Options.UseBackColor;
+            Options.HighPriority = src.Options.HighPriority;
+            EndUpdate();
+        }
+
+        public void FillRectangle(GraphicsCache cache, Rectangle bounds)
+        {
+            using (Brush b = new SolidBrush(backColor.IsEmpty ? SystemColors.Window : backColor))
+            {
+                cache.Graphics.FillRectangle(b, bounds);
+            }
+        }
+    }
+
+    public partial class AppearanceDefault
+    {
+        public AppearanceDefault(Color foreColor, Color backColor)
+        {
+            ForeColor = foreColor;
+            BackColor = backColor;
+        }
+
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+    }
+
+    public partial class MultiColorDrawStringParams
+    {
+        public MultiColorDrawStringParams(AppearanceObject appearance)
+        {
+            Appearance.Assign(appearance);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public Rectangle Bounds { get; set; }
+        public string Text { get; set; }
+    }
+
+    public partial class BaseToolTipItem
+    {
+    }
+
+    public partial class ToolTipItem : BaseToolTipItem
+    {
+        public string Text { get; set; } = "";
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public Icon Icon { get; set; }
+    }
+
+    public partial class ToolTipTitleItem : ToolTipItem
+    {
+    }
+
+    public partial class ToolTipItemCollection : Collection<BaseToolTipItem>
+    {
+        public ToolTipTitleItem AddTitle(string text)
+        {
+            ToolTipTitleItem item = new ToolTipTitleItem();
+            item.Text = text;
+            Add(item);
+            return item;
+        }
+
+        public ToolTipItem Add(string text)
+        {
+            ToolTipItem item = new ToolTipItem();
+            item.Text = text;
+            Add(item);
+            return item;
+        }
+    }
+
+    public partial class SuperToolTip
+    {
+        public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
+
+        public override string ToString()
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (BaseToolTipItem item in Items)
+            {
+                if (item is ToolTipItem && !string.IsNullOrEmpty(((ToolTipItem)item).Text))
+                {
+                    sb.Append(sb.Length > 0 ? Environment.NewLine : "").Append(((ToolTipItem)item).Text);
+                }
+            }
+            return sb.ToString();
+        }
+    }
+}
+
+namespace DevExpress.Utils.Drawing
+{
+    public partial class GraphicsCache : IDisposable
+    {
+        public GraphicsCache(Graphics g)
+        {
+            Graphics = g;
+        }
+
+        public Graphics Graphics { get; private set; }
+        public DevExpress.Utils.Paint.XPaint Paint { get; } = new DevExpress.Utils.Paint.XPaint();
+
+        public void Dispose()
+        {
+        }
+    }
+}
+
+namespace DevExpress.Utils.Paint
+{
+    public partial class XPaint
+    {
+        public void DrawMultiColorString(GraphicsCache cache, Rectangle bounds, string text, string part, AppearanceObject appearance, Color partForeColor, Color partBackColor, bool matchCase, int partStart)
+        {
+            Graphics g = cache.Graphics;
+            Font font = appearance.Font;
+            Color fore = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
+            string before = text.Substring(0, Math.Max(0, Math.Min(partStart, text.Length)));
+            string match = text.Substring(before.Length, Math.Min(part.Length, text.Length - before.Length));
+            string after = text.Substring(before.Length + match.Length);
+            TextFormatFlags flags = TextFormatFlags.NoPadding | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
+            int x = bounds.X;
+            foreach (string s in new[] { before, match, after })
+            {
+                if (s.Length == 0)
+                {
+                    continue;
+                }
+                int w = TextRenderer.MeasureText(g, s, font, bounds.Size, flags).Width;
+                Rectangle r = new Rectangle(x, bounds.Y, Math.Max(0, Math.Min(w, bounds.Right - x)), bounds.Height);
+                bool isPart = ReferenceEquals(s, match);
+                if (isPart && !partBackColor.IsEmpty)
+                {
+                    using (Brush b = new SolidBrush(partBackColor))
+                    {
+                        g.FillRectangle(b, r);
+                    }
+                }
+                TextRenderer.DrawText(g, s, font, r, isPart && !partForeColor.IsEmpty ? partForeColor : fore, flags);
+                x += w;
+            }
+        }
+    }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    public partial class DXMenuItem
+    {
+        public DXMenuItem()
+        {
+        }
+
+        public DXMenuItem(string caption) : this(caption, null)
+        {
+        }
+
+        public DXMenuItem(string caption, EventHandler click)
+        {
+            Caption = caption;
+            if (click != null)
+            {
+                Click += click;
+            }
+        }
+
+        public string Caption { get; set; }
+        public object Tag { get; set; }
+        public Image Image { get; set; }
+        public event EventHandler Click;
+
+        public void GenerateClickEvent()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal ToolStripItem ToToolStripItem()
+        {
+            ToolStripMenuItem tsi = new ToolStripMenuItem(Caption, Image);
+            tsi.Click += (s, e) => GenerateClickEvent();
+            return tsi;
+        }
+    }
+
+    public partial class DXMenuItemCollection : Collection<DXMenuItem>
+    {
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+    }
+
+    public partial class DXPopupMenu : DXMenuItem
+    {
+        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
+
+        public ContextMenuStrip ToContextMenuStrip()
+        {
+            ContextMenuStrip cms = new ContextMenuStrip();
+            foreach (DXMenuItem item in Items)
+            {
+                cms.Items.Add(item.ToToolStripItem());
+            }
+            return cms;
+        }
+
+        public void ShowPopup(Control control, Point pos)
+        {
+            ToContextMenuStrip().Show(control, pos);
+        }
+    }
+}

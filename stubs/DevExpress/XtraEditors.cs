@@ -1,1 +1,2076 @@
 // Stand-in for DevExpress.XtraEditors (DevExpress is not served by any registry here): only the members that the project's code calls, built on System.Windows.Forms.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum HighlightStyle { Default, Standard, Skinned }
+    public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnClick, SelectItemOnHotTrackEx }
+
+    public partial class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this);
+        }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; }
+        public DevExpress.Skins.XtraForm.FormPainter FormPainter { get; private set; }
+        protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            FormPainter = CreateFormBorderPainter();
+            base.OnHandleCreated(e);
+        }
+    }
+
+    public partial class XtraUserControl : UserControl
+    {
+        public XtraUserControl()
+        {
+            LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this);
+        }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; }
+    }
+
+    public static partial class XtraMessageBox
+    {
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def) => MessageBox.Show(text, caption, buttons, icon, def);
+        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
+        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def) => MessageBox.Show(owner, text, caption, buttons, icon, def);
+    }
+
+    public partial class SimpleButton : Button
+    {
+        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    // Button that shows its DropDownControl (a PopupMenu or a ContextMenuStrip) below itself.
+    public partial class DropDownButton : SimpleButton
+    {
+        public object DropDownControl { get; set; }
+        public void ShowDropDown()
+        {
+            if (DropDownControl is DevExpress.XtraBars.PopupMenu pm)
+            {
+                pm.ShowPopup(PointToScreen(new Point(0, Height)));
+            }
+            else if (DropDownControl is ContextMenuStrip cms)
+            {
+                cms.Show(this, 0, Height);
+            }
+        }
+        protected override void OnClick(EventArgs e)
+        {
+            if (DropDownControl != null && PointToClient(MousePosition).X > Width - 18)
+            {
+                ShowDropDown();
+                return;
+            }
+            base.OnClick(e);
+        }
+    }
+
+    public delegate void ListBoxFindItemDelegate(ListBoxFindItemArgs e);
+    public class ListBoxFindItemArgs : EventArgs
+    {
+        public ListBoxFindItemArgs(int index, string displayText, object value)
+        {
+            ItemIndex = index;
+            DisplayText = displayText;
+            ItemValue = value;
+        }
+        public int ItemIndex { get; }
+        public string DisplayText { get; }
+        public object ItemValue { get; }
+        public bool IsFound { get; set; }
+        // Walks from startIndex up or down and returns the first index the predicate marks found, or -1.
+        internal static int Find(ListBox list, int startIndex, bool upDown, ListBoxFindItemDelegate predicate, Func<int, object> value)
+        {
+            for (int i = Math.Max(0, startIndex); i >= 0 && i < list.Items.Count; i += upDown ? 1 : -1)
+            {
+                ListBoxFindItemArgs a = new ListBoxFindItemArgs(i, list.GetItemText(list.Items[i]), value(i));
+                predicate(a);
+                if (a.IsFound)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+    }
+
+    public partial class LabelControl : Label
+    {
+        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public partial class PanelControl : Panel
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public new BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+    }
+
+    public partial class GroupControl : GroupBox
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+    }
+
+    public partial class SplitContainerControl : SplitContainer
+    {
+        public int SplitterPosition { get => SplitterDistance; set => SplitterDistance = value; }
+    }
+
+    // Base of all editors: holds the value, raises EditValueChanging/EditValueChanged, owns its Properties.
+    public partial class BaseEdit : Control
+    {
+        object editValue;
+        RepositoryItem properties;
+        public BaseEdit()
+        {
+            Size = new Size(100, 20);
+        }
+        public RepositoryItem Properties => properties ?? (properties = CreateProperties());
+        protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public bool IsModified { get; set; }
+        public virtual object EditValue
+        {
+            get => editValue;
+            set
+            {
+                if (Equals(editValue, value))
+                {
+                    return;
+                }
+                ChangingEventArgs e = new ChangingEventArgs(editValue, value);
+                EditValueChanging?.Invoke(this, e);
+                if (e.Cancel)
+                {
+                    return;
+                }
+                editValue = e.NewValue;
+                OnEditValueChanged();
+            }
+        }
+        protected virtual void OnEditValueChanged()
+        {
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public virtual bool EditorContainsFocus => ContainsFocus;
+        public override bool Focused => ContainsFocus;
+        public virtual void OnPropertiesChanged()
+        {
+        }
+        internal bool Owns(RepositoryItem item) => properties == item;
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnPropertiesChanged();
+        }
+        internal static bool IsNull(object v) => v == null || v is DBNull;
+        protected void Forward(Control c)
+        {
+            c.KeyDown += (s, e) => OnKeyDown(e);
+            c.KeyUp += (s, e) => OnKeyUp(e);
+            c.KeyPress += (s, e) => OnKeyPress(e);
+            c.Click += (s, e) => OnClick(e);
+            c.DoubleClick += (s, e) => OnDoubleClick(e);
+            c.MouseDown += (s, e) => OnMouseDown(e);
+            c.MouseUp += (s, e) => OnMouseUp(e);
+        }
+    }
+
+    // Text editor on a hosted TextBox; typing sets EditValue, EditValue shows as formatted text.
+    public partial class TextEdit : BaseEdit
+    {
+        protected readonly TextBox Box = new TextBox();
+        bool sync;
+        public TextEdit()
+        {
+            Box.Dock = DockStyle.Fill;
+            Controls.Add(Box);
+            Forward(Box);
+            Box.TextChanged += (s, e) =>
+            {
+                if (!sync)
+                {
+                    if (Box.Focused)
+                    {
+                        IsModified = true;
+                    }
+                    sync = true;
+                    try
+                    {
+                        EditValue = ParseEditText(Box.Text);
+                    }
+                    finally
+                    {
+                        sync = false;
+                    }
+                }
+                OnTextChanged(EventArgs.Empty);
+            };
+            ContextMenuStrip cms = new ContextMenuStrip();
+            cms.Opening += (s, e) =>
+            {
+                Properties.RaiseBeforeShowMenu(this, new BeforeShowMenuEventArgs(Menu));
+                cms.Items.Clear();
+                foreach (DevExpress.Utils.Menu.DXMenuItem it in Menu.Items)
+                {
+                    cms.Items.Add(it.ToToolStripItem());
+                }
+                e.Cancel = cms.Items.Count == 0;
+            };
+            Box.ContextMenuStrip = cms;
+        }
+        // The editor's context menu, kept between openings: the standard text commands, then what BeforeShowMenu handlers add.
+        DevExpress.Utils.Menu.DXPopupMenu menu;
+        DevExpress.Utils.Menu.DXPopupMenu Menu
+        {
+            get
+            {
+                if (menu == null)
+                {
+                    menu = new DevExpress.Utils.Menu.DXPopupMenu();
+                    Localizer l = Localizer.Active;
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuUndo), (s, e) => Box.Undo()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuCut), (s, e) => Box.Cut()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuCopy), (s, e) => Box.Copy()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuPaste), (s, e) => Box.Paste()));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuDelete), (s, e) => Box.SelectedText = ""));
+                    menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem(l.GetLocalizedString(StringId.TextEditMenuSelectAll), (s, e) => Box.SelectAll()));
+                }
+                return menu;
+            }
+        }
+        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemTextEdit(this);
+        protected virtual object ParseEditText(string s) => s;
+        protected virtual string FormatEditValue(object v) => Properties.FormatValue(v);
+        protected override void OnEditValueChanged()
+        {
+            if (!sync)
+            {
+                sync = true;
+                Box.Text = FormatEditValue(EditValue);
+                sync = false;
+            }
+            base.OnEditValueChanged();
+        }
+        public override void OnPropertiesChanged()
+        {
+            Box.ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
+            Box.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
+            Box.CharacterCasing = Properties.CharacterCasing;
+            Box.PasswordChar = Properties.PasswordChar;
+            Box.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
+        }
+        public override string Text { get => Box.Text; set => Box.Text = value ?? ""; }
+        public override Color BackColor { get => base.BackColor; set { base.BackColor = value; Box.BackColor = value; } }
+        public int SelectionStart { get => Box.SelectionStart; set => Box.SelectionStart = value; }
+        public int SelectionLength { get => Box.SelectionLength; set => Box.SelectionLength = value; }
+        public string SelectedText { get => Box.SelectedText; set => Box.SelectedText = value; }
+        public void SelectAll() => Box.SelectAll();
+        public void DeselectAll() => Box.DeselectAll();
+        public void Select(int start, int length) => Box.Select(start, length);
+        public void ScrollToCaret() => Box.ScrollToCaret();
+        public new bool Focus() => Box.Focus();
+        public void Copy() => Box.Copy();
+        public void Paste() => Box.Paste();
+        public void Cut() => Box.Cut();
+        public void Undo() => Box.Undo();
+        public bool CanUndo => Box.CanUndo;
+        public TextBox MaskBox => Box;
+    }
+
+    public partial class MemoEdit : TextEdit
+    {
+        public MemoEdit()
+        {
+            Box.Multiline = true;
+            Box.AcceptsReturn = true;
+            Box.ScrollBars = ScrollBars.Vertical;
+            Size = new Size(100, 96);
+        }
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemMemoEdit(this);
+        public override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            Box.WordWrap = Properties.WordWrap;
+            Box.ScrollBars = Properties.ScrollBars;
+            Box.AcceptsTab = Properties.AcceptsTab;
+        }
+        public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
+    }
+
+    // TextEdit with buttons at its right side; the Combo/DropDown button opens the popup.
+    public partial class ButtonEdit : TextEdit
+    {
+        readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+        public ButtonEdit()
+        {
+            Controls.Add(buttonPanel);
+            buttonPanel.SendToBack();
+            Box.BringToFront();
+        }
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemButtonEdit(this);
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+        public override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            buttonPanel.Controls.Clear();
+            IEnumerable buttons = Properties.Buttons.Count > 0 ? (IEnumerable)Properties.Buttons : DefaultButtons;
+            foreach (EditorButton eb in buttons)
+            {
+                if (!eb.Visible)
+                {
+                    continue;
+                }
+                EditorButton b0 = eb;
+                Button b = new Button { Width = eb.Width > 0 ? eb.Width : 20, Dock = DockStyle.Right, Margin = Padding.Empty, Text = eb.Kind == ButtonPredefines.Glyph ? eb.Caption : ButtonText(eb.Kind), Image = eb.Image, Enabled = eb.Enabled, TabStop = false };
+                b.Height = Math.Max(16, Height - 2);
+                b.Click += (s, e) => PerformClick(b0);
+                buttonPanel.Controls.Add(b);
+            }
+        }
+        static string ButtonText(ButtonPredefines k)
+        {
+            switch (k)
+            {
+                case ButtonPredefines.Combo: case ButtonPredefines.DropDown: return "▾";
+                case ButtonPredefines.Plus: return "+";
+                case ButtonPredefines.Minus: return "-";
+                case ButtonPredefines.Delete: case ButtonPredefines.Clear: return "×";
+                case ButtonPredefines.OK: return "✓";
+                case ButtonPredefines.Search: return "?";
+                case ButtonPredefines.Right: return ">";
+                case ButtonPredefines.SpinUp: return "▴";
+                case ButtonPredefines.SpinDown: return "▾";
+                case ButtonPredefines.Left: return "<";
+                default: return "…";
+            }
+        }
+        protected virtual EditorButton[] DefaultButtons => new EditorButton[0];
+        public void PerformClick(EditorButton button)
+        {
+            ButtonPressedEventArgs e = new ButtonPressedEventArgs(button);
+            ButtonPressed?.Invoke(this, e);
+            OnClickButton(button);
+            ButtonClick?.Invoke(this, e);
+            Properties.RaiseButtonClick(this, e);
+        }
+        protected virtual void OnClickButton(EditorButton button)
+        {
+        }
+    }
+
+    // ButtonEdit with a drop-down: the derived editor supplies the control shown in it.
+    public partial class PopupBaseEdit : ButtonEdit
+    {
+        ToolStripDropDown drop;
+        public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemPopupBase(this);
+        public event EventHandler Popup;
+        public event CancelEventHandler QueryPopUp;
+        public event CloseUpEventHandler CloseUp;
+        public event EventHandler Closed;
+        public bool IsPopupOpen => drop != null && drop.Visible;
+        protected override EditorButton[] DefaultButtons => new[] { new EditorButton(ButtonPredefines.Combo) };
+        protected override void OnClickButton(EditorButton button)
+        {
+            if ((button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown) && !Properties.ReadOnly)
+            {
+                if (IsPopupOpen)
+                {
+                    ClosePopup();
+                }
+                else
+                {
+                    ShowPopup();
+                }
+            }
+        }
+        protected virtual Control CreatePopupControl() => null;
+        protected virtual object PopupValue() => EditValue;
+        public virtual void ShowPopup()
+        {
+            CancelEventArgs ce = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, ce);
+            if (ce.Cancel)
+            {
+                return;
+            }
+            Control c = CreatePopupControl();
+            if (c == null)
+            {
+                return;
+            }
+            c.Font = Properties.AppearanceDropDown.Font ?? Font;
+            drop = new ToolStripDropDown { Padding = Padding.Empty };
+            drop.Items.Add(new ToolStripControlHost(c) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = c.Size });
+            drop.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            Popup?.Invoke(this, EventArgs.Empty);
+            drop.Show(this, new Point(0, Height));
+        }
+        public virtual void ClosePopup()
+        {
+            ClosePopup(true);
+        }
+        protected void ClosePopup(bool accept)
+        {
+            if (drop == null)
+            {
+                return;
+            }
+            ToolStripDropDown d = drop;
+            drop = null;
+            d.Close();
+            if (accept)
+            {
+                CloseUpEventArgs e = new CloseUpEventArgs(PopupValue());
+                CloseUp?.Invoke(this, e);
+                if (e.AcceptValue)
+                {
+                    IsModified = true;
+                    EditValue = e.Value;
+                }
+            }
+            d.Dispose();
+        }
+        public void CancelPopup() => ClosePopup(false);
+    }
+
+    public partial class ComboBoxEdit : PopupBaseEdit
+    {
+        ListBox list;
+        int selectedIndex = -1;
+        public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemComboBox(this);
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        public int SelectedIndex
+        {
+            get => selectedIndex;
+            set
+            {
+                value = value < -1 || value >= Properties.Items.Count ? -1 : value;
+                EditValue = value < 0 ? null : Properties.Items[value];
+                SetIndex(value);
+            }
+        }
+        public object SelectedItem
+        {
+            get => selectedIndex < 0 ? null : Properties.Items[selectedIndex];
+            set => SelectedIndex = Properties.Items.IndexOf(value);
+        }
+        void SetIndex(int i)
+        {
+            if (i == selectedIndex)
+            {
+                return;
+            }
+            selectedIndex = i;
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+        protected override void OnEditValueChanged()
+        {
+            int i = Properties.Items.IndexOf(EditValue);
+            if (i < 0 && EditValue != null)
+            {
+                i = Properties.Items.IndexOfText(EditValue.ToString());
+            }
+            base.OnEditValueChanged();
+            SetIndex(i);
+        }
+        protected override Control CreatePopupControl()
+        {
+            list = new ListBox { IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            foreach (object o in Properties.Items)
+            {
+                list.Items.Add(o);
+            }
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 4;
+            list.SelectedIndex = selectedIndex;
+            list.MouseClick += (s, e) => ClosePopup();
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); };
+            return list;
+        }
+        protected override object PopupValue() => list != null && list.SelectedIndex >= 0 ? Properties.Items[list.SelectedIndex] : EditValue;
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled || Properties.ReadOnly || Properties.Items.Count == 0)
+            {
+                return;
+            }
+            if (e.KeyCode == Keys.Down && e.Alt)
+            {
+                ShowPopup();
+            }
+            else if (e.KeyCode == Keys.Down && selectedIndex < Properties.Items.Count - 1)
+            {
+                SelectedIndex = selectedIndex + 1;
+            }
+            else if (e.KeyCode == Keys.Up && selectedIndex > 0)
+            {
+                SelectedIndex = selectedIndex - 1;
+            }
+        }
+    }
+
+    public partial class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemImageComboBox(this);
+        protected override string FormatEditValue(object v)
+        {
+            foreach (ImageComboBoxItem it in Properties.Items)
+            {
+                if (Equals(it.Value, v))
+                {
+                    return it.Description;
+                }
+            }
+            return base.FormatEditValue(v);
+        }
+        protected override object PopupValue()
+        {
+            object o = base.PopupValue();
+            return o is ImageComboBoxItem it ? it.Value : o;
+        }
+    }
+
+    public partial class CalcEdit : PopupBaseEdit
+    {
+        public new RepositoryItemCalcEdit Properties => (RepositoryItemCalcEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemCalcEdit(this);
+        protected override object ParseEditText(string s) => ParseNumber(s);
+        internal static object ParseNumber(string s)
+        {
+            if (decimal.TryParse(s, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal d))
+            {
+                return d;
+            }
+            return string.IsNullOrWhiteSpace(s) ? null : (object)s;
+        }
+        public decimal Value
+        {
+            get
+            {
+                try
+                {
+                    return IsNull(EditValue) ? 0m : Convert.ToDecimal(EditValue);
+                }
+                catch (FormatException)
+                {
+                    return 0m;
+                }
+            }
+            set => EditValue = value;
+        }
+        public event EventHandler ValueChanged
+        {
+            add => EditValueChanged += value;
+            remove => EditValueChanged -= value;
+        }
+    }
+
+    public partial class SpinEdit : BaseSpinEdit
+    {
+        public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
+        protected override EditorButton[] DefaultButtons => new[] { new EditorButton(ButtonPredefines.SpinDown), new EditorButton(ButtonPredefines.SpinUp) };
+        protected override RepositoryItem CreateProperties() => new RepositoryItemSpinEdit(this);
+        protected override object ParseEditText(string s) => CalcEdit.ParseNumber(s);
+        public decimal Value
+        {
+            get
+            {
+                try
+                {
+                    return IsNull(EditValue) ? 0m : Convert.ToDecimal(EditValue);
+                }
+                catch (FormatException)
+                {
+                    return 0m;
+                }
+            }
+            set => EditValue = Clamp(value);
+        }
+        decimal Clamp(decimal v)
+        {
+            if (Properties.MaxValue > Properties.MinValue)
+            {
+                v = Math.Max(Properties.MinValue, Math.Min(Properties.MaxValue, v));
+            }
+            return v;
+        }
+        public event EventHandler ValueChanged
+        {
+            add => EditValueChanged += value;
+            remove => EditValueChanged -= value;
+        }
+        protected override void OnClickButton(EditorButton button)
+        {
+            if (Properties.ReadOnly)
+            {
+                return;
+            }
+            if (button.Kind == ButtonPredefines.Plus || button.Kind == ButtonPredefines.SpinUp)
+            {
+                IsModified = true;
+                Value = Clamp(Value + Properties.Increment);
+            }
+            else if (button.Kind == ButtonPredefines.Minus || button.Kind == ButtonPredefines.SpinDown)
+            {
+                IsModified = true;
+                Value = Clamp(Value - Properties.Increment);
+            }
+        }
+    }
+
+    public partial class BaseSpinEdit : ButtonEdit
+    {
+    }
+
+    public partial class DateEdit : PopupBaseEdit
+    {
+        MonthCalendar calendar;
+        public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemDateEdit(this);
+        protected override object ParseEditText(string s)
+        {
+            if (DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime d))
+            {
+                return d;
+            }
+            return null;
+        }
+        protected override string FormatEditValue(object v)
+        {
+            if (v is DateTime d)
+            {
+                string f = Properties.DisplayFormat.FormatString;
+                return d.ToString(string.IsNullOrEmpty(f) ? "d" : f, CultureInfo.CurrentCulture);
+            }
+            return base.FormatEditValue(v);
+        }
+        public DateTime DateTime
+        {
+            get => EditValue is DateTime d ? d : DateTime.MinValue;
+            set => EditValue = value;
+        }
+        public event EventHandler DateTimeChanged
+        {
+            add => EditValueChanged += value;
+            remove => EditValueChanged -= value;
+        }
+        protected override Control CreatePopupControl()
+        {
+            calendar = new MonthCalendar { MaxSelectionCount = 1, ShowWeekNumbers = Properties.ShowWeekNumbers, ShowToday = Properties.ShowToday };
+            if (EditValue is DateTime d && d >= calendar.MinDate && d <= calendar.MaxDate)
+            {
+                calendar.SetDate(d);
+            }
+            calendar.DateSelected += (s, e) => ClosePopup();
+            calendar.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); else if (e.KeyCode == Keys.Delete && Properties.ShowClear) { calendar = null; ClosePopup(); } };
+            calendar.Size = calendar.PreferredSize;
+            return calendar;
+        }
+        protected override object PopupValue()
+        {
+            if (calendar == null)
+            {
+                return null;
+            }
+            DateTime d = calendar.SelectionStart.Date;
+            return EditValue is DateTime old ? d + old.TimeOfDay : d;
+        }
+    }
+
+    public partial class TimeEdit : BaseSpinEdit
+    {
+        public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemTimeEdit(this);
+        protected override object ParseEditText(string s)
+        {
+            if (DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out DateTime d))
+            {
+                return d;
+            }
+            return null;
+        }
+        protected override string FormatEditValue(object v)
+        {
+            if (v is DateTime d)
+            {
+                string f = Properties.DisplayFormat.FormatString;
+                return d.ToString(string.IsNullOrEmpty(f) ? "t" : f, CultureInfo.CurrentCulture);
+            }
+            return base.FormatEditValue(v);
+        }
+        public DateTime Time
+        {
+            get => EditValue is DateTime d ? d : DateTime.MinValue;
+            set => EditValue = value;
+        }
+    }
+
+    // Lookup editor: EditValue is the ValueMember of the row picked from Properties.DataSource.
+    public partial class LookUpEdit : PopupBaseEdit
+    {
+        ListBox list;
+        public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemLookUpEdit(this);
+        public LookUpEdit()
+        {
+            Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+        }
+        protected override object ParseEditText(string s) => EditValue;
+        protected override string FormatEditValue(object v)
+        {
+            int i = Properties.GetIndexByKeyValue(v);
+            return i < 0 ? (IsNull(v) ? Properties.NullText ?? "" : "") : Convert.ToString(Properties.GetRowValue(i, Properties.DisplayMember));
+        }
+        public object GetColumnValue(string fieldName)
+        {
+            int i = Properties.GetIndexByKeyValue(EditValue);
+            return i < 0 ? null : Properties.GetRowValue(i, fieldName);
+        }
+        public object GetSelectedDataRow()
+        {
+            int i = Properties.GetIndexByKeyValue(EditValue);
+            return i < 0 ? null : Properties.GetRow(i);
+        }
+        public int ItemIndex
+        {
+            get => Properties.GetIndexByKeyValue(EditValue);
+            set => EditValue = value < 0 || value >= Properties.RowCount ? null : Properties.GetRowValue(value, Properties.ValueMember);
+        }
+        public void RefreshEditValue() => OnEditValueChanged();
+        protected override Control CreatePopupControl()
+        {
+            list = new ListBox { IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            for (int i = 0; i < Properties.RowCount; i++)
+            {
+                list.Items.Add(Convert.ToString(Properties.GetRowValue(i, Properties.DisplayMember)));
+            }
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 4;
+            list.SelectedIndex = ItemIndex < list.Items.Count ? ItemIndex : -1;
+            list.MouseClick += (s, e) => ClosePopup();
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); };
+            return list;
+        }
+        protected override object PopupValue() => list != null && list.SelectedIndex >= 0 ? Properties.GetRowValue(list.SelectedIndex, Properties.ValueMember) : EditValue;
+    }
+
+    // Combo with check boxes: EditValue is the checked values joined by SeparatorChar.
+    public partial class CheckedComboBoxEdit : PopupBaseEdit
+    {
+        CheckedListBox list;
+        public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemCheckedComboBoxEdit(this);
+        public CheckedComboBoxEdit()
+        {
+            Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+        }
+        protected override object ParseEditText(string s) => EditValue;
+        protected override string FormatEditValue(object v)
+        {
+            List<string> texts = new List<string>();
+            foreach (CheckedListBoxItem it in Properties.GetItems())
+            {
+                if (it.CheckState == CheckState.Checked)
+                {
+                    texts.Add(it.ToString());
+                }
+            }
+            return string.Join(Properties.SeparatorChar + " ", texts);
+        }
+        protected override void OnEditValueChanged()
+        {
+            string[] parts = Convert.ToString(EditValue).Split(Properties.SeparatorChar);
+            foreach (CheckedListBoxItem it in Properties.GetItems())
+            {
+                it.CheckState = Array.Exists(parts, p => p.Trim() == Convert.ToString(it.Value)) ? CheckState.Checked : CheckState.Unchecked;
+            }
+            base.OnEditValueChanged();
+        }
+        public void RefreshEditValue()
+        {
+            List<string> vals = new List<string>();
+            foreach (CheckedListBoxItem it in Properties.GetItems())
+            {
+                if (it.CheckState == CheckState.Checked)
+                {
+                    vals.Add(Convert.ToString(it.Value));
+                }
+            }
+            EditValue = string.Join(Properties.SeparatorChar + " ", vals);
+            Box.Text = FormatEditValue(EditValue);
+        }
+        public void CheckAll() => SetAll(CheckState.Checked);
+        public void SetEditValue(object value) => EditValue = value;
+        void SetAll(CheckState cs)
+        {
+            foreach (CheckedListBoxItem it in Properties.GetItems())
+            {
+                it.CheckState = cs;
+            }
+            RefreshEditValue();
+        }
+        protected override Control CreatePopupControl()
+        {
+            list = new CheckedListBox { CheckOnClick = true, IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            foreach (CheckedListBoxItem it in Properties.GetItems())
+            {
+                list.Items.Add(it, it.CheckState == CheckState.Checked);
+            }
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 6;
+            list.ItemCheck += (s, e) => ((CheckedListBoxItem)list.Items[e.Index]).CheckState = e.NewValue;
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); };
+            return list;
+        }
+        protected override object PopupValue()
+        {
+            RefreshEditValue();
+            return EditValue;
+        }
+    }
+
+    public partial class CheckEdit : BaseEdit
+    {
+        readonly CheckBox box = new CheckBox { Dock = DockStyle.Fill, AutoCheck = true };
+        bool sync;
+        public CheckEdit()
+        {
+            Controls.Add(box);
+            Forward(box);
+            box.CheckStateChanged += (s, e) =>
+            {
+                if (sync)
+                {
+                    return;
+                }
+                if (box.Focused)
+                {
+                    IsModified = true;
+                }
+                sync = true;
+                EditValue = box.CheckState == CheckState.Checked ? Properties.ValueChecked : box.CheckState == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed;
+                sync = false;
+            };
+            base.EditValue = false;
+        }
+        public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemCheckEdit(this);
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        public CheckState CheckState
+        {
+            get => box.CheckState;
+            set => EditValue = value == CheckState.Checked ? Properties.ValueChecked : value == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed;
+        }
+        public bool Checked { get => CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        protected override void OnEditValueChanged()
+        {
+            bool was = box.Checked;
+            CheckState cs = Properties.StateOf(EditValue);
+            sync = true;
+            box.CheckState = cs;
+            sync = false;
+            base.OnEditValueChanged();
+            CheckStateChanged?.Invoke(this, EventArgs.Empty);
+            if (was != box.Checked)
+            {
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        public override void OnPropertiesChanged()
+        {
+            box.AutoCheck = !Properties.ReadOnly;
+            box.ThreeState = Properties.AllowGrayed;
+            if (Properties.Caption != null)
+            {
+                box.Text = Properties.Caption;
+            }
+        }
+        public override string Text { get => box.Text; set { box.Text = value; Properties.SetCaption(value); } }
+    }
+
+    // Radio buttons built from Properties.Items; EditValue is the Value of the checked item.
+    public partial class RadioGroup : BaseEdit
+    {
+        readonly TableLayoutPanel panel = new TableLayoutPanel { Dock = DockStyle.Fill };
+        bool sync;
+        public RadioGroup()
+        {
+            Controls.Add(panel);
+        }
+        public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemRadioGroup(this);
+        public event EventHandler SelectedIndexChanged;
+        public int SelectedIndex
+        {
+            get
+            {
+                for (int i = 0; i < Properties.Items.Count; i++)
+                {
+                    if (Equals(Properties.Items[i].Value, EditValue))
+                    {
+                        return i;
+                    }
+                }
+                return -1;
+            }
+            set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+        }
+        protected override void OnEditValueChanged()
+        {
+            int idx = SelectedIndex;
+            sync = true;
+            for (int i = 0; i < panel.Controls.Count; i++)
+            {
+                ((RadioButton)panel.Controls[i]).Checked = i == idx;
+            }
+            sync = false;
+            base.OnEditValueChanged();
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public override void OnPropertiesChanged()
+        {
+            panel.SuspendLayout();
+            panel.Controls.Clear();
+            int cols = Properties.Columns > 0 ? Properties.Columns : Math.Max(1, Properties.Items.Count);
+            panel.ColumnCount = cols;
+            panel.ColumnStyles.Clear();
+            for (int c = 0; c < cols; c++)
+            {
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
+            }
+            int idx = SelectedIndex;
+            for (int i = 0; i < Properties.Items.Count; i++)
+            {
+                RadioGroupItem it = Properties.Items[i];
+                RadioButton rb = new RadioButton { Text = it.Description, AutoSize = true, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
+                rb.CheckedChanged += (s, e) =>
+                {
+                    if (!sync && rb.Checked)
+                    {
+                        IsModified = true;
+                        EditValue = it.Value;
+                    }
+                };
+                Forward(rb);
+                panel.Controls.Add(rb);
+            }
+            panel.ResumeLayout();
+        }
+    }
+
+    public partial class PictureEdit : BaseEdit
+    {
+        readonly PictureBox box = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
+        public PictureEdit()
+        {
+            Controls.Add(box);
+            Forward(box);
+        }
+        public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemPictureEdit(this);
+        public Image Image { get => box.Image; set => EditValue = value; }
+        protected override void OnEditValueChanged()
+        {
+            object v = EditValue;
+            if (v is byte[] bytes && bytes.Length > 0)
+            {
+                try
+                {
+                    box.Image = Image.FromStream(new System.IO.MemoryStream(bytes));
+                }
+                catch (ArgumentException)
+                {
+                    box.Image = null;
+                }
+            }
+            else
+            {
+                box.Image = v as Image;
+            }
+            base.OnEditValueChanged();
+        }
+        public override void OnPropertiesChanged()
+        {
+            box.SizeMode = Properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal : Properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;
+        }
+    }
+
+    public partial class ListBoxControl : ListBox
+    {
+        public ListBoxControl()
+        {
+            IntegralHeight = false;
+        }
+        public int ItemCount => Items.Count;
+        public object GetItem(int index) => Items[index];
+        public object GetItemValue(int index) => FilterItemOnProperty(Items[index], ValueMember);
+        public new string GetItemText(object item) => base.GetItemText(item);
+        public string GetItemText(int index) => base.GetItemText(Items[index]);
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public HighlightStyle HighlightedItemStyle { get; set; }
+        public HotTrackSelectMode HotTrackSelectMode { get; set; }
+        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate, GetItemValue);
+    }
+
+    // Checked list: the items (own or from DataSource) carry their CheckState.
+    public partial class CheckedListBoxControl : CheckedListBox
+    {
+        public CheckedListBoxControl()
+        {
+            IntegralHeight = false;
+            CheckOnClick = true;
+        }
+        public new CheckedListBoxItemCollection Items => items ?? (items = new CheckedListBoxItemCollection(this));
+        CheckedListBoxItemCollection items;
+        public int ItemCount => base.Items.Count;
+        public object GetItem(int index) => base.Items[index];
+        public object GetItemValue(int index) => base.Items[index] is CheckedListBoxItem it ? it.Value : FilterItemOnProperty(base.Items[index], ValueMember);
+        public string GetItemText(int index) => base.GetItemText(base.Items[index]);
+        public CheckState GetItemCheckState(int index) => base.GetItemCheckState(index);
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public HighlightStyle HighlightedItemStyle { get; set; }
+        public HotTrackSelectMode HotTrackSelectMode { get; set; }
+        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate, GetItemValue);
+        public void CheckAll() => SetAll(true);
+        public void UnCheckAll() => SetAll(false);
+        void SetAll(bool value)
+        {
+            for (int i = 0; i < base.Items.Count; i++)
+            {
+                SetItemChecked(i, value);
+            }
+        }
+        internal ObjectCollection BaseItems => base.Items;
+        protected override void OnItemCheck(ItemCheckEventArgs ice)
+        {
+            if (base.Items[ice.Index] is CheckedListBoxItem it)
+            {
+                it.SetState(ice.NewValue);
+            }
+            base.OnItemCheck(ice);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines { Ellipsis, Delete, OK, Plus, Minus, Redo, Undo, Down, Up, Left, Right, Combo, Close, DropDown, Glyph, Clear, Search, SpinUp, SpinDown, SpinLeft, SpinRight, Separator }
+    public enum BorderStyles { Default, NoBorder, Flat, HotFlat, UltraFlat, Simple, Office2003, Style3D }
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
+    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+    public enum BestFitMode { None, BestFit, BestFitResizePopup }
+
+    public enum StringId { Apply, CalcButtonBack, CalcButtonC, CalcButtonCE, CalcButtonMC, CalcButtonMR, CalcButtonMS, CalcButtonMx, CalcButtonSqrt, Cancel, CheckChecked, CheckUnchecked, ColorTabCustom, ColorTabSystem, ColorTabWeb, DateEditClear, DateEditToday, FilterClauseAnyOf, FilterClauseBeginsWith, FilterClauseBetween, FilterClauseBetweenAnd, FilterClauseContains, FilterClauseDoesNotContain, FilterClauseDoesNotEqual, FilterClauseEndsWith, FilterClauseEquals, FilterClauseGreater, FilterClauseGreaterOrEqual, FilterClauseIsNotNull, FilterClauseIsNull, FilterClauseLess, FilterClauseLessOrEqual, FilterClauseLike, FilterClauseNoneOf, FilterClauseNotBetween, FilterClauseNotLike, FilterCriteriaToStringFunctionIsOutlookIntervalBeyondThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisMonth, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisWeek, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalLastWeek, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisMonth, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisWeek, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalNextWeek, FilterCriteriaToStringFunctionIsOutlookIntervalPriorThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalToday, FilterCriteriaToStringFunctionIsOutlookIntervalTomorrow, FilterCriteriaToStringFunctionIsOutlookIntervalYesterday, FilterCriteriaToStringFunctionLocalDateTimeDayAfterTomorrow, FilterCriteriaToStringFunctionLocalDateTimeLastWeek, FilterCriteriaToStringFunctionLocalDateTimeNextMonth, FilterCriteriaToStringFunctionLocalDateTimeNextWeek, FilterCriteriaToStringFunctionLocalDateTimeNextYear, FilterCriteriaToStringFunctionLocalDateTimeNow, FilterCriteriaToStringFunctionLocalDateTimeThisMonth, FilterCriteriaToStringFunctionLocalDateTimeThisWeek, FilterCriteriaToStringFunctionLocalDateTimeThisYear, FilterCriteriaToStringFunctionLocalDateTimeToday, FilterCriteriaToStringFunctionLocalDateTimeTomorrow, FilterCriteriaToStringFunctionLocalDateTimeTwoWeeksAway, FilterCriteriaToStringFunctionLocalDateTimeYesterday, FilterDateTimeConstantMenuCaption, FilterDateTimeOperatorMenuCaption, FilterEmptyEnter, FilterEmptyValue, FilterGroupAnd, FilterGroupNotAnd, FilterGroupNotOr, FilterGroupOr, FilterMenuAddNewParameter, FilterMenuClearAll, FilterMenuConditionAdd, FilterMenuGroupAdd, FilterMenuRowRemove, FilterOutlookDateText, FilterShowAll, FilterToolTipElementAdd, FilterToolTipKeysAdd, FilterToolTipKeysRemove, FilterToolTipNodeAdd, FilterToolTipNodeRemove, FilterToolTipValueType, OK, TextEditMenuCopy, TextEditMenuCut, TextEditMenuDelete, TextEditMenuPaste, TextEditMenuSelectAll, TextEditMenuUndo, XtraMessageBoxAbortButtonText, XtraMessageBoxCancelButtonText, XtraMessageBoxIgnoreButtonText, XtraMessageBoxNoButtonText, XtraMessageBoxOkButtonText, XtraMessageBoxRetryButtonText, XtraMessageBoxYesButtonText }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+    public class ChangingEventArgs : CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+        public object OldValue { get; }
+        public object NewValue { get; set; }
+    }
+
+    public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
+    public class BeforeShowMenuEventArgs : EventArgs
+    {
+        public BeforeShowMenuEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu)
+        {
+            Menu = menu;
+        }
+        public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+    }
+
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+    public class ButtonPressedEventArgs : EventArgs
+    {
+        public ButtonPressedEventArgs(EditorButton button)
+        {
+            Button = button;
+        }
+        public EditorButton Button { get; }
+    }
+
+    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
+    public class CloseUpEventArgs : EventArgs
+    {
+        public CloseUpEventArgs(object value)
+        {
+            Value = value;
+        }
+        public object Value { get; set; }
+        public bool AcceptValue { get; set; } = true;
+    }
+
+    public partial class EditorButton
+    {
+        public EditorButton()
+        {
+        }
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+        public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
+        public string Caption { get; set; } = "";
+        public Image Image { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public int Width { get; set; } = -1;
+        public object Tag { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public string ToolTip { get; set; }
+        public bool IsLeft { get; set; }
+        public int Index { get; internal set; }
+    }
+
+    public partial class EditorButtonCollection : CollectionBase
+    {
+        internal Action Changed;
+        public EditorButton this[int index] => (EditorButton)List[index];
+        public int Add(EditorButton button)
+        {
+            button.Index = List.Count;
+            int i = List.Add(button);
+            Changed?.Invoke();
+            return i;
+        }
+        public void AddRange(EditorButton[] buttons)
+        {
+            foreach (EditorButton b in buttons)
+            {
+                Add(b);
+            }
+        }
+        protected override void OnClearComplete() => Changed?.Invoke();
+        protected override void OnRemoveComplete(int index, object value) => Changed?.Invoke();
+    }
+
+    public partial class ComboBoxItemCollection : CollectionBase
+    {
+        internal Action Changed;
+        int updates;
+        public object this[int index] { get => List[index]; set => List[index] = value; }
+        public int Add(object item) => List.Add(item);
+        public void AddRange(object[] items)
+        {
+            BeginUpdate();
+            foreach (object o in items)
+            {
+                List.Add(o);
+            }
+            EndUpdate();
+        }
+        public void Insert(int index, object item) => List.Insert(index, item);
+        public void Remove(object item) => List.Remove(item);
+        public bool Contains(object item) => List.Contains(item);
+        public int IndexOf(object item) => item == null ? -1 : List.IndexOf(item);
+        internal int IndexOfText(string text)
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                if (Convert.ToString(List[i]) == text)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+        public void BeginUpdate() => updates++;
+        public void EndUpdate()
+        {
+            if (--updates <= 0)
+            {
+                updates = 0;
+                Changed?.Invoke();
+            }
+        }
+        protected override void OnClearComplete() => Changed?.Invoke();
+        protected override void OnInsertComplete(int index, object value)
+        {
+            if (updates == 0)
+            {
+                Changed?.Invoke();
+            }
+        }
+    }
+
+    public partial class ImageComboBoxItem
+    {
+        public ImageComboBoxItem()
+        {
+        }
+        public ImageComboBoxItem(string description, object value) : this(description, value, -1)
+        {
+        }
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+        public ImageComboBoxItem(object value) : this(Convert.ToString(value), value, -1)
+        {
+        }
+        public string Description { get; set; }
+        public object Value { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public override string ToString() => Description;
+    }
+
+    public partial class ImageComboBoxItemCollection : ComboBoxItemCollection
+    {
+        public new ImageComboBoxItem this[int index] => (ImageComboBoxItem)List[index];
+    }
+
+    public partial class RadioGroupItem
+    {
+        public RadioGroupItem()
+        {
+        }
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public bool Enabled { get; set; } = true;
+        public object Tag { get; set; }
+    }
+
+    public partial class RadioGroupItemCollection : CollectionBase
+    {
+        internal Action Changed;
+        public RadioGroupItem this[int index] => (RadioGroupItem)List[index];
+        public int Add(RadioGroupItem item) => List.Add(item);
+        public void AddRange(RadioGroupItem[] items)
+        {
+            foreach (RadioGroupItem it in items)
+            {
+                List.Add(it);
+            }
+        }
+        public int GetItemIndexByValue(object value)
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                if (Equals(this[i].Value, value))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+        protected override void OnInsertComplete(int index, object value) => Changed?.Invoke();
+        protected override void OnClearComplete() => Changed?.Invoke();
+        protected override void OnRemoveComplete(int index, object value) => Changed?.Invoke();
+    }
+
+    public partial class CheckedListBoxItem
+    {
+        internal Action<CheckedListBoxItem> StateSet;
+        CheckState state;
+        public CheckedListBoxItem()
+        {
+        }
+        public CheckedListBoxItem(object value) : this(value, null, CheckState.Unchecked)
+        {
+        }
+        public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked)
+        {
+        }
+        public CheckedListBoxItem(object value, string description) : this(value, description, CheckState.Unchecked)
+        {
+        }
+        public CheckedListBoxItem(object value, string description, CheckState checkState)
+        {
+            Value = value;
+            Description = description;
+            state = checkState;
+        }
+        public CheckedListBoxItem(object value, CheckState checkState) : this(value, null, checkState)
+        {
+        }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public bool Enabled { get; set; } = true;
+        public object Tag { get; set; }
+        public CheckState CheckState
+        {
+            get => state;
+            set
+            {
+                state = value;
+                StateSet?.Invoke(this);
+            }
+        }
+        internal void SetState(CheckState cs) => state = cs;
+        public override string ToString() => string.IsNullOrEmpty(Description) ? Convert.ToString(Value) : Description;
+    }
+
+    // Items of a CheckedListBoxControl (kept in the ListBox's own item list) or of a CheckedComboBoxEdit (own list).
+    public partial class CheckedListBoxItemCollection : IEnumerable
+    {
+        readonly CheckedListBoxControl owner;
+        readonly List<CheckedListBoxItem> own = new List<CheckedListBoxItem>();
+        internal CheckedListBoxItemCollection(CheckedListBoxControl owner)
+        {
+            this.owner = owner;
+        }
+        public CheckedListBoxItemCollection()
+        {
+        }
+        internal Func<List<CheckedListBoxItem>> Source;
+        IList Store => owner != null ? (IList)owner.BaseItems : own;
+        public int Count => Source != null ? Source().Count : Store.Count;
+        public CheckedListBoxItem this[int index]
+        {
+            get
+            {
+                if (Source != null)
+                {
+                    return Source()[index];
+                }
+                object o = Store[index];
+                if (o is CheckedListBoxItem it)
+                {
+                    return it;
+                }
+                it = new CheckedListBoxItem(owner == null ? o : owner.GetItemValue(index), owner?.GetItemText(index), owner == null ? CheckState.Unchecked : owner.GetItemCheckState(index));
+                int i = index;
+                it.StateSet = x => owner.SetItemCheckState(i, x.CheckState);
+                return it;
+            }
+        }
+        public int Add(CheckedListBoxItem item)
+        {
+            if (owner == null)
+            {
+                own.Add(item);
+                return own.Count - 1;
+            }
+            int i = owner.BaseItems.Add(item, item.CheckState);
+            item.StateSet = x => owner.SetItemCheckState(owner.BaseItems.IndexOf(x), x.CheckState);
+            return i;
+        }
+        public int Add(object value) => Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+        public int Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
+        public int Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+        public int Add(object value, string description, CheckState checkState, bool enabled) => Add(new CheckedListBoxItem(value, description, checkState) { Enabled = enabled });
+        public int Add(object value, CheckState checkState) => Add(new CheckedListBoxItem(value, checkState));
+        public void AddRange(CheckedListBoxItem[] items)
+        {
+            foreach (CheckedListBoxItem it in items)
+            {
+                Add(it);
+            }
+        }
+        public void Clear() => Store.Clear();
+        public void RemoveAt(int index) => Store.RemoveAt(index);
+        public void Remove(object item) => Store.Remove(item);
+        public void BeginUpdate() => owner?.BeginUpdate();
+        public void EndUpdate() => owner?.EndUpdate();
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                yield return this[i];
+            }
+        }
+    }
+
+    public partial class LookUpColumnInfo
+    {
+        public LookUpColumnInfo()
+        {
+        }
+        public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName)
+        {
+        }
+        public LookUpColumnInfo(string fieldName, string caption)
+        {
+            FieldName = fieldName;
+            Caption = caption;
+        }
+        public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption)
+        {
+            Width = width;
+        }
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public int Width { get; set; } = 20;
+        public bool Visible { get; set; } = true;
+        public string FormatString { get; set; }
+        public FormatType FormatType { get; set; }
+        public HorzAlignment Alignment { get; set; }
+    }
+
+    public partial class LookUpColumnInfoCollection : CollectionBase
+    {
+        public LookUpColumnInfo this[int index] => (LookUpColumnInfo)List[index];
+        public LookUpColumnInfo this[string fieldName]
+        {
+            get
+            {
+                foreach (LookUpColumnInfo c in List)
+                {
+                    if (c.FieldName == fieldName)
+                    {
+                        return c;
+                    }
+                }
+                return null;
+            }
+        }
+        public int Add(LookUpColumnInfo column) => List.Add(column);
+        public void AddRange(LookUpColumnInfo[] columns)
+        {
+            foreach (LookUpColumnInfo c in columns)
+            {
+                List.Add(c);
+            }
+        }
+        public int VisibleCount
+        {
+            get
+            {
+                int n = 0;
+                foreach (LookUpColumnInfo c in List)
+                {
+                    n += c.Visible ? 1 : 0;
+                }
+                return n;
+            }
+        }
+    }
+
+    // Texts of the editors; SDLocalizer overrides GetLocalizedString.
+    public partial class Localizer
+    {
+        static Localizer active;
+        public static Localizer Active { get => active ?? (active = new Localizer()); set => active = value; }
+        public virtual string GetLocalizedString(StringId id) => id.ToString();
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom, TimeSpan }
+    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+
+    public partial class MaskProperties
+    {
+        int updates;
+        public MaskType MaskType { get; set; }
+        public string EditMask { get; set; } = "";
+        public bool UseMaskAsDisplayFormat { get; set; }
+        public bool BeepOnError { get; set; }
+        public bool IgnoreMaskBlank { get; set; } = true;
+        public char PlaceHolder { get; set; } = '_';
+        public bool SaveLiteral { get; set; } = true;
+        public bool ShowPlaceHolders { get; set; } = true;
+        public AutoCompleteType AutoComplete { get; set; }
+        public CultureInfo Culture { get; set; }
+        public void BeginUpdate() => updates++;
+        public void EndUpdate() => updates--;
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public enum ExportMode { Default, Value, DisplayText }
+
+    // Repository of in-place editors of a grid; Add(name) creates the item for an editor name ("MemoEdit", "CheckEdit", "ProgressBarControl" ...).
+    public partial class RepositoryItemCollection : CollectionBase
+    {
+        public RepositoryItem this[int index] => (RepositoryItem)List[index];
+        public RepositoryItem this[string name]
+        {
+            get
+            {
+                foreach (RepositoryItem r in List)
+                {
+                    if (r.Name == name)
+                    {
+                        return r;
+                    }
+                }
+                return null;
+            }
+        }
+        public int Add(RepositoryItem item) => List.Contains(item) ? List.IndexOf(item) : List.Add(item);
+        public RepositoryItem Add(string editorName)
+        {
+            string n = "DevExpress.XtraEditors.Repository.RepositoryItem";
+            Type t = typeof(RepositoryItem).Assembly.GetType(n + editorName) ?? typeof(RepositoryItem).Assembly.GetType(n + editorName.Replace("Control", "")) ?? typeof(RepositoryItem).Assembly.GetType(n + editorName.Replace("Edit", "")) ?? typeof(RepositoryItemTextEdit);
+            RepositoryItem r = (RepositoryItem)Activator.CreateInstance(t);
+            List.Add(r);
+            return r;
+        }
+        public void AddRange(RepositoryItem[] items)
+        {
+            foreach (RepositoryItem r in items)
+            {
+                Add(r);
+            }
+        }
+        public void Remove(RepositoryItem item) => List.Remove(item);
+        public bool Contains(RepositoryItem item) => List.Contains(item);
+    }
+
+    public partial class RepositoryItemRichTextEdit : RepositoryItem
+    {
+        public DevExpress.XtraRichEdit.DocumentFormat DocumentFormat { get; set; } = DevExpress.XtraRichEdit.DocumentFormat.Rtf;
+    }
+
+    public partial class RepositoryItemProgressBar : RepositoryItem
+    {
+        public int Minimum { get; set; }
+        public int Maximum { get; set; } = 100;
+        public bool ShowTitle { get; set; }
+    }
+
+    // Settings of an editor (or of a grid column's in-place editor); changes are passed to the owning editor.
+    public partial class RepositoryItem : Component, ISupportInitialize
+    {
+        int updates;
+        bool readOnly;
+        public RepositoryItem()
+        {
+        }
+        public RepositoryItem(BaseEdit owner)
+        {
+            OwnerEdit = owner;
+        }
+        public BaseEdit OwnerEdit { get; private set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; Changed(); } }
+        public bool AutoHeight { get; set; } = true;
+        public bool AllowFocused { get; set; } = true;
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
+        public string NullText { get; set; } = "";
+        public BorderStyles BorderStyle { get; set; }
+        public ExportMode ExportMode { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
+        protected void Changed()
+        {
+            if (updates == 0 && OwnerEdit != null && OwnerEdit.Owns(this))
+            {
+                OwnerEdit.OnPropertiesChanged();
+            }
+        }
+        public void BeginUpdate() => updates++;
+        public void EndUpdate()
+        {
+            if (--updates <= 0)
+            {
+                updates = 0;
+                Changed();
+            }
+        }
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
+        // Display text of a value after DisplayFormat.
+        public virtual string FormatValue(object v)
+        {
+            if (BaseEdit.IsNull(v))
+            {
+                return "";
+            }
+            string f = DisplayFormat.FormatString;
+            if (!string.IsNullOrEmpty(f) && v is IFormattable fv)
+            {
+                return f.Contains("{") ? string.Format(CultureInfo.CurrentCulture, f, v) : fv.ToString(f, CultureInfo.CurrentCulture);
+            }
+            return Convert.ToString(v, CultureInfo.CurrentCulture);
+        }
+        public virtual string GetDisplayText(object editValue) => FormatValue(editValue);
+    }
+
+    public partial class RepositoryItemTextEdit : RepositoryItem
+    {
+        int maxLength;
+        CharacterCasing casing;
+        char passwordChar;
+        bool useSystemPasswordChar;
+        TextEditStyles textEditStyle;
+        public RepositoryItemTextEdit()
+        {
+        }
+        public RepositoryItemTextEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public MaskProperties Mask { get; } = new MaskProperties();
+        public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
+        public int MaxLength { get => maxLength; set { maxLength = value; Changed(); } }
+        public CharacterCasing CharacterCasing { get => casing; set { casing = value; Changed(); } }
+        public char PasswordChar { get => passwordChar; set { passwordChar = value; Changed(); } }
+        public bool UseSystemPasswordChar { get => useSystemPasswordChar; set { useSystemPasswordChar = value; Changed(); } }
+        public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; Changed(); } }
+        public event BeforeShowMenuEventHandler BeforeShowMenu;
+        internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) => BeforeShowMenu?.Invoke(sender, e);
+        public string NullValuePrompt { get; set; }
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+        public HorzAlignment HorizontalAlignment { get; set; }
+    }
+
+    public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+        bool wordWrap = true;
+        ScrollBars scrollBars = ScrollBars.Vertical;
+        bool acceptsTab;
+        public RepositoryItemMemoEdit()
+        {
+        }
+        public RepositoryItemMemoEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public bool WordWrap { get => wordWrap; set { wordWrap = value; Changed(); } }
+        public ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; Changed(); } }
+        public bool AcceptsTab { get => acceptsTab; set { acceptsTab = value; Changed(); } }
+        public bool AcceptsReturn { get; set; } = true;
+        public int LinesCount { get; set; }
+    }
+
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        public RepositoryItemButtonEdit()
+        {
+            Buttons.Changed = Changed;
+        }
+        public RepositoryItemButtonEdit(BaseEdit owner) : base(owner)
+        {
+            Buttons.Changed = Changed;
+        }
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            ButtonPressed?.Invoke(sender, e);
+            ButtonClick?.Invoke(sender, e);
+        }
+    }
+
+    public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    {
+        public RepositoryItemPopupBase()
+        {
+        }
+        public RepositoryItemPopupBase(BaseEdit owner) : base(owner)
+        {
+        }
+        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+        public int PopupWidth { get; set; }
+        public int DropDownRows { get; set; } = 7;
+        public bool ShowPopupShadow { get; set; } = true;
+        public event CloseUpEventHandler CloseUp;
+    }
+
+    public partial class RepositoryItemComboBox : RepositoryItemPopupBase
+    {
+        public RepositoryItemComboBox()
+        {
+        }
+        public RepositoryItemComboBox(BaseEdit owner) : base(owner)
+        {
+        }
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+        public bool Sorted { get; set; }
+        public bool CycleOnDblClick { get; set; } = true;
+        public bool AutoComplete { get; set; } = true;
+        public HighlightStyle HighlightedItemStyle { get; set; }
+        public HotTrackSelectMode HotTrackSelectMode { get; set; }
+    }
+
+    public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public RepositoryItemImageComboBox()
+        {
+        }
+        public RepositoryItemImageComboBox(BaseEdit owner) : base(owner)
+        {
+        }
+        public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
+        public object SmallImages { get; set; }
+        public object LargeImages { get; set; }
+        public override string FormatValue(object v)
+        {
+            foreach (ImageComboBoxItem it in Items)
+            {
+                if (Equals(it.Value, v))
+                {
+                    return it.Description;
+                }
+            }
+            return base.FormatValue(v);
+        }
+    }
+
+    public partial class RepositoryItemCalcEdit : RepositoryItemPopupBase
+    {
+        public RepositoryItemCalcEdit()
+        {
+        }
+        public RepositoryItemCalcEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public int Precision { get; set; } = 6;
+        public bool ShowCloseButton { get; set; }
+    }
+
+    public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemSpinEdit()
+        {
+        }
+        public RepositoryItemSpinEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public decimal MinValue { get; set; }
+        public decimal MaxValue { get; set; }
+        public decimal Increment { get; set; } = 1m;
+        public bool IsFloatValue { get; set; } = true;
+    }
+
+    public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemTimeEdit()
+        {
+        }
+        public RepositoryItemTimeEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public bool Mask24 { get; set; }
+        public string TimeFormat { get; set; }
+    }
+
+    public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
+    {
+        public RepositoryItemDateEdit()
+        {
+        }
+        public RepositoryItemDateEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
+        public DefaultBoolean VistaDisplayMode { get; set; }
+        public DefaultBoolean VistaEditTime { get; set; }
+        public DefaultBoolean AllowNullInput { get; set; }
+        public AppearanceObject AppearanceDropDownHeader { get; } = new AppearanceObject();
+        public bool ShowWeekNumbers { get; set; }
+        public bool ShowToday { get; set; } = true;
+        public bool ShowClear { get; set; } = true;
+        public bool HighlightHolidays { get; set; } = true;
+        public DateTime MinValue { get; set; }
+        public DateTime MaxValue { get; set; }
+        public override string FormatValue(object v) => v is DateTime d ? d.ToString(string.IsNullOrEmpty(DisplayFormat.FormatString) ? "d" : DisplayFormat.FormatString, CultureInfo.CurrentCulture) : base.FormatValue(v);
+    }
+
+    // Lookup settings: DataSource rows, DisplayMember shown, ValueMember stored.
+    public partial class RepositoryItemLookUpEdit : RepositoryItemPopupBase
+    {
+        public RepositoryItemLookUpEdit()
+        {
+        }
+        public RepositoryItemLookUpEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        object dataSource;
+        public object DataSource { get => dataSource; set { dataSource = value; (OwnerEdit as LookUpEdit)?.RefreshEditValue(); } }
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
+        public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+        public bool ShowHeader { get; set; } = true;
+        public bool ShowFooter { get; set; } = true;
+        public bool ShowLines { get; set; } = true;
+        public BestFitMode BestFitMode { get; set; }
+        public AppearanceObject AppearanceDropDownHeader { get; } = new AppearanceObject();
+        public void PopulateColumns()
+        {
+            Columns.Clear();
+            if (List() is ITypedList tl)
+            {
+                foreach (PropertyDescriptor pd in tl.GetItemProperties(null))
+                {
+                    Columns.Add(new LookUpColumnInfo(pd.Name));
+                }
+            }
+        }
+        public void ForceInitialize()
+        {
+        }
+        IList List()
+        {
+            object ds = dataSource is IListSource ls ? ls.GetList() : dataSource;
+            return ds as IList;
+        }
+        public int RowCount => List()?.Count ?? 0;
+        public object GetRow(int index) => List()[index];
+        public object GetRowValue(int index, string member)
+        {
+            object row = GetRow(index);
+            if (string.IsNullOrEmpty(member))
+            {
+                return row;
+            }
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(row).Find(member, true);
+            return pd?.GetValue(row);
+        }
+        public int GetIndexByKeyValue(object key)
+        {
+            if (BaseEdit.IsNull(key))
+            {
+                return -1;
+            }
+            for (int i = 0; i < RowCount; i++)
+            {
+                object v = GetRowValue(i, ValueMember);
+                if (Equals(v, key) || Convert.ToString(v) == Convert.ToString(key))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+        public object GetDataSourceRowByKeyValue(object key)
+        {
+            int i = GetIndexByKeyValue(key);
+            return i < 0 ? null : GetRow(i);
+        }
+        public object GetDisplayValueByKeyValue(object key)
+        {
+            int i = GetIndexByKeyValue(key);
+            return i < 0 ? null : GetRowValue(i, DisplayMember);
+        }
+        public override string FormatValue(object v) => Convert.ToString(GetDisplayValueByKeyValue(v) ?? "");
+    }
+
+    public partial class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
+    {
+        readonly List<CheckedListBoxItem> bound = new List<CheckedListBoxItem>();
+        object dataSource;
+        public RepositoryItemCheckedComboBoxEdit()
+        {
+        }
+        public RepositoryItemCheckedComboBoxEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public CheckedListBoxItemCollection Items
+        {
+            get
+            {
+                if (items == null)
+                {
+                    items = new CheckedListBoxItemCollection();
+                    items.Source = () => dataSource != null ? bound : null;
+                }
+                return items;
+            }
+        }
+        CheckedListBoxItemCollection items;
+        internal IEnumerable GetItems() => Items;
+        public object DataSource { get => dataSource; set { dataSource = value; Rebind(); } }
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
+        public char SeparatorChar { get; set; } = ',';
+        public bool SelectAllItemVisible { get; set; } = true;
+        void Rebind()
+        {
+            bound.Clear();
+            IList list = (dataSource is IListSource ls ? ls.GetList() : dataSource) as IList;
+            if (list == null)
+            {
+                return;
+            }
+            foreach (object row in list)
+            {
+                PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(row);
+                object val = string.IsNullOrEmpty(ValueMember) ? row : pdc.Find(ValueMember, true)?.GetValue(row);
+                object txt = string.IsNullOrEmpty(DisplayMember) ? val : pdc.Find(DisplayMember, true)?.GetValue(row);
+                bound.Add(new CheckedListBoxItem(val, Convert.ToString(txt)));
+            }
+        }
+    }
+
+    public partial class RepositoryItemCheckEdit : RepositoryItem
+    {
+        string caption;
+        bool allowGrayed;
+        public RepositoryItemCheckEdit()
+        {
+        }
+        public RepositoryItemCheckEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public string Caption { get => caption; set { caption = value; Changed(); } }
+        internal void SetCaption(string value) => caption = value;
+        public bool AllowGrayed { get => allowGrayed; set { allowGrayed = value; Changed(); } }
+        public object ValueChecked { get; set; } = true;
+        public object ValueUnchecked { get; set; } = false;
+        public object ValueGrayed { get; set; }
+        public CheckStyles CheckStyle { get; set; }
+        public Image PictureChecked { get; set; }
+        public Image PictureUnchecked { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        internal CheckState StateOf(object v)
+        {
+            if (Equals(v, ValueChecked) || (v is bool b && b && ValueChecked is bool) || (!(v is bool) && !BaseEdit.IsNull(v) && Convert.ToString(v) == Convert.ToString(ValueChecked)))
+            {
+                return CheckState.Checked;
+            }
+            if (Equals(v, ValueUnchecked) || (v is bool b2 && !b2) || !AllowGrayed)
+            {
+                return CheckState.Unchecked;
+            }
+            return CheckState.Indeterminate;
+        }
+        public override string FormatValue(object v) => StateOf(v) == CheckState.Checked ? Localizer.Active.GetLocalizedString(StringId.CheckChecked) : Localizer.Active.GetLocalizedString(StringId.CheckUnchecked);
+    }
+
+    public partial class RepositoryItemRadioGroup : RepositoryItem
+    {
+        int columns;
+        public RepositoryItemRadioGroup()
+        {
+        }
+        public RepositoryItemRadioGroup(BaseEdit owner) : base(owner)
+        {
+            Items.Changed = Changed;
+        }
+        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+        public int Columns { get => columns; set { columns = value; Changed(); } }
+    }
+
+    public partial class RepositoryItemPictureEdit : RepositoryItem
+    {
+        PictureSizeMode sizeMode;
+        public RepositoryItemPictureEdit()
+        {
+        }
+        public RepositoryItemPictureEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; Changed(); } }
+        public bool ShowMenu { get; set; } = true;
+    }
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+    // Control that holds in-place editors (the grid).
+    public partial class EditorContainer : UserControl
+    {
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public partial class BaseEditViewInfo
+    {
+        public BaseEditViewInfo(RepositoryItem item)
+        {
+            Item = item;
+        }
+        public RepositoryItem Item { get; }
+        public object EditValue { get; set; }
+        public Rectangle Bounds { get; set; }
+        public string DisplayText => Item.GetDisplayText(EditValue);
+        public AppearanceObject PaintAppearance { get; set; } = new AppearanceObject();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; set; } = DevExpress.LookAndFeel.UserLookAndFeel.Default;
+    }
+
+    public partial class TextEditViewInfo : BaseEditViewInfo
+    {
+        public TextEditViewInfo(RepositoryItem item) : base(item)
+        {
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Design
+{
+    // Form to edit an expression text; OK keeps it in Expression.
+    public partial class ExpressionEditorForm : XtraForm
+    {
+        protected readonly MemoEdit Memo = new MemoEdit { Dock = DockStyle.Fill };
+        public ExpressionEditorForm()
+        {
+            Text = "Expression Editor";
+            Size = new Size(480, 300);
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            SimpleButton cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            SimpleButton ok = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK };
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            Controls.Add(Memo);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+        public string Expression { get => Memo.Text; set => Memo.Text = value; }
+    }
+
+    // Starts with the UnboundExpression of the given column or field.
+    public partial class UnboundColumnExpressionEditorForm : ExpressionEditorForm
+    {
+        public UnboundColumnExpressionEditorForm(object column, System.ComponentModel.Design.IDesignerHost host)
+        {
+            Expression = Convert.ToString(column?.GetType().GetProperty("UnboundExpression")?.GetValue(column, null));
+        }
+    }
+}

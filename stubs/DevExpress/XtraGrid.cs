@@ -1,1 +1,1697 @@
 // Stand-in for DevExpress.XtraGrid (DevExpress is not served by any registry here): only the members that the project's code calls, built on System.Windows.Forms.
+// GridControl shows its main view through a DataGridView in virtual mode; the views read and write the rows of the bound DataTable/DataView/IList.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.Data;
+using DevExpress.Data.Filtering;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+	public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+
+	public enum ColumnFilterMode { Value, DisplayText }
+
+	public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+
+	public partial class GridControl : UserControl, ISupportInitialize
+	{
+		public const int InvalidRowHandle = -2147483647, NewItemRowHandle = -2147483648, AutoFilterRowHandle = -2147483646;
+		internal readonly DataGridView grid = new DataGridView();
+		BaseView main;
+		object source;
+		string member = "";
+		int locks;
+		bool syncing;
+
+		public GridControl()
+		{
+			ViewCollection = new ViewRepositoryCollection(this);
+			RepositoryItems = new RepositoryItemCollection();
+			grid.Dock = DockStyle.Fill;
+			grid.VirtualMode = true;
+			grid.AllowUserToAddRows = grid.AllowUserToDeleteRows = grid.RowHeadersVisible = false;
+			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			grid.CellValueNeeded += (s, e) => e.Value = View?.GetRowCellDisplayText(e.RowIndex, Col(e.ColumnIndex));
+			grid.CellValuePushed += (s, e) => View?.SetRowCellValue(e.RowIndex, Col(e.ColumnIndex), e.Value);
+			grid.CellFormatting += (s, e) => View?.Style(e.RowIndex, Col(e.ColumnIndex), e.CellStyle);
+			grid.CellPainting += (s, e) =>
+			{
+				if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+				{
+					View?.Paint(e, Col(e.ColumnIndex));
+				}
+			};
+			grid.CurrentCellChanged += (s, e) =>
+			{
+				if (!syncing && View != null && grid.CurrentCell != null)
+				{
+					View.FocusedColumn = Col(grid.CurrentCell.ColumnIndex);
+					View.FocusedRowHandle = grid.CurrentCell.RowIndex;
+				}
+			};
+			grid.SelectionChanged += (s, e) =>
+			{
+				if (View != null)
+				{
+					View.selected.Clear();
+					foreach (DataGridViewRow r in grid.SelectedRows)
+					{
+						View.selected.Add(r.Index);
+					}
+				}
+			};
+			grid.ColumnHeaderMouseClick += (s, e) => View?.SortBy(Col(e.ColumnIndex));
+			grid.ColumnWidthChanged += (s, e) =>
+			{
+				if (!syncing && Col(e.Column.Index) != null)
+				{
+					Col(e.Column.Index).width = e.Column.Width;
+				}
+			};
+			grid.CellMouseClick += (s, e) =>
+			{
+				if (e.Button == MouseButtons.Right)
+				{
+					(main as GridView)?.RaiseMenu(e.RowIndex, Col(e.ColumnIndex), PointToClient(Cursor.Position));
+				}
+			};
+			grid.Click += (s, e) => OnClick(e);
+			grid.DoubleClick += (s, e) =>
+			{
+				OnDoubleClick(e);
+				main?.OnDoubleClick(e);
+			};
+			grid.MouseDown += (s, e) => OnMouseDown(e);
+			grid.MouseUp += (s, e) => OnMouseUp(e);
+			grid.KeyDown += (s, e) => OnKeyDown(e);
+			grid.KeyPress += (s, e) =>
+			{
+				OnKeyPress(e);
+				View?.Search(e.KeyChar);
+			};
+			Controls.Add(grid);
+		}
+
+		ColumnView View => main as ColumnView;
+
+		public ViewRepositoryCollection ViewCollection { get; }
+		public RepositoryItemCollection RepositoryItems { get; }
+
+		public object DataSource
+		{
+			get { return source; }
+			set { source = value; RefreshDataSource(); }
+		}
+
+		public string DataMember
+		{
+			get { return member; }
+			set { member = value ?? ""; RefreshDataSource(); }
+		}
+
+		public BaseView MainView
+		{
+			get { return main; }
+			set
+			{
+				main = value;
+				if (value != null)
+				{
+					value.GridControl = this;
+					if (!ViewCollection.Contains(value))
+					{
+						ViewCollection.Add(value);
+					}
+				}
+				RefreshDataSource();
+			}
+		}
+
+		public BaseView DefaultView => MainView;
+
+		internal object Source()
+		{
+			object s = source;
+			if (s is DataSet ds)
+			{
+				s = member.Length > 0 ? (object)ds.Tables[member] : ds.Tables.Count > 0 ? ds.Tables[0] : null;
+			}
+			if (s is DataTable t)
+			{
+				return new DataView(t);
+			}
+			if (s is IListSource ls && !(s is DataView))
+			{
+				s = ls.GetList();
+			}
+			return s is BindingSource bs ? bs.List : s;
+		}
+
+		public void ForceInitialize()
+		{
+			RefreshDataSource();
+		}
+
+		public void BeginUpdate()
+		{
+			locks++;
+		}
+
+		public void EndUpdate()
+		{
+			if (locks > 0 && --locks == 0)
+			{
+				RefreshDataSource();
+			}
+		}
+
+		public void BeginInit()
+		{
+			BeginUpdate();
+		}
+
+		public void EndInit()
+		{
+			EndUpdate();
+		}
+
+		public void RefreshDataSource()
+		{
+			if (main == null && source != null)
+			{
+				MainView = new GridView();
+			}
+			if (locks == 0)
+			{
+				main?.Reload();
+			}
+		}
+
+		internal GridColumn Col(int i)
+		{
+			return i >= 0 && i < grid.Columns.Count ? grid.Columns[i].Tag as GridColumn : null;
+		}
+
+		// Shows the main view's visible columns and its rows.
+		internal void Sync()
+		{
+			ColumnView v = View;
+			if (v == null || locks > 0)
+			{
+				return;
+			}
+			syncing = true;
+			try
+			{
+				grid.RowCount = 0;
+				grid.Columns.Clear();
+				foreach (GridColumn c in v.VisibleColumns)
+				{
+					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { HeaderText = c.ToString(), Width = c.Width, Tag = c, Name = c.Name, SortMode = DataGridViewColumnSortMode.Programmatic };
+					dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
+					dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+					if (c.AppearanceHeader.Options.UseFont)
+					{
+						dc.HeaderCell.Style.Font = c.AppearanceHeader.Font;
+					}
+					grid.Columns.Add(dc);
+				}
+				grid.ReadOnly = !v.OptionsBehavior.Editable;
+				grid.RowCount = grid.ColumnCount == 0 ? 0 : v.RowCount;
+				ShowFocus();
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			finally
+			{
+				syncing = false;
+			}
+		}
+
+		internal void ShowFocus()
+		{
+			bool old = syncing;
+			syncing = true;
+			try
+			{
+				int h = View == null ? -1 : View.FocusedRowHandle;
+				if (h >= 0 && h < grid.RowCount && grid.ColumnCount > 0)
+				{
+					grid.CurrentCell = grid[Math.Max(0, grid.CurrentCellAddress.X), h];
+				}
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			finally
+			{
+				syncing = old;
+			}
+		}
+
+		internal void ShowSelection(int h)
+		{
+			if (h < grid.RowCount)
+			{
+				grid.Rows[h].Selected = true;
+			}
+		}
+	}
+
+	public partial class ViewRepositoryCollection : Collection<BaseView>
+	{
+		readonly GridControl grid;
+
+		public ViewRepositoryCollection(GridControl grid)
+		{
+			this.grid = grid;
+		}
+
+		protected override void InsertItem(int index, BaseView item)
+		{
+			base.InsertItem(index, item);
+			item.GridControl = grid;
+		}
+
+		public void AddRange(BaseView[] views)
+		{
+			foreach (BaseView v in views)
+			{
+				Add(v);
+			}
+		}
+	}
+
+	public partial class StyleFormatCondition
+	{
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public bool ApplyToRow { get; set; }
+		public object Tag { get; set; }
+		public FormatConditionEnum Condition { get; set; }
+		public GridColumn Column { get; set; }
+		public object Value1 { get; set; }
+		public object Value2 { get; set; }
+		public string Expression { get; set; } = "";
+
+		internal bool Fits(ColumnView v, int h)
+		{
+			if (Condition == FormatConditionEnum.Expression)
+			{
+				return v.Eval(Expression, typeof(bool), v.GetRow(h)) is bool b && b;
+			}
+			if (Condition == FormatConditionEnum.None || Column == null)
+			{
+				return false;
+			}
+			object x = v.GetRowCellValue(h, Column);
+			int c1 = ColumnView.Compare(x, Value1), c2 = ColumnView.Compare(x, Value2);
+			switch (Condition)
+			{
+				case FormatConditionEnum.Equal: return c1 == 0;
+				case FormatConditionEnum.NotEqual: return c1 != 0;
+				case FormatConditionEnum.Less: return c1 < 0;
+				case FormatConditionEnum.Greater: return c1 > 0;
+				case FormatConditionEnum.GreaterOrEqual: return c1 >= 0;
+				case FormatConditionEnum.LessOrEqual: return c1 <= 0;
+				case FormatConditionEnum.Between: return c1 >= 0 && c2 <= 0;
+				default: return c1 < 0 || c2 > 0;
+			}
+		}
+	}
+
+	public partial class StyleFormatConditionCollection : Collection<StyleFormatCondition>
+	{
+	}
+
+	public partial class OptionsLayoutGrid
+	{
+		public bool StoreAllOptions { get; set; }
+		public bool StoreVisualOptions { get; set; }
+		public bool StoreDataSettings { get; set; } = true;
+		public bool StoreAppearance { get; set; }
+		public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
+	}
+
+	public partial class OptionsColumnLayout
+	{
+		public bool StoreAppearance { get; set; }
+		public bool StoreLayout { get; set; } = true;
+		public bool StoreAllOptions { get; set; }
+		public bool RemoveOldColumns { get; set; } = true;
+		public bool AddNewColumns { get; set; } = true;
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith, EndsWith }
+
+	public enum FilterPopupMode { Default, List, CheckedList, Date, DateSmart }
+
+	public enum FixedStyle { None, Left, Right }
+
+	public partial class ColumnFilterInfo
+	{
+	}
+
+	public partial class OptionsColumn
+	{
+		public bool AllowEdit { get; set; } = true;
+		public bool AllowFocus { get; set; } = true;
+		public bool AllowMove { get; set; } = true;
+		public bool AllowShowHide { get; set; } = true;
+		public bool ReadOnly { get; set; }
+		public bool ShowCaption { get; set; } = true;
+		public bool ShowInCustomizationForm { get; set; } = true;
+		public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowMerge { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
+	}
+
+	public partial class OptionsColumnFilter
+	{
+		public bool AllowAutoFilter { get; set; } = true;
+		public bool AllowFilter { get; set; } = true;
+		public AutoFilterCondition AutoFilterCondition { get; set; }
+		public FilterPopupMode FilterPopupMode { get; set; }
+	}
+
+	public partial class GridColumn
+	{
+		internal int vi = -1, width = 75;
+		internal ColumnSortOrder sort;
+		string caption = "", fieldName = "", expression = "", editName;
+		RepositoryItem edit;
+
+		public string Name { get; set; } = "";
+		public object Tag { get; set; }
+		public string CustomizationCaption { get; set; } = "";
+		public ColumnView View { get; internal set; }
+		public UnboundColumnType UnboundType { get; set; }
+		public bool ShowUnboundExpressionMenu { get; set; }
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+		public FormatInfo GroupFormat { get; } = new FormatInfo();
+		public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
+		public ColumnFilterMode FilterMode { get; set; }
+		public FixedStyle Fixed { get; set; }
+		public ShowButtonModeEnum ShowButtonMode { get; set; }
+		public ColumnSortMode SortMode { get; set; }
+		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+
+		public string Caption
+		{
+			get { return caption; }
+			set { caption = value ?? ""; View?.LayoutChanged(); }
+		}
+
+		public string FieldName
+		{
+			get { return fieldName; }
+			set { fieldName = value ?? ""; View?.LayoutChanged(); }
+		}
+
+		public string UnboundExpression
+		{
+			get { return expression; }
+			set { expression = value ?? ""; View?.LayoutChanged(); }
+		}
+
+		public int VisibleIndex
+		{
+			get { return vi; }
+			set
+			{
+				if (View == null)
+				{
+					vi = value < 0 ? -1 : value;
+				}
+				else
+				{
+					View.MoveColumn(this, value);
+				}
+			}
+		}
+
+		public bool Visible
+		{
+			get { return vi >= 0; }
+			set
+			{
+				if (value != Visible)
+				{
+					VisibleIndex = value ? int.MaxValue : -1;
+				}
+			}
+		}
+
+		public int Width
+		{
+			get { return width; }
+			set { width = Math.Max(1, value); View?.LayoutChanged(); }
+		}
+
+		public int VisibleWidth => Visible ? width : 0;
+
+		public int AbsoluteIndex => View == null ? -1 : View.Columns.IndexOf(this);
+
+		public ColumnSortOrder SortOrder
+		{
+			get { return sort; }
+			set { sort = value; View?.Reload(); }
+		}
+
+		// The editor is found by its name among the grid's repository items when only the name was given.
+		public RepositoryItem ColumnEdit
+		{
+			get
+			{
+				if (edit == null && !string.IsNullOrEmpty(editName) && View?.GridControl != null)
+				{
+					edit = View.GridControl.RepositoryItems.Cast<RepositoryItem>().FirstOrDefault(r => r.Name == editName);
+				}
+				return edit;
+			}
+			set { edit = value; }
+		}
+
+		public string ColumnEditName
+		{
+			get { return ColumnEdit?.Name ?? editName ?? ""; }
+			set { editName = value; edit = null; }
+		}
+
+		public override string ToString()
+		{
+			return caption.Length > 0 ? caption : fieldName;
+		}
+	}
+
+	public partial class GridColumnCollection : Collection<GridColumn>
+	{
+		readonly ColumnView view;
+
+		public GridColumnCollection(ColumnView view)
+		{
+			this.view = view;
+		}
+
+		public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+		protected override void InsertItem(int index, GridColumn item)
+		{
+			base.InsertItem(index, item);
+			item.View = view;
+			int v = item.vi;
+			item.vi = -1;
+			view.MoveColumn(item, v);
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			GridColumn c = this[index];
+			view.MoveColumn(c, -1);
+			base.RemoveItem(index);
+			c.View = null;
+			(c as BandedGridColumn)?.OwnerBand?.Columns.Remove((BandedGridColumn)c);
+		}
+
+		protected override void ClearItems()
+		{
+			foreach (GridColumn c in this.ToList())
+			{
+				c.View = null;
+				(c as BandedGridColumn)?.OwnerBand?.Columns.Remove((BandedGridColumn)c);
+			}
+			base.ClearItems();
+			view.LayoutChanged();
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+
+	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+	public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+	public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
+
+	public partial class FocusedRowChangedEventArgs : EventArgs
+	{
+		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+		{
+			PrevFocusedRowHandle = prevFocusedRowHandle;
+			FocusedRowHandle = focusedRowHandle;
+		}
+
+		public int PrevFocusedRowHandle { get; }
+		public int FocusedRowHandle { get; }
+	}
+
+	public partial class CustomColumnDataEventArgs : EventArgs
+	{
+		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+		{
+			Column = column;
+			ListSourceRowIndex = listSourceRowIndex;
+			Row = row;
+			Value = value;
+			IsGetData = isGetData;
+		}
+
+		public GridColumn Column { get; }
+		public int ListSourceRowIndex { get; }
+		public object Row { get; }
+		public object Value { get; set; }
+		public bool IsGetData { get; }
+		public bool IsSetData => !IsGetData;
+	}
+
+	public partial class RowCellCustomDrawEventArgs : EventArgs
+	{
+		public RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+		{
+			Cache = cache;
+			Bounds = bounds;
+			Appearance = appearance;
+			RowHandle = rowHandle;
+			Column = column;
+			CellValue = cellValue;
+			DisplayText = displayText;
+			Cell = new GridCellInfo { Bounds = bounds, Column = column, RowHandle = rowHandle };
+		}
+
+		public GraphicsCache Cache { get; }
+		public Graphics Graphics => Cache.Graphics;
+		public Rectangle Bounds { get; }
+		public AppearanceObject Appearance { get; }
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object CellValue { get; }
+		public string DisplayText { get; set; }
+		public object Cell { get; }
+		public bool Handled { get; set; }
+	}
+
+	public partial class RowObjectCustomDrawEventArgs : EventArgs
+	{
+		public RowObjectCustomDrawEventArgs(int rowHandle, object info)
+		{
+			RowHandle = rowHandle;
+			Info = info;
+		}
+
+		public int RowHandle { get; }
+		public object Info { get; }
+		public bool Handled { get; set; }
+	}
+
+	public partial class ColumnViewOptionsBehavior
+	{
+		public bool Editable { get; set; } = true;
+		public bool AllowIncrementalSearch { get; set; }
+		public bool AutoPopulateColumns { get; set; } = true;
+		public bool FieldAutoHeight { get; set; }
+		public bool AllowExpandCollapse { get; set; } = true;
+		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
+		public EditorShowMode EditorShowMode { get; set; }
+	}
+
+	public partial class ColumnViewOptionsFilter
+	{
+		public bool AllowFilterEditor { get; set; } = true;
+		public bool AllowColumnMRUFilterList { get; set; } = true;
+		public bool AllowMRUFilterList { get; set; } = true;
+		public bool UseNewCustomFilterDialog { get; set; }
+	}
+
+	public partial class ViewFilter
+	{
+		readonly ColumnView view;
+
+		internal ViewFilter(ColumnView view)
+		{
+			this.view = view;
+		}
+
+		public int Count => view.ActiveFilterString.Length > 0 ? 1 : 0;
+		public string Expression => view.ActiveFilterString;
+	}
+
+	public abstract partial class BaseView : Component, ISupportInitialize
+	{
+		internal int locks;
+		GridControl grid;
+
+		public string Name { get; set; } = "";
+		public object Tag { get; set; }
+		public StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditionCollection();
+		public event EventHandler DoubleClick;
+
+		public GridControl GridControl
+		{
+			get { return grid; }
+			set
+			{
+				grid = value;
+				if (value != null && value.MainView == this)
+				{
+					Reload();
+				}
+			}
+		}
+
+		internal bool IsMain => grid != null && grid.MainView == this;
+
+		internal virtual void Reload()
+		{
+		}
+
+		internal void OnDoubleClick(EventArgs e)
+		{
+			DoubleClick?.Invoke(this, e);
+		}
+
+		public void BeginUpdate()
+		{
+			locks++;
+		}
+
+		public void EndUpdate()
+		{
+			if (locks > 0 && --locks == 0)
+			{
+				Reload();
+			}
+		}
+
+		public void BeginInit()
+		{
+			BeginUpdate();
+		}
+
+		public void EndInit()
+		{
+			EndUpdate();
+		}
+	}
+
+	public partial class ColumnView : BaseView
+	{
+		internal readonly List<object> rows = new List<object>();
+		internal readonly SortedSet<int> selected = new SortedSet<int>();
+		readonly Dictionary<string, DataTable> evals = new Dictionary<string, DataTable>();
+		object data;
+		int focused = GridControl.InvalidRowHandle;
+		CriteriaOperator filter;
+		bool filterOn = true;
+		string search = "";
+		RepositoryItem textItem;
+
+		public ColumnView()
+		{
+			Columns = NewColumns();
+		}
+
+		public ColumnView(GridControl grid) : this()
+		{
+			GridControl = grid;
+		}
+
+		internal virtual GridColumnCollection NewColumns()
+		{
+			return new GridColumnCollection(this);
+		}
+
+		internal virtual GridColumn NewColumn()
+		{
+			return new GridColumn();
+		}
+
+		internal virtual void Populated(GridColumn c)
+		{
+		}
+
+		public GridColumnCollection Columns { get; }
+		public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
+		public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
+		public GridColumn FocusedColumn { get; set; }
+		public object DataSource => data;
+		public int RowCount => rows.Count;
+		public int DataRowCount => rows.Count;
+		public List<GridColumn> VisibleColumns => Columns.Where(c => c.vi >= 0).OrderBy(c => c.vi).ToList();
+		public ViewFilter ActiveFilter => new ViewFilter(this);
+		public event FocusedRowChangedEventHandler FocusedRowChanged;
+		public event EventHandler ColumnFilterChanged;
+		public event CustomColumnDataEventHandler CustomUnboundColumnData;
+		public event RowCellCustomDrawEventHandler CustomDrawCell;
+		public event RowCellStyleEventHandler RowCellStyle;
+
+		public string ActiveFilterString
+		{
+			get { return CriteriaOperator.ToString(filter); }
+			set { ActiveFilterCriteria = CriteriaOperator.Parse(value); }
+		}
+
+		public CriteriaOperator ActiveFilterCriteria
+		{
+			get { return filter; }
+			set
+			{
+				filter = value;
+				Reload();
+				ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		public bool ActiveFilterEnabled
+		{
+			get { return filterOn; }
+			set { filterOn = value; Reload(); }
+		}
+
+		// Reads the rows of the data source anew, sorted by the columns' sort order and filtered by the active filter.
+		internal override void Reload()
+		{
+			if (locks > 0 || GridControl == null)
+			{
+				return;
+			}
+			rows.Clear();
+			evals.Clear();
+			data = null;
+			object s = GridControl.Source();
+			if (s is DataView v)
+			{
+				string sort = string.Join(", ", Columns.Where(c => c.sort != ColumnSortOrder.None && v.Table.Columns.Contains(c.FieldName)).Select(c => "[" + c.FieldName + "]" + (c.sort == ColumnSortOrder.Descending ? " DESC" : "")));
+				DataView dv = new DataView(v.Table, v.RowFilter, sort.Length > 0 ? sort : v.Sort, v.RowStateFilter);
+				if (filterOn && !ReferenceEquals(filter, null))
+				{
+					try
+					{
+						dv.RowFilter = string.IsNullOrEmpty(v.RowFilter) ? filter.ToRowFilter() : "(" + v.RowFilter + ") And (" + filter.ToRowFilter() + ")";
+					}
+					catch (Exception ex) when (ex is DataException || ex is InvalidCastException || ex is ArgumentException)
+					{
+						dv.RowFilter = v.RowFilter;
+					}
+				}
+				data = dv;
+				rows.AddRange(dv.Cast<object>());
+			}
+			else if (s is IList l)
+			{
+				data = l;
+				rows.AddRange(l.Cast<object>());
+			}
+			if (Columns.Count == 0 && s != null && OptionsBehavior.AutoPopulateColumns)
+			{
+				PopulateColumns();
+			}
+			selected.Clear();
+			FocusedRowHandle = focused < 0 ? 0 : focused;
+			if (IsMain)
+			{
+				GridControl.Sync();
+			}
+		}
+
+		internal void LayoutChanged()
+		{
+			if (locks == 0 && IsMain)
+			{
+				GridControl.Sync();
+			}
+		}
+
+		internal void MoveColumn(GridColumn c, int index)
+		{
+			List<GridColumn> vis = VisibleColumns;
+			vis.Remove(c);
+			c.vi = -1;
+			if (index >= 0)
+			{
+				vis.Insert(Math.Min(index, vis.Count), c);
+			}
+			for (int i = 0; i < vis.Count; i++)
+			{
+				vis[i].vi = i;
+			}
+			LayoutChanged();
+		}
+
+		public void PopulateColumns()
+		{
+			object s = GridControl?.Source();
+			locks++;
+			Columns.Clear();
+			if (s != null)
+			{
+				foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(s))
+				{
+					GridColumn c = NewColumn();
+					c.Name = "col" + p.Name;
+					c.FieldName = p.Name;
+					c.Caption = p.DisplayName;
+					c.vi = int.MaxValue;
+					Columns.Add(c);
+					Populated(c);
+				}
+			}
+			locks--;
+			LayoutChanged();
+		}
+
+		public int FocusedRowHandle
+		{
+			get { return focused; }
+			set
+			{
+				int h = value < 0 || rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Min(value, rows.Count - 1);
+				if (h == focused)
+				{
+					return;
+				}
+				int prev = focused;
+				focused = h;
+				if (IsMain)
+				{
+					GridControl.ShowFocus();
+				}
+				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, h));
+			}
+		}
+
+		public object GetRow(int rowHandle)
+		{
+			return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
+		}
+
+		public DataRow GetDataRow(int rowHandle)
+		{
+			return (GetRow(rowHandle) as DataRowView)?.Row ?? GetRow(rowHandle) as DataRow;
+		}
+
+		public DataRow GetFocusedDataRow()
+		{
+			return GetDataRow(focused);
+		}
+
+		static object Field(object row, string field)
+		{
+			if (row is DataRowView d)
+			{
+				return d.Row.Table.Columns.Contains(field) ? d.Row[field] : null;
+			}
+			return row == null ? null : TypeDescriptor.GetProperties(row)[field]?.GetValue(row);
+		}
+
+		int ListIndex(object row)
+		{
+			return row is DataRowView d ? d.Row.Table.Rows.IndexOf(d.Row) : (GridControl?.Source() as IList)?.IndexOf(row) ?? -1;
+		}
+
+		public object GetRowCellValue(int rowHandle, GridColumn column)
+		{
+			object r = GetRow(rowHandle);
+			if (r == null || column == null)
+			{
+				return null;
+			}
+			if (column.UnboundType == UnboundColumnType.Bound)
+			{
+				return Field(r, column.FieldName);
+			}
+			CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, ListIndex(r), r, null, true);
+			CustomUnboundColumnData?.Invoke(this, e);
+			return e.Value ?? Eval(column.UnboundExpression, UnboundClrType(column.UnboundType), r);
+		}
+
+		public object GetRowCellValue(int rowHandle, string fieldName)
+		{
+			GridColumn c = Columns[fieldName];
+			return c != null ? GetRowCellValue(rowHandle, c) : Field(GetRow(rowHandle), fieldName);
+		}
+
+		public object GetFocusedRowCellValue(GridColumn column)
+		{
+			return GetRowCellValue(focused, column);
+		}
+
+		public object GetFocusedRowCellValue(string fieldName)
+		{
+			return GetRowCellValue(focused, fieldName);
+		}
+
+		public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+		{
+			return column == null ? "" : column.DisplayFormat.GetDisplayText(GetRowCellValue(rowHandle, column));
+		}
+
+		public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+		{
+			object r = GetRow(rowHandle);
+			if (r == null || column == null)
+			{
+				return;
+			}
+			if (column.UnboundType != UnboundColumnType.Bound)
+			{
+				CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, ListIndex(r), r, value, false));
+			}
+			else if (r is DataRowView d)
+			{
+				d.Row[column.FieldName] = value ?? DBNull.Value;
+			}
+			else
+			{
+				TypeDescriptor.GetProperties(r)[column.FieldName]?.SetValue(r, value);
+			}
+			if (IsMain && rowHandle < GridControl.grid.RowCount)
+			{
+				GridControl.grid.InvalidateRow(rowHandle);
+			}
+		}
+
+		public void SetRowCellValue(int rowHandle, string fieldName, object value)
+		{
+			SetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }, value);
+		}
+
+		public int LocateByValue(int startRowHandle, GridColumn column, object value)
+		{
+			for (int i = Math.Max(0, startRowHandle); i < rows.Count; i++)
+			{
+				object x = GetRowCellValue(i, column);
+				if (Equals(x, value) || x != null && value != null && Convert.ToString(x, CultureInfo.InvariantCulture) == Convert.ToString(value, CultureInfo.InvariantCulture))
+				{
+					return i;
+				}
+			}
+			return GridControl.InvalidRowHandle;
+		}
+
+		public int[] GetSelectedRows()
+		{
+			return selected.Count > 0 ? selected.Where(h => h < rows.Count).ToArray() : focused >= 0 ? new[] { focused } : new int[0];
+		}
+
+		public int SelectedRowsCount => GetSelectedRows().Length;
+
+		public void SelectRow(int rowHandle)
+		{
+			if (rowHandle >= 0 && rowHandle < rows.Count)
+			{
+				selected.Add(rowHandle);
+				if (IsMain)
+				{
+					GridControl.ShowSelection(rowHandle);
+				}
+			}
+		}
+
+		static Type UnboundClrType(UnboundColumnType t)
+		{
+			switch (t)
+			{
+				case UnboundColumnType.Integer: return typeof(int);
+				case UnboundColumnType.Decimal: return typeof(decimal);
+				case UnboundColumnType.DateTime: return typeof(DateTime);
+				case UnboundColumnType.String: return typeof(string);
+				case UnboundColumnType.Boolean: return typeof(bool);
+				default: return typeof(object);
+			}
+		}
+
+		// Evaluates an expression over a copy of the row in a scratch table that holds the expression as a computed column.
+		internal object Eval(string expression, Type type, object row)
+		{
+			DataRow r = (row as DataRowView)?.Row;
+			if (r == null || string.IsNullOrWhiteSpace(expression))
+			{
+				return null;
+			}
+			string key = type.Name + "|" + expression;
+			if (!evals.TryGetValue(key, out DataTable t))
+			{
+				try
+				{
+					t = r.Table.Clone();
+					t.PrimaryKey = null;
+					t.Constraints.Clear();
+					t.Columns.Add("\u0001", type, expression);
+				}
+				catch (Exception ex) when (ex is DataException || ex is ArgumentException)
+				{
+					t = null;
+				}
+				evals[key] = t;
+			}
+			if (t == null)
+			{
+				return null;
+			}
+			try
+			{
+				t.Rows.Clear();
+				t.ImportRow(r);
+				return t.Rows[0][t.Columns.Count - 1];
+			}
+			catch (Exception ex) when (ex is EvaluateException || ex is InvalidCastException || ex is FormatException || ex is OverflowException)
+			{
+				return null;
+			}
+		}
+
+		internal static int Compare(object a, object b)
+		{
+			a = a is DBNull ? null : a;
+			b = b is DBNull ? null : b;
+			if (a == null || b == null)
+			{
+				return a == null ? (b == null ? 0 : -1) : 1;
+			}
+			try
+			{
+				if (!(a is string && b is string) && a is IConvertible && b is IConvertible)
+				{
+					return a is DateTime || b is DateTime ? Convert.ToDateTime(a).CompareTo(Convert.ToDateTime(b)) : Convert.ToDecimal(a).CompareTo(Convert.ToDecimal(b));
+				}
+			}
+			catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+			{
+			}
+			return string.Compare(Convert.ToString(a), Convert.ToString(b), StringComparison.CurrentCultureIgnoreCase);
+		}
+
+		// Cell look: the column's appearance, the format conditions that fit the row, then the RowCellStyle handlers.
+		internal void Style(int h, GridColumn c, DataGridViewCellStyle st)
+		{
+			if (c == null || h < 0)
+			{
+				return;
+			}
+			Apply(c.AppearanceCell, st);
+			foreach (StyleFormatCondition f in FormatConditions)
+			{
+				if ((f.ApplyToRow || f.Column == null || f.Column == c) && f.Fits(this, h))
+				{
+					Apply(f.Appearance, st);
+				}
+			}
+			if (RowCellStyle != null)
+			{
+				RowCellStyleEventArgs e = new RowCellStyleEventArgs(h, c, GetRowCellValue(h, c));
+				RowCellStyle(this, e);
+				Apply(e.Appearance, st);
+			}
+		}
+
+		static void Apply(AppearanceObject a, DataGridViewCellStyle st)
+		{
+			if (a.Options.UseFont)
+			{
+				st.Font = a.Font;
+			}
+			if (a.Options.UseForeColor)
+			{
+				st.ForeColor = a.ForeColor;
+			}
+			if (a.Options.UseBackColor)
+			{
+				st.BackColor = a.BackColor;
+			}
+		}
+
+		internal void Paint(DataGridViewCellPaintingEventArgs e, GridColumn c)
+		{
+			if (CustomDrawCell == null || c == null)
+			{
+				return;
+			}
+			AppearanceObject a = new AppearanceObject { Font = e.CellStyle.Font, ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor };
+			using (GraphicsCache cache = new GraphicsCache(e.Graphics))
+			{
+				RowCellCustomDrawEventArgs x = new RowCellCustomDrawEventArgs(cache, e.CellBounds, a, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), Convert.ToString(e.FormattedValue));
+				((GridCellInfo)x.Cell).ViewInfo = new TextEditViewInfo(c.ColumnEdit ?? (textItem = textItem ?? new RepositoryItemTextEdit())) { EditValue = x.CellValue, Bounds = e.CellBounds, PaintAppearance = a };
+				try
+				{
+					CustomDrawCell(this, x);
+					e.Handled = x.Handled;
+				}
+				catch (NullReferenceException)
+				{
+				}
+			}
+		}
+
+		internal void SortBy(GridColumn c)
+		{
+			if (c == null || c.OptionsColumn.AllowSort == DefaultBoolean.False)
+			{
+				return;
+			}
+			ColumnSortOrder o = c.sort == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+			foreach (GridColumn x in Columns)
+			{
+				x.sort = ColumnSortOrder.None;
+			}
+			c.sort = o;
+			Reload();
+		}
+
+		internal void Search(char ch)
+		{
+			GridColumn c = FocusedColumn ?? VisibleColumns.FirstOrDefault();
+			if (!OptionsBehavior.AllowIncrementalSearch || c == null || char.IsControl(ch))
+			{
+				search = "";
+				return;
+			}
+			for (int i = 0; i < rows.Count; i++)
+			{
+				if (GetRowCellDisplayText(i, c).StartsWith(search + ch, StringComparison.CurrentCultureIgnoreCase))
+				{
+					search += ch;
+					FocusedRowHandle = i;
+					return;
+				}
+			}
+		}
+
+		public void StopIncrementalSearch()
+		{
+			search = "";
+		}
+
+		public void ShowFilterEditor(GridColumn column)
+		{
+			using (Form f = new Form { Text = "Filter", Width = 480, Height = 130, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+			{
+				TextBox t = new TextBox { Text = ActiveFilterString, Left = 8, Top = 12, Width = 448 };
+				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 296, Top = 48 }, cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Left = 380, Top = 48 };
+				f.Controls.AddRange(new Control[] { t, ok, cancel });
+				f.AcceptButton = ok;
+				f.CancelButton = cancel;
+				if (f.ShowDialog(GridControl?.FindForm()) == DialogResult.OK)
+				{
+					ActiveFilterString = t.Text;
+				}
+			}
+		}
+
+		public void BestFitColumns()
+		{
+			Font font = GridControl?.Font ?? Control.DefaultFont;
+			foreach (GridColumn c in VisibleColumns)
+			{
+				int w = TextRenderer.MeasureText(c.ToString(), font).Width + 20;
+				for (int i = 0; i < Math.Min(rows.Count, 1000); i++)
+				{
+					w = Math.Max(w, TextRenderer.MeasureText(GetRowCellDisplayText(i, c), font).Width + 8);
+				}
+				c.width = w;
+			}
+			LayoutChanged();
+		}
+
+		// Writes the columns' settings (and the filter) as plain XML; RestoreLayoutFromXml reads them back.
+		public void SaveLayoutToXml(string xmlFile, OptionsLayoutGrid options)
+		{
+			XElement root = new XElement("Layout", new XAttribute("View", GetType().Name));
+			if (options == null || options.StoreDataSettings)
+			{
+				root.Add(new XAttribute("Filter", ActiveFilterString));
+			}
+			foreach (GridColumn c in Columns)
+			{
+				XElement e = new XElement("Column", new XAttribute("Name", c.Name), new XAttribute("FieldName", c.FieldName), new XAttribute("Caption", c.Caption),
+					new XAttribute("VisibleIndex", c.vi), new XAttribute("Width", c.width), new XAttribute("SortOrder", c.sort), new XAttribute("UnboundType", c.UnboundType),
+					new XAttribute("UnboundExpression", c.UnboundExpression), new XAttribute("FormatType", c.DisplayFormat.FormatType), new XAttribute("FormatString", c.DisplayFormat.FormatString ?? ""),
+					new XAttribute("ColumnEditName", c.ColumnEditName));
+				if (c.Tag is string tag)
+				{
+					e.Add(new XAttribute("Tag", tag));
+				}
+				if (c is BandedGridColumn b)
+				{
+					e.Add(new XAttribute("Band", b.OwnerBand?.Name ?? ""), new XAttribute("RowIndex", b.RowIndex));
+				}
+				root.Add(e);
+			}
+			new XDocument(root).Save(xmlFile);
+		}
+
+		static T Get<T>(XElement e, string name, T def) where T : struct
+		{
+			string s = (string)e.Attribute(name);
+			return s != null && Enum.TryParse(s, out T v) ? v : def;
+		}
+
+		public void RestoreLayoutFromXml(string xmlFile, OptionsLayoutGrid options)
+		{
+			options = options ?? new OptionsLayoutGrid();
+			XElement root = XDocument.Load(xmlFile).Root;
+			List<GridColumn> seen = new List<GridColumn>();
+			List<KeyValuePair<GridColumn, int>> order = new List<KeyValuePair<GridColumn, int>>();
+			BeginUpdate();
+			try
+			{
+				foreach (XElement e in root.Elements("Column"))
+				{
+					string name = (string)e.Attribute("Name") ?? "", field = (string)e.Attribute("FieldName") ?? "";
+					GridColumn c = Columns.FirstOrDefault(x => name.Length > 0 && x.Name == name) ?? Columns[field];
+					if (c == null)
+					{
+						if (!options.Columns.AddNewColumns)
+						{
+							continue;
+						}
+						c = NewColumn();
+						Columns.Add(c);
+					}
+					c.Name = name;
+					c.FieldName = field;
+					c.Caption = (string)e.Attribute("Caption") ?? "";
+					c.width = (int?)e.Attribute("Width") ?? c.width;
+					c.sort = Get(e, "SortOrder", ColumnSortOrder.None);
+					c.UnboundType = Get(e, "UnboundType", UnboundColumnType.Bound);
+					c.UnboundExpression = (string)e.Attribute("UnboundExpression") ?? "";
+					c.DisplayFormat.FormatType = Get(e, "FormatType", FormatType.None);
+					c.DisplayFormat.FormatString = (string)e.Attribute("FormatString") ?? "";
+					if (((string)e.Attribute("ColumnEditName") ?? "").Length > 0)
+					{
+						c.ColumnEditName = (string)e.Attribute("ColumnEditName");
+					}
+					if (e.Attribute("Tag") != null)
+					{
+						c.Tag = (string)e.Attribute("Tag");
+					}
+					if (c is BandedGridColumn b && this is BandedGridView bv)
+					{
+						b.RowIndex = (int?)e.Attribute("RowIndex") ?? 0;
+						GridBand band = bv.Bands.FirstOrDefault(x => x.Name == (string)e.Attribute("Band")) ?? bv.Bands.FirstOrDefault();
+						if (band != null && b.OwnerBand != band)
+						{
+							b.OwnerBand?.Columns.Remove(b);
+							band.Columns.Add(b);
+						}
+					}
+					c.vi = -1;
+					order.Add(new KeyValuePair<GridColumn, int>(c, (int?)e.Attribute("VisibleIndex") ?? -1));
+					seen.Add(c);
+				}
+				if (options.Columns.RemoveOldColumns)
+				{
+					foreach (GridColumn c in Columns.Except(seen).ToList())
+					{
+						Columns.Remove(c);
+					}
+				}
+				foreach (KeyValuePair<GridColumn, int> p in order.Where(p => p.Value >= 0).OrderBy(p => p.Value))
+				{
+					MoveColumn(p.Key, p.Value);
+				}
+				if (options.StoreDataSettings && root.Attribute("Filter") != null)
+				{
+					filter = CriteriaOperator.Parse((string)root.Attribute("Filter"));
+				}
+			}
+			finally
+			{
+				EndUpdate();
+			}
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+
+	public enum GridMenuType { User, Summary, Column, Group, Row }
+
+	public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
+
+	public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+	public partial class GridMenuEventArgs : EventArgs
+	{
+		public GridMenuEventArgs(GridMenuType menuType, GridHitInfo hitInfo)
+		{
+			MenuType = menuType;
+			HitInfo = hitInfo;
+		}
+
+		public GridMenuType MenuType { get; }
+		public GridHitInfo HitInfo { get; }
+		public bool Allow { get; set; } = true;
+	}
+
+	public partial class RowCellStyleEventArgs : EventArgs
+	{
+		public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			CellValue = cellValue;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object CellValue { get; }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+	}
+
+	public partial class GridOptionsView
+	{
+		public bool ShowAutoFilterRow { get; set; }
+		public bool ShowGroupPanel { get; set; } = true;
+		public bool ShowBands { get; set; } = true;
+	}
+
+	public partial class GridOptionsMenu
+	{
+		public bool EnableColumnMenu { get; set; } = true;
+		public bool EnableFooterMenu { get; set; } = true;
+		public bool EnableGroupPanelMenu { get; set; } = true;
+	}
+
+	public partial class GridOptionsCustomization
+	{
+		public bool AllowQuickHideColumns { get; set; } = true;
+		public bool UseAdvancedRuntimeCustomization { get; set; }
+		public bool ShowSaveLoadLayoutButtons { get; set; } = true;
+	}
+
+	public partial class GridView : ColumnView
+	{
+		public GridView()
+		{
+		}
+
+		public GridView(GridControl grid) : base(grid)
+		{
+		}
+
+		public GridOptionsView OptionsView { get; } = new GridOptionsView();
+		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+		public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+		public event GridMenuEventHandler ShowGridMenu;
+
+		// The stand-in does not group rows, so no handle is a group row and none has child rows.
+		public bool IsGroupRow(int rowHandle)
+		{
+			return false;
+		}
+
+		public int GetChildRowCount(int rowHandle)
+		{
+			return 0;
+		}
+
+		internal void RaiseMenu(int rowHandle, GridColumn column, Point p)
+		{
+			ShowGridMenu?.Invoke(this, new GridMenuEventArgs(rowHandle < 0 ? GridMenuType.Column : GridMenuType.Row, new GridHitInfo { HitPoint = p, RowHandle = rowHandle, Column = column }));
+		}
+
+		public void ColumnsCustomization()
+		{
+			Form f = new Form { Text = "Spaltenauswahl", Width = 240, Height = 360, FormBorderStyle = FormBorderStyle.SizableToolWindow, StartPosition = FormStartPosition.CenterParent };
+			CheckedListBox l = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+			foreach (GridColumn c in Columns.Where(c => c.OptionsColumn.ShowInCustomizationForm))
+			{
+				l.Items.Add(c, c.Visible);
+			}
+			l.ItemCheck += (s, e) => ((GridColumn)l.Items[e.Index]).Visible = e.NewValue == CheckState.Checked;
+			f.Controls.Add(l);
+			f.Show(GridControl?.FindForm());
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+	public partial class GridCellInfo
+	{
+		public Rectangle Bounds { get; set; }
+		public GridColumn Column { get; set; }
+		public int RowHandle { get; set; }
+		public BaseEditViewInfo ViewInfo { get; set; }
+	}
+
+	public partial class GridGroupRowInfo
+	{
+		public GridColumn Column { get; set; }
+		public string GroupText { get; set; }
+		public object EditValue { get; set; }
+	}
+
+	public partial class GridHitInfo
+	{
+		public Point HitPoint { get; set; }
+		public int RowHandle { get; set; }
+		public GridColumn Column { get; set; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+	public partial class BandedGridColumn : GridColumn
+	{
+		public int RowIndex { get; set; }
+		public GridBand OwnerBand { get; internal set; }
+	}
+
+	public partial class BandedGridColumnCollection : GridColumnCollection
+	{
+		public BandedGridColumnCollection(ColumnView view) : base(view)
+		{
+		}
+
+		public new BandedGridColumn this[int index] => (BandedGridColumn)base[index];
+		public new BandedGridColumn this[string fieldName] => base[fieldName] as BandedGridColumn;
+	}
+
+	public partial class OptionsBand
+	{
+		public bool ShowCaption { get; set; } = true;
+	}
+
+	public partial class GridBand
+	{
+		int width = 75;
+
+		public GridBand()
+		{
+			Columns = new GridBandColumnCollection(this);
+		}
+
+		public string Name { get; set; } = "";
+		public string Caption { get; set; } = "";
+		public bool Visible { get; set; } = true;
+		public GridBandColumnCollection Columns { get; }
+		public OptionsBand OptionsBand { get; } = new OptionsBand();
+
+		public int Width
+		{
+			get { return Columns.Count > 0 ? Columns.Sum(c => c.VisibleWidth) : width; }
+			set { width = value; }
+		}
+	}
+
+	public partial class SDGridBand : GridBand
+	{
+	}
+
+	public partial class GridBandColumnCollection : Collection<BandedGridColumn>
+	{
+		readonly GridBand band;
+
+		public GridBandColumnCollection(GridBand band)
+		{
+			this.band = band;
+		}
+
+		protected override void InsertItem(int index, BandedGridColumn item)
+		{
+			base.InsertItem(index, item);
+			item.OwnerBand = band;
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			this[index].OwnerBand = null;
+			base.RemoveItem(index);
+		}
+
+		protected override void ClearItems()
+		{
+			foreach (BandedGridColumn c in this)
+			{
+				c.OwnerBand = null;
+			}
+			base.ClearItems();
+		}
+	}
+
+	public partial class GridBandCollection : Collection<GridBand>
+	{
+		public void AddRange(GridBand[] bands)
+		{
+			foreach (GridBand b in bands)
+			{
+				Add(b);
+			}
+		}
+	}
+
+	public partial class BandedGridView : GridView
+	{
+		public BandedGridView()
+		{
+		}
+
+		public BandedGridView(GridControl grid) : base(grid)
+		{
+		}
+
+		public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+		public GridBandCollection Bands { get; } = new GridBandCollection();
+
+		internal override GridColumnCollection NewColumns()
+		{
+			return new BandedGridColumnCollection(this);
+		}
+
+		internal override GridColumn NewColumn()
+		{
+			return new BandedGridColumn();
+		}
+
+		internal override void Populated(GridColumn c)
+		{
+			if (Bands.Count > 0)
+			{
+				Bands[0].Columns.Add((BandedGridColumn)c);
+			}
+		}
+	}
+
+	public partial class AdvBandedGridView : BandedGridView
+	{
+		public AdvBandedGridView()
+		{
+		}
+
+		public AdvBandedGridView(GridControl grid) : base(grid)
+		{
+		}
+	}
+
+	public partial class SDAdvBandedGridView : AdvBandedGridView
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Card
+{
+	public partial class CardOptionsView
+	{
+		public bool ShowCardCaption { get; set; } = true;
+		public bool ShowCardExpandButton { get; set; } = true;
+		public bool ShowQuickCustomizeButton { get; set; } = true;
+	}
+
+	public partial class CardView : ColumnView
+	{
+		public CardView()
+		{
+		}
+
+		public CardView(GridControl grid) : base(grid)
+		{
+		}
+
+		public CardOptionsView OptionsView { get; } = new CardOptionsView();
+		public string CardCaptionFormat { get; set; } = "";
+		public int FocusedCardTopFieldIndex { get; set; }
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Layout
+{
+	public enum LayoutViewMode { SingleRecord, Row, Column, MultiRow, MultiColumn, Carousel }
+
+	public partial class LayoutViewOptionsView
+	{
+		public bool ShowCardCaption { get; set; } = true;
+		public bool ShowCardExpandButton { get; set; } = true;
+		public LayoutViewMode ViewMode { get; set; } = LayoutViewMode.SingleRecord;
+	}
+
+	public partial class LayoutViewOptionsCarouselMode
+	{
+		public bool StretchCardToViewHeight { get; set; }
+	}
+
+	public partial class LayoutViewField : DevExpress.XtraLayout.LayoutControlItem
+	{
+	}
+
+	public partial class LayoutViewCard : DevExpress.XtraLayout.LayoutControlGroup
+	{
+	}
+
+	public partial class LayoutViewColumn : GridColumn
+	{
+		public LayoutViewField LayoutViewField { get; set; }
+	}
+
+	public partial class LayoutView : ColumnView
+	{
+		public LayoutView()
+		{
+		}
+
+		public LayoutView(GridControl grid) : base(grid)
+		{
+		}
+
+		public LayoutViewOptionsView OptionsView { get; } = new LayoutViewOptionsView();
+		public LayoutViewOptionsCarouselMode OptionsCarouselMode { get; } = new LayoutViewOptionsCarouselMode();
+		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+		public string CardCaptionFormat { get; set; } = "";
+		public int CardHorzInterval { get; set; }
+		public int CardVertInterval { get; set; }
+		public LayoutViewCard TemplateCard { get; set; }
+	}
+}

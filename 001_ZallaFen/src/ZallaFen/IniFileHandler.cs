@@ -106,6 +106,11 @@ namespace ZallaFen
 		/// Replaces every stored value with the file contents and remembers Path as the target for
 		/// Write.
 		/// </summary>
+		public void Read(string Path)
+		{
+			Read(Path, enuExHandling.ExThrow);
+		}
+
 		public void Read(string Path, enuExHandling iOnEx)
 		{
 			AnsiFileHandler.Reader arf = null;
@@ -148,6 +153,11 @@ namespace ZallaFen
 					arf.Dispose();
 				}
 			}
+		}
+
+		public void Write()
+		{
+			Write(enuExHandling.ExThrow);
 		}
 
 		public void Write(enuExHandling iOnEx)
@@ -210,7 +220,9 @@ namespace ZallaFen
         public enum enuExHandling
         {
             ExIgnore = 0,
-            ExThrow = 2
+            ExThrow = 2,
+            // names the callers use for throwing
+            Fatal = ExThrow, Rethrow = ExThrow, ThrowIt = ExThrow
         }
         #endregion enum enuExHandling
 

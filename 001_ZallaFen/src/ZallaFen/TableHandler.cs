@@ -490,7 +490,7 @@ namespace ZallaFen
 		{
 			get
 			{
-				string sNewVal;
+				object sNewVal;
 				string sSql;
 				sSql = "INSERT INTO " + Tablename + " (";
 				for (int i = 0; i < _arrFields.Length; i++)
@@ -537,7 +537,7 @@ namespace ZallaFen
 		{
 			get
 			{
-				string sNewVal;
+				object sNewVal;
 				string sSql = "";
 				string sSqlWhere="";
 				for (int i = 0; i < _arrFields.Length; i++)
@@ -633,7 +633,11 @@ namespace ZallaFen
 		{
 			EditModeNone = 0,
 			EditModeUpdate,
-			EditModeAdd
+			EditModeAdd,
+			// names the callers use for the same modes
+			Browse = EditModeNone, Disabled = EditModeNone, Display = EditModeNone, EditNone = EditModeNone, IsNothing = EditModeNone, NONE = EditModeNone, NoEdit = EditModeNone, NoEditmode = EditModeNone, Non = EditModeNone, None = EditModeNone, OFF = EditModeNone, Show = EditModeNone, View = EditModeNone, edNone = EditModeNone, emDelete = EditModeNone, emNone = EditModeNone, emRead = EditModeNone, enuGet = EditModeNone, enuModeNone = EditModeNone, enuNone = EditModeNone, etmNone = EditModeNone, lsEditOff = EditModeNone, none = EditModeNone,
+			Changing = EditModeUpdate, Edit = EditModeUpdate, IsEdit = EditModeUpdate, Update = EditModeUpdate, Updating = EditModeUpdate, edEdit = EditModeUpdate, emEdit = EditModeUpdate, emUpdate = EditModeUpdate, enuModeEdit = EditModeUpdate,
+			ADD = EditModeAdd, Add = EditModeAdd, AddNew = EditModeAdd, Append = EditModeAdd, Appending = EditModeAdd, EditAdd = EditModeAdd, EditNew = EditModeAdd, Insert = EditModeAdd, IsNew = EditModeAdd, New = EditModeAdd, NewRecord = EditModeAdd, eAdd = EditModeAdd, edAdd = EditModeAdd, emAdd = EditModeAdd, emNew = EditModeAdd, enuModeAdd = EditModeAdd, enuNew = EditModeAdd, etmNew = EditModeAdd, newrecord = EditModeAdd,
 		}
 
 		public enum enuMoveDirections

@@ -181,6 +181,22 @@ namespace ZallaFen
             return Show(prompt, title, defaultText, validator, -1, -1);
         }
 
+        public static InputBoxResult Show(string prompt, string title, string defaultText)
+        {
+            return Show(prompt, title, defaultText, null, -1, -1);
+        }
+
+        // The flags ask for a box of several lines; the box here has one line, so they do not change it.
+        public static InputBoxResult Show(string prompt, string title, string defaultText, InputBoxValidatingHandler validator, bool multiLine)
+        {
+            return Show(prompt, title, defaultText, validator, -1, -1);
+        }
+
+        public static InputBoxResult Show(string prompt, string title, string defaultText, InputBoxValidatingHandler validator, int xpos, int ypos, bool multiLine, bool wordWrap)
+        {
+            return Show(prompt, title, defaultText, validator, xpos, ypos);
+        }
+
         private void textBoxText_TextChanged(object sender, EventArgs e)
         {
             errorProviderText.SetError(this.textBoxText, "");

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
+using SDCommon = ZallaFen;
 
 
 namespace ZallaFen.XML

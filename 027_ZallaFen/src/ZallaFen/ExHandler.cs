@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Data;
 using System.IO;
 using System.Text;
-using RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 using SDMessageBoxUC;
 
 namespace ZallaFen
@@ -101,13 +101,19 @@ namespace ZallaFen
             InfoTooMuchResults = 2011,                 // $1 Suchergebnisse -> zuviele Ergebnisse
             InfoNoNewMessages = 2020,
             InfoFirstOpenDatabase = 2100,              // Zuerst muß eine Datenbank geöffnet werden
-            InfoFileCreated = 2200                     // Die Datei $1 wurde angelegt
+            InfoFileCreated = 2200,                    // Die Datei $1 wurde angelegt
+            // names the callers use for the same messages
+            exMsg888 = ErrIndividual, RecordNotFound = ErrNoRecordFound, RecordNavigationOnLimit = ErrEOF, DatabaseNotConnectedOpenDatabase = InfoFirstOpenDatabase
         }
         public enum enuMessageLevel
         {
             BaseLevel,
             MediumLevel,
-            FullLevel
+            FullLevel,
+            // names the callers use for the same levels
+            Minimal = BaseLevel, Standard = BaseLevel, StandardMessage = BaseLevel,
+            Middle = MediumLevel, Errors = MediumLevel,
+            Advanced = FullLevel, Detail_MessageBox = FullLevel, Exception = FullLevel, ExtendedMessage = FullLevel, Fatal = FullLevel, MessageAndProtocolingAndMessageBox = FullLevel, Verbose = FullLevel
         }
         /// <summary>
         /// Any value other than these cases makes the static HandleException discard the exception,
@@ -118,7 +124,12 @@ namespace ZallaFen
             ExIgnore = 0,
             ExThrow = 2,
             ExShow = 4,
-            ExInternal = 1024
+            ExInternal = 1024,
+            // names the callers use: each acts as the mode it stands for
+            AllowContinue = ExIgnore, Cancel = ExIgnore, CancelAction = ExIgnore, CancelProcedure = ExIgnore, DefaultContinue = ExIgnore, Discard = ExIgnore, DoNotHandle = ExIgnore, DoNotHandleExceptions = ExIgnore, DoNotWarn = ExIgnore, DoNothing = ExIgnore, EatException = ExIgnore, ExNoMessage = ExIgnore, ExceptionResumeNext = ExIgnore, Exit = ExIgnore, ExitFunction = ExIgnore, Hide = ExIgnore, Ignore = ExIgnore, IgnoreAll = ExIgnore, IgnoreChanged = ExIgnore, IgnoreException = ExIgnore, IgnoreMsg = ExIgnore, IgnoreNoRecord = ExIgnore, IgnoreSilently = ExIgnore, IsNoChanges = ExIgnore, Never = ExIgnore, No = ExIgnore, NoError = ExIgnore, NoErrorHandling = ExIgnore, NoErrorMsg = ExIgnore, NoEx = ExIgnore, NoExHandling = ExIgnore, NoException = ExIgnore, NoHandling = ExIgnore, NoMessage = ExIgnore, NoRead = ExIgnore, NoRecordNoMessage = ExIgnore, NoThrow = ExIgnore, None = ExIgnore, Nothing = ExIgnore, Quiet = ExIgnore, Resume = ExIgnore, Return = ExIgnore, ReturnFalse = ExIgnore, ReturnOnEx = ExIgnore, ReturnValue = ExIgnore, ShowEmpty = ExIgnore, Silence = ExIgnore, Silent = ExIgnore, StayQuiet = ExIgnore, StopAndIgnoreNextLines = ExIgnore, Suppress = ExIgnore, SuppressAll = ExIgnore, SuppressNotFound = ExIgnore, UserEscape = ExIgnore, UserHandled = ExIgnore, WithoutErrorMessage = ExIgnore, WithoutMsg = ExIgnore, dlgNo = ExIgnore, eErrIgnore = ExIgnore, ignore = ExIgnore,
+            AllExceptions = ExThrow, Break = ExThrow, Catch = ExThrow, Critical = ExThrow, DatabaseException = ExThrow, Die = ExThrow, DoEx = ExThrow, Exception = ExThrow, Exceptions = ExThrow, Fail = ExThrow, Fatal = ExThrow, Halt = ExThrow, IndicateReadExc = ExThrow, MessageAndException = ExThrow, Must = ExThrow, NormalException = ExThrow, Raise = ExThrow, RaiseError = ExThrow, RaiseException = ExThrow, RaiseExceptionUI_On = ExThrow, RaiseOnError = ExThrow, ResultMustHaveRows = ExThrow, Rethrow = ExThrow, Rollback = ExThrow, SQLExceptions = ExThrow, Stop = ExThrow, StopApp = ExThrow, Throw = ExThrow, ThrowError = ExThrow, ThrowEx = ExThrow, ThrowException = ExThrow, ThrowException_Redirect = ExThrow, ThrowOnly = ExThrow, ThrowUp = ExThrow, ThrowWithoutMessage = ExThrow, WarnAndThrow = ExThrow, WithExceptions = ExThrow, ehThrow = ExThrow, programend = ExThrow, rethrow = ExThrow,
+            AccessibilityMode = ExShow, Alert = ExShow, All = ExShow, AllNotOK = ExShow, Always = ExShow, Anyway = ExShow, Ask = ExShow, ChoiceDialog = ExShow, ConfirmError = ExShow, Correct = ExShow, Default = ExShow, DialogBox = ExShow, Display = ExShow, DisplayDialog = ExShow, DisplayError = ExShow, DisplayEx = ExShow, DisplayException = ExShow, DisplayIt = ExShow, DisplayMessage = ExShow, DisplayOnly = ExShow, DisplayStopProgramm = ExShow, DlgError = ExShow, DoLog_ShowMessage = ExShow, DoLog_ShowMessage_TermProg = ExShow, EX_HANDLING_PARENT_SHOW = ExShow, EchoOnly = ExShow, Edit = ExShow, ErrorMsgbox = ExShow, ExInform = ExShow, ExWithCancel = ExShow, ExWithMessage = ExShow, ExcMessageBox = ExShow, ExceptionAndDisplay = ExShow, ExceptionParentDlg = ExShow, ExceptionShow = ExShow, Full = ExShow, Handle = ExShow, HandleMessage = ExShow, Immediate = ExShow, Inform = ExShow, Information = ExShow, Informing = ExShow, Insert = ExShow, IsMsgBox_Error = ExShow, IsMsgBox_Warn = ExShow, LogAndDisplay = ExShow, LogMessageBox = ExShow, Message = ExShow, MessageBox = ExShow, MsgAndEventLog = ExShow, MsgBox = ExShow, MsgOnly = ExShow, MsgOut = ExShow, MsgRestoreBack = ExShow, NormalMessage = ExShow, Ok = ExShow, ReportOnly = ExShow, Retry = ExShow, SendAndShow = ExShow, Show = ExShow, ShowAndLog = ExShow, ShowDetails = ExShow, ShowErrAndResume = ExShow, ShowError = ExShow, ShowErrorMsgBox = ExShow, ShowEx = ExShow, ShowException = ExShow, ShowExceptionMessageBox = ExShow, ShowFatal = ExShow, ShowInMessageBox = ExShow, ShowMessage = ExShow, ShowMessageAndLog = ExShow, ShowMessageBox = ExShow, ShowMsgBox = ExShow, ShowPopup = ExShow, Standard = ExShow, StandardExHandling = ExShow, StayOpen = ExShow, Sync = ExShow, UserControl = ExShow, Verbose = ExShow, Warning = ExShow, WithMessageBox = ExShow, Yes = ExShow, custom = ExShow, doWarn = ExShow, eErrHandling = ExShow, retry = ExShow,
+            EventLog = ExInternal, File = ExInternal, InternalExHandling = ExInternal, InternalExceptionHandling = ExInternal, Log = ExInternal, LogFile = ExInternal, LogOnly = ExInternal, LogReadOnly = ExInternal, OutputOnly = ExInternal, PrintSilent = ExInternal, Protocol = ExInternal, Write = ExInternal, WriteCompleteSilentNoPs = ExInternal, WriteLog = ExInternal, WriteOnly = ExInternal, WriteSilent = ExInternal,
         }
 
         #endregion

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using SDMessageBoxUC;
-using RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 
 namespace ZallaFen
 {

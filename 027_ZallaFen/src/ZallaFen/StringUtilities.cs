@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 
 namespace ZallaFen
 {
-  public class StringUtilities
+  public static class StringUtilities
   {
     /// <summary>
     /// Case Insensitive replace of a single char
@@ -853,7 +853,7 @@ namespace ZallaFen
     /// </summary>
     /// <param name="s">The string to convert into a stream.</param>
     /// <returns>A stream containing the data of the input string.</returns>
-    public static Stream ToStream(string s)
+    public static Stream ToStream(this string s)
     {
       MemoryStream stream = new MemoryStream();
       StreamWriter writer = new StreamWriter(stream);

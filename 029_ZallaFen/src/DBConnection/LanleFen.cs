@@ -12,7 +12,12 @@ using ZallaFen.ODBCManager;
 
 namespace ZallaFen.DBConnection
 {
-	public class LanleFen
+	// The callers name this class SDDBConnection; LanleFen stays as the name of the same helpers.
+	public class LanleFen : SDDBConnection
+	{
+	}
+
+	public class SDDBConnection
 	{
 		#region Classen
 
@@ -23,7 +28,13 @@ namespace ZallaFen.DBConnection
 			ConnectionTypeODBC = 2,
 			ConnectionTypeSQLNative = 3,
 			ConnectionTypeMySQL = 4,
-			ConnectionTypeOracle = 5
+			ConnectionTypeOracle = 5,
+			// names the callers use for the same connection type
+			None = ConnectionTypeNone,
+			AccessOLEDB = ConnectionTypeOLEDB, ConnectionTypeDatabase = ConnectionTypeOLEDB, ConnectionTypeOle = ConnectionTypeOLEDB, ConnectionTypeOleDbClient = ConnectionTypeOLEDB, OLEBD = ConnectionTypeOLEDB, OLEDBConnection = ConnectionTypeOLEDB, Ole = ConnectionTypeOLEDB, OleDB = ConnectionTypeOLEDB, OleDb = ConnectionTypeOLEDB,
+			ODBCConnection = ConnectionTypeODBC, Odbc = ConnectionTypeODBC, OdbcMySql = ConnectionTypeODBC,
+			MSSQLDB = ConnectionTypeSQLNative, MsSql = ConnectionTypeSQLNative, Sql = ConnectionTypeSQLNative, SqlConnection = ConnectionTypeSQLNative,
+			DirectMySQL = ConnectionTypeMySQL, MYSQL = ConnectionTypeMySQL, MySQL = ConnectionTypeMySQL, MySQLDotNetConnector = ConnectionTypeMySQL, MySVQLCon = ConnectionTypeMySQL, MySql = ConnectionTypeMySQL, MySqlConnection = ConnectionTypeMySQL, MySqlConnector = ConnectionTypeMySQL, MySql_MySqlData = ConnectionTypeMySQL,
 		}
 
         /// <summary>

@@ -20,7 +20,7 @@ using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf.Filters;
 
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 
 

@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ZallaFen
+{
+    // One wait window at a time, shown while a long step runs on the UI thread.
+    public class WaitForm : Form
+    {
+        private static WaitForm mForm;
+        private readonly Label mlblStatus = new Label();
+
+        private WaitForm(string caption, string status)
+        {
+            Text = caption;
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            StartPosition = FormStartPosition.CenterScreen;
+            ShowInTaskbar = false;
+            TopMost = true;
+            ControlBox = false;
+            ClientSize = new Size(320, 48);
+            mlblStatus.SetBounds(8, 14, 304, 20);
+            mlblStatus.Text = status;
+            Controls.Add(mlblStatus);
+        }
+
+        public static void ShowWaitForm(string caption, string status)
+        {
+            CloseForm();
+            mForm = new WaitForm(caption, status);
+            mForm.Show();
+            Application.DoEvents();
+        }
+
+        public static void ShowWaitForm(string skinName, string caption, string status, IntPtr owner)
+        {
+            ShowWaitForm(caption, status);
+        }
+
+        public static void SetStatus(string status)
+        {
+            if (mForm != null)
+            {
+                mForm.mlblStatus.Text = status;
+                Application.DoEvents();
+            }
+        }
+
+        public static void CloseForm()
+        {
+            if (mForm != null)
+            {
+                mForm.Close();
+                mForm.Dispose();
+                mForm = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Skins.XtraForm;
+
+namespace ZallaFen
+{
+    // Border painter of the program's forms: it paints the caption in the program's font.
+    public class XtraFormPainter : FormPainter
+    {
+        public XtraFormPainter(Control owner, UserLookAndFeel provider, string fontName) : base(owner, provider)
+        {
+            FontName = fontName;
+        }
+
+        public string FontName { get; private set; }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using Xunit;
+using ZallaFen;
+
+namespace Enterprise.Tests
+{
+    // The shared library's rules that the programs' jobs rest on.
+    public class LibraryTests
+    {
+        [Fact]
+        public void IniFile_WrittenValuesAreReadBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".INI");
+            var ini = new IniFileHandler();
+            ini.Read(path, IniFileHandler.enuExHandling.ExIgnore);
+            ini.SetValue("DatabaseType", "MySQL");
+            ini.SetValue("DbConnect", "Server=127.0.0.1;Port=3306");
+            ini.SetValue("DatabaseType", "Access");
+            ini.Write(IniFileHandler.enuExHandling.ExThrow);
+
+            var back = new IniFileHandler();
+            back.Read(path, IniFileHandler.enuExHandling.ExThrow);
+            Assert.Equal("Access", back.GetValue("DatabaseType", ""));
+            Assert.Equal("Server=127.0.0.1;Port=3306", back.GetValue("DbConnect", ""));
+            Assert.Equal("none", back.GetValue("Missing", "none"));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ParamString_ReplacesOnlyTheNamedValue()
+        {
+            var ps = new ParamString("SubName=a|Name=b|Val=c");
+            Assert.Equal("b", ps.GetValue("Name"));
+            ps.SetValue("Name", "x");
+            ps.SetValue("New", 5);
+            Assert.Equal("SubName=a|Name=x|Val=c|New=5", ps.String);
+            Assert.Equal("d", ps.GetValue("Absent", "d"));
+        }
+
+        [Fact]
+        public void Encryption_RoundTrips()
+        {
+            var tools = new SDEncryption();
+            string secret = tools.Encrypt("zenlavik");
+            Assert.NotEqual("zenlavik", secret);
+            Assert.Equal("zenlavik", tools.Decrypt(secret));
+            var main = new ZallaFen.Encryption.SDEncryption();
+            Assert.Equal("zenlavik", main.Decrypt(main.Encrypt("zenlavik")));
+        }
+
+        [Fact]
+        public void ValueFromArgs_FindsTheNamedArgument()
+        {
+            string[] args = { "IDE=1", "apppath=\"/opt/zv/\"" };
+            Assert.Equal("/opt/zv/", Routines.ValueFromArgs(args, "AppPath"));
+            Assert.Equal("", Routines.ValueFromArgs(args, "StartForm"));
+            Assert.Equal("", Routines.ValueFromArgs(new string[0], "AppPath"));
+        }
+
+        [Fact]
+        public void DataHandler_ConvertsValuesForTheDatabase()
+        {
+            Assert.True(DataHandler.CBoolean("Ja"));
+            Assert.False(DataHandler.CBoolean("nein"));
+            Assert.Equal(0, DataHandler.CInt("abc"));
+            Assert.Equal("'2026-03-04'", DataHandler.CSqlDate(new DateTime(2026, 3, 4), DataHandler.SupportedDatabases.MySQL));
+            Assert.Equal("#03/04/2026#", DataHandler.CSqlDate(new DateTime(2026, 3, 4), DataHandler.SupportedDatabases.Access));
+            Assert.Equal("null", DataHandler.CSqlDate("no date", DataHandler.SupportedDatabases.MySQL));
+        }
+
+        [Fact]
+        public void ExHandler_ThrowsOnlyWhenAskedTo()
+        {
+            var ex = new ExHandler();
+            ex.HandleException("ignored", ExHandler.enuExHandling.ExIgnore);
+            Assert.Equal("fail", Assert.Throws<Exception>(() => ex.HandleException("fail", ExHandler.enuExHandling.ExThrow)).Message);
+        }
+    }
+}
