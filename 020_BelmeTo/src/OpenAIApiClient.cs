@@ -32,7 +32,19 @@ namespace BelmeTo
         /// </summary>
         private string _sLastFinisedReason = "";
 
-        private readonly string _baseUrl = "https://api.openai.com/";
+        /// <summary>
+        /// Address of the API for new clients: the app setting "OpenAIBaseUrl" when given (a run
+        /// or a test points it at a local server), otherwise the OpenAI service.
+        /// </summary>
+        public static string DefaultBaseUrl = System.Configuration.ConfigurationManager.AppSettings["OpenAIBaseUrl"] ?? "https://api.openai.com/";
+
+        private string _baseUrl = DefaultBaseUrl;
+
+        public string BaseUrl
+        {
+            get { return _baseUrl; }
+            set { _baseUrl = value.EndsWith("/") ? value : value + "/"; }
+        }
         /// <summary>
         /// Template filled by plain text replacement, so the prompt must be escaped by PurifyPrompt
         /// first or the JSON breaks.

@@ -6,6 +6,13 @@ namespace NORNENIX
         private int m_errorcode;
         private bool m_passed;
 
+        public static class Err_codes
+        {
+            public const int GENERAL_ERROR = 1;
+            public const int RECEIPT_NOT_CORRECT = 2;
+            public const int SIGNATURE_INVALID = 3;
+        }
+
         public int ErrorCode { get { return m_errorcode; } set { m_errorcode = value; } }
         public bool Passed { get { return m_passed; } set { m_passed = value; } }
         public string Status { get { return m_status; } set { m_status = value; } }

@@ -175,7 +175,7 @@ namespace ZallaFen.FTP
                     reqFTP = GetRequest("ftp://" + this._FtpPath + "/" + CorrectServerPath(oldPath));
                     reqFTP.Method = WebRequestMethods.Ftp.Rename;
                     reqFTP.Credentials = GetCredentials();
-                    reqFTP.RenameTo = "ftp://" + this._FtpPath + "/" + CorrectServerPath(newPath);
+                    reqFTP.RenameTo = "/" + CorrectServerPath(newPath);
                     using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                     {
                         ret = DataHandler.CInt(response.StatusCode) == 250;
@@ -350,7 +350,7 @@ namespace ZallaFen.FTP
                         reader.Close();
                         // Splitting on both CR and LF leaves empty pieces between them, and these
                         // are skipped. Names ending in "." such as "." and ".." are dropped.
-                        foreach (string s in names.Split(Environment.NewLine.ToCharArray()))
+                        foreach (string s in names.Split("\r\n".ToCharArray()))
                         {
                             if (!s.EndsWith(".") && !String.IsNullOrEmpty(s))
                                 ret.Add(s);

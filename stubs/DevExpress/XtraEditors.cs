@@ -91,22 +91,20 @@ namespace DevExpress.XtraEditors
     public delegate void ListBoxFindItemDelegate(ListBoxFindItemArgs e);
     public class ListBoxFindItemArgs : EventArgs
     {
-        public ListBoxFindItemArgs(int index, string displayText, object value)
+        public ListBoxFindItemArgs(int index, string displayText)
         {
             ItemIndex = index;
             DisplayText = displayText;
-            ItemValue = value;
         }
         public int ItemIndex { get; }
         public string DisplayText { get; }
-        public object ItemValue { get; }
         public bool IsFound { get; set; }
         // Walks from startIndex up or down and returns the first index the predicate marks found, or -1.
-        internal static int Find(ListBox list, int startIndex, bool upDown, ListBoxFindItemDelegate predicate, Func<int, object> value)
+        internal static int Find(ListBox list, int startIndex, bool upDown, ListBoxFindItemDelegate predicate)
         {
             for (int i = Math.Max(0, startIndex); i >= 0 && i < list.Items.Count; i += upDown ? 1 : -1)
             {
-                ListBoxFindItemArgs a = new ListBoxFindItemArgs(i, list.GetItemText(list.Items[i]), value(i));
+                ListBoxFindItemArgs a = new ListBoxFindItemArgs(i, list.GetItemText(list.Items[i]));
                 predicate(a);
                 if (a.IsFound)
                 {
@@ -152,7 +150,6 @@ namespace DevExpress.XtraEditors
         public RepositoryItem Properties => properties ?? (properties = CreateProperties());
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
         public bool IsModified { get; set; }
         public virtual object EditValue
@@ -164,13 +161,7 @@ namespace DevExpress.XtraEditors
                 {
                     return;
                 }
-                ChangingEventArgs e = new ChangingEventArgs(editValue, value);
-                EditValueChanging?.Invoke(this, e);
-                if (e.Cancel)
-                {
-                    return;
-                }
-                editValue = e.NewValue;
+                editValue = value;
                 OnEditValueChanged();
             }
         }
@@ -285,7 +276,6 @@ namespace DevExpress.XtraEditors
             Box.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
             Box.CharacterCasing = Properties.CharacterCasing;
             Box.PasswordChar = Properties.PasswordChar;
-            Box.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
         }
         public override string Text { get => Box.Text; set => Box.Text = value ?? ""; }
         public override Color BackColor { get => base.BackColor; set { base.BackColor = value; Box.BackColor = value; } }
@@ -295,14 +285,12 @@ namespace DevExpress.XtraEditors
         public void SelectAll() => Box.SelectAll();
         public void DeselectAll() => Box.DeselectAll();
         public void Select(int start, int length) => Box.Select(start, length);
-        public void ScrollToCaret() => Box.ScrollToCaret();
         public new bool Focus() => Box.Focus();
         public void Copy() => Box.Copy();
         public void Paste() => Box.Paste();
         public void Cut() => Box.Cut();
         public void Undo() => Box.Undo();
         public bool CanUndo => Box.CanUndo;
-        public TextBox MaskBox => Box;
     }
 
     public partial class MemoEdit : TextEdit
@@ -321,7 +309,6 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             Box.WordWrap = Properties.WordWrap;
             Box.ScrollBars = Properties.ScrollBars;
-            Box.AcceptsTab = Properties.AcceptsTab;
         }
         public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
     }
@@ -339,7 +326,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
         protected override RepositoryItem CreateProperties() => new RepositoryItemButtonEdit(this);
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
         public override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
@@ -379,7 +365,6 @@ namespace DevExpress.XtraEditors
         public void PerformClick(EditorButton button)
         {
             ButtonPressedEventArgs e = new ButtonPressedEventArgs(button);
-            ButtonPressed?.Invoke(this, e);
             OnClickButton(button);
             ButtonClick?.Invoke(this, e);
             Properties.RaiseButtonClick(this, e);
@@ -397,7 +382,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemPopupBase(this);
         public event EventHandler Popup;
         public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
         public bool IsPopupOpen => drop != null && drop.Visible;
         protected override EditorButton[] DefaultButtons => new[] { new EditorButton(ButtonPredefines.Combo) };
@@ -452,17 +436,12 @@ namespace DevExpress.XtraEditors
             d.Close();
             if (accept)
             {
-                CloseUpEventArgs e = new CloseUpEventArgs(PopupValue());
-                CloseUp?.Invoke(this, e);
-                if (e.AcceptValue)
-                {
-                    IsModified = true;
-                    EditValue = e.Value;
-                }
+                IsModified = true;
+                EditValue = PopupValue();
             }
             d.Dispose();
         }
-        public void CancelPopup() => ClosePopup(false);
+        protected void CancelPopup() => ClosePopup(false);
     }
 
     public partial class ComboBoxEdit : PopupBaseEdit
@@ -510,12 +489,12 @@ namespace DevExpress.XtraEditors
         }
         protected override Control CreatePopupControl()
         {
-            list = new ListBox { IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            list = new ListBox { IntegralHeight = true, Width = Width };
             foreach (object o in Properties.Items)
             {
                 list.Items.Add(o);
             }
-            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 4;
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(7, list.Items.Count)) + 4;
             list.SelectedIndex = selectedIndex;
             list.MouseClick += (s, e) => ClosePopup();
             list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); };
@@ -685,11 +664,6 @@ namespace DevExpress.XtraEditors
             get => EditValue is DateTime d ? d : DateTime.MinValue;
             set => EditValue = value;
         }
-        public event EventHandler DateTimeChanged
-        {
-            add => EditValueChanged += value;
-            remove => EditValueChanged -= value;
-        }
         protected override Control CreatePopupControl()
         {
             calendar = new MonthCalendar { MaxSelectionCount = 1, ShowWeekNumbers = Properties.ShowWeekNumbers, ShowToday = Properties.ShowToday };
@@ -757,31 +731,16 @@ namespace DevExpress.XtraEditors
             int i = Properties.GetIndexByKeyValue(v);
             return i < 0 ? (IsNull(v) ? Properties.NullText ?? "" : "") : Convert.ToString(Properties.GetRowValue(i, Properties.DisplayMember));
         }
-        public object GetColumnValue(string fieldName)
-        {
-            int i = Properties.GetIndexByKeyValue(EditValue);
-            return i < 0 ? null : Properties.GetRowValue(i, fieldName);
-        }
-        public object GetSelectedDataRow()
-        {
-            int i = Properties.GetIndexByKeyValue(EditValue);
-            return i < 0 ? null : Properties.GetRow(i);
-        }
-        public int ItemIndex
-        {
-            get => Properties.GetIndexByKeyValue(EditValue);
-            set => EditValue = value < 0 || value >= Properties.RowCount ? null : Properties.GetRowValue(value, Properties.ValueMember);
-        }
         public void RefreshEditValue() => OnEditValueChanged();
         protected override Control CreatePopupControl()
         {
-            list = new ListBox { IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            list = new ListBox { IntegralHeight = true, Width = Width };
             for (int i = 0; i < Properties.RowCount; i++)
             {
                 list.Items.Add(Convert.ToString(Properties.GetRowValue(i, Properties.DisplayMember)));
             }
-            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 4;
-            list.SelectedIndex = ItemIndex < list.Items.Count ? ItemIndex : -1;
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(7, list.Items.Count)) + 4;
+            list.SelectedIndex = Properties.GetIndexByKeyValue(EditValue);
             list.MouseClick += (s, e) => ClosePopup();
             list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) CancelPopup(); };
             return list;
@@ -834,24 +793,14 @@ namespace DevExpress.XtraEditors
             EditValue = string.Join(Properties.SeparatorChar + " ", vals);
             Box.Text = FormatEditValue(EditValue);
         }
-        public void CheckAll() => SetAll(CheckState.Checked);
-        public void SetEditValue(object value) => EditValue = value;
-        void SetAll(CheckState cs)
-        {
-            foreach (CheckedListBoxItem it in Properties.GetItems())
-            {
-                it.CheckState = cs;
-            }
-            RefreshEditValue();
-        }
         protected override Control CreatePopupControl()
         {
-            list = new CheckedListBox { CheckOnClick = true, IntegralHeight = true, Width = Math.Max(Width, Properties.PopupWidth) };
+            list = new CheckedListBox { CheckOnClick = true, IntegralHeight = true, Width = Width };
             foreach (CheckedListBoxItem it in Properties.GetItems())
             {
                 list.Items.Add(it, it.CheckState == CheckState.Checked);
             }
-            list.Height = list.ItemHeight * Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) + 6;
+            list.Height = list.ItemHeight * Math.Max(1, Math.Min(7, list.Items.Count)) + 6;
             list.ItemCheck += (s, e) => ((CheckedListBoxItem)list.Items[e.Index]).CheckState = e.NewValue;
             list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); };
             return list;
@@ -1045,7 +994,7 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
         public HighlightStyle HighlightedItemStyle { get; set; }
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
-        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate, GetItemValue);
+        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate);
     }
 
     // Checked list: the items (own or from DataSource) carry their CheckState.
@@ -1062,21 +1011,11 @@ namespace DevExpress.XtraEditors
         public object GetItem(int index) => base.Items[index];
         public object GetItemValue(int index) => base.Items[index] is CheckedListBoxItem it ? it.Value : FilterItemOnProperty(base.Items[index], ValueMember);
         public string GetItemText(int index) => base.GetItemText(base.Items[index]);
-        public CheckState GetItemCheckState(int index) => base.GetItemCheckState(index);
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
         public HighlightStyle HighlightedItemStyle { get; set; }
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
-        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate, GetItemValue);
-        public void CheckAll() => SetAll(true);
-        public void UnCheckAll() => SetAll(false);
-        void SetAll(bool value)
-        {
-            for (int i = 0; i < base.Items.Count; i++)
-            {
-                SetItemChecked(i, value);
-            }
-        }
+        public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate);
         internal ObjectCollection BaseItems => base.Items;
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
@@ -1096,21 +1035,8 @@ namespace DevExpress.XtraEditors.Controls
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
     public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
 
     public enum StringId { Apply, CalcButtonBack, CalcButtonC, CalcButtonCE, CalcButtonMC, CalcButtonMR, CalcButtonMS, CalcButtonMx, CalcButtonSqrt, Cancel, CheckChecked, CheckUnchecked, ColorTabCustom, ColorTabSystem, ColorTabWeb, DateEditClear, DateEditToday, FilterClauseAnyOf, FilterClauseBeginsWith, FilterClauseBetween, FilterClauseBetweenAnd, FilterClauseContains, FilterClauseDoesNotContain, FilterClauseDoesNotEqual, FilterClauseEndsWith, FilterClauseEquals, FilterClauseGreater, FilterClauseGreaterOrEqual, FilterClauseIsNotNull, FilterClauseIsNull, FilterClauseLess, FilterClauseLessOrEqual, FilterClauseLike, FilterClauseNoneOf, FilterClauseNotBetween, FilterClauseNotLike, FilterCriteriaToStringFunctionIsOutlookIntervalBeyondThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisMonth, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisWeek, FilterCriteriaToStringFunctionIsOutlookIntervalEarlierThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalLastWeek, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisMonth, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisWeek, FilterCriteriaToStringFunctionIsOutlookIntervalLaterThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalNextWeek, FilterCriteriaToStringFunctionIsOutlookIntervalPriorThisYear, FilterCriteriaToStringFunctionIsOutlookIntervalToday, FilterCriteriaToStringFunctionIsOutlookIntervalTomorrow, FilterCriteriaToStringFunctionIsOutlookIntervalYesterday, FilterCriteriaToStringFunctionLocalDateTimeDayAfterTomorrow, FilterCriteriaToStringFunctionLocalDateTimeLastWeek, FilterCriteriaToStringFunctionLocalDateTimeNextMonth, FilterCriteriaToStringFunctionLocalDateTimeNextWeek, FilterCriteriaToStringFunctionLocalDateTimeNextYear, FilterCriteriaToStringFunctionLocalDateTimeNow, FilterCriteriaToStringFunctionLocalDateTimeThisMonth, FilterCriteriaToStringFunctionLocalDateTimeThisWeek, FilterCriteriaToStringFunctionLocalDateTimeThisYear, FilterCriteriaToStringFunctionLocalDateTimeToday, FilterCriteriaToStringFunctionLocalDateTimeTomorrow, FilterCriteriaToStringFunctionLocalDateTimeTwoWeeksAway, FilterCriteriaToStringFunctionLocalDateTimeYesterday, FilterDateTimeConstantMenuCaption, FilterDateTimeOperatorMenuCaption, FilterEmptyEnter, FilterEmptyValue, FilterGroupAnd, FilterGroupNotAnd, FilterGroupNotOr, FilterGroupOr, FilterMenuAddNewParameter, FilterMenuClearAll, FilterMenuConditionAdd, FilterMenuGroupAdd, FilterMenuRowRemove, FilterOutlookDateText, FilterShowAll, FilterToolTipElementAdd, FilterToolTipKeysAdd, FilterToolTipKeysRemove, FilterToolTipNodeAdd, FilterToolTipNodeRemove, FilterToolTipValueType, OK, TextEditMenuCopy, TextEditMenuCut, TextEditMenuDelete, TextEditMenuPaste, TextEditMenuSelectAll, TextEditMenuUndo, XtraMessageBoxAbortButtonText, XtraMessageBoxCancelButtonText, XtraMessageBoxIgnoreButtonText, XtraMessageBoxNoButtonText, XtraMessageBoxOkButtonText, XtraMessageBoxRetryButtonText, XtraMessageBoxYesButtonText }
-
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-        public object OldValue { get; }
-        public object NewValue { get; set; }
-    }
 
     public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
     public class BeforeShowMenuEventArgs : EventArgs
@@ -1132,17 +1058,6 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton Button { get; }
     }
 
-    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
-    public class CloseUpEventArgs : EventArgs
-    {
-        public CloseUpEventArgs(object value)
-        {
-            Value = value;
-        }
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; } = true;
-    }
-
     public partial class EditorButton
     {
         public EditorButton()
@@ -1161,7 +1076,6 @@ namespace DevExpress.XtraEditors.Controls
         public object Tag { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public string ToolTip { get; set; }
-        public bool IsLeft { get; set; }
         public int Index { get; internal set; }
     }
 
@@ -1291,17 +1205,6 @@ namespace DevExpress.XtraEditors.Controls
             {
                 List.Add(it);
             }
-        }
-        public int GetItemIndexByValue(object value)
-        {
-            for (int i = 0; i < List.Count; i++)
-            {
-                if (Equals(this[i].Value, value))
-                {
-                    return i;
-                }
-            }
-            return -1;
         }
         protected override void OnInsertComplete(int index, object value) => Changed?.Invoke();
         protected override void OnClearComplete() => Changed?.Invoke();
@@ -1444,7 +1347,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get; set; } = true;
         public string FormatString { get; set; }
         public FormatType FormatType { get; set; }
-        public HorzAlignment Alignment { get; set; }
     }
 
     public partial class LookUpColumnInfoCollection : CollectionBase
@@ -1470,18 +1372,6 @@ namespace DevExpress.XtraEditors.Controls
             foreach (LookUpColumnInfo c in columns)
             {
                 List.Add(c);
-            }
-        }
-        public int VisibleCount
-        {
-            get
-            {
-                int n = 0;
-                foreach (LookUpColumnInfo c in List)
-                {
-                    n += c.Visible ? 1 : 0;
-                }
-                return n;
             }
         }
     }
@@ -1569,7 +1459,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
-        public bool ShowTitle { get; set; }
     }
 
     // Settings of an editor (or of a grid column's in-place editor); changes are passed to the owning editor.
@@ -1589,7 +1478,6 @@ namespace DevExpress.XtraEditors.Repository
         public object Tag { get; set; }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed(); } }
         public bool AutoHeight { get; set; } = true;
-        public bool AllowFocused { get; set; } = true;
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public string NullText { get; set; } = "";
@@ -1602,7 +1490,6 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
         protected void Changed()
         {
@@ -1636,7 +1523,6 @@ namespace DevExpress.XtraEditors.Repository
             }
             return Convert.ToString(v, CultureInfo.CurrentCulture);
         }
-        public virtual string GetDisplayText(object editValue) => FormatValue(editValue);
     }
 
     public partial class RepositoryItemTextEdit : RepositoryItem
@@ -1644,7 +1530,6 @@ namespace DevExpress.XtraEditors.Repository
         int maxLength;
         CharacterCasing casing;
         char passwordChar;
-        bool useSystemPasswordChar;
         TextEditStyles textEditStyle;
         public RepositoryItemTextEdit()
         {
@@ -1657,20 +1542,16 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get => maxLength; set { maxLength = value; Changed(); } }
         public CharacterCasing CharacterCasing { get => casing; set { casing = value; Changed(); } }
         public char PasswordChar { get => passwordChar; set { passwordChar = value; Changed(); } }
-        public bool UseSystemPasswordChar { get => useSystemPasswordChar; set { useSystemPasswordChar = value; Changed(); } }
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; Changed(); } }
         public event BeforeShowMenuEventHandler BeforeShowMenu;
         internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) => BeforeShowMenu?.Invoke(sender, e);
         public string NullValuePrompt { get; set; }
-        public bool NullValuePromptShowForEmptyValue { get; set; }
-        public HorzAlignment HorizontalAlignment { get; set; }
     }
 
     public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         bool wordWrap = true;
         ScrollBars scrollBars = ScrollBars.Vertical;
-        bool acceptsTab;
         public RepositoryItemMemoEdit()
         {
         }
@@ -1679,9 +1560,6 @@ namespace DevExpress.XtraEditors.Repository
         }
         public bool WordWrap { get => wordWrap; set { wordWrap = value; Changed(); } }
         public ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; Changed(); } }
-        public bool AcceptsTab { get => acceptsTab; set { acceptsTab = value; Changed(); } }
-        public bool AcceptsReturn { get; set; } = true;
-        public int LinesCount { get; set; }
     }
 
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -1696,12 +1574,7 @@ namespace DevExpress.XtraEditors.Repository
         }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
-        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
-        {
-            ButtonPressed?.Invoke(sender, e);
-            ButtonClick?.Invoke(sender, e);
-        }
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) => ButtonClick?.Invoke(sender, e);
     }
 
     public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -1713,10 +1586,6 @@ namespace DevExpress.XtraEditors.Repository
         {
         }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
-        public int PopupWidth { get; set; }
-        public int DropDownRows { get; set; } = 7;
-        public bool ShowPopupShadow { get; set; } = true;
-        public event CloseUpEventHandler CloseUp;
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -1728,8 +1597,6 @@ namespace DevExpress.XtraEditors.Repository
         {
         }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        public bool Sorted { get; set; }
-        public bool CycleOnDblClick { get; set; } = true;
         public bool AutoComplete { get; set; } = true;
         public HighlightStyle HighlightedItemStyle { get; set; }
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
@@ -1768,7 +1635,6 @@ namespace DevExpress.XtraEditors.Repository
         {
         }
         public int Precision { get; set; } = 6;
-        public bool ShowCloseButton { get; set; }
     }
 
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -1793,8 +1659,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTimeEdit(BaseEdit owner) : base(owner)
         {
         }
-        public bool Mask24 { get; set; }
-        public string TimeFormat { get; set; }
     }
 
     public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
@@ -1833,10 +1697,6 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public bool ShowHeader { get; set; } = true;
-        public bool ShowFooter { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public BestFitMode BestFitMode { get; set; }
         public AppearanceObject AppearanceDropDownHeader { get; } = new AppearanceObject();
         public void PopulateColumns()
         {
@@ -1857,9 +1717,9 @@ namespace DevExpress.XtraEditors.Repository
             object ds = dataSource is IListSource ls ? ls.GetList() : dataSource;
             return ds as IList;
         }
-        public int RowCount => List()?.Count ?? 0;
-        public object GetRow(int index) => List()[index];
-        public object GetRowValue(int index, string member)
+        internal int RowCount => List()?.Count ?? 0;
+        internal object GetRow(int index) => List()[index];
+        internal object GetRowValue(int index, string member)
         {
             object row = GetRow(index);
             if (string.IsNullOrEmpty(member))
@@ -1869,7 +1729,7 @@ namespace DevExpress.XtraEditors.Repository
             PropertyDescriptor pd = TypeDescriptor.GetProperties(row).Find(member, true);
             return pd?.GetValue(row);
         }
-        public int GetIndexByKeyValue(object key)
+        internal int GetIndexByKeyValue(object key)
         {
             if (BaseEdit.IsNull(key))
             {
@@ -1885,12 +1745,7 @@ namespace DevExpress.XtraEditors.Repository
             }
             return -1;
         }
-        public object GetDataSourceRowByKeyValue(object key)
-        {
-            int i = GetIndexByKeyValue(key);
-            return i < 0 ? null : GetRow(i);
-        }
-        public object GetDisplayValueByKeyValue(object key)
+        internal object GetDisplayValueByKeyValue(object key)
         {
             int i = GetIndexByKeyValue(key);
             return i < 0 ? null : GetRowValue(i, DisplayMember);
@@ -1926,7 +1781,6 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
         public char SeparatorChar { get; set; } = ',';
-        public bool SelectAllItemVisible { get; set; } = true;
         void Rebind()
         {
             bound.Clear();
@@ -1964,7 +1818,6 @@ namespace DevExpress.XtraEditors.Repository
         public CheckStyles CheckStyle { get; set; }
         public Image PictureChecked { get; set; }
         public Image PictureUnchecked { get; set; }
-        public HorzAlignment GlyphAlignment { get; set; }
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
         internal CheckState StateOf(object v)
@@ -2030,7 +1883,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         public RepositoryItem Item { get; }
         public object EditValue { get; set; }
         public Rectangle Bounds { get; set; }
-        public string DisplayText => Item.GetDisplayText(EditValue);
+        public string DisplayText => Item.FormatValue(EditValue);
         public AppearanceObject PaintAppearance { get; set; } = new AppearanceObject();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; set; } = DevExpress.LookAndFeel.UserLookAndFeel.Default;
     }

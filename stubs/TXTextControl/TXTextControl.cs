@@ -17,23 +17,23 @@ namespace TXTextControl
     public enum StringStreamType { RichTextFormat, HTMLFormat, PlainText }
     public enum BinaryStreamType { InternalFormat, InternalUnicodeFormat, MSWord, AdobePDF, WordprocessingML, SpreadsheetML }
     public enum StreamType { InternalFormat, InternalUnicodeFormat, RichTextFormat, HTMLFormat, PlainText, MSWord, AdobePDF, WordprocessingML, SpreadsheetML }
-    public enum MeasuringUnit { Twips, Point }
+    public enum MeasuringUnit { Twips, Point, Pixel }
     public enum TableAddPosition { Above, Below }
     public enum TextFieldPosition { InsideBounds, OutsideBounds }
-    public enum HeaderFooterType { Header, Footer, FirstPageHeader, FirstPageFooter }
+    public enum HeaderFooterType { Header, Footer, FirstPageHeader, FirstPageFooter, Selection }
     public enum OmittedContent { None, FirstPageTableHeadersFooters }
     public enum ImageSaveMode { SaveAsData, SaveAsFileReference }
     public enum PDFImportSettings { GenerateParagraphs, GenerateAbsolutePositionedFrames, GenerateAbsolutePositionedFramesAsImage }
     public enum FontUnderlineStyle { None, Single, Doubled }
 
-    public class LoadSettings
+    public partial class LoadSettings
     {
         public bool LoadImages { get; set; } = true;
         public PDFImportSettings PDFImportSettings { get; set; }
         public string LoadedFile { get; internal set; } = "";
     }
 
-    public class SaveSettings
+    public partial class SaveSettings
     {
         public OmittedContent OmittedContent { get; set; }
         public string DocumentBasePath { get; set; }
@@ -55,7 +55,7 @@ namespace TXTextControl
         internal FontUnderlineStyle? U;
     }
 
-    internal class TxDoc
+    internal partial class TxDoc
     {
         internal const int LineH = 300, CharW = 120;
         internal StringBuilder T = new StringBuilder();
@@ -295,16 +295,16 @@ namespace TXTextControl
         public bool Add(ApplicationField field) { return base.Add(field); }
     }
 
-    public class HeaderFooter
+    public partial class HeaderFooter
     {
         public TextFieldCollection TextFields { get; } = new TextFieldCollection { Doc = new TxDoc() };
     }
 
-    public class HeaderFooterCollection
+    public partial class HeaderFooterCollection
     {
         Dictionary<HeaderFooterType, HeaderFooter> d = new Dictionary<HeaderFooterType, HeaderFooter>();
-        public HeaderFooter GetItem(HeaderFooterType type) { HeaderFooter h; d.TryGetValue(type, out h); return h; }
-        public bool Add(HeaderFooterType type) { if (!d.ContainsKey(type)) d[type] = new HeaderFooter(); return true; }
+        public HeaderFooter GetItem(HeaderFooterType type) { HeaderFooter h; if (type == HeaderFooterType.Selection) return Active; d.TryGetValue(type, out h); return h; }
+        public bool Add(HeaderFooterType type) { if (!d.ContainsKey(type)) d[type] = new HeaderFooter { Owner = this }; return true; }
     }
 
     public class TableCell : TxRange
@@ -514,7 +514,7 @@ namespace TXTextControl
         public Section GetItem() { return s; }
     }
 
-    public class Image
+    public partial class Image
     {
         public Image() { }
         public Image(System.Drawing.Image image) { Picture = image; if (image != null) Size = image.Size; }
@@ -537,7 +537,7 @@ namespace TXTextControl
         public IEnumerator GetEnumerator() { return Doc.Images.ToList().GetEnumerator(); }
     }
 
-    public class ImageCollection : FrameBaseCollection
+    public partial class ImageCollection : FrameBaseCollection
     {
         public bool Add(Image image, int textPosition) { image.TextPosition = textPosition; Doc.Images.Add(image); Doc.Changed?.Invoke(); return true; }
         public void Remove(Image image) { Doc.Images.Remove(image); Doc.Changed?.Invoke(); }
@@ -597,7 +597,7 @@ namespace TXTextControl
         {
             StringStreamType t = Str(type);
             Load(d, File.ReadAllText(path, t == StringStreamType.RichTextFormat ? Encoding.Default : Encoding.UTF8), t);
-            if (ls != null) ls.LoadedFile = path;
+            if (ls != null) { ls.LoadedFile = path; ls.PageSize = d.PS; ls.PageMargins = d.PM; }
         }
 
         internal static void Save(TxDoc d, string path, StreamType type, SaveSettings ss)
@@ -694,7 +694,7 @@ namespace TXTextControl
 
     // The visible control: a RichTextBox that shows the document text with its bold, italic and
     // underline ranges.
-    public class TextControl : RichTextBox
+    public partial class TextControl : RichTextBox
     {
         internal TxDoc D = new TxDoc();
         bool sync;
@@ -750,7 +750,7 @@ namespace TXTextControl
         public TableCollection Tables { get { return new TableCollection { Doc = D }; } }
         public TextFieldCollection TextFields { get { return new TextFieldCollection { Doc = D }; } }
         public ApplicationFieldCollection ApplicationFields { get { return new ApplicationFieldCollection { Doc = D }; } }
-        public HeaderFooterCollection HeadersAndFooters { get; } = new HeaderFooterCollection();
+        public HeaderFooterCollection HeadersAndFooters { get { return D.HFC; } }
         public new LineCollection Lines { get { return new LineCollection { Doc = D }; } }
         public TextCharCollection TextChars { get { return new TextCharCollection { Doc = D }; } }
         public ImageCollection Images { get { return new ImageCollection { Doc = D }; } }

@@ -18,6 +18,17 @@ namespace ZallaFen
 		private ExHandler mclsExHandler = new ExHandler();
 		#endregion Data Structures
 
+		/// <summary>
+		/// The key CryptoAPI's CryptDeriveKey gives for 128 bits from SHA1: the first 16 bytes of the
+		/// password's hash (Mono has no CryptDeriveKey).
+		/// </summary>
+		internal static byte[] DeriveKey(string password)
+		{
+			byte[] key = new byte[16];
+			Array.Copy(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(password)), key, 16);
+			return key;
+		}
+
 		public SDEncryption()
 		{
 		}
@@ -47,7 +58,7 @@ namespace ZallaFen
 				PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, mSalt);
 
 				//Key 
-				byte[] bytes = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
+				byte[] bytes = DeriveKey(Password);
 
 				//string to bytearray 
 				byte[] rawtext = UTF8Encoding.UTF8.GetBytes(Text); 
@@ -93,7 +104,7 @@ namespace ZallaFen
 				PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, mSalt);
 
 				//Key 
-				byte[] bytes = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
+				byte[] bytes = DeriveKey(Password);
 
 				//string to bytearray 
 				byte[] encrypted = Convert.FromBase64String(Text); 

@@ -127,7 +127,7 @@ namespace FormGenerator
 				// and the Access file path is built here. A second failure shows the message
 				// instead of recursing again.
 				DisplayInfotext("Neue Formulare werden als Standardformulare eingetragen ...");
-				SDEncryption decrypter = new SDEncryption();
+				ZallaFen.Encryption.SDEncryption decrypter = new ZallaFen.Encryption.SDEncryption();
 				IniFileHandler iniFileHandler = new IniFileHandler();
 				iniFileHandler.Read(msAppPath + "ZenlaVik.INI");
 				string dbTyp = iniFileHandler.GetValue("ConnectionType", "ConnectionTypeNone").ToString();
@@ -156,7 +156,7 @@ namespace FormGenerator
 				string dbType = iniFileHandler.GetValue("DatabaseType", "").ToString();
 				if (dbType != "")
 				{
-					SDDBConnection.DatabaseType database = SDDBConnection.GetDatabaseFromString(dbType);
+					DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromString(dbType);
 				}
 				string pwd = decrypter.Decrypt(iniFileHandler.GetValue("DbPwd", "").ToString());
 				// The stored string carries the password as a placeholder. Only the spellings

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using ZallaFen;
-using ZallaFen.DataHandler;
+using static ZallaFen.DataHandler;
 using ZallaFen.DBConnection;
 using MySql.Data.MySqlClient;
 

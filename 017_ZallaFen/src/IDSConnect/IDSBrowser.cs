@@ -1,17 +1,12 @@
 using System;
 using System.ComponentModel;
 using DevExpress.XtraSplashScreen;
-using ZallaFen.IDSBase.IDSWebShopShoppingCart;
-using ZallaFen.Shops.WebShop;
-using ZallaFen.IDSBase;
 
 
 namespace ZallaFen.IDSConnect
 {
     using System.Drawing;
     using System.Windows.Forms;
-    using SDControls.Controls;
-    using SDCore.Language;
     
     using DevExpress.XtraEditors;
     using ZallaFen.Controls.IO;
@@ -220,7 +215,11 @@ namespace ZallaFen.IDSConnect
         ArtikelDeepLink,
         Logininformationen,
         Schnittstellenversion,
-        HeatingLabel
+        HeatingLabel,
+        // names the main program uses: each stands for the action it names
+        ActionSendOrderAndGetData = Warenkorb_Senden,
+        ActionSendOwArticlesRequest = Warenkorb_empfangen,
+        ShowOrder = ArtikelDeepLink
     }
 
 }

@@ -121,7 +121,7 @@ namespace ZallaFen.IDSConnect
                 if (sXMLDoc == null)
                 {
                     //Falls das Dokument nicht schon mit Daten gefüllt ist, erstellen
-                    if (eActionType == IDSAction.Warenkorb_senden)
+                    if (eActionType == IDSAction.Warenkorb_Senden)
                         sXMLDoc = GetRequestDocument();
                 }
                 return sXMLDoc;
@@ -220,7 +220,7 @@ namespace ZallaFen.IDSConnect
             // the action.
             String sSchemaFile = sStandardNameSpace + " ";
 
-            if (eActionType == IDSAction.Warenkorb_senden)
+            if (eActionType == IDSAction.Warenkorb_Senden)
             {
                 sSchemaFile += "warenkorb_senden.xsd";
             }

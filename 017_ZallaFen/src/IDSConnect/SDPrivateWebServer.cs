@@ -4,9 +4,6 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using DevExpress.XtraSplashScreen;
-using ZallaFen.IDSBase.IDSWebShopShoppingCart;
-using ZallaFen.Shops.WebShop;
-using ZallaFen.IDSBase;
 
 namespace ZallaFen.IDSConnect
 {

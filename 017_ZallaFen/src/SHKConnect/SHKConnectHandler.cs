@@ -6,12 +6,10 @@ using ZallaFen.SHKConnect.Allgemein;
 using ZallaFen.SHKConnect.Prozess;
 using ZallaFen.SHKConnect.Branche;
 using ZallaFen.SHKConnect.Individuell;
-using ZallaFen.SDXMLHelper;
 
 //DataTable handling
 using System.Data;
 using ZallaFen.SHKConnect;
-using ZallaFen.SDHelper;
 
 using ZallaFen.IDSConnect;
 
@@ -582,6 +580,12 @@ namespace ZallaFen.SHKConnect
                     break;
             }
 
+            // A set ServiceBaseUrl takes the place of every server's address.
+            if (!String.IsNullOrEmpty(Answer) && !String.IsNullOrEmpty(ServiceBaseUrl))
+            {
+                Answer = ServiceBaseUrl.TrimEnd('/') + "/" + server.ToString() + "/services/";
+            }
+
             if (!String.IsNullOrEmpty(Answer))
             {
                 switch (method)
@@ -713,6 +717,13 @@ namespace ZallaFen.SHKConnect
 
         #region "Eigenschaften"
 
+        /// <summary>
+        /// Base address that replaces the SHK Connect servers (app setting "SHKConnectBaseUrl"),
+        /// e.g. "http://127.0.0.1:8090" gives http://127.0.0.1:8090/ARGE/services/ProzessListe.
+        /// Empty: the servers' own https addresses.
+        /// </summary>
+        public static string ServiceBaseUrl = System.Configuration.ConfigurationManager.AppSettings["SHKConnectBaseUrl"];
+
         internal ExHandler ExceptionHandler
         {
             get { return this.clsExHandler; }
@@ -813,7 +824,7 @@ namespace ZallaFen.SHKConnect
             bind.MaxReceivedMessageSize = 2147483647;
             // Transport security needs https endpoint addresses; an http URL would be rejected
             // when the client is created.
-            bind.Security.Mode = BasicHttpSecurityMode.Transport;
+            bind.Security.Mode = GetRequestSite(SHKServers.ARGE, SHKMethod.ProzessListe).StartsWith("http:") ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Transport;
             return bind;
         }
         #endregion

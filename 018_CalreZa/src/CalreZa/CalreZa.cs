@@ -30,14 +30,20 @@ namespace CalreZa {
       ISO_8859_9 = 9,
       ISO_8859_10 = 10,
       UTF_8 = 11,
-      US_ASCII = 12
+      US_ASCII = 12,
+      // name the main program uses
+      UTF8 = UTF_8
 
     }
 
     public enum enuContentTypes 
     {
       TextPlain = 0,
-      TextHtml = 1
+      TextHtml = 1,
+      // names the main program uses: HTML is text/html; MultipartMixed is the plain text part, as Send() wraps
+      // text and attachments in multipart/mixed itself
+      HTML = TextHtml,
+      MultipartMixed = TextPlain
     }
 
     public enum enuEncodings
@@ -46,7 +52,9 @@ namespace CalreZa {
       bit7 = 1,
       bit8 = 2,
       base64 = 3,
-      quoted_printable = 4
+      quoted_printable = 4,
+      // name the main program uses
+      _8bit = bit8
     }
 
     protected TcpClient mobjTcpClient;

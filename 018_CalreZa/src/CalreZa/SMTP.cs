@@ -544,7 +544,7 @@ else
     // "----_NextPart_000_ps2..." followed by 16 digits.
     string sPartBoundary = string.Format("----_NextPart_000_ps{0:yyyyMMddHHmmssff}", System.DateTime.Now);
 
-    MessageBody.Append("Content-Type: multipart/mixed; boundary=" + sPartBoundary + "\r\n");
+    MessageBody.Append("Content-Type: multipart/mixed; boundary=" + sPartBoundary + "\r\n\r\n");
     // This preamble text is shown only by clients that cannot read MIME.
     MessageBody.Append("This is a multi-part message in MIME format.\r\n");
 

@@ -111,7 +111,7 @@ namespace ZallaFen
             Decimal = TypeDecimal, Currency = TypeDecimal,
             DateTime = TypeDateTime,
             DateTimeNullable = TypeDateTimeOrNull,
-            Date = TypeDate,
+            Date = TypeDate, DateOnly = TypeDateOrNull,
             Time = TypeTime,
             // codes the callers name that none of the values above stands for
             Byte = 101, TimeSpan = 102, SingleRangeValue = 103, LongRangeValue = 104, DoubleRangeValue = 105, SDSTRING = 106, SDMEMO = 107, SDTIME = 108, SDBIG_TIME = 109, SDDATE = 110, SDTIMESTAMP = 111, SDSMALLINT = 112, SDINT = 113, SDMONEY = 114, SDLARGEINT = 115, SDDOUBLE = 116, SDFLOAT = 117, SDBCD = 118, SDFMTBCD = 119, SDBLOB = 120, SDBYTES = 121, SDVARBYTES = 122, SDGRAPHIC = 123, SDGUID = 124

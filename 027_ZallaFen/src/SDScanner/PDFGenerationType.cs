@@ -5,8 +5,8 @@ namespace SDScanner
   /// </summary>
   public enum PDFGenerationType
   {
-    TypeTextOnly = 1,
-    TypeImageOnly = 2,
-    TypeImageAndText = 3
+    Text = 1,
+    PDF = 2,
+    PDFAndText = 3
   }
 }

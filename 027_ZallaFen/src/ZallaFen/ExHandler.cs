@@ -206,6 +206,10 @@ namespace ZallaFen
         #region Public Methods
 
         #region Exception
+        public void HandleException(Exception ex)
+        {
+            HandleException(ex, enuExHandling.ExShow);
+        }
         public void HandleException(Exception ex, enuExHandling iFct)
         {
             // "ZenlaVik" is the title whenever DialogTitle is null or empty. The same fallback is

@@ -399,7 +399,7 @@ namespace ZallaFen
       return r.Replace(input, replacement);
     }
 
-        public static string RemoveEmptyLines(string input, bool addSpace = false)
+        public static string RemoveEmptyLines(this string input, bool addSpace = false)
         {
             string replacement = addSpace ? " " : string.Empty;
             // Removes blank lines ending in LF and also every CR on its own, so CRLF text becomes

@@ -24,6 +24,21 @@ namespace ZallaFen
             Controls.Add(mlblStatus);
         }
 
+        /// <summary>
+        /// Wait dialog for ShowDialog: runs action(argument) on a worker thread once shown and
+        /// closes itself when the action ends (an exception of the action ends it too).
+        /// </summary>
+        public WaitForm(Action<string> action, string argument, string status, string skinName) : this("", status)
+        {
+            TopMost = false;
+            Shown += (s, e) => new System.Threading.Thread(() =>
+            {
+                try { action(argument); }
+                catch (Exception) { }
+                finally { if (IsHandleCreated) BeginInvoke(new Action(Close)); }
+            }) { IsBackground = true }.Start();
+        }
+
         public static void ShowWaitForm(string caption, string status)
         {
             CloseForm();

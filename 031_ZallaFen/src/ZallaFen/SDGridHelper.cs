@@ -3347,7 +3347,7 @@ namespace ZallaFen {
 				// The second argument is the negation of the flag. With useSkinColor false (the
 				// single-argument constructor), true is passed here; with useSkinColor true, false
 				// is passed.
-				AppearanceDefault highlightAppearance = SkinHelper.GetHighlightSearchAppearance(txtEditInfo.LookAndFeel, !_useSkinColor);
+				AppearanceDefault highlightAppearance = DevExpress.Skins.SkinHelper.GetHighlightSearchAppearance(txtEditInfo.LookAndFeel, !_useSkinColor);
 				// DrawMultiColorString paints the whole display text and colours only the run
 				// matching the filter, starting at filterPos. Example: text "Mustermann", filter
 				// "term", filterPos 3, so "Mus" is normal, "term" is highlighted, "ann" is normal.

@@ -188,7 +188,8 @@ namespace SelriTo
                     var graph = XGraphics.FromPdfPage(document.Pages[i]);
 
                     // pic
-                    var pic = XImage.FromGdiPlusImage(images[i]);
+                    var ms = new MemoryStream(); images[i].Save(ms, ImageFormat.Png); ms.Position = 0;
+                    var pic = XImage.FromStream(ms);
                     if (!bFullPageSize)
                     {
                         graph.DrawImage(pic, 0, 0);
@@ -681,7 +682,7 @@ namespace SelriTo
                     throw new Exception("Unknown pixel format " + nbBitsPerComponent);
             }
 
-            rgb = rgb.Reverse().ToArray();
+            rgb = Enumerable.Reverse(rgb).ToArray();
             var bmp = new Bitmap(width, height, nPixelFormat);
             var bitmapData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             var stride = (int)Math.Ceiling(width * (nbBitsPerComponent / 8.0));
