@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Xunit;
+using ZallaFen.GAEB;
+using ZallaFen.Oenorm;
+
+namespace Enterprise.Tests
+{
+    // The exchange formats and helpers of the library parts (GAEB, ONORM, recurrence, PDF).
+    public class FormatsTests
+    {
+        static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void Gaeb2000_IsReadIntoSectionsAndFields()
+        {
+            string path = Temp("lv.d83");
+            File.WriteAllText(path, "#begin[GAEB]\r\n[Version]2000[end]\r\n#begin[LVInfo]\r\n[Bezeichnung]Rohbau[end]\r\n#begin[LVGlied]\r\n[Typ]Los[end]\r\n[Laenge]2[end]\r\n#end[LVGlied]\r\n#begin[LVGlied]\r\n[Typ]Position[end]\r\n[Laenge]4[end]\r\n#end[LVGlied]\r\n#end[LVInfo]\r\n#begin[LVBereich]\r\n[OZ]01[end]\r\n[Bezeichnung]Erdarbeiten[end]\r\n#begin[Position]\r\n[OZ]010010[end]\r\n[Menge]12,5[end]\r\n[Einheit]m3[end]\r\n#end[Position]\r\n#end[LVBereich]\r\n#end[GAEB]\r\n", Encoding.Default);
+            var reader = new Reader(path);
+            Assert.Equal(6, reader.Sections.Count);
+            var pos = (Section)reader.Sections[5];
+            Assert.True(pos.IsPosition);
+            Assert.Equal(2, pos.Indent);
+            Assert.Equal("12,5", pos.Fieldvalue("Menge"));
+            Assert.Equal("m3", pos.Fieldvalue("Einheit"));
+            Assert.Equal("01.0010", reader.FormatOz("010010"));
+        }
+
+        [Fact]
+        public void Gaeb90AndXml_AreRejected()
+        {
+            string g90 = Temp("lv.d83");
+            File.WriteAllText(g90, "00" + new string(' ', 72) + "000001\r\n", Encoding.Default);
+            Assert.Contains("GAEB90", Assert.ThrowsAny<Exception>(() => new Reader(g90)).Message);
+            string xml = Temp("lv.x83");
+            File.WriteAllText(xml, "<?xml version=\"1.0\"?><GAEB></GAEB>");
+            Assert.Contains("Keine GAEB Datei", Assert.ThrowsAny<Exception>(() => new Reader(xml)).Message);
+        }
+
+        [Fact]
+        public void Oenorm_WrittenListIsReadBack()
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-AT");
+            try
+            {
+                DataTable dt = Conversions.SchemaTableONLV();
+                dt.Rows.Add(null, "LG", "", "", "01", "", "", "", "Baustellengemeinkosten", "Allgemeine Vorbemerkung", "", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                dt.Rows.Add(null, "ULG", "", "", "01", "0101", "", "", "Einrichten", "", "Z", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                dt.Rows.Add(null, "POS", "", "", "01", "0101", "01A", "", "", "", "Z", "Baustelle einrichten", "Baustelle einrichten und vorhalten", "PA", "", 1, 0, 0, 0, 0, 2.5);
+                string path = Temp("t.onlv");
+                var writer = new Oenorm_A2063_Writer(path, dt) { Bezeichnung = "Testprojekt", Firma = "Muster GmbH", Vorhaben = "Neubau", Code = "LV1" };
+                Assert.True(writer.CreateOenorm());
+
+                var reader = new Oenorm_A2063_Reader(path);
+                Assert.True(reader.CanLoadDocument);
+                Assert.Equal("Testprojekt", reader.GetKennung(Oenorm_A2063_Reader.enuKenndaten.bezeichnung));
+                Assert.Equal("Muster GmbH", reader.GetKennung(Oenorm_A2063_Reader.enuKenndaten.firma));
+                DataTable records = reader.Records();
+                Assert.Equal(3, records.Rows.Count);
+                DataRow row = records.Rows[2];
+                Assert.Equal("POS", row["Kennung"]);
+                Assert.Equal("01A", row["Positionsnummer"]);
+                Assert.Equal("PA", row["Einheit"]);
+                Assert.Equal(2.5, Convert.ToDouble(row["Menge"]));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+
+        [Fact]
+        public void Recurrence_SeriesGivesItsDates()
+        {
+            var weekly = new CalvoLia.WeeklyRecurrenceSettings(new DateTime(2024, 1, 3), 5);
+            var values = weekly.GetValues(2, new CalvoLia.SelectedDayOfWeekValues { Monday = true, Wednesday = true });
+            Assert.Equal(new[] { new DateTime(2024, 1, 3), new DateTime(2024, 1, 15), new DateTime(2024, 1, 17), new DateTime(2024, 1, 29), new DateTime(2024, 1, 31) }, values.Values);
+            string info = values.GetSeriesInfo();
+            Assert.Equal(new DateTime(2024, 1, 29), CalvoLia.RecurrenceHelper.GetNextDate(new DateTime(2024, 1, 17), info));
+            Assert.Equal(3, CalvoLia.RecurrenceHelper.GetRecurrenceValues("D|20240101||3|0|10|0|0|0").Values.Count);
+        }
+
+        [Fact]
+        public void Pdf_FilesAreMerged()
+        {
+            string a = Temp("a.pdf"), b = Temp("b.pdf"), merged = Temp("m.pdf");
+            foreach (var (file, pages) in new[] { (a, 1), (b, 2) })
+            {
+                var doc = new PdfDocument();
+                for (int i = 0; i < pages; i++) doc.AddPage();
+                doc.Save(file);
+            }
+            Assert.True(SelriTo.PDFHelper.MergeFiles(a, b, merged, false));
+            Assert.Equal(3, PdfReader.Open(merged, PdfDocumentOpenMode.Import).PageCount);
+        }
+    }
+}
