@@ -1528,10 +1528,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		}
 	}
 
-	public partial class SDGridBand : GridBand
-	{
-	}
-
 	public partial class GridBandColumnCollection : Collection<BandedGridColumn>
 	{
 		readonly GridBand band;
@@ -1615,10 +1611,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public AdvBandedGridView(GridControl grid) : base(grid)
 		{
 		}
-	}
-
-	public partial class SDAdvBandedGridView : AdvBandedGridView
-	{
 	}
 }
 

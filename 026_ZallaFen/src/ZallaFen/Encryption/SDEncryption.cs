@@ -33,7 +33,7 @@ namespace ZallaFen.Encryption
             try
             {
                 PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, mSalt);
-                byte[] key = ZallaFen.SDEncryption.DeriveKey(Password);
+                byte[] key = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
 
                 byte[] encrypted;
                 // Da die Unicode-Codierung von den Zeichen im unteren (7-Bit-ASCII-)Bereich
@@ -75,7 +75,7 @@ namespace ZallaFen.Encryption
             try
             {
                 PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, mSalt);
-                byte[] key = ZallaFen.SDEncryption.DeriveKey(Password);
+                byte[] key = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
 
                 byte[] encrypted = Convert.FromBase64String(Text);
 
