@@ -17,7 +17,7 @@ using TXTextControl.DocumentServer.CharDocument;
 using System.Xml.Serialization;
 using DevExpress.XtraPdfViewer;
 using ZallaFen.SDOAI;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using System.Linq.Expressions;
 using ZenlaVik.Tables.Helpers;
 using SDDBConnection;

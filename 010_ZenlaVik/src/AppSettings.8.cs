@@ -14,7 +14,7 @@ using System.Security.Cryptography.X509Certificates;
 using SDDataHandler;
 using ZallaFen;
 using ZenlaVik.Forms;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.FT232;
 using ZallaFen.Settings;
 using ZallaFen.DBConnection;

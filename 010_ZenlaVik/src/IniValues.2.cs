@@ -2,7 +2,7 @@ using System;
 using ZallaFen;
 using ZallaFen.Encryption;
 using ZallaFen.WindowsTools.Calc;
-using CalreZa.SMTP;
+using static CalreZa.SMTP;
 using System.ComponentModel;
 using ZallaFen.SmtpMailMessage;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using static ZallaFen.DataHandler;
 using ZallaFen.DBConnection;
 using Helpers = ZallaFen.SD_Helpers;

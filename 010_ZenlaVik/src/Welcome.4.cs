@@ -7,8 +7,8 @@ using System.Windows.Forms;
 
 using ZallaFen;
 using ZallaFen.ProgressForms;
-using ZallaFen.DataHandler;
-using ZallaFen.ExHandler;
+using static ZallaFen.DataHandler;
+using static ZallaFen.ExHandler;
 
 namespace ZenlaVik {
 	public partial class Welcome

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using ZallaFen;
 using static ZallaFen.DataHandler;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 namespace ZenlaVik
 {

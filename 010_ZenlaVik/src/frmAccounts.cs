@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using ZallaFen;
-using ZallaFen.DataHandler;
+using static ZallaFen.DataHandler;
 
 namespace ZenlaVik
 {

@@ -11,7 +11,7 @@ using ZallaFen.Controls;
 using ZallaFen.DBConnection;
 using static ZallaFen.DataHandler;
 using ZallaFen.Controls.IO;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.Colors;
 using static ZallaFen.SDGridHelper;
 

@@ -22,7 +22,7 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraVerticalGrid;
 using System.IO;
 using ZallaFen.Properties;
-using ZallaFen.GlobalSettings;
+using static ZallaFen.GlobalSettings;
 using SDImages;
 using ZallaFen.RKSV;
 using DevExpress.XtraGrid.Views.BandedGrid;

@@ -15,7 +15,7 @@ using ZallaFen;
 namespace ZenlaVik
 {
     using ZallaFen.Controls.IO;
-    using ZallaFen.GlobalSettings;
+    using static ZallaFen.GlobalSettings;
 
     public partial class frmCalc : DevExpress.XtraEditors.XtraForm
     {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 
 namespace ZenlaVik

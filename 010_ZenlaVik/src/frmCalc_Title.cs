@@ -3,7 +3,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using ZallaFen.Controls.IO;
 using ZallaFen;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Data;
 using System.IO;
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZenlaVik;
 using ZenlaVik.Tables;
 

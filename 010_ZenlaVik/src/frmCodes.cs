@@ -9,7 +9,7 @@ using System.Reflection;
 
 
 using ZallaFen.Encryption;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using ZallaFen;
  

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using System.ComponentModel;
 using ZenlaVik.Tables;
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 namespace ZenlaVik
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZallaFen;
-using ZallaFen.DataHandler;
+using static ZallaFen.DataHandler;
 using ZallaFen.Controls;
 using ZenlaVik.Reporting;
 using ZenlaVik.Tables;

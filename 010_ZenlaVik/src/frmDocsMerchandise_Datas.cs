@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.Controls.IO;
 using static ZallaFen.ExternalConstants;
 using static ZallaFen.Tables.Constants;

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using ZallaFen.DBConnection;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZenlaVik.Tables;
 using ZallaFen;
 

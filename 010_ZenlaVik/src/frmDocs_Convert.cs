@@ -5,8 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using ZallaFen;
 using ZenlaVik.Tables;
-using ZallaFen.ExHandler;
-using ZallaFen.DataTypes;
+using static ZallaFen.ExHandler;
+using static ZallaFen.DataTypes;
 using System.ComponentModel;
 using ZallaFen.DBConnection;
 using DevExpress.XtraGrid.Views.BandedGrid;
@@ -15,7 +15,7 @@ using DevExpress.XtraEditors.Repository;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using ZallaFen.RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 

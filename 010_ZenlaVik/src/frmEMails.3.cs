@@ -5,7 +5,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.Controls.Navigation;
 using ZallaFen.Controls.IO;
 using ZenlaVik.Tables;

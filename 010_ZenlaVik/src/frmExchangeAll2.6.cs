@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZallaFen;
 using System.Xml;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 using ZenlaVik.Tables;
 
 namespace ZenlaVik

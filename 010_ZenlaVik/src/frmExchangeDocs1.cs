@@ -11,8 +11,8 @@ using DevExpress.XtraEditors;
 using ZallaFen.Controls.IO;
 using ZallaFen.XML;
 using ZallaFen;
-using ZallaFen.ExHandler;
-using ZallaFen.DataTypes;
+using static ZallaFen.ExHandler;
+using static ZallaFen.DataTypes;
 
 namespace ZenlaVik
 {

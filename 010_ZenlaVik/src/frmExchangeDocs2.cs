@@ -11,9 +11,9 @@ using DevExpress.XtraEditors;
 
 using ZallaFen;
 using ZallaFen.Controls.IO;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.XML;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 
 
 

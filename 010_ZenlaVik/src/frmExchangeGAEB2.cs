@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using AlneZo;
 using ZallaFen; 
 using ZallaFen.GAEB; 
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.Controls.IO;
 using SDImages;
 using ZenlaVik.Tables;

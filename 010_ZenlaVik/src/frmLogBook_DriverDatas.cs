@@ -13,7 +13,7 @@ using DevExpress.XtraTab;
 using ZallaFen;
 using ZallaFen.Controls.IO;
 using ZallaFen.DBConnection;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZenlaVik.Tables;
 using System;
 using System.Collections.Generic;

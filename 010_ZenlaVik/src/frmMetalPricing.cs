@@ -12,9 +12,9 @@ namespace ZenlaVik
     using DevExpress.XtraGrid.Views.BandedGrid;
     using ZallaFen;
     using ZallaFen.Controls.IO;
-    using ZallaFen.DataHandler;
-    using ZallaFen.DataTypes;
-    using ZallaFen.ExHandler;
+    using static ZallaFen.DataHandler;
+    using static ZallaFen.DataTypes;
+    using static ZallaFen.ExHandler;
 
     /// <summary>Formular</summary>
     public class frmMetalPricing : XtraForm

@@ -27,7 +27,7 @@ using ZallaFen.SecurityUtilities;
 using ZallaFen.TableDesigner;
 using ZallaFen.ConfigurationEditor;
 using ZallaFen.XML;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 using ZallaFen.Recurrence;
 using SDGaeb.XML;
 using SDXMLInvoice;

@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList.Nodes;
 
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 namespace ZenlaVik
 {

@@ -10,9 +10,9 @@ namespace ZenlaVik
     using SDHelpers;
     using NORNENIX;
     using ZallaFen;
-    using ZallaFen.DataTypes;
+    using static ZallaFen.DataTypes;
     using ZallaFen.DBConnection;
-    using ZallaFen.ExHandler;
+    using static ZallaFen.ExHandler;
     using ZenlaVik.Tables;
     using System;
     using System.ComponentModel;

@@ -5,7 +5,7 @@ using DevExpress.XtraCharts;
 using System.ComponentModel;
 using System.Data;
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 
 namespace ZenlaVik
 {

@@ -8,7 +8,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 
 using ZallaFen.Reflection;
-using ZallaFen.RoutinesWin32;
+using static ZallaFen.RoutinesWin32;
 using DataHandler = ZallaFen.DataHandler;
 using SupportedDatabases = ZallaFen.DataHandler.SupportedDatabases;
 

@@ -7,7 +7,7 @@ namespace ZenlaVik
 	using DevExpress.XtraEditors;
 	using ZallaFen;
 	using ZallaFen.Controls;
-	using ZallaFen.DataTypes;
+	using static ZallaFen.DataTypes;
 	using ZenlaVik.Tables;
 	using static ZallaFen.DataHandler;
 

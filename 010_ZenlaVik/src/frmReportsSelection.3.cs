@@ -18,14 +18,14 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
 using ZallaFen;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.Licencing;
 using ZallaFen.Controls;
 using ZallaFen.Controls.Devex;
 using ZallaFen.Controls.IO;
 using ZallaFen.Controls.TextControl;
 using ZallaFen.Controls.Helpers;
-using ZallaFen.DataHandler;
+using static ZallaFen.DataHandler;
 using ZallaFen.Helpers;
 using ZallaFen.RoutinesWin;
 using ZallaFen.DBConnection;

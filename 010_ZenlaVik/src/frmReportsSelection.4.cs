@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Text;
 using ZallaFen;
 using ZallaFen.Controls;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using static ZallaFen.DataHandler;
 
 namespace ZenlaVik

@@ -10,12 +10,12 @@ using System.Text;
 using DevExpress.XtraSpellChecker.Parser;
 using ZallaFen.Controls.IO;
 using TXTextControl;
-using ZallaFen.Controls.SDSelect;
+using static ZallaFen.Controls.SDSelect;
 using ZallaFen.DBConnection;
 using ZallaFen;
 using ZallaFen.WinControlHelpers;
 using ZenlaVik.Tables;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 using Parser = ZallaFen.Controls.IO.SqlParser;
 
 namespace ZenlaVik

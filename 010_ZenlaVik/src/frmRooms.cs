@@ -13,7 +13,7 @@ using ZallaFen;
 using ZallaFen.Controls;
 using ZallaFen.Controls.IO;
 using ZallaFen.DBConnection;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZallaFen.XML;
 using ZenlaVik.Tables;
 using SDImages;

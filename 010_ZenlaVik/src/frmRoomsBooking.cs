@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraEditors.Repository;
-using ZallaFen.ExHandler;
+using static ZallaFen.ExHandler;
 using ZenlaVik.Tables;
 using TXTextControl;
 using DevExpress.Utils;

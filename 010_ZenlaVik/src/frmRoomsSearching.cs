@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using ZallaFen;
-using ZallaFen.DataTypes;
+using static ZallaFen.DataTypes;
 using ZallaFen.DBConnection;
 using ZallaFen.Controls.IO;
 

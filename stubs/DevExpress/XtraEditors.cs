@@ -1778,8 +1778,9 @@ namespace DevExpress.XtraEditors.Repository
         CheckedListBoxItemCollection items;
         internal IEnumerable GetItems() => Items;
         public object DataSource { get => dataSource; set { dataSource = value; Rebind(); } }
-        public string DisplayMember { get; set; } = "";
-        public string ValueMember { get; set; } = "";
+        string displayMember = "", valueMember = "";
+        public string DisplayMember { get => displayMember; set { displayMember = value; Rebind(); } }
+        public string ValueMember { get => valueMember; set { valueMember = value; Rebind(); } }
         public char SeparatorChar { get; set; } = ',';
         void Rebind()
         {

@@ -1,4 +1,5 @@
 using System;
+using SDEncryption = ZallaFen.Encryption.SDEncryption;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Employees : TableBase
+	{
+		public Employees(IDbConnection conDb) : this(conDb, null) { }
+		public Employees(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees"); }
+
+		private Employees_Permissions mclsPermissions;
+		private Privacy_Permissions mclsPrivacy;
+		public Employees_Permissions Permissions { get { return mclsPermissions ?? (mclsPermissions = new Employees_Permissions(_conDb, mTransaction)); } }
+		public Privacy_Permissions Privacy_Permission { get { return mclsPrivacy ?? (mclsPrivacy = new Privacy_Permissions(_conDb, mTransaction)); } }
+
+		public object ID { get => this.G(); set => this.S(value); }
+		public object Shortcut { get => this.G(); set => this.S(value); }
+		public object Forename { get => this.G(); set => this.S(value); }
+		public object Surname { get => this.G(); set => this.S(value); }
+		public object City { get => this.G(); set => this.S(value); }
+		public object Location { get => this.G(); set => this.S(value); }
+		public object Email { get => this.G(); set => this.S(value); }
+		public object PhoneBusiness { get => this.G(); set => this.S(value); }
+		public object CellPhoneBusiness { get => this.G(); set => this.S(value); }
+		public object CostingPerHour { get => this.G(); set => this.S(value); }
+		public object Password { get => this.G(); set => this.S(value); }
+		public object ArticleSearchString { get => this.G(); set => this.S(value); }
+		public object AutoScaleMode { get => this.G(); set => this.S(value); }
+		public object OpticalStyle { get => this.G(); set => this.S(value); }
+		public object ShowToday { get => this.G(); set => this.S(value); }
+		public object ShowPrivacyRequest { get => this.G(); set => this.S(value); }
+		public object IdOutlook { get => this.G(); set => this.S(value); }
+
+		public string PasswordDecrypted { get { return DataHandler.DecryptString(DataHandler.CString(Password)); } }
+		public string ForenameSurname { get { return (DataHandler.CString(Forename) + " " + DataHandler.CString(Surname)).Trim(); } }
+		public string SurnameForename { get { return (DataHandler.CString(Surname) + " " + DataHandler.CString(Forename)).Trim(); } }
+
+		// Reads an employee by shortcut (login name) or, failing that, by ID.
+		public bool Read2(string user, ExHandler.enuExHandling onEx)
+		{
+			return this.ReadRow(onEx, "SELECT * FROM tblEmployees WHERE Shortcut=@p0 OR ID=@p0", user);
+		}
+
+		public bool ReadOutlookID(string idOutlook, ExHandler.enuExHandling onEx)
+		{
+			return this.ReadRow(onEx, "SELECT * FROM tblEmployees WHERE IdOutlook=@p0", idOutlook);
+		}
+
+		public bool IsEmployeeFree(DateTime at) { return IsEmployeeFree(at, at); }
+
+		public bool IsEmployeeFree(DateTime from, DateTime to)
+		{
+			return DataHandler.CInt(this.Scalar("SELECT COUNT(*) FROM tblAppointments WHERE (IdEmployee=@p0 OR IdEmployee1=@p0 OR IdEmployee2=@p0) AND Begins<@p1 AND Ends>@p2", DataHandler.CString(ID), to > from ? to : to.AddSeconds(1), from)) == 0;
+		}
+
+		public DataTable GarreVikTable()
+		{
+			return this.Sql("SELECT ID, Shortcut, Surname, Forename, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Employee FROM tblEmployees ORDER BY Surname, Forename");
+		}
+
+		// Selection values for a report field: the value column and the employee's name.
+		public DataTable GarreVikTable(string caption, string fieldname, string valueField = "ID")
+		{
+			DataTable dt = this.Sql("SELECT " + valueField + " AS Value, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Description FROM tblEmployees ORDER BY Surname, Forename");
+			dt.TableName = fieldname;
+			return dt;
+		}
+
+		public void FillListControl(Control ctl) { FillListControl(ctl, "Employee", ""); }
+		public void FillListControl(Control ctl, string display) { FillListControl(ctl, display, ""); }
+
+		// Lists the employees; "Employee" shows the names, any other value the named column. An
+		// excluded ID (e.g. the current user) is left out.
+		public void FillListControl(Control ctl, string display, string exclude)
+		{
+			DataTable dt = GarreVikTable();
+			if (!string.IsNullOrEmpty(exclude))
+			{
+				foreach (DataRow r in dt.Select("ID='" + exclude.Replace("'", "''") + "'")) dt.Rows.Remove(r);
+			}
+			TableFieldsB.Fill(ctl, dt, display == "Employee" ? "Employee" : display, "ID");
+		}
+	}
+}

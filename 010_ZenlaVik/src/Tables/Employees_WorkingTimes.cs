@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Employees_WorkingTimes : TableBase
+	{
+		public Employees_WorkingTimes(IDbConnection conDb) : this(conDb, null) { }
+		public Employees_WorkingTimes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees_WorkingTimes"); }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => this.G(); set => this.S(value); }
+		public object ReferToIdCompany { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => this.G(); set => this.S(value); }
+		public object IdAdress { get => this.G(); set => this.S(value); }
+		public object Workday { get => this.G(); set => this.S(value); }
+		public object BeginningTime { get => this.G(); set => this.S(value); }
+		public object EndingTime { get => this.G(); set => this.S(value); }
+
+		// The list of working times with the employee's name.
+		public string GetSqlSelect(bool withEmployee)
+		{
+			if (!withEmployee) return "SELECT * FROM tblEmployees_WorkingTimes";
+			string name = mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(E.Surname, ' ', E.Forename)" : "E.Surname + ' ' + E.Forename";
+			return "SELECT W.*, " + name + " AS Employee FROM tblEmployees_WorkingTimes W LEFT JOIN tblEmployees E ON W.IdEmployee=E.ID";
+		}
+	}
+}

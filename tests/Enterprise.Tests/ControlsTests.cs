@@ -1,0 +1,84 @@
+using System.Collections;
+using System.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Xunit;
+using ZallaFen;
+using ZallaFen.Controls;
+using ZallaFen.Controls.IO;
+
+namespace Enterprise.Tests
+{
+    // The data-bound controls as the screens use them through ScreenHandler, and the filter controls.
+    public class ControlsTests
+    {
+        [Fact]
+        public void ScreenHandler_RoundTripsARecordThroughTheForm()
+        {
+            var dt = new DataTable("tblAdress");
+            dt.Columns.Add("Name1", typeof(string));
+            dt.Columns.Add("Active", typeof(bool));
+            dt.Columns.Add("Remark", typeof(string));
+            DataRow dr = dt.Rows.Add("Muster GmbH", true, "alt");
+            using (var form = new XtraForm())
+            {
+                var name = new SDTextBox { DataField = "Name1" };
+                var active = new SDCheckBox { DataField = "Active" };
+                var panel = new PanelControl();
+                var remark = new SDMultiLineTextBox { DataField = "Remark" };
+                panel.Controls.Add(remark);
+                form.Controls.AddRange(new System.Windows.Forms.Control[] { name, active, panel });
+
+                ScreenHandler.DisplayDataRowAtForm(form, dr);
+                Assert.Equal("Muster GmbH", name.Text);
+                Assert.True(active.Checked);
+                Assert.Equal("alt", remark.Text);
+
+                name.Text = "Neu KG";
+                active.Checked = false;
+                remark.Text = "neu";
+                Assert.True(ScreenHandler.IsModified(form));
+                ScreenHandler.AcceptDataRowFromForm(form, dr);
+                Assert.Equal("Neu KG", dr["Name1"]);
+                Assert.Equal(false, dr["Active"]);
+                Assert.Equal("neu", dr["Remark"]);
+                ScreenHandler.ClearModifiedFlag(form);
+                Assert.False(ScreenHandler.IsModified(form));
+            }
+        }
+
+        [Fact]
+        public void CheckedComboBox_BuildsTheInListOfTheCheckedValues()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Id", typeof(string));
+            dt.Columns.Add("Text", typeof(string));
+            dt.Rows.Add("A", "Alpha");
+            dt.Rows.Add("B", "Beta");
+            dt.Rows.Add("C", "Gamma");
+            var combo = new SDCheckedComboBox { DataBaseType = DataHandler.SupportedDatabases.MySQL, TypeCode = 18 };
+            combo.DataSource = dt;
+            combo.DisplayMember = "Text";
+            combo.ValueMember = "Id";
+            Assert.Equal("", combo.SqlInString(false));
+            combo.Properties.Items[0].CheckState = System.Windows.Forms.CheckState.Checked;
+            combo.Properties.Items[2].CheckState = System.Windows.Forms.CheckState.Checked;
+            Assert.Equal(" IN ('A','C')", combo.SqlInString(false));
+        }
+
+        [Theory]
+        [InlineData(SDSelect.enuComparators.BeginsWith, "Mu", "", "Name1 LIKE 'Mu%'")]
+        [InlineData(SDSelect.enuComparators.NotEqual, "Muster", "", "Name1 <> 'Muster'")]
+        [InlineData(SDSelect.enuComparators.IsBetween, "A", "M", "Name1 BETWEEN 'A' AND 'M'")]
+        public void Select_BuildsTheWhereOfEachComparatorGroup(SDSelect.enuComparators comparator, string text, string textTo, string where)
+        {
+            var select = new SDSelect { DatabaseType = DataHandler.SupportedDatabases.MySQL };
+            select.DataSource = new ArrayList { new SelectItem("Name1", "Name") };
+            select.SetSelectedItem(new SelectItem("Name1", "Name"));
+            select.DefaultComparator = comparator;
+            select.Text = text;
+            select.TextTo = textTo;
+            Assert.Equal(where, select.SqlWhere);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using BelmeTo;
+using NORNENIX;
+using Xunit;
+using ZallaFen.IDSConnect;
+
+namespace Enterprise.Tests
+{
+    // Receipt signing (RKSV), the OpenAI chat client, the IDS shop order and the file preview.
+    public class DevicesTests
+    {
+        static readonly byte[] Key = Enumerable.Range(0, 32).Select(i => (byte)i).ToArray();
+
+        [Fact]
+        public void Rksv_TurnoverCounterIsEncryptedAndDecrypted()
+        {
+            var rksv = new NORNENIXLight();
+            byte[] plain = BitConverter.GetBytes(12345L);
+            Assert.True(rksv.EncryptAES256_CTR(plain, out byte[] enc, Key, "KASSE-01", "1").Passed);
+            Assert.NotEqual(plain, enc);
+            Assert.True(rksv.DecryptAES256_CTR(enc, out byte[] dec, Key, "KASSE-01", "1").Passed);
+            Assert.Equal(plain, dec);
+        }
+
+        [Fact]
+        public void Rksv_ReceiptFieldsAreJoinedAndSigningFailsWithoutCard()
+        {
+            var rksv = new NORNENIXLight();
+            var receipt = new RKSVReceipt { KassenIdentifikation = "KASSE-01", Belegnummer = "1", BelegDatumUhrzeit = new DateTime(2024, 5, 1, 10, 0, 0), BetragSatzNormal = 12.50m, StandUmsatzZaehlerPlain = 12.50m, SigVorrigerBeleg = "KASSE-01", ZertifikatSeriennummer = "ABC123" };
+            rksv.ConcatenateFields(ref receipt, out string payload, Key, "R1-AT0", APDUMaster.CardOSVersion.Unknown);
+            Assert.StartsWith("_R1-AT0_KASSE-01_1_2024-05-01T10:00:00_12.50_0.00_", payload);
+            Assert.Contains("_ABC123_", payload);
+            RetVal signed = rksv.SignReceipt(receipt, out RKSVReceiptOutput output, Key, "123456", "Reader 0", "KASSE-01");
+            Assert.False(signed.Passed);
+            Assert.Contains("Sicherheitseinrichtung ausgefallen", signed.Status);
+        }
+
+        [Fact]
+        public void OpenAI_PromptIsAnsweredByTheConfiguredServer()
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18931/");
+            listener.Start();
+            string path = null, body = null;
+            Task server = Task.Run(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                path = ctx.Request.Url.AbsolutePath;
+                body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                byte[] answer = Encoding.UTF8.GetBytes("{\"choices\":[{\"index\":0,\"message\":{\"role\":\"assistant\",\"content\":\"Hallo zurueck\"},\"finish_reason\":\"stop\"}]}");
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            });
+            try
+            {
+                var client = new OpenAIApiClient("sk-test", "") { BaseUrl = "http://127.0.0.1:18931/" };
+                client.GetCompletionResult("Hallo");
+                server.Wait(10000);
+                Assert.Equal("/v1/chat/completions", path);
+                Assert.Contains("Hallo", body);
+                Assert.Equal("Hallo zurueck", client.Answers.Single());
+                Assert.True(client.LastPromptComplete);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void IdsOrder_CartPositionsBecomeOrderXml()
+        {
+            var dt = new DataTable();
+            foreach (string col in new[] { "PosType", "IdArticle", "DescriptionLine1", "Measure", "Quantity" }) dt.Columns.Add(col);
+            dt.Rows.Add("A", "4711", "Kupferrohr 15mm", "m", "12");
+            dt.Rows.Add("T", "", "Text", "", "");
+            var order = new IDSOrder(IDSAction.Warenkorb_Senden, dt);
+            Assert.Single(order.Positions);
+            string xml = order.OrderAsXml.OuterXml;
+            Assert.Contains("<OrderItem><ArtNo>4711</ArtNo><Qty>12</Qty><QU>m</QU></OrderItem>", xml.Replace(" xmlns=\"http://www.itek.de/Shop-Anbindung/Warenkorb/\"", ""));
+        }
+
+        [Fact]
+        public void Preview_ShowsATextFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(file, "Hallo Vorschau");
+            using (var preview = new PelleTro.PelleTroControl())
+            {
+                preview.FilePath = file;
+                var text = (TXTextControl.TextControl)preview.Controls[0];
+                Assert.Equal("Hallo Vorschau", text.Text);
+                Assert.Equal(TXTextControl.EditMode.ReadOnly, text.EditMode);
+            }
+        }
+    }
+}
