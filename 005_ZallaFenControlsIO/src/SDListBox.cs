@@ -145,8 +145,20 @@ namespace ZallaFen.Controls.IO
     private DataTable mdtTable;
     private DataTable mdtSelected;
     private bool mbListBox2Focused;
-    public string displayMember = "";
-    public string valueMember = "";
+    private string msDisplayMember = "";
+    private string msValueMember = "";
+
+    public string displayMember
+    {
+      get { return msDisplayMember; }
+      set { msDisplayMember = value; mListBox1.DisplayMember = mListBox2.DisplayMember = value; }
+    }
+
+    public string valueMember
+    {
+      get { return msValueMember; }
+      set { msValueMember = value; mListBox1.ValueMember = mListBox2.ValueMember = value; }
+    }
 
     public SDDoubleListBox()
     {

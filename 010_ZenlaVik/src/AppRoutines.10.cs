@@ -33,7 +33,7 @@ using ZallaFen.Outlook;
 using DevExpress.XtraTreeList.Columns;
 using ZallaFen.Printer;
 using DevExpress.XtraTreeList.Menu;
-using ZallaFen.RecurrenceHandler;
+using CalvoLia;
 using System.Data.SqlClient;
 using TXTextControl.DocumentServer;
 using ZallaFen.Invoice;

@@ -1,12 +1,12 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using AlneZo;
-using SDGaeb;
+using ZallaFen.GAEB;
 using SDGlobalSettings;
 using BelmeTo.OpenAI;
 using BelmeTo.OperatingSettings;
-using SDOpenStreet;
-using SDSelect;
+using ZallaFen.OpenStreetMap;
+using ZallaFen.Select;
 using ZallaFen;
 using ZallaFen.Controls.IO;
 using ZenlaVik.Tables;

@@ -42,13 +42,13 @@ using DevExpress.XtraCharts;
 using SDScanner;
 using ZallaFen.Controls;
 using SDHelpers;
-using SDMailer;
+using CalreZa;
 using SDScanner.TWAIN;
 using SDThumbnails;
 using SDAudioRecorder;
-using SDOpenStreet;
+using ZallaFen.OpenStreetMap;
 using CalvoLia;
-using SDSelectResult;
+using ZallaFen.Select.SelectResult;
 using static BelmeTo.AIClientBase;
 using static NORNENIX.NORNENIXCom;
 using TorriZa;
@@ -57,12 +57,12 @@ using SDGlobalSettings;
 using FENTEVO.api;
 using FENTEVO;
 using SDHelpers.Droid.CloudApis.Classes.Google.Drive;
-using SDDbConnection;
-using SDOenorm;
-using SDGaeb;
-using SDSqlParser;
+using ZallaFen.DBConnection;
+using ZallaFen.Oenorm;
+using ZallaFen.GAEB;
+using ZallaFen.Controls.IO.SqlParser;
 using AlneZo;
-using SDIDS;
+using ZallaFen.IDSConnect;
 
 
 namespace ZenlaVik

@@ -14,7 +14,7 @@ using ZenlaVik.Tables;
 using ZallaFen.DBConnection;
 using DevExpress.XtraCharts;
 using ZallaFen.SDIndiv;
-using ZallaFen.CalvoLia;
+using CalvoLia;
 
 
 

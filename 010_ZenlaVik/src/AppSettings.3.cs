@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DevExpress.XtraGrid.Columns;
-using SDTextControl;
+using static ZallaFen.Controls.IO.SDTextControl;
 using CalvoLia;
 using DevExpress.XtraScheduler.Xml;
 using DevExpress.XtraGrid;
 using ZallaFen;
-using SDGaeb;
+using ZallaFen.GAEB;
 using SDXMLInvoice;
 
 namespace ZenlaVik

@@ -25,8 +25,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using mclsInku = ZenlaVik.clsInkubator;
 using System.Drawing.Imaging;
 using BelmeTo;
-using SDDateTimePicker;
-using SDIDS;
+using ZallaFen.Controls.IO;
+using ZallaFen.IDSConnect;
 using ZenlaVikWPF.Ctl;
 
 

@@ -43,7 +43,7 @@ using ZallaFen.CsvHandler;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraBars;
 using ZenlaVik.FSelect.SDWMailParameters;
-using ZenlaVik.Articles;
+using ZenlaVik.Tables;
 using ZallaFen.StoreTransfer;
 using ZallaFen.FtpHandler;
 using DevExpress.Sparkline;

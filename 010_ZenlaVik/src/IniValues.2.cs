@@ -4,7 +4,7 @@ using ZallaFen.Encryption;
 using ZallaFen.WindowsTools.Calc;
 using static CalreZa.SMTP;
 using System.ComponentModel;
-using ZallaFen.SmtpMailMessage;
+using static ZallaFen.SmtpMailMessage;
 
 namespace ZenlaVik
 {

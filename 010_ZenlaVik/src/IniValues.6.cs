@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Resources;
 using System.Reflection;
-using ZallaFen.Controls.IO.SDTextControl;
+using static ZallaFen.Controls.IO.SDTextControl;
 using DevExpress.XtraGrid.Columns;
 
 namespace ZenlaVik

@@ -1,5 +1,5 @@
 using ZallaFen;
-using ZallaFen.Controls.IO.SDTextControl;
+using static ZallaFen.Controls.IO.SDTextControl;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

@@ -14,7 +14,7 @@ using DevExpress.XtraLayout.Utils;
 using SDHelper;
 using SDZugFerd;
 using DevExpress.XtraEditors.DXErrorProvider;
-using SDSelect;
+using ZallaFen.Select;
 
 namespace ZenlaVik
 {

@@ -32,7 +32,7 @@ using SDDocumentDomain;
 
 using SDZugFerdLib;
 using SDXMLInvoice;
-using SDMailer;
+using CalreZa;
 
 namespace ZenlaVik
 {

@@ -27,7 +27,7 @@ using FENTEVO;
 using FENTEVO.Classes;
 using FENTEVO.Classes.Functions;
 using SDImages;
-using ZenlaVik.Functions;
+using ZenlaVik;
 
 namespace ZenlaVik
 {

@@ -11,7 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using SDSelect;
+using ZallaFen.Select;
 using ZallaFen;
 using static ZallaFen.ExHandler;
 using ZenlaVik.Tables;

@@ -14,20 +14,20 @@ namespace ZenlaVik
     using DevExpress.XtraSpellChecker;
     using AlneZo;
     using SDControls;
-    using SDCombiBox;
+    using ZallaFen.Controls.IO;
     using SDDataHandler;
-    using SDIDS;
+    using ZallaFen.IDSConnect;
     using SDNotifier;
     using CalvoLia;
-    using SDTextControl;
-    using SDTreeList;
+    using static ZallaFen.Controls.IO.SDTextControl;
+    using ZallaFen.Controls.IO;
     using TXTextControl;
-    using SDGaeb;
-    using SDOenorm;
+    using ZallaFen.GAEB;
+    using ZallaFen.Oenorm;
     using TXTextControl.DocumentServer.PDF;
     using TXTextControl.ReportingServer.Report;
     using System.ComponentModel.DataAnnotations;
-    using SDSelect;
+    using ZallaFen.Select;
     using SDXMLInvoice;
 
     using DevExpress.Data.Filtering;

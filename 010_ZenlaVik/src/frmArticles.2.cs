@@ -18,19 +18,19 @@ using SDSettings;
 using SDDoubleListBox;
 using SDControls;
 using SDDataHandler;
-using SDCheckedComboBox;
-using SDTextControl;
+using ZallaFen.Controls.IO;
+using static ZallaFen.Controls.IO.SDTextControl;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
 
 using BelmeTo;
-using SDDbConnection;
-using SD.BusinessLogic.Services.ArticleSearchBLogic;
+using ZallaFen.DBConnection;
+using ZallaFen.BusinessLogic.Services.ArticleSearchBLogic;
 using SDGlobalSettings;
 
 using SDDataHandler.ExtensionMethods;
-using SD.BusinessLogic.Infrastructure;
-using SD.BusinessLogic.Application;
+using ZallaFen.BusinessLogic.Infrastructure;
+using ZallaFen.BusinessLogic.Application;
 using TorriZa;
 using ZenlaVik.ExtensionMethods;
 using CalvoLia;

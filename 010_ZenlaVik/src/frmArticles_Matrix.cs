@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using AlneZo;
 using SDDataHandler;
 using ZallaFen.Tables;
-using SDOpenStreet;
+using ZallaFen.OpenStreetMap;
 using CalvoLia;
 using ZallaFen;
 using ZenlaVik.Tables;

@@ -9,7 +9,7 @@ using SDTextLayouter;
 
 using AlneZo;
 using SDDataHandler;
-using SDGaeb;
+using ZallaFen.GAEB;
 using SDXMLInvoice;
 using ZenlaVik;
 using SDControls;

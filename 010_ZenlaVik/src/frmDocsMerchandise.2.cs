@@ -19,8 +19,8 @@ using NORNENIX;
 using SDXMLInvoice;
 using SDZugFerd;
 using CalreZa;
-using SDOpenStreet;
-using SDPictureBox;
+using ZallaFen.OpenStreetMap;
+using ZallaFen.Controls.IO;
 using SDGlobalSettings;
 
 namespace ZenlaVik

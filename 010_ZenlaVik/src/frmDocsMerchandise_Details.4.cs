@@ -12,17 +12,17 @@ using ArchiveFunctions;
 using SDBuchhaltung;
 using SDDataHandler;
 using SDCore;
-using SDOpenStreet;
+using ZallaFen.OpenStreetMap;
 
 using ZenlaVik.PosAddOns;
 using TXTextControl.Document.Fields;
 using ZenlaVik.Assemblies;
 using DevExpress.Utils;
-using SDGaeb;
+using ZallaFen.GAEB;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraRichEdit;
 using NORNENIX;
-using SDSqlParser;
+using ZallaFen.Controls.IO.SqlParser;
 
 namespace ZenlaVik
 {

@@ -9,8 +9,8 @@ using DevExpress.Utils;
 using ZallaFen;
 using ZenlaVik.Tables;
 using SDXMLInvoice;
-using SDSelect.Forms;
-using SDSelect;
+using ZallaFen.Select.Forms;
+using ZallaFen.Select;
 using System.Data.SqlClient;
 #region Using Directives
 
@@ -27,7 +27,7 @@ using DevExpress.XtraExport;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpellChecker;
 
-using SDSelect.DataAccess;
+using ZallaFen.Select.DataAccess;
 
 
 #endregion

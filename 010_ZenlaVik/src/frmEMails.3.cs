@@ -15,12 +15,12 @@ using TXTextControl;  // Rechtschreibprüfung der TextBox benötigt auch die Tex
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using SDDbConnection;
+using ZallaFen.DBConnection;
 using System.Net.Mail;
 
 using ZallaFen.Controls.Layout;
 using CalreZa;
-using SDIDS;
+using ZallaFen.IDSConnect;
 using ZallaFen.Controls.IO.Utilities;
 using DevExpress.Utils;
 using ZallaFen.Hardware;

@@ -35,7 +35,7 @@ using ZallaFen.TXTextControl.ExtendedPrinting;
 using TXTextControl.Windows.Forms;
 using ZenlaVik.Tables;
 using ZenlaVik.ClassReports;
-using ZenlaVik.Series;
+using ZenlaVik;
 using ZenlaVik.BulkEdit;
 using ZenlaVik.Filters;
 using ZenlaVik.Invoices;

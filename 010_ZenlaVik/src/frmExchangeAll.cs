@@ -11,7 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
-using SDSqlParser;
+using ZallaFen.Controls.IO.SqlParser;
 
 using ZallaFen;
 using ZallaFen.Controls.IO;

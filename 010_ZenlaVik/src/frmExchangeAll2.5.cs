@@ -11,7 +11,7 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList.Columns;
 using CalvoLia;
 using DevExpress.XtraEditors;
-using ZallaFen.ZenlaVik;
+using ZenlaVik;
 
 #endregion
 

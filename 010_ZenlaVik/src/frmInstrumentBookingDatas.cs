@@ -19,7 +19,7 @@ using DevExpress.XtraScheduler.Drawing;
 using FENTEVO;
 using SDScanner;
 using SDImages;
-using SDIDS;
+using ZallaFen.IDSConnect;
 using ZallaFen.DBConnection;
 
 namespace ZenlaVik

@@ -28,14 +28,14 @@ using SDControls.Helpers;
 using FENTEVO;
 using SDHelpers;
 using SDI_Email;
-using SDIDS;
+using ZallaFen.IDSConnect;
 using SDIDSDataHandler;
 using SDImportExport;
-using SDSelectResult;
+using ZallaFen.Select.SelectResult;
 using SDTableCollectionPackage;
-using SDTextControl;
-using SDTreeList;
-using SDTreeList.Helpers;
+using static ZallaFen.Controls.IO.SDTextControl;
+using ZallaFen.Controls.IO;
+using ZallaFen.Controls.IO;
 using SDTXUserControls;
 using SDriverHandler;
 using ZenlaVik.Tables;
@@ -43,7 +43,7 @@ using EvdeZo;
 using SDLogging;
 using SDGlobalValues;
 using SDGlobalSettings;
-using SDOenorm;
+using ZallaFen.Oenorm;
 #endregion
 namespace ZenlaVik
 {

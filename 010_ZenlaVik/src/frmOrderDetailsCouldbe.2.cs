@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using ZenlaVik.Tables;
 using SDHelpers;
 using ZallaFen;
-using SDDbConnection;
+using ZallaFen.DBConnection;
 
 namespace ZenlaVik
 {

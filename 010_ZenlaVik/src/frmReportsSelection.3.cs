@@ -48,7 +48,7 @@ using ZallaFen.Controls.EMailComp;
 using ZallaFen.MailerCE.Comp.Mailer;
 using ZallaFen.Converter.DataConverter;
 using ZallaFen.FTPHandler;
-using SDOpenStreet;
+using ZallaFen.OpenStreetMap;
 using ZallaFen.Data.ADCalculation;
 using ZallaFen.Data.ADCalculation.Models;
 using System.Linq;

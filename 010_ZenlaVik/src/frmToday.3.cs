@@ -21,7 +21,7 @@ using ZallaFen.AppSettings;
 using ZallaFen.MailerCE;
 using ZenlaVik;
 using ZenlaVik.Tables;
-using SDFTP;
+using ZallaFen.FTP;
 
 namespace ZenlaVik
 {

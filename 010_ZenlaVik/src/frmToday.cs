@@ -15,7 +15,7 @@ using ZenlaVik;
 using ZallaFen;
 using ZallaFen.Controls;
 using ZallaFen.DBConnection;
-using ZenlaVik.Adress;
+using ZenlaVik.Tables;
 using System.Net.Mail;
 
 using DevExpress.XtraGrid.Views.BandedGrid;

@@ -326,7 +326,7 @@ namespace FormLayout
             // 
             // imageList16
             // 
-            this.imageList16.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList16.ImageStream")));
+            for (int i = 0; i < 29; i++) this.imageList16.Images.Add(new System.Drawing.Bitmap(16, 16)); // blank placeholders: no ImageListStreamer resource (Mono cannot read one)
             this.imageList16.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList16.Images.SetKeyName(0, "");
             this.imageList16.Images.SetKeyName(1, "");

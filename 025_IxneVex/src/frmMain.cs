@@ -219,6 +219,7 @@ namespace IxneVex
                 dteWorkday.DateTime = DateTime.Today;
                 tmeFrom.Time = DateTime.Today.AddHours(8);
                 tmeTo.Time = DateTime.Today.AddHours(16);
+                spnPause.EditValue = 0m;
                 if (mclsAppSettings.DatabaseConnection == null || mclsAppSettings.DatabaseConnection.State != ConnectionState.Open)
                 {
                     mclsAppSettings.DisplayMessage("Keine Verbindung zur Datenbank!");
@@ -267,6 +268,14 @@ namespace IxneVex
         void ShowTimes()
         {
             grdTimes.DataSource = LoadTimes(dteWorkday.DateTime);
+            foreach (DevExpress.XtraGrid.Columns.GridColumn col in gvTimes.Columns)
+            {
+                if (col.FieldName == "Workday" || col.FieldName == "BeginningTime" || col.FieldName == "EndingTime")
+                {
+                    col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                    col.DisplayFormat.FormatString = col.FieldName == "Workday" ? "dd.MM.yyyy" : "HH:mm";
+                }
+            }
         }
 
         private void btnAdress_Click(object sender, EventArgs e)

@@ -208,6 +208,111 @@ namespace DevExpress.Utils
             return sb.ToString();
         }
     }
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+
+    public partial class ToolTipControlInfo
+    {
+        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text, title, ToolTipIconType.None)
+        {
+        }
+        public ToolTipControlInfo(object obj, string text, string title, ToolTipIconType iconType)
+        {
+            Object = obj;
+            Text = text;
+            Title = title;
+            IconType = iconType;
+        }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public string Title { get; set; }
+        public ToolTipIconType IconType { get; set; }
+    }
+
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+    public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point p)
+        {
+            SelectedControl = control;
+            ControlMousePosition = p;
+        }
+        public Control SelectedControl { get; }
+        public Point ControlMousePosition { get; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+
+    public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
+    public partial class ToolTipControllerShowEventArgs : EventArgs
+    {
+        public string ToolTip { get; set; }
+        public string Title { get; set; }
+        public ToolTipIconType IconType { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public bool Show { get; set; } = true;
+    }
+
+    // Tool tips of controls: fixed texts set per control, or texts asked from GetActiveObjectInfo handlers while the mouse moves over an attached control (a grid); shown through a System.Windows.Forms.ToolTip.
+    public partial class ToolTipController : System.ComponentModel.Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        string shown;
+        public ToolTipController()
+        {
+        }
+        public ToolTipController(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+        public ToolTipType ToolTipType { get; set; }
+        public object ActiveObject { get; private set; }
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+        public void SetToolTip(Control control, string text) => tip.SetToolTip(control, text);
+        public void SetSuperTip(Control control, SuperToolTip superTip) => tip.SetToolTip(control, superTip?.ToString());
+        // Asks the tip of the point under the mouse in source (a control filling owner) with owner as the selected control.
+        internal void Attach(Control owner, Control source)
+        {
+            source.MouseMove += (s, e) =>
+            {
+                ToolTipControllerGetActiveObjectInfoEventArgs a = new ToolTipControllerGetActiveObjectInfoEventArgs(owner, e.Location);
+                GetActiveObjectInfo?.Invoke(this, a);
+                ShowObject(source, e.Location, a.Info?.Object, a.Info?.Text, a.Info?.Title, a.Info?.IconType ?? ToolTipIconType.None);
+            };
+            source.MouseLeave += (s, e) => ShowObject(source, Point.Empty, null, null, null, ToolTipIconType.None);
+        }
+        // Shows the tip of the object under the mouse after the BeforeShow handlers had their say; hides it when there is none.
+        internal void ShowObject(Control control, Point p, object obj, string text, string title, ToolTipIconType icon)
+        {
+            ActiveObject = obj;
+            ToolTipControllerShowEventArgs e = new ToolTipControllerShowEventArgs { ToolTip = text, Title = title, IconType = icon };
+            if (obj != null)
+            {
+                BeforeShow?.Invoke(this, e);
+            }
+            string t = obj == null || !e.Show ? null : e.SuperTip?.ToString() ?? e.ToolTip;
+            if (t == shown)
+            {
+                return;
+            }
+            shown = t;
+            if (string.IsNullOrEmpty(t))
+            {
+                tip.Hide(control);
+                return;
+            }
+            tip.ToolTipTitle = e.Title ?? "";
+            tip.ToolTipIcon = e.IconType == ToolTipIconType.Error || e.IconType == ToolTipIconType.Hand ? ToolTipIcon.Error : e.IconType == ToolTipIconType.Warning || e.IconType == ToolTipIconType.Exclamation ? ToolTipIcon.Warning : e.IconType == ToolTipIconType.None ? ToolTipIcon.None : ToolTipIcon.Info;
+            tip.Show(t, control, p.X + 12, p.Y + 18);
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
 }
 
 namespace DevExpress.Utils.Drawing
@@ -287,6 +392,7 @@ namespace DevExpress.Utils.Menu
         }
 
         public string Caption { get; set; }
+        public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
         public Image Image { get; set; }
         public event EventHandler Click;
@@ -298,8 +404,15 @@ namespace DevExpress.Utils.Menu
 
         internal ToolStripItem ToToolStripItem()
         {
-            ToolStripMenuItem tsi = new ToolStripMenuItem(Caption, Image);
+            ToolStripMenuItem tsi = new ToolStripMenuItem(Caption, Image) { Enabled = Enabled };
             tsi.Click += (s, e) => GenerateClickEvent();
+            if (this is DXSubMenuItem sub)
+            {
+                foreach (DXMenuItem it in sub.Items)
+                {
+                    tsi.DropDownItems.Add(it.ToToolStripItem());
+                }
+            }
             return tsi;
         }
     }
@@ -315,10 +428,20 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public partial class DXPopupMenu : DXMenuItem
+    // Menu item with sub items, shown as a drop-down of its own.
+    public partial class DXSubMenuItem : DXMenuItem
     {
+        public DXSubMenuItem()
+        {
+        }
+        public DXSubMenuItem(string caption) : base(caption)
+        {
+        }
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
+    }
 
+    public partial class DXPopupMenu : DXSubMenuItem
+    {
         public ContextMenuStrip ToContextMenuStrip()
         {
             ContextMenuStrip cms = new ContextMenuStrip();
@@ -333,5 +456,29 @@ namespace DevExpress.Utils.Menu
         {
             ToContextMenuStrip().Show(control, pos);
         }
+    }
+}
+
+namespace DevExpress.Utils.Controls
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.Utils.Devices
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.Utils.Win
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
     }
 }

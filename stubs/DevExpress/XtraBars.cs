@@ -383,7 +383,7 @@ namespace DevExpress.XtraBars
         public BarOptions OptionsBar { get; } = new BarOptions();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarManager Manager { get; internal set; }
+        public BarManager Manager { get; set; }
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
 
@@ -652,5 +652,70 @@ namespace DevExpress.XtraBars
             ShowPopup(screenPos);
         }
 
+    }
+}
+
+namespace DevExpress.XtraBars
+{
+    // Bar item holding a value; on a tool strip it shows as a text box whose text is the value.
+    public partial class BarEditItem : BarItem
+    {
+        object editValue;
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                if (Equals(editValue, value))
+                {
+                    return;
+                }
+                editValue = value;
+                Refresh();
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected override ToolStripItem CreateItem(bool menu)
+        {
+            ToolStripTextBox t = new ToolStripTextBox();
+            t.TextChanged += (s, e) => EditValue = t.Text;
+            return t;
+        }
+
+        protected override void Apply(ToolStripItem tsi)
+        {
+            base.Apply(tsi);
+            if (tsi is ToolStripTextBox)
+            {
+                tsi.Text = Convert.ToString(editValue);
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Helpers
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraBars.Localization
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraBars.ViewInfo
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
     }
 }

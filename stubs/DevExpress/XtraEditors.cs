@@ -1928,3 +1928,144 @@ namespace DevExpress.XtraEditors.Design
         }
     }
 }
+
+namespace DevExpress.XtraEditors
+{
+    public partial class SplitterControl : Splitter
+    {
+    }
+
+    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
+    public partial class ListBoxDrawItemEventArgs : EventArgs
+    {
+        public ListBoxDrawItemEventArgs(object item, int index, AppearanceObject appearance)
+        {
+            Item = item;
+            Index = index;
+            Appearance = appearance;
+        }
+        public object Item { get; }
+        public int Index { get; }
+        public AppearanceObject Appearance { get; }
+    }
+
+    // Color editor: EditValue and Color hold the chosen color; the drop-down button opens a ColorDialog.
+    public partial class ColorEdit : PopupBaseEdit
+    {
+        public new RepositoryItemColorEdit Properties => (RepositoryItemColorEdit)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemColorEdit(this);
+        public Color Color { get => EditValue is Color c ? c : Color.Empty; set => EditValue = value; }
+        public override void ShowPopup()
+        {
+            using (ColorDialog d = new ColorDialog { Color = Color, FullOpen = true })
+            {
+                if (d.ShowDialog(FindForm()) == DialogResult.OK)
+                {
+                    IsModified = true;
+                    Color = d.Color;
+                }
+            }
+        }
+        protected override string FormatEditValue(object v) => v is Color c ? (c.IsEmpty ? "" : c.IsNamedColor ? c.Name : c.R + ", " + c.G + ", " + c.B) : base.FormatEditValue(v);
+        protected override object ParseEditText(string s) => EditValue;
+    }
+
+    // Font name chooser: a combo box listing the installed font families; EditValue is the font name.
+    public partial class FontEdit : ComboBoxEdit
+    {
+        public FontEdit()
+        {
+            foreach (FontFamily f in FontFamily.Families)
+            {
+                Properties.Items.Add(f.Name);
+            }
+        }
+    }
+
+    public partial class MarqueeProgressBarControl : BaseEdit
+    {
+        readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Fill, Style = ProgressBarStyle.Marquee };
+        public MarqueeProgressBarControl()
+        {
+            Controls.Add(bar);
+        }
+        public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemMarqueeProgressBar(this);
+        public override void OnPropertiesChanged()
+        {
+            bar.Style = Properties.Stopped ? ProgressBarStyle.Blocks : ProgressBarStyle.Marquee;
+            bar.MarqueeAnimationSpeed = Properties.Stopped ? 0 : 100;
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemColorEdit : RepositoryItemPopupBase
+    {
+        public RepositoryItemColorEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public HorzAlignment ColorAlignment { get; set; }
+    }
+
+    public partial class RepositoryItemMarqueeProgressBar : RepositoryItem
+    {
+        bool stopped;
+        public RepositoryItemMarqueeProgressBar(BaseEdit owner) : base(owner)
+        {
+        }
+        public bool Stopped { get => stopped; set { stopped = value; Changed(); } }
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    // Keeps the error texts per control and shows them through a System.Windows.Forms.ErrorProvider.
+    public partial class DXErrorProvider : Component
+    {
+        readonly ErrorProvider provider = new ErrorProvider();
+        readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
+        public DXErrorProvider(IContainer container)
+        {
+            container?.Add(this);
+        }
+        public ContainerControl ContainerControl { get => provider.ContainerControl; set => provider.ContainerControl = value; }
+        public bool HasErrors => errors.Count > 0;
+        public void SetError(Control control, string text)
+        {
+            provider.SetError(control, text ?? "");
+            if (string.IsNullOrEmpty(text))
+            {
+                errors.Remove(control);
+            }
+            else
+            {
+                errors[control] = text;
+            }
+        }
+        public void ClearErrors()
+        {
+            foreach (Control c in new List<Control>(errors.Keys))
+            {
+                SetError(c, null);
+            }
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                provider.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Registrator
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}

@@ -1,4 +1,5 @@
-// Stand-in for DevExpress.XtraEditors (DevExpress is not served by any registry here): the combo item, the grid's navigator settings and the combo's text selection after a choice that DbTools uses, beside XtraEditors.cs.
+// Stand-in for DevExpress.XtraEditors (DevExpress is not served by any registry here): the combo item, the grid's navigator settings, the group's BeginInit/EndInit and the combo's text selection after a choice that DbTools uses, beside XtraEditors.cs.
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -12,6 +13,12 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get; set; } = "";
         public string ToolTipTitle { get; set; } = "";
         public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
+    }
+
+    public partial class GroupControl : ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
     }
 
     public partial class ComboBoxEdit

@@ -112,6 +112,13 @@ namespace DevExpress.XtraGrid
 
 		ColumnView View => main as ColumnView;
 
+		ToolTipController tips;
+		public ToolTipController ToolTipController
+		{
+			get { return tips; }
+			set { tips = value; value?.Attach(this, grid); }
+		}
+
 		public ViewRepositoryCollection ViewCollection { get; }
 		public RepositoryItemCollection RepositoryItems { get; }
 
@@ -562,6 +569,21 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
 
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+	public partial class CellValueChangedEventArgs : EventArgs
+	{
+		public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			Value = value;
+		}
+
+		public int RowHandle { get; }
+		public GridColumn Column { get; }
+		public object Value { get; }
+	}
+
 	public partial class FocusedRowChangedEventArgs : EventArgs
 	{
 		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
@@ -773,6 +795,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public event CustomColumnDataEventHandler CustomUnboundColumnData;
 		public event RowCellCustomDrawEventHandler CustomDrawCell;
 		public event RowCellStyleEventHandler RowCellStyle;
+		public event CellValueChangedEventHandler CellValueChanged;
 
 		public string ActiveFilterString
 		{
@@ -998,6 +1021,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				GridControl.grid.InvalidateRow(rowHandle);
 			}
+			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
 		}
 
 		public void SetRowCellValue(int rowHandle, string fieldName, object value)
@@ -1119,6 +1143,10 @@ namespace DevExpress.XtraGrid.Views.Base
 				return;
 			}
 			Apply(c.AppearanceCell, st);
+			if (this is GridView g)
+			{
+				g.RaiseRowStyle(h, st);
+			}
 			foreach (StyleFormatCondition f in FormatConditions)
 			{
 				if ((f.ApplyToRow || f.Column == null || f.Column == c) && f.Fits(this, h))
@@ -1134,7 +1162,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 		}
 
-		static void Apply(AppearanceObject a, DataGridViewCellStyle st)
+		internal static void Apply(AppearanceObject a, DataGridViewCellStyle st)
 		{
 			if (a.Options.UseFont)
 			{
@@ -1375,6 +1403,43 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool Allow { get; set; } = true;
 	}
 
+	public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+	public partial class RowStyleEventArgs : EventArgs
+	{
+		public RowStyleEventArgs(int rowHandle)
+		{
+			RowHandle = rowHandle;
+		}
+
+		public int RowHandle { get; }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+	}
+
+	public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+	public partial class InitNewRowEventArgs : EventArgs
+	{
+		public InitNewRowEventArgs(int rowHandle)
+		{
+			RowHandle = rowHandle;
+		}
+
+		public int RowHandle { get; }
+	}
+
+	public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
+	public partial class FooterCellCustomDrawEventArgs : EventArgs
+	{
+		public FooterCellCustomDrawEventArgs(GridColumn column, AppearanceObject appearance)
+		{
+			Column = column;
+			Appearance = appearance;
+		}
+
+		public GridColumn Column { get; }
+		public AppearanceObject Appearance { get; }
+		public bool Handled { get; set; }
+	}
+
 	public partial class RowCellStyleEventArgs : EventArgs
 	{
 		public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue)
@@ -1426,6 +1491,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
 		public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
 		public event GridMenuEventHandler ShowGridMenu;
+		public event RowStyleEventHandler RowStyle;
+		public event InitNewRowEventHandler InitNewRow;
+		public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
+
+		internal void RaiseRowStyle(int h, DataGridViewCellStyle st)
+		{
+			if (RowStyle != null)
+			{
+				RowStyleEventArgs e = new RowStyleEventArgs(h);
+				RowStyle(this, e);
+				Apply(e.Appearance, st);
+			}
+		}
 
 		// The stand-in does not group rows, so no handle is a group row and none has child rows.
 		public bool IsGroupRow(int rowHandle)
@@ -1686,4 +1764,115 @@ namespace DevExpress.XtraGrid.Views.Layout
 		public int CardVertInterval { get; set; }
 		public LayoutViewCard TemplateCard { get; set; }
 	}
+}
+
+namespace DevExpress.XtraGrid.Menu
+{
+    public partial class GridMenuImages
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Drawing
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Editors
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.FilterEditor
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.FooterMath
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Layout.ViewInfo
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Localization
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Registrator
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Repository
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Scrolling
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Band
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid.EditForm.Helpers
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Layout.Events
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
 }

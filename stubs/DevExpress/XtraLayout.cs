@@ -39,7 +39,7 @@ namespace DevExpress.XtraLayout.Utils
 
 namespace DevExpress.XtraLayout
 {
-    public partial class BaseLayoutItem : Component
+    public partial class BaseLayoutItem : Component, ISupportInitialize
     {
         LayoutVisibility visibility;
         public string Name { get; set; }
@@ -80,6 +80,12 @@ namespace DevExpress.XtraLayout
         public virtual void Update()
         {
         }
+    }
+
+    // Item between two neighbours that the user drags to resize them; the stand-in keeps its place in the layout.
+    public partial class SplitterItem : BaseLayoutItem
+    {
+        public bool AllowHotTrack { get; set; }
     }
 
     public partial class LayoutControlItem : BaseLayoutItem
@@ -505,5 +511,13 @@ namespace DevExpress.XtraLayout.Customization.Controls
                 }
             }
         }
+    }
+}
+
+namespace DevExpress.XtraLayout.Helpers
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
     }
 }

@@ -222,3 +222,11 @@ namespace DevExpress.XtraPivotGrid
         }
     }
 }
+
+namespace DevExpress.XtraPivotGrid.Data
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}

@@ -596,3 +596,27 @@ namespace DevExpress.XtraTreeList
         }
     }
 }
+
+namespace DevExpress.XtraTreeList.Blending
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraTreeList.Menu
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}
+
+namespace DevExpress.XtraTreeList.Scrolling
+{
+    // Declares the namespace that the callers name in a using directive; they use no type of it.
+    static class NamespaceMarker
+    {
+    }
+}

@@ -16,11 +16,11 @@ namespace TXTextControl
 {
     public enum StringStreamType { RichTextFormat, HTMLFormat, PlainText }
     public enum BinaryStreamType { InternalFormat, InternalUnicodeFormat, MSWord, AdobePDF, WordprocessingML, SpreadsheetML }
-    public enum StreamType { InternalFormat, InternalUnicodeFormat, RichTextFormat, HTMLFormat, PlainText, MSWord, AdobePDF, WordprocessingML, SpreadsheetML }
+    public enum StreamType { InternalFormat, InternalUnicodeFormat, RichTextFormat, HTMLFormat, PlainText, MSWord, AdobePDF, WordprocessingML, SpreadsheetML, XMLFormat, All }
     public enum MeasuringUnit { Twips, Point, Pixel }
-    public enum TableAddPosition { Above, Below }
+    public enum TableAddPosition { Above, Below, Bottom }
     public enum TextFieldPosition { InsideBounds, OutsideBounds }
-    public enum HeaderFooterType { Header, Footer, FirstPageHeader, FirstPageFooter, Selection }
+    public enum HeaderFooterType { Header, Footer, FirstPageHeader, FirstPageFooter, Selection, HeaderEven, FooterEven, HeaderFirst = FirstPageHeader, FooterFirst = FirstPageFooter }
     public enum OmittedContent { None, FirstPageTableHeadersFooters }
     public enum ImageSaveMode { SaveAsData, SaveAsFileReference }
     public enum PDFImportSettings { GenerateParagraphs, GenerateAbsolutePositionedFrames, GenerateAbsolutePositionedFramesAsImage }
@@ -53,6 +53,7 @@ namespace TXTextControl
         internal bool? B, I;
         internal int? Size;
         internal FontUnderlineStyle? U;
+        internal Color? Fore, Back;
     }
 
     internal partial class TxDoc
@@ -199,7 +200,7 @@ namespace TXTextControl
         public Point Location { get; internal set; }
     }
 
-    public class Selection
+    public partial class Selection
     {
         int s, l;
         internal TxDoc Doc;
@@ -223,7 +224,7 @@ namespace TXTextControl
         }
     }
 
-    public abstract class TextFieldBase : TxRange
+    public abstract partial class TextFieldBase : TxRange
     {
         public int ID { get; set; }
         public string Name { get; set; } = "";
@@ -333,7 +334,7 @@ namespace TXTextControl
         public int Width { get; set; } = 2000;
     }
 
-    public class Table
+    public partial class Table
     {
         internal TxDoc Doc;
         internal List<List<TableCell>> R = new List<List<TableCell>>();
@@ -407,7 +408,7 @@ namespace TXTextControl
         }
     }
 
-    public class TableColumnCollection
+    public partial class TableColumnCollection
     {
         internal Table T;
         public int Count { get { return T.R.Count == 0 ? 0 : T.R.Max(r => r.Count); } }
@@ -539,7 +540,7 @@ namespace TXTextControl
 
     public partial class ImageCollection : FrameBaseCollection
     {
-        public bool Add(Image image, int textPosition) { image.TextPosition = textPosition; Doc.Images.Add(image); Doc.Changed?.Invoke(); return true; }
+        public bool Add(Image image, int textPosition) { image.TextPosition = textPosition < 0 ? Doc.SelS : textPosition; Doc.Images.Add(image); Doc.Changed?.Invoke(); return true; }
         public void Remove(Image image) { Doc.Images.Remove(image); Doc.Changed?.Invoke(); }
     }
 
@@ -700,7 +701,7 @@ namespace TXTextControl
         bool sync;
         public TextControl()
         {
-            D.Changed = Show;
+            D.Changed = () => { Show(); Changed?.Invoke(this, EventArgs.Empty); };
         }
 
         void Show()
@@ -720,6 +721,8 @@ namespace TXTextControl
                         if (f.I.HasValue) st = f.I.Value ? st | FontStyle.Italic : st & ~FontStyle.Italic;
                         if (f.U.HasValue) st = f.U.Value != FontUnderlineStyle.None ? st | FontStyle.Underline : st & ~FontStyle.Underline;
                         SelectionFont = new Font(Font.FontFamily, f.Size.HasValue ? f.Size.Value / 20f : Font.Size, st);
+                        if (f.Fore.HasValue) SelectionColor = f.Fore.Value;
+                        if (f.Back.HasValue) SelectionBackColor = f.Back.Value;
                     }
                 }
                 base.Select(D.SelS, D.SelL);
@@ -733,7 +736,16 @@ namespace TXTextControl
             if (!sync && base.Text != D.Text)
             {
                 sync = true;
-                try { D.Replace(0, D.T.Length, base.Text.Replace("\r\n", "\n")); } finally { sync = false; }
+                try
+                {
+                    // Only the changed middle is replaced, so fields and cells around a keystroke stay.
+                    string n = base.Text.Replace("\r\n", "\n"), o = D.Text;
+                    int a = 0, b = 0;
+                    while (a < n.Length && a < o.Length && n[a] == o[a]) a++;
+                    while (b < n.Length - a && b < o.Length - a && n[n.Length - 1 - b] == o[o.Length - 1 - b]) b++;
+                    D.Replace(a, o.Length - a - b, n.Substring(a, n.Length - a - b));
+                }
+                finally { sync = false; }
             }
             base.OnTextChanged(e);
         }
@@ -742,6 +754,7 @@ namespace TXTextControl
         {
             if (!sync) { D.SelS = Math.Min(SelectionStart, D.T.Length); D.SelL = Math.Min(SelectionLength, D.T.Length - D.SelS); }
             base.OnSelectionChanged(e);
+            InputPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public override string Text { get { return D.Text; } set { TxIO.Load(D, value, StringStreamType.PlainText); } }

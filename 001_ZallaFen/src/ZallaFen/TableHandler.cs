@@ -648,7 +648,13 @@ namespace ZallaFen
 			MoveNext,
 			MoveLast,
 			FindFirst,
-			FindNext
+			FindNext,
+			// names the callers use for the same directions
+			First = MoveFirst, mdMoveFirst = MoveFirst, mvFirst = MoveFirst,
+			Previous = MovePrevious, Prior = MovePrevious, UpPrevious = MovePrevious, enuPrevious = MovePrevious, mdMovePrevious = MovePrevious,
+			Next = MoveNext, DownNext = MoveNext, enuForward = MoveNext, enuNext = MoveNext, mdMoveNext = MoveNext,
+			Last = MoveLast, enuLast = MoveLast, mdMoveLast = MoveLast, mvLast = MoveLast,
+			mvSameOrNext = FindNext, mvSameOrPrevious = FindFirst
 		}
 		#endregion Enums
 

@@ -20,6 +20,12 @@ namespace ZenlaVik.Tables
 			t.FieldValSet(n, v);
 		}
 
+		// Marks the key fields of a table with a composite key (the schema reports none of them unique).
+		internal static void Keys(this TableHandler t, params string[] names)
+		{
+			for (int i = 0; i < t.FieldArray.Length; i++) t.FieldArray[i].PrimaryKey = Array.IndexOf(names, t.FieldArray[i].Fieldname) >= 0;
+		}
+
 		// Runs a SELECT with @p0.. parameters on the table's connection and transaction.
 		internal static DataTable Sql(this TableHandlerDb t, string sql, params object[] vals)
 		{
@@ -108,11 +114,12 @@ namespace ZenlaVik.Tables
 			tp.GetProperty("DataSource")?.SetValue(ctl, dt);
 		}
 
-		internal static bool Free(this TableHandlerDb t, string sqlWhereOverlap, DateTime from, DateTime to, params object[] keys)
+		// True when no row of the booking table overlaps the span; the condition names @to and @from.
+		internal static bool Free(this TableHandlerDb t, string table, string sqlWhereOverlap, DateTime from, DateTime to, params object[] keys)
 		{
 			List<object> v = new List<object>(keys) { to, from };
 			int n = keys.Length;
-			return DataHandler.CInt(t.Scalar("SELECT COUNT(*) FROM " + t.Tablename + " WHERE " + sqlWhereOverlap.Replace("@to", "@p" + n).Replace("@from", "@p" + (n + 1)), v.ToArray())) == 0;
+			return DataHandler.CInt(t.Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + sqlWhereOverlap.Replace("@to", "@p" + n).Replace("@from", "@p" + (n + 1)), v.ToArray())) == 0;
 		}
 	}
 }

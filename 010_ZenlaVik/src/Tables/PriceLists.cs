@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class PriceLists : TableBase
+	{
+		public PriceLists(IDbConnection conDb) : this(conDb, null) { }
+		public PriceLists(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPriceLists"); }
+
+		private PriceLists_Details mclsDetails;
+		public PriceLists_Details Details { get { return mclsDetails ?? (mclsDetails = new PriceLists_Details(_conDb, mTransaction, this)); } }
+
+		public object ID { get => this.G(); set => this.S(value); }
+		public object Description { get => this.G(); set => this.S(value); }
+
+		public void FillListControl(Control ctl, string selected)
+		{
+			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Description FROM tblPriceLists ORDER BY Description"), "Description", "ID");
+		}
+
+		public void FillComboKindOfRebats(Control ctl)
+		{
+			DataTable dt = new DataTable();
+			dt.Columns.Add("ID", typeof(int));
+			dt.Columns.Add("Description");
+			dt.Rows.Add(0, "Rabatt in %");
+			dt.Rows.Add(1, "Fixpreis");
+			TableFieldsB.Fill(ctl, dt, "Description", "ID");
+		}
+
+		// The rebate of an article in the price list given to the address.
+		public double Rebat(string idAdress, string idArticle, ref bool found, ref int rebatType)
+		{
+			string idPriceList = DataHandler.CString(this.Scalar("SELECT IdPriceList FROM tblAdress WHERE ID=@p0", idAdress));
+			return RebatFromPricelist(idPriceList, idArticle, ref found, ref rebatType);
+		}
+
+		public double RebatFromPricelist(string idPriceList, string idArticle, ref bool found, ref int rebatType)
+		{
+			DataTable dt = this.Sql("SELECT Rebat, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
+			found = dt.Rows.Count > 0;
+			if (!found) return 0;
+			rebatType = DataHandler.CInt(dt.Rows[0]["KindOfRebat"]);
+			return DataHandler.CDouble(dt.Rows[0]["Rebat"]);
+		}
+	}
+
+	// The lines of a price list (tblPriceLists_Details).
+	public class PriceLists_Details : TableBase
+	{
+		private readonly PriceLists mclsList;
+
+		public PriceLists_Details(IDbConnection conDb, IDbTransaction transaction, PriceLists list) : base(conDb, transaction)
+		{
+			Init("tblPriceLists_Details");
+			mclsList = list;
+		}
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdPriceList { get => this.G(); set => this.S(value); }
+		public object Line { get => this.G(); set => this.S(value); }
+		public object IdArticle { get => this.G(); set => this.S(value); }
+		public object IdSalesRebatGroup { get => this.G(); set => this.S(value); }
+		public object KindOfRebat { get => this.G(); set => this.S(value); }
+		public object Rebat { get => this.G(); set => this.S(value); }
+		public object Description { get => this.G(); set => this.S(value); }
+
+		public DataTable Query(string orderBy, bool all, ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				return this.Sql("SELECT * FROM tblPriceLists_Details WHERE IdPriceList=@p0 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), DataHandler.CString(mclsList.ID));
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable();
+			}
+		}
+
+		public void DeleteAll()
+		{
+			this.Exec("DELETE FROM tblPriceLists_Details WHERE IdPriceList=@p0", DataHandler.CString(mclsList.ID));
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Privacy_DataTypes : TableBase
+	{
+		public Privacy_DataTypes(IDbConnection conDb) : this(conDb, null) { }
+		public Privacy_DataTypes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_DataTypes"); }
+
+		private Relations mclsRelations;
+		public Relations Relations { get { return mclsRelations ?? (mclsRelations = new Relations(_conDb, mTransaction)); } }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdAutoPrivacy { get => this.G(); set => this.S(value); }
+		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
+		public object Remark { get => this.G(); set => this.S(value); }
+		public object FileName { get => this.G(); set => this.S(value); }
+		public object FilePath { get => this.G(); set => this.S(value); }
+	}
+}

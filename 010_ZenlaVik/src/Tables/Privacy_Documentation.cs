@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Privacy_Documentation : TableBase
+	{
+		public Privacy_Documentation(IDbConnection conDb) : this(conDb, null) { }
+		public Privacy_Documentation(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Documentation"); }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdAutoPrivacy { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => this.G(); set => this.S(value); }
+		public object WorkingDate { get => this.G(); set => this.S(value); }
+		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
+		public object Remark { get => this.G(); set => this.S(value); }
+		public object FileName { get => this.G(); set => this.S(value); }
+		public object FilePath { get => this.G(); set => this.S(value); }
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// The privacy consents of an address, contact or employee.
+	public class Privacy_Permissions : TableBase
+	{
+		public Privacy_Permissions(IDbConnection conDb) : this(conDb, null) { }
+		public Privacy_Permissions(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Permissions"); }
+
+		public enum enuTypeOfContact { Adress = 0, Person = 1, Employee = 2, AddressContacts = Person, ctMitarbeiter = Employee }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object TypeOfContact { get => this.G(); set => this.S(value); }
+		public object IdAdress { get => this.G(); set => this.S(value); }
+		public object IdContact { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => this.G(); set => this.S(value); }
+		public object PrivacyId { get => this.G(); set => this.S(value); }
+		public object Description { get => this.G(); set => this.S(value); }
+		public object IsChecked { get => this.G(); set => this.S(value); }
+
+		static string Col(enuTypeOfContact t) { return t == enuTypeOfContact.Employee ? "IdEmployee" : t == enuTypeOfContact.Person ? "IdContact" : "IdAdress"; }
+
+		public void Delete(string id, enuTypeOfContact type)
+		{
+			this.Exec("DELETE FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1", (int)type, id);
+		}
+
+		public void FillListPrivacy(Control ctl, string id, enuTypeOfContact type)
+		{
+			TableFieldsB.Fill(ctl, this.Sql("SELECT PrivacyId, Description, IsChecked FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1 ORDER BY PrivacyId", (int)type, id), "Description", "PrivacyId");
+		}
+	}
+}

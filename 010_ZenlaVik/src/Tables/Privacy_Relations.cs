@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// A processing activity of the privacy register, with its data types, recipients and documentation.
+	public class Privacy_Relations : TableBase
+	{
+		public Privacy_Relations(IDbConnection conDb) : this(conDb, null) { }
+		public Privacy_Relations(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Relations"); }
+
+		private Privacy_DataTypes mclsDataTypes;
+		private Privacy_Recipients mclsRecipients;
+		private Privacy_Documentation mclsDocumentation;
+		public Privacy_DataTypes DataTypesRecords { get { return mclsDataTypes ?? (mclsDataTypes = new Privacy_DataTypes(_conDb, mTransaction)); } }
+		public Privacy_Recipients Recipients { get { return mclsRecipients ?? (mclsRecipients = new Privacy_Recipients(_conDb, mTransaction)); } }
+		public Privacy_Documentation Documentation { get { return mclsDocumentation ?? (mclsDocumentation = new Privacy_Documentation(_conDb, mTransaction)); } }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object ID { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => this.G(); set => this.S(value); }
+		public object Version { get => this.G(); set => this.S(value); }
+		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
+		public object TypeOfContract { get => this.G(); set => this.S(value); }
+		public object IdAdress { get => this.G(); set => this.S(value); }
+		public object IdContact { get => this.G(); set => this.S(value); }
+		public object IdContact2 { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => this.G(); set => this.S(value); }
+		public object IdEmployee2 { get => this.G(); set => this.S(value); }
+		public object ReasonText { get => this.G(); set => this.S(value); }
+		public object InvolvedPersonsDescription { get => this.G(); set => this.S(value); }
+		public object Notice { get => this.G(); set => this.S(value); }
+		public object DeleteNotice { get => this.G(); set => this.S(value); }
+		public object TimeForDeleting { get => this.G(); set => this.S(value); }
+		public object HasSensibleDatas { get => this.G(); set => this.S(value); }
+		public object IsTransmittedOutsideEU { get => this.G(); set => this.S(value); }
+		public object LastUpdated { get => this.G(); set => this.S(value); }
+		public object LastUser { get => this.G(); set => this.S(value); }
+
+		// Copies the record with its data types, recipients and documentation; returns the new IdAuto.
+		public new int Copy()
+		{
+			int old = DataHandler.CInt(IdAuto);
+			Duplicate();
+			Update();
+			int id = MaxId;
+			foreach (string t in new[] { "tblPrivacy_DataTypes", "tblPrivacy_Recipients", "tblPrivacy_Documentation" })
+			{
+				DataTable dt = this.Sql("SELECT * FROM " + t + " WHERE IdAutoPrivacy=@p0", old);
+				foreach (DataRow r in dt.Rows)
+				{
+					List<string> cols = new List<string>();
+					List<object> vals = new List<object>();
+					foreach (DataColumn c in dt.Columns)
+					{
+						if (c.ColumnName == "IdAuto") continue;
+						cols.Add(c.ColumnName);
+						vals.Add(c.ColumnName == "IdAutoPrivacy" ? id : r[c]);
+					}
+					string p = "";
+					for (int i = 0; i < vals.Count; i++) p += (i > 0 ? "," : "") + "@p" + i;
+					this.Exec("INSERT INTO " + t + " (" + string.Join(",", cols) + ") VALUES (" + p + ")", vals.ToArray());
+				}
+			}
+			Read(id.ToString(), ExHandler.enuExHandling.MsgOut);
+			return id;
+		}
+
+		// Deletes the record with its dependent rows.
+		public bool DeleteX(bool dialog)
+		{
+			int id = DataHandler.CInt(IdAuto);
+			if (!Delete(dialog)) return false;
+			foreach (string t in new[] { "tblPrivacy_DataTypes", "tblPrivacy_Recipients", "tblPrivacy_Documentation" }) this.Exec("DELETE FROM " + t + " WHERE IdAutoPrivacy=@p0", id);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Rooms_Booking : TableBase
+	{
+		public Rooms_Booking(IDbConnection conDb) : this(conDb, null) { }
+		public Rooms_Booking(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblRooms_Booking"); }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => this.G(); set => this.S(value); }
+		public object IdRoom { get => this.G(); set => this.S(value); }
+		public object IdAdress { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => this.G(); set => this.S(value); }
+		public object DateOfBookingStart { get => this.G(); set => this.S(value); }
+		public object DateOfBookingEnd { get => this.G(); set => this.S(value); }
+		public object Remark { get => this.G(); set => this.S(value); }
+		public object LastUpdated { get => this.G(); set => this.S(value); }
+		public object LastUser { get => this.G(); set => this.S(value); }
+		public object ReferToIdCompany { get => this.G(); set => this.S(value); }
+		public object ReferToIdDoc { get => this.G(); set => this.S(value); }
+		public object ReferToIdDocType { get => this.G(); set => this.S(value); }
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Specification_Positions : TableBase
+	{
+		public Specification_Positions(IDbConnection conDb) : this(conDb, null) { }
+		public Specification_Positions(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblSpecification_Positions"); }
+
+		private Specification_PositionsDetails mclsDetails;
+		public Specification_PositionsDetails Details { get { return mclsDetails ?? (mclsDetails = new Specification_PositionsDetails(_conDb, mTransaction, this)); } }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdBook { get => this.G(); set => this.S(value); }
+		public object GroupNumber { get => this.G(); set => this.S(value); }
+		public object SubGroupNumber { get => this.G(); set => this.S(value); }
+		public object PositionNumber { get => this.G(); set => this.S(value); }
+		public object PosNr { get => this.G(); set => this.S(value); }
+		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
+		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
+		public object Description { get => this.G(); set => this.S(value); }
+		public object Comment { get => this.G(); set => this.S(value); }
+		public object Measure { get => this.G(); set => this.S(value); }
+		public object Quantity { get => this.G(); set => this.S(value); }
+		public object Minutes { get => this.G(); set => this.S(value); }
+		public object MaterialPrice { get => this.G(); set => this.S(value); }
+		public object MaterialPricePurchase { get => this.G(); set => this.S(value); }
+		public object SalaryPrice { get => this.G(); set => this.S(value); }
+		public object SalaryPricePurchase { get => this.G(); set => this.S(value); }
+		public object PiecePricePurchase { get => this.G(); set => this.S(value); }
+		public object PiecePriceSales { get => this.G(); set => this.S(value); }
+		public object CalculatedSurcharge { get => this.G(); set => this.S(value); }
+
+		public bool Read(string idBook, string group, string subGroup, string position, ExHandler.enuExHandling onEx)
+		{
+			return this.ReadRow(onEx, "SELECT * FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2 AND PositionNumber=@p3", idBook, group, subGroup, position);
+		}
+
+		// By position number "group sub position" within a book.
+		public bool Read2(string idBook, string posNr, ExHandler.enuExHandling onEx = ExHandler.enuExHandling.NoHandling)
+		{
+			return this.ReadRow(onEx, "SELECT * FROM tblSpecification_Positions WHERE IdBook=@p0 AND PosNr=@p1", idBook, posNr);
+		}
+
+		public bool Read2(string posNr)
+		{
+			return this.ReadRow(ExHandler.enuExHandling.NoHandling, "SELECT * FROM tblSpecification_Positions WHERE PosNr=@p0", posNr);
+		}
+
+		public bool Read3(string posNr, ExHandler.enuExHandling onEx)
+		{
+			return this.ReadRow(onEx, "SELECT * FROM tblSpecification_Positions WHERE " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(IdBook, ' ', PosNr)" : "IdBook + ' ' + PosNr") + "=@p0 OR PosNr=@p0", posNr);
+		}
+
+		public DataTable Query(string idBook, string group, string subGroup)
+		{
+			return this.Sql("SELECT * FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2 ORDER BY PositionNumber", idBook, group, subGroup);
+		}
+	}
+
+	// The wage and material parts of a specification position (tblSpecification_PositionsDetails).
+	public class Specification_PositionsDetails : TableBase
+	{
+		private readonly Specification_Positions mclsPosition;
+
+		public Specification_PositionsDetails(IDbConnection conDb) : this(conDb, null, null) { }
+		public Specification_PositionsDetails(IDbConnection conDb, IDbTransaction transaction, Specification_Positions position) : base(conDb, transaction)
+		{
+			Init("tblSpecification_PositionsDetails");
+			mclsPosition = position;
+		}
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdPosition { get => this.G(); set => this.S(value); }
+		public object Line { get => this.G(); set => this.S(value); }
+		public object Description { get => this.G(); set => this.S(value); }
+		public object SalaryCalculated { get => this.G(); set => this.S(value); }
+
+		public DataTable Query(ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				return this.Sql("SELECT * FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0 ORDER BY Line", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable();
+			}
+		}
+	}
+}

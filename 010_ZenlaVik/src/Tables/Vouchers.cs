@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// Vouchers (receipts and payments) with the cash book entries: tblVouchers, key IdAuto.
+	public class Vouchers : TableBase
+	{
+		public Vouchers(IDbConnection conDb) : this(conDb, null) { }
+		public Vouchers(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVouchers"); }
+
+		private Accounts mclsAccounts;
+		public Accounts Accounts { get { return mclsAccounts ?? (mclsAccounts = new Accounts(_conDb)); } }
+
+		public object IdAuto { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => this.G(); set => this.S(value); }
+		public object IdDocType { get => this.G(); set => this.S(value); }
+		public object IdDoc { get => this.G(); set => this.S(value); }
+		public object IdAdress { get => this.G(); set => this.S(value); }
+		public object IdCashBook { get => this.G(); set => this.S(value); }
+		public object DateOfVoucher { get => this.G(); set => this.S(value); }
+		public object DateOfPayment { get => this.G(); set => this.S(value); }
+		public object GrossAmount { get => this.G(); set => this.S(value); }
+		public object NetAmount { get => this.G(); set => this.S(value); }
+		public object VAT1 { get => this.G(); set => this.S(value); }
+		public object VAT2 { get => this.G(); set => this.S(value); }
+		public object IdAccountVAT1 { get => this.G(); set => this.S(value); }
+		public object IdAccountVAT2 { get => this.G(); set => this.S(value); }
+		public object AmountOfPayment { get => this.G(); set => this.S(value); }
+		public object DeductionDiscount { get => this.G(); set => this.S(value); }
+		public object DeductionGeneral { get => this.G(); set => this.S(value); }
+		public object DeductionRetention { get => this.G(); set => this.S(value); }
+		public object LedgerSheet { get => this.G(); set => this.S(value); }
+		public object PaymentRemark { get => this.G(); set => this.S(value); }
+		public object PaymentDays { get => this.G(); set => this.S(value); }
+		public object PaymentDiscount { get => this.G(); set => this.S(value); }
+		public object PaymentDiscountDays { get => this.G(); set => this.S(value); }
+		public object TypeOfBooking { get => this.G(); set => this.S(value); }
+		public object Remark { get => this.G(); set => this.S(value); }
+		public object ExportedToAccounting { get => this.G(); set => this.S(value); }
+
+		// An open voucher is one not paid in full.
+		public bool IsActiveDebt
+		{
+			get { return DataHandler.CDouble(GrossAmount) - DataHandler.CDouble(AmountOfPayment) - DataHandler.CDouble(DeductionDiscount) - DataHandler.CDouble(DeductionGeneral) - DataHandler.CDouble(DeductionRetention) > 0.005; }
+		}
+
+		public int NextIdCashBook(string idCompany)
+		{
+			return DataHandler.CInt(this.Scalar("SELECT MAX(IdCashBook) FROM tblVouchers WHERE IdCompany=@p0", DataHandler.CInt(idCompany))) + 1;
+		}
+
+		public string VoucherText(int idDocType)
+		{
+			return DataHandler.CString(this.Scalar("SELECT DocText FROM tblDocsTypes WHERE ID=@p0", idDocType));
+		}
+
+		public DataTable GetVouchersComboTable()
+		{
+			return this.Sql("SELECT ID AS IdDocType, DocText FROM tblDocsTypes ORDER BY ID");
+		}
+
+		public void FillComboVoucherTypes(Control ctl)
+		{
+			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocsTypes WHERE ID>=30 AND ID<40 ORDER BY ID"), "DocText", "ID");
+		}
+
+		public void FillComboCashBookTypes(Control ctl)
+		{
+			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocsTypes WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
+		}
+
+		// Payments booked on a document.
+		public double GetSumFromDoc(int idCompany, int idDocType, string idDoc, bool inclVat)
+		{
+			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", idCompany, idDocType, idDoc));
+		}
+
+		// The rest of an address's open debts that the payment does not yet cover.
+		public double GetNextFreePaymentAmount(string idAdress, double amount)
+		{
+			double open = DataHandler.CDouble(this.Scalar("SELECT SUM(GrossAmount-AmountOfPayment) FROM tblVouchers WHERE IdAdress=@p0", idAdress));
+			return Math.Min(amount, Math.Max(open, 0));
+		}
+
+		public double SalesFromPayments(DateTime from, DateTime to, bool inclVat)
+		{
+			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE DateOfPayment>=@p0 AND DateOfPayment<=@p1", from, to));
+		}
+
+		// Income (true) or expenses of a company's payments in a span; only cash bookings when asked.
+		public double SalesFromPaymentsInclVat(string idCompany, object from, DateTime to, bool income, bool inclVat, object onlyCash)
+		{
+			string s = "SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND DateOfPayment>=@p1 AND DateOfPayment<=@p2 AND AmountOfPayment" + (income ? ">0" : "<0");
+			if (DataHandler.CBoolean(onlyCash)) s += " AND TypeOfBooking=1";
+			return Math.Abs(DataHandler.CDouble(this.Scalar(s, DataHandler.CInt(idCompany), DataHandler.CDate(from), to)));
+		}
+
+		public DataTable GetPaymentEthicsTable(string idAdress)
+		{
+			return this.Sql("SELECT DateOfVoucher, DateOfPayment, PaymentDays, GrossAmount, AmountOfPayment FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
+		}
+
+		// Summary of an address's paying: records, late payments, days late, unpaid difference.
+		public ParamString GetPaymentEthics(DataTable dt)
+		{
+			int n = 0, late = 0, days = 0;
+			double diff = 0;
+			if (dt != null)
+			{
+				foreach (DataRow r in dt.Rows)
+				{
+					n++;
+					diff += DataHandler.CDouble(r["GrossAmount"]) - DataHandler.CDouble(r["AmountOfPayment"]);
+					if (r["DateOfVoucher"] is DateTime v && r["DateOfPayment"] is DateTime p)
+					{
+						int d = (int)(p - v.AddDays(DataHandler.CInt(r["PaymentDays"]))).TotalDays;
+						if (d > 0) { late++; days += d; }
+					}
+				}
+			}
+			ParamString ps = new ParamString("");
+			ps.SetValue("RecordCount", n);
+			ps.SetValue("NoOfOverdueNotices", late);
+			ps.SetValue("OverdueDays", days);
+			ps.SetValue("PaymentDifference", diff);
+			return ps;
+		}
+	}
+}
