@@ -20,7 +20,7 @@ using Bks;
 
 namespace ZenlaVik
 {
-    public class AppRoutines
+    public partial class AppRoutines
     {
         /// <summary>
         /// Document types that can be exported: orders, invoices and purchase invoices, stored as

@@ -674,17 +674,5 @@ namespace ZenlaVik
             Constant = 3
         }
 
-        /// <summary>
-        /// Both equals the two single flags combined, so checks should test the bits rather than
-        /// compare with Both.
-        /// </summary>
-        [Flags]
-        public enum enuSpellCheckerInitialised
-        {
-            None = 0,
-            TXSpellchecker = 1, //Enthält Bit #1 für TXSpell
-            DevExpressSpellChecker = 2, //Enthält Bit #2 für DevExpressSpell
-            Both = 3 //Enthält beide
-        }
     }
 }

@@ -2,6 +2,7 @@
 namespace AlneZo.Classes { }
 namespace AlneZo.Reflection { }
 namespace ArchiveFunctions { }
+namespace BarcodeLib { }
 namespace Bks { }
 namespace CalreZa.Tables { }
 namespace Connect { }

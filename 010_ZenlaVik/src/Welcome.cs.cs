@@ -13,7 +13,6 @@ namespace ZenlaVik
 {
     public partial class Welcome
     {
-        private AppSettings mclsAppSettings;
 
         /// <summary>
         /// Step 4.4.9 adds the DMSSTATE constants and gives existing attachments a state and

@@ -35,7 +35,7 @@ namespace ZenlaVik
 		#endregion
 
 		private ExHandler clsExHandler = new ExHandler();
-		SDEncryption clsCrypto = new SDEncryption();
+		ZallaFen.Encryption.SDEncryption clsCrypto = new ZallaFen.Encryption.SDEncryption();
 		
 		#region public DataTable tblCodes
 		/// <summary>

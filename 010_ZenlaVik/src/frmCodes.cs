@@ -37,7 +37,7 @@ namespace ZenlaVik
 		private System.ComponentModel.IContainer components;
 		private string msVersion = "";
 		private int iId = 1;
-		private SDEncryption clsCrypto = new SDEncryption();
+		private ZallaFen.Encryption.SDEncryption clsCrypto = new ZallaFen.Encryption.SDEncryption();
 
         #endregion Fields 
 

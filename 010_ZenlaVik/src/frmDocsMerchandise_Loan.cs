@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZallaFen;
+using ZallaFen.Controls.IO;
 using ZenlaVik.HelpFunctions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

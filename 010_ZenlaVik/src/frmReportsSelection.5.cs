@@ -12,7 +12,6 @@ namespace ZenlaVik
 {
   public partial class frmReportsSelection : DevExpress.XtraEditors.XtraForm
   {
-    AppSettings mclsAppSettings = null;
 
     /// <summary>
     /// Loads the selected report's rows, builds geodata for them, computes a tour and hands it to

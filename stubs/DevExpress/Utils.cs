@@ -210,6 +210,15 @@ namespace DevExpress.Utils
     }
     public enum ToolTipType { Default, Standard, SuperTip, Flyout }
 
+    public partial class KeyShortcut
+    {
+        public KeyShortcut(Keys key)
+        {
+            Key = key;
+        }
+        public Keys Key { get; }
+    }
+
     public partial class ToolTipControlInfo
     {
         public ToolTipControlInfo(object obj, string text, string title) : this(obj, text, title, ToolTipIconType.None)

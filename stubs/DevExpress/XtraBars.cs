@@ -695,27 +695,3 @@ namespace DevExpress.XtraBars
         }
     }
 }
-
-namespace DevExpress.XtraBars.Helpers
-{
-    // Declares the namespace that the callers name in a using directive; they use no type of it.
-    static class NamespaceMarker
-    {
-    }
-}
-
-namespace DevExpress.XtraBars.Localization
-{
-    // Declares the namespace that the callers name in a using directive; they use no type of it.
-    static class NamespaceMarker
-    {
-    }
-}
-
-namespace DevExpress.XtraBars.ViewInfo
-{
-    // Declares the namespace that the callers name in a using directive; they use no type of it.
-    static class NamespaceMarker
-    {
-    }
-}

@@ -151,7 +151,12 @@ namespace DevExpress.XtraEditors
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
         public event EventHandler EditValueChanged;
         public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        public void ResetSuperTip() => SuperTip = new SuperToolTip();
+        public string ToolTip { get; set; }
+        public object MenuManager { get; set; }
         public bool IsModified { get; set; }
+        // The value held before the latest change.
+        public object OldEditValue { get; private set; }
         public virtual object EditValue
         {
             get => editValue;
@@ -161,6 +166,7 @@ namespace DevExpress.XtraEditors
                 {
                     return;
                 }
+                OldEditValue = editValue;
                 editValue = value;
                 OnEditValueChanged();
             }
@@ -442,6 +448,18 @@ namespace DevExpress.XtraEditors
             d.Dispose();
         }
         protected void CancelPopup() => ClosePopup(false);
+        // A key the form caught while the popup is open: Enter accepts, Escape cancels, others go to the editor.
+        public void SendKey(KeyEventArgs e)
+        {
+            if (IsPopupOpen && (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape))
+            {
+                ClosePopup(e.KeyCode == Keys.Enter);
+            }
+            else
+            {
+                OnKeyDown(e);
+            }
+        }
     }
 
     public partial class ComboBoxEdit : PopupBaseEdit
@@ -452,6 +470,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemComboBox(this);
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
+        public event ListBoxDrawItemEventHandler DrawItem;
         public int SelectedIndex
         {
             get => selectedIndex;
@@ -493,6 +512,21 @@ namespace DevExpress.XtraEditors
             foreach (object o in Properties.Items)
             {
                 list.Items.Add(o);
+            }
+            if (DrawItem != null)
+            {
+                list.DrawMode = DrawMode.OwnerDrawFixed;
+                list.DrawItem += (s, e) =>
+                {
+                    if (e.Index < 0)
+                    {
+                        return;
+                    }
+                    AppearanceObject a = new AppearanceObject { ForeColor = list.ForeColor, Font = list.Font };
+                    DrawItem(this, new ListBoxDrawItemEventArgs(list.Items[e.Index], e.Index, a));
+                    e.DrawBackground();
+                    TextRenderer.DrawText(e.Graphics, list.GetItemText(list.Items[e.Index]), a.Options.UseFont ? a.Font : e.Font, e.Bounds, (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : a.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                };
             }
             list.Height = list.ItemHeight * Math.Max(1, Math.Min(7, list.Items.Count)) + 4;
             list.SelectedIndex = selectedIndex;
@@ -652,6 +686,10 @@ namespace DevExpress.XtraEditors
         }
         protected override string FormatEditValue(object v)
         {
+            if (Equals(v, Properties.NullDate))
+            {
+                return "";
+            }
             if (v is DateTime d)
             {
                 string f = Properties.DisplayFormat.FormatString;
@@ -979,8 +1017,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public partial class ListBoxControl : ListBox
+    public partial class ListBoxControl : ListBox, ISupportInitialize
     {
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
         public ListBoxControl()
         {
             IntegralHeight = false;
@@ -1546,6 +1586,8 @@ namespace DevExpress.XtraEditors.Repository
         public event BeforeShowMenuEventHandler BeforeShowMenu;
         internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) => BeforeShowMenu?.Invoke(sender, e);
         public string NullValuePrompt { get; set; }
+        public bool NullValuePromptAlwaysVisible { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
     }
 
     public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -1586,6 +1628,7 @@ namespace DevExpress.XtraEditors.Repository
         {
         }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+        public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.F4);
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -1663,6 +1706,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
+        // A value equal to NullDate shows as empty.
+        public object NullDate { get; set; } = DateTime.MinValue;
         public RepositoryItemDateEdit()
         {
         }
@@ -1870,6 +1915,7 @@ namespace DevExpress.XtraEditors.Container
     public partial class EditorContainer : UserControl
     {
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public object MenuManager { get; set; }
     }
 }
 

@@ -44,18 +44,3 @@ namespace DevExpress.XtraEditors.Repository
     }
 }
 
-namespace DevExpress.XtraEditors
-{
-    // OldEditValue: the value the lookup held before its latest change.
-    public partial class LookUpEdit
-    {
-        object lastEditValue;
-        public object OldEditValue { get; private set; }
-        protected override void OnEditValueChanged()
-        {
-            OldEditValue = lastEditValue;
-            lastEditValue = EditValue;
-            base.OnEditValueChanged();
-        }
-    }
-}

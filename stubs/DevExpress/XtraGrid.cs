@@ -31,7 +31,7 @@ namespace DevExpress.XtraGrid
 
 	public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
-	public partial class GridControl : UserControl, ISupportInitialize
+	public partial class GridControl : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize
 	{
 		public const int InvalidRowHandle = -2147483647, NewItemRowHandle = -2147483648, AutoFilterRowHandle = -2147483646;
 		internal readonly DataGridView grid = new DataGridView();
@@ -44,7 +44,6 @@ namespace DevExpress.XtraGrid
 		public GridControl()
 		{
 			ViewCollection = new ViewRepositoryCollection(this);
-			RepositoryItems = new RepositoryItemCollection();
 			grid.Dock = DockStyle.Fill;
 			grid.VirtualMode = true;
 			grid.AllowUserToAddRows = grid.AllowUserToDeleteRows = grid.RowHeadersVisible = false;
@@ -120,7 +119,6 @@ namespace DevExpress.XtraGrid
 		}
 
 		public ViewRepositoryCollection ViewCollection { get; }
-		public RepositoryItemCollection RepositoryItems { get; }
 
 		public object DataSource
 		{

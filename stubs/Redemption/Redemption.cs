@@ -171,6 +171,7 @@ namespace Redemption
         internal RDOFolder Folder;
         internal List<RDOMail> Items = new List<RDOMail>();
         public int Count { get { return Items.Count; } }
+        public MAPITable MAPITable { get { return new MAPITable(this); } }
         public RDOMail Item(object Index) { return Items[Convert.ToInt32(Index) - 1]; }
 
         public RDOMail Add(object Type = null)

@@ -14,22 +14,20 @@ namespace ZenlaVik.Tables
 	/// </summary>
 	public abstract class TableBase : TableHandlerDb
 	{
-		protected TableBase(IDbConnection conDb, string table) : base(conDb)
+		protected TableBase(IDbConnection conDb) : base(conDb)
 		{
-			InitTable(table);
 		}
 
-		protected TableBase(IDbConnection conDb, IDbTransaction transaction, string table) : base(conDb, transaction)
+		protected TableBase(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			InitTable(table);
 		}
 
-		private void InitTable(string table)
+		/// <summary>Reads the fields from the schema; the schema's key columns are the primary key (a composite key has no Unique column).</summary>
+		public new void Init(string table)
 		{
 			_sTablename = table;
 			DataTable dt = ConnectionSchemaHelper.GetSchema(_conDb, table, mTransaction);
 			InitializeFieldArray(dt);
-			// the key columns of the schema are the primary key (a composite key has no Unique column)
 			if (dt.PrimaryKey.Length > 0)
 			{
 				for (int i = 0; i < _arrFields.Length; i++)
@@ -212,7 +210,7 @@ namespace ZenlaVik.Tables
 						return true;
 					}
 				}
-				_clsExHandler.ThrowException(ExHandler.enuMsgNoPs.RecordNotFound, string.Join("-", Array.ConvertAll(pars, DataHandler.CString)), Tablename);
+				_clsExHandler.ThrowException(ExHandler.enuMsgNoPs.RecordNotFound, string.Join("-", Array.ConvertAll(pars, p => DataHandler.CString(p))), Tablename);
 			}
 			catch (Exception ex)
 			{

@@ -1,0 +1,825 @@
+-- Tables of the ZenlaVik.Tables classes A-D (merged into ZenlaVik.sql).
+SET NAMES utf8mb4;
+
+DROP TABLE IF EXISTS `tblAccounts`;
+CREATE TABLE `tblAccounts` (
+  `ID` VARCHAR(20) NOT NULL,
+  `Description` VARCHAR(255) NULL,
+  `IsCashAccount` TINYINT(1) NOT NULL DEFAULT 0,
+  `VAT` DOUBLE NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblAdress`;
+CREATE TABLE `tblAdress` (
+  `ID` VARCHAR(20) NOT NULL,
+  `Matchcode` VARCHAR(255) NULL,
+  `Salutation` VARCHAR(255) NULL,
+  `Title` VARCHAR(255) NULL,
+  `CompanyName1` VARCHAR(255) NULL,
+  `CompanyName2` VARCHAR(255) NULL,
+  `Street` VARCHAR(255) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `City` VARCHAR(255) NULL,
+  `Country` VARCHAR(255) NULL,
+  `IdCountry` VARCHAR(50) NULL,
+  `Phone` VARCHAR(255) NULL,
+  `Phone2` VARCHAR(255) NULL,
+  `CellPhone` VARCHAR(255) NULL,
+  `Fax` VARCHAR(255) NULL,
+  `Email` VARCHAR(255) NULL,
+  `Homepage` VARCHAR(255) NULL,
+  `IBAN` VARCHAR(255) NULL,
+  `IdAccount` VARCHAR(50) NULL,
+  `IdAccounting` VARCHAR(50) NULL,
+  `IdOutlook` VARCHAR(50) NULL,
+  `IdPriceList` VARCHAR(50) NULL,
+  `IdRepresentative` VARCHAR(50) NULL,
+  `IdTermsOfDelivery` INT NOT NULL DEFAULT 0,
+  `IdTermsOfPayment` INT NOT NULL DEFAULT 0,
+  `IdTermsOfPaymentInvoice` INT NOT NULL DEFAULT 0,
+  `TermsOfDelivery` TEXT NULL,
+  `TermsOfPayment` TEXT NULL,
+  `IdVAT` INT NOT NULL DEFAULT 0,
+  `IsClient` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsSupplier` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsObstructed` TINYINT(1) NOT NULL DEFAULT 0,
+  `AdressRebat` DOUBLE NOT NULL DEFAULT 0,
+  `PaymentDays` INT NOT NULL DEFAULT 0,
+  `PaymentDiscount` DOUBLE NOT NULL DEFAULT 0,
+  `PaymentDiscountDays` INT NOT NULL DEFAULT 0,
+  `DatanormPraefix` VARCHAR(255) NULL,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `FreeTextField1` VARCHAR(255) NULL,
+  `FreeTextField2` VARCHAR(255) NULL,
+  `FreeTextField3` VARCHAR(255) NULL,
+  `FreeTextField4` VARCHAR(255) NULL,
+  `FreeTextField5` VARCHAR(255) NULL,
+  `AssignedDirectory` TEXT NULL,
+  `Latitude` DOUBLE NOT NULL DEFAULT 0,
+  `Longitude` DOUBLE NOT NULL DEFAULT 0,
+  `Notice` TINYINT(1) NOT NULL DEFAULT 0,
+  `NoticeInternal` TINYINT(1) NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblAdress_Contacts`;
+CREATE TABLE `tblAdress_Contacts` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdContact` VARCHAR(50) NULL,
+  `IdEmployee` VARCHAR(50) NULL,
+  `Salutation` VARCHAR(255) NULL,
+  `Title` VARCHAR(255) NULL,
+  `Forename` VARCHAR(255) NULL,
+  `Surname` VARCHAR(255) NULL,
+  `Role` VARCHAR(255) NULL,
+  `AttentionTo` VARCHAR(255) NULL,
+  `CompanyName1` VARCHAR(255) NULL,
+  `CompanyName2` VARCHAR(255) NULL,
+  `Street` VARCHAR(255) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `City` VARCHAR(255) NULL,
+  `IdCountry` VARCHAR(50) NULL,
+  `PhoneBusiness` VARCHAR(255) NULL,
+  `PhonePrivat` VARCHAR(255) NULL,
+  `CellPhoneBusiness` VARCHAR(255) NULL,
+  `CellPhonePrivat` VARCHAR(255) NULL,
+  `FaxBusiness` VARCHAR(255) NULL,
+  `EmailBusiness` VARCHAR(255) NULL,
+  `EmailPrivat` VARCHAR(255) NULL,
+  `Birthday` DATETIME NULL,
+  `IdOutlook` VARCHAR(50) NULL,
+  `UseCompanyAdress` TINYINT(1) NOT NULL DEFAULT 0,
+  `Export` TINYINT(1) NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblAdress_History`;
+CREATE TABLE `tblAdress_History` (
+  `ID` VARCHAR(255) NOT NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdEmployee` VARCHAR(50) NULL,
+  `IdEmployee1` VARCHAR(50) NULL,
+  `IdEmployee2` VARCHAR(50) NULL,
+  `IdHistoryType` INT NOT NULL DEFAULT 0,
+  `IdInstrument` INT NOT NULL DEFAULT 0,
+  `IdRoom` INT NOT NULL DEFAULT 0,
+  `DateOfReport` DATETIME NULL,
+  `DateOfReportEnd` DATETIME NULL,
+  `Begins` DATETIME NULL,
+  `Ends` DATETIME NULL,
+  `Subject` VARCHAR(255) NULL,
+  `Report` TEXT NULL,
+  `IsPlanned` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsApproved` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsCompletelyProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasAddedEmployees` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasFileAttachment` TINYINT(1) NOT NULL DEFAULT 0,
+  `ReferToIdCompany` VARCHAR(255) NULL,
+  `ReferToIdDocType` VARCHAR(255) NULL,
+  `ReferToIdDoc` VARCHAR(255) NULL,
+  `Export` TINYINT(1) NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblApplication`;
+CREATE TABLE `tblApplication` (
+  `ID` VARCHAR(50) NOT NULL,
+  `Val` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblAppointments`;
+CREATE TABLE `tblAppointments` (
+  `ID` VARCHAR(255) NOT NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdEmployee` VARCHAR(50) NULL,
+  `IdEmployee1` VARCHAR(50) NULL,
+  `IdEmployee2` VARCHAR(50) NULL,
+  `IdInstrument` INT NOT NULL DEFAULT 0,
+  `IdRoom` INT NOT NULL DEFAULT 0,
+  `AppointmentType` VARCHAR(255) NULL,
+  `Subject` VARCHAR(255) NULL,
+  `Location` VARCHAR(255) NULL,
+  `Body` TEXT NULL,
+  `Remark` VARCHAR(255) NULL,
+  `Categories` VARCHAR(255) NULL,
+  `Begins` DATETIME NULL,
+  `Ends` DATETIME NULL,
+  `Remind` TINYINT(1) NOT NULL DEFAULT 0,
+  `ReminderSet` TINYINT(1) NOT NULL DEFAULT 0,
+  `ReminderMinutesBeforeStart` INT NOT NULL DEFAULT 0,
+  `IdOutlook` VARCHAR(50) NULL,
+  `IsPlanned` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsApproved` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsCompletelyProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasAddedEmployees` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasFileAttachment` TINYINT(1) NOT NULL DEFAULT 0,
+  `ReferToIdCompany` VARCHAR(255) NULL,
+  `ReferToIdDocType` VARCHAR(255) NULL,
+  `ReferToIdDoc` VARCHAR(255) NULL,
+  `Export` TINYINT(1) NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles`;
+CREATE TABLE `tblArticles` (
+  `ID` VARCHAR(20) NOT NULL,
+  `Matchcode` VARCHAR(255) NULL,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `DescriptionDetails` TEXT NULL,
+  `ArticleType` INT NOT NULL DEFAULT 0,
+  `Grouping` VARCHAR(50) NULL,
+  `GroupingSub` VARCHAR(50) NULL,
+  `EAN` VARCHAR(255) NULL,
+  `KN8` VARCHAR(255) NULL,
+  `IdVAT` INT NOT NULL DEFAULT 0,
+  `IdSalesAccount` VARCHAR(50) NULL,
+  `IdPurchaseAccount` VARCHAR(50) NULL,
+  `IdSalesSurcharge` INT NOT NULL DEFAULT 0,
+  `IdPurchaseSurcharge` INT NOT NULL DEFAULT 0,
+  `IdStockRoom` VARCHAR(50) NULL,
+  `IdSupplier1` VARCHAR(50) NULL,
+  `IdMaterial` VARCHAR(50) NULL,
+  `IdCountryOfOrigin` VARCHAR(50) NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `SalesMeasure` VARCHAR(255) NULL,
+  `PurchaseMeasure` VARCHAR(255) NULL,
+  `ListPrice` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceUnit` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebat` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebatGroup` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceFixed` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceCalculated` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceUnit` DOUBLE NOT NULL DEFAULT 0,
+  `SurchargeIncludingAssemblies` DOUBLE NOT NULL DEFAULT 0,
+  `MerchandiseArticle` TINYINT(1) NOT NULL DEFAULT 0,
+  `MerchandiseArticles` VARCHAR(255) NULL,
+  `MaterialWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `MinimumStock` DOUBLE NOT NULL DEFAULT 0,
+  `MinutesForInstallation` DOUBLE NOT NULL DEFAULT 0,
+  `HeightMM` DOUBLE NOT NULL DEFAULT 0,
+  `LengthMM` DOUBLE NOT NULL DEFAULT 0,
+  `WidthMM` DOUBLE NOT NULL DEFAULT 0,
+  `SurfaceQm` DOUBLE NOT NULL DEFAULT 0,
+  `HasAssembly` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasBulkPrices` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsLoanArticle` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsObstructed` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsSerialnumberable` TINYINT(1) NOT NULL DEFAULT 0,
+  `MustHaveStock` TINYINT(1) NOT NULL DEFAULT 0,
+  `NotForIntrastat` TINYINT(1) NOT NULL DEFAULT 0,
+  `FreeTextField1` VARCHAR(255) NULL,
+  `FreeTextField2` VARCHAR(255) NULL,
+  `FreeTextField3` VARCHAR(255) NULL,
+  `FreeTextField4` VARCHAR(255) NULL,
+  `FreeTextField5` VARCHAR(255) NULL,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  `AdditionalExpense1` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense1Text` VARCHAR(255) NULL,
+  `AdditionalExpense2` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense2Text` VARCHAR(255) NULL,
+  `AdditionalExpense3` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense3Text` VARCHAR(255) NULL,
+  `AdditionalExpense4Pc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense4Text` VARCHAR(255) NULL,
+  `AdditionalMaterial` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalMaterialPc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `AdministrationPc` DOUBLE NOT NULL DEFAULT 0,
+  `CommissionPc` DOUBLE NOT NULL DEFAULT 0,
+  `Department1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Text` VARCHAR(255) NULL,
+  `Department2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Text` VARCHAR(255) NULL,
+  `Department3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Text` VARCHAR(255) NULL,
+  `Department4CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Text` VARCHAR(255) NULL,
+  `DiscountPc` DOUBLE NOT NULL DEFAULT 0,
+  `DistributionPc` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Text` VARCHAR(255) NULL,
+  `ExtraExpense2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Text` VARCHAR(255) NULL,
+  `ExtraExpense3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Text` VARCHAR(255) NULL,
+  `ExtraExpense4` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense4Text` VARCHAR(255) NULL,
+  `ManufacturingCosting` DOUBLE NOT NULL DEFAULT 0,
+  `ManufacturingExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `OverheadExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `ProfitPc` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Assemblies`;
+CREATE TABLE `tblArticles_Assemblies` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  `Line` INT NOT NULL DEFAULT 0,
+  `PosNr` INT NOT NULL DEFAULT 0,
+  `IdAssemblyArticle` VARCHAR(50) NULL,
+  `Quantity` DOUBLE NOT NULL DEFAULT 0,
+  `Measure` VARCHAR(255) NULL,
+  `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_BulkPrices`;
+CREATE TABLE `tblArticles_BulkPrices` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `QuantityFrom` DOUBLE NOT NULL DEFAULT 0,
+  `Price` DOUBLE NOT NULL DEFAULT 0,
+  `ValidFrom` DATETIME NULL,
+  `ValidTo` DATETIME NULL,
+  `IsSales` TINYINT(1) NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Groups`;
+CREATE TABLE `tblArticles_Groups` (
+  `ID` VARCHAR(255) NOT NULL,
+  `Grouping` VARCHAR(50) NULL,
+  `GroupingSub` VARCHAR(50) NULL,
+  `Description` VARCHAR(255) NULL,
+  `Lettering` VARCHAR(255) NULL,
+  `IdSalesAccount` VARCHAR(50) NULL,
+  `IdPurchaseAccount` VARCHAR(50) NULL,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Measures`;
+CREATE TABLE `tblArticles_Measures` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  `Measure` VARCHAR(255) NULL,
+  `Factor` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Movements`;
+CREATE TABLE `tblArticles_Movements` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdArticle` VARCHAR(50) NULL,
+  `IdStockRoom` VARCHAR(50) NULL,
+  `DateOfMovement` DATETIME NULL,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdAccount` VARCHAR(50) NULL,
+  `IdClerk` VARCHAR(50) NULL,
+  `IsPurchase` TINYINT(1) NOT NULL DEFAULT 0,
+  `Quantity` DOUBLE NOT NULL DEFAULT 0,
+  `Measure` VARCHAR(255) NULL,
+  `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
+  `PriceUnit` DOUBLE NOT NULL DEFAULT 0,
+  `PlusMinusPercent` DOUBLE NOT NULL DEFAULT 0,
+  `PlusMinusPercent2` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `Remark` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Stock`;
+CREATE TABLE `tblArticles_Stock` (
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdArticle` VARCHAR(50) NOT NULL,
+  `IdStockRoom` VARCHAR(50) NOT NULL,
+  `Stock` DOUBLE NOT NULL DEFAULT 0,
+  `InventoryStock` DOUBLE NOT NULL DEFAULT 0,
+  `InventoryRating` DOUBLE NOT NULL DEFAULT 0,
+  `InventoryStockLastYear` DOUBLE NOT NULL DEFAULT 0,
+  `InventoryRatingLastYear` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdCompany`, `IdArticle`, `IdStockRoom`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Types`;
+CREATE TABLE `tblArticles_Types` (
+  `ID` VARCHAR(255) NOT NULL,
+  `Description` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCalculations`;
+CREATE TABLE `tblCalculations` (
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdClerk` VARCHAR(50) NULL,
+  `DocDate` VARCHAR(255) NULL,
+  `DateOfOrder` DATETIME NULL,
+  `Subject` VARCHAR(255) NULL,
+  `DeliveryCity` VARCHAR(255) NULL,
+  `DeliveryCountry` VARCHAR(255) NULL,
+  `DeliveryZip` VARCHAR(50) NULL,
+  `CompletelyProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `IndividualLineNumbers` TINYINT(1) NOT NULL DEFAULT 0,
+  `PriceFormula` INT NOT NULL DEFAULT 0,
+  `MerchandiseArticlesPc` DOUBLE NOT NULL DEFAULT 0,
+  `SumSurcharge` DOUBLE NOT NULL DEFAULT 0,
+  `StockUpdated` TINYINT(1) NOT NULL DEFAULT 0,
+  `TemplateType` INT NOT NULL DEFAULT 0,
+  `WeightList` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense1Text` VARCHAR(255) NULL,
+  `AdditionalExpense2Text` VARCHAR(255) NULL,
+  `AdditionalExpense3Text` VARCHAR(255) NULL,
+  `AdditionalExpense4Pc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense4Text` VARCHAR(255) NULL,
+  `AdditionalMaterial` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalMaterialPc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `AdministrationPc` DOUBLE NOT NULL DEFAULT 0,
+  `CommissionPc` DOUBLE NOT NULL DEFAULT 0,
+  `Department1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Text` VARCHAR(255) NULL,
+  `Department2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Text` VARCHAR(255) NULL,
+  `Department3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Text` VARCHAR(255) NULL,
+  `Department4CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Text` VARCHAR(255) NULL,
+  `DiscountPc` DOUBLE NOT NULL DEFAULT 0,
+  `DistributionPc` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Text` VARCHAR(255) NULL,
+  `ExtraExpense2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Text` VARCHAR(255) NULL,
+  `ExtraExpense3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Text` VARCHAR(255) NULL,
+  `ExtraExpense4` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense4Text` VARCHAR(255) NULL,
+  `ManufacturingExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `OverheadExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `ProfitPc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense1` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense2` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense3` DOUBLE NOT NULL DEFAULT 0,
+  `ManufacturingCosting` DOUBLE NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdCompany`, `IdDocType`, `IdDoc`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCars`;
+CREATE TABLE `tblCars` (
+  `ID` VARCHAR(255) NOT NULL,
+  `CarName1` VARCHAR(255) NULL,
+  `CarName2` VARCHAR(255) NULL,
+  `LicenceNumber` VARCHAR(255) NULL,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCashBox`;
+CREATE TABLE `tblCashBox` (
+  `IDCashBox` VARCHAR(255) NOT NULL,
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `Description` VARCHAR(255) NULL,
+  `IPAdress` VARCHAR(50) NULL,
+  `IsActive` TINYINT(1) NOT NULL DEFAULT 0,
+  `CardReader` VARCHAR(255) NULL,
+  `CardPin` VARCHAR(255) NULL,
+  `CardSerialNumber` VARCHAR(255) NULL,
+  `CardCertificate` TEXT NULL,
+  `CardCertificateChain` TEXT NULL,
+  `CertificateSerialNumber` VARCHAR(255) NULL,
+  `AESKey` TEXT NULL,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`IDCashBox`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCities`;
+CREATE TABLE `tblCities` (
+  `ID` VARCHAR(255) NOT NULL,
+  `Shortcut` VARCHAR(50) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `City` VARCHAR(255) NULL,
+  `Latitude` DOUBLE NOT NULL DEFAULT 0,
+  `Longitude` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCompanies`;
+CREATE TABLE `tblCompanies` (
+  `ID` VARCHAR(255) NOT NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `CompanyName1` VARCHAR(255) NULL,
+  `CompanyName2` VARCHAR(255) NULL,
+  `Street` VARCHAR(255) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `City` VARCHAR(255) NULL,
+  `IdCountry` VARCHAR(50) NULL,
+  `Lettering` VARCHAR(255) NULL,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblComplaint`;
+CREATE TABLE `tblComplaint` (
+  `IdComplaint` INT NOT NULL AUTO_INCREMENT,
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdArticle` VARCHAR(50) NULL,
+  `IdComplaintType` INT NOT NULL DEFAULT 0,
+  `IdComplaintState` INT NOT NULL DEFAULT 0,
+  `IdComplaintResult` INT NOT NULL DEFAULT 0,
+  `ReferToIdCompany` VARCHAR(255) NULL,
+  `ReferToIdDocType` VARCHAR(255) NULL,
+  `ReferToIdDoc` VARCHAR(255) NULL,
+  `CostsTotal` DOUBLE NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdComplaint`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblComplaint_Action`;
+CREATE TABLE `tblComplaint_Action` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdComplaint` INT NOT NULL DEFAULT 0,
+  `IdActionType` INT NOT NULL DEFAULT 0,
+  `Description` VARCHAR(255) NULL,
+  `DateOfAction` DATETIME NULL,
+  `IdEmployee` VARCHAR(50) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblConstants`;
+CREATE TABLE `tblConstants` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `Type` VARCHAR(50) NULL,
+  `ID` VARCHAR(255) NULL,
+  `Lettering` VARCHAR(255) NULL,
+  `Details` TEXT NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblCountries`;
+CREATE TABLE `tblCountries` (
+  `ID` VARCHAR(255) NOT NULL,
+  `Nr` INT NOT NULL DEFAULT 0,
+  `Shortcut` VARCHAR(50) NULL,
+  `Description` VARCHAR(255) NULL,
+  `IsMemberOfEU` TINYINT(1) NOT NULL DEFAULT 0,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsIds`;
+CREATE TABLE `tblDocsIds` (
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `NextDocId` INT NOT NULL DEFAULT 0,
+  `Increment` INT NOT NULL DEFAULT 0,
+  `UseNextDocIdFrom` TINYINT(1) NOT NULL DEFAULT 0,
+  `DocPath` TEXT NULL,
+  `Template` TEXT NULL,
+  `TemplateForMail` TEXT NULL,
+  `AdditionalFiles` TEXT NULL,
+  `AllowWYSIWYGMode` TINYINT(1) NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdCompany`, `IdDocType`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise`;
+CREATE TABLE `tblDocsMerchandise` (
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `DocDate` VARCHAR(255) NULL,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdContact` VARCHAR(50) NULL,
+  `IdDeliveryAdress` VARCHAR(50) NULL,
+  `IdCountry` VARCHAR(50) NULL,
+  `IdDeliveryCountry` VARCHAR(50) NULL,
+  `IdClerk` VARCHAR(50) NULL,
+  `IdRepresentative` VARCHAR(50) NULL,
+  `IdAccount` VARCHAR(50) NULL,
+  `IdCashBox` INT NOT NULL DEFAULT 0,
+  `IdPriceList` VARCHAR(50) NULL,
+  `IdOutlook` VARCHAR(50) NULL,
+  `IdSpecificationBook` INT NOT NULL DEFAULT 0,
+  `IdDocSpecification` INT NOT NULL DEFAULT 0,
+  `IdFreeDocSpecification` INT NOT NULL DEFAULT 0,
+  `Salutation` VARCHAR(255) NULL,
+  `AttentionTo` VARCHAR(255) NULL,
+  `CompanyName1` VARCHAR(255) NULL,
+  `CompanyName2` VARCHAR(255) NULL,
+  `Street` VARCHAR(255) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `City` VARCHAR(255) NULL,
+  `DeliveryAdress1` VARCHAR(255) NULL,
+  `DeliveryAdress2` VARCHAR(255) NULL,
+  `DeliveryStreet` VARCHAR(255) NULL,
+  `DeliveryZip` VARCHAR(50) NULL,
+  `DeliveryCity` VARCHAR(255) NULL,
+  `HasDifferentlyDeliveryAdress` TINYINT(1) NOT NULL DEFAULT 0,
+  `Subject` VARCHAR(255) NULL,
+  `Ordertext` TEXT NULL,
+  `StartText` TEXT NULL,
+  `EndText` TEXT NULL,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `DateOfOrder` DATETIME NULL,
+  `DateOfDelivery` DATETIME NULL,
+  `DeliveryDate` VARCHAR(255) NULL,
+  `DeliveryTimeInDays` INT NOT NULL DEFAULT 0,
+  `DeliveryWeek` INT NOT NULL DEFAULT 0,
+  `DeliveryYear` INT NOT NULL DEFAULT 0,
+  `TermsOfDelivery` TEXT NULL,
+  `TermsOfPayment` TEXT NULL,
+  `PaymentDays` INT NOT NULL DEFAULT 0,
+  `PaymentDiscount` DOUBLE NOT NULL DEFAULT 0,
+  `PaymentDiscountDays` INT NOT NULL DEFAULT 0,
+  `PaymentBonus` DOUBLE NOT NULL DEFAULT 0,
+  `AmountOfPayment` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `CurrencyRate` DOUBLE NOT NULL DEFAULT 0,
+  `PriceFormula` INT NOT NULL DEFAULT 0,
+  `CalcSurchargePercent` DOUBLE NOT NULL DEFAULT 0,
+  `CalcNetPlusSurcharge` DOUBLE NOT NULL DEFAULT 0,
+  `SumNetRemaining` DOUBLE NOT NULL DEFAULT 0,
+  `VATCount` INT NOT NULL DEFAULT 0,
+  `VATSettings` VARCHAR(255) NULL,
+  `IdVATs` VARCHAR(50) NULL,
+  `StreetTaxes` DOUBLE NOT NULL DEFAULT 0,
+  `Toll` DOUBLE NOT NULL DEFAULT 0,
+  `DocSumsDigits` INT NOT NULL DEFAULT 0,
+  `DocsShowRebatInPiecePrice` TINYINT(1) NOT NULL DEFAULT 0,
+  `DocsUseArticleDetails` TINYINT(1) NOT NULL DEFAULT 0,
+  `IndividualLineNumbers` TINYINT(1) NOT NULL DEFAULT 0,
+  `PositionAllowPageBreak` TINYINT(1) NOT NULL DEFAULT 0,
+  `UseDistinctSums` TINYINT(1) NOT NULL DEFAULT 0,
+  `CompletelyProcessed` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsCompletelyDelivered` TINYINT(1) NOT NULL DEFAULT 0,
+  `HasInvoice` TINYINT(1) NOT NULL DEFAULT 0,
+  `PrintoutOk` TINYINT(1) NOT NULL DEFAULT 0,
+  `SentAsMail` TINYINT(1) NOT NULL DEFAULT 0,
+  `XMLExported` TINYINT(1) NOT NULL DEFAULT 0,
+  `VoucherGenerated` TINYINT(1) NOT NULL DEFAULT 0,
+  `JWSResult` TEXT NULL,
+  `FreeStatus1` VARCHAR(255) NULL,
+  `FreeStatus2` VARCHAR(255) NULL,
+  `FreeStatus3` VARCHAR(255) NULL,
+  `SourceIdCompany` VARCHAR(255) NULL,
+  `SourceIdDocType` VARCHAR(255) NULL,
+  `SourceIdDoc` VARCHAR(255) NULL,
+  `NoOfPartInvoices` INT NOT NULL DEFAULT 0,
+  `PartInvoiceSumFromPayments` DOUBLE NOT NULL DEFAULT 0,
+  `HoursExpected` DOUBLE NOT NULL DEFAULT 0,
+  `HoursIndeed` DOUBLE NOT NULL DEFAULT 0,
+  `ManufactoryIndeed` DOUBLE NOT NULL DEFAULT 0,
+  `QuantityDelivered` DOUBLE NOT NULL DEFAULT 0,
+  `QuantityProduction` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceArticle` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceArticleIndeed` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceSalary` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceSalaryIndeed` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceArticle` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceSalary` DOUBLE NOT NULL DEFAULT 0,
+  `TemplateName` VARCHAR(255) NULL,
+  `TemplateType` INT NOT NULL DEFAULT 0,
+  `Filename` TEXT NULL,
+  `DocPath` TEXT NULL,
+  `PaymentBarcodePath` TEXT NULL,
+  `RKSVBarcodePath` TEXT NULL,
+  `StockUpdated` TINYINT(1) NOT NULL DEFAULT 0,
+  `WeightList` DOUBLE NOT NULL DEFAULT 0,
+  `LastUpdated` DATETIME NULL,
+  `LastUser` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdCompany`, `IdDocType`, `IdDoc`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise_AdditionalAdress`;
+CREATE TABLE `tblDocsMerchandise_AdditionalAdress` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `IdAdress` VARCHAR(50) NULL,
+  `IdContact` VARCHAR(50) NULL,
+  `Role` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise_Details`;
+CREATE TABLE `tblDocsMerchandise_Details` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `Line` INT NOT NULL DEFAULT 0,
+  `PosNr` INT NOT NULL DEFAULT 0,
+  `PosType` INT NOT NULL DEFAULT 0,
+  `Indent` INT NOT NULL DEFAULT 0,
+  `IdArticle` VARCHAR(50) NULL,
+  `IdEmployee` VARCHAR(50) NULL,
+  `IdVAT` INT NOT NULL DEFAULT 0,
+  `AssemblyVersion` VARCHAR(50) NULL,
+  `DescriptionLine1` VARCHAR(255) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `DescriptionDetails` TEXT NULL,
+  `Quantity` DOUBLE NOT NULL DEFAULT 0,
+  `QuantityDelivered` DOUBLE NOT NULL DEFAULT 0,
+  `Measure` VARCHAR(255) NULL,
+  `Pieces` DOUBLE NOT NULL DEFAULT 0,
+  `Minutes` DOUBLE NOT NULL DEFAULT 0,
+  `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
+  `PriceUnit` DOUBLE NOT NULL DEFAULT 0,
+  `PlusMinusPercent` DOUBLE NOT NULL DEFAULT 0,
+  `PlusMinusPercent2` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalCosts` DOUBLE NOT NULL DEFAULT 0,
+  `Surcharge` DOUBLE NOT NULL DEFAULT 0,
+  `SurchargePercent` DOUBLE NOT NULL DEFAULT 0,
+  `CalcNetPlusSurcharge` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceMisc` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebatMisc` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceMisc` DOUBLE NOT NULL DEFAULT 0,
+  `MaterialWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `SpecificationGuid` VARCHAR(50) NULL,
+  `SourceIdCompany` VARCHAR(255) NULL,
+  `SourceIdDocType` VARCHAR(255) NULL,
+  `SourceIdDoc` VARCHAR(255) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise_Details_AssembliesHeader`;
+CREATE TABLE `tblDocsMerchandise_Details_AssembliesHeader` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  `AssemblyVersion` VARCHAR(50) NULL,
+  `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
+  `Surcharge` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense1` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense1Text` VARCHAR(255) NULL,
+  `AdditionalExpense2` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense2Text` VARCHAR(255) NULL,
+  `AdditionalExpense3` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense3Text` VARCHAR(255) NULL,
+  `AdditionalExpense4Pc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalExpense4Text` VARCHAR(255) NULL,
+  `AdditionalMaterial` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalMaterialPc` DOUBLE NOT NULL DEFAULT 0,
+  `AdditionalRebat` DOUBLE NOT NULL DEFAULT 0,
+  `AdministrationPc` DOUBLE NOT NULL DEFAULT 0,
+  `CommissionPc` DOUBLE NOT NULL DEFAULT 0,
+  `Department1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department1Text` VARCHAR(255) NULL,
+  `Department2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department2Text` VARCHAR(255) NULL,
+  `Department3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department3Text` VARCHAR(255) NULL,
+  `Department4CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Hours` DOUBLE NOT NULL DEFAULT 0,
+  `Department4Text` VARCHAR(255) NULL,
+  `DiscountPc` DOUBLE NOT NULL DEFAULT 0,
+  `DistributionPc` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense1Text` VARCHAR(255) NULL,
+  `ExtraExpense2CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense2Text` VARCHAR(255) NULL,
+  `ExtraExpense3CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Hours` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense3Text` VARCHAR(255) NULL,
+  `ExtraExpense4` DOUBLE NOT NULL DEFAULT 0,
+  `ExtraExpense4Text` VARCHAR(255) NULL,
+  `ManufacturingCosting` DOUBLE NOT NULL DEFAULT 0,
+  `ManufacturingExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `OverheadExpensePc` DOUBLE NOT NULL DEFAULT 0,
+  `ProfitPc` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise_Details_Specifications`;
+CREATE TABLE `tblDocsMerchandise_Details_Specifications` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `SpecificationGuid` VARCHAR(50) NULL,
+  `Line` INT NOT NULL DEFAULT 0,
+  `IdSpecificationBook` INT NOT NULL DEFAULT 0,
+  `PosNr` INT NOT NULL DEFAULT 0,
+  `Description` VARCHAR(255) NULL,
+  `Quantity` DOUBLE NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsMerchandise_Recurrences`;
+CREATE TABLE `tblDocsMerchandise_Recurrences` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `RecurrenceIdCompany` INT NOT NULL DEFAULT 0,
+  `RecurrenceIdDocType` INT NOT NULL DEFAULT 0,
+  `RecurrenceIdDoc` INT NOT NULL DEFAULT 0,
+  `NextDate` DATETIME NULL,
+  `GeneratedOn` DATETIME NULL,
+  `GeneratedIdClerk` VARCHAR(255) NULL,
+  `IsActive` TINYINT(1) NOT NULL DEFAULT 0,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblDocsTypes`;
+CREATE TABLE `tblDocsTypes` (
+  `ID` VARCHAR(255) NOT NULL,
+  `Description` VARCHAR(255) NULL,
+  `DocText` VARCHAR(255) NULL,
+  `DocTextAccountancy` VARCHAR(255) NULL,
+  `IsPurchase` TINYINT(1) NOT NULL DEFAULT 0,
+  `IsVisible` TINYINT(1) NOT NULL DEFAULT 0,
+  `Template` TEXT NULL,
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- Rows the start needs: the database version (the newest upgrade step, so Welcome runs none), a first company, doc types, a country.
+INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.1.1'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
+INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (1, 40, 'AT', 'Österreich', 1), (2, 276, 'DE', 'Deutschland', 1);
+INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '1', 'F1');
+INSERT INTO `tblDocsTypes` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`) VALUES
+ (10, 'Angebot', 'Angebot', 0, 1), (15, 'Serviceauftrag', 'Serviceauftrag', 0, 1), (20, 'Auftrag', 'Auftragsbestätigung', 0, 1),
+ (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1), (25, 'Lieferschein', 'Lieferschein', 0, 1),
+ (30, 'Rechnung', 'Rechnung', 0, 1), (35, 'Gutschrift', 'Gutschrift', 0, 1), (40, 'Regiebericht', 'Regiebericht', 0, 1), (45, 'Barverkauf', 'Barverkauf', 0, 1),
+ (50, 'Preisanfrage', 'Preisanfrage', 1, 1), (55, 'Bestellung', 'Bestellung', 1, 1), (59, 'Wareneingang', 'Wareneingang', 1, 1), (60, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1);
+INSERT INTO `tblDocsIds` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocsTypes`;

@@ -1,0 +1,42 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class Complaint_Action : TableBase
+	{
+		public Complaint_Action(IDbConnection conDb) : base(conDb)
+		{
+			Init("tblComplaint_Action");
+		}
+
+		public Complaint_Action(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
+		{
+			Init("tblComplaint_Action");
+		}
+
+		public object IdAuto { get { return G(); } set { S(value); } }
+		public object IdComplaint { get { return G(); } set { S(value); } }
+		public object IdActionType { get { return G(); } set { S(value); } }
+		public object Description { get { return G(); } set { S(value); } }
+		public object DateOfAction { get { return G(); } set { S(value); } }
+		public object IdEmployee { get { return G(); } set { S(value); } }
+
+		public enum ComplaintActionType
+		{
+			Immediate = 1, Immedium = 2, Introduced = 3, Planed = 4, Prevention = 5, Upcoming = 6, Furtherly = 7
+		}
+
+		public DataTable Query(string idComplaint)
+		{
+			return GetTable("SELECT * FROM tblComplaint_Action WHERE IdComplaint=@p0", idComplaint);
+		}
+
+		public void DeleteAll(string idComplaint)
+		{
+			Exec("DELETE FROM tblComplaint_Action WHERE IdComplaint=@p0", idComplaint);
+		}
+	}
+}

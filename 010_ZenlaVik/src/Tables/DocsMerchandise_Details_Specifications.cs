@@ -1,0 +1,43 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class DocsMerchandise_Details_Specifications : TableBase
+	{
+		public DocsMerchandise_Details_Specifications(IDbConnection conDb) : base(conDb)
+		{
+			Init("tblDocsMerchandise_Details_Specifications");
+		}
+
+		public DocsMerchandise_Details_Specifications(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
+		{
+			Init("tblDocsMerchandise_Details_Specifications");
+		}
+
+		public object IdAuto { get { return G(); } set { S(value); } }
+		public object SpecificationGuid { get { return G(); } set { S(value); } }
+		public object Line { get { return G(); } set { S(value); } }
+		public object IdSpecificationBook { get { return G(); } set { S(value); } }
+		public object PosNr { get { return G(); } set { S(value); } }
+		public object Description { get { return G(); } set { S(value); } }
+		public object Quantity { get { return G(); } set { S(value); } }
+
+		public DataTable Query(string guid, string where, ExHandler.enuExHandling onEx)
+		{
+			return GetTable("SELECT * FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY Line", guid);
+		}
+
+		public int NextLine(string guid)
+		{
+			return DataHandler.CInt(Scalar("SELECT MAX(Line) FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0", guid)) + 1;
+		}
+
+		public void DeleteX(string guid, string where)
+		{
+			Exec("DELETE FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where), guid);
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public class DocsTypes : TableBase
+	{
+		public DocsTypes(IDbConnection conDb) : base(conDb)
+		{
+			Init("tblDocsTypes");
+		}
+
+		public DocsTypes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
+		{
+			Init("tblDocsTypes");
+		}
+
+		public object ID { get { return G(); } set { S(value); } }
+		public object Description { get { return G(); } set { S(value); } }
+		public object DocText { get { return G(); } set { S(value); } }
+		public object DocTextAccountancy { get { return G(); } set { S(value); } }
+		public object IsPurchase { get { return G(); } set { S(value); } }
+		public object IsVisible { get { return G(); } set { S(value); } }
+		public object Template { get { return G(); } set { S(value); } }
+
+		public enum enuDocTypes
+		{
+			Offer = 10, ServiceOrder = 15, Order = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 22, DeliveryNote = 25,
+			Invoice = 30, CreditAdvice = 35, ServiceCosts = 40, CashSale = 45,
+			PurchasePriceRequest = 50, PurchaseOrder = 55, PurchaseDispatchNote = 59, PurchaseInvoice = 60
+		}
+
+		/// <summary>Reads the type by its description.</summary>
+		public bool Read2(string description, ExHandler.enuExHandling onEx)
+		{
+			return ReadWhere(onEx, "Description=@p0", description);
+		}
+
+		public DataTable DataTable(string where)
+		{
+			return GetTable("SELECT * FROM tblDocsTypes" + (string.IsNullOrEmpty(where) ? "" : " WHERE " + where) + " ORDER BY ID");
+		}
+
+		public void FillListControl2(Control ctl)
+		{
+			FillListControl2(ctl, null);
+		}
+
+		public void FillListControl2(Control ctl, string emptyItem)
+		{
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocsTypes WHERE IsVisible<>0 ORDER BY ID"), "Description", "ID", false, emptyItem);
+		}
+
+		public void FillListControlTemplates(Control ctl, string emptyItem)
+		{
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocsTypes WHERE Template IS NOT NULL AND Template<>'' ORDER BY ID"), "Description", "ID", false, emptyItem);
+		}
+
+		/// <summary>Visible doc types as table (value column, caption column).</summary>
+		public DataTable GetVisibleDocTypes(string valueColumn, string caption)
+		{
+			return GetTable("SELECT ID AS `" + valueColumn + "`, Description AS `" + caption + "` FROM tblDocsTypes WHERE IsVisible<>0 ORDER BY ID");
+		}
+
+		public DataTable GetDocSpecifications(string valueColumn, string caption)
+		{
+			return GetTable("SELECT ID AS `" + valueColumn + "`, Lettering AS `" + caption + "` FROM tblConstants WHERE Type='FREEDOCSSPECIFICATION' ORDER BY Lettering");
+		}
+	}
+}
