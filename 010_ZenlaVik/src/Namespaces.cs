@@ -98,6 +98,7 @@ namespace SDriverHandler { }
 namespace SdXML.FileFormats.Invoice { }
 namespace SelvoNor.StandardForms { }
 namespace ZallaFen.ADO.NETHelpers { }
+namespace ZallaFen.AppSettings { }
 namespace ZallaFen.ASInvoicing { }
 namespace ZallaFen.AddingExistingControls { }
 namespace ZallaFen.Adress { }
@@ -250,6 +251,7 @@ namespace ZenlaVik.Assemblies { }
 namespace ZenlaVik.Backup { }
 namespace ZenlaVik.BarGraph { }
 namespace ZenlaVik.BulkEdit { }
+namespace ZenlaVik.clsInkubator { }
 namespace ZenlaVik.CRM.ConfigManager { }
 namespace ZenlaVik.CRM.DataManager { }
 namespace ZenlaVik.CRM.Interface { }

@@ -61,7 +61,7 @@ namespace ZenlaVik
         this.SDTextControl1.TextControl.TextContextMenuOpening += new TXTextControl.TextContextMenuEventHandler(TextControl_TextContextMenuOpening);
 
         // colorize Control
-        ZallaFen.Controls.IO.Utilities.AppRoutines.ColorizeSDTextControl(new SkinHelper(mclsAppSettings.OpticalStyle), this.SDTextControl1);
+        AppRoutines.ColorizeSDTextControl(new SkinHelper(mclsAppSettings.OpticalStyle), this.SDTextControl1);
 
         FormSetup();
 

@@ -34,7 +34,7 @@ namespace ZenlaVik
         /// SetFormValues runs before InitializeComponent, and SetupForm runs after it, once the
         /// controls exist. The text control's bars and undo are switched off right after creation.
         /// </summary>
-        public frmExchangeFTPFiles(ZallaFen.AppSettings clsX, ZallaFen.FTPDocsHelper mHelper)
+        public frmExchangeFTPFiles(AppSettings clsX, ZallaFen.FTPDocsHelper mHelper)
         {
             this.mclsAppSettings = clsX;
             this.mclsAppSettings.SetFormValues(this);
@@ -45,8 +45,8 @@ namespace ZenlaVik
             this.SDTextControl1.TextControl.RulerBar.Visible = false;
             this.SDTextControl1.TextControl.AllowUndo = false;
             this.SDTextControl1.TextControl.ViewMode = TXTextControl.ViewMode.Draft;
-            this.SDTextControl1.TemplatesPath = ZallaFen.AppSettings.TemplatesPath;
-            this.SDTextControl1.FieldsPath = ZallaFen.AppSettings.FieldsPath;
+            this.SDTextControl1.TemplatesPath = AppSettings.TemplatesPath;
+            this.SDTextControl1.FieldsPath = AppSettings.FieldsPath;
         }
 
         public string FileExtension

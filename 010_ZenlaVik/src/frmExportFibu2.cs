@@ -42,7 +42,7 @@ namespace ZenlaVik
         private DataTable mdtblClients;
         private DataTable mdtblSuppliers;
 
-		private ZallaFen.AppSettings mclsAppSettings;
+		private AppSettings mclsAppSettings;
         #endregion
 
         #region controls
@@ -69,7 +69,7 @@ namespace ZenlaVik
         private System.ComponentModel.Container components = null;
 
         #region constructor / destructor
-        public frmExportFibu2(ZallaFen.AppSettings clsX)
+        public frmExportFibu2(AppSettings clsX)
 		{
 			// Required for Windows Form Designer support
 			//

@@ -113,6 +113,22 @@ namespace ZallaFen
             DateTimeNullable = TypeDateTimeOrNull,
             Date = TypeDate, DateOnly = TypeDateOrNull,
             Time = TypeTime,
+            // further names of the main program for these codes
+            None = 0, Unknown = None,
+            Logical = TypeBoolean, SDBoolean = TypeBoolean, sdtBoolean = TypeBoolean,
+            SmallInt = TypeInt16, TinyInt = TypeInt16,
+            Int = TypeInt32, C_Integer = TypeInt32, SDInt = TypeInt32, SDSInteger = TypeInt32, strInt = TypeInt32, PriceUnit = TypeInt32,
+            LongNumber = TypeInt64,
+            Real = TypeSingle,
+            Float = TypeDouble, SDFloat = TypeDouble, SDDouble = TypeDouble, SDDouble1000 = TypeDouble, DataTypeDouble = TypeDouble, typeG_Double = TypeDouble, cDouble3Dec = TypeDouble,
+            CheckForInteger = TypeDouble, CheckIfNum = TypeDouble, Quantity = TypeDouble, PP_DefaultValue = TypeDouble, strPercent = TypeDouble,
+            Curr = TypeDecimal, CurrDecDot = TypeDecimal, Money = TypeDecimal, Price = TypeDecimal, SDCurrency = TypeDecimal, SDSCurrency = TypeDecimal,
+            DecimalType_Custom = TypeDecimal, Decimal_w = TypeDecimal, AmountsWithFactor4Digits = TypeDecimal, PP_CalcPrice = TypeDecimal,
+            Datetime = TypeDateTime, dtDateTime = TypeDateTime, SmallDateTime = TypeDateTime, SqlDateTime = TypeDateTime,
+            SDDate = TypeDate, SDSDate = TypeDate, HourMin = TypeTime,
+            String = TypeString, Str = TypeString, cString = TypeString, strText = TypeString, VarChar = TypeString, Varchar = TypeString, NVarChar = TypeString,
+            NonUnicodeString = TypeString, Datatype_String = TypeString, SDSStringDynLen = TypeString, enuSDTypeSDString = TypeString,
+            Text = TypeMemo,
             // codes the callers name that none of the values above stands for
             Byte = 101, TimeSpan = 102, SingleRangeValue = 103, LongRangeValue = 104, DoubleRangeValue = 105, SDSTRING = 106, SDMEMO = 107, SDTIME = 108, SDBIG_TIME = 109, SDDATE = 110, SDTIMESTAMP = 111, SDSMALLINT = 112, SDINT = 113, SDMONEY = 114, SDLARGEINT = 115, SDDOUBLE = 116, SDFLOAT = 117, SDBCD = 118, SDFMTBCD = 119, SDBLOB = 120, SDBYTES = 121, SDVARBYTES = 122, SDGRAPHIC = 123, SDGUID = 124
         }

@@ -92,7 +92,7 @@ namespace ZallaFen
             QstRenameFile = 1201,                      // Soll die Datei '$1' umbenannt werden ?
             QstOverwriteFile = 1202,                   // Wollen Sie die vorhandene Datei, '$1' überschreiben ?
             QstPrintoutOk = 1300,                      // War der Druck in Ordnung ?
-            QstExitProgram = 1350,                     // Wollen Sie das Programm beenden?
+            QstExitProgram = 1350, msgNo1350 = QstExitProgram,                     // Wollen Sie das Programm beenden?
 
             // Infos
             InfoRestartProgram = 2001,                 // Programm neu starten
@@ -103,7 +103,24 @@ namespace ZallaFen
             InfoFirstOpenDatabase = 2100,              // Zuerst muß eine Datenbank geöffnet werden
             InfoFileCreated = 2200,                    // Die Datei $1 wurde angelegt
             // names the callers use for the same messages
-            exMsg888 = ErrIndividual, RecordNotFound = ErrNoRecordFound, RecordNavigationOnLimit = ErrEOF, DatabaseNotConnectedOpenDatabase = InfoFirstOpenDatabase
+            exMsg888 = ErrIndividual, RecordNotFound = ErrNoRecordFound, RecordNavigationOnLimit = ErrEOF, DatabaseNotConnectedOpenDatabase = InfoFirstOpenDatabase,
+            QstEditDoc = 1005,                         // Soll der Beleg '$1' jetzt bearbeitet werden ?
+            // names the main program uses for these messages
+            Abort = ErrCanceledByUser, AbortAccepted = ErrCanceledByUser, CanceledByUser = ErrCanceledByUser, CancelledByUser = ErrCanceledByUser, I_300 = ErrCanceledByUser,
+            ImportOfArticles = ErrCanceledByUser, MsgErrCancel = ErrCanceledByUser, MsgExHandler = ErrCanceledByUser, MsgNoSelectTemplateAborted = ErrCanceledByUser,
+            UserClosed = ErrCanceledByUser, ggfEntryManuallyAborted = ErrCanceledByUser, frmExchangeVandW_00005 = ErrCanceledByUser, NoTranslation = ErrCanceledByUser, txtErrorCanNotSendEmail = ErrCanceledByUser,
+            CombinationsMissing = ErrNoFieldsAssigned, DataTransferNone = ErrNoFieldsAssigned, NoColumnsDefined = ErrNoFieldsAssigned, NothingToDo = ErrNoFieldsAssigned,
+            NoPointsSelected = ErrNoItemSelected, NoPosSelected = ErrNoItemSelected, NoRowMarked = ErrNoItemSelected, NoSelectionFromBasket = ErrNoItemSelected, IllegalBasketCount = ErrNoItemSelected, mlsNoRecordsSelected = ErrNoItemSelected,
+            AD7 = ErrNoRecordFound, ErrNoRecords = ErrNoRecordFound, NoRecords = ErrNoRecordFound,
+            MsgObstructedAddressError = ErrRecordObstructed, ValueIsObstructed = ErrRecordObstructed, _2HasValue1AndCouldNotBeUpdated = ErrRecordObstructed,
+            NoPermission = ErrForbidden, NoPsOther = ErrForbidden, mlsDemoPrintLeastTenMailmergeItems = ErrForbidden,
+            ErrTemplateMissing = ErrFileNotFound, IUAppWrongFormat = ErrWorngFileformat, PosHasSubItems = ErrStructureArticleHasSubItems, ValueRange = ErrValueNotInRange,
+            enuWinSDExceptionHandlerMsg993 = ErrDemoTimeExpired,
+            CancelProcess = QstCancelProcess, MsgDefQuestionNo = QstCancelProcess, QuestionAbort = QstCancelProcess, frmESConnect_00012 = QstCancelProcess, mlsCancelAbortProcess = QstCancelProcess,
+            DataSaveAsk = QstSaveChanges, DeleteQuestion = QstDeleteRecord, SCONFIRM_CONTACTDELETE = QstDeleteRecord, msgSureToDelete = QstDeleteRecord, QstDocCopy = QstCopyRecord,
+            DeleteRecordNoQuestion = QstDeleteFile, MsgDeletePicture = QstDeleteFile, PictureDelete = QstDeleteFile, ewdDeleteImagePath = QstDeleteFile, minnn_PictOfEmp_Delete = QstDeleteFile, NoPsMsg_00_003 = QstDeleteFile,
+            QstEditCopyOfDoc = QstEditDoc, QstEditNewDoc1 = QstEditDoc, questCloseProgram3 = QstExitProgram,
+            MoveInventoryToStockOkay = InfoSuccess, NoNewMails = InfoNoNewMessages
         }
         public enum enuMessageLevel
         {
@@ -443,6 +460,10 @@ namespace ZallaFen
             catch { }
 
             return ret;
+        }
+        public DialogResult DlgQuestion(enuMsgNoPs iQstNoPs, object vParam1 = null, object vParam2 = null)
+        {
+            return DlgQuestion(iQstNoPs, vParam1 ?? "", vParam2 ?? "", false);
         }
         public DialogResult DlgQuestion(enuMsgNoPs iQstNoPs, object vParam1, object vParam2, bool bCancelButton)
         {

@@ -9,8 +9,27 @@ namespace ZallaFen
         private readonly Label mlblStatus = new Label();
         private readonly ProgressBar mBar = new ProgressBar();
 
+        public ProgressForm(string caption, string status) : this(caption, status, 1, 8.25f)
+        {
+        }
+
         public ProgressForm(string caption, string status, int maximum) : this(caption, status, maximum, 8.25f)
         {
+        }
+
+        public int MaxProgress
+        {
+            set { mBar.Maximum = value > 0 ? value : 1; }
+        }
+
+        public float StatusTextFontHeight
+        {
+            set { mlblStatus.Font = new Font(mlblStatus.Font.FontFamily, value); }
+        }
+
+        public string StatusText
+        {
+            set { mlblStatus.Text = value; Application.DoEvents(); }
         }
 
         public ProgressForm(string caption, string status, int maximum, float fontSize)

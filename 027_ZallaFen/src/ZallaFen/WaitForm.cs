@@ -52,6 +52,11 @@ namespace ZallaFen
             ShowWaitForm(caption, status);
         }
 
+        public static void ShowWaitForm(string skinName, string caption, string status)
+        {
+            ShowWaitForm(caption, status);
+        }
+
         public static void SetStatus(string status)
         {
             if (mForm != null)
