@@ -2716,7 +2716,7 @@ namespace ZallaFen
     }
 
 
-    private static void AcceptParamStringFromControl(Control ctlX, ParamString Param)
+    public static void AcceptParamStringFromControl(Control ctlX, ParamString Param)
     {
       if (IsContainerControl(ctlX))
       {

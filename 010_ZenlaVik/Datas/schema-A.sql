@@ -547,8 +547,8 @@ CREATE TABLE `tblCountries` (
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsIds`;
-CREATE TABLE `tblDocsIds` (
+DROP TABLE IF EXISTS `tblDocs_Ids`;
+CREATE TABLE `tblDocs_Ids` (
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdDocType` INT NOT NULL DEFAULT 0,
   `NextDocId` INT NOT NULL DEFAULT 0,
@@ -562,8 +562,8 @@ CREATE TABLE `tblDocsIds` (
   PRIMARY KEY (`IdCompany`, `IdDocType`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise`;
-CREATE TABLE `tblDocsMerchandise` (
+DROP TABLE IF EXISTS `tblDocs`;
+CREATE TABLE `tblDocs` (
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdDocType` INT NOT NULL DEFAULT 0,
   `IdDoc` INT NOT NULL DEFAULT 0,
@@ -671,8 +671,8 @@ CREATE TABLE `tblDocsMerchandise` (
   PRIMARY KEY (`IdCompany`, `IdDocType`, `IdDoc`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise_AdditionalAdress`;
-CREATE TABLE `tblDocsMerchandise_AdditionalAdress` (
+DROP TABLE IF EXISTS `tblDocs_AdditionalAdress`;
+CREATE TABLE `tblDocs_AdditionalAdress` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdDocType` INT NOT NULL DEFAULT 0,
@@ -683,8 +683,8 @@ CREATE TABLE `tblDocsMerchandise_AdditionalAdress` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise_Details`;
-CREATE TABLE `tblDocsMerchandise_Details` (
+DROP TABLE IF EXISTS `tblDocs_Details`;
+CREATE TABLE `tblDocs_Details` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdDocType` INT NOT NULL DEFAULT 0,
@@ -725,8 +725,8 @@ CREATE TABLE `tblDocsMerchandise_Details` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise_Details_AssembliesHeader`;
-CREATE TABLE `tblDocsMerchandise_Details_AssembliesHeader` (
+DROP TABLE IF EXISTS `tblDocs_Details_AssembliesHeader`;
+CREATE TABLE `tblDocs_Details_AssembliesHeader` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdArticle` VARCHAR(50) NULL,
   `AssemblyVersion` VARCHAR(50) NULL,
@@ -777,8 +777,8 @@ CREATE TABLE `tblDocsMerchandise_Details_AssembliesHeader` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise_Details_Specifications`;
-CREATE TABLE `tblDocsMerchandise_Details_Specifications` (
+DROP TABLE IF EXISTS `tblDocs_Details_Specifications`;
+CREATE TABLE `tblDocs_Details_Specifications` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `SpecificationGuid` VARCHAR(50) NULL,
   `Line` INT NOT NULL DEFAULT 0,
@@ -789,8 +789,8 @@ CREATE TABLE `tblDocsMerchandise_Details_Specifications` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsMerchandise_Recurrences`;
-CREATE TABLE `tblDocsMerchandise_Recurrences` (
+DROP TABLE IF EXISTS `tblDocs_Recurrences`;
+CREATE TABLE `tblDocs_Recurrences` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `RecurrenceIdCompany` INT NOT NULL DEFAULT 0,
   `RecurrenceIdDocType` INT NOT NULL DEFAULT 0,
@@ -802,8 +802,8 @@ CREATE TABLE `tblDocsMerchandise_Recurrences` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
-DROP TABLE IF EXISTS `tblDocsTypes`;
-CREATE TABLE `tblDocsTypes` (
+DROP TABLE IF EXISTS `tblDocs_Types`;
+CREATE TABLE `tblDocs_Types` (
   `ID` VARCHAR(255) NOT NULL,
   `Description` VARCHAR(255) NULL,
   `DocText` VARCHAR(255) NULL,
@@ -817,9 +817,9 @@ CREATE TABLE `tblDocsTypes` (
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.1.1'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
 INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (1, 40, 'AT', 'Österreich', 1), (2, 276, 'DE', 'Deutschland', 1);
 INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '1', 'F1');
-INSERT INTO `tblDocsTypes` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`) VALUES
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1), (15, 'Serviceauftrag', 'Serviceauftrag', 0, 1), (20, 'Auftrag', 'Auftragsbestätigung', 0, 1),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1), (25, 'Lieferschein', 'Lieferschein', 0, 1),
  (30, 'Rechnung', 'Rechnung', 0, 1), (35, 'Gutschrift', 'Gutschrift', 0, 1), (40, 'Regiebericht', 'Regiebericht', 0, 1), (45, 'Barverkauf', 'Barverkauf', 0, 1),
  (50, 'Preisanfrage', 'Preisanfrage', 1, 1), (55, 'Bestellung', 'Bestellung', 1, 1), (59, 'Wareneingang', 'Wareneingang', 1, 1), (60, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1);
-INSERT INTO `tblDocsIds` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocsTypes`;
+INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocs_Types`;

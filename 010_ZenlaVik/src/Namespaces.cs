@@ -97,6 +97,7 @@ namespace SDZugFerdLib { }
 namespace SDriverHandler { }
 namespace SdXML.FileFormats.Invoice { }
 namespace SelvoNor.StandardForms { }
+namespace TX.Framework.WindowsUI.SpellChecking { }
 namespace ZallaFen.ADO.NETHelpers { }
 namespace ZallaFen.AppSettings { }
 namespace ZallaFen.ASInvoicing { }

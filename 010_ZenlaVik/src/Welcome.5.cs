@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using System.ServiceProcess;
 using SDGlobalSettings;
 using TorriZa;
+using ZallaFen;
 
 namespace ZenlaVik
 {

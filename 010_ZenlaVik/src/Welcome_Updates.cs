@@ -7,6 +7,7 @@ using ZallaFen;
 using ZallaFen.GlobalConstants;
 using static ZallaFen.ExHandler;
 using static ZallaFen.ProtocolHandler;
+using enuExHandling = ZallaFen.ExHandler.enuExHandling;
 using ZallaFen.GlobalStrings;
 using static ZallaFen.DataHandler;
 using ZallaFen.Permissions;

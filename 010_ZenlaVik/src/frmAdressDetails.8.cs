@@ -14,6 +14,7 @@ using SDGeneral;
 using SDReminder;
 using static ZallaFen.DataHandler;
 using static ZallaFen.SDGridHelper;
+using SDGridHelper = ZallaFen.SDGridHelper;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.FooterMath;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,3 +1,4 @@
+using DBConnection = ZallaFen.DBConnection;
 using System;
 using System.Data;
 using System.Drawing;

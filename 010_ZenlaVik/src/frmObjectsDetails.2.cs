@@ -1,3 +1,4 @@
+using DBConnection = ZallaFen.DBConnection;
 using System;
 using System.Windows.Forms;
 using System.Data;

@@ -187,7 +187,7 @@ namespace ZenlaVik
 			return Routines.RoundCommercial(dblValue, 3);
 		}
 
-		private static void AddColumn(ref DataTable dt, string ColumnName, string ColumnType)
+		private void AddColumn(ref DataTable dt, string ColumnName, string ColumnType)
 		{
 			// An existing column is kept unchanged, so a duplicate field name with a different
 			// type does not replace the first definition.

@@ -1356,7 +1356,7 @@ namespace ZenlaVik
             }
         }
 
-        private void GridView1_CustomDrawGroupRow(object sender, RowObjectCustomDrawEventArgs e)
+        private void GridView1_CustomDrawGroupRow(object sender, DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs e)
         {
             GridView view = sender as GridView;
             GridGroupRowInfo info = e.Info as GridGroupRowInfo;

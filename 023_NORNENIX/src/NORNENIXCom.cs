@@ -174,6 +174,33 @@ namespace NORNENIX
         }
 
         /// <summary>
+        /// The receipt's QR code (payload and signature of the JWS) as a Base64 JPEG.
+        /// </summary>
+        public bool RKSVJwsToImage(string jws, ref string qrCode)
+        {
+            RetVal ret = new NORNENIXLight().GetQrCodeBase64(jws, out string qr);
+            if (ret.Passed) qrCode = qr;
+            return ret.Passed;
+        }
+
+        public bool SaveImageToFile(string base64image, string path, System.Drawing.Imaging.ImageFormat format)
+        {
+            try
+            {
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(base64image)))
+                using (Image img = Image.FromStream(ms))
+                {
+                    img.Save(path, format);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Draws text as a QR code, size pixels per module.
         /// </summary>
         public bool QrCodeFromString(string text, int size, ref Bitmap bitmap)

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 namespace TXTextControl
 {
     public delegate void TextContextMenuEventHandler(object sender, TextContextMenuEventArgs e);
-    public delegate void HypertextLinkEventHandler(object sender, EventArgs e);
+    public delegate void HypertextLinkEventHandler(object sender, HypertextLinkEventArgs e);
 
     public class TextContextMenuEventArgs : EventArgs
     {

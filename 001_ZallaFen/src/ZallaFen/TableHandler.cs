@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
+using System.Windows.Forms;
 
 using ZallaFen;
 
@@ -455,6 +456,48 @@ namespace ZallaFen
 			return bRet;
 		}
         #endregion FieldValSet
+
+        #region Screen
+        public virtual void DisplayAtControl(Control ctl)
+        {
+            ScreenHandler.DisplayParamStringAtControl(ctl, ParamString);
+        }
+
+        public virtual void AcceptFromControl(Control ctl)
+        {
+            ParamString ps = ParamString;
+            ScreenHandler.AcceptParamStringFromControl(ctl, ps);
+            ParamString = ps;
+        }
+
+        /// <summary>
+        /// Limits the text controls bound to a text field (DataField) to the field's length.
+        /// </summary>
+        public virtual void SetupControl(Control ctl)
+        {
+            foreach (Control x in ctl.Controls)
+            {
+                System.Reflection.PropertyInfo pi = x.GetType().GetProperty("DataField");
+                int i = pi == null ? -1 : FieldIndex(DataHandler.CString(pi.GetValue(x, null)));
+                if (i >= 0 && _arrFields[i].TypeString == "String" && _arrFields[i].MaxLength > 0)
+                {
+                    System.Reflection.PropertyInfo pp = x.GetType().GetProperty("Properties");
+                    object target = pp != null ? pp.GetValue(x, null) : x;
+                    System.Reflection.PropertyInfo ml = target.GetType().GetProperty("MaxLength");
+                    if (ml != null && ml.CanWrite && ml.PropertyType == typeof(int)) ml.SetValue(target, _arrFields[i].MaxLength, null);
+                }
+                SetupControl(x);
+            }
+        }
+
+        /// <summary>
+        /// Masks a search text for a LIKE '...' literal: quotes doubled, backslashes doubled.
+        /// </summary>
+        public static string EscapeLikeValue(string value)
+        {
+            return string.IsNullOrEmpty(value) ? "" : value.Replace("\\", "\\\\").Replace("'", "''");
+        }
+        #endregion Screen
 
         #region SqlCommand
         public virtual string SqlCommand

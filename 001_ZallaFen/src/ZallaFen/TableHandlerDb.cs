@@ -152,6 +152,34 @@ namespace ZallaFen
 		}
 		
 		/// <summary>
+		/// Gets or sets the employee written to LastUser on Update.
+		/// </summary>
+		public object UserId { get; set; }
+
+		/// <summary>
+		/// Gets the highest value of the primary key.
+		/// </summary>
+		public int MaxId
+		{
+			get {
+				try
+				{
+					Command.CommandText = "SELECT MAX(" + PrimaryKeyName + ") FROM " + Tablename;
+					return DataHandler.CInt(Command.ExecuteScalar());
+				}
+				catch (Exception Ex)
+				{
+					_clsExHandler.HandleException(Ex, ExHandler.enuExHandling.MsgOut);
+					return 0;
+				}
+				finally
+				{
+					CommandClear();
+				}
+			}
+		}
+
+		/// <summary>
 		/// Gets the Maximum Auto ID of a Table.
 		/// </summary>
 		public int MaxIdAuto

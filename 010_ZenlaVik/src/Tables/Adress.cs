@@ -18,6 +18,15 @@ namespace ZenlaVik.Tables
 		}
 
 		public object ID { get { return G(); } set { S(value); } }
+		public object AccountingNumber { get { return G(); } set { S(value); } }
+		public object Appelation { get { return G(); } set { S(value); } }
+		public object BIC { get { return G(); } set { S(value); } }
+		public object BankName { get { return G(); } set { S(value); } }
+		public object BankNumber { get { return G(); } set { S(value); } }
+		public object EDIContactID { get { return G(); } set { S(value); } }
+		public object TaxID { get { return G(); } set { S(value); } }
+		public object UseAlternateSalesPrice { get { return G(); } set { S(value); } }
+		public object YourIdForUs { get { return G(); } set { S(value); } }
 		public object Matchcode { get { return G(); } set { S(value); } }
 		public object Salutation { get { return G(); } set { S(value); } }
 		public object Title { get { return G(); } set { S(value); } }
@@ -118,12 +127,12 @@ namespace ZenlaVik.Tables
 
 		public double OpenAmountOfPayment(string idAdress)
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(SumInclVAT - AmountOfPayment) FROM tblDocsMerchandise WHERE IdAdress=@p0 AND IdDocType IN (30,35,45) AND CompletelyProcessed=0", idAdress));
+			return DataHandler.CDouble(Scalar("SELECT SUM(SumInclVAT - AmountOfPayment) FROM tblDocs WHERE IdAdress=@p0 AND IdDocType IN (30,35,45) AND CompletelyProcessed=0", idAdress));
 		}
 
 		public double SalesFromDocs(string idAdress, int year)
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(SumNet) FROM tblDocsMerchandise WHERE IdAdress=@p0 AND IdDocType IN (30,35,45) AND YEAR(DocDate)=@p1", idAdress, year));
+			return DataHandler.CDouble(Scalar("SELECT SUM(SumNet) FROM tblDocs WHERE IdAdress=@p0 AND IdDocType IN (30,35,45) AND YEAR(DocDate)=@p1", idAdress, year));
 		}
 	}
 }

@@ -18,6 +18,7 @@ namespace ZenlaVik.Tables
 		}
 
 		public object ID { get { return G(); } set { S(value); } }
+		public object IdAdressContact { get { return G(); } set { S(value); } }
 		public object IdAdress { get { return G(); } set { S(value); } }
 		public object IdEmployee { get { return G(); } set { S(value); } }
 		public object IdEmployee1 { get { return G(); } set { S(value); } }

@@ -1,3 +1,5 @@
+// Files that import both System.Windows.Forms and ZenlaVik.Tables mean the Forms class by a bare Application; the table class is always named Tables.Application.
+global using Application = System.Windows.Forms.Application;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -18,6 +18,7 @@ namespace ZenlaVik.Tables
 		}
 
 		public object ID { get { return G(); } set { S(value); } }
+		public object Nr { get { return G(); } set { S(value); } }
 		public object IdAdress { get { return G(); } set { S(value); } }
 		public object CompanyName1 { get { return G(); } set { S(value); } }
 		public object CompanyName2 { get { return G(); } set { S(value); } }

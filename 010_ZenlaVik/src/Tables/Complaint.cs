@@ -18,6 +18,7 @@ namespace ZenlaVik.Tables
 		}
 
 		public object IdComplaint { get { return G(); } set { S(value); } }
+		public object ComplaintNumber { get { return G(); } set { S(value); } }
 		public object IdCompany { get { return G(); } set { S(value); } }
 		public object IdAdress { get { return G(); } set { S(value); } }
 		public object IdArticle { get { return G(); } set { S(value); } }

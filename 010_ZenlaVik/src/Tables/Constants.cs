@@ -18,6 +18,7 @@ namespace ZenlaVik.Tables
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
+		public object Nr { get { return G(); } set { S(value); } }
 		public object Type { get { return G(); } set { S(value); } }
 		public object ID { get { return G(); } set { S(value); } }
 		public object Lettering { get { return G(); } set { S(value); } }

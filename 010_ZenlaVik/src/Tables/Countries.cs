@@ -18,6 +18,7 @@ namespace ZenlaVik.Tables
 		}
 
 		public object ID { get { return G(); } set { S(value); } }
+		public object Country { get { return G(); } set { S(value); } }
 		public object Nr { get { return G(); } set { S(value); } }
 		public object Shortcut { get { return G(); } set { S(value); } }
 		public object Description { get { return G(); } set { S(value); } }

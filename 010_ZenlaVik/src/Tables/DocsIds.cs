@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsIds(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsIds");
+			Init("tblDocs_Ids");
 		}
 
 		public DocsIds(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsIds");
+			Init("tblDocs_Ids");
 		}
 
 		public object IdCompany { get { return G(); } set { S(value); } }

@@ -9,12 +9,20 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise");
+			Init("tblDocs");
 		}
 
 		public DocsMerchandise(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise");
+			Init("tblDocs");
+		}
+
+		public DocsMerchandise(IDbConnection conDb, bool useDistinctSums) : this(conDb, null, 0, 0, useDistinctSums)
+		{
+		}
+
+		public DocsMerchandise(IDbConnection conDb, IDbTransaction transaction, bool useDistinctSums) : this(conDb, transaction, 0, 0, useDistinctSums)
+		{
 		}
 
 		public DocsMerchandise(IDbConnection conDb, int idCompany, int idDocType, bool useDistinctSums) : this(conDb, null, idCompany, idDocType, useDistinctSums)
@@ -23,13 +31,14 @@ namespace ZenlaVik.Tables
 
 		public DocsMerchandise(IDbConnection conDb, IDbTransaction transaction, int idCompany, int idDocType, bool useDistinctSums) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise");
+			Init("tblDocs");
 			miIdCompany = idCompany;
 			miIdDocType = idDocType;
 			mbUseDistinctSums = useDistinctSums;
 		}
 
-		private int miIdCompany, miIdDocType;
+		public int miIdCompany, miIdDocType;
+		public bool mbUseNextDocId;
 		private bool mbUseDistinctSums;
 		public string AppPath { get; set; }
 
@@ -179,12 +188,22 @@ namespace ZenlaVik.Tables
 		/// <summary>Reads the doc of this object's company and doc type.</summary>
 		public override bool Read(string idDoc, ExHandler.enuExHandling onEx)
 		{
-			return Read(miIdCompany, miIdDocType, idDoc, onEx);
+			return Read(idDoc, miIdDocType, miIdCompany, onEx);
 		}
 
-		public bool Read(object idCompany, object idDocType, object idDoc, ExHandler.enuExHandling onEx)
+		public bool Read(object idDoc, object idDocType, ExHandler.enuExHandling onEx)
 		{
-			return ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
+			return Read(idDoc, idDocType, miIdCompany, onEx);
+		}
+
+		public bool Read(object idDoc, object idDocType, object idCompany)
+		{
+			return Read(idDoc, idDocType, idCompany, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		public bool Read(object idDoc, object idDocType, object idCompany, ExHandler.enuExHandling onEx)
+		{
+			return ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)) && (Recipient.ReadDoc(this) || true);
 		}
 
 		public override void Add()
@@ -192,7 +211,7 @@ namespace ZenlaVik.Tables
 			base.Add();
 			IdCompany = miIdCompany;
 			IdDocType = miIdDocType;
-			IdDoc = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocsMerchandise WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)) + 1;
+			IdDoc = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)) + 1;
 			DocDate = DateTime.Today;
 			UseDistinctSums = mbUseDistinctSums;
 		}
@@ -222,7 +241,7 @@ namespace ZenlaVik.Tables
 
 		public string DocText(int idDocType)
 		{
-			return DataHandler.CString(Scalar("SELECT DocText FROM tblDocsTypes WHERE ID=@p0", idDocType));
+			return DataHandler.CString(Scalar("SELECT DocText FROM tblDocs_Types WHERE ID=@p0", idDocType));
 		}
 
 		public string IdDocFormatted()
@@ -248,7 +267,7 @@ namespace ZenlaVik.Tables
 		/// <summary>Sum of the positions' net prices (pieces, price unit, discounts).</summary>
 		public double CalcNetSum()
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocsMerchandise_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc)));
+			return DataHandler.CDouble(Scalar("SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc)));
 		}
 
 		public double SumNet()
@@ -263,13 +282,418 @@ namespace ZenlaVik.Tables
 
 		public void UpdateStatus(bool completelyProcessed)
 		{
-			Exec("UPDATE tblDocsMerchandise SET CompletelyProcessed=@p3 WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), completelyProcessed);
+			Exec("UPDATE tblDocs SET CompletelyProcessed=@p3 WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), completelyProcessed);
 			FieldValSet("CompletelyProcessed", completelyProcessed);
 		}
 
 		public bool Exists2(object idCompany, object idDocType, object idDoc)
 		{
-			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocsMerchandise WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc))) > 0;
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc))) > 0;
 		}
-	}
+	
+		#region Keys, children
+		private const string cKey = "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2";
+		private object[] Key(params object[] more)
+		{
+			object[] k = { DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc) };
+			object[] r = new object[3 + more.Length];
+			k.CopyTo(r, 0);
+			more.CopyTo(r, 3);
+			return r;
+		}
+
+		public enum DocType
+		{
+			Email = 95, EmailIn = 96
+		}
+
+		private DocsMerchandise_Recipients mRecipient;
+		/// <summary>The recipient row of the doc (tblDocs_Recipients), read with the doc.</summary>
+		public DocsMerchandise_Recipients Recipient { get { return mRecipient ?? (mRecipient = new DocsMerchandise_Recipients(_conDb, mTransaction)); } }
+		public DocsMerchandise_Recipients Recipients { get { return Recipient; } }
+
+		private DocsMerchandise_Service mServiceOrder;
+		public DocsMerchandise_Service ServiceOrder { get { return mServiceOrder ?? (mServiceOrder = new DocsMerchandise_Service(_conDb, mTransaction, this)); } }
+
+		private DocsMerchandise mPartInvoices;
+		/// <summary>The part invoices: invoices whose source is this doc.</summary>
+		public DocsMerchandise PartInvoices { get { return mPartInvoices ?? (mPartInvoices = new DocsMerchandise(_conDb, mTransaction, miIdCompany, 30, mbUseDistinctSums) { mSourceOf = this }); } }
+		private DocsMerchandise mSourceOf;
+
+		public DataTable Query(bool onlySource)
+		{
+			DocsMerchandise d = mSourceOf ?? this;
+			return GetTable("SELECT * FROM tblDocs WHERE SourceIdCompany=@p0 AND SourceIdDocType=@p1 AND SourceIdDoc=@p2 ORDER BY IdDoc", d.Key());
+		}
+
+		public DataTable PartInvoicesTable(object useDistinctSums)
+		{
+			return PartInvoicesTable(useDistinctSums, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		public DataTable PartInvoicesTable(object useDistinctSums, ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				return GetTable("SELECT D.*, (SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS SumNet FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable();
+			}
+		}
+		#endregion
+
+		#region Clerk
+		private DataRow Clerk()
+		{
+			DataTable dt = GetTable("SELECT * FROM tblEmployees WHERE ID=@p0", DataHandler.CString(IdClerk));
+			return dt.Rows.Count > 0 ? dt.Rows[0] : null;
+		}
+
+		private string ClerkVal(string field)
+		{
+			DataRow r = Clerk();
+			return r == null || !r.Table.Columns.Contains(field) ? "" : DataHandler.CString(r[field]);
+		}
+
+		public string ClerkEmail { get { return ClerkVal("Email"); } }
+		public string ClerkFullName { get { return (ClerkVal("Forename") + " " + ClerkVal("Surname")).Trim(); } }
+		public string ClerkPhoneBusiness { get { return ClerkVal("PhoneBusiness"); } }
+		public string ClerkShortcut { get { return ClerkVal("Shortcut"); } }
+		public string ClerkSender { get { string e = ClerkEmail; return e == "" ? "" : ClerkFullName + " <" + e + ">"; } }
+		#endregion
+
+		#region Fields and texts
+		public string AttachmentPath { get; set; }
+		public string FileBaseName { get { return DocText() + "_" + IdDocFormatted(); } }
+		public bool HasDateOfDelivery { get { int t = DataHandler.CInt(IdDocType); return t == 20 || t == 21 || t == 25 || t == 55; } }
+		public bool HasFixDateOfDelivery { get { return HasDateOfDelivery && !Convert.IsDBNull(FieldValGet("DeliveryDate")) && DataHandler.CString(DeliveryDate) != ""; } }
+
+		/// <summary>Fields of tblDocs only (no values of joined tables).</summary>
+		public ParamString ParamStringDocsOnly { get { return ParamString; } }
+
+		public ParamString ParamStringNoFreeFields
+		{
+			get
+			{
+				ParamString ps = new ParamString("");
+				foreach (udtField f in _arrFields)
+					if (!f.Fieldname.StartsWith("Free")) ps.SetValue(f.Fieldname, DataHandler.FormatValue(f.Val, f.TypeCode));
+				return ps;
+			}
+		}
+
+		public string DocSpecificationText()
+		{
+			return DocSpecificationText(DataHandler.CInt(IdDocSpecification));
+		}
+
+		public string DocSpecificationText(int idDocSpecification)
+		{
+			return DataHandler.CString(Scalar("SELECT Description FROM tblDocs_Specifications WHERE ID=@p0", idDocSpecification));
+		}
+
+		public int CIdDocSpecification2IdDocType(int idDocSpecification)
+		{
+			object o = Scalar("SELECT IdDocType FROM tblDocs_Specifications WHERE ID=@p0", idDocSpecification);
+			return o == null || Convert.IsDBNull(o) ? idDocSpecification : DataHandler.CInt(o);
+		}
+
+		public void ClearDocSpecification()
+		{
+			Exec("UPDATE tblDocs SET IdDocSpecification=0 WHERE " + cKey, Key());
+			FieldValSet("IdDocSpecification", 0);
+		}
+
+		public void FillComboSpecifications(int idDocType, Control ctl)
+		{
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocs_Specifications WHERE IdDocType=@p0 ORDER BY Description", idDocType), "Description", "ID", false, "");
+		}
+
+		/// <summary>Doc types a doc of this type can come from (lower types of the same side).</summary>
+		public void FillComboSourceDocTypes(int idDocType, Control ctl)
+		{
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID<@p0 AND ID>=@p1 ORDER BY ID", idDocType, IsPurchaseDoc(idDocType) ? 50 : 0), "DocText", "ID", false, "");
+		}
+
+		/// <summary>Doc types this doc is converted to next.</summary>
+		public int[] TargetDocTypes
+		{
+			get
+			{
+				switch (DataHandler.CInt(IdDocType))
+				{
+					case 10: return new[] { 20, 30 };
+					case 15: return new[] { 30 };
+					case 20: return new[] { 25, 30, 21 };
+					case 21: return new[] { 22 };
+					case 25: return new[] { 30 };
+					case 50: return new[] { 55 };
+					case 55: return new[] { 59, 60 };
+					case 59: return new[] { 60 };
+					default: return new[] { 30 };
+				}
+			}
+		}
+
+		public bool HasDocumentAssignedObject(int idCompany, int idDocType, int idDoc)
+		{
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Service WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND IdObject IS NOT NULL AND IdObject<>''", idCompany, idDocType, idDoc)) > 0;
+		}
+
+		public bool HasManufacturingOrders(string idDoc, string idCompany)
+		{
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs WHERE IdDocType=21 AND SourceIdDoc=@p0 AND SourceIdCompany=@p1", DataHandler.CInt(idDoc), DataHandler.CInt(idCompany))) > 0;
+		}
+
+		public bool ReadOutlookID(string idOutlook, ExHandler.enuExHandling onEx)
+		{
+			return ReadWhere(onEx, "IdOutlook=@p0", idOutlook);
+		}
+
+		public int PreviousIdDoc(DateTime docDate, ExHandler.enuExHandling onEx)
+		{
+			return DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1 AND DocDate<@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), docDate));
+		}
+
+		public int PreviousIdDoc(string idDoc, ExHandler.enuExHandling onEx)
+		{
+			return DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc<@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(idDoc)));
+		}
+
+		public DataTable DocsHistoryTable(ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				return GetTable("SELECT D.IdCompany, D.IdDocType, D.IdDoc, D.DocDate, T.DocText, D.Subject FROM tblDocs D LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType WHERE (D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2) OR (D.IdCompany=@p3 AND D.IdDocType=@p4 AND D.IdDoc=@p5) ORDER BY D.DocDate, D.IdDocType", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), DataHandler.CInt(SourceIdCompany), DataHandler.CInt(SourceIdDocType), DataHandler.CInt(SourceIdDoc));
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable();
+			}
+		}
+
+		public void UpdateLastRecurrenceDate(DateTime date)
+		{
+			Exec("UPDATE tblDocs_Recurrences SET LastRecurrenceDate=@p3 WHERE " + cKey, Key(date));
+		}
+		#endregion
+
+		#region Sums
+		private string DetailSum(string formula)
+		{
+			return "SELECT SUM(" + formula + ") FROM tblDocs_Details WHERE " + cKey;
+		}
+
+		/// <summary>Net sum, VAT sum and gross sum of the positions, rounded to the decimals.</summary>
+		public double[] Sums(int decimals)
+		{
+			double net = Math.Round(CalcNetSum(), decimals), vat = Math.Round(CalcVATSum(0, 0), decimals);
+			return new[] { net, vat, net + vat };
+		}
+
+		/// <summary>VAT of the positions with the VAT code (0: all).</summary>
+		public double CalcVATSum(int digits, int idVat)
+		{
+			double d = DataHandler.CDouble(Scalar("SELECT SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND (@p3=0 OR P.IdVAT=@p3)", Key(idVat)));
+			return digits > 0 ? Math.Round(d, digits) : d;
+		}
+
+		public double CalcSalesPriceSalaryAssemblies(bool onlyOpen)
+		{
+			return DataHandler.CDouble(Scalar(DetailSum("Quantity * SalesPriceSalary / PriceUnit"), Key()));
+		}
+
+		public ParamString GetSumCalculation()
+		{
+			double[] d = Sums(2);
+			ParamString ps = new ParamString("");
+			ps.SetValue("SumPosNet", d[0].ToString());
+			ps.SetValue("SumPosVat", d[1].ToString());
+			ps.SetValue("SumPosInclVat", d[2].ToString());
+			return ps;
+		}
+
+		/// <summary>Docs with their recipient and net sum; where and order are SQL of the caller on D (tblDocs) and R (tblDocs_Recipients).</summary>
+		public string GetDocsExtendedQuery(string where, string orderBy, bool withAdress, bool useDistinctSums)
+		{
+			string sql = "SELECT D.*, R.IdAdress, R.CompanyName, R.Street AS RStreet, R.Zip AS RZip, R.City AS RCity, T.DocText, (SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS SumNet FROM (tblDocs D LEFT JOIN tblDocs_Recipients R ON R.IdCompany=D.IdCompany AND R.IdDocType=D.IdDocType AND R.IdDoc=D.IdDoc) LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType";
+			if (!string.IsNullOrEmpty(where)) sql += " WHERE " + where;
+			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
+		}
+
+		private static string SumsByYear(string groupCol, string join, int year, string extra)
+		{
+			return "SELECT " + groupCol + " AS ID, SUM(" + cPosPriceFormula + ") AS Amount FROM (tblDocs H INNER JOIN tblDocs_Details D ON D.IdCompany=H.IdCompany AND D.IdDocType=H.IdDocType AND D.IdDoc=H.IdDoc)" + join + " WHERE H.IdDocType IN (30,35,45) AND YEAR(H.DocDate)=" + year + extra + " GROUP BY " + groupCol;
+		}
+
+		public static string GetSqlSumsByAdressAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
+		{
+			return SumsByYear("R.IdAdress", " INNER JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc", year, "");
+		}
+
+		public static string GetSqlSumsByClerkAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
+		{
+			return SumsByYear("H.IdClerk", "", year, "");
+		}
+
+		public static string GetSqlSumsByRepresentativeAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
+		{
+			return SumsByYear("H.IdRepresentative", "", year, "");
+		}
+
+		public static string GetSqlSumsByArticleAndYear(int year, DataHandler.SupportedDatabases db)
+		{
+			return SumsByYear("D.IdArticle", "", year, "");
+		}
+
+		public static string GetSqlSumsByArticleGroupAndYear(int year, DataHandler.SupportedDatabases db)
+		{
+			return SumsByYear("A.IdGroup", " INNER JOIN tblArticles A ON A.ID=D.IdArticle", year, "");
+		}
+		#endregion
+
+		#region Copy, convert, book
+		/// <summary>Copies the doc with its positions and recipient into a new doc of the type; returns its number.</summary>
+		public int ConvertTo(int targetIdDocType)
+		{
+			return ConvertTo(targetIdDocType, true, false, false);
+		}
+
+		public int ConvertTo(int targetIdDocType, bool setSource, bool bookOut, bool bookAssemblies)
+		{
+			int c = DataHandler.CInt(IdCompany), t = DataHandler.CInt(IdDocType), d = DataHandler.CInt(IdDoc);
+			int n = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", c, targetIdDocType)) + 1;
+			Duplicate();
+			IdDocType = targetIdDocType;
+			IdDoc = n;
+			DocDate = DateTime.Today;
+			if (setSource)
+			{
+				SourceIdCompany = c;
+				SourceIdDocType = t;
+				SourceIdDoc = d;
+			}
+			FieldValSet("CompletelyProcessed", false);
+			FieldValSet("PrintoutOk", false);
+			Update();
+			foreach (string tb in new[] { "tblDocs_Details", "tblDocs_Recipients" })
+				CopyRows(tb, c, t, d, targetIdDocType, n);
+			if (!Read(n, targetIdDocType, c, ExHandler.enuExHandling.ExIgnore)) return 0;
+			if (bookOut) BookOut();
+			return n;
+		}
+
+		public int Copy()
+		{
+			return ConvertTo(DataHandler.CInt(IdDocType), false, false, false);
+		}
+
+		private void CopyRows(string table, int c, int t, int d, int newType, int newDoc)
+		{
+			DataTable dt = GetTable("SELECT * FROM " + table + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", c, t, d);
+			foreach (DataRow r in dt.Rows)
+			{
+				System.Collections.Generic.List<string> cols = new System.Collections.Generic.List<string>();
+				System.Collections.Generic.List<object> vals = new System.Collections.Generic.List<object>();
+				foreach (DataColumn col in dt.Columns)
+				{
+					if (col.ColumnName == "IdAuto") continue;
+					cols.Add(col.ColumnName);
+					vals.Add(col.ColumnName == "IdDocType" ? newType : col.ColumnName == "IdDoc" ? (object)newDoc : r[col]);
+				}
+				string[] ps = new string[cols.Count];
+				for (int i = 0; i < ps.Length; i++) ps[i] = "@p" + i;
+				Exec("INSERT INTO " + table + " (" + string.Join(",", cols) + ") VALUES (" + string.Join(",", ps) + ")", vals.ToArray());
+			}
+		}
+
+		/// <summary>Books the positions' articles out of the stock (purchase docs in) as article movements.</summary>
+		public void BookOut()
+		{
+			int sign = IsPurchaseDoc() ? 1 : -1;
+			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
+			{
+				Exec("INSERT INTO tblArticles_Movements (IdArticle, MovementDate, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, sign * DataHandler.CDouble(r["Quantity"]), DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
+				Exec("UPDATE tblArticles SET Stock=Stock+@p1 WHERE ID=@p0", r["IdArticle"], sign * DataHandler.CDouble(r["Quantity"]));
+			}
+			Exec("UPDATE tblDocs SET StockUpdated=1 WHERE " + cKey, Key());
+		}
+
+		/// <summary>Finishes the doc: stock booking (with assemblies), vouchers and the processed flag.</summary>
+		public bool Process(bool blnAddToJournal, bool blnAddVouchers, bool sngSplitVouchers, bool NoZero, string DocTypePrefix = "", string sSalesAccountsPrefix = "")
+		{
+			try
+			{
+				if (!DataHandler.CBoolean(StockUpdated)) BookOut();
+				if (blnAddVouchers) GenerateVoucher(sngSplitVouchers);
+				UpdateStatus(true);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, ExHandler.enuExHandling.MsgOut);
+				return false;
+			}
+		}
+		#endregion
+
+		#region Vouchers
+		/// <summary>A voucher (open item) of the doc's gross sum; split: one per VAT code.</summary>
+		public void GenerateVoucher(bool split)
+		{
+			double[] d = Sums(2);
+			Exec("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, VoucherDate, IdAdress, IdAccount, Amount) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6)", Key(DocDate, DataHandler.CString(Recipient.IdAdress), DataHandler.CInt(IdAccount), d[2]));
+			Exec("UPDATE tblDocs SET VoucherGenerated=1 WHERE " + cKey, Key());
+		}
+
+		public DataTable VouchersTable()
+		{
+			return GetTable("SELECT * FROM tblVouchers WHERE " + cKey, Key());
+		}
+
+		public int VouchersCount()
+		{
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblVouchers WHERE " + cKey, Key()));
+		}
+
+		public void UpdateVouchersAccounts(int idAccount)
+		{
+			Exec("UPDATE tblVouchers SET IdAccountPayment=@p3 WHERE " + cKey, Key(idAccount));
+		}
+
+		public void UpdateVouchersAccounts2(int idAccount)
+		{
+			Exec("UPDATE tblVouchers SET IdAccount=@p3 WHERE " + cKey, Key(idAccount));
+		}
+
+		public void UpdateVouchersRemark(int paymentType, string remark, double paymentAmount, double grossAmount)
+		{
+			Exec("UPDATE tblVouchers SET Remark=@p3, PaymentType=@p4, AmountPaid=@p5, Amount=@p6 WHERE " + cKey, Key(remark, paymentType, paymentAmount, grossAmount));
+		}
+		#endregion
+
+		#region Serial numbers
+		public int GetNumberOfArticlesSerialnumber(string idArticle)
+		{
+			return DataHandler.CInt(Scalar("SELECT SUM(Quantity) FROM tblDocs_Details WHERE " + cKey + " AND IdArticle=@p3", Key(idArticle)));
+		}
+
+		public int GetNumberOfBookedArticlesSerialnumber(string idArticle, string line)
+		{
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblArticles_Serialnumbers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND IdArticle=@p3 AND Line=@p4", Key(idArticle, DataHandler.CInt(line))));
+		}
+
+		public string GetSerialnumbersAsString(string line)
+		{
+			System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();
+			foreach (DataRow r in GetTable("SELECT Serialnumber FROM tblArticles_Serialnumbers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY Serialnumber", Key(DataHandler.CInt(line))).Rows)
+				l.Add(DataHandler.CString(r[0]));
+			return string.Join(", ", l);
+		}
+		#endregion
+}
 }

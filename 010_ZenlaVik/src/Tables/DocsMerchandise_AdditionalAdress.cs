@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise_AdditionalAdress(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise_AdditionalAdress");
+			Init("tblDocs_AdditionalAdress");
 		}
 
 		public DocsMerchandise_AdditionalAdress(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise_AdditionalAdress");
+			Init("tblDocs_AdditionalAdress");
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
@@ -30,7 +30,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetDataTable(object idCompany, object idDocType, object idDoc)
 		{
-			return GetTable("SELECT * FROM tblDocsMerchandise_AdditionalAdress WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
+			return GetTable("SELECT * FROM tblDocs_AdditionalAdress WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
 		}
 	}
 }

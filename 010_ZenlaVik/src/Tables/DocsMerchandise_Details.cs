@@ -9,15 +9,17 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise_Details(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise_Details");
+			Init("tblDocs_Details");
 		}
 
 		public DocsMerchandise_Details(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise_Details");
+			Init("tblDocs_Details");
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
+		public object DeviantDeliveryDate { get { return G(); } set { S(value); } }
+		public object IdWageType { get { return G(); } set { S(value); } }
 		public object IdCompany { get { return G(); } set { S(value); } }
 		public object IdDocType { get { return G(); } set { S(value); } }
 		public object IdDoc { get { return G(); } set { S(value); } }
@@ -60,17 +62,17 @@ namespace ZenlaVik.Tables
 
 		public DataTable Query(object idCompany, object idDocType, object idDoc)
 		{
-			return GetTable("SELECT * FROM tblDocsMerchandise_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY 1", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
+			return GetTable("SELECT * FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY 1", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
 		}
 
 		public void DeleteAll(object idCompany, object idDocType, object idDoc)
 		{
-			Exec("DELETE FROM tblDocsMerchandise_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
+			Exec("DELETE FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
 		}
 
 		public int Count2(object idCompany, object idDocType, object idDoc)
 		{
-			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocsMerchandise_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)));
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)));
 		}
 	}
 }

@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise_Details_AssembliesHeader(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise_Details_AssembliesHeader");
+			Init("tblDocs_Details_AssembliesHeader");
 		}
 
 		public DocsMerchandise_Details_AssembliesHeader(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise_Details_AssembliesHeader");
+			Init("tblDocs_Details_AssembliesHeader");
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
@@ -89,7 +89,7 @@ namespace ZenlaVik.Tables
 
 		public void DeleteAll(object assemblyVersion)
 		{
-			Exec("DELETE FROM tblDocsMerchandise_Details_AssembliesHeader WHERE AssemblyVersion=@p0", DataHandler.CString(assemblyVersion));
+			Exec("DELETE FROM tblDocs_Details_AssembliesHeader WHERE AssemblyVersion=@p0", DataHandler.CString(assemblyVersion));
 		}
 
 		public bool LoadAssembly(object assemblyVersion, ExHandler.enuExHandling onEx)

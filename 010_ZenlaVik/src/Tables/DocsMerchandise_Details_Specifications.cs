@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise_Details_Specifications(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise_Details_Specifications");
+			Init("tblDocs_Details_Specifications");
 		}
 
 		public DocsMerchandise_Details_Specifications(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise_Details_Specifications");
+			Init("tblDocs_Details_Specifications");
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
@@ -27,17 +27,17 @@ namespace ZenlaVik.Tables
 
 		public DataTable Query(string guid, string where, ExHandler.enuExHandling onEx)
 		{
-			return GetTable("SELECT * FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY Line", guid);
+			return GetTable("SELECT * FROM tblDocs_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY Line", guid);
 		}
 
 		public int NextLine(string guid)
 		{
-			return DataHandler.CInt(Scalar("SELECT MAX(Line) FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0", guid)) + 1;
+			return DataHandler.CInt(Scalar("SELECT MAX(Line) FROM tblDocs_Details_Specifications WHERE SpecificationGuid=@p0", guid)) + 1;
 		}
 
 		public void DeleteX(string guid, string where)
 		{
-			Exec("DELETE FROM tblDocsMerchandise_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where), guid);
+			Exec("DELETE FROM tblDocs_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where), guid);
 		}
 	}
 }

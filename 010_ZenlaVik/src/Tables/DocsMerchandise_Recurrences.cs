@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsMerchandise_Recurrences(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsMerchandise_Recurrences");
+			Init("tblDocs_Recurrences");
 		}
 
 		public DocsMerchandise_Recurrences(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsMerchandise_Recurrences");
+			Init("tblDocs_Recurrences");
 		}
 
 		public object IdAuto { get { return G(); } set { S(value); } }
@@ -29,12 +29,12 @@ namespace ZenlaVik.Tables
 		/// <summary>Number of active recurrences of the doc types due up to the date.</summary>
 		public int CountOpen(int[] idDocTypes, object idCompany, DateTime until)
 		{
-			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocsMerchandise_Recurrences WHERE IsActive<>0 AND RecurrenceIdCompany=@p0 AND NextDate<=@p1 AND FIND_IN_SET(RecurrenceIdDocType, @p2)", DataHandler.CInt(idCompany), until, string.Join(",", idDocTypes)));
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Recurrences WHERE IsActive<>0 AND RecurrenceIdCompany=@p0 AND NextDate<=@p1 AND FIND_IN_SET(RecurrenceIdDocType, @p2)", DataHandler.CInt(idCompany), until, string.Join(",", idDocTypes)));
 		}
 
 		public DataTable Query(object idCompany, object idDocType, object idDoc)
 		{
-			return GetTable("SELECT * FROM tblDocsMerchandise_Recurrences WHERE RecurrenceIdCompany=@p0 AND RecurrenceIdDocType=@p1 AND RecurrenceIdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
+			return GetTable("SELECT * FROM tblDocs_Recurrences WHERE RecurrenceIdCompany=@p0 AND RecurrenceIdDocType=@p1 AND RecurrenceIdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
 		}
 	}
 }

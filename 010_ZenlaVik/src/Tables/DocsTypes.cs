@@ -9,12 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		public DocsTypes(IDbConnection conDb) : base(conDb)
 		{
-			Init("tblDocsTypes");
+			Init("tblDocs_Types");
 		}
 
 		public DocsTypes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction)
 		{
-			Init("tblDocsTypes");
+			Init("tblDocs_Types");
 		}
 
 		public object ID { get { return G(); } set { S(value); } }
@@ -40,7 +40,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable DataTable(string where)
 		{
-			return GetTable("SELECT * FROM tblDocsTypes" + (string.IsNullOrEmpty(where) ? "" : " WHERE " + where) + " ORDER BY ID");
+			return GetTable("SELECT * FROM tblDocs_Types" + (string.IsNullOrEmpty(where) ? "" : " WHERE " + where) + " ORDER BY ID");
 		}
 
 		public void FillListControl2(Control ctl)
@@ -50,18 +50,18 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl2(Control ctl, string emptyItem)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocsTypes WHERE IsVisible<>0 ORDER BY ID"), "Description", "ID", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocs_Types WHERE IsVisible<>0 ORDER BY ID"), "Description", "ID", false, emptyItem);
 		}
 
 		public void FillListControlTemplates(Control ctl, string emptyItem)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocsTypes WHERE Template IS NOT NULL AND Template<>'' ORDER BY ID"), "Description", "ID", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocs_Types WHERE Template IS NOT NULL AND Template<>'' ORDER BY ID"), "Description", "ID", false, emptyItem);
 		}
 
 		/// <summary>Visible doc types as table (value column, caption column).</summary>
 		public DataTable GetVisibleDocTypes(string valueColumn, string caption)
 		{
-			return GetTable("SELECT ID AS `" + valueColumn + "`, Description AS `" + caption + "` FROM tblDocsTypes WHERE IsVisible<>0 ORDER BY ID");
+			return GetTable("SELECT ID AS `" + valueColumn + "`, Description AS `" + caption + "` FROM tblDocs_Types WHERE IsVisible<>0 ORDER BY ID");
 		}
 
 		public DataTable GetDocSpecifications(string valueColumn, string caption)

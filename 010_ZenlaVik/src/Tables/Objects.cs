@@ -79,7 +79,7 @@ namespace ZenlaVik.Tables
 
 		public string DocText(int idDocType)
 		{
-			return DataHandler.CString(this.Scalar("SELECT DocText FROM tblDocsTypes WHERE ID=@p0", idDocType));
+			return DataHandler.CString(this.Scalar("SELECT DocText FROM tblDocs_Types WHERE ID=@p0", idDocType));
 		}
 
 		public string DisplayText(bool withName)

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ZallaFen;
@@ -43,14 +42,6 @@ namespace ZenlaVik.Tables
 		protected void S(object val, [CallerMemberName] string field = null)
 		{
 			FieldValSet(field, val);
-		}
-
-		/// <summary>Employee written to LastUser on Update.</summary>
-		public object UserId { get; set; }
-
-		public int MaxId
-		{
-			get { return DataHandler.CInt(Scalar("SELECT MAX(" + PrimaryKeyName + ") FROM " + Tablename)); }
 		}
 
 		/// <summary>Highest key value that is a number (keys may be text).</summary>
@@ -98,38 +89,14 @@ namespace ZenlaVik.Tables
 			ScreenHandler.DisplayParamStringAtForm(frm, ParamString);
 		}
 
-		public virtual void DisplayAtControl(Control ctl)
-		{
-			ScreenHandler.DisplayParamStringAtControl(ctl, ParamString);
-		}
-
 		public virtual void AcceptFromForm(Form frm)
 		{
 			ParamString = ScreenHandler.AcceptParamStringFromForm(frm, ParamString);
 		}
 
-		public virtual void AcceptFromControl(Control ctl)
-		{
-			ParamString ps = ParamString;
-			typeof(ScreenHandler).GetMethod("AcceptParamStringFromControl", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { ctl, ps });
-			ParamString = ps;
-		}
-
-		/// <summary>Limits the text controls bound to a text field (DataField) to the field's length.</summary>
 		public virtual void SetupForm(Control ctl)
 		{
-			foreach (Control x in ctl.Controls)
-			{
-				PropertyInfo pi = x.GetType().GetProperty("DataField");
-				int i = pi == null ? -1 : FieldIndex(DataHandler.CString(pi.GetValue(x, null)));
-				if (i >= 0 && _arrFields[i].TypeString == "String" && _arrFields[i].MaxLength > 0)
-				{
-					object target = x.GetType().GetProperty("Properties") != null ? x.GetType().GetProperty("Properties").GetValue(x, null) : x;
-					PropertyInfo ml = target.GetType().GetProperty("MaxLength");
-					if (ml != null && ml.CanWrite) ml.SetValue(target, _arrFields[i].MaxLength, null);
-				}
-				SetupForm(x);
-			}
+			SetupControl(ctl);
 		}
 
 		/// <summary>SQL of the rows a list control shows; the columns ListValue and ListDisplay.</summary>

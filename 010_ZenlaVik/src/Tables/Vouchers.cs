@@ -55,22 +55,22 @@ namespace ZenlaVik.Tables
 
 		public string VoucherText(int idDocType)
 		{
-			return DataHandler.CString(this.Scalar("SELECT DocText FROM tblDocsTypes WHERE ID=@p0", idDocType));
+			return DataHandler.CString(this.Scalar("SELECT DocText FROM tblDocs_Types WHERE ID=@p0", idDocType));
 		}
 
 		public DataTable GetVouchersComboTable()
 		{
-			return this.Sql("SELECT ID AS IdDocType, DocText FROM tblDocsTypes ORDER BY ID");
+			return this.Sql("SELECT ID AS IdDocType, DocText FROM tblDocs_Types ORDER BY ID");
 		}
 
 		public void FillComboVoucherTypes(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocsTypes WHERE ID>=30 AND ID<40 ORDER BY ID"), "DocText", "ID");
+			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=30 AND ID<40 ORDER BY ID"), "DocText", "ID");
 		}
 
 		public void FillComboCashBookTypes(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocsTypes WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
+			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
 		}
 
 		// Payments booked on a document.

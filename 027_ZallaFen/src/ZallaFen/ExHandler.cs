@@ -120,7 +120,7 @@ namespace ZallaFen
             DataSaveAsk = QstSaveChanges, DeleteQuestion = QstDeleteRecord, SCONFIRM_CONTACTDELETE = QstDeleteRecord, msgSureToDelete = QstDeleteRecord, QstDocCopy = QstCopyRecord,
             DeleteRecordNoQuestion = QstDeleteFile, MsgDeletePicture = QstDeleteFile, PictureDelete = QstDeleteFile, ewdDeleteImagePath = QstDeleteFile, minnn_PictOfEmp_Delete = QstDeleteFile, NoPsMsg_00_003 = QstDeleteFile,
             QstEditCopyOfDoc = QstEditDoc, QstEditNewDoc1 = QstEditDoc, questCloseProgram3 = QstExitProgram,
-            MoveInventoryToStockOkay = InfoSuccess, NoNewMails = InfoNoNewMessages
+            MoveInventoryToStockOkay = InfoSuccess, NoNewMails = InfoNoNewMessages, DuplicateKey = ErrRecordAlreadyExists
         }
         public enum enuMessageLevel
         {
