@@ -150,7 +150,7 @@ namespace ZallaFen
                 // Types 30 and 45 are invoices and 35 a credit note. Specification 0 is a plain
                 // invoice, 3012 a final settlement, and 3010 or 3011 a partial delivery. Any other
                 // specification leaves the document type empty.
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
                 {
                     if (this.mclsDocs.IdDocSpecification.ToString() == "0" )
 				    {
@@ -158,17 +158,17 @@ namespace ZallaFen
 				    }
 				    else
 				    {
-					    if (this.mclsDocs.IdDocSpecification == 3012)
+					    if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3012)
 					    {
 						    xAtt.Value = "FinalSettlement";
 					    }
-					    if (this.mclsDocs.IdDocSpecification == 3010 || this.mclsDocs.IdDocSpecification == 3011)
+					    if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3010 || DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3011)
 					    {
 						    xAtt.Value = "InvoiceForPartialDelivery";
 					    }			
 				    }                    
                 }
-                if (this.mclsDocs.IdDocType == 35) //GS
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35) //GS
                 {
                     xAtt.Value = "CreditMemo";
                 }
@@ -183,11 +183,11 @@ namespace ZallaFen
                 xAtt = mXmlDoc.CreateAttribute("DocumentTitle");
                 // The title prefix follows the same document types: RE for invoices and GS for
                 // credit notes.
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)
                 {
                     xAtt.Value = "RE:" + this.mclsDocs.IdDoc;
                 }
-                if (this.mclsDocs.IdDocType == 35)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35)
                 {
                     xAtt.Value = "GS:" + this.mclsDocs.IdDoc;
                 }
@@ -625,7 +625,7 @@ namespace ZallaFen
                 }
 
                 //Positions -> Teilrechnung abziehen
-                if (this.mclsDocs.IdDocSpecification == 3012)//Schlussrechnung
+                if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3012)//Schlussrechnung
                 {
                     ZenlaVik.Tables.Vouchers clsVouchers = new ZenlaVik.Tables.Vouchers(mclsDocs.Connection, mclsDocs.Transaction);
 
@@ -874,7 +874,7 @@ namespace ZallaFen
 
 
                 //Payment
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
                 {
                     elemChild = mXmlDoc.CreateElement("PaymentMethod");
                     elemRoot.AppendChild(elemChild);
@@ -1030,7 +1030,7 @@ namespace ZallaFen
                 //Art der Rechnung
                 xAtt = mXmlDoc.CreateAttribute("eb", "DocumentType", invoiceNamespaceUri);
                 
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
                 {
                     if (this.mclsDocs.IdDocSpecification.ToString() == "0" )
 				    {
@@ -1038,11 +1038,11 @@ namespace ZallaFen
 				    }
 				    else
 				    {
-					    if (this.mclsDocs.IdDocSpecification == 3012)
+					    if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3012)
 					    {
 						    xAtt.Value = "FinalSettlement";
 					    }
-					    if (this.mclsDocs.IdDocSpecification == 3010 || this.mclsDocs.IdDocSpecification == 3011)
+					    if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3010 || DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3011)
 					    {
 						    xAtt.Value = "InvoiceForPartialDelivery";
 					    }			
@@ -1050,7 +1050,7 @@ namespace ZallaFen
                     
                     
                 }
-                if (this.mclsDocs.IdDocType == 35) //GS
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35) //GS
                 {
                     xAtt.Value = "CreditMemo";
                 }
@@ -1064,11 +1064,11 @@ namespace ZallaFen
 
                 //DocumentTitle on Message = 
                 xAtt = mXmlDoc.CreateAttribute("eb", "DocumentTitle", invoiceNamespaceUri);
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)
                 {
                     xAtt.Value = "RE:" + this.mclsDocs.IdDoc;
                 }
-                if (this.mclsDocs.IdDocType == 35)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35)
                 {
                     xAtt.Value = "GS:" + this.mclsDocs.IdDoc;
                 }
@@ -1485,7 +1485,7 @@ namespace ZallaFen
                 }
 
                 //Positions -> Teilrechnung abziehen
-                if (this.mclsDocs.IdDocSpecification == 3012)//Schlussrechnung
+                if (DataHandler.CInt(this.mclsDocs.IdDocSpecification) == 3012)//Schlussrechnung
                 {
                     ZenlaVik.Tables.Vouchers clsVouchers = new ZenlaVik.Tables.Vouchers(mclsDocs.Connection, mclsDocs.Transaction);
 
@@ -1662,7 +1662,7 @@ namespace ZallaFen
                 elemRoot.AppendChild(elemChild);
 
                 //Payment
-                if (this.mclsDocs.IdDocType == 30 || this.mclsDocs.IdDocType == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
                 {
                     elemChild = mXmlDoc.CreateElement("eb:PaymentMethod", invoiceNamespaceUri);
                     elemRoot.AppendChild(elemChild);

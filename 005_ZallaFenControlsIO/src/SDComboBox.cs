@@ -13,6 +13,10 @@ namespace ZallaFen.Controls.IO
   /// </summary>
   public partial class SDComboBox : ComboBoxEdit
   {
+    // Type code names the forms assign to TypeCode.
+    public static class enuTypeCode { public const int NONE = 0; }
+    public static class ComboListTypes { public const int ConstantWithoutCode = (int)DataTypes.enuSDTypeCodes.TypeString; }
+
     private string msDataField = "";
     private SDTypeCode miTypeCode;
     private bool mbUseParentFont = true;

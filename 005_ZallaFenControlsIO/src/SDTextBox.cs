@@ -73,8 +73,15 @@ namespace ZallaFen.Controls.IO
       ESDText = 18
     }
 
+    // Type code names the forms assign to TypeCode.
+    public static class enuControlType { public const int NormalText = (int)DataTypes.enuSDTypeCodes.TypeString; }
+    public static class TypeCodes { public const int Normal = (int)DataTypes.enuSDTypeCodes.TypeString; }
+    public static class TextBoxTypes { public const int String = (int)DataTypes.enuSDTypeCodes.TypeString; }
+    public static class TextBoxType { public const int None = 0; }
+    public static class SDTypeCode { public const int None = 0; }
+
     private string msDataField = "";
-    private SDTypeCode miTypeCode;
+    private ZallaFen.Controls.IO.SDTypeCode miTypeCode;
     private bool mbUseParentFont = true;
 
     [Description("get/set Referenziertes Datenbankfeld")]
@@ -85,7 +92,7 @@ namespace ZallaFen.Controls.IO
     }
 
     [Description("get/set TypeCode")]
-    public SDTypeCode TypeCode
+    public ZallaFen.Controls.IO.SDTypeCode TypeCode
     {
       get { return miTypeCode; }
       set { miTypeCode = value; }

@@ -33,6 +33,8 @@ namespace ZallaFen.Controls.IO
 
         readonly TextControl mTx = new TextControl { Dock = DockStyle.Fill };
         readonly Label mStatus = new Label { Dock = DockStyle.Bottom, Height = 18 };
+        readonly ButtonBar mBar = new ButtonBar();
+        readonly RulerBar mHRuler = new RulerBar(false), mVRuler = new RulerBar(true) { Visible = false };
         ServerTextControl mServer;
         bool mServerStale = true, mLoading;
         int miDetailTableId = 1000;
@@ -41,6 +43,12 @@ namespace ZallaFen.Controls.IO
         {
             Controls.Add(mTx);
             Controls.Add(mStatus);
+            Controls.Add(mHRuler);
+            Controls.Add(mVRuler);
+            Controls.Add(mBar);
+            mTx.ButtonBar = mBar;
+            mTx.RulerBar = mHRuler;
+            mTx.VerticalRulerBar = mVRuler;
             mTx.Changed += (s, e) => { mServerStale = true; if (!mLoading) IsModified = true; };
         }
 
@@ -65,11 +73,17 @@ namespace ZallaFen.Controls.IO
         public string DocumentName { get; set; } = "";
         public bool IsModified { get; set; }
         public bool AdvancedErrorMessages { get; set; }
-        public bool AllowUndo { get; set; } = true;
+        public bool AllowUndo { get { return mTx.AllowUndo; } set { mTx.AllowUndo = value; } }
         public bool DetailTableEditable { get; set; }
-        public bool HasButtonBar { get; set; } = true;
-        public bool HasHorizontalRulerBar { get; set; } = true;
-        public bool HasVerticalRulerBar { get; set; }
+        bool mHasBar = true, mHasHRuler = true, mHasVRuler;
+        public bool HasButtonBar { get { return mHasBar; } set { mBar.Visible = mHasBar = value; } }
+        public bool HasHorizontalRulerBar { get { return mHasHRuler; } set { mHRuler.Visible = mHasHRuler = value; } }
+        public bool HasVerticalRulerBar { get { return mHasVRuler; } set { mVRuler.Visible = mHasVRuler = value; } }
+        public ButtonBar ButtonBar { get { return mBar; } }
+        public RulerBar HorizontalRuler { get { return mHRuler; } }
+        public RulerBar VerticalRuler { get { return mVRuler; } }
+        public Control StatusBar { get { return mStatus; } }
+        public object InfoLabel { get { return mStatus; } }
         public bool HasStatusBar { get { return mStatus.Visible; } set { mStatus.Visible = value; } }
         public bool RowAllowPageBreak { get; set; } = true;
         public string FormattingPrinter { get; set; } = "Standard";

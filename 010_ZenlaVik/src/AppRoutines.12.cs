@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using SDItemsStock;
 using BelmeTo;
 using ZallaFen;
+using DBConnection = ZallaFen.DBConnection;
 using ZenlaVik.Tables;
 
 namespace ZenlaVik

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.Repository;
 
 using SDHelpers;
 using ZallaFen;
+using DBConnection = ZallaFen.DBConnection;
 using SDEnums;
 
 using NorneNix;

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Collections.Generic;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;

@@ -546,7 +546,7 @@ namespace ZenlaVik
 
                         Dictionary<string, TxControlDataField> clsExtendedFields = null;
                         Dictionary<int, List<TxControlDataField>> clsPartInvoiceFields = null;
-                        PartInvoiceLoadTemplate(fRest.SDTextControl, txServer, out clsExtendedFields, out clsPartInvoiceFields, mclsAppSettings);
+                        PartInvoiceLoadTemplate(fRest.SDTextControl, txServer, ref clsExtendedFields, ref clsPartInvoiceFields, mclsAppSettings);
 
                         iPos = 0;
                         foreach (DataRow drow in dtPartInvoices.Rows)

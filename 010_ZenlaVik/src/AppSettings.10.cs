@@ -10,6 +10,12 @@ namespace ZenlaVik
             PriceRequest = 50, PurchaseOrder = 55, GoodsReceipt = 59, PurchaseInvoice = 60
         }
 
+        // The individual hook after a form has opened, without pumping the message queue.
+        public void IndivAfterOpen(System.Windows.Forms.Control ctlX)
+        {
+            IndivAfterOpen(ctlX, false);
+        }
+
         // Licence name of the Outlook module as DemoLicenceHandler knows it.
         public string OutlookModulName
         {

@@ -30,7 +30,7 @@ namespace ZenlaVik
 			{
                 if (mTXChecker != null)
 				{
-					string dictPath = this.AppPath + @"Layout\";
+					string dictPath = AppPath + @"Layout\";
                     // Only the dictionary named "Benutzer" is saved, and only when the checker is
                     // disposed; words added after that point are not written to
                     // Layout\custom_DE.txd.

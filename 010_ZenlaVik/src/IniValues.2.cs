@@ -137,7 +137,7 @@ namespace ZenlaVik
         Description("Alle x Minuten nach neuer Eingangspost abfragen"),
         DefaultValue(30),
         DisplayName("Mail Intervall")]
-        public uint POP3_LookUp_Interval
+        public int POP3_LookUp_Interval
         {
             get { return Convert.ToUInt16(mclsIniFileHandler.GetValue("POP3_LookUp_Interval", 30)); }
             set { mclsIniFileHandler.SetValue("POP3_LookUp_Interval", Convert.ToUInt16(value)); }

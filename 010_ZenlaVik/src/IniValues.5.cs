@@ -551,7 +551,7 @@ namespace ZenlaVik
         }
 
         [Category("Import Export"), Description("Alle x Minuten nach neuer Belegen abfragen"), DefaultValue(30), DisplayName("FTP Prüfintervall")]
-        public UInt32 ImportFTPLookUp_Interval
+        public Int32 ImportFTPLookUp_Interval
         {
             get
             {

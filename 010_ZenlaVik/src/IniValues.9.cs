@@ -259,5 +259,29 @@ namespace ZenlaVik
             get { return mclsIniFileHandler.GetValue("SDMapPath", "").ToString(); }
             set { mclsIniFileHandler.SetValue("SDMapPath", value); }
         }
+        [Category("Adressen"), DisplayName("Nächste Adressnummer"), DefaultValue(1)]
+        public int Adress_NextID
+        {
+            get { return DataHandler.CInt(mclsIniFileHandler.GetValue("Adress_NextID", 1)); }
+            set { mclsIniFileHandler.SetValue("Adress_NextID", value); }
+        }
+        [Category("Adressen"), DisplayName("Adressnummer beim Kopieren vergeben"), DefaultValue(false)]
+        public bool Adress_AutoAssignIDonCopy
+        {
+            get { return DataHandler.CBoolean(mclsIniFileHandler.GetValue("Adress_AutoAssignIDonCopy", false)); }
+            set { mclsIniFileHandler.SetValue("Adress_AutoAssignIDonCopy", value); }
+        }
+        [Category("Adressen"), DisplayName("Hinweis fehlende UID"), DefaultValue(false)]
+        public bool Adress_TaxIDMessage
+        {
+            get { return DataHandler.CBoolean(mclsIniFileHandler.GetValue("Adress_TaxIDMessage", false)); }
+            set { mclsIniFileHandler.SetValue("Adress_TaxIDMessage", value); }
+        }
+        [Category("Adressen"), DisplayName("Vertreter auf erster Seite"), DefaultValue(false)]
+        public bool Adress_Representative_FirstPage
+        {
+            get { return DataHandler.CBoolean(mclsIniFileHandler.GetValue("Adress_Representative_FirstPage", false)); }
+            set { mclsIniFileHandler.SetValue("Adress_Representative_FirstPage", value); }
+        }
     }
 }

@@ -27,7 +27,6 @@ namespace SDCE.HelpWindow { }
 namespace SDCodejaegerCE { }
 namespace SDCommonClasses { }
 namespace SDContract { }
-namespace SDControls { }
 namespace SDControls.Helpers { }
 namespace SDControls.SDListView { }
 namespace SDCore { }

@@ -9,7 +9,7 @@ namespace ZenlaVik
     /// <summary>
     /// Zusammenfassung für RKSVDocuments.
     /// </summary>
-    public class RKSVDocument
+    public partial class RKSVDocument
     {
         /// <summary>
         /// Signs one merchandise document for a cash box. Exceptions in the signing and verifying

@@ -484,7 +484,7 @@ namespace ZenlaVik
                 string mySql = "SELECT IdCompany, IdDocType, NextDocId, Increment, DocPath, Template, AllowWYSIWYGMode FROM tblDocs_Ids WHERE IdDocType IN (15, 20, 30)";
                 // The adapter is given the open transaction so its read runs inside the same
                 // transaction as the inserts.
-                IDbDataAdapter tempAdapter = SDDBConnection.GetAdapter(mclsAppSettings.Connection, myTransaction, mySql);
+                IDbDataAdapter tempAdapter = (IDbDataAdapter)SDDBConnection.GetAdapter(mclsAppSettings.Connection, myTransaction, mySql);
                 DataSet mcnnDataSetVorlagen = new DataSet();
                 tempAdapter.Fill(mcnnDataSetVorlagen);
                 // The loop works on a copy of the table, and the inserts below go through

@@ -162,7 +162,7 @@ namespace ZenlaVik
                     else
                     {
                         sMessage = "Bitte geben Sie die gewünschte Menge ein:";
-                        InputBoxResult clsInputResult = ZallaFen.frmInputBox.Show(sMessage, "Menge", "1", new InputBoxValidatingHandler(this.inputBox2_Validating), -1, -1, false, false);
+                        InputBoxResult clsInputResult = ZallaFen.frmInputBox.Show(sMessage, "Menge", "1", new InputBoxValidatingHandler(inputBox2_Validating), -1, -1, false, false);
 
                         // If the quantity dialog is cancelled, no lines are added, but the display
                         // is still refreshed and true is returned.

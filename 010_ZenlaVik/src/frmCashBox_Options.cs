@@ -513,7 +513,7 @@ namespace ZenlaVik
                     {
                         // A return value of 0 means no document was created, so nothing is
                         // printed.
-                        int idDoc = mclsAppSettings.GenerateRVKSVDoc();
+                        int idDoc = mclsAppSettings.GenerateRVKSVDoc(false);
                         if (idDoc != 0)
                         {
                             // Document type 45 is the same one the position export filters on.

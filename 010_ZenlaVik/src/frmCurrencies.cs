@@ -137,7 +137,7 @@ namespace ZenlaVik
                 // own behaviour.
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row)
 				{
-					ContextMenu cMenue = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
+					ContextMenuStrip cMenue = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
 					cMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
 				}
 			}

@@ -25,7 +25,7 @@ namespace ZenlaVik
 	/// The caller sets the public fields (SourceFields, TextfileId, Delimiter, ExcelSheet,
 	/// ExcelVersion, iRows, miInsertAt) before the window loads.
 	/// </summary>
-	public class frmExchangeDocs2 : DevExpress.XtraEditors.XtraForm
+	public partial class frmExchangeDocs2 : DevExpress.XtraEditors.XtraForm
 	{
 		private AppSettings mclsAppSettings;
 		private int miIdDocType;

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using System.Drawing.Printing;
 using Microsoft.Win32;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using ZallaFen;
 
 namespace ZenlaVik
@@ -19,7 +20,7 @@ namespace ZenlaVik
     /// <summary>
     /// Summary description for frmExportFibu2.
     /// </summary>
-    public class frmExportFibu2 : DevExpress.XtraEditors.XtraForm
+    public partial class frmExportFibu2 : DevExpress.XtraEditors.XtraForm
     {
         #region private variables
         private int miTarget;

@@ -8,6 +8,7 @@ using AlneZo;
 using SDHelpers;
 using FENTEVO;
 using ZallaFen;
+using DBConnection = ZallaFen.DBConnection;
 using ZenlaVik.Tables;
 using DevExpress.Data;
 using DevExpress.Skins;

@@ -6,6 +6,7 @@ using System.Data;
 
 
 using ZallaFen;
+using XML = ZallaFen.XML;
 using ZallaFen.Controls;
 using ZallaFen.Controls.IO;
 

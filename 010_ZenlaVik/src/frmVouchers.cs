@@ -31,7 +31,7 @@ using ZenlaVik.Tables;
 
 namespace ZenlaVik
 {
-	public class frmVouchers : DevExpress.XtraEditors.XtraForm
+	public partial class frmVouchers : DevExpress.XtraEditors.XtraForm
 	{
 		private System.Data.DataTable mdtblRecords;
 		private ZenlaVik.Tables.Vouchers mclsVouchers;

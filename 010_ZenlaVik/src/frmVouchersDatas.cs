@@ -24,7 +24,7 @@ namespace ZenlaVik
 	/// <summary>
 	/// Constructs a new form to edit a voucher.
 	/// </summary>
-	public class frmVouchersDatas : DevExpress.XtraEditors.XtraForm
+	public partial class frmVouchersDatas : DevExpress.XtraEditors.XtraForm
 	{
 
 		/// <summary>

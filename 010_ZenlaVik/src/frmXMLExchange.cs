@@ -2392,7 +2392,7 @@ namespace ZenlaVik
                                             // Selects the history rows of that one line, keyed by
                                             // company, document type, document number and line.
                                             string sQuery = "SELECT * FROM " + clsObject.Details.History.Tablename + " WHERE IdCompany=" + DataHandler.CInt(clsObject.IdCompany).ToString() + " AND IdDocType=" + DataHandler.CInt(clsObject.IdDocType).ToString() + " AND IdDoc=" + DataHandler.CInt(clsObject.IdDoc).ToString() + " AND Line=" + DataHandler.CInt(clsObject.Details.Line).ToString();
-                                            IDataAdapter mclsAdapter = DBConnection.SDDBConnection.GetAdapter(mclsAppSettings.Connection, sQuery);
+                                            IDataAdapter mclsAdapter = ZallaFen.DBConnection.SDDBConnection.GetAdapter(mclsAppSettings.Connection, sQuery);
                                             DataSet ds = new DataSet();
                                             mclsAdapter.Fill(ds);
                                             datObjectHistory = ds.Tables[0];

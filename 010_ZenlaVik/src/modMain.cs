@@ -211,7 +211,7 @@ namespace ZenlaVik
 
 								        // The original arguments are encrypted, so the updater can
 								        // restart this exe with them after replacing the files.
-								        var processArgs = RoutinesWin32.PrepareStartArgs(new List<string>(){"ClientPath=" + StringUtilities.AddDoubleQuotes(info1.DirectoryName), "ServerPath=" + StringUtilities.AddDoubleQuotes(info2.DirectoryName), "Exe2Start=" + StringUtilities.AddDoubleQuotes(executingPath), "ExeStartArgs=" + clsAppSettings.CryptoLib.Encrypt(passArgs)});
+								        var processArgs = RoutinesWin32.PrepareStartArgs(new List<string>(){"ClientPath=" + info1.DirectoryName.AddDoubleQuotes(), "ServerPath=" + info2.DirectoryName.AddDoubleQuotes(), "Exe2Start=" + executingPath.AddDoubleQuotes(), "ExeStartArgs=" + clsAppSettings.CryptoLib.Encrypt(passArgs)});
 
 								        RoutinesWin32.ExecProgram(fullPath, processArgs, false);
 								        SDSplashScreen.CloseForm();

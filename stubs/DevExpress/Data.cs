@@ -8,6 +8,13 @@ namespace DevExpress.Data
 	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
 
 	public enum ColumnSortOrder { None, Ascending, Descending }
+
+	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+
+	public partial class CurrencyDataController
+	{
+		public static bool DisableThreadingProblemsDetection { get; set; }
+	}
 }
 
 namespace DevExpress.Data.Filtering

@@ -63,8 +63,11 @@ namespace DevExpress.LookAndFeel
 {
     public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
 
-    public partial class UserLookAndFeel : DevExpress.Skins.ISkinProvider
+    // A message box shown with a look and feel is owned by the look and feel's control, if it has a window.
+    public partial class UserLookAndFeel : DevExpress.Skins.ISkinProvider, IWin32Window
     {
+        public IntPtr Handle => Owner is Control c && c.IsHandleCreated ? c.Handle : IntPtr.Zero;
+
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel(null);
         string skinName = "DevExpress Style";
         LookAndFeelStyle style = LookAndFeelStyle.Skin;
@@ -153,6 +156,28 @@ namespace DevExpress.UserSkins
         public static void Register()
         {
             DevExpress.Skins.SkinManager.Default.RegisterAssembly(typeof(BonusSkins).Assembly);
+        }
+    }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public partial class UserLookAndFeel
+    {
+        public void SetOffice2003Style()
+        {
+            UseDefaultLookAndFeel = false;
+            Style = LookAndFeelStyle.Office2003;
+        }
+    }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public partial class UserLookAndFeel : IDisposable
+    {
+        public void Dispose()
+        {
         }
     }
 }

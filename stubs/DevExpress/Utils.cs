@@ -1,7 +1,9 @@
 // Stand-in for DevExpress.Utils (DevExpress is not served by any registry here): only the members that the project's code calls, built on System.Windows.Forms.
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils.Drawing;
 
@@ -11,11 +13,46 @@ namespace DevExpress.Utils
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum GroupElementLocation { Default, BeforeText, AfterText }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum Locations { Default, Top, Bottom, Left, Right }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+
+    public partial class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+    }
+
+    public static partial class ResourceImageHelper
+    {
+        // Cuts the bitmap resource into images of the given size.
+        public static ImageList CreateImageListFromResources(string name, Assembly asm, Size size)
+        {
+            using (System.IO.Stream st = asm.GetManifestResourceStream(name))
+            {
+                if (st == null)
+                {
+                    throw new ArgumentException("Resource not found: " + name);
+                }
+                ImageList list = new ImageList { ImageSize = size, ColorDepth = ColorDepth.Depth32Bit };
+                list.Images.AddStrip(new Bitmap(st));
+                return list;
+            }
+        }
+    }
 
     public partial class FormatInfo
     {
         public FormatType FormatType { get; set; }
         public string FormatString { get; set; } = "";
+
+        public void Reset()
+        {
+            FormatType = FormatType.None;
+            FormatString = "";
+        }
         public IFormatProvider Format { get; set; }
 
         public string GetDisplayText(object val)
@@ -56,6 +93,7 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
+        public bool UseTextOptions { get; set; }
         public bool HighPriority { get; set; }
     }
 
@@ -67,6 +105,7 @@ namespace DevExpress.Utils
         int updates;
         public event EventHandler Changed;
         public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
 
         public Font Font
         {
@@ -166,6 +205,12 @@ namespace DevExpress.Utils
         public string Text { get; set; } = "";
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public Icon Icon { get; set; }
+        public Image Image { get; set; }
+        public int LeftIndent { get; set; }
+    }
+
+    public partial class ToolTipSeparatorItem : BaseToolTipItem
+    {
     }
 
     public partial class ToolTipTitleItem : ToolTipItem
@@ -194,6 +239,25 @@ namespace DevExpress.Utils
     public partial class SuperToolTip
     {
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
+        public DefaultBoolean AllowHtmlText { get; set; }
+
+        // Rebuilds the items from the title, the contents and the footer of the arguments.
+        public void Setup(SuperToolTipSetupArgs args)
+        {
+            Items.Clear();
+            AllowHtmlText = args.AllowHtmlText;
+            foreach (ToolTipItem it in new[] { args.Title, args.Contents, args.ShowFooterSeparator ? null : new ToolTipItem(), args.Footer })
+            {
+                if (it == null)
+                {
+                    Items.Add(new ToolTipSeparatorItem());
+                }
+                else if (!string.IsNullOrEmpty(it.Text) || it.Image != null)
+                {
+                    Items.Add(it);
+                }
+            }
+        }
 
         public override string ToString()
         {
@@ -208,6 +272,52 @@ namespace DevExpress.Utils
             return sb.ToString();
         }
     }
+    public partial class SuperToolTipSetupArgs
+    {
+        public DefaultBoolean AllowHtmlText { get; set; }
+        public bool ShowFooterSeparator { get; set; }
+        public ToolTipSetupItem Title { get; } = new ToolTipSetupItem();
+        public ToolTipSetupItem Contents { get; } = new ToolTipSetupItem();
+        public ToolTipSetupItem Footer { get; } = new ToolTipSetupItem();
+    }
+
+    public partial class ToolTipSetupItem : ToolTipItem
+    {
+        public Font Font
+        {
+            get { return Appearance.Font; }
+            set { Appearance.Font = value; Appearance.Options.UseFont = value != null; }
+        }
+    }
+
+    public partial class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+
+    public partial class DefaultToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        public DefaultToolTipController(IContainer container)
+        {
+            container?.Add(this);
+        }
+        public void SetAllowHtmlText(Control control, DefaultBoolean allow)
+        {
+        }
+        public void SetSuperTip(Control control, SuperToolTip superTip)
+        {
+            tip.SetToolTip(control, superTip?.ToString());
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+
     public enum ToolTipType { Default, Standard, SuperTip, Flyout }
 
     public partial class KeyShortcut
@@ -401,6 +511,8 @@ namespace DevExpress.Utils.Menu
         }
 
         public string Caption { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool BeginGroup { get; set; }
         public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
         public Image Image { get; set; }

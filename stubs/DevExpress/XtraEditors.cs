@@ -15,6 +15,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     public enum HighlightStyle { Default, Standard, Skinned }
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
     public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnClick, SelectItemOnHotTrackEx }
 
     public partial class XtraForm : Form
@@ -24,11 +25,20 @@ namespace DevExpress.XtraEditors
             LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this);
         }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DevExpress.Skins.XtraForm.FormPainter FormPainter { get; private set; }
         protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
         protected override void OnHandleCreated(EventArgs e)
         {
             FormPainter = CreateFormBorderPainter();
+            if (Appearance.Options.UseForeColor)
+            {
+                ForeColor = Appearance.ForeColor;
+            }
+            if (Appearance.Options.UseBackColor)
+            {
+                BackColor = Appearance.BackColor;
+            }
             base.OnHandleCreated(e);
         }
     }
@@ -58,6 +68,8 @@ namespace DevExpress.XtraEditors
 
     public partial class SimpleButton : Button
     {
+        DevExpress.LookAndFeel.UserLookAndFeel laf;
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel => laf ?? (laf = new DevExpress.LookAndFeel.UserLookAndFeel(this));
         public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
@@ -129,12 +141,22 @@ namespace DevExpress.XtraEditors
 
     public partial class GroupControl : GroupBox
     {
+        public BorderStyles BorderStyle { get; set; }
+        // The caption stays on top; a caption on the left or right is shown by the group's text alone.
+        public Locations CaptionLocation { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
     }
 
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+
     public partial class SplitContainerControl : SplitContainer
     {
+        public new SplitFixedPanel FixedPanel
+        {
+            get { return (SplitFixedPanel)(int)base.FixedPanel; }
+            set { base.FixedPanel = (FixedPanel)(int)value; }
+        }
         public int SplitterPosition { get => SplitterDistance; set => SplitterDistance = value; }
     }
 
@@ -187,6 +209,21 @@ namespace DevExpress.XtraEditors
             OnPropertiesChanged();
         }
         internal static bool IsNull(object v) => v == null || v is DBNull;
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            Properties.RaiseKeyDown(this, e);
+        }
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            Properties.RaiseClick(this, e);
+        }
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            Properties.RaiseDoubleClick(this, e);
+        }
         protected void Forward(Control c)
         {
             c.KeyDown += (s, e) => OnKeyDown(e);
@@ -322,6 +359,18 @@ namespace DevExpress.XtraEditors
     // TextEdit with buttons at its right side; the Combo/DropDown button opens the popup.
     public partial class ButtonEdit : TextEdit
     {
+        // A key the form caught while the popup is open: Enter accepts, Escape cancels, others go to the editor.
+        public void SendKey(KeyEventArgs e)
+        {
+            if (this is PopupBaseEdit p && p.IsPopupOpen && (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape))
+            {
+                p.ClosePopup(e.KeyCode == Keys.Enter);
+            }
+            else
+            {
+                OnKeyDown(e);
+            }
+        }
         readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
         public ButtonEdit()
         {
@@ -411,6 +460,7 @@ namespace DevExpress.XtraEditors
         {
             CancelEventArgs ce = new CancelEventArgs();
             QueryPopUp?.Invoke(this, ce);
+            Properties.RaiseQueryPopUp(this, ce);
             if (ce.Cancel)
             {
                 return;
@@ -431,7 +481,7 @@ namespace DevExpress.XtraEditors
         {
             ClosePopup(true);
         }
-        protected void ClosePopup(bool accept)
+        protected internal void ClosePopup(bool accept)
         {
             if (drop == null)
             {
@@ -448,18 +498,6 @@ namespace DevExpress.XtraEditors
             d.Dispose();
         }
         protected void CancelPopup() => ClosePopup(false);
-        // A key the form caught while the popup is open: Enter accepts, Escape cancels, others go to the editor.
-        public void SendKey(KeyEventArgs e)
-        {
-            if (IsPopupOpen && (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape))
-            {
-                ClosePopup(e.KeyCode == Keys.Enter);
-            }
-            else
-            {
-                OnKeyDown(e);
-            }
-        }
     }
 
     public partial class ComboBoxEdit : PopupBaseEdit
@@ -1040,6 +1078,7 @@ namespace DevExpress.XtraEditors
     // Checked list: the items (own or from DataSource) carry their CheckState.
     public partial class CheckedListBoxControl : CheckedListBox
     {
+        public bool HotTrackItems { get; set; }
         public CheckedListBoxControl()
         {
             IntegralHeight = false;
@@ -1070,6 +1109,8 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
+    public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum ShowDropDown { SingleClick, DoubleClick, Never }
     public enum ButtonPredefines { Ellipsis, Delete, OK, Plus, Minus, Redo, Undo, Down, Up, Left, Right, Combo, Close, DropDown, Glyph, Clear, Search, SpinUp, SpinDown, SpinLeft, SpinRight, Separator }
     public enum BorderStyles { Default, NoBorder, Flat, HotFlat, UltraFlat, Simple, Office2003, Style3D }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
@@ -1106,6 +1147,18 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton(ButtonPredefines kind)
         {
             Kind = kind;
+        }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption;
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            Image = image;
+            ToolTip = toolTip;
+            Tag = tag;
+            SuperTip = superTip;
         }
         public ButtonPredefines Kind { get; set; } = ButtonPredefines.Ellipsis;
         public string Caption { get; set; } = "";
@@ -1237,6 +1290,20 @@ namespace DevExpress.XtraEditors.Controls
     public partial class RadioGroupItemCollection : CollectionBase
     {
         internal Action Changed;
+        Action held;
+        public void Remove(RadioGroupItem item) => List.Remove(item);
+        // Changes are shown once when the update ends.
+        public void BeginUpdate()
+        {
+            held = held ?? Changed;
+            Changed = null;
+        }
+        public void EndUpdate()
+        {
+            Changed = held ?? Changed;
+            held = null;
+            Changed?.Invoke();
+        }
         public RadioGroupItem this[int index] => (RadioGroupItem)List[index];
         public int Add(RadioGroupItem item) => List.Add(item);
         public void AddRange(RadioGroupItem[] items)
@@ -1420,7 +1487,9 @@ namespace DevExpress.XtraEditors.Controls
     public partial class Localizer
     {
         static Localizer active;
-        public static Localizer Active { get => active ?? (active = new Localizer()); set => active = value; }
+        public static event EventHandler ActiveChanged;
+        public static Localizer Active { get => active ?? (active = new Localizer()); set { active = value; RaiseActiveChanged(); } }
+        public static void RaiseActiveChanged() => ActiveChanged?.Invoke(active, EventArgs.Empty);
         public virtual string GetLocalizedString(StringId id) => id.ToString();
     }
 }
@@ -1499,6 +1568,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
+        public int Step { get; set; } = 1;
+        public bool PercentView { get; set; }
     }
 
     // Settings of an editor (or of a grid column's in-place editor); changes are passed to the owning editor.
@@ -1529,7 +1600,12 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
-        public event EventHandler EditValueChanged;
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        public event EventHandler EditValueChanged, Click, DoubleClick;
+        public event KeyEventHandler KeyDown;
+        internal void RaiseKeyDown(object sender, KeyEventArgs e) => KeyDown?.Invoke(sender, e);
+        internal void RaiseClick(object sender, EventArgs e) => Click?.Invoke(sender, e);
+        internal void RaiseDoubleClick(object sender, EventArgs e) => DoubleClick?.Invoke(sender, e);
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
         protected void Changed()
         {
@@ -1565,7 +1641,19 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public partial class RepositoryItemTextEdit : RepositoryItem
+    public partial class RepositoryItemShowNullValuePromptTextEdit : RepositoryItem
+    {
+        public RepositoryItemShowNullValuePromptTextEdit()
+        {
+        }
+        public RepositoryItemShowNullValuePromptTextEdit(BaseEdit owner) : base(owner)
+        {
+        }
+        public string NullValuePrompt { get; set; }
+        public bool NullValuePromptAlwaysVisible { get; set; }
+    }
+
+    public partial class RepositoryItemTextEdit : RepositoryItemShowNullValuePromptTextEdit
     {
         int maxLength;
         CharacterCasing casing;
@@ -1585,8 +1673,6 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; Changed(); } }
         public event BeforeShowMenuEventHandler BeforeShowMenu;
         internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) => BeforeShowMenu?.Invoke(sender, e);
-        public string NullValuePrompt { get; set; }
-        public bool NullValuePromptAlwaysVisible { get; set; }
         public bool ValidateOnEnterKey { get; set; }
     }
 
@@ -1615,6 +1701,7 @@ namespace DevExpress.XtraEditors.Repository
             Buttons.Changed = Changed;
         }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public BorderStyles ButtonsStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) => ButtonClick?.Invoke(sender, e);
     }
@@ -1629,6 +1716,10 @@ namespace DevExpress.XtraEditors.Repository
         }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.F4);
+        // The stand-in's popup opens from its button (or the keyboard) only, never by a click on the text.
+        public ShowDropDown ShowDropDown { get; set; }
+        public event CancelEventHandler QueryPopUp;
+        internal void RaiseQueryPopUp(object sender, CancelEventArgs e) => QueryPopUp?.Invoke(sender, e);
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -1821,7 +1912,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
         CheckedListBoxItemCollection items;
-        internal IEnumerable GetItems() => Items;
+        public IEnumerable GetItems() => Items;
         public object DataSource { get => dataSource; set { dataSource = value; Rebind(); } }
         string displayMember = "", valueMember = "";
         public string DisplayMember { get => displayMember; set { displayMember = value; Rebind(); } }
@@ -2113,5 +2204,177 @@ namespace DevExpress.XtraEditors.Registrator
     // Declares the namespace that the callers name in a using directive; they use no type of it.
     static class NamespaceMarker
     {
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public partial class TrackBarControl : BaseEdit
+    {
+        readonly TrackBar bar = new TrackBar { Dock = DockStyle.Fill, Minimum = 0, Maximum = 10, TickStyle = TickStyle.None };
+        bool sync;
+        public TrackBarControl()
+        {
+            Controls.Add(bar);
+            bar.ValueChanged += (s, e) =>
+            {
+                if (!sync)
+                {
+                    EditValue = bar.Value;
+                }
+            };
+        }
+        public new Repository.RepositoryItemTrackBar Properties => (Repository.RepositoryItemTrackBar)base.Properties;
+        protected override Repository.RepositoryItem CreateProperties() => new Repository.RepositoryItemTrackBar(this);
+        public int Value
+        {
+            get => bar.Value;
+            set => EditValue = value;
+        }
+        public override object EditValue
+        {
+            get => base.EditValue;
+            set
+            {
+                int v = IsNull(value) ? bar.Minimum : Math.Max(bar.Minimum, Math.Min(bar.Maximum, Convert.ToInt32(value)));
+                sync = true;
+                bar.Value = v;
+                sync = false;
+                base.EditValue = v;
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemTrackBar : RepositoryItem
+    {
+        public RepositoryItemTrackBar(BaseEdit owner) : base(owner)
+        {
+        }
+        public bool AutoSize { get; set; } = true;
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public static partial class XtraMessageBox
+    {
+        public static DialogResult Show(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+    }
+
+    public partial class PanelControl : ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    // Progress bar: EditValue is the position, PerformStep adds Properties.Step up to Properties.Maximum.
+    public partial class ProgressBarControl : BaseEdit
+    {
+        readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Fill };
+        public ProgressBarControl()
+        {
+            Controls.Add(bar);
+            base.EditValue = 0;
+        }
+        public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
+        protected override RepositoryItem CreateProperties() => new RepositoryItemProgressBar();
+        public int Position { get => Convert.ToInt32(EditValue ?? 0); set => EditValue = value; }
+        public void PerformStep()
+        {
+            Position = Math.Min(Properties.Maximum, Position + Properties.Step);
+        }
+        protected override void OnEditValueChanged()
+        {
+            OnPropertiesChanged();
+            base.OnEditValueChanged();
+        }
+        public override void OnPropertiesChanged()
+        {
+            bar.Minimum = Properties.Minimum;
+            bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+            bar.Step = Properties.Step;
+            bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, Position));
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
+
+    public partial class ControlNavigator : Control
+    {
+        public DevExpress.Utils.DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+        public NavigatorButtonsTextLocation TextLocation { get; set; } = NavigatorButtonsTextLocation.Center;
+        public string ToolTip { get; set; } = "";
+        public string ToolTipTitle { get; set; } = "";
+        public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
+    }
+
+    public partial class GroupControl : ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+    }
+
+    public partial class ComboBoxEdit
+    {
+        // choosing an item selects the editor's text, so SelectedText gives the chosen item
+        public ComboBoxEdit()
+        {
+            SelectedIndexChanged += (s, e) => SelectAll();
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class ComboBoxItem
+    {
+        public ComboBoxItem()
+        {
+        }
+
+        public ComboBoxItem(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+
+        public override string ToString()
+        {
+            return System.Convert.ToString(Value);
+        }
+    }
+}
+
+// Outside any namespace, so that every caller of SplitContainerControl.Panel1.MinSize finds it.
+// The panels of a split container keep their DevExpress MinSize, which is the container's Panel1MinSize / Panel2MinSize.
+public static class SplitterPanelExtensions
+{
+    extension(SplitterPanel panel)
+    {
+        public int MinSize
+        {
+            get { return panel.Parent is SplitContainer c ? (c.Panel1 == panel ? c.Panel1MinSize : c.Panel2MinSize) : 0; }
+            set
+            {
+                if (panel.Parent is SplitContainer c && c.Panel1 == panel)
+                {
+                    c.Panel1MinSize = value;
+                }
+                else if (panel.Parent is SplitContainer d)
+                {
+                    d.Panel2MinSize = value;
+                }
+            }
+        }
     }
 }

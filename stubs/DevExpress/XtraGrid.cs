@@ -15,6 +15,7 @@ using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
@@ -22,6 +23,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid
 {
@@ -92,13 +94,27 @@ namespace DevExpress.XtraGrid
 					(main as GridView)?.RaiseMenu(e.RowIndex, Col(e.ColumnIndex), PointToClient(Cursor.Position));
 				}
 			};
-			grid.Click += (s, e) => OnClick(e);
+			grid.Click += (s, e) =>
+			{
+				OnClick(e);
+				main?.OnClick(e);
+			};
 			grid.DoubleClick += (s, e) =>
 			{
 				OnDoubleClick(e);
 				main?.OnDoubleClick(e);
 			};
 			grid.MouseDown += (s, e) => OnMouseDown(e);
+			grid.MouseMove += (s, e) => main?.OnMouseMove(e);
+			grid.Scroll += (s, e) =>
+			{
+				if (e.ScrollOrientation == ScrollOrientation.VerticalScroll && e.NewValue != e.OldValue)
+				{
+					View?.OnTopRowChanged();
+				}
+			};
+			grid.MouseLeave += (s, e) => main?.OnMouseLeave(e);
+			grid.CellBeginEdit += (s, e) => e.Cancel = View != null && View.CancelEditor();
 			grid.MouseUp += (s, e) => OnMouseUp(e);
 			grid.KeyDown += (s, e) => OnKeyDown(e);
 			grid.KeyPress += (s, e) =>
@@ -119,6 +135,13 @@ namespace DevExpress.XtraGrid
 		}
 
 		public ViewRepositoryCollection ViewCollection { get; }
+		public ViewRepositoryCollection Views => ViewCollection;
+		public BaseView FocusedView => MainView;
+
+		public BaseView GetViewAt(Point p)
+		{
+			return ClientRectangle.Contains(p) ? main : null;
+		}
 
 		public object DataSource
 		{
@@ -233,6 +256,7 @@ namespace DevExpress.XtraGrid
 					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { HeaderText = c.ToString(), Width = c.Width, Tag = c, Name = c.Name, SortMode = DataGridViewColumnSortMode.Programmatic };
 					dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
 					dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+					dc.ToolTipText = c.ToolTip ?? "";
 					if (c.AppearanceHeader.Options.UseFont)
 					{
 						dc.HeaderCell.Style.Font = c.AppearanceHeader.Font;
@@ -240,6 +264,21 @@ namespace DevExpress.XtraGrid
 					grid.Columns.Add(dc);
 				}
 				grid.ReadOnly = !v.OptionsBehavior.Editable;
+				if (v is GridView gv)
+				{
+					grid.ColumnHeadersVisible = gv.OptionsView.ShowColumnHeaders;
+					grid.AutoSizeColumnsMode = gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+					grid.AutoSizeRowsMode = gv.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
+					grid.MultiSelect = gv.OptionsSelection.MultiSelect;
+					if (gv.RowHeight > 0)
+					{
+						grid.RowTemplate.Height = gv.RowHeight;
+					}
+					foreach (DataGridViewColumn dc in grid.Columns)
+					{
+						dc.Resizable = ((GridColumn)dc.Tag).OptionsColumn.FixedWidth ? DataGridViewTriState.False : DataGridViewTriState.NotSet;
+					}
+				}
 				grid.RowCount = grid.ColumnCount == 0 ? 0 : v.RowCount;
 				ShowFocus();
 			}
@@ -387,6 +426,8 @@ namespace DevExpress.XtraGrid.Columns
 		public bool ReadOnly { get; set; }
 		public bool ShowCaption { get; set; } = true;
 		public bool ShowInCustomizationForm { get; set; } = true;
+		public bool AllowIncrementalSearch { get; set; } = true;
+		public bool FixedWidth { get; set; }
 		public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
 		public DefaultBoolean AllowMerge { get; set; } = DefaultBoolean.Default;
 		public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
@@ -410,7 +451,17 @@ namespace DevExpress.XtraGrid.Columns
 		public string Name { get; set; } = "";
 		public object Tag { get; set; }
 		public string CustomizationCaption { get; set; } = "";
+		public string ToolTip { get; set; }
+		public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
 		public ColumnView View { get; internal set; }
+		internal int group = -1;
+
+		// Grouped columns are shown sorted before the other sort columns (the stand-in draws no group rows).
+		public int GroupIndex
+		{
+			get { return group; }
+			set { group = value; View?.Reload(); }
+		}
 		public UnboundColumnType UnboundType { get; set; }
 		public bool ShowUnboundExpressionMenu { get; set; }
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -523,6 +574,8 @@ namespace DevExpress.XtraGrid.Columns
 		}
 
 		public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+		public static explicit operator CollectionBase(GridColumnCollection c) => new ClearList(c.Clear);
 
 		protected override void InsertItem(int index, GridColumn item)
 		{
@@ -681,6 +734,12 @@ namespace DevExpress.XtraGrid.Views.Base
 			this.view = view;
 		}
 
+		public event EventHandler Changed
+		{
+			add { view.FilterChanged += value; }
+			remove { view.FilterChanged -= value; }
+		}
+
 		public int Count => view.ActiveFilterString.Length > 0 ? 1 : 0;
 		public string Expression => view.ActiveFilterString;
 	}
@@ -709,6 +768,14 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		internal bool IsMain => grid != null && grid.MainView == this;
+		public event MouseEventHandler MouseMove;
+		public event EventHandler Click, MouseLeave;
+		internal void OnMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
+		internal void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
+		internal void OnClick(EventArgs e) => Click?.Invoke(this, e);
+		public abstract int DataRowCount { get; }
+		public abstract void PopulateColumns();
+		internal abstract List<string[]> ExportRows(bool displayText);
 
 		internal virtual void Reload()
 		{
@@ -785,7 +852,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public GridColumn FocusedColumn { get; set; }
 		public object DataSource => data;
 		public int RowCount => rows.Count;
-		public int DataRowCount => rows.Count;
+		public override int DataRowCount => rows.Count;
 		public List<GridColumn> VisibleColumns => Columns.Where(c => c.vi >= 0).OrderBy(c => c.vi).ToList();
 		public ViewFilter ActiveFilter => new ViewFilter(this);
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -809,6 +876,7 @@ namespace DevExpress.XtraGrid.Views.Base
 				filter = value;
 				Reload();
 				ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+				FilterChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -831,7 +899,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			object s = GridControl.Source();
 			if (s is DataView v)
 			{
-				string sort = string.Join(", ", Columns.Where(c => c.sort != ColumnSortOrder.None && v.Table.Columns.Contains(c.FieldName)).Select(c => "[" + c.FieldName + "]" + (c.sort == ColumnSortOrder.Descending ? " DESC" : "")));
+				string sort = string.Join(", ", Columns.Where(c => c.group >= 0).OrderBy(c => c.group).Concat(Columns.Where(c => c.group < 0)).Where(c => (c.sort != ColumnSortOrder.None || c.group >= 0) && v.Table.Columns.Contains(c.FieldName)).Select(c => "[" + c.FieldName + "]" + (c.sort == ColumnSortOrder.Descending ? " DESC" : "")));
 				DataView dv = new DataView(v.Table, v.RowFilter, sort.Length > 0 ? sort : v.Sort, v.RowStateFilter);
 				if (filterOn && !ReferenceEquals(filter, null))
 				{
@@ -864,7 +932,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 		}
 
-		internal void LayoutChanged()
+		public void LayoutChanged()
 		{
 			if (locks == 0 && IsMain)
 			{
@@ -888,7 +956,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			LayoutChanged();
 		}
 
-		public void PopulateColumns()
+		public override void PopulateColumns()
 		{
 			object s = GridControl?.Source();
 			locks++;
@@ -1140,8 +1208,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				return;
 			}
+			GridView g = this as GridView;
+			if (g != null)
+			{
+				Apply(g.Appearance.Row, st);
+			}
 			Apply(c.AppearanceCell, st);
-			if (this is GridView g)
+			if (g != null)
 			{
 				g.RaiseRowStyle(h, st);
 			}
@@ -1174,6 +1247,12 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				st.BackColor = a.BackColor;
 			}
+			if (a.Options.UseTextOptions)
+			{
+				int h = a.TextOptions.HAlignment == HorzAlignment.Center ? 1 : a.TextOptions.HAlignment == HorzAlignment.Far ? 2 : 0, v = a.TextOptions.VAlignment == VertAlignment.Top ? 0 : a.TextOptions.VAlignment == VertAlignment.Bottom ? 2 : 1;
+				st.Alignment = (DataGridViewContentAlignment)(1 << (v * 4 + h));
+				st.WrapMode = a.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : a.TextOptions.WordWrap == WordWrap.NoWrap ? DataGridViewTriState.False : DataGridViewTriState.NotSet;
+			}
 		}
 
 		internal void Paint(DataGridViewCellPaintingEventArgs e, GridColumn c)
@@ -1204,6 +1283,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				return;
 			}
+			StartSorting?.Invoke(this, EventArgs.Empty);
 			ColumnSortOrder o = c.sort == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
 			foreach (GridColumn x in Columns)
 			{
@@ -1458,6 +1538,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowAutoFilterRow { get; set; }
 		public bool ShowGroupPanel { get; set; } = true;
 		public bool ShowBands { get; set; } = true;
+		public bool ShowFooter { get; set; }
+		public bool ShowColumnHeaders { get; set; } = true;
+		public bool ColumnAutoWidth { get; set; } = true;
+		public bool RowAutoHeight { get; set; }
+		public NewItemRowPosition NewItemRowPosition { get; set; }
 	}
 
 	public partial class GridOptionsMenu
@@ -1472,6 +1557,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowQuickHideColumns { get; set; } = true;
 		public bool UseAdvancedRuntimeCustomization { get; set; }
 		public bool ShowSaveLoadLayoutButtons { get; set; } = true;
+		public bool AllowFilter { get; set; } = true;
+		public bool AllowGroup { get; set; } = true;
 	}
 
 	public partial class GridView : ColumnView
@@ -1484,7 +1571,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 		}
 
-		public GridOptionsView OptionsView { get; } = new GridOptionsView();
+		GridOptionsView view;
+		public GridOptionsView OptionsView => view ?? (view = this is BandedGridView ? new BandedGridOptionsView() : new GridOptionsView());
+		public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+		public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+		public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+		public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+		public int RowHeight { get; set; } = -1;
 		public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
 		public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
 		public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
@@ -1551,11 +1644,40 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public object EditValue { get; set; }
 	}
 
+	public enum GridHitTest { None, RowCell, Column, EmptyRow }
+
 	public partial class GridHitInfo
 	{
 		public Point HitPoint { get; set; }
-		public int RowHandle { get; set; }
+		public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
 		public GridColumn Column { get; set; }
+		public GridHitTest HitTest { get; set; }
+		public bool InRow => RowHandle >= 0;
+		public bool InRowCell => HitTest == GridHitTest.RowCell;
+	}
+
+	public partial class GridRowInfo
+	{
+		public int RowHandle { get; set; }
+		public Rectangle Bounds { get; set; }
+	}
+
+	// Row places as the grid shows them; rows scrolled out of view have none.
+	public partial class GridViewInfo
+	{
+		readonly GridView view;
+
+		internal GridViewInfo(GridView view)
+		{
+			this.view = view;
+		}
+
+		public GridRowInfo GetGridRowInfo(int rowHandle)
+		{
+			DataGridView g = view.IsMain ? view.GridControl.grid : null;
+			Rectangle r = g != null && rowHandle >= 0 && rowHandle < g.RowCount ? g.GetRowDisplayRectangle(rowHandle, false) : Rectangle.Empty;
+			return r.IsEmpty ? null : new GridRowInfo { RowHandle = rowHandle, Bounds = r };
+		}
 	}
 }
 
@@ -1580,6 +1702,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 	public partial class OptionsBand
 	{
 		public bool ShowCaption { get; set; } = true;
+		public bool AllowMove { get; set; } = true;
+	}
+
+	public partial class BandedGridOptionsView : GridOptionsView
+	{
 	}
 
 	public partial class GridBand
@@ -1596,6 +1723,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public bool Visible { get; set; } = true;
 		public GridBandColumnCollection Columns { get; }
 		public OptionsBand OptionsBand { get; } = new OptionsBand();
+		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+		public string GetTextCaption() => Caption;
 
 		public int Width
 		{
@@ -1612,6 +1741,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		{
 			this.band = band;
 		}
+
+		public static explicit operator CollectionBase(GridBandColumnCollection c) => new ClearList(c.Clear);
 
 		protected override void InsertItem(int index, BandedGridColumn item)
 		{
@@ -1637,6 +1768,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 	public partial class GridBandCollection : Collection<GridBand>
 	{
+		public int VisibleBandCount => this.Count(b => b.Visible);
+		public static explicit operator CollectionBase(GridBandCollection c) => new ClearList(c.Clear);
+
 		public void AddRange(GridBand[] bands)
 		{
 			foreach (GridBand b in bands)
@@ -1687,6 +1821,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public AdvBandedGridView(GridControl grid) : base(grid)
 		{
 		}
+
+		public int MinBandPanelRowCount { get; set; } = 1;
 	}
 }
 
@@ -1761,6 +1897,22 @@ namespace DevExpress.XtraGrid.Views.Layout
 		public int CardHorzInterval { get; set; }
 		public int CardVertInterval { get; set; }
 		public LayoutViewCard TemplateCard { get; set; }
+
+		// The user shows or hides the card's fields.
+		public void ShowCustomizationForm()
+		{
+			using (Form f = new Form { Text = "Anpassen", Width = 240, Height = 360, StartPosition = FormStartPosition.CenterParent })
+			{
+				CheckedListBox l = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+				foreach (GridColumn c in Columns)
+				{
+					l.Items.Add(c, c.Visible);
+				}
+				l.ItemCheck += (s, e) => ((GridColumn)l.Items[e.Index]).Visible = e.NewValue == CheckState.Checked;
+				f.Controls.Add(l);
+				f.ShowDialog(GridControl?.FindForm());
+			}
+		}
 	}
 }
 
@@ -1873,4 +2025,387 @@ namespace DevExpress.XtraGrid.Views.Layout.Events
     static class NamespaceMarker
     {
     }
+}
+
+namespace DevExpress.XtraGrid
+{
+	// Clears the grid collection it stands for when the caller clears it as a CollectionBase.
+	sealed class ClearList : CollectionBase
+	{
+		readonly Action clear;
+
+		internal ClearList(Action clear)
+		{
+			this.clear = clear;
+		}
+
+		protected override void OnClearComplete()
+		{
+			clear();
+		}
+	}
+
+	public partial class GridControl
+	{
+		public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
+		internal void HideSelection(int h)
+		{
+			if (h >= 0 && h < grid.RowCount)
+			{
+				grid.Rows[h].Selected = false;
+			}
+		}
+
+		public void ShowPrintPreview()
+		{
+			if (MainView is ColumnView v)
+			{
+				RowPrinter.ShowPreview(v.ExportRows(true), FindForm()?.Text ?? Name);
+			}
+		}
+	}
+
+	public partial class GridSummaryItem
+	{
+		public SummaryItemType SummaryType { get; set; }
+		public string FieldName { get; set; } = "";
+		public string DisplayFormat { get; set; } = "";
+
+		public void Assign(GridSummaryItem source)
+		{
+			SummaryType = source.SummaryType;
+			FieldName = source.FieldName;
+			DisplayFormat = source.DisplayFormat;
+		}
+	}
+
+	public partial class GridColumnSummaryItem : GridSummaryItem
+	{
+		public GridColumnSummaryItem()
+		{
+		}
+
+		public GridColumnSummaryItem(GridColumn column)
+		{
+			FieldName = column?.FieldName ?? "";
+		}
+	}
+
+	public partial class GridGroupSummaryItem : GridSummaryItem
+	{
+		public GridGroupSummaryItem()
+		{
+		}
+
+		public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
+		{
+			SummaryType = summaryType;
+			FieldName = fieldName;
+			ShowInGroupColumnFooter = showInGroupColumnFooter;
+			DisplayFormat = displayFormat;
+		}
+
+		public GridColumn ShowInGroupColumnFooter { get; set; }
+	}
+
+	public partial class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+	public partial class GridColumnSortInfo
+	{
+		public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
+		{
+			Column = column;
+			SortOrder = sortOrder;
+		}
+
+		public GridColumn Column { get; }
+		public ColumnSortOrder SortOrder { get; }
+	}
+
+	public partial class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
+	{
+		internal GridColumnSortInfoCollection(IEnumerable<GridColumn> columns)
+		{
+			foreach (GridColumn c in columns)
+			{
+				Add(new GridColumnSortInfo(c, c.sort == ColumnSortOrder.None ? ColumnSortOrder.Ascending : c.sort));
+			}
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+	public abstract partial class BaseView
+	{
+		public void ExportToText(string filePath, TextExportOptions options)
+		{
+			RowExporter.Export(filePath, ExportRows(options == null || options.TextExportMode == TextExportMode.Text), options ?? new TextExportOptions());
+		}
+
+		public void ExportToPdf(string filePath)
+		{
+			RowExporter.Export(filePath, ExportRows(true), new PdfExportOptions());
+		}
+
+		public void ExportToXls(string filePath, XlsExportOptions options)
+		{
+			RowExporter.Export(filePath, ExportRows(options == null || options.TextExportMode == TextExportMode.Text), options ?? new XlsExportOptions());
+		}
+
+		public void ExportToXlsx(string filePath, XlsxExportOptions options)
+		{
+			RowExporter.Export(filePath, ExportRows(options == null || options.TextExportMode == TextExportMode.Text), options ?? new XlsxExportOptions());
+		}
+
+		public void ExportToHtml(string filePath, HtmlExportOptions options)
+		{
+			RowExporter.Export(filePath, ExportRows(true), options ?? new HtmlExportOptions());
+		}
+	}
+
+	public partial class ColumnView
+	{
+		internal event EventHandler FilterChanged;
+		public event EventHandler TopRowChanged, StartSorting;
+		internal void OnTopRowChanged() => TopRowChanged?.Invoke(this, EventArgs.Empty);
+
+		public void DeleteSelectedRows()
+		{
+			foreach (object r in GetSelectedRows().Select(GetRow).ToList())
+			{
+				Remove(r);
+			}
+			Reload();
+		}
+
+		void Remove(object r)
+		{
+			if (r is DataRowView d)
+			{
+				d.Delete();
+			}
+			else if (r != null)
+			{
+				(GridControl?.Source() as IList)?.Remove(r);
+			}
+		}
+		public event CancelEventHandler ShowingEditor;
+		public bool IsEditorFocused => IsMain && GridControl.grid.IsCurrentCellInEditMode;
+		public bool IsSizingState => IsMain && GridControl.grid.Cursor == Cursors.SizeWE;
+		// The stand-in's grid lets the user neither drag columns nor rows.
+		public bool IsDraggingState => false;
+		public List<GridColumn> SortedColumns => Columns.Where(c => c.group >= 0).OrderBy(c => c.group).Concat(Columns.Where(c => c.group < 0 && c.sort != ColumnSortOrder.None)).ToList();
+		public GridColumnSortInfoCollection SortInfo => new GridColumnSortInfoCollection(SortedColumns);
+
+		public ShowButtonModeEnum ShowButtonMode
+		{
+			get { return Columns.Count > 0 ? Columns[0].ShowButtonMode : ShowButtonModeEnum.Default; }
+			set
+			{
+				foreach (GridColumn c in Columns)
+				{
+					c.ShowButtonMode = value;
+				}
+			}
+		}
+
+		internal bool CancelEditor()
+		{
+			CancelEventArgs e = new CancelEventArgs();
+			ShowingEditor?.Invoke(this, e);
+			return e.Cancel;
+		}
+
+		public bool IsRowSelected(int rowHandle) => selected.Contains(rowHandle);
+
+		public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count;
+
+		public object GetFocusedRow() => GetRow(FocusedRowHandle);
+
+		public int GetFocusedDataSourceRowIndex() => ListIndex(GetFocusedRow());
+
+		public void ClearSelection()
+		{
+			selected.Clear();
+			if (IsMain)
+			{
+				GridControl.grid.ClearSelection();
+			}
+		}
+
+		public void DeleteRow(int rowHandle)
+		{
+			Remove(GetRow(rowHandle));
+			Reload();
+		}
+
+		public void MakeRowVisible(int rowHandle, bool invalidate)
+		{
+			DataGridView g = IsMain ? GridControl.grid : null;
+			if (g != null && rowHandle >= 0 && rowHandle < g.RowCount && !g.Rows[rowHandle].Displayed)
+			{
+				g.FirstDisplayedScrollingRowIndex = rowHandle;
+			}
+			if (invalidate)
+			{
+				g?.Invalidate();
+			}
+		}
+
+		// No row is collapsed in the stand-in; expanding a row brings it into view.
+		public void SetRowExpanded(int rowHandle, bool expanded)
+		{
+			if (expanded)
+			{
+				MakeRowVisible(rowHandle, false);
+			}
+		}
+
+		public void InvalidateRowCell(int rowHandle, GridColumn column)
+		{
+			DataGridView g = IsMain ? GridControl.grid : null;
+			int c = column == null ? -1 : VisibleColumns.IndexOf(column);
+			if (g != null && c >= 0 && c < g.ColumnCount && rowHandle >= 0 && rowHandle < g.RowCount)
+			{
+				g.InvalidateCell(c, rowHandle);
+			}
+		}
+
+		public void UnselectRow(int rowHandle)
+		{
+			if (selected.Remove(rowHandle) && IsMain)
+			{
+				GridControl.HideSelection(rowHandle);
+			}
+		}
+
+		// Lets the user edit the column's expression in a small dialog.
+		public void ShowUnboundExpressionEditor(GridColumn column)
+		{
+			using (Form f = new Form { Text = column.ToString(), Width = 420, Height = 130, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog })
+			{
+				TextBox t = new TextBox { Text = column.UnboundExpression, Dock = DockStyle.Top };
+				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+				f.Controls.Add(t);
+				f.Controls.Add(ok);
+				f.AcceptButton = ok;
+				if (f.ShowDialog() == DialogResult.OK)
+				{
+					column.UnboundExpression = t.Text;
+				}
+			}
+		}
+
+		internal override List<string[]> ExportRows(bool displayText)
+		{
+			List<GridColumn> cols = VisibleColumns;
+			List<string[]> list = new List<string[]> { cols.Select(c => c.Caption).ToArray() };
+			for (int i = 0; i < RowCount; i++)
+			{
+				list.Add(cols.Select(c => displayText ? GetRowCellDisplayText(i, c) : Convert.ToString(GetRowCellValue(i, c))).ToArray());
+			}
+			return list;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Base.ViewInfo
+{
+	public partial class BaseViewInfo
+	{
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+	public enum NewItemRowPosition { None, Top, Bottom }
+
+	public enum RowVisibleState { Hidden, Visible, Partially }
+
+	public partial class GridOptionsSelection
+	{
+		public bool MultiSelect { get; set; }
+		public bool EnableAppearanceFocusedRow { get; set; } = true;
+	}
+
+	public partial class GridOptionsPrint
+	{
+		public bool PrintBandHeader { get; set; } = true;
+	}
+
+	public partial class GridViewAppearances
+	{
+		public AppearanceObject Row { get; } = new AppearanceObject();
+	}
+
+	public partial class GridOptionsMenu
+	{
+		public bool ShowGroupSummaryEditorItem { get; set; }
+	}
+
+	public partial class GridView
+	{
+		public GridViewInfo GetViewInfo() => new GridViewInfo(this);
+
+		public RowVisibleState IsRowVisible(int rowHandle)
+		{
+			DataGridView g = IsMain ? GridControl.grid : null;
+			if (g == null || rowHandle < 0 || rowHandle >= g.RowCount || !g.Rows[rowHandle].Displayed)
+			{
+				return RowVisibleState.Hidden;
+			}
+			return g.GetRowDisplayRectangle(rowHandle, true).Height < g.Rows[rowHandle].Height ? RowVisibleState.Partially : RowVisibleState.Visible;
+		}
+
+		// Point in the grid control's client coordinates.
+		public GridHitInfo CalcHitInfo(Point p)
+		{
+			GridHitInfo hi = new GridHitInfo { HitPoint = p };
+			if (!IsMain)
+			{
+				return hi;
+			}
+			DataGridView g = GridControl.grid;
+			DataGridView.HitTestInfo t = g.HitTest(p.X - g.Left, p.Y - g.Top);
+			hi.Column = GridControl.Col(t.ColumnIndex);
+			if (t.Type == DataGridViewHitTestType.Cell)
+			{
+				hi.RowHandle = t.RowIndex;
+				hi.HitTest = GridHitTest.RowCell;
+			}
+			else
+			{
+				hi.HitTest = t.Type == DataGridViewHitTestType.ColumnHeader ? GridHitTest.Column : t.Type == DataGridViewHitTestType.None ? GridHitTest.EmptyRow : GridHitTest.None;
+			}
+			return hi;
+		}
+	}
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+	public partial class BandedGridColumnCollection
+	{
+		public BandedGridColumn ColumnByFieldName(string fieldName) => this[fieldName];
+
+		public void AddRange(BandedGridColumn[] columns)
+		{
+			foreach (BandedGridColumn c in columns)
+			{
+				Add(c);
+			}
+		}
+	}
+
+	public partial class GridBandCollection
+	{
+		public GridBand GetVisibleBand(int index) => this.Where(b => b.Visible).ElementAtOrDefault(index);
+	}
 }

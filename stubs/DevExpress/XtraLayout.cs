@@ -15,6 +15,7 @@ using DevExpress.XtraLayout.Utils;
 namespace DevExpress.XtraLayout.Utils
 {
     public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutType { Vertical, Horizontal }
 
     public partial struct Padding
     {
@@ -88,10 +89,28 @@ namespace DevExpress.XtraLayout
         public bool AllowHotTrack { get; set; }
     }
 
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
     public partial class LayoutControlItem : BaseLayoutItem
     {
         Control control;
+        Size min, max;
         public int TextToControlDistance { get; set; }
+        public Size TextSize { get; set; }
+        public SizeConstraintsType SizeConstraintsType { get; set; }
+
+        // Custom size limits of the item bound its control (0 leaves a side free).
+        public Size MinSize
+        {
+            get { return min; }
+            set { min = value; if (control != null) control.MinimumSize = value; }
+        }
+
+        public Size MaxSize
+        {
+            get { return max; }
+            set { max = value; if (control != null) control.MaximumSize = value; }
+        }
 
         public Control Control
         {
@@ -116,6 +135,8 @@ namespace DevExpress.XtraLayout
                     Owner.Controls.Add(value);
                 }
                 value.Visible = !IsHidden;
+                value.MinimumSize = min;
+                value.MaximumSize = max;
             }
         }
 
@@ -172,6 +193,9 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get; private set; }
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public DevExpress.Utils.GroupElementLocation ExpandButtonLocation { get; set; }
+        public LayoutType DefaultLayoutType { get; set; }
+        public bool GroupBordersVisible { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
         public override LayoutControl Owner
         {
@@ -258,7 +282,13 @@ namespace DevExpress.XtraLayout
             Root.Owner = this;
         }
 
-        public LayoutControlGroup Root { get; private set; }
+        LayoutControlGroup root;
+
+        public LayoutControlGroup Root
+        {
+            get { return root; }
+            set { root = value; value.Owner = this; }
+        }
         public bool AllowCustomizationMenu { get; set; } = true;
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public CustomizationForm CustomizationForm { get; private set; }

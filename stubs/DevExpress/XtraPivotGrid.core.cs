@@ -94,6 +94,7 @@ namespace DevExpress.XtraPivotGrid
         public bool ShowRowTotals { get; set; } = true;
         public bool ShowColumnGrandTotals { get; set; } = true;
         public bool ShowRowGrandTotals { get; set; } = true;
+        public bool ShowFilterHeaders { get; set; } = true;
     }
 
     public partial class PivotGridCellSelection

@@ -2,6 +2,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using System.ComponentModel;
 
 namespace DevExpress.XtraTab
 {
@@ -96,5 +97,14 @@ namespace DevExpress.XtraTab
         }
         public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
+    }
+}
+
+namespace DevExpress.XtraTab
+{
+    public partial class XtraTabControl : ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
     }
 }

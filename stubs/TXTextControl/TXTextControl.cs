@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace TXTextControl
 {
-    public enum StringStreamType { RichTextFormat, HTMLFormat, PlainText }
+    public enum StringStreamType { RichTextFormat, HTMLFormat, PlainText, HtmlFormat = HTMLFormat }
     public enum BinaryStreamType { InternalFormat, InternalUnicodeFormat, MSWord, AdobePDF, WordprocessingML, SpreadsheetML }
     public enum StreamType { InternalFormat, InternalUnicodeFormat, RichTextFormat, HTMLFormat, PlainText, MSWord, AdobePDF, WordprocessingML, SpreadsheetML, XMLFormat, All }
     public enum MeasuringUnit { Twips, Point, Pixel }
@@ -493,7 +493,7 @@ namespace TXTextControl
         public TextChar this[int index] { get { InputPosition ip = Doc.Pos(index - 1); return new TextChar { Bounds = new Rectangle(ip.Location, new Size(TxDoc.CharW, TxDoc.LineH)) }; } }
     }
 
-    public class PageSize
+    public partial class PageSize
     {
         public float Width { get; set; } = 11906;
         public float Height { get; set; } = 16838;

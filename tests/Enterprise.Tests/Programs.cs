@@ -40,30 +40,6 @@ namespace Enterprise.Tests
             return output.ToString();
         }
 
-        /// <summary>
-        /// Answers the message boxes a program shows while it runs on this thread: each dialog whose
-        /// caption is given is closed; the captions seen are collected.
-        /// </summary>
-        public static System.Collections.Generic.List<string> AnswerDialogs(params string[] captions)
-        {
-            var seen = new System.Collections.Generic.List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
-                {
-                    if (Array.IndexOf(captions, form.Text) >= 0 && form.Modal)
-                    {
-                        seen.Add(form.Text);
-                        form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            return seen;
-        }
-
         /// <summary>Loads the shipped schema anew.</summary>
         public static MySqlConnection FreshDatabase()
         {

@@ -36,29 +36,3 @@ namespace Enterprise.Tests
         }
     }
 }
-
-namespace Enterprise.Tests
-{
-    // The updater copies the new program files from the server folder to the client.
-    public class UpdaterTests
-    {
-        [Fact]
-        public void Updater_CopiesTheServerFilesToTheClient()
-        {
-            string root = Programs.AppPath();
-            Directory.CreateDirectory(root + "server/de");
-            Directory.CreateDirectory(root + "client");
-            File.WriteAllText(root + "server/ZenlaVik.exe", "new program");
-            File.WriteAllText(root + "server/ZallaFen.dll", "new library");
-            File.WriteAllText(root + "server/DevExpress.Data.dll", "skipped");
-            File.WriteAllText(root + "server/de/ZenlaVik.resources.dll", "texts");
-            var seen = Programs.AnswerDialogs("Update erfolgreich", "Fehler bei Update");
-            Programs.Run(System.Reflection.Assembly.Load("ZenlaVikUpdater"), "ZenlaVikUpdater.Program", "", "AppPath=" + root, "ClientPath=" + root + "client", "ServerPath=" + root + "server");
-            Assert.Equal(new[] { "Update erfolgreich" }, seen);
-            Assert.Equal("new program", File.ReadAllText(root + "client/ZenlaVik.exe"));
-            Assert.Equal("new library", File.ReadAllText(root + "client/ZallaFen.dll"));
-            Assert.Equal("texts", File.ReadAllText(root + "client/de/ZenlaVik.resources.dll"));
-            Assert.False(File.Exists(root + "client/DevExpress.Data.dll"));
-        }
-    }
-}

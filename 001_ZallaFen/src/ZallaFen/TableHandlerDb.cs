@@ -12,6 +12,9 @@ namespace ZallaFen
 	/// </summary>
 	public class TableHandlerDb : TableHandler
 	{
+		// Type code name the forms assign to a data control's TypeCode (0: not checked).
+		public static class enuTypeCode { public const int None = 0; }
+
 		/// <summary>
 		/// A object for storing the Database connection.
 		/// </summary>

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles : TableBase
+	public partial class Articles : TableBase
 	{
 		public Articles(IDbConnection conDb) : base(conDb)
 		{
@@ -222,5 +222,8 @@ namespace ZenlaVik.Tables
 		{
 			return GetTable("SELECT * FROM tblArticles WHERE Grouping=(SELECT Grouping FROM tblArticles_Groups WHERE ID=@p0)" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY ID", idGroup);
 		}
-	}
+	
+		private Articles_Serialnumbers mSerialnumbers;
+		public Articles_Serialnumbers Serialnumbers { get { return mSerialnumbers ?? (mSerialnumbers = new Articles_Serialnumbers(_conDb, mTransaction, this)); } }
+}
 }

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_Assemblies : TableBase
+	public partial class Articles_Assemblies : TableBase
 	{
 		public Articles_Assemblies(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_Groups : TableBase
+	public partial class Articles_Groups : TableBase
 	{
 		public Articles_Groups(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_Stock : TableBase
+	public partial class Articles_Stock : TableBase
 	{
 		public Articles_Stock(IDbConnection conDb) : base(conDb)
 		{

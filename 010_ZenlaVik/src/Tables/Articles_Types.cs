@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_Types : TableBase
+	public partial class Articles_Types : TableBase
 	{
 		public Articles_Types(IDbConnection conDb) : base(conDb)
 		{

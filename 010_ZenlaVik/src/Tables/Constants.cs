@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Constants : TableBase
+	public partial class Constants : TableBase
 	{
 		public Constants(IDbConnection conDb) : base(conDb)
 		{

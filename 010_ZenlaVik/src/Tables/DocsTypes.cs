@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsTypes : TableBase
+	public partial class DocsTypes : TableBase
 	{
 		public DocsTypes(IDbConnection conDb) : base(conDb)
 		{

@@ -57,6 +57,12 @@ namespace ZenlaVik.Tables
 			IdDoc = mclsObject.IdDoc;
 		}
 
+		/// <summary>Reads the line of the object (ID_LINE: the key is the line number).</summary>
+		public bool Read(string sID, ENUM_TABLE key)
+		{
+			return Read(sID, ExHandler.enuExHandling.ExIgnore);
+		}
+
 		public override bool Read(string sID, ExHandler.enuExHandling iOnEx)
 		{
 			return this.ReadRow(iOnEx, "SELECT * FROM tblObjects_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3", mclsObject.IdCompany, mclsObject.IdDocType, mclsObject.IdDoc, DataHandler.CInt(sID));
@@ -108,6 +114,13 @@ namespace ZenlaVik.Tables
 			mclsDetails = details;
 		}
 
+		/// <summary>Reads the history row of the detail line (ID_DATE: the key is the date of report; else the IdAuto).</summary>
+		public bool Read(string sID, ENUM_TABLE key)
+		{
+			if (key != ENUM_TABLE.ID_DATE) return Read(sID, ExHandler.enuExHandling.ExIgnore);
+			return this.ReadRow(ExHandler.enuExHandling.ExIgnore, "SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 AND DateOfReport=@p4", mclsDetails.IdCompany, mclsDetails.IdDocType, mclsDetails.IdDoc, mclsDetails.Line, DataHandler.CDate(sID));
+		}
+
 		public object IdAuto { get => this.G(); set => this.S(value); }
 		public object IdCompany { get => this.G(); set => this.S(value); }
 		public object IdDocType { get => this.G(); set => this.S(value); }
@@ -154,5 +167,14 @@ namespace ZenlaVik.Tables
 				return new DataTable();
 			}
 		}
+	}
+}
+
+namespace ZenlaVik
+{
+	// Which key a string names when an object detail or its history is read.
+	public enum ENUM_TABLE
+	{
+		ID_LINE, ID_DATE
 	}
 }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class PriceLists : TableBase
+	public partial class PriceLists : TableBase
 	{
 		public PriceLists(IDbConnection conDb) : this(conDb, null) { }
 		public PriceLists(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPriceLists"); }

@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// Standard specification books (tender texts) with groups, sub groups and positions.
-	public class Specification_Books : TableBase
+	public partial class Specification_Books : TableBase
 	{
 		public Specification_Books(IDbConnection conDb) : this(conDb, null) { }
 		public Specification_Books(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblSpecification_Books"); }

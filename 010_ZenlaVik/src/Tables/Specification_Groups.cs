@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Specification_Groups : TableBase
+	public partial class Specification_Groups : TableBase
 	{
 		public Specification_Groups(IDbConnection conDb) : this(conDb, null) { }
 		public Specification_Groups(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblSpecification_Groups"); }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Specification_Positions : TableBase
+	public partial class Specification_Positions : TableBase
 	{
 		public Specification_Positions(IDbConnection conDb) : this(conDb, null) { }
 		public Specification_Positions(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblSpecification_Positions"); }
@@ -63,7 +63,7 @@ namespace ZenlaVik.Tables
 	}
 
 	// The wage and material parts of a specification position (tblSpecification_PositionsDetails).
-	public class Specification_PositionsDetails : TableBase
+	public partial class Specification_PositionsDetails : TableBase
 	{
 		private readonly Specification_Positions mclsPosition;
 

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Specification_SubGroups : TableBase
+	public partial class Specification_SubGroups : TableBase
 	{
 		public Specification_SubGroups(IDbConnection conDb) : this(conDb, null) { }
 		public Specification_SubGroups(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblSpecification_SubGroups"); }

@@ -5,6 +5,9 @@ namespace ZallaFen
     /// </summary>
     public class DataTypes
     {
+        // Type code name the forms assign to a text box's TypeCode.
+        public static class TxBoxType { public const int String = (int)enuSDTypeCodes.TypeString; }
+
         #region Global definitions
 
         #region enum enuSDTypeCodes

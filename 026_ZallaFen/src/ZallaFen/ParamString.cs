@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Text;
 
 
@@ -146,6 +147,48 @@ namespace ZallaFen
 
         }
 
+        #endregion
+
+        #region Rows
+        public enum enuScreenObjectTypes { tNone = 0, tConditional = 1, tFormula = 2, tFix = 3 }
+
+        public static ParamString FromDataRow(DataRow row)
+        {
+            ParamString ps = new ParamString("");
+            foreach (DataColumn col in row.Table.Columns)
+                ps.SetValue(col.ColumnName, row[col] == DBNull.Value ? "" : Convert.ToString(row[col]));
+            return ps;
+        }
+
+        public static ParamString FromDataReader(IDataRecord rdr)
+        {
+            ParamString ps = new ParamString("");
+            for (int i = 0; i < rdr.FieldCount; i++)
+                ps.SetValue(rdr.GetName(i), rdr.IsDBNull(i) ? "" : Convert.ToString(rdr.GetValue(i)));
+            return ps;
+        }
+
+        /// <summary>
+        /// Writes the values of the fields that the row's table has as columns, converted to the column type; "" gives DBNull.
+        /// </summary>
+        public static void ToDataRow(ParamString ps, ref DataRow row)
+        {
+            foreach (String name in ps.Fieldnames)
+            {
+                DataColumn col = row.Table.Columns[name];
+                if (col == null || col.ReadOnly)
+                    continue;
+                String v = ps.GetValue(name).ToString();
+                if (v == "" && col.DataType != typeof(String))
+                    row[col] = DBNull.Value;
+                else if (col.DataType == typeof(Boolean))
+                    row[col] = v == "1" || v.Equals("true", StringComparison.OrdinalIgnoreCase) || v == "-1";
+                else if (col.DataType == typeof(Guid))
+                    row[col] = new Guid(v);
+                else
+                    row[col] = Convert.ChangeType(v, col.DataType);
+            }
+        }
         #endregion
 
         #region Members (private)

@@ -13,6 +13,7 @@ namespace ZallaFen
         {
             ExIgnore = 0,
             ExThrow = 2,
+            HandleMessage = 4,
         }
 
         private StreamWriter mWriter = null;
@@ -90,8 +91,8 @@ namespace ZallaFen
 
         #region Members (private)
         /// <summary>
-        /// ExThrow rethrows wrapped in a new Exception with the original as inner; any other value
-        /// discards the error.
+        /// ExThrow rethrows wrapped in a new Exception with the original as inner, HandleMessage shows
+        /// the message; any other value discards the error.
         /// </summary>
         private static void HandleException(Exception ex, enuExHandling iFct)
         {
@@ -101,6 +102,9 @@ namespace ZallaFen
                 {
                     case enuExHandling.ExThrow:
                         throw new Exception(ex.Message, ex);
+                    case enuExHandling.HandleMessage:
+                        System.Windows.Forms.MessageBox.Show(ex.Message, "Protokoll", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                        break;
                     default:
                         ex = null;
                         break;

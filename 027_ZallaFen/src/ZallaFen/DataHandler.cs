@@ -19,6 +19,25 @@ namespace ZallaFen {
         public const string mcDateNull = "00:00:00";
         private const string cCryptoKey = @"CRYPTO_KEY_PLACEHOLDER";
 
+        // Type code names the forms assign to a data control's TypeCode.
+        public static class SupportedDataTypes
+        {
+            public const int dtInteger = (int)enuSDTypeCodes.TypeInt32;
+            public const int dtText = (int)enuSDTypeCodes.TypeString;
+        }
+
+        public static class enuSqlType { public const int Csql = (int)enuSDTypeCodes.TypeString; }
+
+        // The document types (IDs of tblDocs_Types; Todo and Appointment are the schedule's own).
+        public enum enuTableDocTypes
+        {
+            Offer = 10, ServiceOrder = 15, Order = 20, ProductionOrder = 21, DeliveryNote = 25, Invoice = 30, ProformaInvoice = 31,
+            CreditNote = 35, CashSales = 45, RequestForQuotation = 50, Purchase = 55, Todo = 92, Appointment = 93
+        }
+
+        // The kinds of objects (letters, mails, calculations) kept as documents of an address.
+        public enum ObjectTypes { Calcs_Tool = 3, Calcs = 5, Objects = 80, Letters = 90, EmailPopImap = 95, EmailMapi = 96, DefinedPrintType = 99 }
+
         public enum SupportedDatabases : int
         {
             Access = 1,

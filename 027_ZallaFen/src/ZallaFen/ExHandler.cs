@@ -151,6 +151,12 @@ namespace ZallaFen
 
         #endregion
 
+        // The handling of runtime exceptions: shown to the user.
+        public enuExHandling cRTExcept
+        {
+            get { return enuExHandling.ExShow; }
+        }
+
         #region lokale Variablen
         private enuMessageLevel meLevel;
         private System.Resources.ResourceManager mResourceManager = null;

@@ -124,6 +124,130 @@ namespace ZallaFen
             {
                 return Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess;
             }
+
+            public static int MajorVersion { get { return Environment.OSVersion.Version.Major; } }
+            public static int MinorVersion { get { return Environment.OSVersion.Version.Minor; } }
+            public static string ServicePack { get { return Environment.OSVersion.ServicePack; } }
+            public static string VersionString { get { return Environment.OSVersion.VersionString; } }
+
+            // The Windows name from the version numbers.
+            public static string Name
+            {
+                get
+                {
+                    OperatingSystem os = Environment.OSVersion;
+                    if (os.Platform != PlatformID.Win32NT)
+                        return os.Platform.ToString();
+                    Version v = os.Version;
+                    switch (v.Major * 10 + v.Minor)
+                    {
+                        case 50: return "Windows 2000";
+                        case 51: case 52: return "Windows XP";
+                        case 60: return "Windows Vista";
+                        case 61: return "Windows 7";
+                        case 62: return "Windows 8";
+                        case 63: return "Windows 8.1";
+                        default: return v.Major >= 10 ? "Windows 10" : "Windows NT " + v.Major + "." + v.Minor;
+                    }
+                }
+            }
+
+            // The product name Windows keeps in the registry, else Name.
+            public static string NameFromRegistry
+            {
+                get
+                {
+                    string s = Registry.GetValueFromRegistry(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductName");
+                    return string.IsNullOrEmpty(s) ? Name : s;
+                }
+            }
+        }
+
+        [DllImport("user32.dll", EntryPoint = "SetProcessDPIAware")]
+        private static extern bool SetProcessDPIAware_();
+        [DllImport("user32.dll")]
+        private static extern int GetSystemMetrics(int index);
+        [DllImport("tapi32.dll", CharSet = CharSet.Ansi)]
+        private static extern int tapiRequestMakeCall(string destAddress, string appName, string calledParty, string comment);
+
+        public static void SetProcessDPIAware()
+        {
+            try { SetProcessDPIAware_(); } catch { }
+        }
+
+        // A touch screen is ready (SM_DIGITIZER, NID_READY).
+        public static bool IsTouchEnabled()
+        {
+            try { return (GetSystemMetrics(94) & 0x80) != 0; } catch { return false; }
+        }
+
+        public static System.Globalization.CultureInfo CurrentWindowsCulture
+        {
+            get { return System.Globalization.CultureInfo.CurrentCulture; }
+        }
+
+        // First IPv4 address of this computer, "" when it has none.
+        public static string IPAddress
+        {
+            get
+            {
+                try
+                {
+                    System.Net.IPAddress ip = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+                    return ip != null ? ip.ToString() : "";
+                }
+                catch
+                {
+                    return "";
+                }
+            }
+        }
+
+        public static string WindowsDefaultPrinter
+        {
+            get { return new System.Drawing.Printing.PrinterSettings().PrinterName; }
+        }
+
+        public static bool ConnectionExists()
+        {
+            return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        // False (after a message) when the installed MDAC is older than the given version.
+        public static bool CheckMDACVersion(Version minVersion)
+        {
+            string s = Registry.GetValueFromRegistry(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\Microsoft\DataAccess", "FullInstallVer");
+            Version v;
+            if (string.IsNullOrEmpty(s) || !Version.TryParse(s, out v) || v >= minVersion)
+                return true;
+            MessageBox.Show("MDAC " + minVersion + " oder höher wird benötigt (installiert: " + v + ").", "MDAC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+
+        public static System.Drawing.Image GetImageFromURL(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return null;
+            using (WebClient wc = new WebClient())
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream(wc.DownloadData(url)))
+                return new System.Drawing.Bitmap(System.Drawing.Image.FromStream(ms));
+        }
+
+        // Telephone calls through the Windows telephony (assisted TAPI); elsewhere the tel: handler.
+        public static class TAPI
+        {
+            public static bool MakeCall(string number)
+            {
+                try
+                {
+                    return tapiRequestMakeCall(number, Application.ProductName, "", "") == 0;
+                }
+                catch (Exception)
+                {
+                    Process.Start("tel:" + number);
+                    return true;
+                }
+            }
         }
 
         public class Window

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
+using DevExpress.Skins;
 using DevExpress.Skins.XtraForm;
 
 namespace ZallaFen
@@ -7,7 +7,7 @@ namespace ZallaFen
     // Border painter of the program's forms: it paints the caption in the program's font.
     public class XtraFormPainter : FormPainter
     {
-        public XtraFormPainter(Control owner, UserLookAndFeel provider, string fontName) : base(owner, provider)
+        public XtraFormPainter(Control owner, ISkinProvider provider, string fontName) : base(owner, provider)
         {
             FontName = fontName;
         }

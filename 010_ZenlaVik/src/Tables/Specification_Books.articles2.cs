@@ -1,0 +1,17 @@
+using System;
+using System.Data;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// A book read passes its ID on to its groups (Groups.Query lists the groups of the book read).
+	public partial class Specification_Books
+	{
+		public override bool Read(string sID, ExHandler.enuExHandling iOnEx)
+		{
+			bool b = base.Read(sID, iOnEx);
+			if (b) Groups.mIdBook = DataHandler.CString(ID);
+			return b;
+		}
+	}
+}

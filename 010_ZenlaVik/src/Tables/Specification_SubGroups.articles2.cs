@@ -1,0 +1,34 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// The sub groups of the group read last; a sub group read passes book, group and sub group on to its positions.
+	public partial class Specification_SubGroups
+	{
+		internal string mIdBook, mGroup;
+
+		public DataTable Query()
+		{
+			return this.Sql("SELECT * FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", mIdBook, mGroup);
+		}
+
+		public bool Read(string idBook, string group, string subGroup)
+		{
+			if (!this.ReadRow(ExHandler.enuExHandling.NoHandling, "SELECT * FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2", idBook, group, subGroup)) return false;
+			mIdBook = idBook;
+			mGroup = group;
+			Positions.mIdBook = idBook;
+			Positions.mGroup = group;
+			Positions.mSubGroup = subGroup;
+			return true;
+		}
+
+		public void FillListControl(Control ctl, string idBook, string group)
+		{
+			TableFieldsB.Fill(ctl, this.Sql("SELECT SubGroupNumber, DescriptionLine1 FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", idBook, group), "DescriptionLine1", "SubGroupNumber");
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using ZallaFen;
+
+namespace ZenlaVik
+{
+    public partial class frmExchangeEmails
+    {
+        // Outlook session handed over by frmExchangeAll.
+        private RedemptionHelper mHelper;
+    }
+}
