@@ -21,7 +21,7 @@ namespace ZallaFen
             /// <summary>
             /// DOS-Codepage 437 (USA)
             /// </summary>
-            german_437 = 437,
+            german_437 = 437, cp437 = german_437,
             /// <summary>
             /// UTF-8
             /// </summary>

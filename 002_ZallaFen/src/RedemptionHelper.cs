@@ -74,7 +74,9 @@ namespace ZallaFen
       olFolderSentMail = 5,
       olFolderTasks = 13,
       olFolderContacts = 10,
-      olFolderMyPersonalEmail = 99
+      olFolderMyPersonalEmail = 99,
+      // With a folder name: the mail folder of that name.
+      olFolderCount = olFolderMyPersonalEmail
     }
 
     #endregion
@@ -178,7 +180,7 @@ namespace ZallaFen
           RDOMail mail = m_session.GetMessageFromMsgFile(sFilePath);
           if (mail != null)
           {
-            switch (mail.BodyFormat)
+            switch ((int)mail.BodyFormat)
             {
               case 2:
                 sHTML = mail.HTMLBody;
@@ -606,7 +608,7 @@ namespace ZallaFen
       if (IsHTML)
       {
         objMail.HTMLBody = HtmlBody;
-        objMail.BodyFormat = (int)OlBodyFormat.olFormatHTML;
+        objMail.BodyFormat = (rdoBodyFormat)OlBodyFormat.olFormatHTML;
       }
       else
       {
@@ -2010,7 +2012,8 @@ namespace ZallaFen
       olTypeContact = 2,
       olTypeJournal = 4,
       olTypeNotice = 5,
-      olTypeTask = 3
+      olTypeTask = 3,
+      olMailItem = olTypeEmail, olAppointmentItem = olTypeAppointment, olContactItem = olTypeContact
     }
 
     /// <summary>

@@ -226,6 +226,12 @@ namespace ZallaFen
 		/// </summary>
 		/// <param name="OnEx">Contains the exeption handling</param>
 		/// <returns>DataTable from access filled the selected table</returns>
+		// Errors are passed on to the caller.
+		public DataTable Query()
+		{
+			return Query(ExHandler.enuExHandling.ExThrow);
+		}
+
 		public DataTable Query (ExHandler.enuExHandling OnEx)
 		{
 			try {

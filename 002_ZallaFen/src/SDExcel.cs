@@ -284,6 +284,12 @@ namespace ZallaFen
 		/// </summary>
 		/// <param name="OnEx">Contains the exeption handling</param>
 		/// <returns>DataTable filled with the requested worksheet</returns>
+		// Errors are passed on to the caller.
+		public DataTable Query()
+		{
+			return Query(ExHandler.enuExHandling.ExThrow);
+		}
+
 		public DataTable Query (ExHandler.enuExHandling OnEx)
 		{
 			try {

@@ -3135,6 +3135,11 @@ namespace ZallaFen
     }
 
 
+    public static void ListControlFill(Control ctlX, DataTable dt, string displayMember, string valueMember, bool useItemsAdd)
+    {
+      ListControlFill(ctlX, dt, displayMember, valueMember, useItemsAdd, null);
+    }
+
     /// <summary>
     /// Fills a list control with the rows of a table, optionally with an empty first entry
     /// </summary>

@@ -11,7 +11,7 @@ namespace FENTEVO
     /// locking them for editing through a working copy, releasing them, and building the attachment
     /// SQL.
     /// </summary>
-    public class DMSFunctions
+    public partial class DMSFunctions
     {
         /// <summary>
         /// Highlight colours for attachments in the lock state and the edit state.

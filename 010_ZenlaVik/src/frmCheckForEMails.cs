@@ -742,7 +742,7 @@ namespace ZenlaVik {
 			}
 			return id;
 		}
-		private static string CorrectEmailAdress(string mailadress) {
+		private string CorrectEmailAdress(string mailadress) {
 			return mailadress.Replace("<", "").Replace(">", "");
 		}
 

@@ -13,7 +13,7 @@ using DevExpress.XtraEditors;
 
 namespace ZenlaVik
 {
-	public class frmLetters : DevExpress.XtraEditors.XtraForm
+	public partial class frmLetters : DevExpress.XtraEditors.XtraForm
 	{
 		private AppSettings mclsAppSettings;
         private int miIdDocType;

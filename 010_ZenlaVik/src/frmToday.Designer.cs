@@ -193,8 +193,9 @@ namespace ZenlaVik
             this.panelLists.Location = new System.Drawing.Point(8, 8);
             this.splitContainerControl1.Panel1.Controls.Add(this.panelLists);
             this.grdRecords.Name = "grdRecords";
-            this.grdRecords.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitContainerControl1.Panel2.Controls.Add(this.grdRecords);
+            this.grdRecords.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdRecords.Height = 300;
+            this.TabPageCurrencies.Controls.Add(this.grdRecords);
             this.gridViewRecords.Name = "gridViewRecords";
             this.grdRecords.MainView = this.gridViewRecords;
             this.lblAppointmentsToday.Name = "lblAppointmentsToday";

@@ -98,7 +98,7 @@ namespace ZenlaVik
                 sIdEmployee = mclsAppSettings.UserId;
             }
             Tables.Logins clsLogins = mclsAppSettings.Logins;
-            clsLogins.Exec("INSERT INTO tblLogins (IdEmployee, LoginTime, Computer) VALUES (@p0, @p1, @p2)", sIdEmployee, DateTime.Now, Environment.MachineName);
+            clsLogins.Exec("INSERT INTO tblLogins (IdEmployee, LoginTime, ComputerName) VALUES (@p0, @p1, @p2)", sIdEmployee, DateTime.Now, Environment.MachineName);
             mclsAppSettings.IdLogin = DataHandler.CInt(clsLogins.Scalar("SELECT MAX(IdAuto) FROM tblLogins WHERE IdEmployee=@p0", sIdEmployee));
             return true;
         }

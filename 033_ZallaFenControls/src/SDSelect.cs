@@ -26,7 +26,8 @@ namespace ZallaFen.Controls
             GreaterOrEqual = IsBiggerOrEqual,
             GreaterEqual = IsBiggerOrEqual,
             Between = IsBetween,
-            BetweenInclusive = IsBetween
+            BetweenInclusive = IsBetween,
+            equal = Equal, less = IsLess, less_once_or_equal = IsLessOrEqual, greater = IsBigger, greater_once_or_equal = IsBiggerOrEqual, range = IsBetween, cpMaior = IsBigger
         }
 
         private SDSelectComboBox cmbFields;

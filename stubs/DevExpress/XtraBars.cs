@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using System.Xml.Linq;
 
 namespace DevExpress.XtraBars
 {
@@ -811,5 +812,85 @@ namespace DevExpress.XtraBars.ViewInfo
         class Popup : IPopup { public IPopup ParentPopup { get { return null; } } }
         public IPopup LastPopup { get; } = new Popup();
         public IPopup RootPopup { get { return LastPopup; } }
+    }
+}
+
+namespace DevExpress.XtraBars
+{
+    public partial class BarAndDockingController
+    {
+        public static BarAndDockingController Default { get; } = new BarAndDockingController();
+        public BarAndDockingControllerAppearances AppearancesBar { get; } = new BarAndDockingControllerAppearances();
+    }
+
+    public partial class BarAndDockingControllerAppearances
+    {
+        public Font ItemsFont { get; set; }
+    }
+
+    public partial class BarManager
+    {
+        public void BeginUpdate() { BeginInit(); }
+        public void EndUpdate() { EndInit(); }
+
+        // Each bar with the names of its items in their order (and where a group begins).
+        public void SaveLayoutToXml(string path)
+        {
+            new XElement("BarLayout", Bars.Select(b => new XElement("Bar", new XAttribute("Name", b.BarName ?? ""),
+                b.LinksPersistInfo.Where(l => l.Item != null).Select(l => new XElement("Item", new XAttribute("Name", l.Item.Name ?? ""), new XAttribute("BeginGroup", l.BeginGroup)))))).Save(path);
+        }
+
+        public void RestoreLayoutFromXml(string path)
+        {
+            foreach (XElement eb in XElement.Load(path).Elements("Bar"))
+            {
+                Bar bar = Bars.FirstOrDefault(b => b.BarName == (string)eb.Attribute("Name"));
+                if (bar == null)
+                    continue;
+                LinkPersistInfo[] links = eb.Elements("Item").Select(ei => new { Item = Items[(string)ei.Attribute("Name")], Group = (bool)ei.Attribute("BeginGroup") })
+                    .Where(x => x.Item != null).Select(x => new LinkPersistInfo(x.Item, x.Group)).ToArray();
+                bar.LinksPersistInfo.Clear();
+                bar.LinksPersistInfo.AddRange(links);
+            }
+        }
+    }
+
+    public partial class BarLargeButtonItem
+    {
+        public BarLargeButtonItem()
+        {
+        }
+
+        public BarLargeButtonItem(BarManager manager, string caption)
+        {
+            manager?.Items.Add(this);
+            Caption = caption;
+        }
+    }
+
+    public partial class BarSubItem
+    {
+        int updates;
+
+        // The menu is built once when the update ends, not on each added link.
+        public void BeginUpdate()
+        {
+            updates++;
+            LinksPersistInfo.changed = null;
+        }
+
+        public void EndUpdate()
+        {
+            if (updates > 0 && --updates == 0)
+            {
+                LinksPersistInfo.changed = Refresh;
+                Refresh();
+            }
+        }
+
+        public Font Font
+        {
+            get { return Appearance.Options.UseFont ? Appearance.Font : BarAndDockingController.Default.AppearancesBar.ItemsFont ?? Control.DefaultFont; }
+        }
     }
 }

@@ -11,6 +11,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
+using System.Linq;
 
 namespace DevExpress.XtraEditors
 {
@@ -2376,5 +2377,57 @@ public static class SplitterPanelExtensions
                 }
             }
         }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode { None, Default, Horizontal, Vertical }
+
+    public partial class LabelControl
+    {
+        LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
+
+        // None keeps the label's size; the other modes let it grow with its text.
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return autoSizeMode; }
+            set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
+        }
+    }
+
+    public partial class SplitContainerControl
+    {
+        // Horizontal: the panels stand side by side; otherwise one above the other.
+        public bool Horizontal
+        {
+            get { return Orientation == System.Windows.Forms.Orientation.Vertical; }
+            set { Orientation = value ? System.Windows.Forms.Orientation.Vertical : System.Windows.Forms.Orientation.Horizontal; }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class RadioGroupItemCollection
+    {
+        public RadioGroupItem GetItemByValue(object value)
+        {
+            return List.Cast<RadioGroupItem>().FirstOrDefault(i => Equals(i.Value, value));
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public partial class SplitContainerControl
+    {
+        EventHandler splitterMoved;
+        public new event EventHandler SplitterMoved
+        {
+            add { if (splitterMoved == null) base.SplitterMoved += RaiseSplitterMoved; splitterMoved += value; }
+            remove { splitterMoved -= value; }
+        }
+        void RaiseSplitterMoved(object sender, SplitterEventArgs e) { splitterMoved?.Invoke(this, EventArgs.Empty); }
     }
 }

@@ -257,6 +257,7 @@ namespace DevExpress.XtraGrid
 					dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
 					dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
 					dc.ToolTipText = c.ToolTip ?? "";
+					dc.FillWeight = Math.Min(Math.Max(c.Width, 1), 600);
 					if (c.AppearanceHeader.Options.UseFont)
 					{
 						dc.HeaderCell.Style.Font = c.AppearanceHeader.Font;
@@ -1247,10 +1248,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				st.BackColor = a.BackColor;
 			}
-			if (a.Options.UseTextOptions)
+			if (a.Options.UseTextOptions && (a.TextOptions.HAlignment != HorzAlignment.Default || a.TextOptions.VAlignment != VertAlignment.Default))
 			{
 				int h = a.TextOptions.HAlignment == HorzAlignment.Center ? 1 : a.TextOptions.HAlignment == HorzAlignment.Far ? 2 : 0, v = a.TextOptions.VAlignment == VertAlignment.Top ? 0 : a.TextOptions.VAlignment == VertAlignment.Bottom ? 2 : 1;
 				st.Alignment = (DataGridViewContentAlignment)(1 << (v * 4 + h));
+			}
+			if (a.Options.UseTextOptions)
+			{
 				st.WrapMode = a.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : a.TextOptions.WordWrap == WordWrap.NoWrap ? DataGridViewTriState.False : DataGridViewTriState.NotSet;
 			}
 		}
@@ -2249,7 +2253,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public void MakeRowVisible(int rowHandle, bool invalidate)
 		{
 			DataGridView g = IsMain ? GridControl.grid : null;
-			if (g != null && rowHandle >= 0 && rowHandle < g.RowCount && !g.Rows[rowHandle].Displayed)
+			if (g != null && rowHandle >= 0 && rowHandle < g.RowCount && g.GetRowDisplayRectangle(rowHandle, false).IsEmpty)
 			{
 				g.FirstDisplayedScrollingRowIndex = rowHandle;
 			}
@@ -2357,11 +2361,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public RowVisibleState IsRowVisible(int rowHandle)
 		{
 			DataGridView g = IsMain ? GridControl.grid : null;
-			if (g == null || rowHandle < 0 || rowHandle >= g.RowCount || !g.Rows[rowHandle].Displayed)
-			{
-				return RowVisibleState.Hidden;
-			}
-			return g.GetRowDisplayRectangle(rowHandle, true).Height < g.Rows[rowHandle].Height ? RowVisibleState.Partially : RowVisibleState.Visible;
+			int shown = g == null || rowHandle < 0 || rowHandle >= g.RowCount ? 0 : g.GetRowDisplayRectangle(rowHandle, true).Height;
+			return shown == 0 ? RowVisibleState.Hidden : shown < g.Rows[rowHandle].Height ? RowVisibleState.Partially : RowVisibleState.Visible;
 		}
 
 		// Point in the grid control's client coordinates.

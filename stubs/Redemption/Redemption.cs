@@ -10,10 +10,14 @@ using System.Runtime.InteropServices;
 
 namespace Redemption
 {
-    public enum rdoDefaultFolders { olFolderDeletedItems = 3, olFolderOutbox = 4, olFolderSentMail = 5, olFolderInbox = 6, olFolderCalendar = 9, olFolderContacts = 10, olFolderJournal = 11, olFolderNotes = 12, olFolderTasks = 13, olFolderDrafts = 16 }
-    public enum rdoAttachmentType { olByValue = 1, olByReference = 4, olEmbeddedItem = 5, olOLE = 6 }
+    public enum rdoDefaultFolders { olFolderDeletedItems = 3, olFolderOutbox = 4, olFolderSentMail = 5, olFolderInbox = 6, olFolderCalendar = 9, olFolderContacts = 10, olFolderJournal = 11, olFolderNotes = 12, olFolderTasks = 13, olFolderDrafts = 16, olPublicFoldersAllPublicFolders = 18, olFolderConflicts = 19, olFolderSyncIssues = 20, olFolderLocalFailures = 21, olFolderServerFailures = 22, olFolderJunk = 23, olFolderRssSubscriptions = 25, olFolderToDo = 28, olFolderManagedEmail = 29, olFolderSuggestedContacts = 30, olPublicFoldersFavorites = 9029, olFolderArchive = 9031, olFolderAllItemsSearch = 9032 }
+    public enum rdoAttachmentType { olByValue = 1, olByReference = 4, olEmbeddedItem = 5, olOLE = 6, olOneDrive = 7, olByWebReference = 7 }
     public enum rdoUserPropertyType { olText = 1 }
     public enum rdoGender { rdoUnspecified = 0, rdoFemale = 1, rdoMale = 2 }
+    public enum rdoBodyFormat { olFormatUnspecified = 0, olFormatPlain = 1, olFormatHTML = 2, olFormatRichText = 3 }
+    public enum RestrictionKind { RES_AND = 0, RES_OR = 1, RES_NOT = 2, RES_CONTENT = 3, RES_PROPERTY = 4, RES_COMPAREPROPS = 5, RES_BITMASK = 6, RES_SIZE = 7, RES_EXIST = 8, RES_SUBRESTRICTION = 9, RES_COMMENT = 10, RES_COUNT = 11 }
+    public enum BitmaskBMR { BMR_EQZ = 0, BMR_NEZ = 1 }
+    public enum redDeleteFlags { dfSoftDelete = 0, dfMoveToDeletedItems = 1, dfHardDelete = 2 }
 
     public interface _MAPIProp
     {
@@ -166,7 +170,16 @@ namespace Redemption
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
     }
 
-    public class RDOItems : IEnumerable
+    public interface IRDOItems : IEnumerable
+    {
+        int Count { get; }
+        MAPITable MAPITable { get; }
+        RDOMail Item(object Index);
+        RDOMail Add(object Type = null);
+        RDOMail Find(string Filter);
+    }
+
+    public class RDOItems : IRDOItems
     {
         internal RDOFolder Folder;
         internal List<RDOMail> Items = new List<RDOMail>();
@@ -251,7 +264,7 @@ namespace Redemption
         public string Body { get; set; } = "";
         public string HTMLBody { get; set; } = "";
         public string RTFBody { get; set; } = "";
-        public int BodyFormat { get; set; } = 1;
+        public rdoBodyFormat BodyFormat { get; set; } = rdoBodyFormat.olFormatPlain;
         public string To { get { return string.Join("; ", Recipients.Items.Select(r => r.Name)); } }
         public string CC { get; set; } = "";
         public string BCC { get; set; } = "";
@@ -271,6 +284,7 @@ namespace Redemption
         public RDOAttachments Attachments { get; } = new RDOAttachments();
         public void Save() { }
         public void Send() { Sent = true; SentOn = DateTime.Now; }
+        public void Delete(object DeleteFlags = null) { if (Parent != null) Parent.Items.Items.Remove(this); }
         public void Display(object Modal = null) { throw new COMException("Outlook is not available to display the item."); }
     }
 

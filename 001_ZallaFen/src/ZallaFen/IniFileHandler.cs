@@ -53,6 +53,12 @@ namespace ZallaFen
 
 			return objVal;
 		}
+		// The items read (IniItem), in file order.
+		public System.Collections.ArrayList IniItemList
+		{
+			get { return marrIniValues; }
+		}
+
 		public bool	IsModified
 		{
 			get {return mbIsModified;}

@@ -713,6 +713,15 @@ namespace ZallaFen
 		{
 			return Locate(sID, TableHandler.enuMoveDirections.MoveTo, iOnEx);
 		}
+
+		// The forms without an ExHandling: errors are shown.
+		public bool Read(string sID) { return Read(sID, ExHandler.enuExHandling.Standard); }
+		public bool Locate(string sVal) { return Locate(sVal, TableHandler.enuMoveDirections.MoveTo, ExHandler.enuExHandling.Standard); }
+		public bool MoveFirst() { return MoveFirst(ExHandler.enuExHandling.Standard); }
+		public bool MovePrevious(object sID) { return MovePrevious(Convert.ToString(sID), ExHandler.enuExHandling.Standard); }
+		public bool MoveNext(object sID) { return MoveNext(Convert.ToString(sID), ExHandler.enuExHandling.Standard); }
+		// Without the confirmation dialog: the callers ask before.
+		public bool Delete() { return Delete(false); }
 		
 		/// <summary>
 		/// Updates the Table.

@@ -197,6 +197,33 @@ namespace ZallaFen
             return Show(prompt, title, defaultText, validator, xpos, ypos);
         }
 
+        // A choice from the rows of a table (shown by displayMember); the result is the chosen row's valueMember.
+        public static InputBoxResult Show(string prompt, string title, string defaultValue, InputBoxValidatingHandler validator, System.Data.DataTable table, string valueMember, string displayMember)
+        {
+            using (frmInputBox form = new frmInputBox())
+            {
+                form.labelPrompt.Text = prompt;
+                form.Text = title;
+                ComboBox cmb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Bounds = form.textBoxText.Bounds, Anchor = form.textBoxText.Anchor, TabIndex = form.textBoxText.TabIndex };
+                form.textBoxText.Visible = false;
+                form.Controls.Add(cmb);
+                cmb.DisplayMember = displayMember;
+                cmb.ValueMember = valueMember;
+                cmb.DataSource = table;
+                form.Load += (o, e) => { cmb.SelectedValue = defaultValue ?? ""; cmb.Focus(); };
+                cmb.SelectedIndexChanged += (o, e) => form.textBoxText.Text = Convert.ToString(cmb.SelectedValue);
+                cmb.Validating += (o, e) => { form.textBoxText.Text = Convert.ToString(cmb.SelectedValue); form.textBoxText_Validating(cmb, e); };
+                form.Validator = validator;
+                InputBoxResult result = new InputBoxResult();
+                if (form.ShowDialog() == DialogResult.OK && cmb.SelectedIndex >= 0)
+                {
+                    result.Text = Convert.ToString(cmb.SelectedValue);
+                    result.OK = true;
+                }
+                return result;
+            }
+        }
+
         private void textBoxText_TextChanged(object sender, EventArgs e)
         {
             errorProviderText.SetError(this.textBoxText, "");

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Accounts : TableBase
+	public partial class Accounts : TableBase
 	{
 		public Accounts(IDbConnection conDb) : base(conDb)
 		{

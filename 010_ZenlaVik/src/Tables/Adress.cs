@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Adress : TableBase
+	public partial class Adress : TableBase
 	{
 		public Adress(IDbConnection conDb) : base(conDb)
 		{

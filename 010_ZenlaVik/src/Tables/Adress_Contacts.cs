@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Adress_Contacts : TableBase
+	public partial class Adress_Contacts : TableBase
 	{
 		public Adress_Contacts(IDbConnection conDb) : base(conDb)
 		{

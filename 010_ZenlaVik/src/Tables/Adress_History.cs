@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Adress_History : TableBase
+	public partial class Adress_History : TableBase
 	{
 		public Adress_History(IDbConnection conDb) : base(conDb)
 		{

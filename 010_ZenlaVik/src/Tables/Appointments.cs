@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Appointments : TableBase
+	public partial class Appointments : TableBase
 	{
 		public Appointments(IDbConnection conDb) : base(conDb)
 		{

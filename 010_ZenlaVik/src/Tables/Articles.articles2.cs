@@ -18,6 +18,11 @@ namespace ZenlaVik.Tables
 			return "CASE WHEN " + alias + ".Quantity > " + alias + ".QuantityDelivered THEN " + alias + ".Quantity - " + alias + ".QuantityDelivered ELSE 0 END";
 		}
 
+		public DataTable DispoTable(string idArticle)
+		{
+			return DispoTable(idArticle, "", "", -1);
+		}
+
 		public DataTable DispoTable(string idArticle, string idCompany)
 		{
 			return DispoTable(idArticle, idCompany, "", -1);

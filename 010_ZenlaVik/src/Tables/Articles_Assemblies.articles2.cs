@@ -33,18 +33,28 @@ namespace ZenlaVik.Tables
 			}
 		}
 
-		/// <summary>Purchase price of the parts: all levels (withSubAssemblies) or the parts' own prices.</summary>
+		/// <summary>Purchase (list) price of the parts: all levels (withSubAssemblies) or the parts' own prices.</summary>
 		public double PurchasePriceAssembly(bool withSubAssemblies)
 		{
-			return withSubAssemblies ? PartsPrice(ArticleId, new HashSet<string>()) : PurchasePriceAssembly(ArticleId);
+			return withSubAssemblies ? PartsPrice(ArticleId, "PurchasePrice", new HashSet<string>()) : PurchasePriceAssembly(ArticleId);
 		}
 
-		private double PartsPrice(string idArticle, HashSet<string> path)
+		public double SalesPriceAssembly(bool withSubAssemblies)
+		{
+			return withSubAssemblies ? PartsPrice(ArticleId, "SalesPriceFixed", new HashSet<string>()) : SalesPriceAssembly(ArticleId);
+		}
+
+		public double ListPriceAssembly(bool withSubAssemblies)
+		{
+			return withSubAssemblies ? PartsPrice(ArticleId, "ListPrice", new HashSet<string>()) : ListPriceAssembly(ArticleId);
+		}
+
+		private double PartsPrice(string idArticle, string col, HashSet<string> path)
 		{
 			if (!path.Add(idArticle)) return 0;
 			double d = 0;
-			foreach (DataRow r in GetTable("SELECT S.IdAssemblyArticle, S.Quantity, A.PurchasePrice, A.HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.IdAssemblyArticle WHERE S.IdArticle=@p0", idArticle).Rows)
-				d += DataHandler.CDouble(r["Quantity"]) * (DataHandler.CBoolean(r["HasAssembly"]) ? PartsPrice(DataHandler.CString(r["IdAssemblyArticle"]), path) : DataHandler.CDouble(r["PurchasePrice"]));
+			foreach (DataRow r in GetTable("SELECT S.IdAssemblyArticle, S.Quantity, A." + col + " AS Price, A.HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.IdAssemblyArticle WHERE S.IdArticle=@p0", idArticle).Rows)
+				d += DataHandler.CDouble(r["Quantity"]) * (DataHandler.CBoolean(r["HasAssembly"]) ? PartsPrice(DataHandler.CString(r["IdAssemblyArticle"]), col, path) : DataHandler.CDouble(r["Price"]));
 			path.Remove(idArticle);
 			return d;
 		}

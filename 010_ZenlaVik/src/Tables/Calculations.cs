@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Calculations : TableBase
+	public partial class Calculations : TableBase
 	{
 		public Calculations(IDbConnection conDb) : base(conDb)
 		{
@@ -82,7 +82,7 @@ namespace ZenlaVik.Tables
 		public object LastUser { get { return G(); } set { S(value); } }
 
 		private DocsMerchandise_Details mDetails;
-		public DocsMerchandise_Details Details { get { return mDetails ?? (mDetails = new DocsMerchandise_Details(_conDb, mTransaction)); } }
+		public DocsMerchandise_Details Details { get { return mDetails ?? (mDetails = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this }); } }
 
 		private Adress mAdress;
 		public Adress Adress { get { return mAdress ?? (mAdress = new Adress(_conDb, mTransaction)); } }

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Companies : TableBase
+	public partial class Companies : TableBase
 	{
 		public Companies(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Complaint : TableBase
+	public partial class Complaint : TableBase
 	{
 		public Complaint(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Complaint_Action : TableBase
+	public partial class Complaint_Action : TableBase
 	{
 		public Complaint_Action(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsIds : TableBase
+	public partial class DocsIds : TableBase
 	{
 		public DocsIds(IDbConnection conDb) : base(conDb)
 		{

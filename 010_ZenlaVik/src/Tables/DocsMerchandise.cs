@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsMerchandise : TableBase
+	public partial class DocsMerchandise : TableBase
 	{
 		public DocsMerchandise(IDbConnection conDb) : base(conDb)
 		{
@@ -148,16 +148,16 @@ namespace ZenlaVik.Tables
 		public object LastUser { get { return G(); } set { S(value); } }
 
 		private DocsMerchandise_Details mDetails;
-		public DocsMerchandise_Details Details { get { return mDetails ?? (mDetails = new DocsMerchandise_Details(_conDb, mTransaction)); } }
+		public DocsMerchandise_Details Details { get { return mDetails ?? (mDetails = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this }); } }
 
 		private DocsMerchandise_AdditionalAdress mAdditionAdresses;
 		public DocsMerchandise_AdditionalAdress AdditionAdresses { get { return mAdditionAdresses ?? (mAdditionAdresses = new DocsMerchandise_AdditionalAdress(_conDb, mTransaction)); } }
 
 		private DocsMerchandise_Recurrences mRecurrences;
-		public DocsMerchandise_Recurrences Recurrences { get { return mRecurrences ?? (mRecurrences = new DocsMerchandise_Recurrences(_conDb, mTransaction)); } }
+		public DocsMerchandise_Recurrences Recurrences { get { return mRecurrences ?? (mRecurrences = new DocsMerchandise_Recurrences(_conDb, mTransaction) { Parent = this }); } }
 
 		private Calculations mCalculation;
-		public Calculations Calculation { get { return mCalculation ?? (mCalculation = new Calculations(_conDb, mTransaction)); } }
+		public Calculations Calculation { get { return mCalculation ?? (mCalculation = new Calculations(_conDb, mTransaction) { Parent = this }); } }
 
 		private Articles mArticles;
 		public Articles Articles { get { return mArticles ?? (mArticles = new Articles(_conDb, mTransaction)); } }

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsMerchandise_Details : TableBase
+	public partial class DocsMerchandise_Details : TableBase
 	{
 		public DocsMerchandise_Details(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsMerchandise_Details_AssembliesHeader : TableBase
+	public partial class DocsMerchandise_Details_AssembliesHeader : TableBase
 	{
 		public DocsMerchandise_Details_AssembliesHeader(IDbConnection conDb) : base(conDb)
 		{
@@ -66,7 +66,7 @@ namespace ZenlaVik.Tables
 		public object ProfitPc { get { return G(); } set { S(value); } }
 
 		private DocsMerchandise_Details mAssembly;
-		public DocsMerchandise_Details Assembly { get { return mAssembly ?? (mAssembly = new DocsMerchandise_Details(_conDb, mTransaction)); } }
+		public DocsMerchandise_Details Assembly { get { return mAssembly ?? (mAssembly = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this }); } }
 
 		private double D(string f) { return DataHandler.CDouble(FieldValGet(f)); }
 

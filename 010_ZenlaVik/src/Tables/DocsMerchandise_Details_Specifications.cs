@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsMerchandise_Details_Specifications : TableBase
+	public partial class DocsMerchandise_Details_Specifications : TableBase
 	{
 		public DocsMerchandise_Details_Specifications(IDbConnection conDb) : base(conDb)
 		{

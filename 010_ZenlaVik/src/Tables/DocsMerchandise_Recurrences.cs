@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class DocsMerchandise_Recurrences : TableBase
+	public partial class DocsMerchandise_Recurrences : TableBase
 	{
 		public DocsMerchandise_Recurrences(IDbConnection conDb) : base(conDb)
 		{

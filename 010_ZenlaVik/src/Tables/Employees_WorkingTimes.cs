@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Employees_WorkingTimes : TableBase
+	public partial class Employees_WorkingTimes : TableBase
 	{
 		public Employees_WorkingTimes(IDbConnection conDb) : this(conDb, null) { }
 		public Employees_WorkingTimes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees_WorkingTimes"); }

@@ -32,7 +32,7 @@ namespace ZenlaVik.Tables
 	}
 
 	// The error and damage codes of an error group (tblError_Codes, key ID + Grouping + ErrorType).
-	public class Error_Codes : TableBase
+	public partial class Error_Codes : TableBase
 	{
 		public Error_Codes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblError_Codes"); this.Keys("ID", "Grouping", "ErrorType"); }
 

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class FileAttachments : TableBase
+	public partial class FileAttachments : TableBase
 	{
 		public FileAttachments(IDbConnection conDb) : this(conDb, null) { }
 		public FileAttachments(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblFileAttachments"); }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Instruments_Movements : TableBase
+	public partial class Instruments_Movements : TableBase
 	{
 		public Instruments_Movements(IDbConnection conDb) : this(conDb, null) { }
 		public Instruments_Movements(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblInstruments_Movements"); }

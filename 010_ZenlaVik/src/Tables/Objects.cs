@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// The objects (plants, buildings) of a company: tblObjects, key IdCompany + IdDocType + IdDoc.
-	public class Objects : TableBase
+	public partial class Objects : TableBase
 	{
 		private readonly int miIdCompany, miIdDocType;
 

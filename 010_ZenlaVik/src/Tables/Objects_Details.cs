@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// The detail lines of an object: tblObjects_Details, key IdCompany + IdDocType + IdDoc + Line.
-	public class Objects_Details : TableBase
+	public partial class Objects_Details : TableBase
 	{
 		private readonly Objects mclsObject;
 

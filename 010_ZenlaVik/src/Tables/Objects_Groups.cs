@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// Object main groups (Grouping empty) and their sub groups (Grouping = main group ID).
-	public class Objects_Groups : TableBase
+	public partial class Objects_Groups : TableBase
 	{
 		public Objects_Groups(IDbConnection conDb) : this(conDb, null) { }
 		public Objects_Groups(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblObjects_Groups"); }

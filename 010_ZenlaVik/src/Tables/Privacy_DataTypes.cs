@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Privacy_DataTypes : TableBase
+	public partial class Privacy_DataTypes : TableBase
 	{
 		public Privacy_DataTypes(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_DataTypes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_DataTypes"); }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Privacy_Documentation : TableBase
+	public partial class Privacy_Documentation : TableBase
 	{
 		public Privacy_Documentation(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_Documentation(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Documentation"); }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Privacy_Recipients : TableBase
+	public partial class Privacy_Recipients : TableBase
 	{
 		public Privacy_Recipients(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_Recipients(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Recipients"); }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Rooms_Booking : TableBase
+	public partial class Rooms_Booking : TableBase
 	{
 		public Rooms_Booking(IDbConnection conDb) : this(conDb, null) { }
 		public Rooms_Booking(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblRooms_Booking"); }

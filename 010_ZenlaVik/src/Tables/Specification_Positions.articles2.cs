@@ -18,6 +18,27 @@ namespace ZenlaVik.Tables
 		{
 			return Read(idBook, group, subGroup, position, ExHandler.enuExHandling.NoHandling);
 		}
+
+		public object SurchargeMaterial { get => this.G(); set => this.S(value); }
+		public object SurchargeSalary { get => this.G(); set => this.S(value); }
+
+		/// <summary>Next free (numeric) position number in the sub group of the position in the fields.</summary>
+		public string FreePositionNumber(ExHandler.enuExHandling onEx)
+		{
+			int iMax = 0, i;
+			try
+			{
+				string sBook = DataHandler.CString(IdBook), sGroup = DataHandler.CString(GroupNumber), sSub = DataHandler.CString(SubGroupNumber);
+				foreach (DataRow r in this.Sql("SELECT PositionNumber FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2",
+					sBook == "" ? mIdBook : sBook, sGroup == "" ? mGroup : sGroup, sSub == "" ? mSubGroup : sSub).Rows)
+					if (int.TryParse(DataHandler.CString(r[0]), out i) && i > iMax) iMax = i;
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+			}
+			return (iMax + 1).ToString();
+		}
 	}
 
 	// The details of the position read last.
@@ -30,6 +51,18 @@ namespace ZenlaVik.Tables
 		public DataTable Query()
 		{
 			return Query(ExHandler.enuExHandling.NoHandling);
+		}
+
+		public void DeleteAll(ExHandler.enuExHandling onEx = ExHandler.enuExHandling.NoHandling)
+		{
+			try
+			{
+				this.Exec("DELETE FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+			}
 		}
 
 		public int NextLine()

@@ -11,7 +11,7 @@ namespace ZenlaVik.Tables
 	/// schema, plus the members that many table classes share. A property G()/S(value) reads/writes
 	/// the field of its own name.
 	/// </summary>
-	public abstract class TableBase : TableHandlerDb
+	public abstract partial class TableBase : TableHandlerDb
 	{
 		protected TableBase(IDbConnection conDb) : base(conDb)
 		{

@@ -9,6 +9,10 @@ namespace ZallaFen
         private readonly Label mlblStatus = new Label();
         private readonly ProgressBar mBar = new ProgressBar();
 
+        public ProgressForm(string caption) : this(caption, "", 1, 8.25f)
+        {
+        }
+
         public ProgressForm(string caption, string status) : this(caption, status, 1, 8.25f)
         {
         }
@@ -47,6 +51,12 @@ namespace ZallaFen
             mBar.Maximum = maximum > 0 ? maximum : 1;
             Controls.Add(mlblStatus);
             Controls.Add(mBar);
+        }
+
+        public void SetProgress(int value)
+        {
+            mBar.Value = System.Math.Max(mBar.Minimum, System.Math.Min(mBar.Maximum, value));
+            Application.DoEvents();
         }
 
         public void DoStep()

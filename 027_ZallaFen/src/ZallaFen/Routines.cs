@@ -612,6 +612,12 @@ namespace ZallaFen
         /// floored. Example: 2.345 with 2 decimals gives floor(234.5 + 0.5) / 100 = 2.35, and
         /// -2.345 gives -2.35.
         /// </summary>
+        // To cents.
+        public static double RoundCommercial(double Value)
+        {
+            return RoundCommercial(Value, 2);
+        }
+
         public static double RoundCommercial(double Value, ushort Decimals)
         {
             return RoundCommercial(Value, (int)Decimals);

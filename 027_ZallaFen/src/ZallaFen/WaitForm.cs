@@ -39,6 +39,10 @@ namespace ZallaFen
             }) { IsBackground = true }.Start();
         }
 
+        public WaitForm(Action action, string status, string skinName) : this(a => action(), "", status, skinName)
+        {
+        }
+
         public static void ShowWaitForm(string caption, string status)
         {
             CloseForm();

@@ -18,6 +18,7 @@ namespace ZallaFen
         public static bool IsDate(this object val) { return DataHandler.IsDate(val); }
         public static string Zero2Space(this object val) { return DataHandler.Zero2Space(val); }
         public static string EscapeLikeValue(this string val) { return TableHandler.EscapeLikeValue(val); }
+        public static IDataAdapter GetAdapter(this IDbConnection connection, string selectCommand) { return ZallaFen.DBConnection.SDDBConnection.GetAdapter(connection, selectCommand); }
     }
 
     // Call forms text.Truncate(n) ... of the StringUtilities and Routines helpers.

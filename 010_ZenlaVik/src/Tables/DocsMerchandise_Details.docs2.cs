@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	// Positions of their parent (a doc or calculation by IdCompany/IdDocType/IdDoc, an assembly header by AssemblyVersion).
+	public partial class DocsMerchandise_Details
+	{
+		public TableBase Parent;
+
+		private string ParentWhere(List<object> pars)
+		{
+			if (Parent == null) throw new InvalidOperationException("Positions without parent");
+			if (!Parent.FieldExists("IdDoc"))
+			{
+				pars.Add(DataHandler.CInt(Parent.FieldValGet("AssemblyVersion")));
+				return "AssemblyVersion=@p0";
+			}
+			pars.Add(DataHandler.CInt(Parent.FieldValGet("IdCompany")));
+			pars.Add(DataHandler.CInt(Parent.FieldValGet("IdDocType")));
+			pars.Add(DataHandler.CInt(Parent.FieldValGet("IdDoc")));
+			return "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2";
+		}
+
+		public DataTable Query()
+		{
+			return Query("", null, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		public DataTable Query(string where)
+		{
+			return Query(where, null, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		public DataTable Query(string where, ExHandler.enuExHandling onEx)
+		{
+			return Query(where, null, onEx);
+		}
+
+		public DataTable Query(string where, object posTypes)
+		{
+			return Query(where, posTypes, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		// posTypes: position types as char[], string[] or a string of letters; a longer string is a condition.
+		public DataTable Query(string where, object posTypes, ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				List<object> pars = new List<object>();
+				string sql = "SELECT * FROM " + Tablename + " WHERE " + ParentWhere(pars);
+				if (!string.IsNullOrEmpty(where)) sql += " AND (" + where + ")";
+				List<string> types = new List<string>();
+				if (posTypes is char[] ac) foreach (char c in ac) types.Add(c.ToString());
+				else if (posTypes is string[] asT) types.AddRange(asT);
+				else if (posTypes is string s && s != "")
+				{
+					if (s.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0) sql += " AND (" + s + ")";
+					else foreach (string t in s.Split(',')) types.AddRange(t.Length > 1 ? Array.ConvertAll(t.ToCharArray(), c => c.ToString()) : new[] { t });
+				}
+				if (types.Count > 0)
+				{
+					string[] ps = new string[types.Count];
+					for (int i = 0; i < ps.Length; i++) { ps[i] = "@p" + pars.Count; pars.Add(types[i]); }
+					sql += " AND PosType IN (" + string.Join(",", ps) + ")";
+				}
+				return GetTable(sql + " ORDER BY Line", pars.ToArray());
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable(Tablename);
+			}
+		}
+
+		public void DeleteAll()
+		{
+			List<object> pars = new List<object>();
+			Exec("DELETE FROM " + Tablename + " WHERE " + ParentWhere(pars), pars.ToArray());
+		}
+
+		public int Count2()
+		{
+			List<object> pars = new List<object>();
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM " + Tablename + " WHERE " + ParentWhere(pars), pars.ToArray()));
+		}
+	}
+}
