@@ -1,3 +1,7 @@
+using System;
+using System.Data;
+using ZallaFen;
+
 namespace ZenlaVik
 {
     public partial class frmDocsMerchandise_Details : DevExpress.XtraEditors.XtraForm

@@ -36,3 +36,46 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    // IxneVex: working time is booked for a team onto an open document of an address.
+    [Collection("Database")]
+    public class TimeCaptureTests
+    {
+        [Fact]
+        public void WorkingTime_IsBookedForEachTeamMember()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Surname, Forename) VALUES ('MM', 'Maier', 'Max'), ('KK', 'Kurz', 'Karl');"
+                    + "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IsClient) VALUES ('10001', 'MUELLER', 'Müller Bau GmbH', 1);"
+                    + "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, Subject, CompletelyProcessed) VALUES (1, 20, 500, 'Dach', 0), (1, 20, 501, 'Alt', 1);"
+                    + "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 20, 500, '10001'), (1, 20, 501, '10001');"
+                    + "INSERT INTO tblEmployees_Teams (TeamID, TeamName, IdEmployee) VALUES (1, 'Montage', 'MM'), (1, 'Montage', 'KK');", con).ExecuteNonQuery();
+                string appPath = Programs.AppPath();
+                File.Copy(appPath + "ZenlaVik.INI", appPath + "ZenlaVik.ini");
+                var form = new IxneVex.frmMain(appPath);
+                try
+                {
+                    Assert.Equal(1, form.LoadAdresses().Rows.Count);
+                    Assert.Equal(1, form.LoadDocs(0, true).Rows.Count);
+                    form.LoadEmployees();
+                    form.LoadTeams();
+                    string[] team = form.TeamMembers(1);
+                    Assert.Equal(2, team.Length);
+                    Assert.Equal(2, form.BookTime(team, new System.DateTime(2026, 2, 3), System.TimeSpan.FromHours(8), System.TimeSpan.FromHours(12.5), 0.5, "10001", "1", 20, 500, "Dach"));
+                    System.Data.DataTable times = form.LoadTimes(new System.DateTime(2026, 2, 3));
+                    Assert.Equal(2, times.Rows.Count);
+                    Assert.Equal(4.0, System.Convert.ToDouble(times.Rows[0]["DurationInHours"]));
+                    Assert.Equal(500, System.Convert.ToInt32(times.Rows[0]["ReferToIdDoc"]));
+                    Assert.Throws<System.ArgumentException>(() => form.BookTime(team, new System.DateTime(2026, 2, 3), System.TimeSpan.FromHours(12), System.TimeSpan.FromHours(8), 0, "10001", "1", 20, 500, ""));
+                }
+                finally
+                {
+                    form.Settings.CloseConnection();
+                }
+            }
+        }
+    }
+}

@@ -233,7 +233,7 @@ namespace ZallaFen
         #endregion enum enuExHandling
 
         #region private Klasse IniItem
-        class IniItem
+        public class IniItem
         {
             public IniItem()
             {

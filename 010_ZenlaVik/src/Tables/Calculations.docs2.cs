@@ -136,7 +136,7 @@ namespace ZenlaVik.Tables
 			int c = DataHandler.CInt(IdCompany);
 			DocsMerchandise doc = new DocsMerchandise(_conDb, mTransaction, c, targetIdDocType, false) { UserId = UserId };
 			doc.Add(DataHandler.CString(IdAdress));
-			foreach (udtField f in FieldArray)
+			foreach (TableHandler.udtField f in FieldArray)
 				if (!f.PrimaryKey && doc.FieldExists(f.Fieldname) && f.Fieldname != "IdAuto") doc.FieldValSet(f.Fieldname, f.Val);
 			doc.DocDate = DateTime.Today;
 			doc.SourceIdCompany = IdCompany;
@@ -172,7 +172,7 @@ namespace ZenlaVik.Tables
 			DataTable dt = new DataTable();
 			dt.Columns.Add("Feld");
 			dt.Columns.Add("Wert");
-			foreach (udtField f in FieldArray)
+			foreach (TableHandler.udtField f in FieldArray)
 			{
 				string s = DataHandler.CString(f.Val);
 				if (!onlyFilled || (s != "" && s != "0")) dt.Rows.Add(f.Fieldname, s);

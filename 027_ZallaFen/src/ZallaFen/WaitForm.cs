@@ -56,6 +56,11 @@ namespace ZallaFen
             ShowWaitForm(caption, status);
         }
 
+        public static void ShowWaitForm(string skinName, IntPtr owner)
+        {
+            ShowWaitForm("", "");
+        }
+
         public static void ShowWaitForm(string skinName, string caption, string status)
         {
             ShowWaitForm(caption, status);
