@@ -634,7 +634,7 @@ namespace FENTEVO
             {
                 // The current user is filled in only when the record does not already carry a
                 // user.
-                if (string.IsNullOrEmpty(clsFiles.UserId))
+                if (string.IsNullOrEmpty(ZallaFen.DataHandler.CString(clsFiles.UserId)))
                 {
                     clsFiles.UserId = clsSettings.UserId;
                 }

@@ -317,6 +317,8 @@ namespace ZallaFen.Controls.IO
                 string[] lines = pages[page].Split('\n');
                 float y = e.MarginBounds.Top, h = mTx.Font.GetHeight(e.Graphics);
                 for (; line < lines.Length && y + h <= e.MarginBounds.Bottom; line++, y += h) e.Graphics.DrawString(lines[line].Replace('\t', ' '), mTx.Font, Brushes.Black, e.MarginBounds.Left, y);
+                foreach (TextFrame f in mTx.TextFrames)
+                    if (f.Page == page + 1) e.Graphics.DrawString(f.Text, mTx.Font, Brushes.Black, new RectangleF(f.Location.X / 14.4f, f.Location.Y / 14.4f, f.Size.Width / 14.4f, f.Size.Height / 14.4f));
                 if (line >= lines.Length) { page++; line = 0; }
                 e.HasMorePages = page < pages.Length;
             };

@@ -436,7 +436,7 @@ namespace ZenlaVik
 
                                     // Read and Edit must come before the form is built, so it gets
                                     // a record already in edit mode.
-                                    book.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                                    book.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                                     book.Edit();
 
                                     XtraForm = new frmRoomsBookingDatas(mclsAppSettings, book);
@@ -513,7 +513,7 @@ namespace ZenlaVik
                             {
                                 string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                                worktime.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                                worktime.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                                 worktime.Edit();
 
                                 XtraForm = new frmWorkingTimesDatas(mclsAppSettings, worktime);
@@ -555,7 +555,7 @@ namespace ZenlaVik
                             {
                                 string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                                voucher.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                                voucher.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                                 voucher.Edit();
 
                                 XtraForm = new frmVouchersDatas(mclsAppSettings, voucher);
@@ -593,7 +593,7 @@ namespace ZenlaVik
                                 {
                                     string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                                    movement.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                                    movement.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                                     movement.Edit();
 
                                     XtraForm = new frmInstrumentBookingDatas(mclsAppSettings, movement);
@@ -644,7 +644,7 @@ namespace ZenlaVik
                             {
                                 string sIdAuto = GridView1.GetFocusedRowCellValue("ID") + ""; // INT
 
-                                history.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                                history.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                                 history.Edit();
 
                                 XtraForm = new frmAdressHistory(mclsAppSettings, history);
@@ -680,7 +680,7 @@ namespace ZenlaVik
                 {
                     string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                    mclsFileAttachments.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                    mclsFileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
 
                     AppRoutines.EditExternalFile(mclsAppSettings, mclsFileAttachments, mclsAppSettings.IsDMSModulInstalled, bEdit);
                     if (mclsAppSettings.IsDMSModulInstalled)
@@ -707,7 +707,7 @@ namespace ZenlaVik
                 {
                     string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                    mclsFileAttachments.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                    mclsFileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
 
                     bool bOkClicked = false;
                     FENTEVO.frmFileAttachments_Details frmDetails = new FENTEVO.frmFileAttachments_Details(GetDMSSettings(mclsAppSettings), mclsFileAttachments);
@@ -784,7 +784,7 @@ namespace ZenlaVik
                         {
                             string sIdAuto = GridView1.GetFocusedRowCellValue("ID") + ""; // INT
                             var record = new Tables.Appointments(mclsAppSettings.Connection);
-                            record.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                            record.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                             record.Delete(true);
 
                             DetailsDisplay(null);
@@ -797,7 +797,7 @@ namespace ZenlaVik
                             Tables.FileAttachments oFileAttachments = new Tables.FileAttachments(mclsAppSettings.Connection);
 
                             string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
-                            oFileAttachments.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                            oFileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
 
                             // The full path is built before Delete, while the record still holds
                             // the path and file name.
@@ -827,7 +827,7 @@ namespace ZenlaVik
                             var record = new Tables.Vouchers(mclsAppSettings.Connection);
 
                             string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
-                            record.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                            record.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                             record.Delete(true);
 
                             DetailsDisplay(null);
@@ -840,7 +840,7 @@ namespace ZenlaVik
                         {
                             string sIdAuto = GridView1.GetFocusedRowCellValue("ID") + ""; // INT
                             var record = new Tables.Adress_History(mclsAppSettings.Connection);
-                            record.Read(sIdAuto, exHandling: ZallaFen.ExHandler.enuExHandling.Show);
+                            record.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
                             record.Delete(true);
 
                             DetailsDisplay(null);

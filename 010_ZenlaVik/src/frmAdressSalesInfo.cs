@@ -457,7 +457,7 @@ namespace ZenlaVik
 				{
 					if (mclsAppSettings.IniValues.Email_UseThunderbird)
 					{
-						Thunderbird.SendMail(DataHandler.CString(mclsAdress.Email), "", "", bShowWithCompose: true);
+						Thunderbird.SendMail(DataHandler.CString(mclsAdress.Email), "", "", true);
 					}
 					else if (mclsAppSettings.IniValues.Email_UseConsolidate)
 					{
@@ -465,7 +465,7 @@ namespace ZenlaVik
 					}
 					else
 					{
-						AppRoutines.SendMailSimpleMapi(DataHandler.CString(mclsAdress.Email), "", "", bShowWithCompose: true);
+						AppRoutines.SendMailSimpleMapi(DataHandler.CString(mclsAdress.Email), "", "", true);
 					}
 					return;
 				}
@@ -835,8 +835,7 @@ namespace ZenlaVik
 				// The current user's id is always part of the employee list, so the user's own
 				// appointments are shown even with no extra permissions.
 				string idEmployee = DataHandler.Zero2Space(mclsAppSettings.UserId);
-				string text = mclsAppSettings.Employees.Permissions.Query("", "MYAPPOINTMENTS", mclsAppSettings.UserId);
-				text = SDTableHelper.SqlInString(text, "IdEmployee");
+				string text = SDTableHelper.SqlInString(mclsAppSettings.Employees.Permissions.Query("", "MYAPPOINTMENTS", mclsAppSettings.UserId), "IdEmployee");
 				if (!string.IsNullOrEmpty(text))
 				{
 					// The IN list returned by SqlInString ends with ")". The last character is cut
@@ -1011,7 +1010,7 @@ namespace ZenlaVik
 					// One query fetches the sums for every listed IdDoc. The rows are then matched
 					// on IdDoc, IdDocType and IdCompany, because IdDoc alone can repeat across
 					// types and companies.
-					IDataAdapter adapter3 = ZallaFen.DBConnection.SDDBConnection.GetAdapter(mclsAppSettings.Connection, mclsDocs.GetDocsExtendedQuery("D.IdDocType IN " + docTypes + " AND D.IdDoc " + idString, "", bShowAdresses: false, mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
+					IDataAdapter adapter3 = ZallaFen.DBConnection.SDDBConnection.GetAdapter(mclsAppSettings.Connection, mclsDocs.GetDocsExtendedQuery("D.IdDocType IN " + docTypes + " AND D.IdDoc " + idString, "", false, mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
 					adapter3.Fill(dataSet3);
 					if (mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.Excel || mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.Access)
 					{
@@ -2247,9 +2246,9 @@ namespace ZenlaVik
 				FillTables();
 				SetupGrid();
 				RecordDisplay();
-				ScreenHandler.SetEditMode(ptxtCompanyAdress, bEditMode: false, bClear: true);
-				ScreenHandler.SetEditMode(ptxtEmail, bEditMode: false, bClear: true);
-				ScreenHandler.SetEditMode(ptxtPhone, bEditMode: false, bClear: true);
+				ScreenHandler.SetEditMode(ptxtCompanyAdress, false, true);
+				ScreenHandler.SetEditMode(ptxtEmail, false, true);
+				ScreenHandler.SetEditMode(ptxtPhone, false, true);
 				RestoreAllSplitter();
 				// The layout helper receives the user id so that the splitter and layout positions
 				// are handled per user.

@@ -273,7 +273,7 @@ namespace ZenlaVik
 
                 //Werte holen
                 DataSet dts = new DataSet();
-                BaseAdapter adp;
+                IDataAdapter adp;
 
                 adp = SDDBConnection.GetAdapter(this.mclsAppSettings.Connection, strSelect + strWhere + strOrder);
                 adp.Fill(dts);

@@ -562,7 +562,7 @@ namespace ZenlaVik
 				if (!ChangesUpdated()) return;
 				// The booking toggles: a document that is completely processed gets its status
 				// reset. Otherwise the document is booked out.
-				if (mclsDocs.CompletelyProcessed)
+				if (ZallaFen.DataHandler.CBoolean(mclsDocs.CompletelyProcessed))
 				{
 					if (mclsAppSettings.Question("QstCancelBookOut") == DialogResult.Yes)
 					{
@@ -594,7 +594,7 @@ namespace ZenlaVik
 				int iNewIdDoc = 0;
 
 				// Umwandeln
-				if ((int)mclsDocs.IdDocType == 5) // Stückliste
+				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 5) // Stückliste
 				{
 					frmCalc_Convert frm = new frmCalc_Convert(mclsAppSettings, mclsDocs) { miParamTargetIdDocType = targetIdDocType };
 					frm.ShowDialog();
@@ -664,7 +664,7 @@ namespace ZenlaVik
 				if (!ChangesUpdated()) return;
 
 				bool bCancel = false;
-				if (mclsDocs.StockUpdated)
+				if (ZallaFen.DataHandler.CBoolean(mclsDocs.StockUpdated))
 				{
 					// With stock updated, Cancel stops the deletion. Any other answer continues.
 					switch (mclsAppSettings.Question("QstCorrectStock", true))

@@ -44,12 +44,12 @@ namespace ZenlaVik
                 bool boCancel = false;
 
                 // ist Angebot bereits vollständig bearbeitet?
-                if (mclsDocs.CompletelyProcessed)
+                if (ZallaFen.DataHandler.CBoolean(mclsDocs.CompletelyProcessed))
                 {
                     mclsAppSettings.DisplayMessageBox("InfoDocCompletelyProcessed");
                     boCancel = true;
                 }
-                else if (mclsDocs.StockUpdated == true && mclsAppSettings.Question("QstStockWillBeCorrected", false) == DialogResult.No)
+                else if (ZallaFen.DataHandler.CBoolean(mclsDocs.StockUpdated) && mclsAppSettings.Question("QstStockWillBeCorrected", false) == DialogResult.No)
                 {
                     boCancel = true;
                 }
@@ -148,7 +148,7 @@ namespace ZenlaVik
                 }
 
                 FormWindowState currentState = FormWindowState.Normal;
-                var frmTxt = new frmReportsEditor(mclsAppSettings, mclsDocs.TemplateType, "?");
+                var frmTxt = new frmReportsEditor(mclsAppSettings, ZallaFen.DataHandler.CString(mclsDocs.TemplateType), "?");
 
                 // Cancel by user
                 if (frmTxt.IsDisposed)

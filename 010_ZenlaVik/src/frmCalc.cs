@@ -750,7 +750,7 @@ namespace ZenlaVik
                 dtrw["Quantity"] = quantity;
                 // Salary and sales values are only filled for document type 5; other types leave
                 // these columns unset.
-                if (mclsDocs.IdDocType == 5)
+                if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 5)
                 {
                     dtrw["SalaryPerHour"] = mclsAppSettings.IniValues.SalaryCostingPerHour;
                     dtrw["SalesPriceSalary"] = mclsAppSettings.IniValues.SalaryCostingPerHour * mclsAppSettings.IniValues.MultiSalary;
@@ -764,7 +764,7 @@ namespace ZenlaVik
                 dtrw["Measure"] = clsArticle.PurchaseMeasure;
                 dtrw["PiecePrice"] = clsArticle.PurchasePrice;
                 dtrw["PriceUnit"] = clsArticle.PurchasePriceUnit;
-                if (mclsDocs.IdDocType == 5)
+                if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 5)
                 {
                     double salesPrice;
                     // A fixed sales price above 0 replaces the formula price only when the
@@ -784,7 +784,7 @@ namespace ZenlaVik
                         bool boPriceFound = false;
                         int iSource = 0;
                         float rebate;
-                        rebate = pl.Rebat(mclsDocs.IdAdress.ToString(), clsArticle.ID.ToString(), ref boPriceFound, ref iSource);
+                        rebate = (float)pl.Rebat(mclsDocs.IdAdress.ToString(), clsArticle.ID.ToString(), ref boPriceFound, ref iSource);
                         // A price-list hit replaces the sales price completely; without a hit, a
                         // source of 0 means the returned value is a rebate applied to the computed
                         // price.
@@ -803,7 +803,7 @@ namespace ZenlaVik
                     dtrw["SalesPriceArticle"] = salesPrice;
                     dtrw["Minutes"] = clsArticle.MinutesForInstallation;
                 }
-                if (mclsDocs.IdDocType == 3)
+                if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 3)
                 {
                     dtrw["MerchandiseArticle"] = DataHandler.CBoolean(clsArticle.MerchandiseArticle);
                 }

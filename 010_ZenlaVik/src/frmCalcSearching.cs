@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using DBConnection = ZallaFen.DBConnection;
 
 namespace ZenlaVik
 { 

@@ -34,7 +34,7 @@ namespace ZenlaVik
             mdrPos = dr;
             mclsArticles = new ZenlaVik.Tables.Articles(mclsAppSettings.Connection);
 
-            switch (mclsDocs.IdDocType)
+            switch ((enuDocumentType)ZallaFen.DataHandler.CInt(mclsDocs.IdDocType))
             {
                 case enuDocumentType.Calculation:
                     ptxtPiecePrice.TypeCode = DataHandler.CSDType2Int(ZallaFen.DataTypes.enuSDTypeCodes.AmountsWithFactor4Digits);
@@ -245,7 +245,7 @@ namespace ZenlaVik
 
                     if (!mclsArticles.IsNothing)
                     {
-                        assemblySurcharge = mclsArticles.SurchargeIncludingAssemblies;
+                        assemblySurcharge = ZallaFen.DataHandler.CDouble(mclsArticles.SurchargeIncludingAssemblies);
                     }
                 }
 
@@ -328,7 +328,7 @@ namespace ZenlaVik
 						// A fixed price from the price list replaces the calculated sales price.
 						// Rebate type 0 treats the returned value as a discount to apply with
 						// CalcNetPrice. Any other type leaves the sales price unchanged.
-						fFixedPrice = pl.Rebat(mclsDocs.IdAdress.ToString(), mclsArticles.ID.ToString(), ref wasFixedPrice, ref iRebatType);
+						fFixedPrice = (float)pl.Rebat(mclsDocs.IdAdress.ToString(), mclsArticles.ID.ToString(), ref wasFixedPrice, ref iRebatType);
 						if (wasFixedPrice)
 						{
 							fSales = fFixedPrice;

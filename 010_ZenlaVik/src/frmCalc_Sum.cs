@@ -2452,11 +2452,11 @@ namespace ZenlaVik
                 // is only read here.
                 if (mclsDocs != null)
                 {
-                    lblSurcharge.Text = mclsDocs.SumSurcharge.ToString("#,##0.00");
+                    lblSurcharge.Text = ZallaFen.DataHandler.CDouble(mclsDocs.SumSurcharge).ToString("#,##0.00");
                 }
                 else if (mclsArticles != null)
                 {
-                    lblSurcharge.Text = mclsArticles.SurchargeIncludingAssemblies.ToString("#,##0.00");
+                    lblSurcharge.Text = ZallaFen.DataHandler.CDouble(mclsArticles.SurchargeIncludingAssemblies).ToString("#,##0.00");
                 }
                 else
                 {
@@ -2520,7 +2520,7 @@ namespace ZenlaVik
                     mclsArticles.DisplayAtForm(this);
                     // An article without assemblies keeps a material sum of 0, and all
                     // material-based amounts start from zero.
-                    if (mclsArticles.HasAssembly)
+                    if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasAssembly))
                     {
                         dblWert = mclsArticles.PurchasePriceIncludingAssemblies(true);
                     }

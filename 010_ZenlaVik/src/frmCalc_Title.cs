@@ -502,7 +502,7 @@ namespace ZenlaVik
 
             try
             {
-                frmX = new frmArticlesSearching(mclsAppSettings)
+                frmX = new frmArticlesSearching(mclsAppSettings, ptxtArticleNr.Text != "")
                 {
                     msDefaultValue = ptxtArticleNr.Text
                 };

@@ -683,7 +683,7 @@ namespace ZenlaVik
                 (new Accounts(this.mclsAppSettings.Connection)).FillListControl(this.pcbiAccount);
                 ZallaFen.ScreenHandler.ListControlFill(this.pcmbVATSetting, this.mclsAppSettings.CheckVatSettingsTable(false, null), "ShortText", "ID", false, null);
                 // Textfelder ausfüllen
-                this.ptxtDescriptionLine1.Text = (this.mclsDocs.NoOfPartInvoices + 1).ToString() + ". " + pclsDocSpecification;
+                this.ptxtDescriptionLine1.Text = (ZallaFen.DataHandler.CInt(this.mclsDocs.NoOfPartInvoices) + 1).ToString() + ". " + pclsDocSpecification;
                 // The null-conditional operator makes a missing order id give an empty number in
                 // the text instead of an exception.
                 this.ptxtDescriptionLine2.Text = "zu unserem Auftrag " + this.mclsDocs.IdDoc?.ToString() + " vom " + this.mclsDocs.FieldValGetF("DocDate");

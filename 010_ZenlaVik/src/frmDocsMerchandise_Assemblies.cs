@@ -848,14 +848,14 @@ namespace ZenlaVik
 					// count fully as salary. Plain articles count fully as material. The unused
 					// pair is set to zero so earlier values from a different article type do not
 					// remain.
-					if (mclsArticles.HasAssembly)
+					if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasAssembly))
 					{
 						mdtblPos.Rows[j]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.PurchasePriceAssemblySalary()) * num2;
 						mdtblPos.Rows[j]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.SalesPriceAssemblySalary()) * num2;
 						mdtblPos.Rows[j]["PurchasePriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(bPurchasePrice: true)) * num2;
 						mdtblPos.Rows[j]["SalesPriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(bPurchasePrice: false)) * num2;
 					}
-					else if (mclsArticles.IsLoanArticle)
+					else if (ZallaFen.DataHandler.CBoolean(mclsArticles.IsLoanArticle))
 					{
 						mdtblPos.Rows[j]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.PurchasePrice) * num2;
 						mdtblPos.Rows[j]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.SalesPriceFixed) * num2;
@@ -993,14 +993,14 @@ namespace ZenlaVik
 				{
 					mclsArticles.Read(mdtblPos.Rows[i]["ArticleId"].ToString(), ExHandling.Throw);
 					num = DataHandler.CDouble(mdtblPos.Rows[i]["Quantity"]) / DataHandler.CDouble(mdtblPos.Rows[i]["PurchasePriceUnit"]);
-					if (mclsArticles.HasAssembly)
+					if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasAssembly))
 					{
 						mdtblPos.Rows[i]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.PurchasePriceAssemblySalary()) * num;
 						mdtblPos.Rows[i]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.SalesPriceAssemblySalary()) * num;
 						mdtblPos.Rows[i]["PurchasePriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(bPurchasePrice: true)) * num;
 						mdtblPos.Rows[i]["SalesPriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(bPurchasePrice: false)) * num;
 					}
-					else if (mclsArticles.IsLoanArticle)
+					else if (ZallaFen.DataHandler.CBoolean(mclsArticles.IsLoanArticle))
 					{
 						mdtblPos.Rows[i]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.PurchasePrice) * num;
 						mdtblPos.Rows[i]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.SalesPriceFixed) * num;
@@ -1134,7 +1134,7 @@ namespace ZenlaVik
 				// it stays open: it is made visible again and gets its saved window state back.
 				if (!preview)
 				{
-					frmReportsEditor.DocumentPrint(bUsePrintDialog: false);
+					frmReportsEditor.DocumentPrint(false);
 					frmReportsEditor.Dispose();
 				}
 				else
@@ -1852,7 +1852,7 @@ namespace ZenlaVik
 			case DialogResult.Yes:
 			{
 				double num = mclsDocsAssemblies.PurchasePriceIncludingAssemblies(bPurchase: true);
-				double manufacturingCosting = mclsDocsAssemblies.ManufacturingCosting;
+				double manufacturingCosting = ZallaFen.DataHandler.CDouble(mclsDocsAssemblies.ManufacturingCosting);
 				double num2 = mclsDocsAssemblies.PurchasePriceIncludingAssemblies(bPurchase: false);
 				// The sales price is computed from the manufacturing costing and the difference
 				// between the purchase-based and sales-based totals including assemblies.

@@ -30,14 +30,14 @@ namespace ZenlaVik
                 pcbiIdCountry.Text       = mclsAdress.IdCountry.ToString();
                 // The earlier selection is cleared before the stored text is assigned.
                 pcmbTermsOfDelivery.SelectedIndex = -1;
-                pcmbTermsOfDelivery.Text = mclsAdress.TermsOfDelivery;
+                pcmbTermsOfDelivery.Text = ZallaFen.DataHandler.CString(mclsAdress.TermsOfDelivery);
                 ptxtPaymentDays.Text     = mclsAdress.PaymentDays.ToString();
                 ptxtPaymentDiscount.Text = mclsAdress.PaymentDiscount.ToString();
                 ptxtPaymentDiscountDays.Text = mclsAdress.PaymentDiscountDays.ToString();
                 ptxtAdditionalRebat.Text = mclsAdress.AdressRebat.ToString();
                 // The earlier selection is cleared before the stored text is assigned.
                 pcmbTermsOfPayment.SelectedIndex = -1;
-                pcmbTermsOfPayment.Text = mclsAdress.TermsOfPayment;
+                pcmbTermsOfPayment.Text = ZallaFen.DataHandler.CString(mclsAdress.TermsOfPayment);
                 pcbiIdPriceList.Text = DataHandler.CString(mclsAdress.IdPriceList);
                 string strAdressAccountId = DataHandler.CString(mclsAdress.IdAccount);
                 // For document type 45 the address account is copied only when it exists in the

@@ -217,7 +217,7 @@ namespace ZenlaVik
                                 // The read here suppresses all errors, so a missing source
                                 // document just means no prompt is shown. The flag is reset only
                                 // after the user agrees.
-                                if (locDoc.Read(locIdDoc, ExHandler.enuExHandling.SuppressAll) && locDoc.CompletelyProcessed)
+                                if (locDoc.Read(locIdDoc, ExHandler.enuExHandling.SuppressAll) && ZallaFen.DataHandler.CBoolean(locDoc.CompletelyProcessed))
                                 {
                                     string locMsg = "Das angegebene Dokument: " + locDoc.DocText() + " " + locDoc.IdDoc + " wurde bereits komplett erledigt !";
                                     locMsg += System.Environment.NewLine + "Wollen Sie den Status zurücksetzen ?";
@@ -535,7 +535,7 @@ namespace ZenlaVik
                 DisplayTermsofPayment();
 
                 // Aufschlag auf EK anzeigen je nach Einstellung
-                if (mclsDocs.CalcNetPlusSurcharge == 0)
+                if (ZallaFen.DataHandler.CInt(mclsDocs.CalcNetPlusSurcharge) == 0)
                 {
                     chkNetPricePlusSurcharge.Checked = true;
                 }

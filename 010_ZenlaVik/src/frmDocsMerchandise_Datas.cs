@@ -346,7 +346,7 @@ namespace ZenlaVik
 				string sIdContact = this.pcmbAttentionTo.SelectedValue.ToString();
 				if (this.mclsAdress.Contacts.Read(sIdContact, ZallaFen.ExHandler.enuExHandling.DoNothing))
 				{
-					this.ptxtSalutation.Text = this.mclsAdress.Contacts.Salutation;
+					this.ptxtSalutation.Text = ZallaFen.DataHandler.CString(this.mclsAdress.Contacts.Salutation);
 				}
 			}
 			catch (System.Exception exc)
@@ -762,7 +762,7 @@ namespace ZenlaVik
 			{
 				this.memSeriesInfo.Text = AppRoutines.GetNextRecurrenceDate(
 									DataHandler.CString(this.mclsDocs.FieldValGet("RecurrenceInfo")), 
-									this.mclsDocs.CompletelyProcessed, 
+									ZallaFen.DataHandler.CBoolean(this.mclsDocs.CompletelyProcessed), 
 									DataHandler.CString(this.mclsDocs.FieldValGet("LastRecurrenceDate")));
 			}
 			catch (System.Exception exc)

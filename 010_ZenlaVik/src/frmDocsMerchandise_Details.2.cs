@@ -393,9 +393,9 @@ namespace ZenlaVik
 						if (!mclsArticles.IsNothing)
 						{
 							//wenn Assemblies angehängt sind
-							if (mclsArticles.HasAssembly)
+							if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasAssembly))
 							{
-								assemblySurcharge = mclsArticles.SurchargeIncludingAssemblies;
+								assemblySurcharge = ZallaFen.DataHandler.CDouble(mclsArticles.SurchargeIncludingAssemblies);
 							}
 						}
 					}

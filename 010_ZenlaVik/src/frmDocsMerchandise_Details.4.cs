@@ -791,7 +791,7 @@ namespace ZenlaVik
 					// otherwise they come from the sums the dialog returned.
 					if (this.mclsAppSettings.IniValues.Manufacturing_UpdateArticleFromCalculation)
 					{
-						double manufacturingCosting = docsMerchandise_Details_AssembliesHeader.ManufacturingCosting;
+						double manufacturingCosting = ZallaFen.DataHandler.CDouble(docsMerchandise_Details_AssembliesHeader.ManufacturingCosting);
 						double merchandiseArticles = docsMerchandise_Details_AssembliesHeader.MerchandiseArticles;
 						// Prices are formatted with "#,##0.00", for example 1234.5 becomes
 						// "1,234.50", with separators taken from the current culture.

@@ -84,7 +84,7 @@ namespace ZenlaVik
                     // that apply to the new calculation type, and only then recalculated.
                     if (!string.IsNullOrEmpty(ptxtArticleNr.Text))
                     { // prüfen der neuen aufschlage
-                        ReadAndDisplayArticle(true, false); // um die artikelfelder richtig anzuzeigen
+                        ReadAndDisplayArticle(true, false, ZallaFen.ExHandler.enuExHandling.NoHandling); // um die artikelfelder richtig anzuzeigen
                         DisplaySurcharge();
                     }
                     RecalcPos();

@@ -457,9 +457,9 @@ public partial class frmDocsMerchandise_Details : DevExpress.XtraEditors.XtraFor
   {
     try
     {
-      if (mclsDocs.IdDocType == (int)SDDocumentTypeDef.enuDocumentTypes.DeliveryNote_0025 ||
-          mclsDocs.IdDocType == (int)SDDocumentTypeDef.enuDocumentTypes.DeliveryNote_0045 ||
-          mclsDocs.IdDocType == (int)SDDocumentTypeDef.enuDocumentTypes.Unknown0057_Type09)
+      if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == (int)SDDocumentTypeDef.enuDocumentTypes.DeliveryNote_0025 ||
+          ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == (int)SDDocumentTypeDef.enuDocumentTypes.DeliveryNote_0045 ||
+          ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == (int)SDDocumentTypeDef.enuDocumentTypes.Unknown0057_Type09)
       {
         if (!mbIsArticleLoading)
         {
@@ -768,7 +768,7 @@ public partial class frmDocsMerchandise_Details : DevExpress.XtraEditors.XtraFor
     double dPurchasePriceMisc1 = ZallaFen.DataHandler.CDouble(ptxtPurchasePriceMisc1.EditValue);
     double dSalesPriceMisc1 = ZallaFen.DataHandler.CDouble(ptxtSalesPriceMisc1.EditValue);
 
-    if (mclsDocs.CalcNetPlusSurcharge == 0)
+    if (ZallaFen.DataHandler.CInt(mclsDocs.CalcNetPlusSurcharge) == 0)
     {
       dResult = dPiecePrice - dPurchasePriceMisc1;
     }

@@ -177,14 +177,14 @@ namespace ZenlaVik
                     {
                         dblPurchasePrice = mclsArticles.SalesPriceFixed.CDouble();
                     }
-                    else if (mclsArticles.HasAssembly)
+                    else if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasAssembly))
                     {
                         //--liefert: Gesamtsumme der Baugruppe + Leistungsverrechnung
                         dblPurchasePrice = mclsArticles.CalcSalesPrice(mclsArticles.ManufacturingCosting, mclsArticles.MerchandiseArticles);
                     }
                     else
                     {
-                        dblPurchasePrice = mclsArticles.SalesPriceCalculated;
+                        dblPurchasePrice = ZallaFen.DataHandler.CDouble(mclsArticles.SalesPriceCalculated);
                     }
 
                     //--Bei sonstigen Artikeln kann der Preis dynamisch ermittelt werden (negativ der Preis!)
@@ -227,11 +227,11 @@ namespace ZenlaVik
                         var PricelistRebat = 0f;
                         if (!string.IsNullOrEmpty(mclsDocs.IdPriceList.CString()))
                         {
-                            PricelistRebat = SDPriceLists.RebatFromPricelist(mclsDocs.IdPriceList.ToString(), mclsArticles.ID.ToString(), ref blnFound, ref intPercentSign);
+                            PricelistRebat = (float)SDPriceLists.RebatFromPricelist(mclsDocs.IdPriceList.ToString(), mclsArticles.ID.ToString(), ref blnFound, ref intPercentSign);
                         }
                         else
                         {
-                            PricelistRebat = SDPriceLists.Rebat(mclsDocs.IdAdress.ToString(), mclsArticles.ID.ToString(), ref blnFound, ref intPercentSign);
+                            PricelistRebat = (float)SDPriceLists.Rebat(mclsDocs.IdAdress.ToString(), mclsArticles.ID.ToString(), ref blnFound, ref intPercentSign);
                         }
 
                         //--Liegt in der Preisliste eine Vereinbarung vor ?
@@ -437,7 +437,7 @@ namespace ZenlaVik
                         }
                         else
                         {
-                            if (mclsArticles.HasBulkPrices == true)
+                            if (ZallaFen.DataHandler.CBoolean(mclsArticles.HasBulkPrices))
                             {
                                 ReadAndDisplayArticle(false, true, iOnEx);
                             }

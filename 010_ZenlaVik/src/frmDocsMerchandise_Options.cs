@@ -489,7 +489,7 @@ namespace ZenlaVik
                 mclsDocs.Process(true, false, mclsAppSettings.IniValues.DocsGenerateVouchersSplit, mclsAppSettings.IniValues.Docs_BookingsAssembly);
                 // A document that is completely processed is put back to the idle edit state after
                 // processing.
-                if (mclsDocs.CompletelyProcessed)
+                if (ZallaFen.DataHandler.CBoolean(mclsDocs.CompletelyProcessed))
                 {
                     mclsDocs.EditMode = TableHandler.enuEditModes.None;
                 }

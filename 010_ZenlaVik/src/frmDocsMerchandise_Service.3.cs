@@ -72,7 +72,7 @@ namespace ZenlaVik
                 sdFreeField3.Text = mclsAdress.FreeTextField3.ToString();
                 sdFreeField4.Text = mclsAdress.FreeTextField4.ToString();
                 sdFreeField5.Text = mclsAdress.FreeTextField5.ToString();
-                pcmbTermsOfPayment.Text = mclsAdress.TermsOfPayment; // Eigentlich nur in Standardbestellungen, nicht in Rechnungen...
+                pcmbTermsOfPayment.Text = ZallaFen.DataHandler.CString(mclsAdress.TermsOfPayment); // Eigentlich nur in Standardbestellungen, nicht in Rechnungen...
 
                 // The account and VAT are only touched while the account box is enabled.
                 if (pcbiAccount.Enabled) // Wird am Display nicht angezeigt, solange noch nicht gespeichert wurde

@@ -519,7 +519,7 @@ namespace ZenlaVik
 
                 // Only one box is set here; its CheckedChanged handler sets the other box and the
                 // pricing fields.
-                if (mclsDocs.CalcNetPlusSurcharge == 0) chkNetPricePlusSurcharge.Checked = true;
+                if (ZallaFen.DataHandler.CInt(mclsDocs.CalcNetPlusSurcharge) == 0) chkNetPricePlusSurcharge.Checked = true;
                 else chkSalesPrice.Checked = true;
                 // Only updateable documents get the form setup and edit helpers; others have every
                 // data-changing button disabled and are switched to read-only after display.

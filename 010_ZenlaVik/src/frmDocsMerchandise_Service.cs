@@ -183,7 +183,7 @@ namespace ZenlaVik
         {
             try
             {
-                memSeriesInfo.Text = AppRoutines.GetNextRecurrenceDate(DataHandler.CString(mclsDocs.FieldValGet("RecurrenceInfo")), mclsDocs.CompletelyProcessed, DataHandler.CString(mclsDocs.FieldValGet("LastRecurrenceDate")));
+                memSeriesInfo.Text = AppRoutines.GetNextRecurrenceDate(DataHandler.CString(mclsDocs.FieldValGet("RecurrenceInfo")), ZallaFen.DataHandler.CBoolean(mclsDocs.CompletelyProcessed), DataHandler.CString(mclsDocs.FieldValGet("LastRecurrenceDate")));
             }
             catch (Exception ex)
             {

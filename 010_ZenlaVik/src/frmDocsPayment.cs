@@ -70,9 +70,9 @@ public class frmDocsPayment : DevExpress.XtraEditors.XtraForm
   public frmDocsPayment(AppSettings clsX, double DocSum)
   {
     this.mclsAppSettings = clsX;
-    this.mclsAppSettings.SetFormValues((Form) this);
+    this.mclsAppSettings.SetFormValues(this);
     this.InitializeComponent();
-    this.mclsAppSettings.SetupForm((Form) this);
+    this.mclsAppSettings.SetupForm(this);
     this.dblDocSum = DocSum;
   }
 

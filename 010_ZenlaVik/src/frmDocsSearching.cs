@@ -18,6 +18,7 @@ using DevExpress.XtraGrid.Columns;
 using ZenlaVik.Dialogs;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.BandedGrid;
+using DBConnection = ZallaFen.DBConnection;
 
 namespace ZenlaVik
 {
@@ -657,7 +658,7 @@ namespace ZenlaVik
             // Every part goes through ISNULLCondition, because one NULL would make the whole
             // concatenation NULL and the row would never match. Integer fields are converted to
             // text so document numbers can be searched too.
-            sSource = SQLSearchHelper.ISNULLCondition("D.IdDoc", mclsAppSettings.mDatabaseType, pboIsIntegerField: true, piIntegerDigits: 20);   // searching also for DocIDs
+            sSource = SQLSearchHelper.ISNULLCondition("D.IdDoc", mclsAppSettings.mDatabaseType, true, 20);   // searching also for DocIDs
             // The address fields must come from the same alias as in stempMatchField: R for normal
             // documents, A for mail types.
             if (miParamDocType != 95 && miParamDocType != 96)
@@ -687,7 +688,7 @@ namespace ZenlaVik
             sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.Ordertext", mclsAppSettings.mDatabaseType);
             sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.Subject", mclsAppSettings.mDatabaseType);
             sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("A.Matchcode", mclsAppSettings.mDatabaseType);
-            sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.SourceIdDoc", mclsAppSettings.mDatabaseType, pboIsIntegerField: true, piIntegerDigits: 20);
+            sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.SourceIdDoc", mclsAppSettings.mDatabaseType, true, 20);
 
             sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.DeliveryAdress1", mclsAppSettings.mDatabaseType);
             sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.DeliveryAdress2", mclsAppSettings.mDatabaseType);
@@ -708,7 +709,7 @@ namespace ZenlaVik
                 sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("O.Description", mclsAppSettings.mDatabaseType);
             }
 
-            sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.DeliveryWeek", mclsAppSettings.mDatabaseType, pboIsIntegerField: true, piIntegerDigits: 3);
+            sSource += sDelimiter + SQLSearchHelper.ISNULLCondition("D.DeliveryWeek", mclsAppSettings.mDatabaseType, true, 3);
             if (mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MySQL_Connector || mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MariaDB)
                 sSource = "CONCAT(" + sSource + ")";
 

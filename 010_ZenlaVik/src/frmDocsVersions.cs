@@ -181,7 +181,7 @@ namespace ZenlaVik
 					" AND EditDate=" + DataHandler.CSqlDateTime(sVersionDate, mclsAppSettings.mDatabaseType) +
 					" ORDER BY Line ASC";
 				DataSet dsX = new DataSet();
-				IDbDataAdapter dbDataAdapter = SDDBConnection.GetAdapter(mclsAppSettings.Connection, sSql);
+				IDbDataAdapter dbDataAdapter = (IDbDataAdapter)SDDBConnection.GetAdapter(mclsAppSettings.Connection, sSql);
 				dbDataAdapter.Fill(dsX);
 				// A copy is bound so the grid owns a table independent of the disposed DataSet.
 				DataTable dt = dsX.Tables[0].Copy();

@@ -14,6 +14,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 
 using ZallaFen;
 using ZenlaVik.Tables;
+using DBConnection = ZallaFen.DBConnection;
 
 
 namespace ZenlaVik

@@ -883,7 +883,7 @@ namespace ZenlaVik
 									{
 										string text3 = ((object)mclsDocs.Constants.Details).ToString();
 										int num4 = DataHandler.CInt(mclsDocs.SourceIdDoc);
-										DocsMerchandise docsMerchandise2 = new DocsMerchandise(((TableHandlerDb)mclsDocs).Connection, ((TableHandlerDb)mclsDocs).Transaction, mclsAppSettings.IdCompany, DataHandler.CInt(mclsDocs.SourceIdDocType), mclsDocs.UseDistinctSums);
+										DocsMerchandise docsMerchandise2 = new DocsMerchandise(((TableHandlerDb)mclsDocs).Connection, ((TableHandlerDb)mclsDocs).Transaction, mclsAppSettings.IdCompany, DataHandler.CInt(mclsDocs.SourceIdDocType), ZallaFen.DataHandler.CBoolean(mclsDocs.UseDistinctSums));
 										if (((TableHandlerDb)docsMerchandise2).Read(num4.ToString(), enuExHandling.WithoutMsg))
 										{
 											string text4 = DataHandler.CString(docsMerchandise2.ServiceOrder.IdObject);
@@ -1030,7 +1030,7 @@ namespace ZenlaVik
 									// Once every line of the source is delivered, the source is
 									// processed and marked completely processed in the same
 									// transaction.
-									if (mclsDocs.IsCompletelyDelivered)
+									if (ZallaFen.DataHandler.CBoolean(mclsDocs.IsCompletelyDelivered))
 									{
 										mclsDocs.Process(true, false, mclsAppSettings.IniValues.DocsGenerateVouchersSplit, mclsAppSettings.IniValues.Docs_BookingsAssembly);
 										mclsDocs.UpdateStatus("CompletelyProcessed", true);
@@ -1200,7 +1200,7 @@ namespace ZenlaVik
 							dbCommand2.CommandText = commandText2;
 							dbCommand2.Transaction = dbTransaction;
 							dbCommand2.ExecuteNonQuery();
-							if (mclsDocs.IsCompletelyDelivered)
+							if (ZallaFen.DataHandler.CBoolean(mclsDocs.IsCompletelyDelivered))
 							{
 								mclsDocs.Process(true, false, mclsAppSettings.IniValues.DocsGenerateVouchersSplit, mclsAppSettings.IniValues.Docs_BookingsAssembly);
 								mclsDocs.UpdateStatus("CompletelyProcessed", true);

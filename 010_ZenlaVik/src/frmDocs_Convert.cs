@@ -398,7 +398,7 @@ namespace ZenlaVik
 				// If the document has no deliveries yet, every line except PosType 'L' is
 				// preselected. Once part has been delivered, the Status rule looks at the open
 				// quantity instead.
-				if (mclsDocs.QuantityDelivered == 0)
+				if (ZallaFen.DataHandler.CDouble(mclsDocs.QuantityDelivered) == 0)
 				{
 					if (mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.Access)
 					{
@@ -485,7 +485,7 @@ namespace ZenlaVik
 					{
                         if(mclsDocs.Articles.Read(mdtblRecords.Rows[x]["IdArticle"].ToString(), enuExHandling.Ignore))                        
                         {
-                            if (mclsDocs.Articles.HasAssembly)
+                            if (ZallaFen.DataHandler.CBoolean(mclsDocs.Articles.HasAssembly))
                             {
                                 mdtblRecords.Rows[x]["Status"] = "1";
                             }
@@ -861,7 +861,7 @@ namespace ZenlaVik
 									string strIdArticle = DataHandler.CString(dtblSpecification.Rows[n]["IdArticle"]);
 									// With ResolveOnlyMaterial on, spec articles marked as loan
 									// articles are left out of the target document.
-									if (clsTargetDoc.Details.Articles.Read(strIdArticle, enuExHandling.Ignore) && clsTargetDoc.Details.Articles.IsLoanArticle)
+									if (clsTargetDoc.Details.Articles.Read(strIdArticle, enuExHandling.Ignore) && ZallaFen.DataHandler.CBoolean(clsTargetDoc.Details.Articles.IsLoanArticle))
 									{
 										boReadSpecificationRow = false;
 									}
@@ -1503,7 +1503,7 @@ namespace ZenlaVik
 									if (mclsAppSettings.IniValues.Docs_ResolveOnlyMaterial)
 									{
 										string strIdArticle = DataHandler.CString(dtblSpecification.Rows[n]["IdArticle"]);
-										if (clsTargetDoc.Details.Articles.Read(strIdArticle, enuExHandling.Ignore) && clsTargetDoc.Details.Articles.IsLoanArticle)
+										if (clsTargetDoc.Details.Articles.Read(strIdArticle, enuExHandling.Ignore) && ZallaFen.DataHandler.CBoolean(clsTargetDoc.Details.Articles.IsLoanArticle))
 										{
 											boReadSpecificationRow = false;
 										}
@@ -1633,7 +1633,7 @@ namespace ZenlaVik
 						{
 							if (clsTargetDoc.Read(lstCreatedDocs[i].ToString(), clsTargetDoc.IdDocType.ToString(), enuExHandling.Exception))
 							{
-								AppRoutines.PrintDocument(clsTargetDoc, false, clsTargetDoc.TemplateName, strPrinter,
+								AppRoutines.PrintDocument(clsTargetDoc, false, ZallaFen.DataHandler.CString(clsTargetDoc.TemplateName), strPrinter,
 									clsTargetDoc.Filename.ToString(), mclsAppSettings);
 							}
 						}
@@ -1654,7 +1654,7 @@ namespace ZenlaVik
 								// The extension is swapped by dropping the last three characters
 								// of the stored filename and adding ".pdf". Example: "R1001.doc"
 								// becomes "R1001.pdf".
-								AppRoutines.ExportDocument(clsTargetDoc, clsTargetDoc.TemplateName, Routines.AddSlashToPath(folderBrowserDialog.SelectedPath, true) +
+								AppRoutines.ExportDocument(clsTargetDoc, ZallaFen.DataHandler.CString(clsTargetDoc.TemplateName), Routines.AddSlashToPath(folderBrowserDialog.SelectedPath, true) +
 									strOriginalFilename.Substring(0, strOriginalFilename.Length - 3) + ".pdf", mclsAppSettings);
 							}
 						}
@@ -1888,7 +1888,7 @@ namespace ZenlaVik
 				mclsDocs.Transaction = trans;
 				// IsCompletelyDelivered is evaluated inside the transaction, so it sees the
 				// updates made just above.
-				if (mclsDocs.IsCompletelyDelivered)
+				if (ZallaFen.DataHandler.CBoolean(mclsDocs.IsCompletelyDelivered))
 				{
 					//Angebot -> Bestellung setzt den Status des Angebots nicht
 					if (!(DataHandler.CInt(mclsDocs.IdDocType) == 15 && miParamTargetIdDocType == 50))
@@ -2316,7 +2316,7 @@ namespace ZenlaVik
 				{
 					mclsDocs.Transaction = trans;
 					mclsDocs.UpdateStatus("StockUpdated", true);
-					if (mclsDocs.IsCompletelyDelivered)
+					if (ZallaFen.DataHandler.CBoolean(mclsDocs.IsCompletelyDelivered))
 					{
 						mclsDocs.UpdateStatus("CompletelyProcessed", true);
 					}
@@ -2525,7 +2525,7 @@ namespace ZenlaVik
 				{
 					mclsDocs.Transaction = trans;
 					mclsDocs.UpdateStatus("StockUpdated", true);
-					if (mclsDocs.IsCompletelyDelivered)
+					if (ZallaFen.DataHandler.CBoolean(mclsDocs.IsCompletelyDelivered))
 					{
 						mclsDocs.UpdateStatus("CompletelyProcessed", true);
 					}

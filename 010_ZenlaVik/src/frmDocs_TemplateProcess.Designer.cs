@@ -748,7 +748,7 @@ namespace ZenlaVik
                     = new DocsMerchandise(mclsAppSettings.Connection, tr,
                     ZallaFen.DataHandler.CInt(clsDocs.IdCompany),
                     piIdDocType,
-                    clsDocs.UseDistinctSums);
+                    ZallaFen.DataHandler.CBoolean(clsDocs.UseDistinctSums));
 
                 pClsNew.AppPath = AppSettings.AppPath;
                 pClsNew.Transaction = tr;

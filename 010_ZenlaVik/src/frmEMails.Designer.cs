@@ -155,7 +155,7 @@ namespace ZenlaVik
             | System.Windows.Forms.AnchorStyles.Right)));
             this.SDTextControl1.AppPath = null;
             this.SDTextControl1.DetailTableEditable = false;
-            this.SDTextControl1.DetailTableId = ((long)(1000));
+            this.SDTextControl1.DetailTableId = 1000;
             this.SDTextControl1.FieldsPath = "Templates\\Fields\\";
             this.SDTextControl1.FormattingPrinter = "Standard";
             this.SDTextControl1.FormType = "";

@@ -93,7 +93,7 @@ namespace ZenlaVik
 
                     // The purchase total is the article purchase price plus the salary purchase
                     // price of the document that was just read.
-                    dblSUmPurchase = docs.PurchasePriceArticle + docs.PurchasePriceSalary;
+                    dblSUmPurchase = ZallaFen.DataHandler.CDouble(docs.PurchasePriceArticle) + ZallaFen.DataHandler.CDouble(docs.PurchasePriceSalary);
                     row["SumPurchase"] = DataHandler.FormatValue(dblSUmPurchase, enuSDTypeCodes.DecimalType_Custom);
                 }
 
@@ -317,7 +317,7 @@ namespace ZenlaVik
                     dblTotal = Sums[2];
                     row["Sum"] = DataHandler.FormatValue((dblTotal + dblTotalNet), enuSDTypeCodes.DecimalType_Custom);
 
-                    dblSUmPurchase = docs.PurchasePriceArticle + docs.PurchasePriceSalary;
+                    dblSUmPurchase = ZallaFen.DataHandler.CDouble(docs.PurchasePriceArticle) + ZallaFen.DataHandler.CDouble(docs.PurchasePriceSalary);
                     row["SumPurchase"] = DataHandler.FormatValue(dblSUmPurchase, enuSDTypeCodes.DecimalType_Custom);
                 }
 
@@ -435,7 +435,7 @@ namespace ZenlaVik
                         dblTotal = Sums[2];
                         row["Sum"] = DataHandler.FormatValue((dblTotal + dblTotalNet), enuSDTypeCodes.DecimalType_Custom);
 
-                        dblSUmPurchase = docs.PurchasePriceArticle + docs.PurchasePriceSalary;
+                        dblSUmPurchase = ZallaFen.DataHandler.CDouble(docs.PurchasePriceArticle) + ZallaFen.DataHandler.CDouble(docs.PurchasePriceSalary);
                         row["SumPurchase"] = DataHandler.FormatValue(dblSUmPurchase, enuSDTypeCodes.DecimalType_Custom);
                     }
 

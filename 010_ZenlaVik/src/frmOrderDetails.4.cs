@@ -254,7 +254,7 @@ namespace ZenlaVik
 								// Only loan articles are added as assembly rows. These rows are
 								// flagged 'J' so that GetAssemblyValueFromGridLoan can total them
 								// separately.
-								if (mclsArticles.IsLoanArticle)
+								if (ZallaFen.DataHandler.CBoolean(mclsArticles.IsLoanArticle))
 								{
 									DataRow rowTableArticleNew = dtbTable.NewRow();
 									rowTableArticleNew["Line"] = rowTable["Line"];

@@ -325,7 +325,7 @@ namespace ZenlaVik
 							// therefore work from a float total, while the other sums stay double.
 							decSaleExclVat       += (float)decSalesExclVat;
 
-							decDocRemainingExclVat = clsDocs.SumNetRemaining;
+							decDocRemainingExclVat = ZallaFen.DataHandler.CDouble(clsDocs.SumNetRemaining);
 							psRowValues.SetValue("RemainingExclVat",     decDocRemainingExclVat);
 							decRemainingExclVat  += decDocRemainingExclVat;
 
@@ -567,10 +567,10 @@ namespace ZenlaVik
 			ps.SetValue("Text_Supplement", "Aufschl.(%):");
 
 
-			double dblSalesPriceMat = clsDocs.SalesPriceArticle;
+			double dblSalesPriceMat = ZallaFen.DataHandler.CDouble(clsDocs.SalesPriceArticle);
 			ps.SetValue("SalesPriceArticle", dblSalesPriceMat);
 
-			double dblPurchasePriceMat = clsDocs.PurchasePriceArticle;
+			double dblPurchasePriceMat = ZallaFen.DataHandler.CDouble(clsDocs.PurchasePriceArticle);
 			ps.SetValue("PurchasePriceArticle", dblPurchasePriceMat);
 
 			double dblAmount, dblSumNet;
@@ -591,10 +591,10 @@ namespace ZenlaVik
 			}
 			ps.SetValue("SupplementArticlePercent", fltPercent);
 
-			Double dblSalesPriceSalary        = clsDocs.SalesPriceSalary;
+			Double dblSalesPriceSalary        = ZallaFen.DataHandler.CDouble(clsDocs.SalesPriceSalary);
 			ps.SetValue("SalesPriceSalary", dblSalesPriceSalary);
 
-			double dblPurchasePriceSalary       = clsDocs.PurchasePriceSalary;
+			double dblPurchasePriceSalary       = ZallaFen.DataHandler.CDouble(clsDocs.PurchasePriceSalary);
 			ps.SetValue("PurchasePriceSalary", dblPurchasePriceSalary);
 
 			dblAmount = dblSalesPriceSalary - dblPurchasePriceSalary;
@@ -632,7 +632,7 @@ namespace ZenlaVik
 			// Planned hours are read from the document field and used only for the deviation. Only
 			// the actual hours and the deviation are written back to ps.
 			float fltHoursExpected          = DataHandler.CFloat(clsDocs.FieldValGet("HoursExpected"));
-			float fltHoursIndeed = clsDocs.HoursIndeed;
+			float fltHoursIndeed = ZallaFen.DataHandler.CFloat(clsDocs.HoursIndeed);
 			ps.SetValue("HoursIndeed", fltHoursIndeed);
 
 			float fltDiffHours              = fltHoursExpected - fltHoursIndeed;
@@ -651,7 +651,7 @@ namespace ZenlaVik
 			ps.SetValue("DiffHoursPercent", fltPercent);
 
 			Double dblPurchaseArticleExpected  = DataHandler.CDouble(clsDocs.FieldValGet("PurchaseArticleExpected"));
-			double dblPurchaseArticleIndeed    = clsDocs.PurchasePriceArticleIndeed;
+			double dblPurchaseArticleIndeed    = ZallaFen.DataHandler.CDouble(clsDocs.PurchasePriceArticleIndeed);
 			ps.SetValue("PurchaseArticleIndeed", dblPurchaseArticleIndeed);
 
 			double dblDiffPurchaseArticle        = dblPurchaseArticleExpected - dblPurchaseArticleIndeed;
@@ -668,7 +668,7 @@ namespace ZenlaVik
 			ps.SetValue("DiffPurchaseArticlePercent", fltPercent);
 
 			Double dblPurchaseSalaryExpected      = DataHandler.CDouble(clsDocs.FieldValGet("PurchaseSalaryExpected"));
-			double dblPurchaseSalaryIndeed        = clsDocs.PurchasePriceSalaryIndeed;
+			double dblPurchaseSalaryIndeed        = ZallaFen.DataHandler.CDouble(clsDocs.PurchasePriceSalaryIndeed);
 			ps.SetValue("PurchaseSalaryIndeed", dblPurchaseSalaryIndeed);
 
 			double dblDiffPurchaseSalary        = dblPurchaseSalaryExpected - dblPurchaseSalaryIndeed;

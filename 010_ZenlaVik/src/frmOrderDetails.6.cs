@@ -306,25 +306,25 @@ namespace ZenlaVik
                         // Hours are multiplied by the purchase rate per hour, so 8 h at 45,00
                         // gives 360,00.
                         dblRecordsSum = dblRecordsTime * ZallaFen.DataHandler.CDouble(mclsAppSettings.IniValues.SalaryCostingPerHourPurchase);
-                        dblLoanSum = mclsDocs.SalesPriceSalary;
+                        dblLoanSum = ZallaFen.DataHandler.CDouble(mclsDocs.SalesPriceSalary);
                     }
 
                     //Render values
-                    double dblManufactoryIndeed = mclsDocs.ManufactoryIndeed;
-                    double dblSalesPriceArticle = mclsDocs.SalesPriceArticle;
+                    double dblManufactoryIndeed = ZallaFen.DataHandler.CDouble(mclsDocs.ManufactoryIndeed);
+                    double dblSalesPriceArticle = ZallaFen.DataHandler.CDouble(mclsDocs.SalesPriceArticle);
                     double dblHoursIndeed = ZallaFen.DataHandler.CDouble(mclsDocs.HoursIndeed);
 
                     //Render the values in the labels
                     lblPurchaseSalaryIndeed4.Text = (dblHoursIndeed * ZallaFen.DataHandler.CDouble(mclsAppSettings.IniValues.SalaryCostingPerHourPurchase)).ToString("#,##0.00");
                     lblHoursIndeed.Text = dblHoursIndeed.ToString("#,##0.00");
-                    lblPurchaseArticleIndeed.Text = mclsDocs.PurchasePriceArticleIndeed.ToString("#,##0.00");
-                    lblPurchaseSalaryIndeed.Text = mclsDocs.PurchasePriceSalaryIndeed.ToString("#,##0.00");
+                    lblPurchaseArticleIndeed.Text = ZallaFen.DataHandler.CDouble(mclsDocs.PurchasePriceArticleIndeed).ToString("#,##0.00");
+                    lblPurchaseSalaryIndeed.Text = ZallaFen.DataHandler.CDouble(mclsDocs.PurchasePriceSalaryIndeed).ToString("#,##0.00");
                     lblManufacturingIndeed.Text = dblManufactoryIndeed.ToString("#,##0.00");
                     lblSalesArticleIndeed.Text = dblSalesPriceArticle.ToString("#,##0.00");
                     lblPurchaseSalaryIndeed3.Text = ZallaFen.DataHandler.CDouble(dblRecordsSum).ToString("#,##0.00");
 
                     //Alternate labels
-                    lblPurchaseArticleIndeed2.Text = mclsDocs.PurchasePriceArticle.ToString("#,##0.00");
+                    lblPurchaseArticleIndeed2.Text = ZallaFen.DataHandler.CDouble(mclsDocs.PurchasePriceArticle).ToString("#,##0.00");
                     // Assembly salary costs are subtracted from the article sales price, so the
                     // material figure shown excludes work already included in assemblies.
                     lblSalesArticleIndeed2.Text = ZallaFen.DataHandler.FormatPrice(dblSalesPriceArticle - mclsDocs.CalcSalesPriceSalaryAssemblies(false), 2);

@@ -62,8 +62,8 @@ namespace ZenlaVik
                 if (mclsDocs.Calculation.Read2(enuExHandling.None) == false)
                 {                    
                     sdtxtSum.Text = mclsDocs.SumNet().ToString("#,##0.00");
-                    sdMaterialPurchase.Text = mclsDocs.PurchasePriceArticle.ToString("#,##0.00");
-                    double dblH = mclsDocs.HoursExpected;
+                    sdMaterialPurchase.Text = ZallaFen.DataHandler.CDouble(mclsDocs.PurchasePriceArticle).ToString("#,##0.00");
+                    double dblH = ZallaFen.DataHandler.CDouble(mclsDocs.HoursExpected);
                     // Zero or negative expected hours fall back to the actual hours, rounded to
                     // two places, e.g. 12.345 becomes 12.35.
                     if (dblH > 0)
@@ -83,7 +83,7 @@ namespace ZenlaVik
                     // A stored calculation is kept, but any of these four fields left at zero is
                     // filled from the document or the settings, as for a new calculation.
                     if (ZallaFen.DataHandler.CDouble(sdtxtSum.Text) == 0) sdtxtSum.Text = mclsDocs.SumNet().ToString("#,##0.00");
-                    if (ZallaFen.DataHandler.CDouble(sdMaterialPurchase.Text) == 0)  sdMaterialPurchase.Text = mclsDocs.PurchasePriceArticle.ToString("#,##0.00");
+                    if (ZallaFen.DataHandler.CDouble(sdMaterialPurchase.Text) == 0)  sdMaterialPurchase.Text = ZallaFen.DataHandler.CDouble(mclsDocs.PurchasePriceArticle).ToString("#,##0.00");
                     if (ZallaFen.DataHandler.CDouble(sdHoursQuantity.EditValue) == 0) sdHoursQuantity.EditValue = System.Math.Round((double)mclsDocs.HoursExpected, 2);
                     if (ZallaFen.DataHandler.CDouble(sdCostingperHour.EditValue) == 0) sdCostingperHour.EditValue = System.Math.Round((double)mclsAppSettings.IniValues.SalaryCostingPerHour, 2);
                 }

@@ -300,7 +300,7 @@ namespace ZenlaVik
                     // The demo version masks the document number on every printed row.
                     if (mclsAppSettings.IsDemoversion)
 					{
-						_ = psVariable.SetValue("IdDoc", "DEMO");
+						psVariable.SetValue("IdDoc", "DEMO");
 					}
 					
 					// This choice only changes which amount is treated as gross. AmountOfPayment
@@ -326,18 +326,18 @@ namespace ZenlaVik
 						dAmountOfPayment = DataHandler.NegateValue(dAmountOfPayment);
 					}
 
-					_ = psVariable.SetValue("GrossAmount", dGrossAmount);
-					_ = psVariable.SetValue("AmountOfPayment", dAmountOfPayment);
+					psVariable.SetValue("GrossAmount", dGrossAmount);
+					psVariable.SetValue("AmountOfPayment", dAmountOfPayment);
 
 					fVatRate = DataHandler.CFloat(dr["VAT1"]);
 					dNet = Routines.CalcBasePrice(dGrossAmount, fVatRate);
 
-					_ = psVariable.SetValue("NetAmount", dNet);
+					psVariable.SetValue("NetAmount", dNet);
 					// VAT is the remainder after the net. Example: gross 119 at 19 % gives net 100
 					// and VAT 19, assuming CalcBasePrice divides out the rate.
 					dVatAmount = dGrossAmount - dNet;
 
-					_ = psVariable.SetValue("Vat1Amount", dVatAmount);
+					psVariable.SetValue("Vat1Amount", dVatAmount);
 
 					// Sets empty defaults so the template fields always exist, even when the
 					// document lookup below fails or IdDoc is 0.
@@ -348,12 +348,12 @@ namespace ZenlaVik
 					// the journal.
 					if (iDocID > 0 && clsDocsMerchandise.Read(DataHandler.CString(dr["IdDoc"]), DataHandler.CString(dr["IdDocType"]), DataHandler.CString(dr["IdCompany"]), ExHandler.enuExHandling.ReportOnly) == true)
 					{
-						_ = psVariable.SetValue("IdDocSpecification", clsDocsMerchandise.IdDocSpecification);
-						_ = psVariable.SetValue("DocSpecification", clsDocsMerchandise.DocSpecificationText());
-						_ = psVariable.SetValue("IdFreeDocSpecification", clsDocsMerchandise.IdFreeDocSpecification);
+						psVariable.SetValue("IdDocSpecification", clsDocsMerchandise.IdDocSpecification);
+						psVariable.SetValue("DocSpecification", clsDocsMerchandise.DocSpecificationText());
+						psVariable.SetValue("IdFreeDocSpecification", clsDocsMerchandise.IdFreeDocSpecification);
 						if (clsDocsMerchandise.Constants.Read("FREEDOCSPEC", DataHandler.CInt(clsDocsMerchandise.IdFreeDocSpecification), ExHandler.enuExHandling.LogOnly) == true)
 						{
-							_ = psVariable.SetValue("FreeDocSpecification", clsDocsMerchandise.Constants.Lettering);
+							psVariable.SetValue("FreeDocSpecification", clsDocsMerchandise.Constants.Lettering);
 						}
 					}
 

@@ -325,7 +325,7 @@ namespace ZenlaVik
         #region Sofortlock Spalten 
         if (this.mclsAppSettings.IsDMSModulInstalled)
         {
-          DevExpress.XtraGrid.Columns.BandedGridColumn clm = AppRoutines.GetDefaultColumn("IdState", "IdStatus", false, 30);
+          DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn clm = AppRoutines.GetDefaultColumn("IdState", "IdStatus", false, 30);
           GridViewExternal.AddGridColumn(gridBandExternal, clm);
           DevExpress.XtraGrid.StyleFormatCondition cond = SDGridHelper.GetStyleFormatCondition(Color.Empty, DMSFunctions.DMSEditColor);
           cond.Column = clm;

@@ -1557,13 +1557,13 @@ namespace ZenlaVik
                                 {
                                     case "M":
                                         sId = (ap.LabelId - cintEmployees).ToString();
-                                        ZenlaVik.Tables.Employees_WorkingTimes tblEmpMenu = new Tables.Employees_WorkingTimes(mclsAppSettings.Connection);
-                                        if (!tblEmpMenu.Read(sId))
+                                        ZenlaVik.Tables.Employees_WorkingTimes tblEmpDoc = new Tables.Employees_WorkingTimes(mclsAppSettings.Connection);
+                                        if (!tblEmpDoc.Read(sId))
                                         {
                                             return;
                                         }
-                                        tblEmpMenu.Edit();
-                                        ZenlaVik.frmWorkingTimesDatas WorkDat = new frmWorkingTimesDatas(mclsAppSettings, tblEmpMenu);
+                                        tblEmpDoc.Edit();
+                                        ZenlaVik.frmWorkingTimesDatas WorkDat = new frmWorkingTimesDatas(mclsAppSettings, tblEmpDoc);
                                         WorkDat.ShowDialog();
                                         bRefresh = WorkDat.mbRecordUpdated;
                                         WorkDat.Dispose();
@@ -1574,8 +1574,8 @@ namespace ZenlaVik
                                             // time of day of BeginningTime. Example: Workday 05.03
                                             // and BeginningTime 08:30 give 05.03 08:30. The parse
                                             // uses the current culture's short date format.
-                                            ap.Start = Convert.ToDateTime(DataHandler.CDate(tblEmpMenu.Workday).ToShortDateString() + " " + DataHandler.CDate(tblEmpMenu.BeginningTime).TimeOfDay.ToString());
-                                            ap.End = Convert.ToDateTime(DataHandler.CDate(tblEmpMenu.Workday).ToShortDateString() + " " + DataHandler.CDate(tblEmpMenu.EndingTime).TimeOfDay.ToString());
+                                            ap.Start = Convert.ToDateTime(DataHandler.CDate(tblEmpDoc.Workday).ToShortDateString() + " " + DataHandler.CDate(tblEmpDoc.BeginningTime).TimeOfDay.ToString());
+                                            ap.End = Convert.ToDateTime(DataHandler.CDate(tblEmpDoc.Workday).ToShortDateString() + " " + DataHandler.CDate(tblEmpDoc.EndingTime).TimeOfDay.ToString());
                                             ap.EndUpdate();
                                         }
                                         break;
@@ -1601,21 +1601,21 @@ namespace ZenlaVik
                                         break;
                                     case "G":
                                         sId = (ap.LabelId - cintInstruments).ToString();
-                                        ZenlaVik.Tables.Instruments_Movements tblInstMenu = new Tables.Instruments_Movements(mclsAppSettings.Connection);
-                                        if (!tblInstMenu.Read(sId))
+                                        ZenlaVik.Tables.Instruments_Movements tblInstDoc = new Tables.Instruments_Movements(mclsAppSettings.Connection);
+                                        if (!tblInstDoc.Read(sId))
                                         {
                                             return;
                                         }
-                                        tblInstMenu.Edit();
-                                        ZenlaVik.frmInstrumentBookingDatas InstDat = new frmInstrumentBookingDatas(mclsAppSettings, tblInstMenu);
+                                        tblInstDoc.Edit();
+                                        ZenlaVik.frmInstrumentBookingDatas InstDat = new frmInstrumentBookingDatas(mclsAppSettings, tblInstDoc);
                                         InstDat.ShowDialog();
                                         bRefresh = InstDat.mbRecordUpdated;
                                         InstDat.Dispose();
                                         if (bRefresh)
                                         {
                                             ap.BeginUpdate();
-                                            ap.Start = Convert.ToDateTime(tblInstMenu.DateOfBookingStart);
-                                            ap.End = Convert.ToDateTime(tblInstMenu.DateOfBookingEnd);
+                                            ap.Start = Convert.ToDateTime(tblInstDoc.DateOfBookingStart);
+                                            ap.End = Convert.ToDateTime(tblInstDoc.DateOfBookingEnd);
                                             ap.EndUpdate();
                                         }
                                         break;
@@ -1649,14 +1649,14 @@ namespace ZenlaVik
                                         AppDat.Dispose();
                                         if (bRefresh)
                                         {
-                                            ZenlaVik.Tables.Appointments tblAppMenu = new Tables.Appointments(mclsAppSettings.Connection);
-                                            if (!tblAppMenu.Read(sId))
+                                            ZenlaVik.Tables.Appointments tblAppDoc = new Tables.Appointments(mclsAppSettings.Connection);
+                                            if (!tblAppDoc.Read(sId))
                                             {
                                                 return;
                                             }
                                             ap.BeginUpdate();
-                                            ap.Start = Convert.ToDateTime(tblAppMenu.Begins);
-                                            ap.End = Convert.ToDateTime(tblAppMenu.Ends);
+                                            ap.Start = Convert.ToDateTime(tblAppDoc.Begins);
+                                            ap.End = Convert.ToDateTime(tblAppDoc.Ends);
                                             ap.EndUpdate();
                                         }
                                         break;

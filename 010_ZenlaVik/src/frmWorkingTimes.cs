@@ -2085,7 +2085,7 @@ namespace ZenlaVik
                 // and group menus stay as they are.
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
-                    ContextMenu cm = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
+                    ContextMenuStrip cm = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
                     cm.Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -44,6 +44,7 @@ namespace Redemption
 
     public class RDOProps : _MAPIProp
     {
+        public object MAPIOBJECT { get { return this; } }
         Dictionary<long, object> props = new Dictionary<long, object>();
         public object this[object PropTag]
         {
@@ -58,6 +59,8 @@ namespace Redemption
         static Exception NoMapi() { return new COMException("MAPI is not available: Outlook and Redemption do not run here."); }
 
         public bool LoggedOn { get; private set; }
+        public string ExchangeMailboxServerName { get; private set; }
+        public int ExchangeConnectionMode { get; private set; }
         public void Logon(object ProfileName = null, object Password = null, object ShowDialog = null, object NewSession = null, object ParentWindowHandle = null, object NoMailbox = null) { throw NoMapi(); }
         public void LogonExchangeMailbox(string User, string ServerName) { throw NoMapi(); }
         public void Logoff() { LoggedOn = false; }
@@ -136,6 +139,7 @@ namespace Redemption
         public RDOStore Store { get; internal set; }
         public RDOItems Items { get; private set; }
         public RDOFolders Folders { get; private set; }
+        public int UnReadItemCount { get { return Items.Items.Count(m => m.UnRead); } }
         internal IEnumerable<RDOFolder> AllFolders() { return new[] { this }.Concat(Folders.Items.SelectMany(f => f.AllFolders())); }
         internal IEnumerable<RDOMail> AllItems() { return AllFolders().SelectMany(f => f.Items.Items); }
     }
@@ -212,7 +216,6 @@ namespace Redemption
     {
         public string Name { get; set; } = "";
         public string SMTPAddress { get; set; } = "";
-        public object MAPIOBJECT { get { return this; } }
     }
 
     public class RDORecipient
@@ -235,17 +238,23 @@ namespace Redemption
         public string DisplayName { get; set; } = "";
         public int Type { get; set; } = (int)rdoAttachmentType.olByValue;
         public int Position { get; set; }
+        public string ContentID { get; set; }
+        public bool Hidden { get; set; }
+        internal string SourcePath = "";
+
+        public void SaveAsFile(string Path) { System.IO.File.Copy(SourcePath, Path, true); }
     }
 
     public class RDOAttachments : IEnumerable
     {
         internal List<RDOAttachment> Items = new List<RDOAttachment>();
         public int Count { get { return Items.Count; } }
+        public RDOAttachment Item(object Index) { return Items[Convert.ToInt32(Index) - 1]; }
 
         public RDOAttachment Add(object Source, object Type = null, object Position = null, object DisplayName = null)
         {
             string path = Convert.ToString(Source);
-            RDOAttachment a = new RDOAttachment { FileName = System.IO.Path.GetFileName(path) };
+            RDOAttachment a = new RDOAttachment { FileName = System.IO.Path.GetFileName(path), SourcePath = path };
             a.DisplayName = DisplayName is string ? (string)DisplayName : a.FileName;
             if (Type is int) a.Type = (int)Type;
             if (Position is int) a.Position = (int)Position;
@@ -303,6 +312,7 @@ namespace Redemption
         public DateTime End { get; set; }
         public bool ReminderSet { get; set; }
         public int ReminderMinutesBeforeStart { get; set; }
+        public DateTime ReminderTime { get; set; } = new DateTime(4501, 1, 1);
         public bool AllDayEvent { get; set; }
     }
 
@@ -328,6 +338,7 @@ namespace Redemption
         public DateTime Birthday { get; set; } = new DateTime(4501, 1, 1);
         public string Department { get; set; } = "";
         public string WebPage { get; set; } = "";
+        public string BusinessHomePage { get { return WebPage; } set { WebPage = value; } }
         public string Email1Address { get; set; } = "";
         public string Email2Address { get; set; } = "";
         public string Email3Address { get; set; } = "";

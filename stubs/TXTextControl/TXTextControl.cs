@@ -54,6 +54,7 @@ namespace TXTextControl
         internal int? Size;
         internal FontUnderlineStyle? U;
         internal Color? Fore, Back;
+        internal string Font;
     }
 
     internal partial class TxDoc
@@ -72,7 +73,7 @@ namespace TXTextControl
 
         internal void Reset()
         {
-            T.Clear(); Fields.Clear(); AppFields.Clear(); Tables.Clear(); Fmts.Clear(); Images.Clear(); SelS = SelL = 0;
+            T.Clear(); Fields.Clear(); AppFields.Clear(); Tables.Clear(); Fmts.Clear(); Images.Clear(); Frames.Clear(); Barcodes.Clear(); SelS = SelL = 0;
         }
 
         IEnumerable<TxRange> Ranges()
@@ -245,7 +246,7 @@ namespace TXTextControl
         public TextField(string text) { Text = text; }
     }
 
-    public class ApplicationField : TextFieldBase
+    public class ApplicationField : TextField
     {
         public string TypeName { get; set; } = "";
     }
@@ -444,7 +445,7 @@ namespace TXTextControl
         }
     }
 
-    public class TableCollection : TableBaseCollection
+    public partial class TableCollection : TableBaseCollection
     {
         public Table GetItem(int id) { return Doc.Tables.FirstOrDefault(t => t.ID == id); }
         public Table GetItem() { return Doc.TableAt(Doc.SelS); }
@@ -515,20 +516,16 @@ namespace TXTextControl
         public Section GetItem() { return s; }
     }
 
-    public partial class Image
+    public partial class Image : FrameBase
     {
         public Image() { }
         public Image(System.Drawing.Image image) { Picture = image; if (image != null) Size = image.Size; }
         public System.Drawing.Image Picture { get; set; }
-        public string Name { get; set; } = "";
         public Size Size { get; set; }
         public int VerticalScaling { get; set; } = 100;
         public int HorizontalScaling { get; set; } = 100;
         string file;
         public string FileName { get { return file; } set { file = value; if (File.Exists(value)) { Picture = System.Drawing.Image.FromFile(value); Size = Picture.Size; } } }
-        public bool Sizeable { get; set; }
-        public ImageSaveMode SaveMode { get; set; }
-        public int TextPosition { get; internal set; }
     }
 
     public class FrameBaseCollection : IEnumerable
@@ -553,7 +550,7 @@ namespace TXTextControl
             switch (type)
             {
                 case StringStreamType.RichTextFormat: TxRtf.Read(d, data); break;
-                case StringStreamType.HTMLFormat: d.T.Append(Html2Text(data)); break;
+                case StringStreamType.HTMLFormat: TxHtml.Read(d, data); break;
                 default: d.T.Append((data ?? "").Replace("\r\n", "\n").Replace('\r', '\n')); break;
             }
             d.Changed?.Invoke();
@@ -664,7 +661,7 @@ namespace TXTextControl
         }
     }
 
-    public class ServerTextControl : IDisposable
+    public partial class ServerTextControl : IDisposable
     {
         internal TxDoc D = new TxDoc();
         public void Create() { IsCreated = true; }
@@ -720,7 +717,7 @@ namespace TXTextControl
                         if (f.B.HasValue) st = f.B.Value ? st | FontStyle.Bold : st & ~FontStyle.Bold;
                         if (f.I.HasValue) st = f.I.Value ? st | FontStyle.Italic : st & ~FontStyle.Italic;
                         if (f.U.HasValue) st = f.U.Value != FontUnderlineStyle.None ? st | FontStyle.Underline : st & ~FontStyle.Underline;
-                        SelectionFont = new Font(Font.FontFamily, f.Size.HasValue ? f.Size.Value / 20f : Font.Size, st);
+                        SelectionFont = new Font(f.Font ?? (SelectionFont ?? Font).FontFamily.Name, f.Size.HasValue ? f.Size.Value / 20f : Font.Size, st);
                         if (f.Fore.HasValue) SelectionColor = f.Fore.Value;
                         if (f.Back.HasValue) SelectionBackColor = f.Back.Value;
                     }

@@ -52,7 +52,7 @@ namespace TXTextControl
         internal TxDoc D { get { return TextFields.Doc; } }
         public Selection Selection { get { return new Selection { Doc = D }; } }
         public ImageCollection Images { get { return new ImageCollection { Doc = D }; } }
-        public void Activate() { if (Owner != null) Owner.Active = this; }
+        public bool Activate() { if (Owner == null) return false; Owner.Active = this; return true; }
         public void Deactivate() { if (Owner != null && Owner.Active == this) Owner.Active = null; }
     }
 
@@ -81,26 +81,12 @@ namespace TXTextControl
         public PageSize PageSize { get { return D.PS; } set { D.PS = value ?? new PageSize(); } }
         public PageMargins PageMargins { get { return D.PM; } set { D.PM = value ?? new PageMargins(); } }
 
-        // Prints the text (headers, body, footers of each page, pages split at form feeds) after
-        // the print dialog.
+        // Prints the text (pages split at form feeds, with their text frames) after the print dialog.
         public void Print(string docName)
         {
-            using (PrintDocument pd = new PrintDocument())
+            using (PrintDocument pd = new PrintDocument { DocumentName = docName ?? "" })
             using (PrintDialog dlg = new PrintDialog { Document = pd, UseEXDialog = true })
-            {
-                pd.DocumentName = docName ?? "";
-                string[] pages = D.Text.Split('\f');
-                int page = 0, line = 0;
-                pd.PrintPage += (s, e) =>
-                {
-                    string[] lines = pages[page].Split('\n');
-                    float y = e.MarginBounds.Top, h = Font.GetHeight(e.Graphics);
-                    for (; line < lines.Length && y + h <= e.MarginBounds.Bottom; line++, y += h) e.Graphics.DrawString(lines[line], Font, Brushes.Black, e.MarginBounds.Left, y);
-                    if (line >= lines.Length) { page++; line = 0; }
-                    e.HasMorePages = page < pages.Length;
-                };
-                if (dlg.ShowDialog(this) == DialogResult.OK) pd.Print();
-            }
+                if (dlg.ShowDialog(this) == DialogResult.OK) Print(pd);
         }
     }
 
@@ -143,7 +129,7 @@ namespace TXTextControl
             return s;
         }
 
-        static int GroupEnd(string s, int open)
+        internal static int GroupEnd(string s, int open)
         {
             int depth = 0;
             for (int i = open; i < s.Length; i++)

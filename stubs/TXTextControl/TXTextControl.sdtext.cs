@@ -17,7 +17,7 @@ namespace TXTextControl
     public class TextContextMenuEventArgs : EventArgs
     {
         public TextContextMenuEventArgs(ContextMenuStrip menu) { TextContextMenu = menu; }
-        public ContextMenuStrip TextContextMenu { get; private set; }
+        public ContextMenuStrip TextContextMenu { get; set; }
     }
 
     public class PageNumberField : TextField
@@ -50,7 +50,6 @@ namespace TXTextControl
 
     public partial class Image
     {
-        public int ID { get; set; }
         public string ExportFileName { get; set; }
     }
 
@@ -70,6 +69,7 @@ namespace TXTextControl
     public class FrameBase
     {
         public int ID { get; set; }
+        public bool Sizeable { get; set; }
         public string Name { get; set; } = "";
         public ImageSaveMode SaveMode { get; set; }
         public int TextPosition { get; internal set; }
@@ -113,8 +113,9 @@ namespace TXTextControl
             m.Items.Add("Ausschneiden", null, (s, a) => Cut());
             m.Items.Add("Kopieren", null, (s, a) => Copy());
             m.Items.Add("Einfügen", null, (s, a) => Paste());
-            TextContextMenuOpening?.Invoke(this, new TextContextMenuEventArgs(m));
-            m.Show(this, e.Location);
+            TextContextMenuEventArgs a = new TextContextMenuEventArgs(m);
+            TextContextMenuOpening?.Invoke(this, a);
+            a.TextContextMenu?.Show(this, e.Location);
         }
     }
 }
@@ -124,7 +125,7 @@ namespace TXTextControl.Barcode
     public enum BarcodeType { QRCode, Code128, Code39, EAN13, EAN8, UPCA, DataMatrix, PDF417 }
 
     // A barcode's settings; the stand-in draws its text under a frame as the picture.
-    public class TXBarcodeControl : System.Windows.Forms.Control
+    public partial class TXBarcodeControl : System.Windows.Forms.Control
     {
         public BarcodeType BarcodeType { get; set; }
         public bool ShowText { get; set; } = true;
@@ -134,17 +135,17 @@ namespace TXTextControl.Barcode
 
 namespace TXTextControl.DataVisualization
 {
-    public class BarcodeFrame : FrameBase
+    public partial class BarcodeFrame : FrameBase
     {
         public BarcodeFrame(Barcode.TXBarcodeControl barcode) { Barcode = barcode; }
         public Barcode.TXBarcodeControl Barcode { get; private set; }
     }
 
-    public class BarcodeCollection : IEnumerable
+    public partial class BarcodeCollection : IEnumerable
     {
         internal TxDoc Doc;
         public int Count { get { return Doc.Barcodes.Count; } }
-        public bool Add(BarcodeFrame frame, int textPosition) { frame.TextPosition = textPosition < 0 ? Doc.SelS : textPosition; Doc.Barcodes.Add(frame); Doc.Changed?.Invoke(); return true; }
+        public bool Add(BarcodeFrame frame, int textPosition) { frame.TextPosition = textPosition < 0 ? Doc.SelS : textPosition; frame.Doc = Doc; Doc.Barcodes.Add(frame); Doc.Changed?.Invoke(); return true; }
         public void Remove(BarcodeFrame frame) { Doc.Barcodes.Remove(frame); Doc.Changed?.Invoke(); }
         public IEnumerator GetEnumerator() { return Doc.Barcodes.ToList().GetEnumerator(); }
     }
@@ -155,20 +156,6 @@ namespace TXTextControl
     internal partial class TxDoc
     {
         internal List<DataVisualization.BarcodeFrame> Barcodes = new List<DataVisualization.BarcodeFrame>();
-    }
-}
-
-namespace TXTextControl.Proofing
-{
-    public class UserDictionary
-    {
-        public UserDictionary(string fileName) { FileName = fileName; }
-        public string FileName { get; private set; }
-    }
-
-    public class TXSpellChecker : System.ComponentModel.Component
-    {
-        public List<object> Dictionaries { get; } = new List<object>();
     }
 }
 

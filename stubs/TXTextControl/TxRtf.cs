@@ -20,7 +20,7 @@ namespace TXTextControl
 
         internal static void Read(TxDoc d, string rtf)
         {
-            rtf = TxHF.Take(d, rtf ?? "");
+            rtf = TxFrames.Take(d, TxHF.Take(d, rtf ?? ""));
             if (!rtf.TrimStart().StartsWith("{\\rtf")) { d.T.Append(rtf.Replace("\r\n", "\n")); return; }
             StringBuilder T = d.T, inst = new StringBuilder();
             Stack<St> stack = new Stack<St>();
@@ -159,7 +159,7 @@ namespace TXTextControl
         {
             StringBuilder o = new StringBuilder("{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\plain\\f0\\fs20 ");
             List<Table> tables = d.Tables.Where(t => t.End > a && t.First < b).OrderBy(t => t.First).ToList();
-            if (a == 0 && b == d.T.Length) TxHF.Put(d, o);
+            if (a == 0 && b == d.T.Length) { TxHF.Put(d, o); TxFrames.Put(d, o); }
             int p = a;
             foreach (Table t in tables)
             {

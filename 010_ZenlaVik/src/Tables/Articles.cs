@@ -23,7 +23,6 @@ namespace ZenlaVik.Tables
 		public object SalesPriceAlternate3 { get { return G(); } set { S(value); } }
 		public object SalesPriceAlternate4 { get { return G(); } set { S(value); } }
 		public object SalesPriceMulti1 { get { return G(); } set { S(value); } }
-		public object Surcharge { get { return G(); } set { S(value); } }
 		public object Matchcode { get { return G(); } set { S(value); } }
 		public object DescriptionLine1 { get { return G(); } set { S(value); } }
 		public object DescriptionLine2 { get { return G(); } set { S(value); } }

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_BulkPrices : TableBase
+	public partial class Articles_BulkPrices : TableBase
 	{
 		public Articles_BulkPrices(IDbConnection conDb) : base(conDb)
 		{

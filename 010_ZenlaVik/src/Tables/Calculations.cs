@@ -35,7 +35,6 @@ namespace ZenlaVik.Tables
 		public object SumSurcharge { get { return G(); } set { S(value); } }
 		public object StockUpdated { get { return G(); } set { S(value); } }
 		public object TemplateType { get { return G(); } set { S(value); } }
-		public object WeightList { get { return G(); } set { S(value); } }
 		public object AdditionalExpense1Text { get { return G(); } set { S(value); } }
 		public object AdditionalExpense2Text { get { return G(); } set { S(value); } }
 		public object AdditionalExpense3Text { get { return G(); } set { S(value); } }

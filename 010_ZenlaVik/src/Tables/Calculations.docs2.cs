@@ -207,5 +207,14 @@ namespace ZenlaVik.Tables
 			}
 			return d;
 		}
+
+		/// <summary>Material weights of the positions: IdMaterial, Material (constant MATERIALS), WeightKg (quantity x pieces x weight).</summary>
+		public DataTable WeightList
+		{
+			get
+			{
+				return GetTable("SELECT P.IdMaterial, C.Lettering AS Material, SUM(P.Quantity * CASE WHEN P.Pieces=0 THEN 1 ELSE P.Pieces END * P.MaterialWeightKg) AS WeightKg FROM tblDocs_Details P LEFT JOIN tblConstants C ON C.Type='MATERIALS' AND C.ID=P.IdMaterial WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND P.IdMaterial<>0 GROUP BY P.IdMaterial, C.Lettering ORDER BY P.IdMaterial", Key());
+			}
+		}
 	}
 }

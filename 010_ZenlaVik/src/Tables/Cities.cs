@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Cities : TableBase
+	public partial class Cities : TableBase
 	{
 		public Cities(IDbConnection conDb) : base(conDb)
 		{

@@ -86,5 +86,22 @@ namespace ZenlaVik.Tables
 			List<object> pars = new List<object>();
 			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM " + Tablename + " WHERE " + ParentWhere(pars), pars.ToArray()));
 		}
+
+		// Walking the positions of the parent by Line (MoveFirst, then MoveNext with the current line).
+		public new bool MoveFirst(ExHandler.enuExHandling onEx)
+		{
+			if (Parent == null) return base.MoveFirst(onEx);
+			List<object> pars = new List<object>();
+			return ReadWhere(onEx, ParentWhere(pars) + " ORDER BY Line", pars.ToArray());
+		}
+
+		public new bool MoveNext(string line, ExHandler.enuExHandling onEx)
+		{
+			if (Parent == null) return base.MoveNext(line, onEx);
+			List<object> pars = new List<object>();
+			string w = ParentWhere(pars) + " AND Line>@p" + pars.Count + " ORDER BY Line";
+			pars.Add(DataHandler.CInt(line));
+			return ReadWhere(onEx, w, pars.ToArray());
+		}
 	}
 }

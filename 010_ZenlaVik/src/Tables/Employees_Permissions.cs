@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Employees_Permissions : TableBase
+	public partial class Employees_Permissions : TableBase
 	{
 		public Employees_Permissions(IDbConnection conDb) : this(conDb, null) { }
 		public Employees_Permissions(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees_Permissions"); }

@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// A processing activity of the privacy register, with its data types, recipients and documentation.
-	public class Privacy_Relations : TableBase
+	public partial class Privacy_Relations : TableBase
 	{
 		public Privacy_Relations(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_Relations(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Relations"); }

@@ -17,6 +17,10 @@ namespace ZallaFen
         {
         }
 
+        public ProgressForm(string caption, int maximum) : this(caption, "", maximum, 8.25f)
+        {
+        }
+
         public ProgressForm(string caption, string status, int maximum) : this(caption, status, maximum, 8.25f)
         {
         }

@@ -1,0 +1,96 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ZallaFen;
+
+namespace ZenlaVik.Tables
+{
+	public partial class Employees_Permissions
+	{
+		public DataTable Query(string idEmployee)
+		{
+			return Query(idEmployee, "", "", ExHandler.enuExHandling.MsgOut);
+		}
+
+		public void DeleteX(string idEmployee)
+		{
+			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0", idEmployee);
+		}
+
+		// category may be a LIKE pattern (e.g. "ADRESS%": the category and its _ADD/_EDIT/_DELETE rights).
+		public void DeleteX(string idEmployee, string category)
+		{
+			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0 AND Category LIKE @p1", idEmployee, category);
+		}
+
+		public void DeleteX(string idEmployee, string category, string id)
+		{
+			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0 AND Category LIKE @p1 AND ID=@p2", idEmployee, category, id);
+		}
+	}
+
+	public partial class Employees
+	{
+		private Countries mclsCountriesCore2;
+		public Countries Countries { get { return mclsCountriesCore2 ?? (mclsCountriesCore2 = new Countries(_conDb, mTransaction)); } }
+	}
+
+	public partial class Constants
+	{
+		public object Grouping { get { return G(); } set { S(value); } }
+
+		public bool Read(string type, int id)
+		{
+			return Read(type, id, ExHandler.enuExHandling.ExIgnore);
+		}
+
+		// The record key (IdAuto) of the constant with the type and number.
+		public string GenerateID(string type, int id)
+		{
+			return DataHandler.CString(Scalar("SELECT IdAuto FROM tblConstants WHERE Type=@p0 AND ID=@p1", type, id.ToString()));
+		}
+
+		// The text of a position's variable field: each {Field} is replaced by the position's value.
+		public static string ReplaceVarsPositionField(string text, ParamString posDatas)
+		{
+			return System.Text.RegularExpressions.Regex.Replace(text ?? "", @"\{([A-Za-z0-9_]+)\}", m => DataHandler.CString(posDatas.GetValue(m.Groups[1].Value)));
+		}
+	}
+
+	public partial class Accounts
+	{
+		public object Lettering { get { return Description; } set { Description = value; } }
+	}
+
+	public partial class CashBox
+	{
+		public bool ReadIPAdress(string ipAdress, string idCompany, ExHandler.enuExHandling onEx)
+		{
+			return ReadWhere(onEx, "IPAdress=@p0 AND IdCompany=@p1", ipAdress, DataHandler.CInt(idCompany));
+		}
+	}
+
+	public partial class DocsMerchandise_Recurrences
+	{
+		// The recurrences of the parent document in the order of their planned dates.
+		public DataTable Query(bool onlyActive, ExHandler.enuExHandling onEx)
+		{
+			try
+			{
+				TableBase doc = Parent;
+				return GetTable("SELECT * FROM tblDocs_Recurrences WHERE RecurrenceIdCompany=@p0 AND RecurrenceIdDocType=@p1 AND RecurrenceIdDoc=@p2" + (onlyActive ? " AND IsActive<>0" : "") + " ORDER BY PlanedDate",
+					DataHandler.CInt(doc.FieldValGet("IdCompany")), DataHandler.CInt(doc.FieldValGet("IdDocType")), DataHandler.CInt(doc.FieldValGet("IdDoc")));
+			}
+			catch (Exception ex)
+			{
+				_clsExHandler.HandleException(ex, onEx);
+				return new DataTable();
+			}
+		}
+
+		public int CountOpen(System.Collections.Generic.List<int> idDocTypes, object idCompany, DateTime until)
+		{
+			return CountOpen(idDocTypes.ToArray(), idCompany, until);
+		}
+	}
+}

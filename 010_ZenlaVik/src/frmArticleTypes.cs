@@ -1,0 +1,227 @@
+namespace ZenlaVik
+{
+    using DevExpress.XtraEditors;
+    using ZallaFen;
+    using ZallaFen.Controls.IO;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Article types (tblArticles_Types): the list on the left picks the type, the panel on the
+    /// right shows it; the articles' type combo box reads these rows.
+    /// </summary>
+    public class frmArticleTypes : XtraForm
+    {
+        private AppSettings mclsAppSettings;
+        private Tables.Articles_Types mclsTypes;
+        private SDListBox lstItems;
+        private Panel pnlDatas;
+        private SDTextBox ptxtID, ptxtDescription, ptxtArticleType;
+        private SimpleButton btnNew, btnEdit, btnDelete, btnCheck, btnCancel;
+
+        public frmArticleTypes(AppSettings clsX)
+        {
+            mclsAppSettings = clsX;
+            mclsAppSettings.SetFormValues(this);
+            InitializeComponent();
+            mclsAppSettings.SetupForm(this);
+            mclsTypes = new Tables.Articles_Types(mclsAppSettings.Connection);
+        }
+
+        protected override DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter()
+        {
+            return new XtraFormPainter(this, LookAndFeel, GlobalSettings.WinFormsDefaultFontName);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            mclsAppSettings.SetIniFormValues(this);
+            base.Dispose(disposing);
+        }
+
+        private void FillListItems(object selectId)
+        {
+            try
+            {
+                mclsTypes.FillListControl(lstItems);
+                if (selectId == null) { if (lstItems.ItemCount > 0) lstItems.SelectedIndex = 0; }
+                else ScreenHandler.ListBoxLocate(lstItems, selectId);
+                RecordReadAndDisplay();
+            }
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+            }
+        }
+
+        private void RecordReadAndDisplay()
+        {
+            if (lstItems.SelectedValue != null && mclsTypes.Read(lstItems.SelectedValue.ToString(), ExHandler.enuExHandling.ExShow))
+                mclsTypes.DisplayAtControl(pnlDatas);
+        }
+
+        private void RecordAdd()
+        {
+            try
+            {
+                mclsTypes.Add();
+                mclsTypes.ID = (mclsTypes.MaxNumericId() + 1).ToString();
+                mclsTypes.DisplayAtControl(pnlDatas);
+                SwitchEditMode(true);
+            }
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+            }
+        }
+
+        private void RecordEdit()
+        {
+            try
+            {
+                if (lstItems.SelectedValue == null) return;
+                RecordReadAndDisplay();
+                mclsTypes.Edit();
+                SwitchEditMode(true);
+                ScreenHandler.SetEditMode(ptxtID, false);
+                ptxtDescription.Focus();
+            }
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+            }
+        }
+
+        private void RecordDelete()
+        {
+            try
+            {
+                if (lstItems.SelectedValue == null) return;
+                RecordReadAndDisplay();
+                mclsTypes.Delete(true);
+                FillListItems(null);
+            }
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+            }
+        }
+
+        private bool RecordUpdate()
+        {
+            try
+            {
+                mclsTypes.AcceptFromControl(pnlDatas);
+                if (DataHandler.CString(mclsTypes.Description).Trim().Length == 0)
+                {
+                    mclsAppSettings.DisplayMessage("Bitte eine Bezeichnung eingeben !");
+                    ptxtDescription.Focus();
+                    return false;
+                }
+                mclsTypes.Update();
+                SwitchEditMode(false);
+                FillListItems(mclsTypes.ID);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+                return false;
+            }
+        }
+
+        private bool CancelEdit()
+        {
+            if (!mclsTypes.IsUpdateable) return true;
+            if (ScreenHandler.IsModified(pnlDatas))
+            {
+                DialogResult r = mclsAppSettings.ExHandler.DlgSaveChanges();
+                if (r == DialogResult.Yes) return RecordUpdate();
+                if (r != DialogResult.No) return false;
+            }
+            mclsTypes.CancelUpdate();
+            SwitchEditMode(false);
+            RecordReadAndDisplay();
+            return true;
+        }
+
+        private void SwitchEditMode(bool bAllowEdit)
+        {
+            btnNew.Enabled = btnEdit.Enabled = btnDelete.Enabled = lstItems.Enabled = !bAllowEdit;
+            btnCheck.Enabled = bAllowEdit;
+            ScreenHandler.SetEditMode(pnlDatas, bAllowEdit);
+            if (bAllowEdit) ptxtID.Focus(); else lstItems.Focus();
+        }
+
+        private void frmArticleTypes_Load(object sender, EventArgs e)
+        {
+            mclsTypes.SetupForm(pnlDatas);
+            FillListItems(null);
+            SwitchEditMode(false);
+            mclsAppSettings.IndivAfterOpen(this, true);
+        }
+
+        private void frmArticleTypes_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape) { e.Handled = true; if (mclsTypes.IsUpdateable) CancelEdit(); else Close(); }
+            else if (e.KeyCode == Keys.Return) { e.Handled = true; if (mclsTypes.IsUpdateable) RecordUpdate(); else RecordEdit(); }
+        }
+
+        private void frmArticleTypes_Closing(object sender, CancelEventArgs e)
+        {
+            e.Cancel = !CancelEdit();
+        }
+
+        private void lstItems_SelectedValueChanged(object sender, EventArgs e)
+        {
+            if (lstItems.Focused) RecordReadAndDisplay();
+        }
+
+        private void InitializeComponent()
+        {
+            lstItems = new SDListBox { Dock = DockStyle.Left, Width = 200, Name = "lstItems" };
+            pnlDatas = new Panel { Dock = DockStyle.Fill, Name = "pnlDatas" };
+            ptxtID = new SDTextBox { DataField = "ID", Name = "ptxtID" };
+            ptxtDescription = new SDTextBox { DataField = "Description", Name = "ptxtDescription" };
+            ptxtArticleType = new SDTextBox { DataField = "ArticleType", Name = "ptxtArticleType" };
+            string[] labels = { "Nr", "Bezeichnung", "Artikelart" };
+            Control[] fields = { ptxtID, ptxtDescription, ptxtArticleType };
+            for (int i = 0; i < fields.Length; i++)
+            {
+                pnlDatas.Controls.Add(new Label { Text = labels[i], Location = new Point(12, 15 + i * 30), AutoSize = true });
+                fields[i].SetBounds(110, 12 + i * 30, 260, 22);
+                pnlDatas.Controls.Add(fields[i]);
+            }
+            btnNew = new SimpleButton { Text = "Neu" };
+            btnEdit = new SimpleButton { Text = "Ändern" };
+            btnDelete = new SimpleButton { Text = "Löschen" };
+            btnCheck = new SimpleButton { Text = "Speichern" };
+            btnCancel = new SimpleButton { Text = "Abbrechen" };
+            SimpleButton[] buttons = { btnNew, btnEdit, btnDelete, btnCheck, btnCancel };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                buttons[i].SetBounds(12 + i * 78, 120, 74, 26);
+                pnlDatas.Controls.Add(buttons[i]);
+            }
+            btnNew.Click += (s, e) => RecordAdd();
+            btnEdit.Click += (s, e) => RecordEdit();
+            btnDelete.Click += (s, e) => RecordDelete();
+            btnCheck.Click += (s, e) => RecordUpdate();
+            btnCancel.Click += (s, e) => { if (mclsTypes.IsUpdateable) CancelEdit(); else Close(); };
+            lstItems.SelectedValueChanged += lstItems_SelectedValueChanged;
+            lstItems.DoubleClick += (s, e) => RecordEdit();
+            Controls.Add(pnlDatas);
+            Controls.Add(lstItems);
+            ClientSize = new Size(620, 180);
+            KeyPreview = true;
+            Name = "frmArticleTypes";
+            Text = "Artikelarten";
+            StartPosition = FormStartPosition.CenterScreen;
+            Load += frmArticleTypes_Load;
+            KeyDown += frmArticleTypes_KeyDown;
+            Closing += frmArticleTypes_Closing;
+        }
+    }
+}
