@@ -1,9 +1,9 @@
 namespace ZenlaVik
 {
-    // Document types and specifications by their ID in tblDocs_Types / tblDocs_Specifications, as the document and calculation screens name them.
+    // Document types and specifications by their ID in tblDocs_Types / tblDocs_Specifications, as the document and calculation screens name them (15 order, 20 service order as frmMain opens them).
     public enum enuDocType
     {
-        NotLinked = 0, Quotation = 10, ServiceOrder = 15, Order = 20, DeliveryNote = 25, Invoice = 30, CreditNote = 35, CashSale = 45
+        NotLinked = 0, Quotation = 10, Order = 15, ServiceOrder = 20, DeliveryNote = 25, Invoice = 30, CreditNote = 35, CashSale = 45
     }
 
     public enum enuDocSpecification

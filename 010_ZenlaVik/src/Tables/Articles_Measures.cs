@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Articles_Measures : TableBase
+	public partial class Articles_Measures : TableBase
 	{
 		public Articles_Measures(IDbConnection conDb) : base(conDb)
 		{

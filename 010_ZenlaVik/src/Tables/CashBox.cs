@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class CashBox : TableBase
+	public partial class CashBox : TableBase
 	{
 		public CashBox(IDbConnection conDb) : base(conDb)
 		{

@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Countries : TableBase
+	public partial class Countries : TableBase
 	{
 		public Countries(IDbConnection conDb) : base(conDb)
 		{

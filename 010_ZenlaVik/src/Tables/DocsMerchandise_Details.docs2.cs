@@ -103,5 +103,15 @@ namespace ZenlaVik.Tables
 			pars.Add(DataHandler.CInt(line));
 			return ReadWhere(onEx, w, pars.ToArray());
 		}
+
+		public new bool MoveFirst()
+		{
+			return MoveFirst(ExHandler.enuExHandling.ExIgnore);
+		}
+
+		public new bool MoveNext(string line)
+		{
+			return MoveNext(line, ExHandler.enuExHandling.ExIgnore);
+		}
 	}
 }

@@ -6,7 +6,7 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	public class Employees : TableBase
+	public partial class Employees : TableBase
 	{
 		public Employees(IDbConnection conDb) : this(conDb, null) { }
 		public Employees(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees"); }

@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// Sales ("S") and purchase ("P") rebate groups: tblRebatGroups, key Type + Groupname.
-	public class RebatGroups : TableBase
+	public partial class RebatGroups : TableBase
 	{
 		public RebatGroups(IDbConnection conDb) : this(conDb, null) { }
 		public RebatGroups(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblRebatGroups"); this.Keys("Type", "Groupname"); }

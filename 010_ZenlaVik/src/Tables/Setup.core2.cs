@@ -31,6 +31,11 @@ namespace ZenlaVik.Tables
 
 	public partial class Employees
 	{
+		public void FillListControl(Control ctl, string display, string emptyItem, bool useItemsAdd)
+		{
+			ScreenHandler.ListControlFill(ctl, GarreVikTable(), display, "ID", useItemsAdd, emptyItem);
+		}
+
 		private Countries mclsCountriesCore2;
 		public Countries Countries { get { return mclsCountriesCore2 ?? (mclsCountriesCore2 = new Countries(_conDb, mTransaction)); } }
 	}
@@ -91,6 +96,23 @@ namespace ZenlaVik.Tables
 		public int CountOpen(System.Collections.Generic.List<int> idDocTypes, object idCompany, DateTime until)
 		{
 			return CountOpen(idDocTypes.ToArray(), idCompany, until);
+		}
+	}
+
+	public partial class Articles_Measures
+	{
+		public bool ReadFirst(string idArticle)
+		{
+			return ReadFirst(idArticle, ExHandler.enuExHandling.ExIgnore);
+		}
+	}
+
+	public partial class VouchersCB_Protocoll
+	{
+		// The last cash box protocol entry of the document.
+		public bool Read(int idCompany, int idDoc, int idDocType)
+		{
+			return ReadWhere(ExHandler.enuExHandling.ExIgnore, "IdCompany=@p0 AND IdDoc=@p1 AND IdDocType=@p2 ORDER BY IdAuto DESC", idCompany, idDoc, idDocType);
 		}
 	}
 }

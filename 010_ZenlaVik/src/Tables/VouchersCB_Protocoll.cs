@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// The signed cash register protocol (RKSV): one row per receipt of a cash box.
-	public class VouchersCB_Protocoll : TableBase
+	public partial class VouchersCB_Protocoll : TableBase
 	{
 		public VouchersCB_Protocoll(IDbConnection conDb) : this(conDb, null) { }
 		public VouchersCB_Protocoll(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVouchersCB_Protocoll"); }
