@@ -566,6 +566,10 @@ namespace ZallaFen
             bool rc = GenerateFile(sPath, "", true, true, true);
             return rc;
         }
+        public bool GenerateFile(string sPath, string skinName)
+        {
+            return GenerateFile(sPath, skinName, true, true, true);
+        }
         private double calcDist()
         {
             double rc = 0;

@@ -444,7 +444,7 @@ namespace ZallaFen
                 // Only these position types become line items; other positions are left out of the
                 // file.
                 char[] cValidPostypes = { 'A', 'M', 'G', 'R' };
-                int[] iIdVATSPerInvoice = this.mclsDocs.IdVATs;
+                int[] iIdVATSPerInvoice = (int[])this.mclsDocs.IdVATs;
                 DataTable dtbPositions = this.mclsDocs.Details.Query("", cValidPostypes);
 
                 elemChild2 = mXmlDoc.CreateElement("ItemList");
@@ -652,7 +652,7 @@ namespace ZallaFen
 
                         // Opens each part invoice with its own company and document type to read
                         // its date for the line text.
-                        ZenlaVik.Tables.DocsMerchandise clsInvoice = new ZenlaVik.Tables.DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(sCID), DataHandler.CInt(sTID), mclsDocs.UseDistinctSums); //zugeordnete Rechnung einlesen
+                        ZenlaVik.Tables.DocsMerchandise clsInvoice = new ZenlaVik.Tables.DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(sCID), DataHandler.CInt(sTID), DataHandler.CBoolean(mclsDocs.UseDistinctSums)); //zugeordnete Rechnung einlesen
                         clsInvoice.Read(sPID);                        
 
                         // Numbers the deductions from 1 in list order and uses the short date
@@ -1324,7 +1324,7 @@ namespace ZallaFen
                 
 
                 char[] cValidPostypes ={'A', 'M', 'G', 'R'};
-                int[] iIdVATSPerInvoice = this.mclsDocs.IdVATs;
+                int[] iIdVATSPerInvoice = (int[])this.mclsDocs.IdVATs;
                 DataTable dtbPositions = this.mclsDocs.Details.Query("", cValidPostypes);
 
                 elemChild2 = mXmlDoc.CreateElement("eb:ItemList", invoiceNamespaceUri);
@@ -1508,7 +1508,7 @@ namespace ZallaFen
                         string sCID = dtbPositions.Rows[n]["IdCompany"].ToString();
                         string sTID = dtbPositions.Rows[n]["IdDocType"].ToString();
 
-                        ZenlaVik.Tables.DocsMerchandise clsInvoice = new ZenlaVik.Tables.DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(sCID), DataHandler.CInt(sTID), mclsDocs.UseDistinctSums); //zugeordnete Rechnung einlesen
+                        ZenlaVik.Tables.DocsMerchandise clsInvoice = new ZenlaVik.Tables.DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(sCID), DataHandler.CInt(sTID), DataHandler.CBoolean(mclsDocs.UseDistinctSums)); //zugeordnete Rechnung einlesen
                         clsInvoice.Read(sPID);                        
 
                         string sText = "abzüglich " + (n + 1).ToString() + ". Teilrechnung " + sPID + " vom " + DataHandler.CDate(clsInvoice.DocDate).ToShortDateString();

@@ -157,7 +157,7 @@ namespace ZenlaVik
                 mclsCompany = new ZenlaVik.Tables.Companies(mclsDocs.Connection, mclsDocs.Transaction);
                 mclsCountries = new ZenlaVik.Tables.Countries(mclsDocs.Connection, mclsDocs.Transaction);
 
-                int[] arIdVATs = mclsDocs.IdVATs;
+                int[] arIdVATs = (int[])mclsDocs.IdVATs;
                 // Each VAT id of the document is resolved to its percentage. The gross total for
                 // that id goes into the matching rate group. Example: net 100.00 plus VAT 20.00 at
                 // 20 % gives ValueNormal 120.00.

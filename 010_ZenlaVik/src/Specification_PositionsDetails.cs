@@ -1072,7 +1072,7 @@ namespace ZenlaVik
                         					ptxtDescriptionLine1.Text = mclsArticles.DescriptionLine1.ToString();
                         					ptxtDescriptionLine2.Text = mclsArticles.DescriptionLine2.ToString();
 
-		                                        bool bIsLoan = mclsArticles.IsLoanArticle;
+		                                        bool bIsLoan = mclsArticles.IsLoanArticle.CBoolean();
 		                                        if (bIsLoan == true)
 		                                        {
 								mbIsLoanArticle = true;
@@ -1219,7 +1219,7 @@ namespace ZenlaVik
                 			// overwriting prices for the same number.
                 			if (mclsArticles.Read(ptxtArticleNr.Text, ExHandler.enuExHandling.None) == true)
                 			{
-                    				mbIsLoanArticle = mclsArticles.IsLoanArticle;
+                    				mbIsLoanArticle = mclsArticles.IsLoanArticle.CBoolean();
                     				sIdArticle = ptxtArticleNr.Text;
                 			}
                 			ptxtPositionNumber.Text = mclsDetails.PosNr;

@@ -2710,7 +2710,7 @@ namespace ZenlaVik
                     //Für den Barverkauf Sperre bauen
                     if (iDocTyp == SDBil.DocType.CashSale)
                     {
-                        if (ms.CompletelyProcessed == false)
+                        if (ms.CompletelyProcessed.CBoolean() == false)
                         {
                             if (this.mclsAppSettings.IsRKSVActive == true)
                             {

@@ -32,6 +32,11 @@ namespace ZenlaVik
             mclsAccounts = new Accounts(mclsAppSettings.Connection);
         }
 
+        public Adress Adress
+        {
+            get { return mclsAdress; }
+        }
+
         public bool IsModified
         {
             get { return ScreenHandler.IsModified(this); }

@@ -695,7 +695,7 @@ namespace ZenlaVik
                                         // The document file is deleted right away; unlike the
                                         // database changes, this deletion is not undone if the
                                         // transaction later rolls back.
-                                        fi = new System.IO.FileInfo(mclsDocsMerchandise.DocPath + mclsDocsMerchandise.Filename);
+                                        fi = new System.IO.FileInfo(mclsDocsMerchandise.DocPath.CString() + mclsDocsMerchandise.Filename);
                                         if(fi.Exists)
                                         {
                                             fi.Delete();

@@ -86,20 +86,20 @@ namespace ZenlaVik
 							mclsContacts.DisplayAtControl(mfraDetails);
 							
 							// adress
-							if (mclsContacts.UseCompanyAdress) {
+							if (mclsContacts.UseCompanyAdress.CBoolean()) {
 								// fill company fields
-								ptxtCompanyName1.Text = mclsAdress.CompanyName1;
-								ptxtCompanyName2.Text = mclsAdress.CompanyName2;
-								ptxtStreet.Text = mclsAdress.Street;
-								ptxtZip.Text = mclsAdress.Zip;
-								ptxtCity.Text = mclsAdress.City;
-								pcbiIdCountry.Text = mclsAdress.IdCountry;
+								ptxtCompanyName1.Text = mclsAdress.CompanyName1.CString();
+								ptxtCompanyName2.Text = mclsAdress.CompanyName2.CString();
+								ptxtStreet.Text = mclsAdress.Street.CString();
+								ptxtZip.Text = mclsAdress.Zip.CString();
+								ptxtCity.Text = mclsAdress.City.CString();
+								pcbiIdCountry.Text = mclsAdress.IdCountry.CString();
 							}
 
 							// trick communication
-							if (DataHandler.CString(mclsContacts.PhoneBusiness) == "") ptxtPhoneBusiness.Text = mclsAdress.Phone;
-							if (DataHandler.CString(mclsContacts.FaxBusiness) == "") ptxtFaxBusiness.Text = mclsAdress.Fax;
-							if (DataHandler.CString(mclsContacts.EmailBusiness) == "") ptxtlEMailBusiness.Text = mclsAdress.Email;
+							if (DataHandler.CString(mclsContacts.PhoneBusiness) == "") ptxtPhoneBusiness.Text = mclsAdress.Phone.CString();
+							if (DataHandler.CString(mclsContacts.FaxBusiness) == "") ptxtFaxBusiness.Text = mclsAdress.Fax.CString();
+							if (DataHandler.CString(mclsContacts.EmailBusiness) == "") ptxtlEMailBusiness.Text = mclsAdress.Email.CString();
 
 							// synchronization
 							if (mclsContacts.IdOutlook.ToString() == "")

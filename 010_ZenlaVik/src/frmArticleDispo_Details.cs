@@ -154,7 +154,7 @@ namespace ZenlaVik
 				string sMeasure = CString(mclsArticles.SalesMeasure);
 				if (sMeasure == "") sMeasure = CString(mclsArticles.PurchaseMeasure);
 
-				if (!this.mclsArticles.HasAssembly) this.btnProduction.Visible = false;
+				if (!this.mclsArticles.HasAssembly.CBoolean()) this.btnProduction.Visible = false;
 
 				string sFilter = "";
 				if (this.mclsAppSettings.IniValues.Program_StockUseAllCompanies == false)

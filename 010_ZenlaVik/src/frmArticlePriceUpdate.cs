@@ -403,7 +403,7 @@ namespace ZenlaVik
                                         {
                                             case 0:
                                                 //Einkaufspreis
-                                                if (this.mclsArticles.HasAssembly)
+                                                if (this.mclsArticles.HasAssembly.CBoolean())
                                                 {
                                                     if (this.mclsAppSettings.IniValues.Manufacturing_UpdateArticleFromCalculation)
                                                         this.mclsArticles.PurchasePrice = this.mclsArticles.PurchasePriceIncludingAssemblies(true);
@@ -429,7 +429,7 @@ namespace ZenlaVik
                                                 {
                                                     case 0:
                                                         //Listenpreis
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.ListPrice;
                                                         else
                                                         {
@@ -441,7 +441,7 @@ namespace ZenlaVik
                                                         break;
                                                     case 1:
                                                         //EK Preis
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.PurchasePrice;
                                                         else
                                                         {
@@ -452,7 +452,7 @@ namespace ZenlaVik
                                                         }
                                                         break;
                                                     case 2:
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.CalcSalesPrice(true);
                                                         else
                                                         {
@@ -468,7 +468,7 @@ namespace ZenlaVik
                                                 break;
                                             case 2:
                                                 //Beide
-                                                if (this.mclsArticles.HasAssembly)
+                                                if (this.mclsArticles.HasAssembly.CBoolean())
                                                 {
                                                     if (this.mclsAppSettings.IniValues.Manufacturing_UpdateArticleFromCalculation)
                                                         this.mclsArticles.PurchasePrice = this.mclsArticles.PurchasePriceIncludingAssemblies(true);
@@ -494,7 +494,7 @@ namespace ZenlaVik
                                                 {
                                                     case 0:
                                                         //Listenpreis
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.ListPrice;
                                                         else
                                                         {
@@ -506,7 +506,7 @@ namespace ZenlaVik
                                                         break;
                                                     case 1:
                                                         //EK Preis
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.PurchasePrice;
                                                         else
                                                         {
@@ -517,7 +517,7 @@ namespace ZenlaVik
                                                         }
                                                         break;
                                                     case 2:
-                                                        if (!this.mclsArticles.HasAssembly)
+                                                        if (!this.mclsArticles.HasAssembly.CBoolean())
                                                             this.mclsArticles.SalesPriceFixed = this.mclsArticles.CalcSalesPrice(true);
                                                         else
                                                         {

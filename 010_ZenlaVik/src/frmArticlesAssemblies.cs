@@ -341,7 +341,7 @@ namespace ZenlaVik
                         // price and the purchase price including assemblies; No takes the two
                         // totals shown on this form.
                         mclsArticles.ListPrice = 0;
-                        mclsArticles.SalesPriceFixed = Math.Round(mclsArticles.SalesPriceCalculated, 2);
+                        mclsArticles.SalesPriceFixed = Math.Round(mclsArticles.SalesPriceCalculated.CDouble(), 2);
                         mclsArticles.PurchasePrice = Math.Round(mclsArticles.PurchasePriceIncludingAssemblies(true), 2);
                         mclsArticles.Update();
                         mbReReadArticleFromUpdate = true;
@@ -2524,7 +2524,7 @@ namespace ZenlaVik
                     // 50 adds 5 to the material or wage column.
                     pric = DataHandler.CDouble(mdtblPos.Rows[i]["Quantity"]) / DataHandler.CDouble(mdtblPos.Rows[i]["PurchasePriceUnit"]);
 
-					if (mclsArticles.HasAssembly)
+					if (mclsArticles.HasAssembly.CBoolean())
 					{
                         mdtblPos.Rows[i]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.PurchasePriceAssemblySalary()) * pric;
 						mdtblPos.Rows[i]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.Assembly.SalesPriceAssemblySalary()) * pric;
@@ -2532,7 +2532,7 @@ namespace ZenlaVik
 						mdtblPos.Rows[i]["PurchasePriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(true)) * pric;
 						mdtblPos.Rows[i]["SalesPriceMaterial"] = DataHandler.CDouble(mclsArticles.Assembly.CalcAssemblyMaterial(false)) * pric;
 					}
-                    else if (mclsArticles.IsLoanArticle)
+                    else if (mclsArticles.IsLoanArticle.CBoolean())
                     {
                         mdtblPos.Rows[i]["PurchasePriceSalary"] = DataHandler.CDouble(mclsArticles.PurchasePrice) * pric;
                         mdtblPos.Rows[i]["SalesPriceSalary"] = DataHandler.CDouble(mclsArticles.SalesPriceFixed) * pric;
@@ -2580,7 +2580,7 @@ namespace ZenlaVik
 
                 // Articles without an assembly get the configured manufacturing defaults for their
                 // first calculation.
-                if (!mclsArticles.HasAssembly)
+                if (!mclsArticles.HasAssembly.CBoolean())
                 {
                     // Default-Werte für Neuanlage setzen
                     this.LoadDefaultValues();

@@ -923,7 +923,7 @@ namespace ZenlaVik
                     lblCompanyName2.Text = mclsAdress.CompanyName2.ToString();
                     lblZip.Text = mclsAdress.Zip.ToString();
                     lblCity.Text = mclsAdress.City.ToString();
-                    lblCountry.Text = mclsAdress.Country;
+                    lblCountry.Text = mclsAdress.Country.CString();
                 }
                 else
                 {

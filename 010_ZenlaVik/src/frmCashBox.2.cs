@@ -391,7 +391,7 @@ namespace ZenlaVik {
                     mclsDocs.Details.Update();
                 }
 
-                File.Delete(mclsDocs.DocPath + mclsDocs.Filename);
+                File.Delete(mclsDocs.DocPath.CString() + mclsDocs.Filename);
                 
                 // bOK is set before Process and Commit. If either throws, the exception is passed
                 // to HandleException. With ThrowEx, the caller sees the exception rather than the

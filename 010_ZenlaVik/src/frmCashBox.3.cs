@@ -42,11 +42,11 @@ namespace ZenlaVik
                 //Print as ...
                 if (mclsAppSettings.IniValues.CashSale_UseDefaultPrinter == true)
                 {
-                    functionReturnValue = this.DocumentPrintAs(preview, mclsDocs.TemplateName, RoutinesWin32.WindowsDefaultPrinter);
+                    functionReturnValue = this.DocumentPrintAs(preview, mclsDocs.TemplateName.CString(), RoutinesWin32.WindowsDefaultPrinter);
                 }
                 else
                 {
-                    functionReturnValue = this.DocumentPrintAs(preview, mclsDocs.TemplateName, "");
+                    functionReturnValue = this.DocumentPrintAs(preview, mclsDocs.TemplateName.CString(), "");
                 }
 
                 //only when not in preview mode 

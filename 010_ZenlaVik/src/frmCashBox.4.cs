@@ -120,7 +120,7 @@ namespace ZenlaVik
                     string sMessage;
                     // An article with a parts list can be added as a single line or as its parts.
                     // Answering No, or any answer other than Yes, adds the article itself.
-                    if (mclsArticles.HasAssembly == true)
+                    if (mclsArticles.HasAssembly.CBoolean() == true)
                     {
                         sMessage = "Dieser Artikel besitzt eine Stückliste !" + Environment.NewLine + "Wollen Sie statt des Artikels die gesamte Stückliste laden ?" + Environment.NewLine + Environment.NewLine +
                             "Ja (Stückliste laden)       Nein (Artikel laden):";

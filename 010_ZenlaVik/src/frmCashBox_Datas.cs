@@ -1272,7 +1272,7 @@ namespace ZenlaVik
                 {
                     // The serial number is copied only for a loaded till. Clipboard.SetText throws
                     // on null or empty text, and that exception is shown by the catch below.
-                    Clipboard.SetText(mclsCashBoxes.CertificateSerialNumber);
+                    Clipboard.SetText(mclsCashBoxes.CertificateSerialNumber.CString());
                 }
             }
             catch (Exception ex)

@@ -411,7 +411,7 @@ namespace ZenlaVik
                 DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colCity = AppRoutines.GetDefaultColumn("City", "Ort", false, 70, false);
                 ZallaFen.SDGridHelper.AddGridColumn(this.GridViewRecords, this.gridBandRecords, colCity);
 
-                this.GridViewRecords.Bands.AddRange(new BandedGridBand[] {
+                this.GridViewRecords.Bands.AddRange(new GridBand[] {
            this.gridBandRecords});
 
                 // Same per-user layout path scheme as ReloadGridLayout, applied to the records

@@ -36,7 +36,7 @@ namespace ZenlaVik
                 this.ptxtSubject.Text = mclsDocs.Subject.ToString();
                 this.SDTextControl1.Visible = false;
 
-                string p = mclsDocs.DocPath + mclsDocs.Filename;
+                string p = mclsDocs.DocPath.CString() + mclsDocs.Filename;
 
                 List<ParamString> attachments = new List<ParamString>();
                 ParamString ps = null;
@@ -51,7 +51,7 @@ namespace ZenlaVik
                 {
                     // Only received mails with Details filled are offered for inline content-id
                     // resolution.
-                    if (mclsDocs.IdDocType == 96 && row["Details"].ToString() != "")
+                    if (mclsDocs.IdDocType.CInt() == 96 && row["Details"].ToString() != "")
                     {
                         ps = new ParamString("");
                         ps.SetValue("FileName", row["FileName"].ToString());
@@ -61,7 +61,7 @@ namespace ZenlaVik
                     }
                 }
 
-                if (mclsDocs.IdDocType == 96)
+                if (mclsDocs.IdDocType.CInt() == 96)
                 {
                     this.pcmbRecipient.Text = mclsDocs.Recipient.EmailFrom.ToString();
                     this.lblFrom.Text = mclsDocs.Recipient.Email.ToString();
@@ -148,7 +148,7 @@ namespace ZenlaVik
                     }
                     // Opening a received mail marks it as completely processed. This is written
                     // only once, when the flag is still false.
-                    if (!mclsDocs.CompletelyProcessed)
+                    if (!mclsDocs.CompletelyProcessed.CBoolean())
                         mclsDocs.UpdateStatus("CompletelyProcessed", true);
                 }
                 else
@@ -157,7 +157,7 @@ namespace ZenlaVik
                     // A record in update mode keeps the text already in the editor. Otherwise, if
                     // loading the stored file fails, a template is loaded and its fields are
                     // filled.
-                    if (mclsDocs.EditMode != TableHandler.enuEditModes.emUpdate && !SDTextControl1.DocumentLoad(p, mclsDocs.TemplateType))
+                    if (mclsDocs.EditMode != TableHandler.enuEditModes.emUpdate && !SDTextControl1.DocumentLoad(p, mclsDocs.TemplateType.CString()))
                     {
                         TemplateLoad();
                         DatasDisplay();
@@ -172,7 +172,7 @@ namespace ZenlaVik
                     // Received mails first look in the per-document attachment folder and last in
                     // the stored FilePath. Other types look in the reverse order. If no file
                     // exists at any of the paths, the last candidate is still listed.
-                    if (mclsDocs.IdDocType == 96)
+                    if (mclsDocs.IdDocType.CInt() == 96)
                     {
                         fn = sPath2Attachments + row["FileName"].ToString();
                         if (!File.Exists(fn))
@@ -201,7 +201,7 @@ namespace ZenlaVik
                 }
                 lvwAttachments.EndUpdate();
 
-                if (mclsDocs.IdDocType == 96)
+                if (mclsDocs.IdDocType.CInt() == 96)
                 {
                     DisplayShipmentMessage(mclsDocs.DocDate);
                 }
@@ -210,7 +210,7 @@ namespace ZenlaVik
                     DisplayShipmentMessage(mclsDocs.Recipients.LastDateOfShipment);
                 }
 
-                mnuOptions_Processed.Checked = mclsDocs.CompletelyProcessed;
+                mnuOptions_Processed.Checked = mclsDocs.CompletelyProcessed.CBoolean();
 
                 // The editor stays hidden while content loads and is shown only once everything is
                 // in place.
@@ -489,7 +489,7 @@ namespace ZenlaVik
                 // anything is written.
                 mclsDocs.IdAdress = ptxtIdAdress.Text;
 
-                if (mclsDocs.IdDocType == 96)
+                if (mclsDocs.IdDocType.CInt() == 96)
                 {
                     mclsDocs.Update();
                 }
@@ -510,7 +510,7 @@ namespace ZenlaVik
                     DoSpellCheck();
                     // The spell check runs before the file is saved, so corrections made in the
                     // dialog can reach the file.
-                    SDTextControl1.DocumentSave(mclsDocs.DocPath + mclsDocs.Filename);
+                    SDTextControl1.DocumentSave(mclsDocs.DocPath.CString() + mclsDocs.Filename);
 
                     string sId = mclsDocs.IdCompany + "|" + mclsDocs.IdDocType + "|" + mclsDocs.IdDoc;
                     // Attachment rows are replaced as a whole: all existing rows for this document
@@ -809,7 +809,7 @@ namespace ZenlaVik
                 // so nothing is loaded.
                 if (mclsDocs.TemplateName == "?")
                 {
-                    sPath = SDTextControl1.DlgSelectTemplate(openFileDialog1, mclsDocs.TemplateType, "Default");
+                    sPath = SDTextControl1.DlgSelectTemplate(openFileDialog1, mclsDocs.TemplateType.CString(), "Default");
                     if (String.IsNullOrEmpty(sPath))
                     {
                         mclsAppSettings.ExHandler.ThrowException(ExHandler.enuMsgNoPs.MsgNoSelectTemplateAborted);
@@ -819,7 +819,7 @@ namespace ZenlaVik
                 {
                     sPath = AppSettings.TemplatesPath + mclsDocs.TemplateName + "." + mclsDocs.TemplateType;
                 }
-                SDTextControl1.DocumentLoad(sPath, mclsDocs.TemplateType, ZallaFen.Controls.IO.SDTextControl.enuExHandling.Prompt);
+                SDTextControl1.DocumentLoad(sPath, mclsDocs.TemplateType.CString(), ZallaFen.Controls.IO.SDTextControl.enuExHandling.Prompt);
                 SDTextControl1.DetailTableFieldRowClear();
             }
             catch (Exception ex)

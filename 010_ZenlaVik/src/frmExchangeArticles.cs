@@ -2044,11 +2044,11 @@ namespace ZenlaVik
 							return;
 						}
 
-						if (!this.mclsRebatGroups.Read(this.mclsRebatGroups.TypePurchase, sPrefix + clsR.Rabattgruppe.Trim()))
+						if (!this.mclsRebatGroups.Read(this.mclsRebatGroups.TypePurchase, sPrefix + clsR.Rabattgruppe.CString().Trim()))
 						{
 							this.mclsRebatGroups.Add();
 							this.mclsRebatGroups.Type = this.mclsRebatGroups.TypePurchase;
-							this.mclsRebatGroups.Groupname = sPrefix + clsR.Rabattgruppe.Trim();
+							this.mclsRebatGroups.Groupname = sPrefix + clsR.Rabattgruppe.CString().Trim();
 						}
 						else
 						{
@@ -2346,7 +2346,7 @@ namespace ZenlaVik
 				}
 				sql = sql + " ORDER BY ID ASC";
 				DataSet dsSelect = new DataSet();
-                DbDataAdapter adapter = ZallaFen.DBConnection.SDDBConnection.GetAdapter(this.mclsAppSettings.Connection, sql);
+                IDataAdapter adapter = ZallaFen.DBConnection.SDDBConnection.GetAdapter(this.mclsAppSettings.Connection, sql);
                 adapter.Fill(dsSelect);
 				
 				string sFileName = this.txtExportFileId.Text;

@@ -66,7 +66,7 @@ namespace ZenlaVik
 		{
 			get
 			{
-				string docPath = mclsDocs.DocPath;
+				string docPath = mclsDocs.DocPath.CString();
 				string attachmentPath = mclsAppSettings.AttachmentPath;
 				string location = docPath + attachmentPath;
 				if (!Directory.Exists(location))
@@ -415,7 +415,7 @@ namespace ZenlaVik
 					// Set right after the commit so the catch block never rolls back a transaction
 					// that is already committed.
 					flag = true;
-					text = mclsDocs.DocPath + mclsDocs.Filename;
+					text = mclsDocs.DocPath.CString() + mclsDocs.Filename;
 					// Incoming bodies are written as raw HTML in UTF-16. Outgoing bodies are
 					// loaded into the text control and saved in its document format.
 					if (mbIsEmailIn)

@@ -58,7 +58,7 @@ namespace ZenlaVik
 
             // Using the document surcharge is offered only when the document does not calculate
             // net plus surcharge.
-            if (mclsDocs.CalcNetPlusSurcharge == 0)
+            if (mclsDocs.CalcNetPlusSurcharge.CInt() == 0)
             {
                 this.pchkUseDocSurcharge.Visible = true;
             }

@@ -938,9 +938,9 @@ namespace ZenlaVik
                         dr["PriceUnit"] = 1;
                         // The first VAT of the document wins. Only when the document has no VATs
                         // is the configured default used.
-                        if (mclsDocs.VATCount > 0)
+                        if (mclsDocs.VATCount.CInt() > 0)
                         {
-                            dr["IdVAT"] = mclsDocs.IdVATs[0];
+                            dr["IdVAT"] = ((int[])mclsDocs.IdVATs)[0];
                         }
                         else
                         {
@@ -1033,11 +1033,11 @@ namespace ZenlaVik
                                     // price of one piece.
                                     if (mclsAppSettings.IniValues.DocsUseOldCalculationType)
                                     {
-                                       dr["PiecePrice"] = Routines.CalcPiecePrice((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]),(uint)(1),                       DataHandler.CDouble(dr["SurchargePercent"]), 0, 0, 0, (Single)0, (Single)0, mclsDocs.CalcNetPlusSurcharge, DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
+                                       dr["PiecePrice"] = Routines.CalcPiecePrice((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]),(uint)(1),                       DataHandler.CDouble(dr["SurchargePercent"]), 0, 0, 0, (Single)0, (Single)0, mclsDocs.CalcNetPlusSurcharge.CInt(), DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
                                     }
                                     else
                                     {
-                                        dr["PiecePrice"] = Routines.CalcPiecePriceP((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]), (uint)(1), DataHandler.CDouble(dr["SurchargePercent"]),  0, 0, 0, (float)0, (float)0, mclsDocs.CalcNetPlusSurcharge, DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
+                                        dr["PiecePrice"] = Routines.CalcPiecePriceP((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]), (uint)(1), DataHandler.CDouble(dr["SurchargePercent"]),  0, 0, 0, (float)0, (float)0, mclsDocs.CalcNetPlusSurcharge.CInt(), DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
                                     }
 
 
@@ -1107,7 +1107,7 @@ namespace ZenlaVik
                                     // The sales price is salary plus article. For example, 30 + 12
                                     // gives 42. Its purchase part stays at the column default.
                                     dr["SalesPriceMisc"] = DataHandler.CDouble(dr["SalesPriceSalary"]) + DataHandler.CDouble(dr["SalesPriceArticle"]);
-                                    dr["PiecePrice"] = Routines.CalcPiecePriceP((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]), (uint)(1), DataHandler.CDouble(dr["SurchargePercent"]), 0, 0, 0, (float)0, (float)0, mclsDocs.CalcNetPlusSurcharge, DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
+                                    dr["PiecePrice"] = Routines.CalcPiecePriceP((float)(1), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["PurchasePriceMisc"]), DataHandler.CDouble(dr["SalesPriceMisc"]), (uint)(1), DataHandler.CDouble(dr["SurchargePercent"]), 0, 0, 0, (float)0, (float)0, mclsDocs.CalcNetPlusSurcharge.CInt(), DataHandler.CBoolean(mclsDocs.DocsShowRebatInPiecePrice));
                                 }
                             }
                         }

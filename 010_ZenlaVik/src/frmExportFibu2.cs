@@ -193,7 +193,7 @@ namespace ZenlaVik
                 ZallaFen.SDGridHelper.AddGridColumn(GridViewVouchers, gridBandVouchers, AppRoutines.GetDefaultColumn("IdAccountVAT1", "Konto", true, 60, false));
                 ZallaFen.SDCustomFormatter cf = new ZallaFen.SDCustomFormatter();
                 // The counter account column uses the custom formatter with the format string "?".
-                DevExpress.XtraGrid.Columns.GridColumn colAdressNr = AppRoutines.GetDefaultColumn("IdAdressForExport", "Gegenkonto", true, 60, false);
+                var colAdressNr = AppRoutines.GetDefaultColumn("IdAdressForExport", "Gegenkonto", true, 60, false);
                 colAdressNr.DisplayFormat.Format = cf;
                 colAdressNr.DisplayFormat.FormatString = "?";
                 colAdressNr.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;

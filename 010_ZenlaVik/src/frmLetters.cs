@@ -503,11 +503,11 @@ namespace ZenlaVik
 				}
                 // "Completely processed" takes precedence over "not printed". A document with
                 // neither status shows no message.
-                if (this.mclsDocs.CompletelyProcessed)
+                if (this.mclsDocs.CompletelyProcessed.CBoolean())
 				{
                     this.SDTextControl1.DisplayInfo(this.mclsAppSettings.GetMessage("InfoDocCompletelyProcessed"));
 				}
-                else if (this.mclsDocs.PrintoutOk == false)
+                else if (this.mclsDocs.PrintoutOk.CBoolean() == false)
 				{
                     this.SDTextControl1.DisplayInfo(this.mclsAppSettings.GetMessage("InfoDocNotPrinted"));
 				}
@@ -964,7 +964,7 @@ namespace ZenlaVik
 				
 				this.SwitchEditMode(false);
 
-                if (this.mclsDocs.CompletelyProcessed)
+                if (this.mclsDocs.CompletelyProcessed.CBoolean())
 				{
                     if (this.mclsAppSettings.Question("QstCancelBookOut") == DialogResult.Yes)
 					{
@@ -1084,7 +1084,7 @@ namespace ZenlaVik
 
                 // A missing or unreadable file is not an error here, because the template fallback
                 // recreates the letter from the data.
-                if (this.SDTextControl1.DocumentLoad(sFilePath, this.mclsDocs.TemplateType, ZallaFen.Controls.IO.SDTextControl.enuExHandling.WriteSilent) == false)
+                if (this.SDTextControl1.DocumentLoad(sFilePath, this.mclsDocs.TemplateType.CString(), ZallaFen.Controls.IO.SDTextControl.enuExHandling.WriteSilent) == false)
 				{
                     this.TemplateLoad();
                     this.DatasDisplay();
@@ -1131,7 +1131,7 @@ namespace ZenlaVik
                 
                 bool f = false;
 
-                if (this.mclsDocs.CompletelyProcessed)
+                if (this.mclsDocs.CompletelyProcessed.CBoolean())
                 {
                     this.mclsAppSettings.DisplayMessageBox("InfoDocCompletelyProcessed");
                     f = true;
@@ -1175,7 +1175,7 @@ namespace ZenlaVik
                 string sDocPath = this.mclsDocs.DocPath + this.mclsDocs.Filename?.ToString();
                 string strFile = this.mclsDocs.IdDoc.ToString();
                 this.txtControlID.Text = this.mclsDocs.IdDoc.ToString();
-                sTemplatePath = this.SDTextControl1.DlgSelectTemplate(this.openFileDialog1, this.mclsDocs.TemplateType, "Default");
+                sTemplatePath = this.SDTextControl1.DlgSelectTemplate(this.openFileDialog1, this.mclsDocs.TemplateType.CString(), "Default");
                 if (String.IsNullOrEmpty(sTemplatePath))
                 {
                     return false;
@@ -1183,7 +1183,7 @@ namespace ZenlaVik
 
                 // The editor now holds the empty template. Rereading the record after this gives
                 // DatasDisplay the stored values to fill into the new fields.
-                this.SDTextControl1.DocumentLoad(sTemplatePath, this.mclsDocs.TemplateType, ZallaFen.Controls.IO.SDTextControl.enuExHandling.Write);
+                this.SDTextControl1.DocumentLoad(sTemplatePath, this.mclsDocs.TemplateType.CString(), ZallaFen.Controls.IO.SDTextControl.enuExHandling.Write);
 
                 //Read Document from DB
                 ((ZallaFen.TableHandlerDb)this.mclsDocs).Read(strFile, ZallaFen.ExHandler.enuExHandling.Write);
@@ -1798,7 +1798,7 @@ namespace ZenlaVik
 
                 if (this.mclsDocs.TemplateName == "?")
 				{
-                    strFile = this.SDTextControl1.DlgSelectTemplate(this.openFileDialog1, this.mclsDocs.TemplateType, "Default");
+                    strFile = this.SDTextControl1.DlgSelectTemplate(this.openFileDialog1, this.mclsDocs.TemplateType.CString(), "Default");
 					if (string.IsNullOrEmpty(strFile))
 					{
 						this.mclsAppSettings.ExHandler.ThrowException(ZallaFen.ExHandler.enuMsgNoPs.ErrTemplateMissing);
@@ -1811,7 +1811,7 @@ namespace ZenlaVik
                     strFile = AppSettings.TemplatesPath + this.mclsDocs.TemplateName + "." + this.mclsDocs.TemplateType;
 				}
 
-                this.SDTextControl1.DocumentLoad(strFile, this.mclsDocs.TemplateType, ZallaFen.Controls.IO.SDTextControl.enuExHandling.Write);
+                this.SDTextControl1.DocumentLoad(strFile, this.mclsDocs.TemplateType.CString(), ZallaFen.Controls.IO.SDTextControl.enuExHandling.Write);
                 // Detail table rows from the template are cleared after loading.
                 this.SDTextControl1.DetailTableFieldRowClear();
 			}

@@ -252,7 +252,7 @@ namespace ZenlaVik
                 string sX = ((ZallaFen.Controls.SDComboBoxItem)pcmbAttentionTo.SelectedValue).Value.ToString();
 				if (mclsAdress.Contacts.Read(sX, ExHandler.enuExHandling.Ignore))
 				{
-					ptxtSalutation.Text = mclsAdress.Contacts.Salutation;
+					ptxtSalutation.Text = mclsAdress.Contacts.Salutation.CString();
 				}
 			}
 			catch (Exception ex)

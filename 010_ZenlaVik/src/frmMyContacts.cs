@@ -1264,7 +1264,7 @@ namespace ZenlaVik
             pchkExport.Checked = DataHandler.CBoolean(mclsContacts.Export);
             pchkExport.IsModified = false;
             //load adress
-            if (clsContacts.UseCompanyAdress && mclsAdress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Ignore))
+            if (clsContacts.UseCompanyAdress.CBoolean() && mclsAdress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Ignore))
             {
               // The company address is shown only when the linked contact uses it and the address
               // can be read.

@@ -849,7 +849,7 @@ namespace ZenlaVik
                                         calAppointments.Storage.Appointments.Add(ap);
                                         calAppointments.EndUpdate();
                                     }
-                                    else if (!clsApp.IsNothing && clsApp.HasAddedEmployees)
+                                    else if (!clsApp.IsNothing && clsApp.HasAddedEmployees.CBoolean())
                                     {
                                         //Neu berechnen, da die Mitarbeiter/Ressourcen fehlen
                                         this.DetailsDisplay(clsApp.ID);

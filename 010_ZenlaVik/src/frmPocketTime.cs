@@ -397,7 +397,7 @@ namespace ZenlaVik
             this.txtImportPath.Properties.ReadOnly = true;
             this.txtImportPath.Size = new System.Drawing.Size(462, 21);
             this.txtImportPath.TabIndex = 0;
-            this.txtImportPath.TypeCode = ZallaFen.DataHandler.DataTypes.String;
+            this.txtImportPath.TypeCode = ZallaFen.DataTypes.TxBoxType.String;
             // 
             // openFileDialog1
             // 

@@ -781,7 +781,7 @@ namespace ZenlaVik
 					this.ptxtEmployeefrom.Properties.NullValuePromptAlwaysVisible = false;
 					this.ptxtEmployeefrom.Size = new System.Drawing.Size(80, 20);
 					this.ptxtEmployeefrom.TabIndex = 30;
-					this.ptxtEmployeefrom.TypeCode = ZallaFen.Constants.enumType.ANYtype;
+					this.ptxtEmployeefrom.TypeCode = 0;
 					this.ptxtEmployeefrom.UseParentFont = true;
 					// 
 					// ptxtEmployeeto
@@ -794,7 +794,7 @@ namespace ZenlaVik
 					this.ptxtEmployeeto.Properties.NullValuePromptAlwaysVisible = false;
 					this.ptxtEmployeeto.Size = new System.Drawing.Size(80, 20);
 					this.ptxtEmployeeto.TabIndex = 31;
-					this.ptxtEmployeeto.TypeCode = ZallaFen.Constants.enumType.ANYtype;
+					this.ptxtEmployeeto.TypeCode = 0;
 					this.ptxtEmployeeto.UseParentFont = true;
 					// 
 					// labelControl1
@@ -887,7 +887,7 @@ namespace ZenlaVik
 					this.ptxtIdAdress.Properties.NullValuePromptAlwaysVisible = false;
 					this.ptxtIdAdress.Size = new System.Drawing.Size(82, 20);
 					this.ptxtIdAdress.TabIndex = 234;
-					this.ptxtIdAdress.TypeCode = ZallaFen.Constants.enumType.ANYtype;
+					this.ptxtIdAdress.TypeCode = 0;
 					this.ptxtIdAdress.UseParentFont = true;
 					// 
 					// labelControl6
@@ -926,7 +926,7 @@ namespace ZenlaVik
 					this.cmbCompanies.ReadOnly = false;
 					this.cmbCompanies.Size = new System.Drawing.Size(139, 20);
 					this.cmbCompanies.TabIndex = 231;
-					this.cmbCompanies.TypeCode = ZallaFen.Constants.enumType.ANYtype;
+					this.cmbCompanies.TypeCode = 0;
 					this.cmbCompanies.UseParentFont = true;
 					this.cmbCompanies.ValueMember = "Nr";
 					this.cmbCompanies.ValuePraefix = "";

@@ -157,7 +157,7 @@ namespace ZenlaVik
 				}
 
 				// Email?
-				if (mclsDocs.IdDocType == 95)
+				if (mclsDocs.IdDocType.CInt() == 95)
 				{
 					// Emails eintragen
 					iRsRows = SendMails();
@@ -265,7 +265,7 @@ namespace ZenlaVik
 							mctlTextControl.FieldTextSet(110, clsAdress.Contacts.IdAdress);
 						
 							// Prüfen, ob dieser Kontakt abweichende Adressdaten hat
-							if (clsAdress.Contacts.UseCompanyAdress) 
+							if (clsAdress.Contacts.UseCompanyAdress.CBoolean()) 
 							{
 								// Adresse lesen
 								if (clsAdress.Read(clsAdress.Contacts.IdAdress.ToString(), ExHandler.enuExHandling.IgnoreException)) 
@@ -1313,7 +1313,7 @@ namespace ZenlaVik
 				}
 
 				// Wenn Mailing,dann Mailing_Feld nicht leer
-				if (mclsDocs.IdDocType == 95 && radioGroupAdresstyp.SelectedIndex != 3) 
+				if (mclsDocs.IdDocType.CInt() == 95 && radioGroupAdresstyp.SelectedIndex != 3) 
 				{
 					// For e-mail documents only rows with an address or contact e-mail are kept.
 					// This assumes the address WHERE clause exists, which the condition
@@ -1363,7 +1363,7 @@ namespace ZenlaVik
 				
 					// Werte
 					// Wenn kein Kontakt, dann Adresse und Text setzen
-                    if (mclsDocs.IdDocType == 95)
+                    if (mclsDocs.IdDocType.CInt() == 95)
                     {
                         if (radioGroupAdresstyp.SelectedIndex != 3)
                         {
@@ -1413,7 +1413,7 @@ namespace ZenlaVik
                     
                     // Für Email muss entweder im Ansprechpartnerfeld oder im Adressfeld die Emailadresse stehen
 
-                    if (mclsDocs.IdDocType == 95)
+                    if (mclsDocs.IdDocType.CInt() == 95)
                     {
                         if (radioGroupAdresstyp.SelectedIndex != 3) 
                         {
@@ -1514,7 +1514,7 @@ namespace ZenlaVik
 
 
 				// Mitarbeiter nur beim Emailversand anbieten
-				if (mclsDocs.IdDocType != 95) 
+				if (mclsDocs.IdDocType.CInt() != 95) 
 				{
 					radioGroupAdresstyp.Properties.Items.BeginUpdate();
 					// Item 3, the employees option, is removed for letters. The index checks for 3

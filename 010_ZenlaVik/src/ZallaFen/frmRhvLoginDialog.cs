@@ -187,7 +187,7 @@ namespace ZallaFen
 		{
 			// The border painter takes its font from GlobalSettings.WinFormsDefaultFontName, not
 			// from the form's own font.
-			return new DevExpress.Skins.XtraForm.XtraFormPainter(this, this.LookAndFeel, GlobalSettings.WinFormsDefaultFontName);
+			return new ZallaFen.XtraFormPainter(this, this.LookAndFeel, GlobalSettings.WinFormsDefaultFontName);
 		}
 		//====================================================================================================
 		/// <summary>
