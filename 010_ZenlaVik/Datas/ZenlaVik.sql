@@ -348,7 +348,6 @@ CREATE TABLE `tblArticles` (
   `SalesPriceAlternate4` DOUBLE NOT NULL DEFAULT 0,
   `EAN2` VARCHAR(13) NULL,
   `SalesPriceMulti1` DOUBLE NOT NULL DEFAULT 0,
-  `Surcharge` DOUBLE NOT NULL DEFAULT 0,
   `Stock` DOUBLE NOT NULL DEFAULT 0,
   `SalesRebatGroup` DOUBLE NOT NULL DEFAULT 0,
   PRIMARY KEY (`ID`)
@@ -705,7 +704,7 @@ CREATE TABLE `tblDocs` (
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdDocType` INT NOT NULL DEFAULT 0,
   `IdDoc` INT NOT NULL DEFAULT 0,
-  `DocDate` VARCHAR(255) NULL,
+  `DocDate` DATETIME NULL,
   `IdAdress` VARCHAR(50) NULL,
   `IdContact` VARCHAR(50) NULL,
   `IdDeliveryAdress` VARCHAR(50) NULL,
@@ -741,7 +740,7 @@ CREATE TABLE `tblDocs` (
   `DescriptionLine2` VARCHAR(255) NULL,
   `DateOfOrder` DATETIME NULL,
   `DateOfDelivery` DATETIME NULL,
-  `DeliveryDate` VARCHAR(255) NULL,
+  `DeliveryDate` DATETIME NULL,
   `DeliveryTimeInDays` INT NOT NULL DEFAULT 0,
   `DeliveryWeek` INT NOT NULL DEFAULT 0,
   `DeliveryYear` INT NOT NULL DEFAULT 0,
@@ -1922,6 +1921,18 @@ CREATE TABLE `tblEmployees_Teams` (
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+DROP TABLE IF EXISTS `tblArticles_Supplier`;
+CREATE TABLE `tblArticles_Supplier` (
+  `IdArticle` VARCHAR(255) NULL,
+  `IdCompany` VARCHAR(255) NULL,
+  `IdAdress` VARCHAR(255) NULL,
+  `SupplierArticleNr` VARCHAR(255) NULL,
+  `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebat` DOUBLE NOT NULL DEFAULT 0,
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 DROP TABLE IF EXISTS `tblLogins`;
 CREATE TABLE `tblLogins` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
@@ -1929,6 +1940,18 @@ CREATE TABLE `tblLogins` (
   `ComputerName` VARCHAR(255) NULL,
   `LoginTime` DATETIME NULL,
   `LogoutTime` DATETIME NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblAppointments_Contacts`;
+CREATE TABLE `tblAppointments_Contacts` (
+  `IdAuto` VARCHAR(100) NOT NULL,
+  `IdAppointment` VARCHAR(255) NULL,
+  `IdAdress` VARCHAR(255) NULL,
+  `IdContact` VARCHAR(255) NULL,
+  `IdEmployee` VARCHAR(255) NULL,
+  `Forename` VARCHAR(255) NULL,
+  `Surname` VARCHAR(255) NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

@@ -92,7 +92,7 @@ namespace ZenlaVik
                                     _contact.BusinessAddressCity = clsAdress.City.ToString();
                                     _contact.BusinessAddressStreet = clsAdress.Street.ToString();
                                     _contact.BusinessAddressPostalCode = clsAdress.Zip.ToString();
-                                    _contact.BusinessAddressCountry = clsAdress.Country;
+                                    _contact.BusinessAddressCountry = clsAdress.Country.CString();
                                     _contact.BusinessHomePage = clsAdress.Homepage.ToString();
                                     _contact.BusinessFaxNumber = clsAdress.Fax.ToString();
                                     _contact.BusinessTelephoneNumber = clsAdress.Phone.ToString();
@@ -182,7 +182,7 @@ namespace ZenlaVik
                                         _contact.BusinessAddressCity = clsAdress.City.ToString();
                                         _contact.BusinessAddressStreet = clsAdress.Street.ToString();
                                         _contact.BusinessAddressPostalCode = clsAdress.Zip.ToString();
-                                        _contact.BusinessAddressCountry = clsAdress.Country;
+                                        _contact.BusinessAddressCountry = clsAdress.Country.CString();
                                         _contact.BusinessHomePage = clsAdress.Homepage.ToString();
                                         _contact.BusinessFaxNumber = clsAdress.Fax.ToString();
                                         _contact.BusinessTelephoneNumber = clsAdress.Phone.ToString();
@@ -296,10 +296,10 @@ namespace ZenlaVik
                                 {
                                     _contact = (RDOContactItem)_rdoMail;
 
-                                    _contact.BusinessAddressCity = clsContact.GetCity();
-                                    _contact.BusinessAddressStreet = clsContact.GetStreet();
-                                    _contact.BusinessAddressPostalCode = clsContact.GetZip();
-                                    _contact.BusinessAddressCountry = clsContact.GetCountry();
+                                    _contact.BusinessAddressCity = clsContact.GetCity().CString();
+                                    _contact.BusinessAddressStreet = clsContact.GetStreet().CString();
+                                    _contact.BusinessAddressPostalCode = clsContact.GetZip().CString();
+                                    _contact.BusinessAddressCountry = clsContact.GetCountry().CString();
 
                                     _contact.BusinessFaxNumber = DataHandler.CString(clsContact.FaxBusiness);
                                     _contact.BusinessTelephoneNumber = DataHandler.CString(clsContact.PhoneBusiness);
@@ -395,10 +395,10 @@ namespace ZenlaVik
                                     if (_rdoMail is RDOContactItem)
                                     {
                                         _contact = (RDOContactItem)_rdoMail;
-                                        _contact.BusinessAddressCity = clsContact.GetCity();
-                                        _contact.BusinessAddressStreet = clsContact.GetStreet();
-                                        _contact.BusinessAddressPostalCode = clsContact.GetZip();
-                                        _contact.BusinessAddressCountry = clsContact.GetCountry();
+                                        _contact.BusinessAddressCity = clsContact.GetCity().CString();
+                                        _contact.BusinessAddressStreet = clsContact.GetStreet().CString();
+                                        _contact.BusinessAddressPostalCode = clsContact.GetZip().CString();
+                                        _contact.BusinessAddressCountry = clsContact.GetCountry().CString();
 
                                         _contact.BusinessFaxNumber = DataHandler.CString(clsContact.FaxBusiness);
                                         _contact.BusinessTelephoneNumber = DataHandler.CString(clsContact.PhoneBusiness);

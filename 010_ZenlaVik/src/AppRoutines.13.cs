@@ -343,11 +343,11 @@ namespace ZenlaVik
             float PlusMinusPercent;
             if (!string.IsNullOrEmpty(idPricelist))
             {
-              PlusMinusPercent = priceLists.RebatFromPricelist(idPricelist, idArticle, ref useOwnPriceForAdress, ref rebatType);
+              PlusMinusPercent = (float)priceLists.RebatFromPricelist(idPricelist, idArticle, ref useOwnPriceForAdress, ref rebatType);
             }
             else
             {
-              PlusMinusPercent = priceLists.Rebat(idAdress, idArticle, ref useOwnPriceForAdress, ref rebatType);
+              PlusMinusPercent = (float)priceLists.Rebat(idAdress, idArticle, ref useOwnPriceForAdress, ref rebatType);
             }
             String msg = "ACHTUNG:" + Environment.NewLine +
                          "Abweichende Vereinbarung aufgrund Preisliste bei Artikel: " + details.Articles.ID + " - " +

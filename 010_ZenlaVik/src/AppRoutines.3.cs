@@ -362,7 +362,7 @@ namespace ZenlaVik
 				}
 
 				//evaluate Positionsumme if part invoice
-				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 30 && mclsDocs.NoOfPartInvoices > 0)
+				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 30 && mclsDocs.NoOfPartInvoices.CInt() > 0)
 				{
 					tf = null;
 					if (ZallaFen.DataHandler.CBoolean(mclsDocs.PartInvoiceSumFromPayments))

@@ -130,7 +130,7 @@ namespace ZenlaVik
                 // first print never shows it.
                 if (bShowCopy
                     && DataHandler.CInt(mclsDocs.IdDocType) == (int)AppSettings.enuDocType.CashSale
-                    && mclsDocs.PrintoutOk)
+                    && mclsDocs.PrintoutOk.CBoolean())
                 {
                     psMerger.SetValue("IdDoc", mclsDocs.IdDoc.ToString() + " - KOPIE");
                 }
@@ -542,7 +542,7 @@ namespace ZenlaVik
                     // source document.
                     if (bObjects)
                     {
-                        DocsMerchandise srDocs = new DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(mclsDocs.SourceIdCompany), DataHandler.CInt(mclsDocs.SourceIdDocType), mclsDocs.UseDistinctSums);
+                        DocsMerchandise srDocs = new DocsMerchandise(mclsDocs.Connection, mclsDocs.Transaction, DataHandler.CInt(mclsDocs.SourceIdCompany), DataHandler.CInt(mclsDocs.SourceIdDocType), mclsDocs.UseDistinctSums.CBoolean());
                         if (srDocs.Read(mclsDocs.SourceIdDoc.ToString()))
                         {
                             if (srDocs.ServiceOrder.Objects.Read(srDocs.ServiceOrder.IdObject.ToString()))

@@ -276,7 +276,7 @@ namespace ZenlaVik
                 // Without a separate delivery address the delivery fields are copied from the main
                 // address. With one, only zip/city and country are composed here; the other
                 // delivery fields keep whatever the base parameter set holds.
-                if (!mclsDocs.HasDifferentlyDeliveryAdress)
+                if (!mclsDocs.HasDifferentlyDeliveryAdress.CBoolean())
                 {
                     pReturn.SetValue("DeliveryAdress1", mclsDocs.CompanyName1);
                     pReturn.SetValue("DeliveryAdress2", mclsDocs.CompanyName2);

@@ -600,17 +600,17 @@ namespace ZenlaVik
                 {
                     // An existing barcode file takes precedence, so the JWS result is converted
                     // only when no file is present.
-                    if (System.IO.File.Exists(clsDocs.RKSVBarcodePath))
+                    if (System.IO.File.Exists(ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath)))
                     {
                         // The image found under id 9999 is replaced only when its file name,
                         // without extension, is "RKSVBarcode", so a different picture that happens
                         // to carry this id in a template is left untouched.
                         if (ZallaFen.Routines.FileName(txImage.Name, false) == "RKSVBarcode")
                         {
-                            txImage.FileName = clsDocs.RKSVBarcodePath;
+                            txImage.FileName = ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath);
                             // The image name becomes the new file's name cut at the first dot. For
                             // example, a path ending in "R123.jpg" gives the name "R123".
-                            txImage.Name = ZallaFen.Routines.FileName(clsDocs.RKSVBarcodePath, false).Split(".".ToCharArray())[0];
+                            txImage.Name = ZallaFen.Routines.FileName(ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath), false).Split(".".ToCharArray())[0];
                             // Scaling is given in percent, so a scale factor of 0.75 becomes 75.
                             // Convert.ToInt32 rounds halves to even, so 0.125 gives 12.
                             txImage.VerticalScaling = Convert.ToInt32(fScaleFactor * 100);
@@ -633,12 +633,12 @@ namespace ZenlaVik
                                 // The rendered code is written as JPEG to the document's barcode
                                 // path, so the next refresh takes the file branch above instead of
                                 // rebuilding it.
-                                if (cls.SaveImageToFile(sImgRel, clsDocs.RKSVBarcodePath, System.Drawing.Imaging.ImageFormat.Jpeg))
+                                if (cls.SaveImageToFile(sImgRel, ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath), System.Drawing.Imaging.ImageFormat.Jpeg))
                                 {
                                     if (ZallaFen.Routines.FileName(txImage.Name, false) == "RKSVBarcode")
                                     {
-                                        txImage.FileName = clsDocs.RKSVBarcodePath;
-                                        txImage.Name = ZallaFen.Routines.FileName(clsDocs.RKSVBarcodePath, false).Split(".".ToCharArray())[0];
+                                        txImage.FileName = ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath);
+                                        txImage.Name = ZallaFen.Routines.FileName(ZallaFen.DataHandler.CString(clsDocs.RKSVBarcodePath), false).Split(".".ToCharArray())[0];
                                         txImage.VerticalScaling = Convert.ToInt32(fScaleFactor * 100);
                                         txImage.HorizontalScaling = Convert.ToInt32(fScaleFactor * 100);
                                     }
@@ -686,12 +686,12 @@ namespace ZenlaVik
                         // The rebuild flag deletes the cached file first, so the existence check
                         // below fails and a new barcode is generated for the current recipient or
                         // amount.
-                        if(System.IO.File.Exists(clsDocs.PaymentBarcodePath)) { System.IO.File.Delete(clsDocs.PaymentBarcodePath); }
+                        if(System.IO.File.Exists(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath))) { System.IO.File.Delete(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath)); }
                     }
-                    if (System.IO.File.Exists(clsDocs.PaymentBarcodePath))
+                    if (System.IO.File.Exists(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath)))
                     {
-                        txImage.FileName = clsDocs.PaymentBarcodePath;
-                        txImage.Name = ZallaFen.Routines.FileName(clsDocs.PaymentBarcodePath, false).Split(".".ToCharArray())[0];
+                        txImage.FileName = ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath);
+                        txImage.Name = ZallaFen.Routines.FileName(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath), false).Split(".".ToCharArray())[0];
                         txImage.VerticalScaling = Convert.ToInt32(fScaleFactor * 100);
                         txImage.HorizontalScaling = Convert.ToInt32(fScaleFactor * 100);
                     }
@@ -706,9 +706,9 @@ namespace ZenlaVik
                             // The bitmap is saved as JPEG at the document's payment path. Later
                             // calls without the rebuild flag reuse this file instead of generating
                             // it again.
-                            clsPaymentBarcode.Save(clsDocs.PaymentBarcodePath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                            txImage.FileName = clsDocs.PaymentBarcodePath;
-                            txImage.Name = ZallaFen.Routines.FileName(clsDocs.PaymentBarcodePath, false).Split(".".ToCharArray())[0];
+                            clsPaymentBarcode.Save(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath), System.Drawing.Imaging.ImageFormat.Jpeg);
+                            txImage.FileName = ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath);
+                            txImage.Name = ZallaFen.Routines.FileName(ZallaFen.DataHandler.CString(clsDocs.PaymentBarcodePath), false).Split(".".ToCharArray())[0];
                             txImage.VerticalScaling = Convert.ToInt32(fScaleFactor * 100);
                             txImage.HorizontalScaling = Convert.ToInt32(fScaleFactor * 100);
                         }

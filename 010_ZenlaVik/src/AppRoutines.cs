@@ -292,7 +292,7 @@ namespace ZenlaVik
         /// </summary>
         public static bool PrintDocument(DocsMerchandise mclsDocs, bool bPreview, string sPrintername, AppSettings mclsAppSettings)
         {
-            return PrintDocument(mclsDocs, bPreview, mclsDocs.TemplateName, sPrintername, "", mclsAppSettings);
+            return PrintDocument(mclsDocs, bPreview, mclsDocs.TemplateName.CString(), sPrintername, "", mclsAppSettings);
         }
 
         public static bool PrintDocument(DocsMerchandise mclsDocs, bool bPreview, string sTemplatename, string sPrintername, AppSettings mclsAppSettings)
@@ -455,7 +455,7 @@ namespace ZenlaVik
                 // The stored file is looked for first in the document path and then in the Docs
                 // folder under the application path.
                 string sFile = mclsDocs.DocPath + (mclsDocs.Filename)?.ToString();
-                string sTemplateType = mclsDocs.TemplateType;
+                string sTemplateType = mclsDocs.TemplateType.CString();
                 bool boFile = File.Exists(sFile);
                 if (!boFile)
                 {

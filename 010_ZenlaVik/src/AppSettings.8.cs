@@ -993,7 +993,7 @@ namespace ZenlaVik
 				// still exists.
 				if (DataHandler.CInt(RKSVProtocoll.IdDocType) != DataHandler.CInt(clsDocs.IdDocType))
 				{
-					ZenlaVik.Tables.DocsMerchandise clsOldDocs = new ZenlaVik.Tables.DocsMerchandise(clsDocs.Connection, clsDocs.Transaction, DataHandler.CInt(RKSVProtocoll.IdCompany), DataHandler.CInt(RKSVProtocoll.IdDocType), clsDocs.UseDistinctSums);
+					ZenlaVik.Tables.DocsMerchandise clsOldDocs = new ZenlaVik.Tables.DocsMerchandise(clsDocs.Connection, clsDocs.Transaction, DataHandler.CInt(RKSVProtocoll.IdCompany), DataHandler.CInt(RKSVProtocoll.IdDocType), clsDocs.UseDistinctSums.CBoolean());
 					if (clsOldDocs.Read(DataHandler.CString(RKSVProtocoll.IdDoc), enuExHandling.Ask))
 					{
 						blnDocIsOrdered = true;
@@ -1095,7 +1095,7 @@ namespace ZenlaVik
 								newSignature = clsSign.ImageText;
 								sJWSResult = clsSign.JWSResult;
 								//Aktuelle Signatur als QR-Code abbilden
-								bRes = clsSign.SaveQRCode(clsDocs.RKSVBarcodePath);
+								bRes = clsSign.SaveQRCode(clsDocs.RKSVBarcodePath.CString());
 								//Signatur am Beleg speichern
 								clsDocs.Edit();
 								clsDocs.JWSResult = newSignature;

@@ -214,7 +214,7 @@ namespace ZenlaVik
                     _strBarcode = _rksvDoc.ImageText;
                     _strJWS = _rksvDoc.JWSResult;
                     //Barcode erstellen:
-                    _rksvDoc.SaveQRCode(clsDocsMerchandise.RKSVBarcodePath);
+                    _rksvDoc.SaveQRCode(clsDocsMerchandise.RKSVBarcodePath.CString());
                     // The barcode text is written in a second edit because it exists only after
                     // the document was saved and signed.
                     clsDocsMerchandise.Edit();

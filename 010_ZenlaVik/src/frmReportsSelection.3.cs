@@ -739,7 +739,7 @@ namespace ZenlaVik
                             // The last three characters of the stored file name are cut and ".pdf"
                             // appended, which assumes a three-letter extension. Example:
                             // Rechnung_100.tx becomes Rechnung_100.pdf in the target folder.
-                            AppRoutines.ExportDocument(tblDocs, tblDocs.TemplateName, ZallaFen.Routines.AddSlashToPath(sTargetdir, true) + sFilename.Substring(0, sFilename.Length - 3) + ".pdf", this.mclsAppSettings);
+                            AppRoutines.ExportDocument(tblDocs, tblDocs.TemplateName.CString(), ZallaFen.Routines.AddSlashToPath(sTargetdir, true) + sFilename.Substring(0, sFilename.Length - 3) + ".pdf", this.mclsAppSettings);
                         }
                         else
                         {

@@ -1282,7 +1282,7 @@ namespace ZenlaVik
                             }
 
                             // Sums per VAT rate
-                            int[] aiIdVATs = clsSum.IdVATs;
+                            int[] aiIdVATs = (int[])clsSum.IdVATs;
 
                             // Each VAT ID of the document is mapped to a rate. The rate's
                             // first-seen position across all documents picks its slot number 1 to
@@ -1354,7 +1354,7 @@ namespace ZenlaVik
 
                             double dblRemaining =
                                     ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                        ? clsSum.SumNetRemaining
+                                        ? clsSum.SumNetRemaining.CDouble()
                                         : ZallaFen.DataHandler.NegateValue(clsSum.SumNetRemaining);
                             ParStr.SetValue("RemainingExclVat", dblRemaining);
                             dblTotalRemaining += dblRemaining;
@@ -1376,14 +1376,14 @@ namespace ZenlaVik
                                     // Articles sums
                                     double dblSalesPriceArticle =
                                         ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                            ? clsSum.SalesPriceArticle -
+                                            ? clsSum.SalesPriceArticle.CDouble() -
                                             clsSum.CalcSalesPriceSalaryAssemblies(false)
-                                            : ZallaFen.DataHandler.NegateValue(clsSum.SalesPriceArticle -
+                                            : ZallaFen.DataHandler.NegateValue(clsSum.SalesPriceArticle.CDouble() -
                                             clsSum.CalcSalesPriceSalaryAssemblies(false));
 
                                     ParStr.SetValue("SalesPriceArticle", dblSalesPriceArticle);
                                     double dblPurchasePriceArticle = ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                                            ? clsSum.PurchasePriceArticle
+                                                            ? clsSum.PurchasePriceArticle.CDouble()
                                                             : ZallaFen.DataHandler.NegateValue(
                                                                 clsSum.PurchasePriceArticle);
 
@@ -1407,12 +1407,12 @@ namespace ZenlaVik
 
                                     // Salaries sums
                                     double dblSalesPriceSalary = ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                                            ? clsSum.SalesPriceSalary
+                                                            ? clsSum.SalesPriceSalary.CDouble()
                                                             : ZallaFen.DataHandler.NegateValue(clsSum.SalesPriceSalary);
 
                                     ParStr.SetValue("SalesPriceSalary", dblSalesPriceSalary);
                                     double dblPurchasePriceSalary = ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                                            ? clsSum.PurchasePriceSalary
+                                                            ? clsSum.PurchasePriceSalary.CDouble()
                                                             : ZallaFen.DataHandler.NegateValue(clsSum.PurchasePriceSalary);
                                     ParStr.SetValue("PurchasePriceSalary", dblPurchasePriceSalary);
                                     dblDiffAmount = dblSalesPriceSalary - dblPurchasePriceSalary;
@@ -1449,7 +1449,7 @@ namespace ZenlaVik
                                     // Hours
                                     float sngHoursExpected =
                                         ZallaFen.DataHandler.CFloat(clsSum.FieldValGet("HoursExpected"));
-                                    float sngHoursIndeed = clsSum.HoursIndeed;
+                                    float sngHoursIndeed = clsSum.HoursIndeed.CFloat();
                                     ParStr.SetValue("HoursIndeed", sngHoursIndeed);
                                     ParStr.SetValue("DiffHoursAmount", sngHoursExpected - sngHoursIndeed);
                                     if (sngHoursExpected == 0)
@@ -1475,7 +1475,7 @@ namespace ZenlaVik
 
                                     double dblPurchaseArticleIndeed =
                                         ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                            ? clsSum.PurchasePriceArticleIndeed
+                                            ? clsSum.PurchasePriceArticleIndeed.CDouble()
                                             : ZallaFen.DataHandler.NegateValue(
                                                 clsSum.PurchasePriceArticleIndeed);
 
@@ -1501,7 +1501,7 @@ namespace ZenlaVik
 
                                     double dblPurchaseSalaryIndeed =
                                         ZallaFen.DataHandler.CInt(clsSum.IdDocType) != 35
-                                            ? clsSum.PurchasePriceSalaryIndeed
+                                            ? clsSum.PurchasePriceSalaryIndeed.CDouble()
                                             : ZallaFen.DataHandler.NegateValue(clsSum.PurchasePriceSalaryIndeed);
 
                                     ParStr.SetValue("PurchaseSalaryIndeed", dblPurchaseSalaryIndeed);

@@ -109,9 +109,9 @@ namespace DevExpress.XtraBars
             changed?.Invoke();
         }
 
-        public IEnumerable<BarItemLink> ItemLinks
+        public BarItemLinkCollection ItemLinks
         {
-            get { return this.Where(l => l.Item != null).Select(l => new BarItemLink(l.Item, l.BeginGroup)); }
+            get { return new BarItemLinkCollection(this); }
         }
 
         internal static void Fill(ToolStripItemCollection target, LinksInfo links, bool menu)
@@ -315,6 +315,31 @@ namespace DevExpress.XtraBars
         }
     }
 
+    public partial class BarItemLinkCollection : IEnumerable<BarItemLink>
+    {
+        readonly LinksInfo links;
+
+        internal BarItemLinkCollection(LinksInfo links)
+        {
+            this.links = links;
+        }
+
+        public void Clear()
+        {
+            links.Clear();
+        }
+
+        public IEnumerator<BarItemLink> GetEnumerator()
+        {
+            return links.Where(l => l.Item != null).Select(l => new BarItemLink(l.Item, l.BeginGroup)).GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
     public partial class BarLinkContainerItem : BarItem
     {
         public BarLinkContainerItem()
@@ -324,7 +349,7 @@ namespace DevExpress.XtraBars
 
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 
-        public IEnumerable<BarItemLink> ItemLinks
+        public BarItemLinkCollection ItemLinks
         {
             get { return LinksPersistInfo.ItemLinks; }
         }
@@ -391,7 +416,7 @@ namespace DevExpress.XtraBars
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
 
-        public IEnumerable<BarItemLink> ItemLinks
+        public BarItemLinkCollection ItemLinks
         {
             get { return LinksPersistInfo.ItemLinks; }
         }
@@ -622,7 +647,7 @@ namespace DevExpress.XtraBars
         public BarAndDockingMenuAppearance MenuAppearance { get; } = new BarAndDockingMenuAppearance();
         public object Tag { get; set; }
 
-        public IEnumerable<BarItemLink> ItemLinks
+        public BarItemLinkCollection ItemLinks
         {
             get { return LinksPersistInfo.ItemLinks; }
         }

@@ -82,7 +82,7 @@ namespace ZenlaVik.Tables
 	}
 
 	// The further contacts of an appointment (addresses' contacts or employees).
-	public class Appointments_Contacts : TableBase
+	public partial class Appointments_Contacts : TableBase
 	{
 		public Appointments_Contacts(IDbConnection conDb) : base(conDb)
 		{
