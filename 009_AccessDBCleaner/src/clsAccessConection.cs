@@ -263,7 +263,7 @@ namespace AccessDBCleaner
 		/// Execute a sql command - Execute and no returns
 		/// </summary>
 		/// <param name="sql">SQL commadn to execute</param>
-		public bool ExecuteNonQuery(string sql)
+		public virtual bool ExecuteNonQuery(string sql)
 		{
 			// Hides the SQL text but prints error messages.
 			return ExecuteNonQuery(sql, false, true);

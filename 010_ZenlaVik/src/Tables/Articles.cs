@@ -120,7 +120,7 @@ namespace ZenlaVik.Tables
 		public object ProfitPc { get { return G(); } set { S(value); } }
 
 		private Articles_Assemblies mAssembly;
-		public Articles_Assemblies Assembly { get { return mAssembly ?? (mAssembly = new Articles_Assemblies(_conDb, mTransaction)); } }
+		public Articles_Assemblies Assembly { get { return mAssembly ?? (mAssembly = new Articles_Assemblies(_conDb, mTransaction) { Parent = this }); } }
 
 		private Articles_Stock mStock;
 		public Articles_Stock Stock { get { return mStock ?? (mStock = new Articles_Stock(_conDb, mTransaction)); } }

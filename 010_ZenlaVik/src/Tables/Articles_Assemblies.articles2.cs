@@ -8,7 +8,7 @@ namespace ZenlaVik.Tables
 	// Members of Articles_Assemblies for the assembly of the article in Articles (the article the assembly object belongs to).
 	public partial class Articles_Assemblies
 	{
-		private string ArticleId { get { return DataHandler.CString(Articles.ID); } }
+		private string ArticleId { get { return DataHandler.CString((Parent ?? Articles).ID); } }
 
 		private double SumParts(string col, string cond)
 		{

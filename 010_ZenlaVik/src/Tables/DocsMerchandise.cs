@@ -98,9 +98,20 @@ namespace ZenlaVik.Tables
 		public object CalcSurchargePercent { get { return G(); } set { S(value); } }
 		public object CalcNetPlusSurcharge { get { return G(); } set { S(value); } }
 		public object SumNetRemaining { get { return G(); } set { S(value); } }
-		public object VATCount { get { return G(); } set { S(value); } }
+		// Number of the VAT codes of the positions.
+		public object VATCount { get { return ((int[])IdVATs).Length; } }
 		public object VATSettings { get { return G(); } set { S(value); } }
-		public object IdVATs { get { return G(); } set { S(value); } }
+		// The VAT codes (int[]) of the positions, ascending.
+		public object IdVATs
+		{
+			get
+			{
+				DataTable dt = GetTable("SELECT DISTINCT P.IdVAT FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 ORDER BY P.IdVAT", Key());
+				int[] a = new int[dt.Rows.Count];
+				for (int i = 0; i < a.Length; i++) a[i] = DataHandler.CInt(dt.Rows[i][0]);
+				return a;
+			}
+		}
 		public object StreetTaxes { get { return G(); } set { S(value); } }
 		public object Toll { get { return G(); } set { S(value); } }
 		public object DocSumsDigits { get { return G(); } set { S(value); } }
@@ -621,6 +632,11 @@ namespace ZenlaVik.Tables
 				Exec("UPDATE tblArticles SET Stock=Stock+@p1 WHERE ID=@p0", r["IdArticle"], sign * DataHandler.CDouble(r["Quantity"]));
 			}
 			Exec("UPDATE tblDocs SET StockUpdated=1 WHERE " + cKey, Key());
+		}
+
+		public bool Process()
+		{
+			return Process(true, false, false, false);
 		}
 
 		/// <summary>Finishes the doc: stock booking (with assemblies), vouchers and the processed flag.</summary>

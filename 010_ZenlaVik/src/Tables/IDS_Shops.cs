@@ -42,5 +42,6 @@ namespace ZenlaVik.Tables
 		public object UserName { get => this.G(); set => this.S(value); }
 		public object Password { get => this.G(); set => this.S(value); }
 		public object CustomerId { get => this.G(); set => this.S(value); }
+		public object IdAutoShop { get => this.G(); set => this.S(value); }
 	}
 }

@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// Vouchers (receipts and payments) with the cash book entries: tblVouchers, key IdAuto.
-	public class Vouchers : TableBase
+	public partial class Vouchers : TableBase
 	{
 		public Vouchers(IDbConnection conDb) : this(conDb, null) { }
 		public Vouchers(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVouchers"); }

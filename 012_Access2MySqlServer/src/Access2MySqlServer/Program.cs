@@ -25,7 +25,6 @@ internal class Access2MySqlServer {
 
 			try
       {
-        SDEncryption clsEncrypt = new SDEncryption();
         // This first settings name also names the Access file under Datas and is the database name
         // until the user types one.
         string msIniFile = "ZenlaVik";
@@ -135,16 +134,7 @@ internal class Access2MySqlServer {
         clsACCDaten.ExecuteSkript("Script2", clsACCDaten.msDatabaseName);
 
         // Hier wird die INI-Datei aktualisiert (DB-Connection)
-        string sConnectPWD = "Server=" + sServer + ";Port=" + sPort + ";Database=" + clsACCDaten.msDatabaseName + ";Uid=" + sUser + ";Pwd={PWD}";
-        // The password stays out of the connection string behind the {PWD} placeholder; only an
-        // encrypted copy is stored under DbPwd.
-        clsACCDaten.mclsIniFileHandler.SetValue("DbConnect", sConnectPWD);
-        clsACCDaten.mclsIniFileHandler.SetValue("DbPwd", clsEncrypt.Encrypt(sPassword));
-        clsACCDaten.mclsIniFileHandler.SetValue("DatabaseType", "MySQL");
-        clsACCDaten.mclsIniFileHandler.SetValue("ConnectionType", "ConnectionTypeMySQL");
-        // ExThrow makes a failed settings write show up as the error message instead of passing
-        // silently.
-        clsACCDaten.mclsIniFileHandler.Write(IniFileHandler.enuExHandling.ExThrow);
+        clsAccess2MySqlServer.WriteIni(clsACCDaten, sServer, sPort, sUser, sPassword);
       }
       catch (Exception e)
       {

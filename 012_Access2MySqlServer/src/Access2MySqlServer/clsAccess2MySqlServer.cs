@@ -415,44 +415,14 @@ public class clsAccess2MySqlServer
     }
   }
 
-  /// <summary>
-  /// Rebuilds each Access user table as an InnoDB table. The column types come from FillSchema over
-  /// a query that returns no rows.
-  /// </summary>
-  public void MySqlServerCreateDatabaseSchema()
+  // The CREATE TABLE statement of one table from its FillSchema columns; a unique column sets bHasPrimaryKey.
+  public string MySqlServerCreateTableSql(string sTableName, DataTable schemaTable, ref bool bHasPrimaryKey)
   {
-    OleDbCommand sqlTableCopy = null;
-    try
-    {
-      bool bRetry;
-      string sFieldDefinition;
-			// build the field definition for each table
-      sFieldDefinition = "";
-			// Open schema containing all tables.
-      DataTable TablesTable = mconAccess.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables,new object[] {null,null,null,"TABLE"});
-
-			// Cycle through the rows within the TableTable, each row contains information about a table within the database
-			foreach(DataRow rowTables in TablesTable.Rows)
-			{
-        bool bHasPrimaryKey = false;
-        // get the tablename
-        string sTableName = rowTables.ItemArray[2].ToString();
-        System.Console.WriteLine("Tabelle " + sTableName + " wird angelegt ...");
-
-        // Create Sqlcommand to select from a table - which is actually a query saved in the database
-        sqlTableCopy = new OleDbCommand();
-        sqlTableCopy.Connection = mconAccess;
-        sqlTableCopy.CommandText = "SELECT * FROM " + sTableName + " WHERE 1=2";
-        // Create DataAdapter used to create a 'template' to create sql statements to create MySQL tables.
-        OleDbDataAdapter adapter = new OleDbDataAdapter(sqlTableCopy);
-        DataSet dsTableNameDefinition = new DataSet(sTableName);
-        adapter.FillSchema(dsTableNameDefinition,SchemaType.Source,sTableName);
-				sqlTableCopy.Cancel();
- 
+    string sFieldDefinition;
         // build the field definition for each table
         sFieldDefinition = "";
 
-				foreach (DataColumn c in dsTableNameDefinition.Tables[0].Columns)
+				foreach (DataColumn c in schemaTable.Columns)
 				{
           // create the field definition fo reach column in the table
           // append a comma for every column, except the first one
@@ -538,6 +508,44 @@ public class clsAccess2MySqlServer
         // Repeat, Check and Grouping are reserved words in MySQL and need backtick quoting as
         // column names.
         sFieldDefinition = sFieldDefinition.Replace("Repeat ", " `Repeat`").Replace("Check ", " `Check`").Replace("Grouping ", " `Grouping`");
+    return sFieldDefinition;
+  }
+
+  /// <summary>
+  /// Rebuilds each Access user table as an InnoDB table. The column types come from FillSchema over
+  /// a query that returns no rows.
+  /// </summary>
+  public void MySqlServerCreateDatabaseSchema()
+  {
+    OleDbCommand sqlTableCopy = null;
+    try
+    {
+      bool bRetry;
+      string sFieldDefinition;
+			// build the field definition for each table
+      sFieldDefinition = "";
+			// Open schema containing all tables.
+      DataTable TablesTable = mconAccess.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables,new object[] {null,null,null,"TABLE"});
+
+			// Cycle through the rows within the TableTable, each row contains information about a table within the database
+			foreach(DataRow rowTables in TablesTable.Rows)
+			{
+        bool bHasPrimaryKey = false;
+        // get the tablename
+        string sTableName = rowTables.ItemArray[2].ToString();
+        System.Console.WriteLine("Tabelle " + sTableName + " wird angelegt ...");
+
+        // Create Sqlcommand to select from a table - which is actually a query saved in the database
+        sqlTableCopy = new OleDbCommand();
+        sqlTableCopy.Connection = mconAccess;
+        sqlTableCopy.CommandText = "SELECT * FROM " + sTableName + " WHERE 1=2";
+        // Create DataAdapter used to create a 'template' to create sql statements to create MySQL tables.
+        OleDbDataAdapter adapter = new OleDbDataAdapter(sqlTableCopy);
+        DataSet dsTableNameDefinition = new DataSet(sTableName);
+        adapter.FillSchema(dsTableNameDefinition,SchemaType.Source,sTableName);
+				sqlTableCopy.Cancel();
+ 
+        sFieldDefinition = MySqlServerCreateTableSql(sTableName, dsTableNameDefinition.Tables[0], ref bHasPrimaryKey);
         bRetry = false;
         do
         {
@@ -703,6 +711,22 @@ public class clsAccess2MySqlServer
 		{
       System.Console.WriteLine(ex.Message);
 		}
+  }
+
+  // Writes the new connection into the settings file read before: DbConnect, encrypted DbPwd, DatabaseType, ConnectionType.
+  public static void WriteIni(clsAccess2MySqlServer clsACCDaten, string sServer, string sPort, string sUser, string sPassword)
+  {
+        SDEncryption clsEncrypt = new SDEncryption();
+        string sConnectPWD = "Server=" + sServer + ";Port=" + sPort + ";Database=" + clsACCDaten.msDatabaseName + ";Uid=" + sUser + ";Pwd={PWD}";
+        // The password stays out of the connection string behind the {PWD} placeholder; only an
+        // encrypted copy is stored under DbPwd.
+        clsACCDaten.mclsIniFileHandler.SetValue("DbConnect", sConnectPWD);
+        clsACCDaten.mclsIniFileHandler.SetValue("DbPwd", clsEncrypt.Encrypt(sPassword));
+        clsACCDaten.mclsIniFileHandler.SetValue("DatabaseType", "MySQL");
+        clsACCDaten.mclsIniFileHandler.SetValue("ConnectionType", "ConnectionTypeMySQL");
+        // ExThrow makes a failed settings write show up as the error message instead of passing
+        // silently.
+        clsACCDaten.mclsIniFileHandler.Write(IniFileHandler.enuExHandling.ExThrow);
   }
 
 	/// <summary>

@@ -23,10 +23,6 @@ namespace Access2SqlServer
 			clsAccess2SqlServer objAccess2SqlServer = null;
 			try
 			{
-				// The password typed by the user is encrypted with this before it is stored as
-				// DbPwd; the connection string itself only carries the {PWD} placeholder.
-				SDEncryption SDE = new SDEncryption();
-
 				//################################
 				//Get name of application database
 				string appName = "ZenlaVik";
@@ -139,19 +135,7 @@ namespace Access2SqlServer
 				//Execute 2. Scriptfile
 				objAccess2SqlServer.ExecuteSkript("Script2", objAccess2SqlServer.msDatabaseName);
 
-				string dbConnectValue;
-				// The password is kept out of this string and stored encrypted under DbPwd; {PWD}
-				// is left for the reading application to fill in.
-				dbConnectValue = "Data Source=" + server + ";Initial Catalog=" + objAccess2SqlServer.msDatabaseName + ";User Id=" + user + ";Password={PWD}";
-
-				objAccess2SqlServer.mclsIniFileHandler.SetValue("DbConnect", dbConnectValue);
-				objAccess2SqlServer.mclsIniFileHandler.SetValue("DbPwd", SDE.Encrypt(pwd));
-				objAccess2SqlServer.mclsIniFileHandler.SetValue("DatabaseType", "MSSQL");
-				objAccess2SqlServer.mclsIniFileHandler.SetValue("ConnectionType", "ConnectionTypeSQLNative");
-
-				// ExThrow makes a failed write reach the catch below, so the user sees the message
-				// instead of a silent success.
-				objAccess2SqlServer.mclsIniFileHandler.Write(ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+				clsAccess2SqlServer.WriteIni(objAccess2SqlServer, server, user, pwd);
 
 			}
 			catch (Exception e)

@@ -464,35 +464,13 @@ namespace Access2SqlServer
 			}
 		}
 
-		/// <summary>
-		/// Builds one CREATE TABLE per Access user table from a schema-only query (WHERE 1=2
-		/// returns no rows), then adds a unique index for the primary key.
-		/// </summary>
-		public void SqlServerCreateDatabaseSchema()
+		// The CREATE TABLE statement of one table from its FillSchema columns.
+		public string SqlServerCreateTableSql(string tableName, DataTable schemaTable)
 		{
-			OleDbCommand cmd = null;
-			try
-			{
-				bool bCreate;
-				string sqlCreateTbl = "";
-				DataTable myTables = this.mconAccess.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] {null, null, null, "TABLE"});
-
-				foreach (DataRow myTable in myTables.Rows)
-				{
-					string tableName = myTable.ItemArray[2].ToString();
-					{
-						System.Console.WriteLine("Tabelle " + tableName + " wird angelegt ...");
-						//Read Table-Structure
-						cmd = new OleDbCommand();
-						cmd.Connection = this.mconAccess;
-						cmd.CommandText = "SELECT * FROM " + tableName + " WHERE 1=2";
-						OleDbDataAdapter myAdapter = new OleDbDataAdapter(cmd);
-						DataSet myDataSet = new DataSet(tableName);
-						myAdapter.FillSchema(myDataSet, SchemaType.Source, tableName);
-						cmd.Cancel();
+			string sqlCreateTbl;
 						//########### CREATE TABLE ##############
 						sqlCreateTbl = "";
-						foreach (DataColumn myColumn in myDataSet.Tables[0].Columns)
+						foreach (DataColumn myColumn in schemaTable.Columns)
 						{
 							if (sqlCreateTbl == "")
 							{
@@ -573,6 +551,36 @@ namespace Access2SqlServer
 							}
 						} // foreach (DataColumn myColumn in myDataSet.Tables[0].Columns)
 						sqlCreateTbl += ")";
+			return sqlCreateTbl;
+		}
+
+		/// <summary>
+		/// Builds one CREATE TABLE per Access user table from a schema-only query (WHERE 1=2
+		/// returns no rows), then adds a unique index for the primary key.
+		/// </summary>
+		public void SqlServerCreateDatabaseSchema()
+		{
+			OleDbCommand cmd = null;
+			try
+			{
+				bool bCreate;
+				string sqlCreateTbl = "";
+				DataTable myTables = this.mconAccess.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] {null, null, null, "TABLE"});
+
+				foreach (DataRow myTable in myTables.Rows)
+				{
+					string tableName = myTable.ItemArray[2].ToString();
+					{
+						System.Console.WriteLine("Tabelle " + tableName + " wird angelegt ...");
+						//Read Table-Structure
+						cmd = new OleDbCommand();
+						cmd.Connection = this.mconAccess;
+						cmd.CommandText = "SELECT * FROM " + tableName + " WHERE 1=2";
+						OleDbDataAdapter myAdapter = new OleDbDataAdapter(cmd);
+						DataSet myDataSet = new DataSet(tableName);
+						myAdapter.FillSchema(myDataSet, SchemaType.Source, tableName);
+						cmd.Cancel();
+					sqlCreateTbl = this.SqlServerCreateTableSql(tableName, myDataSet.Tables[0]);
 
 						//Execute SQL
 						bCreate = false;
@@ -955,6 +963,27 @@ namespace Access2SqlServer
 					cmd.Cancel();
 				}
 			}
+		}
+
+		// Writes the new connection into the settings file read before: DbConnect, encrypted DbPwd, DatabaseType, ConnectionType.
+		public static void WriteIni(clsAccess2SqlServer objAccess2SqlServer, string server, string user, string pwd)
+		{
+				// The password typed by the user is encrypted with this before it is stored as
+				// DbPwd; the connection string itself only carries the {PWD} placeholder.
+				SDEncryption SDE = new SDEncryption();
+				string dbConnectValue;
+				// The password is kept out of this string and stored encrypted under DbPwd; {PWD}
+				// is left for the reading application to fill in.
+				dbConnectValue = "Data Source=" + server + ";Initial Catalog=" + objAccess2SqlServer.msDatabaseName + ";User Id=" + user + ";Password={PWD}";
+
+				objAccess2SqlServer.mclsIniFileHandler.SetValue("DbConnect", dbConnectValue);
+				objAccess2SqlServer.mclsIniFileHandler.SetValue("DbPwd", SDE.Encrypt(pwd));
+				objAccess2SqlServer.mclsIniFileHandler.SetValue("DatabaseType", "MSSQL");
+				objAccess2SqlServer.mclsIniFileHandler.SetValue("ConnectionType", "ConnectionTypeSQLNative");
+
+				// ExThrow makes a failed write reach the catch below, so the user sees the message
+				// instead of a silent success.
+				objAccess2SqlServer.mclsIniFileHandler.Write(ZallaFen.IniFileHandler.enuExHandling.ExThrow);
 		}
 
 		#endregion
