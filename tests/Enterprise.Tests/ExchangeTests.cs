@@ -1,0 +1,411 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CalreZa;
+using PdfSharp.Pdf.IO;
+using Xunit;
+using ZallaFen;
+using ZallaFen.Datanorm;
+using ZallaFen.FTP;
+
+namespace Enterprise.Tests
+{
+    // The exchange jobs of the library parts: mail (CalreZa), FTP, Datanorm and the scanner's PDF,
+    // each against small servers of the test on 127.0.0.1 that stop by themselves.
+    public class ExchangeTests
+    {
+        static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        static int Port(TcpListener l)
+        {
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        // One connection of a line protocol: greets, answers each line (null: no answer) and ends
+        // on QUIT, on a closed connection or after 20 s of silence. Returns the lines received.
+        static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
+        {
+            return Task.Run(() =>
+            {
+                var lines = new List<string>();
+                try
+                {
+                    using (TcpClient c = listener.AcceptTcpClient())
+                    {
+                        c.ReceiveTimeout = 20000;
+                        NetworkStream s = c.GetStream();
+                        var reader = new StreamReader(s, Encoding.UTF8);
+                        Action<string> say = t => { byte[] b = Encoding.UTF8.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
+                        say(greeting);
+                        string line;
+                        while (lines.Count < 10000 && (line = reader.ReadLine()) != null)
+                        {
+                            lines.Add(line);
+                            string a = answer(line);
+                            if (a != null) say(a);
+                            if (line == "QUIT") break;
+                        }
+                    }
+                }
+                catch (Exception e) when (e is IOException || e is SocketException)
+                {
+                }
+                return lines;
+            });
+        }
+
+        // Sends a mail with an attachment the way the program's mail helper does, to a small SMTP
+        // server of the test; returns the message as it arrived (the lines between DATA and ".").
+        static List<string> SendMail(string attachment, out List<string> dialogue)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int auth = 0;
+            bool data = false;
+            Task<List<string>> server = Serve(listener, "220 localhost ESMTP", line =>
+            {
+                if (data)
+                {
+                    if (line != ".") return null;
+                    data = false;
+                    return "250 queued";
+                }
+                if (auth > 0) return --auth > 0 ? "334 UGFzc3dvcmQ6" : "235 authenticated";
+                if (line == "AUTH LOGIN")
+                {
+                    auth = 2;
+                    return "334 VXNlcm5hbWU6";
+                }
+                data = line == "DATA";
+                return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : "250 ok";
+            });
+            try
+            {
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = Port(listener), VerifyingCode = "x", LoginType = SMTP.enuSMTPLogin.SMTPLoginEHLO, Loginname = "hans", Password = "geheim", From = "hans@example.test", SendTo = "eva@example.test", TimeoutSec = 20 };
+                smtp.SubjectCharset = CalreZa.CalreZa.enuCharsets.UTF_8;
+                smtp.Subject = "Rechnung Größe 1";
+                smtp.ContentType = CalreZa.CalreZa.enuContentTypes.MultipartMixed;
+                smtp.ContentTransferEncoding = CalreZa.CalreZa.enuEncodings._8bit;
+                smtp.MessageText = "Anbei die Rechnung.";
+                smtp.Attachments.Add(new MailAttachment(attachment));
+                smtp.Connect();
+                smtp.Send();
+                smtp.Disconnect();
+                Assert.True(server.Wait(30000), "SMTP dialogue did not end");
+            }
+            finally
+            {
+                listener.Stop();
+            }
+            dialogue = server.Result;
+            int start = dialogue.IndexOf("DATA") + 1;
+            return dialogue.Skip(start).TakeWhile(l => l != ".").ToList();
+        }
+
+        static string Attachment()
+        {
+            string file = Temp("rechnung.txt");
+            File.WriteAllText(file, "Rechnung 4711: 12,50 EUR");
+            return file;
+        }
+
+        [Fact]
+        public void Mail_IsSentWithAttachmentOverSmtp()
+        {
+            List<string> message = SendMail(Attachment(), out List<string> dialogue);
+            Assert.Contains("AUTH LOGIN", dialogue);
+            Assert.Contains(Convert.ToBase64String(Encoding.Default.GetBytes("hans")), dialogue);
+            Assert.Contains("MAIL FROM: <hans@example.test>", dialogue);
+            Assert.Contains("RCPT TO: <eva@example.test>", dialogue);
+            Assert.Contains("Subject: =?utf-8?B?" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Rechnung Größe 1")) + "?=", message);
+            Assert.Contains("MIME-Version: 1.0", message);
+            Assert.Contains(message, l => l.StartsWith("Content-Type: multipart/mixed; boundary="));
+            Assert.Contains("Anbei die Rechnung.", message);
+            Assert.Contains("Content-Disposition: attachment; filename=rechnung.txt", message);
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Rechnung 4711: 12,50 EUR")), message);
+        }
+
+        [Fact]
+        public void Mail_SentIsFetchedBackOverPop3()
+        {
+            string mail = string.Join("\r\n", SendMail(Attachment(), out _));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task<List<string>> server = Serve(listener, "+OK POP3 ready", line =>
+                line == "STAT" ? "+OK 1 " + mail.Length
+                : line == "RETR 1" ? "+OK " + mail.Length + " octets\r\n" + mail.Replace("\r\n.", "\r\n..") + "\r\n."
+                : "+OK");
+            try
+            {
+                var pop = new POP3 { MailServer = "127.0.0.1", Mailport = Port(listener), Loginname = "eva", Password = "geheim", VerifyingCode = "x", TimeoutSec = 20 };
+                pop.Connect();
+                Assert.Equal(1, pop.MessageCount);
+                pop.Retrieve(1, false);
+                Assert.Equal("Rechnung Größe 1", pop.Subject);
+                Assert.Equal("hans@example.test", pop.From);
+                MimePart[] parts = pop.MimeParts.Cast<MimePart>().ToArray();
+                Assert.Equal(2, parts.Length);
+                Assert.StartsWith("Anbei die Rechnung.", parts[0].Content);
+                Assert.True(parts[1].IsAttachedFile);
+                Assert.Equal("rechnung.txt", parts[1].Filename);
+                Assert.Equal("Rechnung 4711: 12,50 EUR", Encoding.UTF8.GetString(parts[1].ContentDecoded));
+                pop.Delete(1);
+                pop.Disconnect();
+                Assert.True(server.Wait(30000), "POP3 dialogue did not end");
+                Assert.Equal(new[] { "USER eva", "PASS geheim", "NOOP", "STAT", "RETR 1", "DELE 1", "QUIT" }, server.Result);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        // A small FTP server on 127.0.0.1: one task per control connection, passive data
+        // connections, files kept in memory by name; every wait is bounded.
+        sealed class FtpServer : IDisposable
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
+            public readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
+            public int Port { get { return ExchangeTests.Port(listener); } }
+
+            public FtpServer()
+            {
+                listener.Start();
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            TcpClient c = listener.AcceptTcpClient();
+                            Task.Run(() => Session(c));
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // the listener was stopped
+                    }
+                });
+            }
+
+            void Session(TcpClient c)
+            {
+                TcpListener pasv = null;
+                string from = null;
+                try
+                {
+                    using (c)
+                    {
+                        c.ReceiveTimeout = 15000;
+                        NetworkStream s = c.GetStream();
+                        var reader = new StreamReader(s, Encoding.ASCII);
+                        Action<string> say = t => { byte[] b = Encoding.ASCII.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
+                        say("220 ready");
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            Commands.Enqueue(line);
+                            int sp = line.IndexOf(' ');
+                            string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToUpperInvariant();
+                            string name = sp < 0 ? "" : line.Substring(sp + 1).Trim().TrimEnd('/');
+                            name = name.Substring(name.LastIndexOf('/') + 1);
+                            switch (cmd)
+                            {
+                                case "USER": say("331 password please"); break;
+                                case "PASS": say("230 logged in"); break;
+                                case "PWD": say("257 \"/\""); break;
+                                case "SYST": say("215 UNIX"); break;
+                                case "CWD": say("250 ok"); break;
+                                case "PASV":
+                                    pasv?.Stop();
+                                    pasv = new TcpListener(IPAddress.Loopback, 0);
+                                    pasv.Start();
+                                    int p = ExchangeTests.Port(pasv);
+                                    say("227 Entering Passive Mode (127,0,0,1," + p / 256 + "," + p % 256 + ")");
+                                    break;
+                                case "STOR": case "RETR": case "NLST": case "LIST":
+                                    if (cmd == "RETR" && !Files.ContainsKey(name))
+                                    {
+                                        say("550 not found");
+                                        break;
+                                    }
+                                    say("150 opening data connection");
+                                    Task<TcpClient> accept = pasv.AcceptTcpClientAsync();
+                                    if (!accept.Wait(15000)) throw new TimeoutException();
+                                    using (TcpClient d = accept.Result)
+                                    {
+                                        d.ReceiveTimeout = 15000;
+                                        NetworkStream ds = d.GetStream();
+                                        byte[] b;
+                                        if (cmd == "STOR")
+                                        {
+                                            var ms = new MemoryStream();
+                                            ds.CopyTo(ms);
+                                            Files[name] = ms.ToArray();
+                                        }
+                                        else
+                                        {
+                                            b = cmd == "RETR" ? Files[name] : Encoding.ASCII.GetBytes(string.Concat(Files.Select(f => (cmd == "LIST" ? "-rw-r--r-- 1 ftp ftp " + f.Value.Length + " Jan 01 12:00 " : "") + f.Key + "\r\n")));
+                                            ds.Write(b, 0, b.Length);
+                                        }
+                                    }
+                                    pasv.Stop();
+                                    pasv = null;
+                                    say("226 transfer complete");
+                                    break;
+                                case "DELE": say(Files.TryRemove(name, out _) ? "250 deleted" : "550 not found"); break;
+                                case "RNFR": from = name; say(Files.ContainsKey(name) ? "350 ready for RNTO" : "550 not found"); break;
+                                case "RNTO":
+                                    Files[name] = Files[from];
+                                    Files.TryRemove(from, out _);
+                                    say("250 renamed");
+                                    break;
+                                case "QUIT": say("221 bye"); return;
+                                default: say("200 ok"); break;
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // the client went away or was silent too long
+                }
+                finally
+                {
+                    pasv?.Stop();
+                }
+            }
+
+            public void Dispose()
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void Ftp_FileIsUploadedListedRenamedDownloadedAndDeleted()
+        {
+            using (var server = new FtpServer())
+            {
+                string local = Temp("beleg.txt"), back = Temp("zurueck.txt");
+                File.WriteAllText(local, "Beleg 4711");
+                var ftp = new FTPWebClient("127.0.0.1:" + server.Port, "user", "pw");
+                Assert.True(ftp.UploadFile(local, "/beleg.txt"));
+                Assert.Equal("Beleg 4711", Encoding.ASCII.GetString(server.Files["beleg.txt"]));
+                Assert.Equal(new[] { "beleg.txt" }, ftp.ListFiles("/"));
+                Assert.True(ftp.RenameFile("/beleg.txt", "/beleg1.txt"));
+                Assert.True(ftp.DownloadFile("/beleg1.txt", back));
+                Assert.Equal("Beleg 4711", File.ReadAllText(back));
+                Assert.True(ftp.DeleteFile("/beleg1.txt"));
+                Assert.Empty(server.Files);
+                Assert.Contains("USER user", server.Commands);
+                Assert.Contains("PASS pw", server.Commands);
+                Assert.ThrowsAny<WebException>(() => ftp.DownloadFile("/fehlt.txt", back));
+                Assert.IsAssignableFrom<WebException>(ftp.LastError);
+            }
+        }
+
+        [Fact]
+        public void Ftp_TomraReceiptIsFetchedWithTheSavedConnection()
+        {
+            using (var server = new FtpServer())
+            {
+                server.Files["bon_0815.xml"] = Encoding.ASCII.GetBytes("<bon>0815</bon>");
+                string json = Temp("tomra.json");
+                Assert.True(FtpConnectionHelper.SaveToJson(json, new FtpConnectionParams { HostName = "127.0.0.1", Port = server.Port, Username = "tomra", Password = "pw", HostDefaultPath = "/", Protocol = ConnectionProtocol.Ftp }));
+                FtpConnectionParams loaded = FtpConnectionHelper.LoadFromJson(json);
+                Assert.Equal(server.Port, loaded.Port);
+                Assert.Equal(ConnectionProtocol.Ftp, loaded.Protocol);
+
+                var tomra = new TomraHelper(loaded);
+                Assert.True(tomra.IsConnected, tomra.LastError?.Message);
+                Assert.Equal(new[] { "/bon_0815.xml" }, tomra.AllFiles());
+                string local = Temp("bon.xml");
+                Assert.True(tomra.GetReferenceFile("bon_0815.xml", local, true));
+                Assert.Equal("<bon>0815</bon>", File.ReadAllText(local));
+                Assert.True(server.Files.ContainsKey("bon_0815.xml"));
+                tomra.Disconnect();
+
+                loaded.Protocol = ConnectionProtocol.Sftp;
+                var sftp = new TomraHelper(loaded);
+                Assert.False(sftp.IsConnected);
+                Assert.Contains("Sftp", sftp.LastError.Message);
+            }
+        }
+
+        [Fact]
+        public void Datanorm_RecordsWrittenAreReadBackWithTheCodePage()
+        {
+            string path = Temp("DATANORM.001");
+            using (var writer = new Writer(path))
+            {
+                var v = new ZallaFen.Datanorm.V5.RecordTypeV { Datenkennzeichen = "A", DatumErstellung = new DateTime(2024, 5, 1), Waehrungskennzeichen = "EUR", Dateninhaltsbeschreibung = "Preisliste Größe", CopyrightMitteilung = "Muster GmbH" };
+                writer.WriteLine(v.ToString());
+                var a = new ZallaFen.Datanorm.V5.RecordTypeA { Verarbeitungsmerker = "N", ArtikelNr = "4711", Kurztext1 = "Kupferrohr Ø15; weich", Mengeneinheit = "m", Preiseinheit = 1, Preis = "1234", PreiskennzeichenAsObject = 1, TextkennzeichenAsObject = 0 };
+                writer.WriteLine(a.ToString());
+                writer.WriteEofRecord();
+            }
+            Assert.Contains((byte)0xD8, File.ReadAllBytes(path));
+            using (var reader = new Reader(path))
+            {
+                Assert.Equal(5, reader.Version);
+                var v = new ZallaFen.Datanorm.V5.RecordTypeV(reader.Vorlaufsatz);
+                Assert.Equal("Preisliste Größe", v.Dateninhaltsbeschreibung);
+                Assert.Equal(new DateTime(2024, 5, 1), v.DatumErstellung);
+                var a = new ZallaFen.Datanorm.V5.RecordTypeA(reader.ReadLine());
+                Assert.Equal("4711", a.ArtikelNr);
+                Assert.Equal("Kupferrohr Ø15, weich", a.Kurztext1);
+                Assert.Equal("1234", a.Preis);
+                Assert.Equal(ZallaFen.Datanorm.V5.enuPreiskennzeichen.Preis1, a.Preiskennzeichen);
+                Assert.Equal("E;3;", reader.ReadLine());
+                Assert.Null(reader.ReadLine());
+            }
+            using (var dos = new Reader(path, AnsiFileHandler.enuCodepages.cp437))
+            {
+                Assert.DoesNotContain("Größe", dos.Vorlaufsatz);
+                Assert.StartsWith("V;050;A;20240501;EUR;Preisliste Gr", dos.Vorlaufsatz);
+            }
+        }
+
+        [Fact]
+        public void Scanner_ImagesBecomeAPdf()
+        {
+            string pdf = Temp("scan.pdf");
+            var helper = new SDTesseractHelper.TesseractHelper("deu", Path.GetDirectoryName(pdf), Tesseract.EngineMode.Default, Tesseract.PageSegMode.Auto);
+            Assert.True(helper.GenerateReadablePDF(pdf, "Scan", new List<Image> { new Bitmap(200, 100), new Bitmap(100, 200) }, ExHandler.enuExHandling.ExIgnore, false));
+            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
+            Assert.Equal(2, doc.PageCount);
+            Assert.Equal("Scan", doc.Info.Title);
+        }
+
+        [Fact]
+        public void Scanner_WithoutTwainSourceReportsIt()
+        {
+            bool enabled = false;
+            List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+            {
+                using (var form = new SDScanner.ScannerForm(new SDScanner.AppSettings()))
+                {
+                    form.StartScan();
+                    enabled = form.Enabled;
+                }
+            });
+            Assert.Contains(texts, t => t.Contains("no TWAIN data source found"));
+            Assert.True(enabled);
+        }
+    }
+}
