@@ -110,11 +110,12 @@ namespace ZallaFen
 		}
 		/// <summary>
 		/// Replaces every stored value with the file contents and remembers Path as the target for
-		/// Write.
+		/// Write; a missing file leaves the values empty (the start reads a Screen.ini that may not
+		/// exist yet).
 		/// </summary>
 		public void Read(string Path)
 		{
-			Read(Path, enuExHandling.ExThrow);
+			Read(Path, enuExHandling.ExIgnore);
 		}
 
 		public void Read(string Path, enuExHandling iOnEx)

@@ -27,7 +27,7 @@ namespace ZallaFen
                 System.Security.Cryptography.PasswordDeriveBytes pdb = new System.Security.Cryptography.PasswordDeriveBytes(Password, mSalt);
 
 
-                byte[] bytesKey = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
+                byte[] bytesKey = DeriveKey(Password);
                 byte[] bytesCrypto = System.Text.Encoding.UTF8.GetBytes(Text);
                 System.Security.Cryptography.RijndaelManaged aes = new System.Security.Cryptography.RijndaelManaged();
 
@@ -61,7 +61,7 @@ namespace ZallaFen
 
 
                 System.Security.Cryptography.PasswordDeriveBytes pdb = new System.Security.Cryptography.PasswordDeriveBytes(Password, mSalt);
-                byte[] bytesKey = pdb.CryptDeriveKey("RC2", "SHA1", 128, mSalt);
+                byte[] bytesKey = DeriveKey(Password);
                 bytesCrypto = Convert.FromBase64String(Text);
                 System.Security.Cryptography.RijndaelManaged aes = new System.Security.Cryptography.RijndaelManaged();
                 aes.Mode = System.Security.Cryptography.CipherMode.CBC;
@@ -82,6 +82,15 @@ namespace ZallaFen
                 mclsExHandler.HandleException(ex, ExHandler.enuExHandling.ExIgnore);
                 return "";
             }
+        }
+
+        // The key CryptoAPI's CryptDeriveKey gives for 128 bits from SHA1: the first 16 bytes of the
+        // password's hash (Mono has no CryptDeriveKey).
+        private static byte[] DeriveKey(string password)
+        {
+            byte[] key = new byte[16];
+            Array.Copy(System.Security.Cryptography.SHA1.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(password)), key, 16);
+            return key;
         }
     }
 
