@@ -70,7 +70,14 @@ namespace Enterprise.Tests
         }
     }
 
-    [Collection("Database")]
+    // Forms built on two threads at once crash libgdiplus under Mono (MeasureString in Form's
+    // constructor), so these run alone, after all parallel tests, which also keeps the database theirs.
+    [CollectionDefinition("Windows", DisableParallelization = true)]
+    public class WindowsCollection
+    {
+    }
+
+    [Collection("Windows")]
     public class DbToolsTests
     {
         static ZallaFen.IniFileHandler Ini(string appPath)
@@ -128,6 +135,7 @@ namespace Enterprise.Tests
         }
     }
 
+    [Collection("Windows")]
     public class UpdaterTests
     {
         [Fact]
@@ -155,6 +163,7 @@ namespace Enterprise.Tests
         }
     }
 
+    [Collection("Windows")]
     public class DllRegistrationTests
     {
         [Fact]
