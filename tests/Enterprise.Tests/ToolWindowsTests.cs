@@ -8,6 +8,10 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
 
+// Mono's WinForms/libgdiplus crash now and then when test classes build controls on several
+// threads at once (SIGSEGV in the test host, or a hang in its crash reporter): one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Enterprise.Tests
 {
     // The window tools (DbTools, ZenlaVikUpdater, MiriRix) driven through their own forms.
