@@ -283,12 +283,12 @@ namespace ZenlaVik.Tables
 
 		public double SumNet()
 		{
-			return DataHandler.CDouble(FieldValGet("SumNet"));
+			return CalcNetSum();
 		}
 
 		public double SumInclVAT()
 		{
-			return DataHandler.CDouble(FieldValGet("SumInclVAT"));
+			return CalcNetSum() + CalcVATSum(0, 0);
 		}
 
 		public void UpdateStatus(bool completelyProcessed)
