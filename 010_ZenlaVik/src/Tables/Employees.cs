@@ -16,23 +16,23 @@ namespace ZenlaVik.Tables
 		public Employees_Permissions Permissions { get { return mclsPermissions ?? (mclsPermissions = new Employees_Permissions(_conDb, mTransaction)); } }
 		public Privacy_Permissions Privacy_Permission { get { return mclsPrivacy ?? (mclsPrivacy = new Privacy_Permissions(_conDb, mTransaction)); } }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Shortcut { get => this.G(); set => this.S(value); }
-		public object Forename { get => this.G(); set => this.S(value); }
-		public object Surname { get => this.G(); set => this.S(value); }
-		public object City { get => this.G(); set => this.S(value); }
-		public object Location { get => this.G(); set => this.S(value); }
-		public object Email { get => this.G(); set => this.S(value); }
-		public object PhoneBusiness { get => this.G(); set => this.S(value); }
-		public object CellPhoneBusiness { get => this.G(); set => this.S(value); }
-		public object CostingPerHour { get => this.G(); set => this.S(value); }
-		public object Password { get => this.G(); set => this.S(value); }
-		public object ArticleSearchString { get => this.G(); set => this.S(value); }
-		public object AutoScaleMode { get => this.G(); set => this.S(value); }
-		public object OpticalStyle { get => this.G(); set => this.S(value); }
-		public object ShowToday { get => this.G(); set => this.S(value); }
-		public object ShowPrivacyRequest { get => this.G(); set => this.S(value); }
-		public object IdOutlook { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Shortcut { get => G(); set => S(value); }
+		public object Forename { get => G(); set => S(value); }
+		public object Surname { get => G(); set => S(value); }
+		public object City { get => G(); set => S(value); }
+		public object Location { get => G(); set => S(value); }
+		public object Email { get => G(); set => S(value); }
+		public object PhoneBusiness { get => G(); set => S(value); }
+		public object CellPhoneBusiness { get => G(); set => S(value); }
+		public object CostingPerHour { get => G(); set => S(value); }
+		public object Password { get => G(); set => S(value); }
+		public object ArticleSearchString { get => G(); set => S(value); }
+		public object AutoScaleMode { get => G(); set => S(value); }
+		public object OpticalStyle { get => G(); set => S(value); }
+		public object ShowToday { get => G(); set => S(value); }
+		public object ShowPrivacyRequest { get => G(); set => S(value); }
+		public object IdOutlook { get => G(); set => S(value); }
 
 		public string PasswordDecrypted { get { return DataHandler.DecryptString(DataHandler.CString(Password)); } }
 		public string ForenameSurname { get { return (DataHandler.CString(Forename) + " " + DataHandler.CString(Surname)).Trim(); } }
@@ -58,13 +58,13 @@ namespace ZenlaVik.Tables
 
 		public DataTable GarreVikTable()
 		{
-			return this.Sql("SELECT ID, Shortcut, Surname, Forename, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Employee FROM tblEmployees ORDER BY Surname, Forename");
+			return GetTable("SELECT ID, Shortcut, Surname, Forename, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Employee FROM tblEmployees ORDER BY Surname, Forename");
 		}
 
 		// Selection values for a report field: the value column and the employee's name.
 		public DataTable GarreVikTable(string caption, string fieldname, string valueField = "ID")
 		{
-			DataTable dt = this.Sql("SELECT " + valueField + " AS Value, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Description FROM tblEmployees ORDER BY Surname, Forename");
+			DataTable dt = GetTable("SELECT " + valueField + " AS Value, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(Surname, ' ', Forename)" : "Surname + ' ' + Forename") + " AS Description FROM tblEmployees ORDER BY Surname, Forename");
 			dt.TableName = fieldname;
 			return dt;
 		}
@@ -81,7 +81,7 @@ namespace ZenlaVik.Tables
 			{
 				foreach (DataRow r in dt.Select("ID='" + exclude.Replace("'", "''") + "'")) dt.Rows.Remove(r);
 			}
-			TableFieldsB.Fill(ctl, dt, display == "Employee" ? "Employee" : display, "ID");
+			ScreenHandler.ListControlFill(ctl, dt, display == "Employee" ? "Employee" : display, "ID");
 		}
 	}
 }

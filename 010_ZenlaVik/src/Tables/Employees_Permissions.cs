@@ -11,10 +11,10 @@ namespace ZenlaVik.Tables
 		public Employees_Permissions(IDbConnection conDb) : this(conDb, null) { }
 		public Employees_Permissions(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees_Permissions"); }
 
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object Category { get => this.G(); set => this.S(value); }
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Check { get => this.G(); set => this.S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object Category { get => G(); set => S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Check { get => G(); set => S(value); }
 
 		// Permissions of an employee, narrowed to a category and ID when given.
 		public DataTable Query(string idEmployee, string category, string id, ExHandler.enuExHandling onEx = ExHandler.enuExHandling.MsgOut)
@@ -26,7 +26,7 @@ namespace ZenlaVik.Tables
 				if (!string.IsNullOrEmpty(idEmployee)) { s += " AND IdEmployee=@p" + v.Count; v.Add(idEmployee); }
 				if (!string.IsNullOrEmpty(category)) { s += " AND Category=@p" + v.Count; v.Add(category); }
 				if (!string.IsNullOrEmpty(id)) { s += " AND ID=@p" + v.Count; v.Add(id); }
-				return this.Sql(s + " ORDER BY IdEmployee, Category, ID", v.ToArray());
+				return GetTable(s + " ORDER BY IdEmployee, Category, ID", v.ToArray());
 			}
 			catch (Exception ex)
 			{

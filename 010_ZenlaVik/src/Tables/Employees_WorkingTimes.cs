@@ -11,14 +11,14 @@ namespace ZenlaVik.Tables
 		public Employees_WorkingTimes(IDbConnection conDb) : this(conDb, null) { }
 		public Employees_WorkingTimes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblEmployees_WorkingTimes"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object ReferToIdCompany { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object Workday { get => this.G(); set => this.S(value); }
-		public object BeginningTime { get => this.G(); set => this.S(value); }
-		public object EndingTime { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object ReferToIdCompany { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object Workday { get => G(); set => S(value); }
+		public object BeginningTime { get => G(); set => S(value); }
+		public object EndingTime { get => G(); set => S(value); }
 
 		// The list of working times with the employee's name.
 		public string GetSqlSelect(bool withEmployee)

@@ -14,10 +14,10 @@ namespace ZenlaVik.Tables
 		private Error_Codes mclsCodes;
 		public Error_Codes Codes { get { return mclsCodes ?? (mclsCodes = new Error_Codes(_conDb, mTransaction)); } }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object IdObjectMainGroup { get => this.G(); set => this.S(value); }
-		public object IdObjectSubGroup { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object IdObjectMainGroup { get => G(); set => S(value); }
+		public object IdObjectSubGroup { get => G(); set => S(value); }
 
 		// The error group that belongs to an object main and sub group.
 		public bool Read2(string idObjectMainGroup, string idObjectSubGroup)
@@ -27,7 +27,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl(Control ctl, string selected)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Description FROM tblError_Groups ORDER BY Description"), "Description", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblError_Groups ORDER BY Description"), "Description", "ID");
 		}
 	}
 
@@ -36,10 +36,10 @@ namespace ZenlaVik.Tables
 	{
 		public Error_Codes(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblError_Codes"); this.Keys("ID", "Grouping", "ErrorType"); }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Grouping { get => this.G(); set => this.S(value); }
-		public object ErrorType { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Grouping { get => G(); set => S(value); }
+		public object ErrorType { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
 
 		public bool Read2(string grouping, string id, string errorType, ExHandler.enuExHandling onEx)
 		{
@@ -48,7 +48,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl(string grouping, string errorType, Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Description FROM tblError_Codes WHERE Grouping=@p0 AND ErrorType=@p1 ORDER BY ID", grouping, errorType), "Description", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblError_Codes WHERE Grouping=@p0 AND ErrorType=@p1 ORDER BY ID", grouping, errorType), "Description", "ID");
 		}
 
 		public void DeleteAll(string grouping)

@@ -11,19 +11,19 @@ namespace ZenlaVik.Tables
 		public FileAttachments(IDbConnection conDb) : this(conDb, null) { }
 		public FileAttachments(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblFileAttachments"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object FileName { get => this.G(); set => this.S(value); }
-		public object FilePath { get => this.G(); set => this.S(value); }
-		public object AlternateFilePath { get => this.G(); set => this.S(value); }
-		public object Details { get => this.G(); set => this.S(value); }
-		public object SourceTable { get => this.G(); set => this.S(value); }
-		public object SourceField { get => this.G(); set => this.S(value); }
-		public object SourceId { get => this.G(); set => this.S(value); }
-		public object GroupName { get => this.G(); set => this.S(value); }
-		public object LockID { get => this.G(); set => this.S(value); }
-		public object LockedUser { get => this.G(); set => this.S(value); }
-		public object IdState { get => this.G(); set => this.S(value); }
-		public object UserCreated { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object FileName { get => G(); set => S(value); }
+		public object FilePath { get => G(); set => S(value); }
+		public object AlternateFilePath { get => G(); set => S(value); }
+		public object Details { get => G(); set => S(value); }
+		public object SourceTable { get => G(); set => S(value); }
+		public object SourceField { get => G(); set => S(value); }
+		public object SourceId { get => G(); set => S(value); }
+		public object GroupName { get => G(); set => S(value); }
+		public object LockID { get => G(); set => S(value); }
+		public object LockedUser { get => G(); set => S(value); }
+		public object IdState { get => G(); set => S(value); }
+		public object UserCreated { get => G(); set => S(value); }
 
 		// Details holds "ContentId=..|OCRText=.." for mail attachments, else plain text.
 		public string ContentId { get { return GetContentId(DataHandler.CString(Details), DataHandler.CString(FileName)); } }
@@ -76,7 +76,7 @@ namespace ZenlaVik.Tables
 				List<object> v = new List<object> { sourceTable, sourceId };
 				if (!string.IsNullOrEmpty(sourceField)) { s += " AND SourceField=@p" + v.Count; v.Add(sourceField); }
 				if (!string.IsNullOrEmpty(groupName)) { s += " AND GroupName=@p" + v.Count; v.Add(groupName); }
-				return this.Sql(s + " ORDER BY IdAuto", v.ToArray());
+				return GetTable(s + " ORDER BY IdAuto", v.ToArray());
 			}
 			catch (Exception ex)
 			{
@@ -115,7 +115,7 @@ namespace ZenlaVik.Tables
 		public List<string> GetHierarchyLevel(int level, string previous)
 		{
 			string f = "FreeField" + level, s = "SELECT DISTINCT " + f + " FROM tblFileAttachments";
-			DataTable dt = level > 1 && !string.IsNullOrEmpty(previous) ? this.Sql(s + " WHERE FreeField" + (level - 1) + "=@p0 ORDER BY " + f, previous) : this.Sql(s + " ORDER BY " + f);
+			DataTable dt = level > 1 && !string.IsNullOrEmpty(previous) ? GetTable(s + " WHERE FreeField" + (level - 1) + "=@p0 ORDER BY " + f, previous) : GetTable(s + " ORDER BY " + f);
 			List<string> l = new List<string>();
 			foreach (DataRow r in dt.Rows) l.Add(DataHandler.CString(r[0]));
 			return l;
@@ -125,7 +125,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return this.Sql("SELECT LockID, LockedUser, IdAuto FROM tblFileAttachments WHERE LockID IS NOT NULL AND LockID<>''");
+				return GetTable("SELECT LockID, LockedUser, IdAuto FROM tblFileAttachments WHERE LockID IS NOT NULL AND LockID<>''");
 			}
 			catch (Exception ex)
 			{

@@ -15,16 +15,16 @@ namespace ZenlaVik.Tables
 		// The login of the current user at this shop.
 		public IDS_Users Users { get { if (mclsUsers == null) mclsUsers = new IDS_Users(_conDb, mTransaction); mclsUsers.Read(DataHandler.CString(IdAuto), ExHandler.enuExHandling.NoHandling); return mclsUsers; } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdShop { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IDSShopUrl { get => this.G(); set => this.S(value); }
-		public object WebShopUrl { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdShop { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IDSShopUrl { get => G(); set => S(value); }
+		public object WebShopUrl { get => G(); set => S(value); }
 
 		public void FillListControl(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT IdAuto, Description FROM tblIDS_Shops ORDER BY Description"), "Description", "IdAuto");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT IdAuto, Description FROM tblIDS_Shops ORDER BY Description"), "Description", "IdAuto");
 		}
 
 		public bool ReadIdSupplier(string idSupplier)
@@ -38,10 +38,10 @@ namespace ZenlaVik.Tables
 	{
 		public IDS_Users(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblIDS_Users"); }
 
-		public object IdShop { get => this.G(); set => this.S(value); }
-		public object UserName { get => this.G(); set => this.S(value); }
-		public object Password { get => this.G(); set => this.S(value); }
-		public object CustomerId { get => this.G(); set => this.S(value); }
-		public object IdAutoShop { get => this.G(); set => this.S(value); }
+		public object IdShop { get => G(); set => S(value); }
+		public object UserName { get => G(); set => S(value); }
+		public object Password { get => G(); set => S(value); }
+		public object CustomerId { get => G(); set => S(value); }
+		public object IdAutoShop { get => G(); set => S(value); }
 	}
 }

@@ -14,14 +14,14 @@ namespace ZenlaVik.Tables
 		private Constants mclsConstants;
 		public Constants Constants { get { return mclsConstants ?? (mclsConstants = new Constants(_conDb)); } }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
-		public object IdInstrumentType { get => this.G(); set => this.S(value); }
-		public object DateOfBuying { get => this.G(); set => this.S(value); }
-		public object GuaranteeUntil { get => this.G(); set => this.S(value); }
-		public object LastUpdated { get => this.G(); set => this.S(value); }
-		public object LastUser { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object DescriptionLine2 { get => G(); set => S(value); }
+		public object IdInstrumentType { get => G(); set => S(value); }
+		public object DateOfBuying { get => G(); set => S(value); }
+		public object GuaranteeUntil { get => G(); set => S(value); }
+		public object LastUpdated { get => G(); set => S(value); }
+		public object LastUser { get => G(); set => S(value); }
 
 		public int BookingsCount(string id)
 		{
@@ -32,7 +32,7 @@ namespace ZenlaVik.Tables
 		public double TotalTimeFromMovement_h(string id)
 		{
 			double h = 0;
-			foreach (DataRow r in this.Sql("SELECT DateOfBookingStart, DateOfBookingEnd FROM tblInstruments_Movements WHERE IdInstrument=@p0", id).Rows)
+			foreach (DataRow r in GetTable("SELECT DateOfBookingStart, DateOfBookingEnd FROM tblInstruments_Movements WHERE IdInstrument=@p0", id).Rows)
 			{
 				if (r[0] is DateTime a && r[1] is DateTime b && b > a) h += (b - a).TotalHours;
 			}

@@ -11,21 +11,21 @@ namespace ZenlaVik.Tables
 		public Instruments_Movements(IDbConnection conDb) : this(conDb, null) { }
 		public Instruments_Movements(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblInstruments_Movements"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdInstrument { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IsObject { get => this.G(); set => this.S(value); }
-		public object DateOfBookingStart { get => this.G(); set => this.S(value); }
-		public object DateOfBookingEnd { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object LastUpdated { get => this.G(); set => this.S(value); }
-		public object LastUser { get => this.G(); set => this.S(value); }
-		public object ReferToIdCompany { get => this.G(); set => this.S(value); }
-		public object ReferToIdDoc { get => this.G(); set => this.S(value); }
-		public object ReferToIdDocType { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdInstrument { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IsObject { get => G(); set => S(value); }
+		public object DateOfBookingStart { get => G(); set => S(value); }
+		public object DateOfBookingEnd { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object LastUpdated { get => G(); set => S(value); }
+		public object LastUser { get => G(); set => S(value); }
+		public object ReferToIdCompany { get => G(); set => S(value); }
+		public object ReferToIdDoc { get => G(); set => S(value); }
+		public object ReferToIdDocType { get => G(); set => S(value); }
 	}
 }

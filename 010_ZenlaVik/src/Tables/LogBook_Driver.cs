@@ -16,15 +16,15 @@ namespace ZenlaVik.Tables
 		public Cars Cars { get { return mclsCars ?? (mclsCars = new Cars(_conDb)); } }
 		public Constants Constants { get { return mclsConstants ?? (mclsConstants = new Constants(_conDb)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IdCar { get => this.G(); set => this.S(value); }
-		public object DateOfBooking { get => this.G(); set => this.S(value); }
-		public object StartValue { get => this.G(); set => this.S(value); }
-		public object EndValue { get => this.G(); set => this.S(value); }
-		public object ReferToIdCompany { get => this.G(); set => this.S(value); }
-		public object ReferToIdDoc { get => this.G(); set => this.S(value); }
-		public object ReferToIdDocType { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IdCar { get => G(); set => S(value); }
+		public object DateOfBooking { get => G(); set => S(value); }
+		public object StartValue { get => G(); set => S(value); }
+		public object EndValue { get => G(); set => S(value); }
+		public object ReferToIdCompany { get => G(); set => S(value); }
+		public object ReferToIdDoc { get => G(); set => S(value); }
+		public object ReferToIdDocType { get => G(); set => S(value); }
 
 		// The end value of the latest trip, the start of the next.
 		public object LastEndValue

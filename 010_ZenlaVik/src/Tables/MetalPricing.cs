@@ -11,16 +11,16 @@ namespace ZenlaVik.Tables
 		public MetalPricing(IDbConnection conDb) : this(conDb, null) { }
 		public MetalPricing(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblMetalPricing"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object Materialnumber { get => this.G(); set => this.S(value); }
-		public object MetalDate { get => this.G(); set => this.S(value); }
-		public object PricePer1 { get => this.G(); set => this.S(value); }
-		public object PricePer100 { get => this.G(); set => this.S(value); }
-		public object PricePer1000 { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object Materialnumber { get => G(); set => S(value); }
+		public object MetalDate { get => G(); set => S(value); }
+		public object PricePer1 { get => G(); set => S(value); }
+		public object PricePer100 { get => G(); set => S(value); }
+		public object PricePer1000 { get => G(); set => S(value); }
 
 		public DataTable GetDataTable(int materialnumber)
 		{
-			return this.Sql("SELECT * FROM tblMetalPricing WHERE Materialnumber=@p0 ORDER BY MetalDate DESC", materialnumber);
+			return GetTable("SELECT * FROM tblMetalPricing WHERE Materialnumber=@p0 ORDER BY MetalDate DESC", materialnumber);
 		}
 	}
 }

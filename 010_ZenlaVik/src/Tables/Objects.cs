@@ -31,26 +31,26 @@ namespace ZenlaVik.Tables
 		public Adress_Contacts Contacts { get { return Adress.Contacts; } }
 		public Constants Constants { get { return mclsConstants ?? (mclsConstants = new Constants(_conDb)); } }
 
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object ObjectNumber { get => this.G(); set => this.S(value); }
-		public object ObjectName { get => this.G(); set => this.S(value); }
-		public object CompanyName1 { get => this.G(); set => this.S(value); }
-		public object Zip { get => this.G(); set => this.S(value); }
-		public object City { get => this.G(); set => this.S(value); }
-		public object LocationAdress1 { get => this.G(); set => this.S(value); }
-		public object LocationAdress2 { get => this.G(); set => this.S(value); }
-		public object LocationStreet { get => this.G(); set => this.S(value); }
-		public object LocationZip { get => this.G(); set => this.S(value); }
-		public object LocationCity { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object FreeTextField1 { get => this.G(); set => this.S(value); }
-		public object FreeTextField2 { get => this.G(); set => this.S(value); }
-		public object FreeTextField3 { get => this.G(); set => this.S(value); }
-		public object FreeTextField4 { get => this.G(); set => this.S(value); }
-		public object FreeTextField5 { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object ObjectNumber { get => G(); set => S(value); }
+		public object ObjectName { get => G(); set => S(value); }
+		public object CompanyName1 { get => G(); set => S(value); }
+		public object Zip { get => G(); set => S(value); }
+		public object City { get => G(); set => S(value); }
+		public object LocationAdress1 { get => G(); set => S(value); }
+		public object LocationAdress2 { get => G(); set => S(value); }
+		public object LocationStreet { get => G(); set => S(value); }
+		public object LocationZip { get => G(); set => S(value); }
+		public object LocationCity { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object FreeTextField1 { get => G(); set => S(value); }
+		public object FreeTextField2 { get => G(); set => S(value); }
+		public object FreeTextField3 { get => G(); set => S(value); }
+		public object FreeTextField4 { get => G(); set => S(value); }
+		public object FreeTextField5 { get => G(); set => S(value); }
 		public object ID { get { return IdDoc; } set { IdDoc = value; } }
 
 		public override void Add()
@@ -74,7 +74,7 @@ namespace ZenlaVik.Tables
 		// Objects whose name or number contains the text.
 		public DataTable Query(string text)
 		{
-			return this.Sql("SELECT *, IdDoc AS ID FROM tblObjects WHERE IdCompany=@p0 AND IdDocType=@p1 AND (ObjectName LIKE @p2 OR ObjectNumber LIKE @p2) ORDER BY IdDoc", miIdCompany, miIdDocType, "%" + text + "%");
+			return GetTable("SELECT *, IdDoc AS ID FROM tblObjects WHERE IdCompany=@p0 AND IdDocType=@p1 AND (ObjectName LIKE @p2 OR ObjectNumber LIKE @p2) ORDER BY IdDoc", miIdCompany, miIdDocType, "%" + text + "%");
 		}
 
 		public string DocText(int idDocType)

@@ -21,28 +21,28 @@ namespace ZenlaVik.Tables
 		private Objects_Details_History mclsHistory;
 		public Objects_Details_History History { get { return mclsHistory ?? (mclsHistory = new Objects_Details_History(_conDb, mTransaction, this)); } }
 
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object Line { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object Type { get => this.G(); set => this.S(value); }
-		public object IdObjectType { get => this.G(); set => this.S(value); }
-		public object IdObjectMainGroup { get => this.G(); set => this.S(value); }
-		public object IdObjectSubGroup { get => this.G(); set => this.S(value); }
-		public object Producer { get => this.G(); set => this.S(value); }
-		public object Supplier { get => this.G(); set => this.S(value); }
-		public object SerialNumber { get => this.G(); set => this.S(value); }
-		public object DateOfPuttingIntoOperation { get => this.G(); set => this.S(value); }
-		public object GuaranteeUntil { get => this.G(); set => this.S(value); }
-		public object LastMaintenance { get => this.G(); set => this.S(value); }
-		public object NextMaintenance { get => this.G(); set => this.S(value); }
-		public object MonthsOfMaintenance { get => this.G(); set => this.S(value); }
-		public object MaintenanceRemark { get => this.G(); set => this.S(value); }
-		public object MaintenanceSum { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object LastUpdated { get => this.G(); set => this.S(value); }
-		public object LastUser { get => this.G(); set => this.S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object Line { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object Type { get => G(); set => S(value); }
+		public object IdObjectType { get => G(); set => S(value); }
+		public object IdObjectMainGroup { get => G(); set => S(value); }
+		public object IdObjectSubGroup { get => G(); set => S(value); }
+		public object Producer { get => G(); set => S(value); }
+		public object Supplier { get => G(); set => S(value); }
+		public object SerialNumber { get => G(); set => S(value); }
+		public object DateOfPuttingIntoOperation { get => G(); set => S(value); }
+		public object GuaranteeUntil { get => G(); set => S(value); }
+		public object LastMaintenance { get => G(); set => S(value); }
+		public object NextMaintenance { get => G(); set => S(value); }
+		public object MonthsOfMaintenance { get => G(); set => S(value); }
+		public object MaintenanceRemark { get => G(); set => S(value); }
+		public object MaintenanceSum { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object LastUpdated { get => G(); set => S(value); }
+		public object LastUser { get => G(); set => S(value); }
 
 		public int LastLine
 		{
@@ -73,7 +73,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return this.Sql("SELECT * FROM tblObjects_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), mclsObject.IdCompany, mclsObject.IdDocType, mclsObject.IdDoc);
+				return GetTable("SELECT * FROM tblObjects_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), mclsObject.IdCompany, mclsObject.IdDocType, mclsObject.IdDoc);
 			}
 			catch (Exception ex)
 			{
@@ -121,16 +121,16 @@ namespace ZenlaVik.Tables
 			return this.ReadRow(ExHandler.enuExHandling.ExIgnore, "SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 AND DateOfReport=@p4", mclsDetails.IdCompany, mclsDetails.IdDocType, mclsDetails.IdDoc, mclsDetails.Line, DataHandler.CDate(sID));
 		}
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object Line { get => this.G(); set => this.S(value); }
-		public object DateOfReport { get => this.G(); set => this.S(value); }
-		public object Begins { get => this.G(); set => this.S(value); }
-		public object Ends { get => this.G(); set => this.S(value); }
-		public object IdDocService { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object Line { get => G(); set => S(value); }
+		public object DateOfReport { get => G(); set => S(value); }
+		public object Begins { get => G(); set => S(value); }
+		public object Ends { get => G(); set => S(value); }
+		public object IdDocService { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
 
 		public override void Add()
 		{
@@ -145,7 +145,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return this.Sql("SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "DateOfReport" : orderBy), mclsDetails.IdCompany, mclsDetails.IdDocType, mclsDetails.IdDoc, mclsDetails.Line);
+				return GetTable("SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "DateOfReport" : orderBy), mclsDetails.IdCompany, mclsDetails.IdDocType, mclsDetails.IdDoc, mclsDetails.Line);
 			}
 			catch (Exception ex)
 			{
@@ -159,7 +159,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return this.Sql("SELECT * FROM tblObjects_Details_History WHERE IdDocService=@p0 ORDER BY DateOfReport", idDocService);
+				return GetTable("SELECT * FROM tblObjects_Details_History WHERE IdDocService=@p0 ORDER BY DateOfReport", idDocService);
 			}
 			catch (Exception ex)
 			{

@@ -12,24 +12,24 @@ namespace ZenlaVik.Tables
 		public Objects_Groups(IDbConnection conDb) : this(conDb, null) { }
 		public Objects_Groups(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblObjects_Groups"); }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Lettering { get => this.G(); set => this.S(value); }
-		public object Grouping { get => this.G(); set => this.S(value); }
-		public object IdObjectType { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Lettering { get => G(); set => S(value); }
+		public object Grouping { get => G(); set => S(value); }
+		public object IdObjectType { get => G(); set => S(value); }
 
 		public void FillListControlOnlyMain(Control ctl, string selected)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping IS NULL OR Grouping='' ORDER BY Lettering"), "Lettering", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping IS NULL OR Grouping='' ORDER BY Lettering"), "Lettering", "ID");
 		}
 
 		public void FillListControlOnlySub(Control ctl, string selected)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping<>'' ORDER BY Lettering"), "Lettering", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping<>'' ORDER BY Lettering"), "Lettering", "ID");
 		}
 
 		public void FillListControlOnlySub(Control ctl, string mainGroup, string selected)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping=@p0 ORDER BY Lettering", mainGroup), "Lettering", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Lettering FROM tblObjects_Groups WHERE Grouping=@p0 ORDER BY Lettering", mainGroup), "Lettering", "ID");
 		}
 
 		public void DeleteSubs(string mainGroup)

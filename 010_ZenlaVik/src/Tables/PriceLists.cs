@@ -14,12 +14,12 @@ namespace ZenlaVik.Tables
 		private PriceLists_Details mclsDetails;
 		public PriceLists_Details Details { get { return mclsDetails ?? (mclsDetails = new PriceLists_Details(_conDb, mTransaction, this)); } }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
 
 		public void FillListControl(Control ctl, string selected)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, Description FROM tblPriceLists ORDER BY Description"), "Description", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblPriceLists ORDER BY Description"), "Description", "ID");
 		}
 
 		public void FillComboKindOfRebats(Control ctl)
@@ -29,7 +29,7 @@ namespace ZenlaVik.Tables
 			dt.Columns.Add("Description");
 			dt.Rows.Add(0, "Rabatt in %");
 			dt.Rows.Add(1, "Fixpreis");
-			TableFieldsB.Fill(ctl, dt, "Description", "ID");
+			ScreenHandler.ListControlFill(ctl, dt, "Description", "ID");
 		}
 
 		// The rebate of an article in the price list given to the address.
@@ -41,7 +41,7 @@ namespace ZenlaVik.Tables
 
 		public double RebatFromPricelist(string idPriceList, string idArticle, ref bool found, ref int rebatType)
 		{
-			DataTable dt = this.Sql("SELECT Rebat, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
+			DataTable dt = GetTable("SELECT Rebat, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
 			found = dt.Rows.Count > 0;
 			if (!found) return 0;
 			rebatType = DataHandler.CInt(dt.Rows[0]["KindOfRebat"]);
@@ -60,20 +60,20 @@ namespace ZenlaVik.Tables
 			mclsList = list;
 		}
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdPriceList { get => this.G(); set => this.S(value); }
-		public object Line { get => this.G(); set => this.S(value); }
-		public object IdArticle { get => this.G(); set => this.S(value); }
-		public object IdSalesRebatGroup { get => this.G(); set => this.S(value); }
-		public object KindOfRebat { get => this.G(); set => this.S(value); }
-		public object Rebat { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdPriceList { get => G(); set => S(value); }
+		public object Line { get => G(); set => S(value); }
+		public object IdArticle { get => G(); set => S(value); }
+		public object IdSalesRebatGroup { get => G(); set => S(value); }
+		public object KindOfRebat { get => G(); set => S(value); }
+		public object Rebat { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
 
 		public DataTable Query(string orderBy, bool all, ExHandler.enuExHandling onEx)
 		{
 			try
 			{
-				return this.Sql("SELECT * FROM tblPriceLists_Details WHERE IdPriceList=@p0 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), DataHandler.CString(mclsList.ID));
+				return GetTable("SELECT * FROM tblPriceLists_Details WHERE IdPriceList=@p0 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), DataHandler.CString(mclsList.ID));
 			}
 			catch (Exception ex)
 			{

@@ -14,11 +14,11 @@ namespace ZenlaVik.Tables
 		private Relations mclsRelations;
 		public Relations Relations { get { return mclsRelations ?? (mclsRelations = new Relations(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdAutoPrivacy { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object FileName { get => this.G(); set => this.S(value); }
-		public object FilePath { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdAutoPrivacy { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object FileName { get => G(); set => S(value); }
+		public object FilePath { get => G(); set => S(value); }
 	}
 }

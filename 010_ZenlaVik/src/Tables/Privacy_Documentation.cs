@@ -11,13 +11,13 @@ namespace ZenlaVik.Tables
 		public Privacy_Documentation(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_Documentation(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Documentation"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdAutoPrivacy { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object WorkingDate { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object FileName { get => this.G(); set => this.S(value); }
-		public object FilePath { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdAutoPrivacy { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object WorkingDate { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object FileName { get => G(); set => S(value); }
+		public object FilePath { get => G(); set => S(value); }
 	}
 }

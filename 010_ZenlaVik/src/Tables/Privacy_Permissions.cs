@@ -14,14 +14,14 @@ namespace ZenlaVik.Tables
 
 		public enum enuTypeOfContact { Adress = 0, Person = 1, Employee = 2, AddressContacts = Person, ctMitarbeiter = Employee }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object TypeOfContact { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IdContact { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object PrivacyId { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object IsChecked { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object TypeOfContact { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IdContact { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object PrivacyId { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object IsChecked { get => G(); set => S(value); }
 
 		static string Col(enuTypeOfContact t) { return t == enuTypeOfContact.Employee ? "IdEmployee" : t == enuTypeOfContact.Person ? "IdContact" : "IdAdress"; }
 
@@ -32,7 +32,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListPrivacy(Control ctl, string id, enuTypeOfContact type)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT PrivacyId, Description, IsChecked FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1 ORDER BY PrivacyId", (int)type, id), "Description", "PrivacyId");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT PrivacyId, Description, IsChecked FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1 ORDER BY PrivacyId", (int)type, id), "Description", "PrivacyId");
 		}
 	}
 }

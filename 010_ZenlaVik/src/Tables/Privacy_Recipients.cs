@@ -14,12 +14,12 @@ namespace ZenlaVik.Tables
 		private Adress mclsAdress;
 		public Adress Adress { get { return mclsAdress ?? (mclsAdress = new Adress(_conDb)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdAutoPrivacy { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object FileName { get => this.G(); set => this.S(value); }
-		public object FilePath { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdAutoPrivacy { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object FileName { get => G(); set => S(value); }
+		public object FilePath { get => G(); set => S(value); }
 	}
 }

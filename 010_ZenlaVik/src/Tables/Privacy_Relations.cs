@@ -19,26 +19,26 @@ namespace ZenlaVik.Tables
 		public Privacy_Recipients Recipients { get { return mclsRecipients ?? (mclsRecipients = new Privacy_Recipients(_conDb, mTransaction)); } }
 		public Privacy_Documentation Documentation { get { return mclsDocumentation ?? (mclsDocumentation = new Privacy_Documentation(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object ID { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object Version { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object TypeOfContract { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IdContact { get => this.G(); set => this.S(value); }
-		public object IdContact2 { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IdEmployee2 { get => this.G(); set => this.S(value); }
-		public object ReasonText { get => this.G(); set => this.S(value); }
-		public object InvolvedPersonsDescription { get => this.G(); set => this.S(value); }
-		public object Notice { get => this.G(); set => this.S(value); }
-		public object DeleteNotice { get => this.G(); set => this.S(value); }
-		public object TimeForDeleting { get => this.G(); set => this.S(value); }
-		public object HasSensibleDatas { get => this.G(); set => this.S(value); }
-		public object IsTransmittedOutsideEU { get => this.G(); set => this.S(value); }
-		public object LastUpdated { get => this.G(); set => this.S(value); }
-		public object LastUser { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object Version { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object TypeOfContract { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IdContact { get => G(); set => S(value); }
+		public object IdContact2 { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IdEmployee2 { get => G(); set => S(value); }
+		public object ReasonText { get => G(); set => S(value); }
+		public object InvolvedPersonsDescription { get => G(); set => S(value); }
+		public object Notice { get => G(); set => S(value); }
+		public object DeleteNotice { get => G(); set => S(value); }
+		public object TimeForDeleting { get => G(); set => S(value); }
+		public object HasSensibleDatas { get => G(); set => S(value); }
+		public object IsTransmittedOutsideEU { get => G(); set => S(value); }
+		public object LastUpdated { get => G(); set => S(value); }
+		public object LastUser { get => G(); set => S(value); }
 
 		// Copies the record with its data types, recipients and documentation; returns the new IdAuto.
 		public new int Copy()
@@ -49,7 +49,7 @@ namespace ZenlaVik.Tables
 			int id = MaxId;
 			foreach (string t in new[] { "tblPrivacy_DataTypes", "tblPrivacy_Recipients", "tblPrivacy_Documentation" })
 			{
-				DataTable dt = this.Sql("SELECT * FROM " + t + " WHERE IdAutoPrivacy=@p0", old);
+				DataTable dt = GetTable("SELECT * FROM " + t + " WHERE IdAutoPrivacy=@p0", old);
 				foreach (DataRow r in dt.Rows)
 				{
 					List<string> cols = new List<string>();

@@ -11,13 +11,13 @@ namespace ZenlaVik.Tables
 		public Privacy_Request(IDbConnection conDb) : this(conDb, null) { }
 		public Privacy_Request(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblPrivacy_Request"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IdContact { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IdContact { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
 
 		public string SqlSelect { get { return "SELECT * FROM tblPrivacy_Request"; } }
 	}

@@ -15,10 +15,10 @@ namespace ZenlaVik.Tables
 		public string TypeSales { get { return "S"; } }
 		public string TypePurchase { get { return "P"; } }
 
-		public object Type { get => this.G(); set => this.S(value); }
-		public object Groupname { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object Amount { get => this.G(); set => this.S(value); }
+		public object Type { get => G(); set => S(value); }
+		public object Groupname { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object Amount { get => G(); set => S(value); }
 
 		public bool Read(string type, string groupname, ExHandler.enuExHandling onEx = ExHandler.enuExHandling.NoHandling)
 		{
@@ -32,12 +32,12 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetRecords(string type)
 		{
-			return this.Sql("SELECT * FROM tblRebatGroups WHERE Type=@p0 ORDER BY Groupname", type);
+			return GetTable("SELECT * FROM tblRebatGroups WHERE Type=@p0 ORDER BY Groupname", type);
 		}
 
 		public void FillListControl(string type, Control ctl, string selected = "")
 		{
-			TableFieldsB.Fill(ctl, GetRecords(type), "Groupname", "Groupname");
+			ScreenHandler.ListControlFill(ctl, GetRecords(type), "Groupname", "Groupname");
 		}
 	}
 }

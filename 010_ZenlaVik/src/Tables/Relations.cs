@@ -12,13 +12,13 @@ namespace ZenlaVik.Tables
 		public Relations(IDbConnection conDb) : this(conDb, null) { }
 		public Relations(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblRelations"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object SourceTable { get => this.G(); set => this.S(value); }
-		public object SourceField { get => this.G(); set => this.S(value); }
-		public object SourceId { get => this.G(); set => this.S(value); }
-		public object TargetTable { get => this.G(); set => this.S(value); }
-		public object TargetField { get => this.G(); set => this.S(value); }
-		public object TargetId { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object SourceTable { get => G(); set => S(value); }
+		public object SourceField { get => G(); set => S(value); }
+		public object SourceId { get => G(); set => S(value); }
+		public object TargetTable { get => G(); set => S(value); }
+		public object TargetField { get => G(); set => S(value); }
+		public object TargetId { get => G(); set => S(value); }
 
 		public void DeleteX(string sourceTable, string sourceField, string sourceId)
 		{
@@ -30,7 +30,7 @@ namespace ZenlaVik.Tables
 			try
 			{
 				string s = "SELECT * FROM tblRelations WHERE SourceTable=@p0 AND SourceField=@p1 AND SourceId=@p2 AND TargetTable=@p3 AND TargetField=@p4";
-				return string.IsNullOrEmpty(targetId) ? this.Sql(s, sourceTable, sourceField, sourceId, targetTable, targetField) : this.Sql(s + " AND TargetId=@p5", sourceTable, sourceField, sourceId, targetTable, targetField, targetId);
+				return string.IsNullOrEmpty(targetId) ? GetTable(s, sourceTable, sourceField, sourceId, targetTable, targetField) : GetTable(s + " AND TargetId=@p5", sourceTable, sourceField, sourceId, targetTable, targetField, targetId);
 			}
 			catch (Exception ex)
 			{

@@ -15,13 +15,13 @@ namespace ZenlaVik.Tables
 		private Specification_Groups mclsGroups;
 		public Specification_Groups Groups { get { return mclsGroups ?? (mclsGroups = new Specification_Groups(_conDb, mTransaction)); } }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object DescriptionLine2 { get => G(); set => S(value); }
 
 		public void FillListControl(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DescriptionLine1 FROM tblSpecification_Books ORDER BY ID"), "DescriptionLine1", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DescriptionLine1 FROM tblSpecification_Books ORDER BY ID"), "DescriptionLine1", "ID");
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable Query()
 		{
-			return this.Sql("SELECT * FROM tblSpecification_Groups WHERE IdBook=@p0 ORDER BY GroupNumber", mIdBook);
+			return GetTable("SELECT * FROM tblSpecification_Groups WHERE IdBook=@p0 ORDER BY GroupNumber", mIdBook);
 		}
 
 		public bool Read(string idBook, string group, ExHandler.enuExHandling onEx = ExHandler.enuExHandling.NoHandling)

@@ -14,12 +14,12 @@ namespace ZenlaVik.Tables
 		private Specification_SubGroups mclsSubGroups;
 		public Specification_SubGroups SubGroups { get { return mclsSubGroups ?? (mclsSubGroups = new Specification_SubGroups(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdBook { get => this.G(); set => this.S(value); }
-		public object GroupNumber { get => this.G(); set => this.S(value); }
-		public object PosNr { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdBook { get => G(); set => S(value); }
+		public object GroupNumber { get => G(); set => S(value); }
+		public object PosNr { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object DescriptionLine2 { get => G(); set => S(value); }
 
 		public int Count(string idBook)
 		{

@@ -19,8 +19,8 @@ namespace ZenlaVik.Tables
 			return Read(idBook, group, subGroup, position, ExHandler.enuExHandling.NoHandling);
 		}
 
-		public object SurchargeMaterial { get => this.G(); set => this.S(value); }
-		public object SurchargeSalary { get => this.G(); set => this.S(value); }
+		public object SurchargeMaterial { get => G(); set => S(value); }
+		public object SurchargeSalary { get => G(); set => S(value); }
 
 		/// <summary>Next free (numeric) position number in the sub group of the position in the fields.</summary>
 		public string FreePositionNumber(ExHandler.enuExHandling onEx)
@@ -29,7 +29,7 @@ namespace ZenlaVik.Tables
 			try
 			{
 				string sBook = DataHandler.CString(IdBook), sGroup = DataHandler.CString(GroupNumber), sSub = DataHandler.CString(SubGroupNumber);
-				foreach (DataRow r in this.Sql("SELECT PositionNumber FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2",
+				foreach (DataRow r in GetTable("SELECT PositionNumber FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2",
 					sBook == "" ? mIdBook : sBook, sGroup == "" ? mGroup : sGroup, sSub == "" ? mSubGroup : sSub).Rows)
 					if (int.TryParse(DataHandler.CString(r[0]), out i) && i > iMax) iMax = i;
 			}
@@ -44,7 +44,7 @@ namespace ZenlaVik.Tables
 	// The details of the position read last.
 	public partial class Specification_PositionsDetails
 	{
-		public object PositionNumber { get => this.G(); set => this.S(value); }
+		public object PositionNumber { get => G(); set => S(value); }
 
 		public string PosNr { get { return DataHandler.CString(PositionNumber); } }
 

@@ -14,26 +14,26 @@ namespace ZenlaVik.Tables
 		private Specification_PositionsDetails mclsDetails;
 		public Specification_PositionsDetails Details { get { return mclsDetails ?? (mclsDetails = new Specification_PositionsDetails(_conDb, mTransaction, this)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdBook { get => this.G(); set => this.S(value); }
-		public object GroupNumber { get => this.G(); set => this.S(value); }
-		public object SubGroupNumber { get => this.G(); set => this.S(value); }
-		public object PositionNumber { get => this.G(); set => this.S(value); }
-		public object PosNr { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object Comment { get => this.G(); set => this.S(value); }
-		public object Measure { get => this.G(); set => this.S(value); }
-		public object Quantity { get => this.G(); set => this.S(value); }
-		public object Minutes { get => this.G(); set => this.S(value); }
-		public object MaterialPrice { get => this.G(); set => this.S(value); }
-		public object MaterialPricePurchase { get => this.G(); set => this.S(value); }
-		public object SalaryPrice { get => this.G(); set => this.S(value); }
-		public object SalaryPricePurchase { get => this.G(); set => this.S(value); }
-		public object PiecePricePurchase { get => this.G(); set => this.S(value); }
-		public object PiecePriceSales { get => this.G(); set => this.S(value); }
-		public object CalculatedSurcharge { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdBook { get => G(); set => S(value); }
+		public object GroupNumber { get => G(); set => S(value); }
+		public object SubGroupNumber { get => G(); set => S(value); }
+		public object PositionNumber { get => G(); set => S(value); }
+		public object PosNr { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object DescriptionLine2 { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object Comment { get => G(); set => S(value); }
+		public object Measure { get => G(); set => S(value); }
+		public object Quantity { get => G(); set => S(value); }
+		public object Minutes { get => G(); set => S(value); }
+		public object MaterialPrice { get => G(); set => S(value); }
+		public object MaterialPricePurchase { get => G(); set => S(value); }
+		public object SalaryPrice { get => G(); set => S(value); }
+		public object SalaryPricePurchase { get => G(); set => S(value); }
+		public object PiecePricePurchase { get => G(); set => S(value); }
+		public object PiecePriceSales { get => G(); set => S(value); }
+		public object CalculatedSurcharge { get => G(); set => S(value); }
 
 		public bool Read(string idBook, string group, string subGroup, string position, ExHandler.enuExHandling onEx)
 		{
@@ -58,7 +58,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable Query(string idBook, string group, string subGroup)
 		{
-			return this.Sql("SELECT * FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2 ORDER BY PositionNumber", idBook, group, subGroup);
+			return GetTable("SELECT * FROM tblSpecification_Positions WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2 ORDER BY PositionNumber", idBook, group, subGroup);
 		}
 	}
 
@@ -74,17 +74,17 @@ namespace ZenlaVik.Tables
 			mclsPosition = position;
 		}
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdPosition { get => this.G(); set => this.S(value); }
-		public object Line { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object SalaryCalculated { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdPosition { get => G(); set => S(value); }
+		public object Line { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object SalaryCalculated { get => G(); set => S(value); }
 
 		public DataTable Query(ExHandler.enuExHandling onEx)
 		{
 			try
 			{
-				return this.Sql("SELECT * FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0 ORDER BY Line", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
+				return GetTable("SELECT * FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0 ORDER BY Line", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
 			}
 			catch (Exception ex)
 			{

@@ -12,7 +12,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable Query()
 		{
-			return this.Sql("SELECT * FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", mIdBook, mGroup);
+			return GetTable("SELECT * FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", mIdBook, mGroup);
 		}
 
 		public bool Read(string idBook, string group, string subGroup)
@@ -28,7 +28,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl(Control ctl, string idBook, string group)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT SubGroupNumber, DescriptionLine1 FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", idBook, group), "DescriptionLine1", "SubGroupNumber");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT SubGroupNumber, DescriptionLine1 FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", idBook, group), "DescriptionLine1", "SubGroupNumber");
 		}
 	}
 }

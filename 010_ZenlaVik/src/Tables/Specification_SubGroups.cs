@@ -14,13 +14,13 @@ namespace ZenlaVik.Tables
 		private Specification_Positions mclsPositions;
 		public Specification_Positions Positions { get { return mclsPositions ?? (mclsPositions = new Specification_Positions(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdBook { get => this.G(); set => this.S(value); }
-		public object GroupNumber { get => this.G(); set => this.S(value); }
-		public object SubGroupNumber { get => this.G(); set => this.S(value); }
-		public object PosNr { get => this.G(); set => this.S(value); }
-		public object DescriptionLine1 { get => this.G(); set => this.S(value); }
-		public object DescriptionLine2 { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdBook { get => G(); set => S(value); }
+		public object GroupNumber { get => G(); set => S(value); }
+		public object SubGroupNumber { get => G(); set => S(value); }
+		public object PosNr { get => G(); set => S(value); }
+		public object DescriptionLine1 { get => G(); set => S(value); }
+		public object DescriptionLine2 { get => G(); set => S(value); }
 
 		public override bool Read(string sID, ExHandler.enuExHandling iOnEx)
 		{

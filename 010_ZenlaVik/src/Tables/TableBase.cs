@@ -138,6 +138,10 @@ namespace ZenlaVik.Tables
 				p.ParameterName = "@p" + i;
 				p.Value = pars[i] ?? DBNull.Value;
 				cmd.Parameters.Add(p);
+				if (_conDb is System.Data.OleDb.OleDbConnection)
+				{
+					cmd.CommandText = cmd.CommandText.Replace("@p" + i, "?");
+				}
 			}
 			return cmd;
 		}

@@ -11,9 +11,9 @@ namespace ZenlaVik.Tables
 		public VAT_Settings(IDbConnection conDb) : this(conDb, null) { }
 		public VAT_Settings(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVAT_Settings"); }
 
-		public object ID { get => this.G(); set => this.S(value); }
-		public object ShortText { get => this.G(); set => this.S(value); }
-		public object Description { get => this.G(); set => this.S(value); }
-		public object VAT { get => this.G(); set => this.S(value); }
+		public object ID { get => G(); set => S(value); }
+		public object ShortText { get => G(); set => S(value); }
+		public object Description { get => G(); set => S(value); }
+		public object VAT { get => G(); set => S(value); }
 	}
 }

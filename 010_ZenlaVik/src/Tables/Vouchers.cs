@@ -15,32 +15,32 @@ namespace ZenlaVik.Tables
 		private Accounts mclsAccounts;
 		public Accounts Accounts { get { return mclsAccounts ?? (mclsAccounts = new Accounts(_conDb)); } }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object IdAdress { get => this.G(); set => this.S(value); }
-		public object IdCashBook { get => this.G(); set => this.S(value); }
-		public object DateOfVoucher { get => this.G(); set => this.S(value); }
-		public object DateOfPayment { get => this.G(); set => this.S(value); }
-		public object GrossAmount { get => this.G(); set => this.S(value); }
-		public object NetAmount { get => this.G(); set => this.S(value); }
-		public object VAT1 { get => this.G(); set => this.S(value); }
-		public object VAT2 { get => this.G(); set => this.S(value); }
-		public object IdAccountVAT1 { get => this.G(); set => this.S(value); }
-		public object IdAccountVAT2 { get => this.G(); set => this.S(value); }
-		public object AmountOfPayment { get => this.G(); set => this.S(value); }
-		public object DeductionDiscount { get => this.G(); set => this.S(value); }
-		public object DeductionGeneral { get => this.G(); set => this.S(value); }
-		public object DeductionRetention { get => this.G(); set => this.S(value); }
-		public object LedgerSheet { get => this.G(); set => this.S(value); }
-		public object PaymentRemark { get => this.G(); set => this.S(value); }
-		public object PaymentDays { get => this.G(); set => this.S(value); }
-		public object PaymentDiscount { get => this.G(); set => this.S(value); }
-		public object PaymentDiscountDays { get => this.G(); set => this.S(value); }
-		public object TypeOfBooking { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object ExportedToAccounting { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object IdAdress { get => G(); set => S(value); }
+		public object IdCashBook { get => G(); set => S(value); }
+		public object DateOfVoucher { get => G(); set => S(value); }
+		public object DateOfPayment { get => G(); set => S(value); }
+		public object GrossAmount { get => G(); set => S(value); }
+		public object NetAmount { get => G(); set => S(value); }
+		public object VAT1 { get => G(); set => S(value); }
+		public object VAT2 { get => G(); set => S(value); }
+		public object IdAccountVAT1 { get => G(); set => S(value); }
+		public object IdAccountVAT2 { get => G(); set => S(value); }
+		public object AmountOfPayment { get => G(); set => S(value); }
+		public object DeductionDiscount { get => G(); set => S(value); }
+		public object DeductionGeneral { get => G(); set => S(value); }
+		public object DeductionRetention { get => G(); set => S(value); }
+		public object LedgerSheet { get => G(); set => S(value); }
+		public object PaymentRemark { get => G(); set => S(value); }
+		public object PaymentDays { get => G(); set => S(value); }
+		public object PaymentDiscount { get => G(); set => S(value); }
+		public object PaymentDiscountDays { get => G(); set => S(value); }
+		public object TypeOfBooking { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object ExportedToAccounting { get => G(); set => S(value); }
 
 		// An open voucher is one not paid in full.
 		public bool IsActiveDebt
@@ -60,17 +60,17 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetVouchersComboTable()
 		{
-			return this.Sql("SELECT ID AS IdDocType, DocText FROM tblDocs_Types ORDER BY ID");
+			return GetTable("SELECT ID AS IdDocType, DocText FROM tblDocs_Types ORDER BY ID");
 		}
 
 		public void FillComboVoucherTypes(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=30 AND ID<40 ORDER BY ID"), "DocText", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=30 AND ID<40 ORDER BY ID"), "DocText", "ID");
 		}
 
 		public void FillComboCashBookTypes(Control ctl)
 		{
-			TableFieldsB.Fill(ctl, this.Sql("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
 		}
 
 		// Payments booked on a document.
@@ -101,7 +101,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetPaymentEthicsTable(string idAdress)
 		{
-			return this.Sql("SELECT DateOfVoucher, DateOfPayment, PaymentDays, GrossAmount, AmountOfPayment FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
+			return GetTable("SELECT DateOfVoucher, DateOfPayment, PaymentDays, GrossAmount, AmountOfPayment FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
 		}
 
 		// Summary of an address's paying: records, late payments, days late, unpaid difference.

@@ -12,18 +12,18 @@ namespace ZenlaVik.Tables
 		public VouchersCB_Protocoll(IDbConnection conDb) : this(conDb, null) { }
 		public VouchersCB_Protocoll(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVouchersCB_Protocoll"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object IdCashBox { get => this.G(); set => this.S(value); }
-		public object IdDocType { get => this.G(); set => this.S(value); }
-		public object IdDoc { get => this.G(); set => this.S(value); }
-		public object IdEmployee { get => this.G(); set => this.S(value); }
-		public object IdPayment { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
-		public object JWSResult { get => this.G(); set => this.S(value); }
-		public object CurrentCounter { get => this.G(); set => this.S(value); }
-		public object PaymentSum { get => this.G(); set => this.S(value); }
-		public object DateOfBooking { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object IdCashBox { get => G(); set => S(value); }
+		public object IdDocType { get => G(); set => S(value); }
+		public object IdDoc { get => G(); set => S(value); }
+		public object IdEmployee { get => G(); set => S(value); }
+		public object IdPayment { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
+		public object JWSResult { get => G(); set => S(value); }
+		public object CurrentCounter { get => G(); set => S(value); }
+		public object PaymentSum { get => G(); set => S(value); }
+		public object DateOfBooking { get => G(); set => S(value); }
 
 		public bool ReadLastRecord(object idCompany, object idCashBox, ExHandler.enuExHandling onEx)
 		{

@@ -12,12 +12,12 @@ namespace ZenlaVik.Tables
 		public VouchersCashBook(IDbConnection conDb) : this(conDb, null) { }
 		public VouchersCashBook(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblVouchersCashBook"); }
 
-		public object IdAuto { get => this.G(); set => this.S(value); }
-		public object IdCompany { get => this.G(); set => this.S(value); }
-		public object DateOfCashBook { get => this.G(); set => this.S(value); }
-		public object ValueSystem { get => this.G(); set => this.S(value); }
-		public object ValueManual { get => this.G(); set => this.S(value); }
-		public object Remark { get => this.G(); set => this.S(value); }
+		public object IdAuto { get => G(); set => S(value); }
+		public object IdCompany { get => G(); set => S(value); }
+		public object DateOfCashBook { get => G(); set => S(value); }
+		public object ValueSystem { get => G(); set => S(value); }
+		public object ValueManual { get => G(); set => S(value); }
+		public object Remark { get => G(); set => S(value); }
 
 		public new int MaxIdAuto(object idCompany)
 		{
@@ -31,7 +31,7 @@ namespace ZenlaVik.Tables
 
 		public void FillIntoGrid(Control grid, string idCompany)
 		{
-			DataTable dt = this.Sql("SELECT IdAuto, DateOfCashBook, ValueSystem, ValueManual, Remark FROM tblVouchersCashBook WHERE IdCompany=@p0 ORDER BY IdAuto DESC", DataHandler.CInt(idCompany));
+			DataTable dt = GetTable("SELECT IdAuto, DateOfCashBook, ValueSystem, ValueManual, Remark FROM tblVouchersCashBook WHERE IdCompany=@p0 ORDER BY IdAuto DESC", DataHandler.CInt(idCompany));
 			grid.GetType().GetProperty("DataSource")?.SetValue(grid, dt);
 		}
 	}
