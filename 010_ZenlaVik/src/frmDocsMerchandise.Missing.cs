@@ -30,7 +30,7 @@ namespace ZenlaVik
         private DataTable mdtblPos;
         private bool mbEditFlag, mbShowNetPrice = true, mbInlineLoading;
         private frmDocsInfos mfrmDocInfos;
-        private int miDragRow = -1;
+        private int miDragRow = -1, miDropRow = -1;
         private System.Drawing.Point mptDragStart;
         private BarLargeButtonItem[] marrConvertItems;
 
@@ -1734,7 +1734,16 @@ namespace ZenlaVik
 
         private void grdPos_DoubleClick(object sender, EventArgs e) { mnuEdit_PosDatas_Click(sender, e); }
         private void grdPos_Leave(object sender, EventArgs e) { DisplaySums(); }
-        private void grdPos_Paint(object sender, PaintEventArgs e) { }
+        /// <summary>Draws the drop line above the row a dragged position would be moved to.</summary>
+        private void grdPos_Paint(object sender, PaintEventArgs e)
+        {
+            if (miDropRow < 0 || !mclsAppSettings.IniValues.DocsShowIndicatorOnDragDrop) return;
+            var rowInfo = (GridViewPos.GetViewInfo() as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo)?.GetGridRowInfo(miDropRow);
+            if (rowInfo == null) return;
+            int right = mclsAppSettings.IniValues.DocsShowIndicatorAsArrow ? rowInfo.Bounds.Left + 25 : rowInfo.Bounds.Right;
+            using (var pen = new System.Drawing.Pen(System.Drawing.Color.Blue, 2f))
+                e.Graphics.DrawLine(pen, rowInfo.Bounds.Left, rowInfo.Bounds.Top - 1, right, rowInfo.Bounds.Top - 1);
+        }
 
         private void grdPos_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1755,15 +1764,18 @@ namespace ZenlaVik
         private void grdPos_DragOver(object sender, DragEventArgs e)
         {
             e.Effect = e.Data.GetDataPresent(typeof(int)) && IsEditing ? DragDropEffects.Move : DragDropEffects.None;
+            miDropRow = GridViewPos.CalcHitInfo(grdPos.PointToClient(new System.Drawing.Point(e.X, e.Y))).RowHandle;
+            grdPos.Invalidate();
         }
 
-        private void grdPos_DragLeave(object sender, EventArgs e) { miDragRow = -1; }
+        private void grdPos_DragLeave(object sender, EventArgs e) { miDragRow = miDropRow = -1; grdPos.Invalidate(); }
 
         /// <summary>Moves the dragged position to the focused row's place.</summary>
         private void grdPos_DragDrop(object sender, DragEventArgs e)
         {
-            int iFrom = (int)e.Data.GetData(typeof(int)), iTo = CurrentRowIndex;
-            miDragRow = -1;
+            int iFrom = (int)e.Data.GetData(typeof(int)), iTo = miDropRow >= 0 ? miDropRow : CurrentRowIndex;
+            miDragRow = miDropRow = -1;
+            grdPos.Invalidate();
             if (iFrom < 0 || iTo < 0 || iFrom == iTo) return;
             DataRow dr = mdtblPos.Rows[iFrom];
             object[] arr = dr.ItemArray;
