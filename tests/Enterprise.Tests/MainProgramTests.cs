@@ -17,21 +17,8 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                string appPath = Programs.AppPath();
-                foreach (string name in new[] { "ZenlaVik", System.Windows.Forms.Application.ProductName })
-                {
-                    File.Copy(appPath + "ZenlaVik.INI", appPath + name + ".ini", true);
-                    File.WriteAllText(appPath + "Datas/" + name + ".mdb", "");
-                }
-                ZenlaVik.AppSettings.AppPath = appPath;
-                var settings = new ZenlaVik.AppSettings();
-                settings.IniFileHandler.Read(appPath + "ZenlaVik.ini");
-                new ZenlaVik.Welcome(settings).OpenConnection();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
                 Assert.Equal(ConnectionState.Open, settings.Connection.State);
-                using (var login = new ZenlaVik.frmWelcome(settings))
-                {
-                    Assert.True(login.CheckLogin("ADMIN", ""));
-                }
                 Assert.True(settings.UserIsAdmin);
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblLogins WHERE IdEmployee = 'ADMIN'", con).ExecuteScalar()));
                 using (var main = new ZenlaVik.frmMain(settings))

@@ -9,7 +9,9 @@ namespace Enterprise.Tests
     // and the MariaDB database that .ci/run creates (schema 010_ZenlaVik/Datas/ZenlaVik.sql).
     static class Programs
     {
-        public const string ConnectionString = "Server=127.0.0.1;Port=3306;Database=zenlavik;Uid=zenlavik;Pwd=zenlavik";
+        // ZENLAVIK_DB names another test database (for test runs side by side).
+        static readonly string Database = Environment.GetEnvironmentVariable("ZENLAVIK_DB") ?? "zenlavik";
+        public static readonly string ConnectionString = "Server=127.0.0.1;Port=3306;Database=" + Database + ";Uid=zenlavik;Pwd=zenlavik";
         static readonly string Datas = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Datas");
 
         /// <summary>A fresh AppPath holding the shipped ZenlaVik.INI.</summary>
@@ -17,7 +19,7 @@ namespace Enterprise.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/";
             Directory.CreateDirectory(dir + "Datas");
-            File.Copy(Path.Combine(Datas, "ZenlaVik.INI"), dir + "ZenlaVik.INI");
+            File.WriteAllText(dir + "ZenlaVik.INI", File.ReadAllText(Path.Combine(Datas, "ZenlaVik.INI")).Replace("Database=zenlavik", "Database=" + Database));
             return dir;
         }
 
@@ -38,6 +40,25 @@ namespace Enterprise.Tests
                 Console.SetOut(oldOut);
             }
             return output.ToString();
+        }
+
+        /// <summary>The main program's start as modMain runs it, behind the licence check (DEMO): settings
+        /// from the ini, Welcome's connection, the login of ADMIN. Returns the program's settings.</summary>
+        public static ZenlaVik.AppSettings StartMain()
+        {
+            string appPath = AppPath();
+            foreach (string name in new[] { "ZenlaVik", System.Windows.Forms.Application.ProductName })
+            {
+                File.Copy(appPath + "ZenlaVik.INI", appPath + name + ".ini", true);
+                File.WriteAllText(appPath + "Datas/" + name + ".mdb", "");
+            }
+            ZenlaVik.AppSettings.AppPath = appPath;
+            var settings = new ZenlaVik.AppSettings();
+            settings.IniFileHandler.Read(appPath + "ZenlaVik.ini");
+            new ZenlaVik.Welcome(settings).OpenConnection();
+            using (var login = new ZenlaVik.frmWelcome(settings))
+                login.CheckLogin("ADMIN", "");
+            return settings;
         }
 
         /// <summary>Loads the shipped schema anew.</summary>
