@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -21,10 +23,18 @@ namespace Enterprise.Tests
                 Assert.Equal(ConnectionState.Open, settings.Connection.State);
                 Assert.True(settings.UserIsAdmin);
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblLogins WHERE IdEmployee = 'ADMIN'", con).ExecuteScalar()));
-                using (var main = new ZenlaVik.frmMain(settings))
+                // No licence file: the program runs as DEMO, and the main window asks for the codes.
+                List<string> texts = Dialogs.Answer(DialogResult.Cancel, () =>
                 {
-                    Assert.NotEmpty(main.Controls);
-                }
+                    Assert.True(settings.SetupVersion());
+                    using (var main = new ZenlaVik.frmMain(settings))
+                    {
+                        main.Show();
+                        Application.DoEvents();
+                        Assert.Contains("DEMO", main.Text.ToUpperInvariant());
+                    }
+                }, 60, "frmCodes");
+                Assert.True(settings.IsDemoversion);
                 settings.CloseConnection();
             }
         }

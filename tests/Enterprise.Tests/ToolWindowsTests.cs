@@ -19,7 +19,7 @@ namespace Enterprise.Tests
     // each box answered from Application.Idle, and a hard timeout instead of a hang.
     static class Dialogs
     {
-        public static List<string> Answer(DialogResult answer, Action action, int seconds = 60)
+        public static List<string> Answer(DialogResult answer, Action action, int seconds = 60, params string[] forms)
         {
             var texts = new List<string>();
             Exception error = null;
@@ -29,7 +29,7 @@ namespace Enterprise.Tests
                 // Only this thread's boxes: tests of other collections may show theirs meanwhile.
                 EventHandler idle = (s, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => Thread.CurrentThread == thread && f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && !f.InvokeRequired).ToArray())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => Thread.CurrentThread == thread && (f.GetType().Name == "MessageBoxForm" || forms.Contains(f.GetType().Name)) && f.IsHandleCreated && !f.InvokeRequired).ToArray())
                     {
                         texts.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text);
                         box.DialogResult = answer;
