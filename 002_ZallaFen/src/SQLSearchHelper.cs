@@ -189,7 +189,8 @@ namespace ZallaFen
                         strResult = "CONCAT(IFNULL(" + TableField + ", " + strTmp + "), " + strTmp + ")";
                         break;
                     case DataHandler.SupportedDatabases.MySql:
-                        strResult = "CASE " + TableField + " WHEN " + TableField + " IS NULL THEN " + strTmp + " ELSE " + TableField + " + " + strTmp + " END";
+                        // MySQL's + adds numbers: the field and the space are joined with CONCAT.
+                        strResult = "CASE WHEN " + TableField + " IS NULL THEN " + strTmp + " ELSE CONCAT(" + TableField + ", " + strTmp + ") END";
                         break;
                 }
 

@@ -180,7 +180,8 @@ namespace ZallaFen.Controls.IO
 
         #region document
 
-        public bool DocumentLoad(string path, string formType) { return DocumentLoad(path, formType, enuExHandling.Throw); }
+        // Without a handling the result tells: false when the file can't be loaded (frmEMails then loads its template).
+        public bool DocumentLoad(string path, string formType) { return DocumentLoad(path, formType, enuExHandling.Ignore); }
 
         // Loads a template or document (RTF, else plain text), the fields of its form type and the
         // detail table layout; PosDatas starts empty.

@@ -29,13 +29,14 @@ CREATE TABLE `tblFileAttachments` (
   `AdditionalInfo` TEXT NULL,
   `Read` VARCHAR(255) NULL,
   `Delete` VARCHAR(255) NULL,
-  PRIMARY KEY (IdAuto)
+  PRIMARY KEY (IdAuto),
+  FULLTEXT KEY `ftDetails` (`Details`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblAccounts`;
 CREATE TABLE `tblAccounts` (
   `ID` VARCHAR(20) NOT NULL,
-  `Description` VARCHAR(255) NULL,
+  `Lettering` VARCHAR(255) NULL,
   `IsCashAccount` TINYINT(1) NOT NULL DEFAULT 0,
   `VAT` DOUBLE NOT NULL DEFAULT 0,
   `LastUpdated` DATETIME NULL,
@@ -55,6 +56,8 @@ CREATE TABLE `tblAdress` (
   `Street` VARCHAR(255) NULL,
   `Zip` VARCHAR(50) NULL,
   `City` VARCHAR(255) NULL,
+  `Postbox` VARCHAR(255) NULL,
+  `PostboxZip` VARCHAR(50) NULL,
   `Country` VARCHAR(255) NULL,
   `IdCountry` VARCHAR(50) NULL,
   `Phone` VARCHAR(255) NULL,
@@ -93,8 +96,9 @@ CREATE TABLE `tblAdress` (
   `AssignedDirectory` TEXT NULL,
   `Latitude` DOUBLE NOT NULL DEFAULT 0,
   `Longitude` DOUBLE NOT NULL DEFAULT 0,
-  `Notice` TINYINT(1) NOT NULL DEFAULT 0,
-  `NoticeInternal` TINYINT(1) NOT NULL DEFAULT 0,
+  `Notice` TEXT NULL,
+  `NoticeInternal` TEXT NULL,
+  `DisplayMessage` TEXT NULL,
   `LastUpdated` DATETIME NULL,
   `LastUser` VARCHAR(255) NULL,
   `DateCreated` DATETIME NULL,
@@ -111,6 +115,11 @@ CREATE TABLE `tblAdress` (
   `EDIContactID` VARCHAR(20) NULL,
   `TaxID` VARCHAR(255) NULL,
   `YourIdForUs` VARCHAR(255) NULL,
+  `IdLanguage` INT NOT NULL DEFAULT 0,
+  `Distance` DOUBLE NOT NULL DEFAULT 0,
+  `IdAdressForInvoices` VARCHAR(20) NULL,
+  `MinimumOrderAmount` DOUBLE NOT NULL DEFAULT 0,
+  `ExportedToAccounting` TINYINT(1) NOT NULL DEFAULT 0,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -146,6 +155,11 @@ CREATE TABLE `tblAdress_Contacts` (
   `LastUpdated` DATETIME NULL,
   `LastUser` VARCHAR(255) NULL,
   `IsEncrypted` TINYINT(1) NOT NULL DEFAULT 0,
+  `ZipPrivat` VARCHAR(50) NULL,
+  `CityPrivat` VARCHAR(255) NULL,
+  `FaxPrivat` VARCHAR(255) NULL,
+  `IdSalutation` INT NOT NULL DEFAULT 0,
+  `IdAttentionTo` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -207,7 +221,7 @@ CREATE TABLE `tblAppointments` (
   `Categories` VARCHAR(255) NULL,
   `Begins` DATETIME NULL,
   `Ends` DATETIME NULL,
-  `Remind` TINYINT(1) NOT NULL DEFAULT 0,
+  `Remind` DATETIME NULL,
   `ReminderSet` TINYINT(1) NOT NULL DEFAULT 0,
   `ReminderMinutesBeforeStart` INT NOT NULL DEFAULT 0,
   `IdOutlook` VARCHAR(50) NULL,
@@ -348,8 +362,15 @@ CREATE TABLE `tblArticles` (
   `SalesPriceAlternate4` DOUBLE NOT NULL DEFAULT 0,
   `EAN2` VARCHAR(13) NULL,
   `SalesPriceMulti1` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceMulti2` DOUBLE NOT NULL DEFAULT 0,
   `Stock` DOUBLE NOT NULL DEFAULT 0,
   `SalesRebatGroup` DOUBLE NOT NULL DEFAULT 0,
+  `CustomsTariffNumber` VARCHAR(255) NULL,
+  `NetWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `GrossWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `IdCategory` INT NOT NULL DEFAULT 0,
+  `RemarkPurchase` TEXT NULL,
+  `RemarkSale` TEXT NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -476,6 +497,14 @@ CREATE TABLE `tblCalculations` (
   `DocDate` VARCHAR(255) NULL,
   `DateOfOrder` DATETIME NULL,
   `Subject` VARCHAR(255) NULL,
+  `Ordertext` TEXT NULL,
+  `Remark` TEXT NULL,
+  `IdDeliveryAdress` VARCHAR(50) NULL,
+  `DeliveryAdress1` VARCHAR(80) NULL,
+  `DeliveryAdress2` VARCHAR(80) NULL,
+  `DeliveryContact` VARCHAR(255) NULL,
+  `DeliveryStreet` VARCHAR(255) NULL,
+  `IdDeliveryCountry` VARCHAR(50) NULL,
   `DeliveryCity` VARCHAR(255) NULL,
   `DeliveryCountry` VARCHAR(255) NULL,
   `DeliveryZip` VARCHAR(50) NULL,
@@ -726,6 +755,7 @@ CREATE TABLE `tblDocs` (
   `Street` VARCHAR(255) NULL,
   `Zip` VARCHAR(50) NULL,
   `City` VARCHAR(255) NULL,
+  `Country` VARCHAR(255) NULL,
   `DeliveryAdress1` VARCHAR(255) NULL,
   `DeliveryAdress2` VARCHAR(255) NULL,
   `DeliveryStreet` VARCHAR(255) NULL,
@@ -760,6 +790,7 @@ CREATE TABLE `tblDocs` (
   `VATCount` INT NOT NULL DEFAULT 0,
   `VATSettings` VARCHAR(255) NULL,
   `IdVATs` VARCHAR(50) NULL,
+  `VAT1` DOUBLE NOT NULL DEFAULT 0,
   `StreetTaxes` DOUBLE NOT NULL DEFAULT 0,
   `Toll` DOUBLE NOT NULL DEFAULT 0,
   `DocSumsDigits` INT NOT NULL DEFAULT 0,
@@ -792,6 +823,7 @@ CREATE TABLE `tblDocs` (
   `PurchasePriceArticle` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePriceArticleIndeed` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePriceSalary` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseMiscIndeed` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePriceSalaryIndeed` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceArticle` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceSalary` DOUBLE NOT NULL DEFAULT 0,
@@ -837,8 +869,8 @@ CREATE TABLE `tblDocs_Details` (
   `IdDocType` INT NOT NULL DEFAULT 0,
   `IdDoc` INT NOT NULL DEFAULT 0,
   `Line` INT NOT NULL DEFAULT 0,
-  `PosNr` INT NOT NULL DEFAULT 0,
-  `PosType` INT NOT NULL DEFAULT 0,
+  `PosNr` VARCHAR(50) NULL,
+  `PosType` VARCHAR(1) NULL,
   `Indent` INT NOT NULL DEFAULT 0,
   `IdArticle` VARCHAR(50) NULL,
   `IdEmployee` VARCHAR(50) NULL,
@@ -888,6 +920,12 @@ CREATE TABLE `tblDocs_Details` (
   `FreeTextField5` VARCHAR(50) NULL,
   `IdSpecificationBook` VARCHAR(50) NULL,
   `SalaryPerHour` VARCHAR(255) NULL,
+  `IdMaterial` INT NOT NULL DEFAULT 0,
+  `IdStockroom` VARCHAR(50) NULL,
+  `IdSurcharge` INT NOT NULL DEFAULT 0,
+  `SalesPriceArticle` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceSalary` DOUBLE NOT NULL DEFAULT 0,
+  `DrawingIndex` VARCHAR(30) NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1050,6 +1088,15 @@ CREATE TABLE `tblEmployees` (
   `LastUpdated` DATETIME NULL,
   `LastUser` VARCHAR(15) NULL,
   `IdDepartment` VARCHAR(255) NULL,
+  `Street` VARCHAR(255) NULL,
+  `Zip` VARCHAR(50) NULL,
+  `Sender` VARCHAR(255) NULL,
+  `PhonePrivate` VARCHAR(255) NULL,
+  `CellPhonePrivat` VARCHAR(255) NULL,
+  `eMailBusiness` VARCHAR(255) NULL,
+  `eMailPrivat` VARCHAR(255) NULL,
+  `Notice` LONGTEXT NULL,
+  `Birthday` DATETIME NULL,
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1057,7 +1104,7 @@ DROP TABLE IF EXISTS `tblEmployees_Permissions`;
 CREATE TABLE `tblEmployees_Permissions` (
   `IdEmployee` VARCHAR(15) NOT NULL,
   `Category` VARCHAR(100) NOT NULL,
-  `ID` VARCHAR(15) NOT NULL,
+  `ID` VARCHAR(50) NOT NULL,
   `Check` INT DEFAULT 0,
   PRIMARY KEY (IdEmployee, Category, ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -1091,6 +1138,9 @@ CREATE TABLE `tblEmployees_WorkingTimes` (
   `IsForInvoice` TINYINT(1) NOT NULL DEFAULT 0,
   `DurationInHours` DOUBLE NOT NULL DEFAULT 0,
   `PausesInHours` DOUBLE NOT NULL DEFAULT 0,
+  `IdWageType` INT NOT NULL DEFAULT 0,
+  `IdKindOfWork` INT NOT NULL DEFAULT 0,
+  `CostingPerHour` DOUBLE NOT NULL DEFAULT 0,
   `ReferToIdDocType` INT NOT NULL DEFAULT 0,
   `ReferToIdDoc` INT NOT NULL DEFAULT 0,
   `WorkingDescription` LONGTEXT NULL,
@@ -1253,6 +1303,9 @@ CREATE TABLE `tblObjects` (
   `IdObjectType` INT NOT NULL DEFAULT 0,
   `LocationIdAdress` VARCHAR(255) NULL,
   `LocationIdCountry` VARCHAR(255) NULL,
+  `ContactName` VARCHAR(255) NULL,
+  `ContactPhone` VARCHAR(255) NULL,
+  `ContactCellPhone` VARCHAR(255) NULL,
   PRIMARY KEY (IdCompany, IdDocType, IdDoc)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1357,7 +1410,6 @@ CREATE TABLE `tblPriceLists_Details` (
   `IdSalesRebatGroup` VARCHAR(15) NULL,
   `KindOfRebat` INT DEFAULT 0,
   `Rebat` DOUBLE DEFAULT 0,
-  `Description` TEXT NULL,
   `Amount` DOUBLE NOT NULL DEFAULT 0,
   PRIMARY KEY (IdAuto)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -1522,13 +1574,6 @@ CREATE TABLE `tblRooms` (
   `FreeTextField3` VARCHAR(50) NULL,
   `FreeTextField4` VARCHAR(50) NULL,
   `FreeTextField5` VARCHAR(50) NULL,
-  `Read` VARCHAR(255) NULL,
-  `Edit` VARCHAR(255) NULL,
-  `IdRoom` VARCHAR(255) NULL,
-  `DateOfBookingStart` DATETIME NULL,
-  `DateOfBookingEnd` DATETIME NULL,
-  `Update` VARCHAR(255) NULL,
-  `Delete` VARCHAR(255) NULL,
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1617,10 +1662,7 @@ CREATE TABLE `tblSpecification_Positions` (
 DROP TABLE IF EXISTS `tblSpecification_PositionsDetails`;
 CREATE TABLE `tblSpecification_PositionsDetails` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `IdPosition` INT DEFAULT 0,
   `Line` INT DEFAULT 0,
-  `Description` TEXT NULL,
-  `SalaryCalculated` DOUBLE DEFAULT 0,
   `Minutes` DOUBLE NOT NULL DEFAULT 0,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
   `PosPrice` DOUBLE NOT NULL DEFAULT 0,
@@ -1698,19 +1740,20 @@ CREATE TABLE `tblVouchers` (
   `PaymentDays` INT DEFAULT 0,
   `PaymentDiscount` DOUBLE DEFAULT 0,
   `PaymentDiscountDays` INT DEFAULT 0,
+  `DateForPayment` DATETIME NULL,
+  `NoOfOverdueNotices` INT DEFAULT 0,
+  `DateOfOverdueNotice1` DATETIME NULL,
+  `DateOfOverdueNotice2` DATETIME NULL,
+  `DateOfOverdueNotice3` DATETIME NULL,
   `TypeOfBooking` INT DEFAULT 0,
   `Remark` TEXT NULL,
   `ExportedToAccounting` TINYINT(1) DEFAULT 0,
   `IdClerk` VARCHAR(15) NULL,
   `ReferToIdCompany` INT DEFAULT 0,
+  `ReferToIdDocType` INT DEFAULT 0,
+  `ReferToIdDoc` INT DEFAULT 0,
   `VAT3` DOUBLE DEFAULT 0,
   `DocDate` DATETIME NULL,
-  `VoucherDate` DATETIME NULL,
-  `IdAccount` INT NOT NULL DEFAULT 0,
-  `IdAccountPayment` INT NOT NULL DEFAULT 0,
-  `Amount` DOUBLE NOT NULL DEFAULT 0,
-  `AmountPaid` DOUBLE NOT NULL DEFAULT 0,
-  `PaymentType` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (IdAuto)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1770,6 +1813,7 @@ CREATE TABLE `tblDocs_Service` (
   `Description` LONGTEXT NULL,
   `Accounting` VARCHAR(255) NULL,
   `IdAccounting` VARCHAR(255) NULL,
+  `Notice` LONGTEXT NULL,
   PRIMARY KEY (`IdCompany`, `IdDocType`, `IdDoc`, `IdLine`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1860,6 +1904,8 @@ CREATE TABLE `tblDocs_Recipients` (
   `ContactPhone` VARCHAR(255) NULL,
   `LastDateOfShipment` DATETIME NULL,
   `ShipmentType` VARCHAR(255) NULL,
+  `AttentionTo` VARCHAR(255) NULL,
+  `Salutation` VARCHAR(255) NULL,
   PRIMARY KEY (`IdCompany`, `IdDocType`, `IdDoc`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1884,6 +1930,40 @@ CREATE TABLE `tblArticles_Serialnumbers` (
 
 DROP TABLE IF EXISTS `tblCalculations_Details`;
 CREATE TABLE `tblCalculations_Details` (
+  `IdCompany` INT NOT NULL DEFAULT 0,
+  `IdDocType` INT NOT NULL DEFAULT 0,
+  `IdDoc` INT NOT NULL DEFAULT 0,
+  `Line` INT NOT NULL DEFAULT 0,
+  `PosNr` VARCHAR(50) NULL,
+  `PosType` VARCHAR(1) NULL,
+  `Indent` INT NOT NULL DEFAULT 0,
+  `IdArticle` VARCHAR(50) NULL,
+  `DescriptionLine1` VARCHAR(250) NULL,
+  `DescriptionLine2` VARCHAR(255) NULL,
+  `DescriptionDetails` TEXT NULL,
+  `Pieces` DOUBLE NOT NULL DEFAULT 0,
+  `Quantity` DOUBLE NOT NULL DEFAULT 0,
+  `QuantityDelivered` DOUBLE NOT NULL DEFAULT 0,
+  `SingleQuantity` DOUBLE NOT NULL DEFAULT 0,
+  `TotalQuantity` DOUBLE NOT NULL DEFAULT 0,
+  `Measure` VARCHAR(255) NULL,
+  `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
+  `PriceUnit` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceArticle` DOUBLE NOT NULL DEFAULT 0,
+  `Minutes` DOUBLE NOT NULL DEFAULT 0,
+  `SalaryPerHour` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceSalary` DOUBLE NOT NULL DEFAULT 0,
+  `PurchasePriceMisc` DOUBLE NOT NULL DEFAULT 0,
+  `SalesPriceMisc` DOUBLE NOT NULL DEFAULT 0,
+  `IdSurcharge` INT NOT NULL DEFAULT 0,
+  `Surcharge` DOUBLE NOT NULL DEFAULT 0,
+  `IdMaterial` INT NOT NULL DEFAULT 0,
+  `MaterialWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `SurfaceQm` DOUBLE NOT NULL DEFAULT 0,
+  `MerchandiseArticle` TINYINT(1) NOT NULL DEFAULT 0,
+  `TotalPurchasePrice` DOUBLE NOT NULL DEFAULT 0,
+  `TotalSalesPrice` DOUBLE NOT NULL DEFAULT 0,
+  `TotalSurcharge` DOUBLE NOT NULL DEFAULT 0,
   `Formula` VARCHAR(50) NULL,
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`IdAuto`)
@@ -1927,8 +2007,11 @@ CREATE TABLE `tblArticles_Supplier` (
   `IdCompany` VARCHAR(255) NULL,
   `IdAdress` VARCHAR(255) NULL,
   `SupplierArticleNr` VARCHAR(255) NULL,
+  `PurchaseMeasure` VARCHAR(255) NULL,
+  `PurchasePriceUnit` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
   `PurchaseRebat` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebatGroup` VARCHAR(15) NULL,
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -1966,11 +2049,12 @@ CREATE TABLE `tblDocs_Specifications` (
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
 INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (1, 40, 'AT', 'Österreich', 1), (2, 276, 'DE', 'Deutschland', 1);
 INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '1', 'F1');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`) VALUES
- (10, 'Angebot', 'Angebot', 0, 1), (15, 'Serviceauftrag', 'Serviceauftrag', 0, 1), (20, 'Auftrag', 'Auftragsbestätigung', 0, 1),
- (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1), (25, 'Lieferschein', 'Lieferschein', 0, 1),
- (30, 'Rechnung', 'Rechnung', 0, 1), (35, 'Gutschrift', 'Gutschrift', 0, 1), (40, 'Regiebericht', 'Regiebericht', 0, 1), (45, 'Barverkauf', 'Barverkauf', 0, 1),
- (50, 'Preisanfrage', 'Preisanfrage', 1, 1), (55, 'Bestellung', 'Bestellung', 1, 1), (59, 'Wareneingang', 'Wareneingang', 1, 1), (60, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1);
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
+ (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
+ (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
+ (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, NULL),
+ (50, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (55, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (59, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (60, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email');
 INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocs_Types`;
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');
 SET FOREIGN_KEY_CHECKS=1;

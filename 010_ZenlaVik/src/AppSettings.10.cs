@@ -5,7 +5,7 @@ namespace ZenlaVik
         // Document types by their ID in tblDocs_Types (the data behind the document code's checks).
         public enum enuDocType
         {
-            None = 0, Quotation = 10, ServiceOrder = 15, Order = 20, ProductionOrder = 21, ProductionReady = 22, DeliveryNote = 25,
+            None = 0, Quotation = 10, Order = 15, ServiceOrder = 20, ProductionOrder = 21, ProductionReady = 22, DeliveryNote = 25,
             Invoice = 30, CreditNote = 35, InternalService = 40, CashSale = 45,
             PriceRequest = 50, PurchaseOrder = 55, GoodsReceipt = 59, PurchaseInvoice = 60
         }

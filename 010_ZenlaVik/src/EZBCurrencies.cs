@@ -12,6 +12,13 @@ namespace ZallaFen
     {
         private const string csFeedUrl = "https://www.ecb.europa.eu/stats/eurofxref/eurofxref-daily.xml";
         private WebClient mclsWeb = new WebClient();
+        private string msFeedUrl;
+
+        // sFeedUrl: the address of the feed (IniValues.CurrencyFeedUrl); the bank's own by default.
+        public EZBCurrencies(string sFeedUrl = csFeedUrl)
+        {
+            msFeedUrl = sFeedUrl;
+        }
 
         // The day the rates were set by the bank (today until the list has been read).
         public DateTime Abrufdatum { get; private set; } = DateTime.Today;
@@ -20,7 +27,7 @@ namespace ZallaFen
         public DataTable GetWaehrungsliste()
         {
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
-            XDocument doc = XDocument.Parse(mclsWeb.DownloadString(csFeedUrl));
+            XDocument doc = XDocument.Parse(mclsWeb.DownloadString(msFeedUrl));
             XElement day = doc.Descendants().FirstOrDefault(e => e.Name.LocalName == "Cube" && e.Attribute("time") != null);
             DataTable dt = new DataTable("Waehrungen");
             dt.Columns.Add("Kuerzel", typeof(string));

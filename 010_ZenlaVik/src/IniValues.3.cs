@@ -630,6 +630,19 @@ namespace ZenlaVik
             }
         }
 
+        [Category("Währungen"), DefaultValue("https://www.ecb.europa.eu/stats/eurofxref/eurofxref-daily.xml"), Description("Adresse der Referenzkurse der EZB"), DisplayName("Adresse der Währungskurse")]
+        public string CurrencyFeedUrl
+        {
+            get
+            {
+                return this.mclsIniFileHandler.GetValue("CurrencyFeedUrl", "https://www.ecb.europa.eu/stats/eurofxref/eurofxref-daily.xml").ToString();
+            }
+            set
+            {
+                this.mclsIniFileHandler.SetValue("CurrencyFeedUrl", value);
+            }
+        }
+
 
         /// <summary>
         /// Settings for the daily overview window all fall back to the value in their DefaultValue

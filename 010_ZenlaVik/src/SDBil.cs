@@ -5,7 +5,7 @@ namespace ZenlaVik
     {
         public static class DocType
         {
-            public const int Offer = 10, ServiceOrder = 15, Order = 20, Delivery = 25, Invoice = 30, CreditAdvice = 35, CashSale = 45;
+            public const int Offer = 10, Order = 15, ServiceOrder = 20, Delivery = 25, Invoice = 30, CreditAdvice = 35, CashSale = 45;
             public const int OrderTemplate = 85, ServiceOrderTemplate = 86, InvoiceTemplate = 87;
         }
     }

@@ -371,6 +371,7 @@ namespace ZenlaVik
             this.groupControlAdress.Controls.Add(this.ptxtId);
             this.ptxtSuchbegriff.Name = "ptxtSuchbegriff";
             this.ptxtSuchbegriff.DataField = "Matchcode";
+            this.ptxtSuchbegriff.TypeCode = ZallaFen.Controls.IO.SDTextBox.enuControlType.NormalText;
             this.ptxtSuchbegriff.Location = new System.Drawing.Point(8, 34);
             this.groupControlAdress.Controls.Add(this.ptxtSuchbegriff);
             this.pcmbAppelation.Name = "pcmbAppelation";
@@ -560,7 +561,7 @@ namespace ZenlaVik
             this.pcmbUseAlternateSalesPrice.Location = new System.Drawing.Point(8, 138);
             this.groupControlPayment.Controls.Add(this.pcmbUseAlternateSalesPrice);
             this.pcmbVATSetting.Name = "pcmbVATSetting";
-            this.pcmbVATSetting.DataField = "VATSetting";
+            this.pcmbVATSetting.DataField = "IdVAT";
             this.pcmbVATSetting.Location = new System.Drawing.Point(8, 164);
             this.groupControlPayment.Controls.Add(this.pcmbVATSetting);
             this.ptxtTaxID.Name = "ptxtTaxID";

@@ -199,14 +199,21 @@ namespace ZenlaVik
                 }
                 else
                 {
+                    // MySQL joins strings with CONCAT (as the article search does); "+" would add them as numbers.
+                    bool bMySql = mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MySql || mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.Supabase;
+                    string sConcat = bMySql ? ", " : " + ";
                     sa_newstyle = SQLSearchHelper.ISNULLCondition("tblArticles.ID", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles.Matchcode", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles.DescriptionLine1", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles.DescriptionLine2", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles.EAN", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles.IdSupplier1", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles_Groups.Lettering", this.mclsAppSettings.mDatabaseType);
-                    sa_newstyle += " + " + SQLSearchHelper.ISNULLCondition("tblArticles_Groups_1.Lettering", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles.Matchcode", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles.DescriptionLine1", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles.DescriptionLine2", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles.EAN", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles.IdSupplier1", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles_Groups.Lettering", this.mclsAppSettings.mDatabaseType);
+                    sa_newstyle += sConcat + SQLSearchHelper.ISNULLCondition("tblArticles_Groups_1.Lettering", this.mclsAppSettings.mDatabaseType);
+                    if (bMySql)
+                    {
+                        sa_newstyle = "CONCAT(" + sa_newstyle + ")";
+                    }
                     str2 += SQLSearchHelper.ANDCondition(sa, sa_newstyle);
                 }
 

@@ -142,15 +142,15 @@ namespace ZenlaVik
 						{
 							// Ermittlung Einkaufspreise und Gesamteinkaufspreis
 							double dPricePiece = Routines.CalcLinePrice(fTotalQuantity,
-								DataHandler.CDouble(mdtblPos.Rows[i]["PiecePrice"]), 0,
-								DataHandler.CInt(mdtblPos.Rows[i]["PriceUnit"]));
+								DataHandler.CDouble(mdtblPos.Rows[i]["PiecePrice"]), 0, 0,
+								(uint)DataHandler.CInt(mdtblPos.Rows[i]["PriceUnit"]));
 							fMinute = 
 								(float)((fTotalQuantity) * 
 								DataHandler.CFloat(mdtblPos.Rows[i]["Minutes"]));
 							double dPriceSalary = 
 								(double)(fMinute *	((DataHandler.CDouble(mdtblPos.Rows[i]["SalaryPerHour"])) /60));
 							double dPriceMisc = Routines.CalcLinePrice(fTotalQuantity,
-								DataHandler.CDouble(mdtblPos.Rows[i]["PurchasePriceMisc"]), 0,
+								DataHandler.CDouble(mdtblPos.Rows[i]["PurchasePriceMisc"]), 0, 0,
 								1);
 							mdtblPos.Rows[i]["TotalPurchasePrice"] = dPricePiece + dPriceSalary + dPriceMisc;
 
@@ -165,11 +165,11 @@ namespace ZenlaVik
 
 							// Ermittlung Verkaufspreise und Gesamtverkaufspreis
 							dPricePiece = Routines.CalcLinePrice(fTotalQuantity,
-								DataHandler.CDouble(mdtblPos.Rows[i]["SalesPriceArticle"]), 0,
-								DataHandler.CInt(mdtblPos.Rows[i]["PriceUnit"]));
+								DataHandler.CDouble(mdtblPos.Rows[i]["SalesPriceArticle"]), 0, 0,
+								(uint)DataHandler.CInt(mdtblPos.Rows[i]["PriceUnit"]));
 							dPriceSalary = (double)(fMinute *	((DataHandler.CDouble(mdtblPos.Rows[i]["SalesPriceSalary"])) /60));
 							dPriceMisc = Routines.CalcLinePrice(fTotalQuantity,
-								DataHandler.CDouble(mdtblPos.Rows[i]["SalesPriceMisc"]), 0,
+								DataHandler.CDouble(mdtblPos.Rows[i]["SalesPriceMisc"]), 0, 0,
 								1);
 							mdtblPos.Rows[i]["TotalSalesPrice"] = dPricePiece + dPriceSalary + dPriceMisc;
 

@@ -21,6 +21,14 @@ namespace ZenlaVik
 
         private void frmCalc_Load(object sender, EventArgs e)
         {
+            // The position table takes the columns of the calculation's positions, plus the level shown as text.
+            mdtblPos = new DataTable("Pos");
+            foreach (DataColumn column in mclsDocs.Details.DataSchema.Columns)
+            {
+                mdtblPos.Columns.Add(new DataColumn(column.ColumnName, column.DataType) { DefaultValue = column.DefaultValue });
+            }
+            mdtblPos.Columns.Add("IndentAsString", typeof(string));
+            grdPos.DataSource = mdtblPos;
             FormSetup();
             if (sCalcID != "0" && sCalcID != "") ReadAndDisplayRecord(sCalcID, ExHandler.enuExHandling.Catch);
         }
@@ -143,9 +151,9 @@ namespace ZenlaVik
         private void mnuEdit_IndentIncrease_Line_Click(object sender, EventArgs e) { PosIndent(-1, "+"); }
         private void mnuEdit_PosSwitch_Click(object sender, EventArgs e) { PosSwitch(CurrentRowIndex); }
         private void mnuEdit_AddFile_GAEB_Click(object sender, EventArgs e) { RecordImport(-1, "GAEB"); }
-        private void mnuEdit_AddFile_Textfile_Click(object sender, EventArgs e) { RecordImport(-1, "TXT"); }
+        private void mnuEdit_AddFile_Textfile_Click(object sender, EventArgs e) { RecordImport(-1, "Textfile"); }
         private void mnuEdit_InsertFile_GAEB_Click(object sender, EventArgs e) { RecordImport(CurrentRowIndex, "GAEB"); }
-        private void mnuEdit_InsertFile_Textfile_Click(object sender, EventArgs e) { RecordImport(CurrentRowIndex, "TXT"); }
+        private void mnuEdit_InsertFile_Textfile_Click(object sender, EventArgs e) { RecordImport(CurrentRowIndex, "Textfile"); }
 
         private void mnuOptions_Popup(object sender, EventArgs e)
         {

@@ -77,6 +77,7 @@ namespace ZenlaVik
             this.timer1 = new System.Windows.Forms.Timer();
             this.btnDocs = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
+            this.gridBand1 = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
             this.grdRecords.MainView = this.GridView1;
             this.pnlDatas.Name = "pnlDatas"; this.pnlDatas.SetBounds(12, 12, 180, 22);
             this.btnNumbersNegate.Name = "btnNumbersNegate"; this.btnNumbersNegate.Text = "NumbersNegate"; this.btnNumbersNegate.SetBounds(198, 12, 180, 22);
@@ -104,7 +105,7 @@ namespace ZenlaVik
             this.lblTotalSum.Name = "lblTotalSum"; this.lblTotalSum.Text = "TotalSum"; this.lblTotalSum.SetBounds(570, 152, 180, 22);
             this.lblTotal.Name = "lblTotal"; this.lblTotal.Text = "Total"; this.lblTotal.SetBounds(12, 180, 180, 22);
             this.grdRecords.Name = "grdRecords"; this.grdRecords.SetBounds(12, 208, 760, 300);
-            this.lblInput.Name = "lblInput"; this.lblInput.Text = "Input"; this.lblInput.SetBounds(12, 514, 180, 22);
+            this.lblInput.Name = "lblInput"; this.lblInput.Text = "Artikel/Menge"; this.lblInput.SetBounds(12, 514, 180, 22);
             this.ptxtInput.Name = "ptxtInput"; this.ptxtInput.SetBounds(198, 514, 180, 22);
             this.btnArticle.Name = "btnArticle"; this.btnArticle.Text = "Article"; this.btnArticle.SetBounds(384, 514, 180, 22);
             this.btnAdress.Name = "btnAdress"; this.btnAdress.Text = "Adress"; this.btnAdress.SetBounds(570, 514, 180, 22);
@@ -146,7 +147,10 @@ namespace ZenlaVik
             this.btnGroup10.Name = "btnGroup10"; this.btnGroup10.Text = "Group10"; this.btnGroup10.SetBounds(570, 766, 180, 22);
             this.btnGroup9.Name = "btnGroup9"; this.btnGroup9.Text = "Group9"; this.btnGroup9.SetBounds(12, 794, 180, 22);
             this.btnDocs.Name = "btnDocs"; this.btnDocs.Text = "Docs"; this.btnDocs.SetBounds(198, 794, 180, 22);
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.pnlDatas, this.btnNumbersNegate, this.btnNumbersTotal, this.btnNumbersZero, this.btnNumbersComma, this.groupNumbers, this.btnNumbersEnter, this.btnNumbersDelete, this.btnNumbersSeven, this.btnNumbersEight, this.btnNumbersNine, this.btnNumbersFour, this.btnNumbersFive, this.btnNumbersSix, this.btnNumbersOne, this.btnNumbersTwo, this.btnNumbersThree, this.groupPositions, this.groupFunctions, this.btnRebat, this.btnRebatPosition, this.btnPrint, this.btnCancel, this.lblTotalSum, this.lblTotal, this.grdRecords, this.lblInput, this.ptxtInput, this.btnArticle, this.btnAdress, this.btnQuantity, this.btnPrice, this.groupArticleGroups, this.groupArticles, this.btnGroupBack, this.btnGroup5, this.btnGroup4, this.btnGroup3, this.btnGroup6, this.btnGroup2, this.btnGroupForward, this.btnGroup1, this.btnArticle12, this.btnArticle8, this.btnArticle4, this.btnArticle1, this.btnArticle14, this.btnArticle9, this.btnArticle5, this.btnArticle2, this.btnArticle15, this.btnArticle10, this.btnArticle6, this.btnArticle3, this.btnArticleBack, this.btnArticle11, this.btnArticle7, this.btnArticleForward, this.btnBruttoNetto, this.btnGroup8, this.btnGroup7, this.btnArticle16, this.btnArticle18, this.btnArticle17, this.btnArticle13, this.btnGroup10, this.btnGroup9, this.btnDocs });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.pnlDatas, this.btnNumbersNegate, this.btnNumbersTotal, this.btnNumbersZero, this.btnNumbersComma, this.groupNumbers, this.btnNumbersEnter, this.btnNumbersDelete, this.btnNumbersSeven, this.btnNumbersEight, this.btnNumbersNine, this.btnNumbersFour, this.btnNumbersFive, this.btnNumbersSix, this.btnNumbersOne, this.btnNumbersTwo, this.btnNumbersThree, this.groupPositions, this.groupFunctions, this.btnRebat, this.btnRebatPosition, this.btnPrint, this.btnCancel, this.lblTotalSum, this.lblTotal, this.grdRecords, this.lblInput, this.ptxtInput, this.btnArticle, this.btnAdress, this.btnQuantity, this.btnPrice, this.groupArticleGroups, this.groupArticles, this.btnBruttoNetto, this.btnDocs });
+            // The group and article buttons lie in their boxes: the code counts them there (VisibleGroupsButtons, VisibleArticleButtons).
+            this.groupArticleGroups.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnGroup1, this.btnGroup2, this.btnGroup3, this.btnGroup4, this.btnGroup5, this.btnGroup6, this.btnGroup7, this.btnGroup8, this.btnGroup9, this.btnGroup10, this.btnGroupForward, this.btnGroupBack });
+            this.groupArticles.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnArticle1, this.btnArticle2, this.btnArticle3, this.btnArticle4, this.btnArticle5, this.btnArticle6, this.btnArticle7, this.btnArticle8, this.btnArticle9, this.btnArticle10, this.btnArticle11, this.btnArticle12, this.btnArticle13, this.btnArticle14, this.btnArticle15, this.btnArticle16, this.btnArticle17, this.btnArticle18, this.btnArticleForward, this.btnArticleBack });
             this.Load += new System.EventHandler(this.frmCashBox_Load);
             this.btnArticle.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnArticle_MouseDown);
             this.btnArticle.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnArticle_MouseUp);

@@ -123,7 +123,7 @@ namespace ZenlaVik
 
         private void ExtendCheckEdit(RepositoryItemCheckEdit edit)
         {
-            if(mclsAppSettings.mDatabaseType == ZallaFen.DataHandler.SupportedDatabases.PostgreSql)
+            if(mclsAppSettings.mDatabaseType == ZallaFen.DataHandler.SupportedDatabases.MySql)
             {
                 edit.ValueChecked = (Int64)(1);
                 edit.ValueUnchecked = (Int64)(0);
@@ -218,7 +218,7 @@ namespace ZenlaVik
 					case ZallaFen.DataHandler.SupportedDatabases.Access:
 						attachmentQuery = "IIF((SELECT COUNT(IdAuto) FROM tblFileAttachments WHERE SourceTable='tblComplaint' AND SourceField='IdComplaint' AND SourceId=CStr(C.IdComplaint))=0,0,1) AS AttachmentCount";
 						break;
-					case ZallaFen.DataHandler.SupportedDatabases.PostgreSql:
+					case ZallaFen.DataHandler.SupportedDatabases.MySql:
 						attachmentQuery = "CAST(CASE WHEN (SELECT COUNT(IdAuto) FROM tblFileAttachments WHERE SourceTable='tblComplaint' AND SourceField='IdComplaint' AND SourceId=CAST(C.IdComplaint AS char))=0 THEN 0 ELSE 1 END AS signed integer) AS AttachmentCount";
                         break;
 					default:

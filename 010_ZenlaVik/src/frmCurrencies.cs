@@ -103,7 +103,7 @@ namespace ZenlaVik
 		{
 			try
 			{
-                EZBCurrencies objEZBCurrencies = new EZBCurrencies();
+                EZBCurrencies objEZBCurrencies = new EZBCurrencies(mclsAppSettings.IniValues.CurrencyFeedUrl);
                 System.Data.DataTable dt = objEZBCurrencies.GetWaehrungsliste();
                 objEZBCurrencies.Dispose();
                 if (dt != null)

@@ -167,7 +167,7 @@ namespace ZenlaVik
 
         public bool ReadAndDisplayRecord(object idCompany, string idDoc, ExHandler.enuExHandling onEx)
         {
-            if (!mclsDocs.Read(idCompany, miIdDocType, idDoc, onEx))
+            if (!mclsDocs.Read(idDoc, miIdDocType, idCompany, onEx))
             {
                 return false;
             }
@@ -281,7 +281,7 @@ namespace ZenlaVik
                 }
                 DefaultIdDoc = DataHandler.CString(d0);
                 IsModified = false;
-                mclsDocs.Read(c, t, d0, ExHandler.enuExHandling.Catch);
+                mclsDocs.Read(d0, t, c, ExHandler.enuExHandling.Catch);
                 LoadPositions();
                 SwitchEditMode(false);
                 RecordDisplay();
@@ -553,7 +553,7 @@ namespace ZenlaVik
             if (mclsDocs.IsNothing || !ChangesUpdated()) return;
             using (IDbCommand cmd = mclsAppSettings.Connection.CreateCommand())
             {
-                cmd.CommandText = "SELECT " + (direction > 0 ? "MIN" : "MAX") + "(IdDoc) FROM tblDocsMerchandise WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc" + (direction > 0 ? ">" : "<") + "@p2";
+                cmd.CommandText = "SELECT " + (direction > 0 ? "MIN" : "MAX") + "(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc" + (direction > 0 ? ">" : "<") + "@p2";
                 object[] arrValues = { DataHandler.CInt(mclsDocs.IdCompany), miIdDocType, DataHandler.CInt(mclsDocs.IdDoc) };
                 for (int i = 0; i < arrValues.Length; i++)
                 {
@@ -1330,7 +1330,11 @@ namespace ZenlaVik
         private void mnuDoc_GenerateVoucher_ItemClick(object sender, EventArgs e)
         {
             if (mclsDocs.IsNothing || !ChangesUpdated()) return;
-            if (AppRoutines.GenerateSplitVouchers(mclsDocs, new List<ParamString>(), mclsAppSettings)) RecordDisplay();
+            // The doc's open item (voucher) anew, as the journal check rebuilds it for listed docs.
+            DataTable dt = new DataTable();
+            foreach (string s in new[] { "IdCompany", "IdDocType", "IdDoc" }) dt.Columns.Add(s);
+            dt.Rows.Add(mclsDocs.IdCompany, mclsDocs.IdDocType, mclsDocs.IdDoc);
+            if (AppRoutines.GenerateVouchers(dt, mclsAppSettings, ExHandler.enuExHandling.Catch)) ReadAndDisplayRecord(mclsDocs.IdCompany, DataHandler.CString(mclsDocs.IdDoc));
         }
 
         #endregion

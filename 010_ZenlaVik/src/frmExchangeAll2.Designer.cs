@@ -53,7 +53,7 @@ namespace ZenlaVik
             this.lblStartId.Name = "lblStartId"; this.lblStartId.Text = "StartId"; this.lblStartId.SetBounds(198, 124, 180, 22);
             this.btnCheck.Name = "btnCheck"; this.btnCheck.Text = "Check"; this.btnCheck.SetBounds(384, 124, 180, 22);
             this.btnCancel.Name = "btnCancel"; this.btnCancel.Text = "Cancel"; this.btnCancel.SetBounds(570, 124, 180, 22);
-            this.grpImportType.Name = "grpImportType"; this.grpImportType.SetBounds(12, 152, 180, 22);
+            this.grpImportType.Name = "grpImportType"; this.grpImportType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] { new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Vorhandene aktualisieren"), new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Neu anlegen") }); this.grpImportType.SetBounds(12, 152, 180, 22);
             this.btnSaveInterface.Name = "btnSaveInterface"; this.btnSaveInterface.Text = "SaveInterface"; this.btnSaveInterface.SetBounds(198, 152, 180, 22);
             this.txtStartId.Name = "txtStartId"; this.txtStartId.SetBounds(384, 152, 180, 22);
             this.splitContainerControl1.Name = "splitContainerControl1"; this.splitContainerControl1.SetBounds(570, 152, 180, 22);

@@ -932,7 +932,7 @@ namespace ZenlaVik {
 		private void FillCurrencies() {
 			try {
 				if(dtCurrencies == null) {
-					ZallaFen.EZBCurrencies clsCurrencies = new ZallaFen.EZBCurrencies();
+					ZallaFen.EZBCurrencies clsCurrencies = new ZallaFen.EZBCurrencies(mclsAppSettings.IniValues.CurrencyFeedUrl);
 					dtCurrencies = clsCurrencies.GetWaehrungsliste();
 					DataRow drNew = dtCurrencies.NewRow();
 					drNew["Kuerzel"] = "EUR";

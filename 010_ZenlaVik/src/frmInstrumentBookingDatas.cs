@@ -681,7 +681,7 @@ namespace ZenlaVik
                 mclsMovements.DateOfBookingStart = Convert.ToDateTime(this.pteDatBegin.DateTime.ToShortDateString() + " " + this.pteBeginningTime.Text + ":00");
                 mclsMovements.DateOfBookingEnd = Convert.ToDateTime(this.pteDatEnd.DateTime.ToShortDateString() + " " + this.pteEndingTime.Text + ":00");
 
-                SDComboBoxItem hlpItem = (SDComboBoxItem)this.pcmbInObType.SelectedValue;
+                SDComboBoxItem hlpItem = (SDComboBoxItem)this.pcmbInObType.SelectedItem;
                 mclsMovements.IsObject = hlpItem.Value;
                 // True in the type combo means object, false means device. Each branch clears the
                 // other kind's id so a booking refers to exactly one of them.
@@ -1581,7 +1581,7 @@ namespace ZenlaVik
                 // the reference fields to match.
                 this.ReferToIdDocType = mclsMovements.ReferToIdDocType.CInt();
 
-                if (((SDComboBoxItem)this.pcmbInObType.SelectedValue).Value.CBoolean())
+                if (((SDComboBoxItem)this.pcmbInObType.SelectedItem).Value.CBoolean())
                     this.ReadAndDisplayObject();
                 else
                     this.ReadAndDisplayInstrument();
@@ -1725,7 +1725,7 @@ namespace ZenlaVik
             {
                 string sID = "";
 
-                if (((SDComboBoxItem)this.pcmbInObType.SelectedValue).Value.CBoolean())
+                if (((SDComboBoxItem)this.pcmbInObType.SelectedItem).Value.CBoolean())
                 {
                     // Objekt
                     frmObjectsSearching frm = new frmObjectsSearching(mclsAppSettings, true);
@@ -1919,7 +1919,7 @@ namespace ZenlaVik
         {
             // The object id and device id share one position, so only the one matching the combo
             // is visible.
-            if (((SDComboBoxItem)this.pcmbInObType.SelectedValue).Value.CBoolean())
+            if (((SDComboBoxItem)this.pcmbInObType.SelectedItem).Value.CBoolean())
             {
                 this.ptxtIdDoc.Visible = true;
                 this.ptxtIdInstrument.Visible = false;

@@ -24,5 +24,18 @@ namespace ZenlaVik
         {
             FormDisplay("frmDunnings", mnuAccounting_Dunning.Caption);
         }
+
+        private void mnuAccounting_ExportFibu_Click(object sender, EventArgs e)
+        {
+            FormDisplay("frmExportFibu1", mnuAccounting_ExportFibu.Caption);
+        }
+
+        private void mnuAccounting_CashBook_Click(object sender, EventArgs e)
+        {
+            // The voucher screen in cash book mode (balance, closings).
+            frmVouchers frm = new frmVouchers(mclsAppSettings);
+            frm.mbIsCashBook = true;
+            frm.Show();
+        }
     }
 }

@@ -129,7 +129,7 @@ namespace ZenlaVik
                 }
                 else
                 {
-                    sqlStr = "SELECT ID, CONCAT(CAST(DATE_FORMAT(T.DateOfReport, '%d.%m.%Y') AS char), ' ', CAST(DATE_FORMAT(T.DateOfReport, '%h:%m') AS char), '-', CAST(DATE_FORMAT(T.DateOfReportEnd, '%h:%m') AS char), ' ', T.Subject) AS Lettering";
+                    sqlStr = "SELECT ID, CONCAT(CAST(DATE_FORMAT(T.DateOfReport, '%d.%m.%Y') AS char), ' ', CAST(DATE_FORMAT(T.DateOfReport, '%H:%i') AS char), '-', CAST(DATE_FORMAT(T.DateOfReportEnd, '%H:%i') AS char), ' ', T.Subject) AS Lettering";
                 }
 
                 // An activity is listed when it is dated on the given day or when it is not
@@ -196,7 +196,7 @@ namespace ZenlaVik
                 }
                 else
                 {
-                    sqlStr = "SELECT ID, CONCAT(CAST(DATE_FORMAT(T.Begins, '%d.%m.%Y') AS char), ' ',CAST(DATE_FORMAT(T.Begins, '%h:%m') AS char), '-', CAST(DATE_FORMAT(T.Ends, '%h:%m') AS char), ' ', T.Subject) AS Lettering";
+                    sqlStr = "SELECT ID, CONCAT(CAST(DATE_FORMAT(T.Begins, '%d.%m.%Y') AS char), ' ',CAST(DATE_FORMAT(T.Begins, '%H:%i') AS char), '-', CAST(DATE_FORMAT(T.Ends, '%H:%i') AS char), ' ', T.Subject) AS Lettering";
                 }
 
                 // The IS NULL branch treats rows with no approval flag as unapproved. This query

@@ -290,6 +290,10 @@ namespace ZenlaVik
             this.splitContainerControl2.Panel1.Controls.Add(this.panelCharts);
             this.chartMain.Name = "chartMain";
             this.chartMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            // The sales chart's two series: previous (or purchase) and current (or sales) figures.
+            this.chartMain.Series.AddRange(new DevExpress.XtraCharts.Series[] {
+                new DevExpress.XtraCharts.Series("Vorjahr", DevExpress.XtraCharts.ViewType.Bar),
+                new DevExpress.XtraCharts.Series("lfd. Jahr", DevExpress.XtraCharts.ViewType.Bar) });
             this.splitContainerControl2.Panel2.Controls.Add(this.chartMain);
             this.cmbCharts.Name = "cmbCharts";
             this.cmbCharts.Location = new System.Drawing.Point(8, 8);

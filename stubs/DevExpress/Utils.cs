@@ -32,12 +32,13 @@ namespace DevExpress.Utils
         {
             using (System.IO.Stream st = asm.GetManifestResourceStream(name))
             {
-                if (st == null)
+                // DevExpress's own image strips (e.g. the grid column menu) are not in the stand-in: blank placeholders.
+                if (st == null && asm != typeof(ResourceImageHelper).Assembly)
                 {
                     throw new ArgumentException("Resource not found: " + name);
                 }
                 ImageList list = new ImageList { ImageSize = size, ColorDepth = ColorDepth.Depth32Bit };
-                list.Images.AddStrip(new Bitmap(st));
+                list.Images.AddStrip(st == null ? new Bitmap(size.Width * 16, size.Height) : new Bitmap(st));
                 return list;
             }
         }

@@ -624,9 +624,11 @@ namespace DevExpress.XtraBars
         public AppearanceObject SideStrip { get; } = new AppearanceObject();
     }
 
-    public partial class PopupMenu : Component
+    public partial class PopupMenu : Component, ISupportInitialize
     {
         ContextMenuStrip strip;
+        public void BeginInit() { }
+        public void EndInit() { }
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 

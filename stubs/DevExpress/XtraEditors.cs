@@ -159,6 +159,27 @@ namespace DevExpress.XtraEditors
             set { base.FixedPanel = (FixedPanel)(int)value; }
         }
         public int SplitterPosition { get => SplitterDistance; set => SplitterDistance = value; }
+        SplitGroupPanel panel1, panel2;
+        public new SplitGroupPanel Panel1 => panel1 ?? (panel1 = new SplitGroupPanel(this, base.Panel1));
+        public new SplitGroupPanel Panel2 => panel2 ?? (panel2 = new SplitGroupPanel(this, base.Panel2));
+    }
+
+    // A panel of SplitContainerControl: unlike SplitterPanel its Height (Width) can be set, which moves the splitter.
+    public class SplitGroupPanel
+    {
+        readonly SplitContainerControl owner;
+        readonly SplitterPanel panel;
+        internal SplitGroupPanel(SplitContainerControl owner, SplitterPanel panel) { this.owner = owner; this.panel = panel; }
+        public Control.ControlCollection Controls => panel.Controls;
+        public string Text { get => panel.Text; set => panel.Text = value; }
+        public int MinSize { get => panel.MinSize; set => panel.MinSize = value; }
+        public int Width { get => panel.Width; set => Resize(value, owner.Width); }
+        public int Height { get => panel.Height; set => Resize(value, owner.Height); }
+        void Resize(int size, int total)
+        {
+            owner.SplitterDistance = Math.Max(0, panel == owner.Panel1.panel ? size : total - size - owner.SplitterWidth);
+        }
+        public static implicit operator SplitterPanel(SplitGroupPanel p) => p.panel;
     }
 
     // Base of all editors: holds the value, raises EditValueChanging/EditValueChanged, owns its Properties.
@@ -941,6 +962,11 @@ namespace DevExpress.XtraEditors
         {
             box.AutoCheck = !Properties.ReadOnly;
             box.ThreeState = Properties.AllowGrayed;
+            // The state follows the value under the new settings (a null value shows grayed once
+            // AllowGrayed is set).
+            sync = true;
+            box.CheckState = Properties.StateOf(EditValue);
+            sync = false;
             if (Properties.Caption != null)
             {
                 box.Text = Properties.Caption;
@@ -1077,8 +1103,10 @@ namespace DevExpress.XtraEditors
     }
 
     // Checked list: the items (own or from DataSource) carry their CheckState.
-    public partial class CheckedListBoxControl : CheckedListBox
+    public partial class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
         public bool HotTrackItems { get; set; }
         public CheckedListBoxControl()
         {
@@ -1375,12 +1403,13 @@ namespace DevExpress.XtraEditors.Controls
         }
         internal Func<List<CheckedListBoxItem>> Source;
         IList Store => owner != null ? (IList)owner.BaseItems : own;
-        public int Count => Source != null ? Source().Count : Store.Count;
+        // A bound list (data source set) gives the items; without one the collection's own items.
+        public int Count => Source?.Invoke() != null ? Source().Count : Store.Count;
         public CheckedListBoxItem this[int index]
         {
             get
             {
-                if (Source != null)
+                if (Source?.Invoke() != null)
                 {
                     return Source()[index];
                 }

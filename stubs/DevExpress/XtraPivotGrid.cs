@@ -343,9 +343,12 @@ namespace DevExpress.XtraPivotGrid
         public void ChangePrefilterVisible() { Visible = !Visible; }
     }
 
-    public partial class PivotGridControl
+    public partial class PivotGridControl : System.ComponentModel.ISupportInitialize
     {
         PivotGridCells cells;
+        // The designer's BeginInit/EndInit hold the result back as BeginUpdate/EndUpdate do.
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
         public event EventHandler BeginRefresh;
         public event EventHandler EndRefresh;
         public PivotGridOptionsChartDataSource OptionsChartDataSource { get; } = new PivotGridOptionsChartDataSource();

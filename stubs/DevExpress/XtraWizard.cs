@@ -90,8 +90,11 @@ namespace DevExpress.XtraWizard
         public AppearanceObject PageTitle { get; } = new AppearanceObject();
     }
 
-    public partial class WizardControl : Control
+    public partial class WizardControl : Control, ISupportInitialize
     {
+        // The designer's BeginInit/EndInit bracket: the pages are shown as they are added, nothing to hold back.
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly Label title = new Label { Dock = DockStyle.Top, Height = 56, Padding = new Padding(8, 6, 8, 0), BackColor = SystemColors.Window };
         readonly Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
         readonly Label proceed = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(8, 0, 0, 0) };

@@ -79,8 +79,8 @@ namespace Enterprise.Tests
                 Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES (@p0,@p1,@p2,@p3)", "1", "20%", 20, 20);
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, IdDocSpecification, DocDate, DeliveryDate, IdAdress, CompanyName1, PaymentDays) VALUES (1,30,4711,0,@p0,@p0,'K100','Kunde Huber KG',14)", new DateTime(2024, 3, 1));
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry, CompanyName1) VALUES (1,30,4711,'K100','1','Kunde Huber KG')");
-                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1,30,4711,1,1,0,'A1','Schrauben',3,'Stk',12.5,1)");
-                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1,30,4711,2,2,0,'A2','Montage',2,'h',40,1)");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1,30,4711,1,'1.','A','A1','Schrauben',3,'Stk',12.5,1)");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1,30,4711,2,'2.','A','A2','Montage',2,'h',40,1)");
 
                 var docs = new ZenlaVik.Tables.DocsMerchandise(con, null, 1, 30, false);
                 Assert.True(docs.Read("4711"));

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -35,6 +36,40 @@ namespace Enterprise.Tests
                     }
                 }, 60, "frmCodes");
                 Assert.True(settings.IsDemoversion);
+                settings.CloseConnection();
+            }
+        }
+
+        // The data layer: a table object adds, changes, reads and deletes its row on MariaDB and
+        // fills a list; the messages come from the embedded resource.
+        [Fact]
+        public void Tables_WriteReadDeleteAndFillLists()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var countries = new ZenlaVik.Tables.Countries(settings.Connection);
+                    countries.Add();
+                    countries.ID = "XY";
+                    countries.Description = "Testland";
+                    countries.Update();
+                    Assert.True(countries.Read("XY"));
+                    countries.Edit();
+                    countries.Description = "Neuland";
+                    countries.Update();
+                    var other = new ZenlaVik.Tables.Countries(settings.Connection);
+                    Assert.True(other.Read("XY"));
+                    Assert.Equal("Neuland", other.Description);
+                    var list = new ComboBox();
+                    other.FillListControl(list);
+                    Assert.Contains(((DataTable)list.DataSource).Rows.Cast<DataRow>(), r => (string)r["Description"] == "Neuland");
+                    Assert.True(other.Delete());
+                    Assert.False(countries.Read("XY"));
+                    Assert.Equal("Dieses Modul ist nicht installiert.", settings.GetMessage("InfoModulNotInstalled"));
+                }, 60);
+                Assert.StartsWith("Datensatz löschen", Assert.Single(texts));
                 settings.CloseConnection();
             }
         }

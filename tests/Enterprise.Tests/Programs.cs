@@ -47,6 +47,7 @@ namespace Enterprise.Tests
         public static ZenlaVik.AppSettings StartMain()
         {
             string appPath = AppPath();
+            Directory.CreateDirectory(appPath + "Lizenzen");
             foreach (string name in new[] { "ZenlaVik", System.Windows.Forms.Application.ProductName })
             {
                 File.Copy(appPath + "ZenlaVik.INI", appPath + name + ".ini", true);

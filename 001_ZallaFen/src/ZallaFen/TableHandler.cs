@@ -383,9 +383,9 @@ namespace ZallaFen
                 _arrFields[i].MaxLength = col.MaxLength;
                 _arrFields[i].FormatString = "";
                 _arrFields[i].TypeString = col.DataType.Name;
-                // Nullable DateTime columns get their own type code; all other types are mapped by
-                // system type.
-                if (col.DataType.Name == "DateTime" && col.AllowDBNull)
+                // Nullable DateTime columns (MySqlDateTime on MySQL with Allow Zero Datetime) get
+                // their own type code; all other types are mapped by system type.
+                if ((col.DataType.Name == "DateTime" || col.DataType.Name == "MySqlDateTime") && col.AllowDBNull)
                 {
                     _arrFields[i].TypeCode = DataTypes.enuSDTypeCodes.DateTimeNullable;
                 }
@@ -481,7 +481,7 @@ namespace ZallaFen
                 int i = pi == null ? -1 : FieldIndex(DataHandler.CString(pi.GetValue(x, null)));
                 if (i >= 0 && _arrFields[i].TypeString == "String" && _arrFields[i].MaxLength > 0)
                 {
-                    System.Reflection.PropertyInfo pp = x.GetType().GetProperty("Properties");
+                    System.Reflection.PropertyInfo pp = Array.Find(x.GetType().GetProperties(), p => p.Name == "Properties"); // editors hide Properties with "new": each returns the one item
                     object target = pp != null ? pp.GetValue(x, null) : x;
                     System.Reflection.PropertyInfo ml = target.GetType().GetProperty("MaxLength");
                     if (ml != null && ml.CanWrite && ml.PropertyType == typeof(int)) ml.SetValue(target, _arrFields[i].MaxLength, null);

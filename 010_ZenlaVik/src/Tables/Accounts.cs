@@ -17,8 +17,13 @@ namespace ZenlaVik.Tables
 			Init("tblAccounts");
 		}
 
+		protected override string ListDisplay
+		{
+			get { return "Lettering"; }
+		}
+
 		public object ID { get { return G(); } set { S(value); } }
-		public object Description { get { return G(); } set { S(value); } }
+		public object Lettering { get { return G(); } set { S(value); } }
 		public object IsCashAccount { get { return G(); } set { S(value); } }
 		public object VAT { get { return G(); } set { S(value); } }
 		public object LastUpdated { get { return G(); } set { S(value); } }

@@ -9,6 +9,13 @@ namespace ZenlaVik.Tables
 	{
 		private Appointments_Contacts mContacts;
 
+		// A new appointment gets a GUID as its key (as a copy does in the office screen); the screen saves its contacts under it.
+		public override void Add()
+		{
+			base.Add();
+			ID = Guid.NewGuid().ToString();
+		}
+
 		// The contacts of the appointment; they share the appointment's transaction.
 		public Appointments_Contacts Contacts
 		{
@@ -102,14 +109,21 @@ namespace ZenlaVik.Tables
 		public object Forename { get { return G(); } set { S(value); } }
 		public object Surname { get { return G(); } set { S(value); } }
 
+		// A new contact row gets a GUID as its key, like the appointment.
+		public override void Add()
+		{
+			base.Add();
+			IdAuto = Guid.NewGuid().ToString();
+		}
+
 		public DataTable Query(string idAppointment)
 		{
-			return GetTable("SELECT * FROM tblAppointments_Contacts WHERE IdAppointment=@p0", DataHandler.CInt(idAppointment));
+			return GetTable("SELECT * FROM tblAppointments_Contacts WHERE IdAppointment=@p0", idAppointment);
 		}
 
 		public void DeleteAll(string idAppointment)
 		{
-			Exec("DELETE FROM tblAppointments_Contacts WHERE IdAppointment=@p0", DataHandler.CInt(idAppointment));
+			Exec("DELETE FROM tblAppointments_Contacts WHERE IdAppointment=@p0", idAppointment);
 		}
 	}
 }

@@ -81,7 +81,19 @@ namespace ZenlaVik.Tables
 		public object LastUser { get { return G(); } set { S(value); } }
 
 		private DocsMerchandise_Details mDetails;
-		public DocsMerchandise_Details Details { get { return mDetails ?? (mDetails = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this }); } }
+		// The positions of a calculation stand in tblCalculations_Details under its key.
+		public DocsMerchandise_Details Details
+		{
+			get
+			{
+				if (mDetails == null)
+				{
+					mDetails = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this };
+					mDetails.Init("tblCalculations_Details");
+				}
+				return mDetails;
+			}
+		}
 
 		private Adress mAdress;
 		public Adress Adress { get { return mAdress ?? (mAdress = new Adress(_conDb, mTransaction)); } }

@@ -7,7 +7,7 @@ using ZallaFen;
 namespace ZenlaVik.Tables
 {
 	// Members of Calculations that frmCalc and its dialogs use. A calculation (tblCalculations, key IdCompany/IdDocType/IdDoc)
-	// keeps its positions in tblDocs_Details under the same key; as the calculation of a doc (Parent) it has the doc's key.
+	// keeps its positions in tblCalculations_Details (Details) under the same key; as the calculation of a doc (Parent) it has the doc's key.
 	public partial class Calculations
 	{
 		public TableBase Parent;
@@ -101,7 +101,7 @@ namespace ZenlaVik.Tables
 		/// <summary>Books the articles of the positions out of the stock and marks the calculation processed.</summary>
 		public void BookOut()
 		{
-			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='A' AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
+			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='A' AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));
 				Exec("INSERT INTO tblArticles_Movements (IdArticle, MovementDate, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, -q, DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
@@ -113,14 +113,15 @@ namespace ZenlaVik.Tables
 
 		private void CopyPositions(string toTable, int newCompany, int newType, int newDoc)
 		{
-			DataTable dt = GetTable("SELECT * FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY Line", Key());
+			DataTable dt = GetTable("SELECT * FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY Line", Key());
+			DataColumnCollection target = GetTable("SELECT * FROM " + toTable + " WHERE 1=2").Columns;
 			foreach (DataRow r in dt.Rows)
 			{
 				List<string> cols = new List<string>();
 				List<object> vals = new List<object>();
 				foreach (DataColumn col in dt.Columns)
 				{
-					if (col.ColumnName == "IdAuto") continue;
+					if (col.ColumnName == "IdAuto" || !target.Contains(col.ColumnName)) continue;
 					cols.Add(col.ColumnName);
 					vals.Add(col.ColumnName == "IdCompany" ? newCompany : col.ColumnName == "IdDocType" ? newType : col.ColumnName == "IdDoc" ? (object)newDoc : r[col]);
 				}
@@ -161,7 +162,7 @@ namespace ZenlaVik.Tables
 			FieldValSet("StockUpdated", false);
 			Update();
 			IdDoc = k[2];
-			CopyPositions("tblDocs_Details", c, t, n);
+			CopyPositions(Details.Tablename, c, t, n);
 			IdDoc = n;
 			return n;
 		}
@@ -183,12 +184,12 @@ namespace ZenlaVik.Tables
 		/// <summary>The titles (PosType T) of the positions with their Line and Indent.</summary>
 		public DataTable Structure
 		{
-			get { return GetTable("SELECT Line, Indent, DescriptionLine1 FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='T' ORDER BY Line", Key()); }
+			get { return GetTable("SELECT Line, Indent, DescriptionLine1 FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='T' ORDER BY Line", Key()); }
 		}
 
 		public int MaxGroupIndent
 		{
-			get { return DataHandler.CInt(Scalar("SELECT MAX(Indent) FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='T'", Key())); }
+			get { return DataHandler.CInt(Scalar("SELECT MAX(Indent) FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='T'", Key())); }
 		}
 
 		/// <summary>Purchase sum of the article positions (quantity x pieces x purchase price / price unit); withAssemblies: parts of assembly articles at their purchase prices.</summary>
@@ -196,7 +197,7 @@ namespace ZenlaVik.Tables
 		{
 			double d = 0;
 			Articles art = new Articles(_conDb, mTransaction);
-			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces, PriceUnit, PurchasePriceMisc FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType IN ('A','M')", Key()).Rows)
+			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces, PriceUnit, PurchasePriceMisc FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType IN ('A','M')", Key()).Rows)
 			{
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));
 				double pu = DataHandler.CDouble(r["PriceUnit"]) == 0 ? 1 : DataHandler.CDouble(r["PriceUnit"]);
@@ -213,7 +214,7 @@ namespace ZenlaVik.Tables
 		{
 			get
 			{
-				return GetTable("SELECT P.IdMaterial, C.Lettering AS Material, SUM(P.Quantity * CASE WHEN P.Pieces=0 THEN 1 ELSE P.Pieces END * P.MaterialWeightKg) AS WeightKg FROM tblDocs_Details P LEFT JOIN tblConstants C ON C.Type='MATERIALS' AND C.ID=P.IdMaterial WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND P.IdMaterial<>0 GROUP BY P.IdMaterial, C.Lettering ORDER BY P.IdMaterial", Key());
+				return GetTable("SELECT P.IdMaterial, C.Lettering AS Material, SUM(P.Quantity * CASE WHEN P.Pieces=0 THEN 1 ELSE P.Pieces END * P.MaterialWeightKg) AS WeightKg FROM " + Details.Tablename + " P LEFT JOIN tblConstants C ON C.Type='MATERIALS' AND C.ID=P.IdMaterial WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND P.IdMaterial<>0 GROUP BY P.IdMaterial, C.Lettering ORDER BY P.IdMaterial", Key());
 			}
 		}
 	}

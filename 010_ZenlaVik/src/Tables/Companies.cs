@@ -36,6 +36,12 @@ namespace ZenlaVik.Tables
 		private Adress_Contacts mContacts;
 		public Adress_Contacts Contacts { get { return mContacts ?? (mContacts = new Adress_Contacts(_conDb, mTransaction)); } }
 
+		// The company lists (cash box, stock transfer, privacy requests, ...) show the company name.
+		protected override string ListDisplay
+		{
+			get { return "CompanyName1"; }
+		}
+
 		public DataTable Query(string companyName)
 		{
 			return GetTable("SELECT * FROM tblCompanies WHERE CompanyName1 LIKE @p0 ORDER BY ID", companyName + "%");

@@ -24,9 +24,11 @@ namespace ZenlaVik.Tables
 		public object DateOfAction { get { return G(); } set { S(value); } }
 		public object IdEmployee { get { return G(); } set { S(value); } }
 
+		// The stored IdActionType: 1 immediate, 2 planned, 3 introduced, 4 prevention (the complaint
+		// screen's grids); the other names stand for the same kinds.
 		public enum ComplaintActionType
 		{
-			Immediate = 1, Immedium = 2, Introduced = 3, Planed = 4, Prevention = 5, Upcoming = 6, Furtherly = 7
+			Immediate = 1, Planed = 2, Introduced = 3, Prevention = 4, Immedium = Planed, Upcoming = Introduced, Furtherly = Prevention
 		}
 
 		public DataTable Query(string idComplaint)

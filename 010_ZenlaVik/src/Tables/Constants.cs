@@ -25,7 +25,7 @@ namespace ZenlaVik.Tables
 		public object Details { get { return G(); } set { S(value); } }
 
 		public string TypeAccounting { get { return "ACCOUNTING"; } }
-		public string TypeAddressHistory { get { return "ADDRESSHISTORY"; } }
+		public string TypeAddressHistory { get { return "ADDHISTTYPE"; } }
 		public string TypeAdressClassification { get { return "ADRESSCLASSIFICATION"; } }
 		public string TypeAdressContactClassification { get { return "ADRESSCONTACTCLASSIFICATION"; } }
 		public string TypeAppelation { get { return "APPELATION"; } }
@@ -66,7 +66,7 @@ namespace ZenlaVik.Tables
 		public string TypeRoomStatus { get { return "ROOMSTATUS"; } }
 		public string TypeSalutation { get { return "SALUTATION"; } }
 		public string TypeService { get { return "SERVICE"; } }
-		public string TypeStockRooms { get { return "STOCKROOMS"; } }
+		public string TypeStockRooms { get { return "STOCK"; } }
 		public string TypeTextBlock { get { return "TEXTBLOCK"; } }
 		public string TypeWage { get { return "WAGE"; } }
 

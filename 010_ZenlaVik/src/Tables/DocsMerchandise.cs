@@ -147,10 +147,22 @@ namespace ZenlaVik.Tables
 		public object PurchasePriceSalaryIndeed { get { return G(); } set { S(value); } }
 		public object SalesPriceArticle { get { return G(); } set { S(value); } }
 		public object SalesPriceSalary { get { return G(); } set { S(value); } }
-		public object TemplateName { get { return G(); } set { S(value); } }
-		public object TemplateType { get { return G(); } set { S(value); } }
-		public object Filename { get { return G(); } set { S(value); } }
-		public object DocPath { get { return G(); } set { S(value); } }
+		// The doc's file: folder and template of its number range (tblDocs_Ids; {AppPath} stands for
+		// the program folder, without a row {AppPath}\Docs\, as frmLetters reads it; no template:
+		// "?", the user picks one), the form type of its doc type (tblDocs_Types.Template, e.g.
+		// "letter") and a name from its keys.
+		public object TemplateName { get { string t = DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)); return t == "" ? "?" : t; } }
+		public object TemplateType { get { return DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Types WHERE ID=@p0", miIdDocType)); } }
+		public object Filename { get { return DataHandler.FormatValue(DataHandler.CInt(IdCompany), "00") + "_" + DataHandler.CInt(IdDocType) + "_" + DataHandler.FormatValue(DataHandler.CInt(IdDoc), "00000000") + ".rtf"; } }
+		public object DocPath
+		{
+			get
+			{
+				DataTable dt = GetTable("SELECT DocPath FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType);
+				string p = dt.Rows.Count > 0 ? DataHandler.CString(dt.Rows[0][0]) : "{AppPath}\\Docs\\";
+				return Routines.AddSlashToPath(p.Replace("{AppPath}", AppPath), true);
+			}
+		}
 		public object PaymentBarcodePath { get { return G(); } set { S(value); } }
 		public object RKSVBarcodePath { get { return G(); } set { S(value); } }
 		public object StockUpdated { get { return G(); } set { S(value); } }
@@ -225,6 +237,23 @@ namespace ZenlaVik.Tables
 			IdDoc = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)) + 1;
 			DocDate = DateTime.Today;
 			UseDistinctSums = mbUseDistinctSums;
+			Recipient.ReadDoc(this);
+		}
+
+		// The recipient row (the head's address, as search, lists, conversion and vouchers read it
+		// from there; mail addresses, shipment date) is saved with the doc.
+		public override void Update()
+		{
+			base.Update();
+			if (mRecipient == null) return;
+			if (mRecipient.EditMode == TableHandler.enuEditModes.EditModeNone) mRecipient.Edit();
+			mRecipient.Transaction = mTransaction;
+			mRecipient.IdCompany = IdCompany;
+			mRecipient.IdDocType = IdDocType;
+			mRecipient.IdDoc = IdDoc;
+			foreach (string f in new[] { "IdAdress", "CompanyName1", "CompanyName2", "Street", "Zip", "City", "IdCountry" })
+				if (FieldExists(f) && mRecipient.FieldExists(f)) mRecipient.FieldValSet(f, FieldValGet(f));
+			mRecipient.Update();
 		}
 
 		public override bool Delete(bool dialog)
@@ -379,7 +408,7 @@ namespace ZenlaVik.Tables
 		#region Fields and texts
 		public string AttachmentPath { get; set; }
 		public string FileBaseName { get { return DocText() + "_" + IdDocFormatted(); } }
-		public bool HasDateOfDelivery { get { int t = DataHandler.CInt(IdDocType); return t == 20 || t == 21 || t == 25 || t == 55; } }
+		public bool HasDateOfDelivery { get { int t = DataHandler.CInt(IdDocType); return t == 15 || t == 21 || t == 25 || t == 55; } }
 		public bool HasFixDateOfDelivery { get { return HasDateOfDelivery && !Convert.IsDBNull(FieldValGet("DeliveryDate")) && DataHandler.CString(DeliveryDate) != ""; } }
 
 		/// <summary>Fields of tblDocs only (no values of joined tables).</summary>
@@ -436,9 +465,9 @@ namespace ZenlaVik.Tables
 			{
 				switch (DataHandler.CInt(IdDocType))
 				{
-					case 10: return new[] { 20, 30 };
-					case 15: return new[] { 30 };
-					case 20: return new[] { 25, 30, 21 };
+					case 10: return new[] { 15, 30 };
+					case 15: return new[] { 25, 30, 21 };
+					case 20: return new[] { 30 };
 					case 21: return new[] { 22 };
 					case 25: return new[] { 30 };
 					case 50: return new[] { 55 };
@@ -528,10 +557,14 @@ namespace ZenlaVik.Tables
 			return ps;
 		}
 
-		/// <summary>Docs with their recipient and net sum; where and order are SQL of the caller on D (tblDocs) and R (tblDocs_Recipients).</summary>
+		/// <summary>Docs with their recipient and sums (SumNet, and as the lists, search and key numbers read them:
+		/// net SumPos_Final, VAT SumVat_Final, gross SumPosInclVat_FinalTTB, DocDate_Year/_Month); where and order are
+		/// SQL of the caller on D (tblDocs) and R (tblDocs_Recipients).</summary>
 		public string GetDocsExtendedQuery(string where, string orderBy, bool withAdress, bool useDistinctSums)
 		{
-			string sql = "SELECT D.*, R.IdAdress, R.CompanyName, R.Street AS RStreet, R.Zip AS RZip, R.City AS RCity, T.DocText, (SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS SumNet FROM (tblDocs D LEFT JOIN tblDocs_Recipients R ON R.IdCompany=D.IdCompany AND R.IdDocType=D.IdDocType AND R.IdDoc=D.IdDoc) LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType";
+			string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+			string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100), 0) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+			string sql = "SELECT D.*, R.CompanyName, R.Street AS RStreet, R.Zip AS RZip, R.City AS RCity, T.DocText, " + net + " AS SumNet, " + net + " AS SumPos_Final, " + vat + " AS SumVat_Final, " + net + " + " + vat + " AS SumPosInclVat_FinalTTB, YEAR(D.DocDate) AS DocDate_Year, MONTH(D.DocDate) AS DocDate_Month FROM (tblDocs D LEFT JOIN tblDocs_Recipients R ON R.IdCompany=D.IdCompany AND R.IdDocType=D.IdDocType AND R.IdDoc=D.IdDoc) LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType";
 			if (!string.IsNullOrEmpty(where)) sql += " WHERE " + where;
 			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
 		}
@@ -645,7 +678,8 @@ namespace ZenlaVik.Tables
 			try
 			{
 				if (!DataHandler.CBoolean(StockUpdated)) BookOut();
-				if (blnAddVouchers) GenerateVoucher(sngSplitVouchers);
+				// Booked doc types (sales and purchase invoices, credit advices, cash sales) get their voucher.
+				if (Array.IndexOf(new[] { 30, 35, 45, 50, 55, 59 }, DataHandler.CInt(IdDocType)) >= 0) GenerateVoucher(sngSplitVouchers);
 				UpdateStatus(true);
 				return true;
 			}
@@ -658,11 +692,23 @@ namespace ZenlaVik.Tables
 		#endregion
 
 		#region Vouchers
-		/// <summary>A voucher (open item) of the doc's gross sum; split: one per VAT code.</summary>
+		/// <summary>The doc's voucher (open item) in place of the ones it had, as the cash book, journal and
+		/// Fibu export read it: dated as the doc, on the doc's account (IdAccountVAT1), gross, net and
+		/// VAT rate (VAT1), due (DateForPayment) after the doc's payment days; split: one per VAT rate, else one of the sums with the first rate.</summary>
 		public void GenerateVoucher(bool split)
 		{
+			Exec("DELETE FROM tblVouchers WHERE " + cKey, Key());
+			DataTable dt = GetTable("SELECT COALESCE(V.Percentage, 0) AS Rate, SUM(" + cSumNetFormulaSimple + ") AS Net FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 GROUP BY COALESCE(V.Percentage, 0) ORDER BY 1 DESC", Key());
 			double[] d = Sums(2);
-			Exec("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, VoucherDate, IdAdress, IdAccount, Amount) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6)", Key(DocDate, DataHandler.CString(Recipient.IdAdress), DataHandler.CInt(IdAccount), d[2]));
+			double rate = dt.Rows.Count > 0 ? DataHandler.CDouble(dt.Rows[0]["Rate"]) : 0;
+			foreach (DataRow r in split ? dt.Select() : new DataRow[] { null })
+			{
+				double net = r == null ? d[0] : Math.Round(DataHandler.CDouble(r["Net"]), 2);
+				double vat = r == null ? rate : DataHandler.CDouble(r["Rate"]);
+				double gross = r == null ? d[2] : Math.Round(net * (100 + vat) / 100, 2);
+				Exec("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, IdAdress, IdAccountVAT1, GrossAmount, NetAmount, VAT1, PaymentDays, PaymentDiscount, PaymentDiscountDays, IdClerk, DateForPayment) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13)",
+					Key(DataHandler.CDate(DocDate), DataHandler.CString(Recipient.IdAdress), DataHandler.CString(IdAccount), gross, net, vat, DataHandler.CInt(PaymentDays), DataHandler.CDouble(PaymentDiscount), DataHandler.CInt(PaymentDiscountDays), DataHandler.CString(IdClerk), DataHandler.CDate(DocDate).AddDays(DataHandler.CInt(PaymentDays))));
+			}
 			Exec("UPDATE tblDocs SET VoucherGenerated=1 WHERE " + cKey, Key());
 		}
 
@@ -676,19 +722,21 @@ namespace ZenlaVik.Tables
 			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblVouchers WHERE " + cKey, Key()));
 		}
 
+		// The payment's account (cash, ATM, ...) is the counter account (IdAccountVAT2) of the doc's vouchers.
 		public void UpdateVouchersAccounts(int idAccount)
 		{
-			Exec("UPDATE tblVouchers SET IdAccountPayment=@p3 WHERE " + cKey, Key(idAccount));
+			Exec("UPDATE tblVouchers SET IdAccountVAT2=@p3 WHERE " + cKey, Key(idAccount.ToString()));
 		}
 
 		public void UpdateVouchersAccounts2(int idAccount)
 		{
-			Exec("UPDATE tblVouchers SET IdAccount=@p3 WHERE " + cKey, Key(idAccount));
+			Exec("UPDATE tblVouchers SET IdAccountVAT1=@p3 WHERE " + cKey, Key(idAccount.ToString()));
 		}
 
+		// The payment on the doc's vouchers: payment type as booking type (0 cash), paid today.
 		public void UpdateVouchersRemark(int paymentType, string remark, double paymentAmount, double grossAmount)
 		{
-			Exec("UPDATE tblVouchers SET Remark=@p3, PaymentType=@p4, AmountPaid=@p5, Amount=@p6 WHERE " + cKey, Key(remark, paymentType, paymentAmount, grossAmount));
+			Exec("UPDATE tblVouchers SET Remark=@p3, TypeOfBooking=@p4, AmountOfPayment=@p5, GrossAmount=@p6, DateOfPayment=@p7 WHERE " + cKey, Key(remark, paymentType, paymentAmount, grossAmount, DateTime.Now));
 		}
 		#endregion
 

@@ -24,6 +24,18 @@ namespace ZenlaVik.Tables
 			return "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2";
 		}
 
+		// A new position of a doc or calculation is stored under its parent's key (callers fill it from a row of other positions).
+		public override void Update()
+		{
+			if (Parent != null && EditMode == TableHandler.enuEditModes.EditModeAdd && Parent.FieldExists("IdDoc"))
+			{
+				IdCompany = Parent.FieldValGet("IdCompany");
+				IdDocType = Parent.FieldValGet("IdDocType");
+				IdDoc = Parent.FieldValGet("IdDoc");
+			}
+			base.Update();
+		}
+
 		public DataTable Query()
 		{
 			return Query("", null, ExHandler.enuExHandling.ExIgnore);

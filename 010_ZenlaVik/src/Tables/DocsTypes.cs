@@ -27,7 +27,7 @@ namespace ZenlaVik.Tables
 
 		public enum enuDocTypes
 		{
-			Offer = 10, ServiceOrder = 15, Order = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 22, DeliveryNote = 25,
+			Offer = 10, Order = 15, ServiceOrder = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 22, DeliveryNote = 25,
 			Invoice = 30, CreditAdvice = 35, ServiceCosts = 40, CashSale = 45,
 			PurchasePriceRequest = 50, PurchaseOrder = 55, PurchaseDispatchNote = 59, PurchaseInvoice = 60
 		}

@@ -16,6 +16,17 @@ namespace ZenlaVik.Tables
 		public object ID { get => G(); set => S(value); }
 		public object Check { get => G(); set => S(value); }
 
+		// Every stored permission carries its check value, the one frmPermissions_Copy computes;
+		// frmPermissions saves its rows without setting it.
+		public override void Update()
+		{
+			if (DataHandler.CInt(Check) == 0)
+			{
+				Check = Routines.Crossfoot(DataHandler.CString(IdEmployee) + DataHandler.CString(Category) + DataHandler.CString(ID)) + 15;
+			}
+			base.Update();
+		}
+
 		// Permissions of an employee, narrowed to a category and ID when given.
 		public DataTable Query(string idEmployee, string category, string id, ExHandler.enuExHandling onEx = ExHandler.enuExHandling.MsgOut)
 		{

@@ -20,12 +20,12 @@ namespace ZenlaVik.Tables
 		public object BeginningTime { get => G(); set => S(value); }
 		public object EndingTime { get => G(); set => S(value); }
 
-		// The list of working times with the employee's name.
+		// The list of working times (alias T, which the working times screen's filter names) with the employee's name.
 		public string GetSqlSelect(bool withEmployee)
 		{
 			if (!withEmployee) return "SELECT * FROM tblEmployees_WorkingTimes";
 			string name = mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(E.Surname, ' ', E.Forename)" : "E.Surname + ' ' + E.Forename";
-			return "SELECT W.*, " + name + " AS Employee FROM tblEmployees_WorkingTimes W LEFT JOIN tblEmployees E ON W.IdEmployee=E.ID";
+			return "SELECT T.*, " + name + " AS Employee FROM tblEmployees_WorkingTimes T LEFT JOIN tblEmployees E ON T.IdEmployee=E.ID";
 		}
 	}
 }

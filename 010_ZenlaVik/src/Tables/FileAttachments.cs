@@ -48,7 +48,7 @@ namespace ZenlaVik.Tables
 
 		public static string GetSqlSelect(bool withDetails, DataHandler.SupportedDatabases db)
 		{
-			return "SELECT IdAuto, FileName, FilePath, AlternateFilePath, SourceTable, SourceField, SourceId, GroupName, LockID, LockedUser, IdState, UserId, UserCreated, DateCreated, FreeField1, FreeField2, FreeField3, FreeField4, FreeField5" + (withDetails ? ", Details" : "") + " FROM tblFileAttachments";
+			return "SELECT IdAuto, FileName, FilePath, AlternateFilePath, SourceTable, SourceField, SourceId, GroupName, LockID, LockedUser, IdState, UserId, UserCreated, DateCreated, FreeField1, FreeField2, FreeField3, FreeField4, FreeField5" + (withDetails ? ", Details" : "") + " FROM tblFileAttachments ";
 		}
 
 		// The source id of a document's mail attachments.

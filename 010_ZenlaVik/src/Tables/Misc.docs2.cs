@@ -7,10 +7,18 @@ namespace ZenlaVik.Tables
 	// Members that the document screens (setup, print journal, order details, serial numbers, assemblies) use.
 	public partial class Accounts
 	{
-		/// <summary>All accounts (ID, Description) for a picker.</summary>
+		/// <summary>All accounts (ID, Lettering) for a picker.</summary>
 		public DataTable GetTable()
 		{
-			return GetTable("SELECT ID, Description FROM tblAccounts ORDER BY ID");
+			return GetTable("SELECT ID, Lettering FROM tblAccounts ORDER BY ID");
+		}
+
+		/// <summary>The accounts as the values (Value, Description) of a filter field.</summary>
+		public DataTable GetTable(string caption, string fieldname)
+		{
+			DataTable dt = GetTable("SELECT ID AS Value, Lettering AS Description FROM tblAccounts ORDER BY ID");
+			dt.TableName = fieldname;
+			return dt;
 		}
 	}
 
@@ -109,6 +117,9 @@ namespace ZenlaVik.Tables
 	{
 		public bool Read(object idDoc, object idDocType)
 		{
+			// Calls Read(idDoc, onEx) land here too (the override is no candidate beside this
+			// overload): they read the doc of this object's company and type.
+			if (idDocType is ExHandler.enuExHandling onEx) return Read(idDoc, miIdDocType, miIdCompany, onEx);
 			return Read(idDoc, idDocType, ExHandler.enuExHandling.ExIgnore);
 		}
 	}

@@ -21,8 +21,8 @@ namespace ZenlaVik.Tables
 			ParamString = ps;
 			ID = targetId;
 			Update();
-			Exec("INSERT INTO tblPriceLists_Details (IdPriceList, Line, IdArticle, IdSalesRebatGroup, KindOfRebat, Rebat, Description, Amount)"
-				+ " SELECT @p0, Line, IdArticle, IdSalesRebatGroup, KindOfRebat, Rebat, Description, Amount FROM tblPriceLists_Details WHERE IdPriceList=@p1", targetId, sSource);
+			Exec("INSERT INTO tblPriceLists_Details (IdPriceList, Line, IdArticle, IdSalesRebatGroup, KindOfRebat, Rebat, Amount)"
+				+ " SELECT @p0, Line, IdArticle, IdSalesRebatGroup, KindOfRebat, Rebat, Amount FROM tblPriceLists_Details WHERE IdPriceList=@p1", targetId, sSource);
 		}
 	}
 }

@@ -41,11 +41,12 @@ namespace ZenlaVik.Tables
 
 		public double RebatFromPricelist(string idPriceList, string idArticle, ref bool found, ref int rebatType)
 		{
-			DataTable dt = GetTable("SELECT Rebat, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
+			// The price list screen keeps the rebate % or net price of a line in Amount.
+			DataTable dt = GetTable("SELECT Amount, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
 			found = dt.Rows.Count > 0;
 			if (!found) return 0;
 			rebatType = DataHandler.CInt(dt.Rows[0]["KindOfRebat"]);
-			return DataHandler.CDouble(dt.Rows[0]["Rebat"]);
+			return DataHandler.CDouble(dt.Rows[0]["Amount"]);
 		}
 	}
 
@@ -67,13 +68,15 @@ namespace ZenlaVik.Tables
 		public object IdSalesRebatGroup { get => G(); set => S(value); }
 		public object KindOfRebat { get => G(); set => S(value); }
 		public object Rebat { get => G(); set => S(value); }
-		public object Description { get => G(); set => S(value); }
 
 		public DataTable Query(string orderBy, bool all, ExHandler.enuExHandling onEx)
 		{
 			try
 			{
-				return GetTable("SELECT * FROM tblPriceLists_Details WHERE IdPriceList=@p0 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), DataHandler.CString(mclsList.ID));
+				// Description is not stored: the screen shows the sales rebate group's or the article's.
+				return GetTable("SELECT D.*, COALESCE(R.Description, A.DescriptionLine1) AS Description FROM tblPriceLists_Details D"
+					+ " LEFT JOIN tblRebatGroups R ON R.Type='S' AND R.Groupname=D.IdSalesRebatGroup LEFT JOIN tblArticles A ON A.ID=D.IdArticle"
+					+ " WHERE D.IdPriceList=@p0 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "Line" : orderBy), DataHandler.CString(mclsList.ID));
 			}
 			catch (Exception ex)
 			{

@@ -19,6 +19,8 @@ namespace ZenlaVik.Tables
 		public object DescriptionLine1 { get => G(); set => S(value); }
 		public object Remark { get => G(); set => S(value); }
 
-		public string SqlSelect { get { return "SELECT * FROM tblPrivacy_Request"; } }
+		// The requests list: the request (alias R, which its filters name) with the address names
+		// and the employee its grid shows.
+		public string SqlSelect { get { return "SELECT R.*, A.CompanyName1, A.CompanyName2, E.Surname AS Employee FROM (tblPrivacy_Request R LEFT JOIN tblAdress A ON R.IdAdress = A.ID) LEFT JOIN tblEmployees E ON R.IdEmployee = E.ID"; } }
 	}
 }

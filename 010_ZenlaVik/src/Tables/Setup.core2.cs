@@ -62,11 +62,6 @@ namespace ZenlaVik.Tables
 		}
 	}
 
-	public partial class Accounts
-	{
-		public object Lettering { get { return Description; } set { Description = value; } }
-	}
-
 	public partial class CashBox
 	{
 		public bool ReadIPAdress(string ipAdress, string idCompany, ExHandler.enuExHandling onEx)

@@ -9,7 +9,7 @@ namespace ZenlaVik.Tables
 	{
 		public override bool Read(string sID, ExHandler.enuExHandling iOnEx)
 		{
-			bool b = base.Read(sID, iOnEx);
+			bool b = this.ReadRow(iOnEx, "SELECT * FROM tblSpecification_Books WHERE ID=@p0", sID);
 			if (b) Groups.mIdBook = DataHandler.CString(ID);
 			return b;
 		}

@@ -9,6 +9,12 @@ namespace ZenlaVik.Tables
 	{
 		internal string mIdBook;
 
+		public override void Add()
+		{
+			base.Add();
+			IdBook = mIdBook;
+		}
+
 		public DataTable Query()
 		{
 			return GetTable("SELECT * FROM tblSpecification_Groups WHERE IdBook=@p0 ORDER BY GroupNumber", mIdBook);

@@ -26,9 +26,10 @@ namespace ZenlaVik.Tables
 			return DataHandler.CInt(this.Scalar("SELECT COUNT(*) FROM tblSpecification_Groups WHERE IdBook=@p0", idBook));
 		}
 
+		// A group of the book read last.
 		public override bool Read(string sID, ExHandler.enuExHandling iOnEx)
 		{
-			return this.ReadRow(iOnEx, "SELECT * FROM tblSpecification_Groups WHERE GroupNumber=@p0", sID);
+			return Read(mIdBook, sID, iOnEx);
 		}
 	}
 }

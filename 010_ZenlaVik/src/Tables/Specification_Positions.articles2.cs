@@ -9,6 +9,14 @@ namespace ZenlaVik.Tables
 	{
 		internal string mIdBook, mGroup, mSubGroup;
 
+		public override void Add()
+		{
+			base.Add();
+			IdBook = mIdBook;
+			GroupNumber = mGroup;
+			SubGroupNumber = mSubGroup;
+		}
+
 		public DataTable Query()
 		{
 			return Query(mIdBook, mGroup, mSubGroup);
@@ -44,6 +52,9 @@ namespace ZenlaVik.Tables
 	// The details of the position read last.
 	public partial class Specification_PositionsDetails
 	{
+		public object IdBook { get => G(); set => S(value); }
+		public object GroupNumber { get => G(); set => S(value); }
+		public object SubGroupNumber { get => G(); set => S(value); }
 		public object PositionNumber { get => G(); set => S(value); }
 
 		public string PosNr { get { return DataHandler.CString(PositionNumber); } }
@@ -57,7 +68,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				this.Exec("DELETE FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
+				this.Exec("DELETE FROM tblSpecification_PositionsDetails" + cWherePosition, PositionKey());
 			}
 			catch (Exception ex)
 			{
@@ -67,7 +78,7 @@ namespace ZenlaVik.Tables
 
 		public int NextLine()
 		{
-			return DataHandler.CInt(this.Scalar("SELECT MAX(Line) FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto))) + 1;
+			return DataHandler.CInt(this.Scalar("SELECT MAX(Line) FROM tblSpecification_PositionsDetails" + cWherePosition, PositionKey())) + 1;
 		}
 	}
 }

@@ -62,7 +62,8 @@ namespace ZenlaVik.Tables
 		}
 	}
 
-	// The wage and material parts of a specification position (tblSpecification_PositionsDetails).
+	// The wage and material parts of a specification position (tblSpecification_PositionsDetails,
+	// keyed like Welcome creates it: book, group, sub group, position number and line).
 	public partial class Specification_PositionsDetails : TableBase
 	{
 		private readonly Specification_Positions mclsPosition;
@@ -75,16 +76,41 @@ namespace ZenlaVik.Tables
 		}
 
 		public object IdAuto { get => G(); set => S(value); }
-		public object IdPosition { get => G(); set => S(value); }
 		public object Line { get => G(); set => S(value); }
-		public object Description { get => G(); set => S(value); }
-		public object SalaryCalculated { get => G(); set => S(value); }
+
+		// The key of the position the lines belong to.
+		private object[] PositionKey(params object[] more)
+		{
+			var key = new System.Collections.Generic.List<object> { mclsPosition?.IdBook, mclsPosition?.GroupNumber, mclsPosition?.SubGroupNumber, mclsPosition?.PositionNumber };
+			key.AddRange(more);
+			return key.ConvertAll(DataHandler.CString).ToArray();
+		}
+
+		private const string cWherePosition = " WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2 AND PositionNumber=@p3";
+
+		public override void Add()
+		{
+			base.Add();
+			object[] key = PositionKey();
+			IdBook = key[0];
+			GroupNumber = key[1];
+			SubGroupNumber = key[2];
+			PositionNumber = key[3];
+		}
+
+		public override bool Read(string sLine, ExHandler.enuExHandling iOnEx)
+		{
+			return this.ReadRow(iOnEx, "SELECT * FROM tblSpecification_PositionsDetails" + cWherePosition + " AND Line=@p4", PositionKey(DataHandler.CInt(sLine)));
+		}
 
 		public DataTable Query(ExHandler.enuExHandling onEx)
 		{
 			try
 			{
-				return GetTable("SELECT * FROM tblSpecification_PositionsDetails WHERE IdPosition=@p0 ORDER BY Line", mclsPosition == null ? 0 : DataHandler.CInt(mclsPosition.IdAuto));
+				// Wage per minutes and material per price unit, with and without their surcharges.
+				return GetTable("SELECT *, (SalaryPrice + (SalaryPrice * (SurchargeSalary / 100))) * (Minutes / 60) AS SalaryCalculated, (SalaryPrice * Minutes / 60) AS SalaryCalculatedExcl,"
+					+ " Quantity * (MaterialPrice + (MaterialPrice * (SurchargeMaterial / 100))) / PriceUnit AS MaterialCalculated, Quantity * MaterialPrice / PriceUnit AS MaterialCalculatedExcl"
+					+ " FROM tblSpecification_PositionsDetails" + cWherePosition + " ORDER BY Line", PositionKey());
 			}
 			catch (Exception ex)
 			{

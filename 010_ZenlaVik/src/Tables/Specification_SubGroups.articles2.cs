@@ -10,6 +10,13 @@ namespace ZenlaVik.Tables
 	{
 		internal string mIdBook, mGroup;
 
+		public override void Add()
+		{
+			base.Add();
+			IdBook = mIdBook;
+			GroupNumber = mGroup;
+		}
+
 		public DataTable Query()
 		{
 			return GetTable("SELECT * FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", mIdBook, mGroup);

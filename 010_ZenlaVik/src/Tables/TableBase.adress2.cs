@@ -24,12 +24,11 @@ namespace ZenlaVik.Tables
 			return Delete(true);
 		}
 
-		// A key is valid when it is not empty and has no leading or trailing blanks.
+		// A key is valid when it is not empty and has no leading or trailing blanks. The screens
+		// test the last shown key with it and take the next free one when it is not usable.
 		public bool CheckId(string id, ExHandler.enuExHandling onEx)
 		{
-			if (!string.IsNullOrEmpty(id) && id.Trim() == id) return true;
-			_clsExHandler.HandleException(new ArgumentException("Ungültige Nummer: '" + id + "'"), onEx);
-			return false;
+			return !string.IsNullOrEmpty(id) && id.Trim() == id;
 		}
 
 		// Copies the record in the fields to the key newId and reads the copy.

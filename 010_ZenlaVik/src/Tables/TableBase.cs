@@ -152,6 +152,10 @@ namespace ZenlaVik.Tables
 			using (IDbCommand cmd = Cmd(sql, pars))
 			using (IDataReader dr = cmd.ExecuteReader())
 				dt.Load(dr);
+			// The lists add an empty entry with a null value (ScreenHandler.ListControlFill): the
+			// table keeps no key or not-null rules from the reader's schema.
+			dt.Constraints.Clear();
+			foreach (DataColumn c in dt.Columns) c.AllowDBNull = true;
 			return dt;
 		}
 

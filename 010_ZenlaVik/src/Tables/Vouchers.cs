@@ -91,11 +91,12 @@ namespace ZenlaVik.Tables
 			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE DateOfPayment>=@p0 AND DateOfPayment<=@p1", from, to));
 		}
 
-		// Income (true) or expenses of a company's payments in a span; only cash bookings when asked.
-		public double SalesFromPaymentsInclVat(string idCompany, object from, DateTime to, bool income, bool inclVat, object onlyCash)
+		// Cash out (true: doc type 59) or cash in (false: 30, 35, 45) of a company's payments in a
+		// span, split as the cash book splits them; only bar bookings (TypeOfBooking 0) when asked.
+		public double SalesFromPaymentsInclVat(string idCompany, object from, DateTime to, bool outgoing, bool inclVat, object onlyCash)
 		{
-			string s = "SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND DateOfPayment>=@p1 AND DateOfPayment<=@p2 AND AmountOfPayment" + (income ? ">0" : "<0");
-			if (DataHandler.CBoolean(onlyCash)) s += " AND TypeOfBooking=1";
+			string s = "SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND DateOfPayment>=@p1 AND DateOfPayment<=@p2 AND IdDocType IN " + (outgoing ? "(59)" : "(30,35,45)");
+			if (DataHandler.CBoolean(onlyCash)) s += " AND TypeOfBooking=0";
 			return Math.Abs(DataHandler.CDouble(this.Scalar(s, DataHandler.CInt(idCompany), DataHandler.CDate(from), to)));
 		}
 

@@ -169,7 +169,7 @@ namespace ZallaFen
         }
 
         /// <summary>
-        /// Writes the values of the fields that the row's table has as columns, converted to the column type; "" gives DBNull.
+        /// Writes the values of the fields that the row's table has as columns, converted to the column type (also MySQL's date type); "" gives DBNull.
         /// </summary>
         public static void ToDataRow(ParamString ps, ref DataRow row)
         {
@@ -185,6 +185,8 @@ namespace ZallaFen
                     row[col] = v == "1" || v.Equals("true", StringComparison.OrdinalIgnoreCase) || v == "-1";
                 else if (col.DataType == typeof(Guid))
                     row[col] = new Guid(v);
+                else if (col.DataType == typeof(MySql.Data.Types.MySqlDateTime))
+                    row[col] = new MySql.Data.Types.MySqlDateTime(Convert.ToDateTime(v));
                 else
                     row[col] = Convert.ChangeType(v, col.DataType);
             }

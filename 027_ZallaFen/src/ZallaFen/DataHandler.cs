@@ -31,7 +31,7 @@ namespace ZallaFen {
         // The document types (IDs of tblDocs_Types; Todo and Appointment are the schedule's own).
         public enum enuTableDocTypes
         {
-            Offer = 10, ServiceOrder = 15, Order = 20, ProductionOrder = 21, DeliveryNote = 25, Invoice = 30, ProformaInvoice = 31,
+            Offer = 10, Order = 15, ServiceOrder = 20, ProductionOrder = 21, DeliveryNote = 25, Invoice = 30, ProformaInvoice = 31,
             CreditNote = 35, CashSales = 45, RequestForQuotation = 50, Purchase = 55, Todo = 92, Appointment = 93
         }
 

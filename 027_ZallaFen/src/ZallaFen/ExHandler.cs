@@ -28,17 +28,17 @@ namespace ZallaFen
         {
             // Fehler
             ErrRequired = 1,                           // Pflichtfeld '$1' nicht belegt
-            ErrItemNotFound = 5,                       // Datensatz '$1' wurde nicht gefunden
-            ErrItemAlreadyExists = 6,                  // Datensatz '$1' exitiert bereits
-            ErrNoItemSelected = 7,                     // Es ist kein Datensatz ausgewählt
-            ErrNoFieldsAssigned = 8,                   // Es muß mindestens ein Feld belegt sein (zB insert / update)
-            ErrInvalidValue = 9,                       // Eingabe für das Feld '$1' ist ungültig
-            ErrValueNotNumeric = 10,                   // Das Feld '$1' ist nicht numerisch
-            ErrValueTooLong = 11,                      // Die Eingabe für das Feld '$1' ist mehr als $2 Zeichen lang
-            ErrValueNotInRange = 12,                   // Eingabe für das Feld '$1' ist nicht im zulässigen Bereich
-            ErrInvalidDate =13,                        // akt321 : nicht zulässiges Datum
-            ErrOnlyDateOrEmptyAllowed = 14,              // akt321 : Nur Datum oder 
-            ErrInvalidTime = 15,
+            ErrItemNotFound = 6,                       // Datensatz '$1' wurde nicht gefunden
+            ErrItemAlreadyExists = 7,                  // Datensatz '$1' exitiert bereits
+            ErrNoItemSelected = 8,                     // Es ist kein Datensatz ausgewählt
+            ErrNoFieldsAssigned = 9,                   // Es muß mindestens ein Feld belegt sein (zB insert / update)
+            ErrInvalidValue = 10,                       // Eingabe für das Feld '$1' ist ungültig
+            ErrValueNotNumeric = 11,                   // Das Feld '$1' ist nicht numerisch
+            ErrValueTooLong = 12,                      // Die Eingabe für das Feld '$1' ist mehr als $2 Zeichen lang
+            ErrValueNotInRange = 13,                   // Eingabe für das Feld '$1' ist nicht im zulässigen Bereich
+            ErrInvalidDate =14,                        // akt321 : nicht zulässiges Datum
+            ErrOnlyDateOrEmptyAllowed = 15,              // akt321 : Nur Datum oder 
+            ErrInvalidTime = 16,
             ErrCirculationLoop = 20,                   // Eine Struktur ist als abhängig von sich selbst in einer oder mehrere 
                                                        // seiner Hierarchien definiert
             ErrCalcualtion = 21,

@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // Addresses, contacts, history and appointments through the main program's own screens, opened
+    // the way frmMain opens them (AppRoutines.GetFormByName / new frmX(settings)) on MariaDB.
+    [Collection("Database")]
+    public class AddressTests
+    {
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        static void Click(object form, string handler)
+        {
+            Dialogs.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static void Set(object form, string control, string text)
+        {
+            Dialogs.Field<Control>(form, control).Text = text;
+        }
+
+        // Fills and confirms the next modal form of type T that the program opens (ShowDialog),
+        // once its Load has run (a message box in Load pumps messages while Load still runs).
+        static void WhenShown<T>(Action<T> fill) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                bool loading = new System.Diagnostics.StackTrace().GetFrames().Any(fr => fr.GetMethod().Name == "OnLoad");
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T t && f.Modal && f.IsHandleCreated && !loading)
+                    {
+                        Application.Idle -= idle;
+                        fill(t);
+                        return;
+                    }
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        // A new address through the address screen's own New and Save.
+        static ZenlaVik.frmAdress NewAddress(ZenlaVik.AppSettings settings, string name)
+        {
+            var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+            form.Show();
+            Click(form, "btnNew_Click");
+            Set(form, "ptxtSuchbegriff", name.ToUpper());
+            Set(form, "ptxtCompanyName1", name);
+            Click(form, "btnCheck_Click");
+            return form;
+        }
+
+        [Fact]
+        public void Address_SavedWithAContact_IsFoundByTheSearch()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable found = null;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+
+                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress);
+                    details.SelectedComboValue = 0;
+                    details.Show();
+                    Click(details, "btnNew_Click");
+                    Set(details, "ptxtSurname", "Mayrhofer");
+                    Set(details, "ptxtForename", "Anna");
+                    Click(details, "btnCheck_Click");
+                    details.Close();
+                    form.Close();
+
+                    var search = (ZenlaVik.frmAdressSearching)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
+                    search.msSearchValue = "Mayrhofer";
+                    search.Show();
+                    Click(search, "btnSearch_Click");
+                    found = Dialogs.Field<DataTable>(search, "mdtblRecords");
+                    search.Close();
+                });
+                // DEMO: the info center (contacts) runs on a demo licence of its module.
+                Assert.Contains(texts, t => t.StartsWith("Keine gültige Lizenz für das Modul Adressen Infocenter vorhanden !"));
+                Assert.Equal("Huber Bau GmbH", Scalar(con, "SELECT CompanyName1 FROM tblAdress"));
+                Assert.Equal("Anna", Scalar(con, "SELECT Forename FROM tblAdress_Contacts WHERE Surname = 'Mayrhofer' AND IdAdress = (SELECT ID FROM tblAdress)"));
+                Assert.Equal("Huber Bau GmbH", ((DataRow)Assert.Single(found.Rows))["CompanyName1"]);
+                settings.CloseConnection();
+            }
+        }
+    
+
+        [Fact]
+        public void Address_ChangedAndDeleted()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string changed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    Click(form, "btnEdit_Click");
+                    Set(form, "ptxtCompanyName1", "Huber Holzbau GmbH");
+                    Click(form, "btnCheck_Click");
+                    changed = (string)Scalar(con, "SELECT CompanyName1 FROM tblAdress");
+                    Click(form, "btnDelete_Click");
+                    form.Close();
+                });
+                Assert.Equal("Huber Holzbau GmbH", changed);
+                Assert.Single(texts); // the question before deleting
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAdress")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Appointment_SavedFromTheAddressAndFoundByTheSearch()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable found = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZenlaVik.frmAppointment>(appointment =>
+                    {
+                        Set(appointment, "ptxtSubject", "Baubesprechung");
+                        Click(appointment, "btnCheck_Click");
+                    });
+                    Dialogs.Call(form, "barItemAddAppointment_ItemClick", form, null);
+                    form.Close();
+
+                    var search = new ZenlaVik.frmAppointmentSearching(settings, true) { msSearchValue = "Baubesprechung" };
+                    search.Show();
+                    found = Dialogs.Field<DataTable>(search, "mdtblRecords");
+                    search.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Single(found.Rows);
+                Assert.Equal("1", Scalar(con, "SELECT IdAdress FROM tblAppointments WHERE Subject = 'Baubesprechung'"));
+                settings.CloseConnection();
+            }
+        }
+    
+        [Fact]
+        public void HistoryEntry_SavedFromTheAddressAndListed()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblConstants (Grouping, Nr, Lettering) VALUES ('ADDHISTTYPE', '1', 'Telefonat')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable found = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZenlaVik.frmAdressHistory>(history =>
+                    {
+                        Set(history, "pcbiHistoryTypes", "1");
+                        Set(history, "ptxtSubject", "Angebot besprochen");
+                        Set(history, "cmbBeginsTime", "10:30");
+                        Click(history, "btnOk_Click");
+                    });
+                    Dialogs.Call(form, "barItemAddHistory_ItemClick", form, null);
+                    form.Close();
+
+                    var search = new ZenlaVik.frmAdressHistorySearching(settings, true) { msSearchValue = "besprochen" };
+                    search.Show();
+                    found = Dialogs.Field<DataTable>(search, "mdtblRecords");
+                    search.Close();
+                });
+                // DEMO: the activities run on a demo licence of their module.
+                Assert.StartsWith("Keine gültige Lizenz für das Modul Aktivitäten vorhanden !", texts[0]);
+                var row = (DataRow)Assert.Single(found.Rows);
+                Assert.Equal("1", row["IdAdress"].ToString());
+                Assert.Equal("Telefonat", row["HistoryType"]);
+                Assert.Equal(new TimeSpan(10, 30, 0), Convert.ToDateTime(Scalar(con, "SELECT DateOfReport FROM tblAdress_History")).TimeOfDay);
+                settings.CloseConnection();
+            }
+        }
+
+        // The address screens' own checks: a search term is required, the IBAN is checked, an
+        // activity needs a type; nothing is saved.
+        [Fact]
+        public void AddressScreens_ShowTheirOwnMessages()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "");
+                    Set(form, "ptxtIBAN", "AT12 3456");
+                    Click(form, "btnCheckIban_Click");
+                    form.Close();
+
+                    var activity = new ZenlaVik.Tables.Adress_History(settings.Connection);
+                    activity.Add();
+                    var history = new ZenlaVik.frmAdressHistory(settings, activity);
+                    history.Show();
+                    Set(history, "pcbiHistoryTypes", "");
+                    Click(history, "btnOk_Click");
+                    history.Dispose();
+                });
+                Assert.Contains("Feld 'Matchcode' ist ein Pflichtfeld", texts[0]);
+                Assert.StartsWith("Ungültiger IBAN!", texts[1]);
+                Assert.Contains("Aktivitätstyp muss ausgewählt werden !", texts);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT (SELECT COUNT(*) FROM tblAdress) + (SELECT COUNT(*) FROM tblAdress_History)")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Address_Copied_HasItsOwnNumberAndTheData()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                // The setting "Adressnummer beim Kopieren vergeben": the copy takes the next free number.
+                settings.IniValues.Adress_AutoAssignIDonCopy = true;
+                string shown = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    Click(form, "btnCopy_Click");
+                    shown = Dialogs.Field<Control>(form, "ptxtId").Text;
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Datensatz wurde kopiert! Sie können diesen gleich bearbeiten." }, texts);
+                Assert.Equal("2", shown);
+                Assert.Equal("Huber Bau GmbH", Scalar(con, "SELECT CompanyName1 FROM tblAdress WHERE ID = '2'"));
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAdress WHERE Matchcode = 'HUBER BAU GMBH'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ZipCodes_SavedForACountry()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int listed = 0; // zip codes of the first country in the list (Deutschland)
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmCountries_Zip(settings);
+                    form.Show();
+                    Dialogs.Field<Button>(form, "btnNew").PerformClick();
+                    Set(form, "ptxtZip", "4020");
+                    Set(form, "ptxtCity", "Linz");
+                    Dialogs.Field<Button>(form, "btnCheck").PerformClick();
+                    listed = Dialogs.Field<ZallaFen.Controls.IO.SDListBox>(form, "lstItems").ItemCount;
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(1, listed);
+                Assert.Equal("DE Linz", Scalar(con, "SELECT CONCAT(Shortcut, ' ', City) FROM tblCities WHERE Zip = '4020'"));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZenlaVik;
+
+namespace Enterprise.Tests
+{
+    // Articles, stock, prices and the service catalogue (issue 14): the screens opened the way
+    // frmMain opens them, driven through their own handlers on MariaDB.
+    [Collection("Database")]
+    public class ArticlesTests
+    {
+        static void Exec(MySqlConnection con, string sql, params object[] values)
+        {
+            var cmd = new MySqlCommand(sql, con);
+            for (int i = 0; i < values.Length; i++)
+            {
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            }
+            cmd.ExecuteNonQuery();
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        static void Click(object form, string handler)
+        {
+            Dialogs.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static T C<T>(object form, string name) where T : Control
+        {
+            return Dialogs.Field<T>(form, name);
+        }
+
+        // Runs act on the first modal form of type T that opens on this thread (then closes it if still open).
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Modal && x.IsHandleCreated);
+                if (f == null) return;
+                Application.Idle -= idle;
+                act(f);
+                if (!f.IsDisposed && f.Visible) f.Close();
+            };
+            Application.Idle += idle;
+        }
+
+        [Fact]
+        public void Article_SavedWithGroupAndSupplierPrice_IsFoundBySearch()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles_Groups (ID, Grouping, GroupingSub, Description) VALUES ('10','10','','Schrauben')");
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsSupplier) VALUES ('L1','Lieferant GmbH',1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var frm = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    frm.Show();
+                    Click(frm, "btnNew_Click");
+                    C<Control>(frm, "ptxtId").Text = "A100";
+                    C<Control>(frm, "ptxtDescriptionLine1").Text = "Sechskantschraube M8";
+                    C<Control>(frm, "pcmbGrouping").Text = "10";
+                    C<Control>(frm, "ptxtIdSupplier1").Text = "L1";
+                    Click(frm, "btnCheck_Click");
+                    Assert.Equal("A100", frm.sSelectedIdArticle);
+                    Click(frm, "btnEdit_Click");
+                    WhenShown<frmArticlesSupplierDetails>(d =>
+                    {
+                        C<Control>(d, "ptxtIdSupplier").Text = "L1";
+                        C<Control>(d, "ptxtArticleNumber").Text = "LS-8";
+                        C<Control>(d, "ptxtPurchasePrice").Text = 0.42.ToString();
+                        Click(d, "btnCheck_Click");
+                    });
+                    WhenShown<frmArticlesSupplier>(s =>
+                    {
+                        Click(s, "btnNew_Click");
+                        Click(s, "btnCheck_Click");
+                    });
+                    Dialogs.Call(frm, "barItemSuppliers_ItemClick", frm, null);
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+
+                    var search = (frmArticlesSearching)AppRoutines.GetFormByName("frmArticlesSearching", settings, "true");
+                    search.msDefaultValue = "Sechskant";
+                    search.Show();
+                    var grid = C<DevExpress.XtraGrid.GridControl>(search, "grdRecords");
+                    DataRow row = ((DataTable)grid.DataSource).Rows[0];
+                    Assert.Equal("A100", row["ID"]);
+                    Assert.Equal("LS-8", row["SupplierArticleNr"]);
+                    Click(search, "btnCheck_Click");
+                    Assert.Equal("A100", search.SelectedID);
+                }, 90);
+                Assert.Equal("10", Scalar(con, "SELECT Grouping FROM tblArticles WHERE ID='A100'"));
+                Assert.Equal(0.42, Convert.ToDouble(Scalar(con, "SELECT PurchasePrice FROM tblArticles_Supplier WHERE IdArticle='A100' AND IdAdress='L1'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void StockBooking_OutflowLowersTheStockAndRecordsTheMovement()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblConstants (Type, ID, Lettering) VALUES ('STOCK','HL','Hauptlager')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure, IdStockRoom) VALUES ('A1','Kabel','m','HL')");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','HL',10)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = AppRoutines.GetFormByName("frmStockBooking", settings);
+                    frm.Show();
+                    C<DevExpress.XtraEditors.ComboBoxEdit>(frm, "cmbSelection").SelectedIndex = 1;
+                    C<Control>(frm, "ptxtArticleNr").Text = "A1";
+                    Click(frm, "ptxtArticleNr_Leave");
+                    C<Control>(frm, "ptxtQuantity").Text = "3";
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                });
+                Assert.Equal(7.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='HL'")));
+                Assert.Equal(-3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblArticles_Movements WHERE IdArticle='A1'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void PriceUpdate_SetsTheSalesPriceOfTheFoundArticlesOnly()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, ListPrice) VALUES ('A1','Rohr',20), ('B2','Muffe',30)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = new frmArticlePriceUpdate(settings);
+                    frm.Show();
+                    C<Control>(frm, "txtSuchfeld").Text = "Rohr";
+                    Click(frm, "btnSearch_Click");
+                    C<DevExpress.XtraEditors.RadioGroup>(frm, "radioGroupPriceUpdate").SelectedIndex = 1;
+                    C<DevExpress.XtraEditors.RadioGroup>(frm, "radioGroupSalesPriceKind").SelectedIndex = 0;
+                    Click(frm, "btnStartProcess_Click");
+                    frm.Close();
+                });
+                Assert.Contains("Update abgeschlossen!", texts);
+                Assert.Equal(20.0, Convert.ToDouble(Scalar(con, "SELECT SalesPriceFixed FROM tblArticles WHERE ID='A1'")));
+                Assert.Equal(0.0, Convert.ToDouble(Scalar(con, "SELECT SalesPriceFixed FROM tblArticles WHERE ID='B2'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void PriceList_LineSavedOnTheScreen_AppliesToTheAddressOfTheList()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','Rohr')");
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IdPriceList) VALUES ('K1','Kunde','P1')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = AppRoutines.GetFormByName("frmPriceLists", settings);
+                    frm.Show();
+                    C<Control>(frm, "txtControlID").Text = "P1";
+                    Click(frm, "btnNew_Click");
+                    C<Control>(frm, "ptxtDescription").Text = "Großkunden";
+                    WhenShown<frmPriceLists_Details>(d =>
+                    {
+                        C<DevExpress.XtraEditors.RadioGroup>(d, "radioGroupAuswahl").SelectedIndex = 1;
+                        C<Control>(d, "ptxtIdArticle").Text = "A1";
+                        C<Control>(d, "ptxtAmount").Text = "15";
+                        Click(d, "btnOk_Click");
+                    });
+                    Click(frm, "btnAddArticle_Click");
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                });
+                bool found = false;
+                int kind = -1;
+                Assert.Equal(15.0, new ZenlaVik.Tables.PriceLists(con).Rebat("K1", "A1", ref found, ref kind));
+                Assert.True(found, string.Join(" | ", texts));
+                Assert.Equal(0, kind);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void SpecificationPosition_SavedWithItsDetailLine_IsReadBack()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    AppDomain.CurrentDomain.FirstChanceException += (o, ev) => System.IO.File.AppendAllText("/tmp/h14b-fce.txt", ev.Exception.GetType().Name + ": " + ev.Exception.Message + "\n" + (ev.Exception is StackOverflowException || ev.Exception is NullReferenceException ? Environment.StackTrace.Substring(0, Math.Min(6000, Environment.StackTrace.Length)) : "") + "\n"); //DEBUG
+                    var frm = AppRoutines.GetFormByName("frmSpecifications", settings); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step1\n"); //DEBUG
+                    frm.Show(); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step2\n"); //DEBUG
+                    WhenShown<frmSpecification_Books>(b => { C<Control>(b, "ptxtID").Text = "B1"; C<Control>(b, "ptxtDescriptionLine1").Text = "Heizung"; Click(b, "btnCheck_Click"); });
+                    Dialogs.Call(frm, "mnu_SpecificationBooks_New_ItemClick", frm, null); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step3\n"); //DEBUG
+                    WhenShown<frmSpecification_Groups>(g => { C<Control>(g, "ptxtID").Text = "01"; C<Control>(g, "ptxtDescriptionLine1").Text = "Kessel"; Click(g, "btnCheck_Click"); });
+                    Click(frm, "cmnuGroups_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step4\n"); //DEBUG
+                    WhenShown<frmSpecification_SubGroups>(g => { C<Control>(g, "ptxtID").Text = "02"; C<Control>(g, "ptxtDescriptionLine1").Text = "Gas"; Click(g, "btnCheck_Click"); });
+                    Click(frm, "cmnuSubGroups_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step5\n"); //DEBUG
+                    WhenShown<frmSpecification_Positions>(p =>
+                    {
+                        C<Control>(p, "ptxtID").Text = "3";
+                        C<Control>(p, "ptxtDescriptionLine1").Text = "Kessel montieren";
+                        WhenShown<frmSpecification_PositionsDetails>(d =>
+                        {
+                            C<Control>(d, "ptxtDescriptionLine1").Text = "Montage";
+                            C<Control>(d, "ptxtQuantity").Text = "2";
+                            C<Control>(d, "ptxtMaterialPrice").Text = "10";
+                            C<Control>(d, "ptxtPriceUnit").Text = "1";
+                            Click(d, "btnCheck_Click");
+                        });
+                        Click(p, "btnNew1_Click");
+                        Click(p, "btnCheck_Click");
+                    });
+                    Click(frm, "cmnuPositions_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step6\n"); //DEBUG
+                    DataRow pos = ((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "gridControlPositions").DataSource).Rows[0];
+                    Assert.Equal("01 02 3", pos["PosNr"]);
+                    Assert.Equal("Kessel montieren", pos["DescriptionLine1"]);
+                    frm.Close();
+                });
+                Assert.Equal("Montage", Scalar(con, "SELECT DescriptionLine1 FROM tblSpecification_PositionsDetails WHERE IdBook='B1' AND GroupNumber='01' AND SubGroupNumber='02' AND PositionNumber='3' AND Line=1"));
+                Assert.Equal(20.0, Convert.ToDouble(Scalar(con, "SELECT MaterialPrice FROM tblSpecification_Positions WHERE IdBook='B1'")));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

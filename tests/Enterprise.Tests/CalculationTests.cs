@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The calculation screen (frmCalc, type 5) opened as frmMain's FormCalculationDisplay opens it,
+    // driven through its own handlers; its dialogs are filled and confirmed by their own OK handlers.
+    [Collection("Database")]
+    public class CalculationTests
+    {
+        static void Exec(MySqlConnection con, string sql)
+        {
+            new MySqlCommand(sql, con).ExecuteNonQuery();
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        // Runs the action on an STA thread; each dialog named in `dialogs` gets its action once it shows,
+        // message boxes are answered with `answer` (a dialog is not driven from inside a message box of its
+        // own Load). Returns the message texts.
+        static List<string> Drive(Action action, Dictionary<string, Action<Form>> dialogs, DialogResult answer = DialogResult.Yes)
+        {
+            var texts = new List<string>();
+            var done = new HashSet<Form>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                EventHandler idle = (s, e) =>
+                {
+                    Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated && !f.InvokeRequired && !done.Contains(f)).ToArray();
+                    bool inBox = new System.Diagnostics.StackTrace().GetFrames().Any(fr => fr.GetMethod()?.DeclaringType?.Name.Contains("MessageBox") == true);
+                    foreach (Form f in shown)
+                    {
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? f.Text);
+                            f.DialogResult = answer;
+                            f.Close();
+                        }
+                        else if (!inBox && dialogs.TryGetValue(f.GetType().Name, out Action<Form> act))
+                        {
+                            done.Add(f);
+                            act(f);
+                        }
+                    }
+                };
+                Application.Idle += idle;
+                try { action(); }
+                catch (Exception ex) { error = ex is TargetInvocationException ? ex.InnerException : ex; }
+                finally { Application.Idle -= idle; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(thread.Join(90000), "timed out; messages: " + string.Join(" | ", texts));
+            if (error != null) throw new Exception(error.Message + "; messages: " + string.Join(" | ", texts), error);
+            return texts;
+        }
+
+        static void SetText(Form f, string field, string text)
+        {
+            ((Control)f.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = text;
+        }
+
+        static void Ok(Form f)
+        {
+            Dialogs.Call(f, "btnOk_Click", f, EventArgs.Empty);
+        }
+
+        static void Seed(MySqlConnection con)
+        {
+            Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Zip, City) VALUES ('K100', 'Bau Huber KG', '8010', 'Graz')");
+            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure, PurchasePrice, PurchasePriceUnit) VALUES ('999999', 'Rohbau', '', 0, 1), ('A1', 'Ziegel', 'Stk', 10, 1)");
+        }
+
+        // Opens the screen as frmMain does and creates calculation 1 for K100: the title "Rohbau" with the
+        // article A1 (2 pieces x 3) below it, saved by the check button.
+        static ZenlaVik.frmCalc CreateCalculation(ZenlaVik.AppSettings settings)
+        {
+            new ZenlaVik.frmMain(settings); // hands its image lists to the settings, as at the start
+            var calc = new ZenlaVik.frmCalc(settings, 5) { Tag = "IdDocType=5" };
+            calc.Show();
+            Dialogs.Call(calc, "btnNew_Click", calc, EventArgs.Empty);
+            Dialogs.Call(calc, "mnuEdit_AddLine_Title_Click", calc, EventArgs.Empty);
+            Dialogs.Call(calc, "mnuEdit_AddLine_Article_Click", calc, EventArgs.Empty);
+            Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
+            return calc;
+        }
+
+        static readonly Dictionary<string, Action<Form>> NewCalculationDialogs = new Dictionary<string, Action<Form>>
+        {
+            ["frmCalc_Datas"] = f => { SetText(f, "ptxtIdAdress", "K100"); SetText(f, "ptxtSubject", "Neubau Huber"); Ok(f); },
+            ["frmCalc_Title"] = f => { SetText(f, "ptxtDescriptionLine1", "Rohbau"); Ok(f); },
+            ["frmCalc_Article"] = f => { SetText(f, "ptxtArticleNr", "A1"); Dialogs.Call(f, "ptxtArticleNr_Leave", f, EventArgs.Empty); SetText(f, "ptxtPieces", "2"); SetText(f, "ptxtQuantity", "3"); Ok(f); },
+        };
+
+        [Fact]
+        public void Calculation_CreatedWithTitleAndArticle_SumsFromItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Drive(() => CreateCalculation(settings).Dispose(), NewCalculationDialogs);
+                Assert.Equal("Neubau Huber", Scalar(con, "SELECT Subject FROM tblCalculations WHERE IdDocType=5 AND IdDoc=1 AND IdAdress='K100'"));
+                var rows = new MySqlDataAdapter("SELECT PosType, PosNr, Indent, IdArticle, DescriptionLine1, TotalQuantity, TotalPurchasePrice FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 ORDER BY Line", con);
+                var t = new System.Data.DataTable();
+                rows.Fill(t);
+                Assert.Equal(2, t.Rows.Count);
+                Assert.Equal(new object[] { "T", "1.", 1, "999999", "Rohbau", 1.0, 60.0 }, t.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "A", "1.1.", 2, "A1", "Ziegel", 6.0, 60.0 }, t.Rows[1].ItemArray);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Calculation_Search_FindsTheSavedCalculation()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string id = null;
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalcSearching"] = f => { SetText(f, "txtSuchfeld", "Huber"); Dialogs.Call(f, "btnSearch_Click", f, EventArgs.Empty); Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
+                };
+                Drive(() =>
+                {
+                    CreateCalculation(settings).Dispose();
+                    var calc = new ZenlaVik.frmCalc(settings, 5) { Tag = "IdDocType=5" };
+                    calc.Show();
+                    Dialogs.Call(calc, "btnSearch_Click", calc, EventArgs.Empty);
+                    id = Dialogs.Field<string>(calc, "sCalcID");
+                    calc.Dispose();
+                }, dialogs);
+                Assert.Equal("1", id);
+                settings.CloseConnection();
+            }
+        }
+            [Fact]
+        public void Calculation_ConvertedToOffer_YieldsItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Convert"] = f => Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty),
+                };
+                var texts = Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                var t = new System.Data.DataTable();
+                new MySqlDataAdapter("SELECT PosType, PosNr, IdArticle, DescriptionLine1, Quantity FROM tblDocs_Details WHERE IdDocType=10 AND IdDoc=1 ORDER BY Line", con).Fill(t);
+                Assert.Contains("Angebot 01-000001 wurde erstellt.\nSoll der neue Beleg bearbeitet werden?", texts);
+                Assert.Equal(2, t.Rows.Count);
+                Assert.Equal(new object[] { "T", "1.", "999999", "Rohbau", 1.0 }, t.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "A", "1.1.", "A1", "Ziegel", 6.0 }, t.Rows[1].ItemArray);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Calculation_Sum_SurchargesOnThePositionsPurchase()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var labels = new List<string>();
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Sum"] = f =>
+                    {
+                        SetText(f, "ptxtOverheadExpensePc", "10");
+                        SetText(f, "ptxtDepartment1Hours", "2");
+                        SetText(f, "ptxtDepartment1CostingPerHour", "50");
+                        SetText(f, "ptxtProfitPc", "20");
+                        Dialogs.Call(f, "DisplaySums");
+                        foreach (string l in new[] { "lblSum", "lblPurchaseMaterial2", "lblManufacturingCosting2", "lblMyCost", "lblSalesPriceA" })
+                            labels.Add(Dialogs.Field<Control>(f, l).Text);
+                        Ok(f);
+                    },
+                };
+                var texts = Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuEdit_Calculation_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
+                    calc.Dispose();
+                }, dialogs);
+                Assert.Equal(new[] { "60.00", "66.00", "100.00", "166.00", "199.20" }, labels);
+                Assert.Equal(20.0, Scalar(con, "SELECT ProfitPc FROM tblCalculations WHERE IdDocType=5 AND IdDoc=1"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Calculation_OrderDetails_PlannedSumAndActualWorkingTimes()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblEmployees (ID, Forename, Surname) VALUES ('0001', 'Max', 'Maurer')");
+                Exec(con, "INSERT INTO tblEmployees_WorkingTimes (IdCompany, ReferToIdCompany, IdEmployee, DurationInHours, CostingPerHour, ReferToIdDocType, ReferToIdDoc) VALUES (1, 1, '0001', 2, 30, 15, 1)");
+                var shown = new List<string>();
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Convert"] = f => Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty),
+                    ["frmOrderDetails"] = f =>
+                    {
+                        var tabs = Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(f, "TabControlDetails");
+                        tabs.SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(f, "TabPageWorkingTimes");
+                        foreach (string c in new[] { "sdtxtSum", "lblSum1", "txtSum1", "lblSum2", "txtSum2" })
+                            shown.Add(Dialogs.Field<Control>(f, c).Text);
+                        Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty);
+                    },
+                };
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_Convert_Order_Click", calc, EventArgs.Empty);
+                    Form order = Application.OpenForms.Cast<Form>().First(f => f is ZenlaVik.frmDocsMerchandise);
+                    Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                Assert.Equal(new[] { "60.00", "Gesamtkosten", "60.00 " + settings.IniValues.CurrencySymbol1, "Gesamtdauer", "2.00 h" }, shown);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Calculation_Rules_BlockedAddressAndConvertWithoutPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsObstructed) VALUES ('K200', 'Gesperrt GmbH', 1)");
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Datas"] = f =>
+                    {
+                        SetText(f, "ptxtIdAdress", "K200");
+                        Ok(f); // refused: the address is blocked
+                        Dialogs.Call(f, "AdressClear"); // as typing into the number does
+                        SetText(f, "ptxtIdAdress", "K100");
+                        Ok(f);
+                    },
+                    ["frmCalc_Convert"] = f =>
+                    {
+                        foreach (System.Data.DataRow r in Dialogs.Field<System.Data.DataTable>(f, "mdtblRecords").Rows) r["Status"] = "0";
+                        Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
+                        Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty);
+                    },
+                };
+                var texts = Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
+                    calc.Dispose();
+                }, dialogs);
+                Assert.Contains(texts, t => t.StartsWith("Datensatz gesperrt"));
+                Assert.Equal("K100", Scalar(con, "SELECT IdAdress FROM tblCalculations WHERE IdDocType=5 AND IdDoc=1"));
+                Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblDocs"));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

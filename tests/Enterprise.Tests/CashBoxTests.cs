@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZenlaVik;
+
+namespace Enterprise.Tests
+{
+    // Cash box, vouchers and accounting: the screens opened the way frmMain opens them
+    // (AppRoutines.GetFormByName / the menu handlers), driven through their own handlers on MariaDB.
+    [Collection("Database")]
+    public class CashBoxTests
+    {
+        static object Scalar(MySqlConnection con, string sql) => new MySqlCommand(sql, con).ExecuteScalar();
+
+        static void Exec(MySqlConnection con, string sql) => new MySqlCommand(sql, con).ExecuteNonQuery();
+
+        static T Ctl<T>(object form, string name) => Dialogs.Field<T>(form, name);
+
+        [Fact]
+        public void AccountsAndVatSettings_AreSavedAndReadBack()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var accounts = AppRoutines.GetFormByName("frmAccounts", settings);
+                    Dialogs.Call(accounts, "frmAccounts_Load", accounts, EventArgs.Empty);
+                    Dialogs.Call(accounts, "btnNew_Click", accounts, EventArgs.Empty);
+                    Ctl<Control>(accounts, "ptxtID").Text = "2700";
+                    Ctl<Control>(accounts, "ptxtLettering").Text = "Kassa";
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(accounts, "chkIsCashAccount").Checked = true;
+                    Dialogs.Call(accounts, "btnCheck_Click", accounts, EventArgs.Empty);
+                    accounts.Dispose();
+                    // Opened again, the screen shows the stored account.
+                    accounts = AppRoutines.GetFormByName("frmAccounts", settings);
+                    Dialogs.Call(accounts, "frmAccounts_Load", accounts, EventArgs.Empty);
+                    Assert.Equal("Kassa", Ctl<Control>(accounts, "ptxtLettering").Text);
+                    accounts.Dispose();
+
+                    var vat = AppRoutines.GetFormByName("frmVATSettings", settings);
+                    Dialogs.Call(vat, "frmVATSettings_Load", vat, EventArgs.Empty);
+                    Dialogs.Call(vat, "btnNew_Click", vat, EventArgs.Empty);
+                    Ctl<Control>(vat, "ptxtShortText").Text = "IG";
+                    Ctl<Control>(vat, "ptxtDescription").Text = "innergemeinschaftlich";
+                    Dialogs.Call(vat, "btnCheck_Click", vat, EventArgs.Empty);
+                    vat.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT IsCashAccount FROM tblAccounts WHERE ID = '2700'")));
+                Assert.Equal("IG", Scalar(con, "SELECT ShortText FROM tblVAT_Settings WHERE Description = 'innergemeinschaftlich'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // A cash account and a closing of yesterday with 100.00 counted: the cash book starts from it.
+        static void CashBookStart(MySqlConnection con)
+        {
+            Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+            Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW() - INTERVAL 1 DAY, 100, 100)");
+        }
+
+        [Fact]
+        public void CashBook_BookedVoucherIsListedAndTheClosingSumsIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                CashBookStart(con);
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    // The cash book as the menu opens it; "Neu" opens the booking dialog, filled and saved here.
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    EventHandler idle = null;
+                    idle = (o, e) =>
+                    {
+                        var datas = Application.OpenForms.OfType<frmVouchersDatas>().FirstOrDefault(f => f.IsHandleCreated);
+                        if (datas == null) return;
+                        Application.Idle -= idle;
+                        Ctl<DevExpress.XtraEditors.ComboBoxEdit>(datas, "pcmbIdDocType").EditValue = 45;
+                        Ctl<Control>(datas, "ptxtIdDoc").Text = "7";
+                        Ctl<Control>(datas, "ptxtGrossAmount").Text = "24";
+                        Ctl<Control>(datas, "ptxtNetAmount").Text = "20";
+                        Dialogs.Call(datas, "btnOk_Click", datas, EventArgs.Empty);
+                        datas.Close();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    var rows = Dialogs.Field<System.Data.DataTable>(book, "mdtblRecords").Rows.Cast<System.Data.DataRow>();
+                    Assert.Contains(rows, r => Convert.ToInt32(r["IdDoc"]) == 7 && Convert.ToDouble(r["GrossAmount"]) == 24);
+
+                    // The closing dialog gets the balance as "Kassaabschluß" hands it on: 100 + 24.
+                    double saldo = (double)book.GetType().GetProperty("CashBookCurrentSaldo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(book);
+                    var closing = (frmVouchersCashBook)AppRoutines.GetFormByName("frmVouchersCashBook", settings, saldo.ToString());
+                    Dialogs.Call(closing, "frmVouchersCashBook_Load", closing, EventArgs.Empty);
+                    Dialogs.Call(closing, "btnCheck_Click", closing, EventArgs.Empty);
+                    Assert.True(closing.mbUpdateClicked);
+                    book.Dispose();
+                });
+                Assert.Equal(124.0, Convert.ToDouble(Scalar(con, "SELECT ValueSystem FROM tblVouchersCashBook ORDER BY IdAuto DESC LIMIT 1")));
+                settings.CloseConnection();
+            }
+        }
+            // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
+        // article entered, "Total" pressed: receipt and position stored, the voucher booked on the cash account.
+        // Printing the receipt needs a template (none here), so the close stops before the payment form.
+        [Fact]
+        public void CashSale_IsBookedWithItsPositionsAndCashVoucher()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_DefaultAccount = 2700;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Ctl<Control>(box, "ptxtInput").Text = "A1";
+                    Dialogs.Call(box, "HandleEnter");
+                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
+                    box.Dispose();
+                });
+                // DEMO: the cash module gets a demo licence, as the code tells.
+                Assert.StartsWith("Keine gültige Lizenz für das Modul Kassa vorhanden !", texts[0]);
+                Assert.Equal("A1", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 1"));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType = 45 AND IdDoc = 1")));
+                Assert.Equal("45|1|2700|10|10", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE()"));
+                settings.CloseConnection();
+            }
+        }
+            // An invoice of this month to a client in Germany (EU; the company is in Austria): 2 x 50.00 of an article.
+        static void Invoice(MySqlConnection con)
+        {
+            Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, TaxID, IsClient) VALUES ('1001', 'Muster GmbH', '2', 'DE123456789', 1)");
+            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, KN8, MaterialWeightKg, IdCountryOfOrigin) VALUES ('A1', 'Schraube', '73181500', 1.5, '1')");
+            Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, DeliveryDate, IdAccount, CompletelyProcessed) VALUES (1, 30, 1, NOW(), NOW(), '4000', 1)");
+            Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry) VALUES (1, 30, 1, '1001', '2')");
+            Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, PiecePrice, PriceUnit, IdKindOfBusiness) VALUES (1, 30, 1, 1, 'A', 'A1', 'Schraube', 2, 50, 1, 11)");
+        }
+
+        // The export of the accounting menu: its check generates the invoice's missing voucher
+        // (AppRoutines.GenerateVouchers, as frmExportFibu1 runs it), frmExportFibu2 writes it to the text file.
+        [Fact]
+        public void FibuExport_WritesTheBookedVoucherToItsFile()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Invoice(con);
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var dt = new System.Data.DataTable();
+                    dt.Columns.Add("IdCompany"); dt.Columns.Add("IdDocType"); dt.Columns.Add("IdDoc");
+                    dt.Rows.Add(1, 30, 1);
+                    Assert.True(AppRoutines.GenerateVouchers(dt, settings, ZallaFen.ExHandler.enuExHandling.Exception));
+                    var step1 = AppRoutines.GetFormByName("frmExportFibu1", settings);
+                    Dialogs.Call(step1, "frmExportFibu1_Load", step1, EventArgs.Empty);
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkVouchersClient").Checked = true;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkCheckVouchers").Checked = false;
+                    Dialogs.Call(step1, "btnStart_Click", step1, EventArgs.Empty);
+                    var step2 = Application.OpenForms.OfType<frmExportFibu2>().Single();
+                    Dialogs.Call(step2, "btnCheck_Click", step2, EventArgs.Empty);
+                    step2.Dispose();
+                    step1.Dispose();
+                });
+                Assert.StartsWith("Keine gültige Lizenz für das Modul FIBUExport vorhanden !", string.Join(" | ", texts));
+                // Default fields: DocText, IdDoc, DateOfVoucher, IdAdressForExport, NetAmount, VAT1, GrossAmount.
+                string line = File.ReadAllLines(AppSettings.AppPath + "FIBUEXPORT_FAKTURA.TXT").Single();
+                Assert.Equal("Ausgangsrechnung;1;" + DateTime.Today.ToString(settings.IniValues.ExpFibu_FormatDateField) + ";1001;100.00;0.00;100.00", line);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT ExportedToAccounting FROM tblVouchers WHERE IdDocType = 30 AND IdDoc = 1")));
+                settings.CloseConnection();
+            }
+        }
+
+        // The Intrastat report (export) of this month lists the invoice's position to the EU client.
+        [Fact]
+        public void Intrastat_ListsTheDocumentsOfItsPeriod()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Invoice(con);
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.Intrastat_PathForExport = AppSettings.AppPath.TrimEnd('/');
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var report = AppRoutines.GetFormByName("frmIntrastat", settings);
+                    Dialogs.Call(report, "frmIntrastat_Load", report, EventArgs.Empty);
+                    Ctl<DevExpress.XtraEditors.DateEdit>(report, "dtPeriod").EditValue = DateTime.Today;
+                    Dialogs.Call(report, "btnExport_Click", report, EventArgs.Empty);
+                    report.Dispose();
+                });
+                Assert.Equal("Meldung wurde erstellt!", string.Join(" | ", texts));
+                // Layout 2: KN8, text, country, origin, kind of business, weight, quantity, value, ..., the client's UID.
+                string line = File.ReadAllLines(AppSettings.AppPath + "exportmeldung.txt").Single();
+                Assert.StartsWith("73181500;Schraube;DE;AT;11;", line);
+                Assert.Contains(";DE123456789;", line);
+                settings.CloseConnection();
+            }
+        }
+    }
+}

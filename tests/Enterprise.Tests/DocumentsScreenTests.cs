@@ -1,0 +1,284 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZenlaVik;
+
+namespace Enterprise.Tests
+{
+    // The document screens (issue 15): frmDocsMerchandise opened as frmMain opens it, driven through its own
+    // methods; its head data dialog (frmDocsMerchandise_Datas) confirmed through its own OK handler.
+    [Collection("Database")]
+    public class DocumentsScreenTests
+    {
+        // Address 4711, VAT codes 1 (20 %) and 2 (10 %), articles A1 (VAT code 1, 100.00) and A2 (VAT code 2, 25.50).
+        static void SeedData(MySqlConnection con)
+        {
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20), ('2', '10%', 10, 10);" +
+                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40');" +
+                "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 2, 'Stk', 25.5);", con).ExecuteNonQuery();
+        }
+
+        // Runs the action on a helper thread; a modal form of type T gets 'answer' once it shows, message boxes get Yes.
+        static System.Collections.Generic.List<string> WithModal<T>(Action<T> answer, Action action) where T : Form
+        {
+            return Dialogs.Answer(DialogResult.Yes, () =>
+            {
+                bool busy = false;
+                EventHandler idle = (s, e) =>
+                {
+                    if (busy || Environment.StackTrace.Contains("MessageBox.Show")) return;
+                    busy = true;
+                    foreach (T frm in Application.OpenForms.OfType<T>().Where(f => f.Modal && f.Visible).ToArray())
+                        answer(frm);
+                    busy = false;
+                };
+                Application.Idle += idle;
+                try { action(); }
+                finally { Application.Idle -= idle; }
+            });
+        }
+
+        static frmDocsMerchandise OpenDocs(AppSettings settings, int idDocType)
+        {
+            var frm = new frmDocsMerchandise(settings, idDocType) { Tag = "IdDocType=" + idDocType };
+            frm.InitializeDatas();
+            return frm;
+        }
+
+        // An offer with two article positions: the head through the head data dialog, the positions as the article search adds them.
+        static frmDocsMerchandise NewOffer(AppSettings settings, int idDocType = 10)
+        {
+            frmDocsMerchandise frm = OpenDocs(settings, idDocType);
+            WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+            {
+                frm.RecordAdd("4711");
+                Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
+                Dialogs.Call(frm, "AddArticle", 1, "A2", 4.0, "A");
+                Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+            });
+            return frm;
+        }
+
+        // The offer converted to invoice 1, shown in its own screen.
+        static frmDocsMerchandise NewInvoice(AppSettings settings)
+        {
+            frmDocsMerchandise offer = NewOffer(settings);
+            WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => Assert.True(offer.RecordConvertTo(30)));
+            offer.Dispose();
+            frmDocsMerchandise frm = OpenDocs(settings, 30);
+            Assert.True(frm.ReadAndDisplayRecord(1, "1"));
+            return frm;
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        [Fact]
+        public void Offer_WithTwoArticles_SavesNetSumAndVAT()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewOffer(settings);
+                string idDoc = ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc);
+                // 2 x 100.00 at 20 % and 4 x 25.50 at 10 %: net 302.00, VAT 40.00 + 10.20.
+                Assert.Equal(new[] { 302.0, 50.2, 352.2 }, frm.DocsMerchandise.Sums(2));
+                Assert.Equal("Huber GmbH", Scalar(con, "SELECT CompanyName1 FROM tblDocs WHERE IdDocType=10 AND IdDoc=" + idDoc));
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs_Details WHERE IdDocType=10 AND IdDoc=" + idDoc)));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+    
+
+        [Fact]
+        public void Offer_ConvertedToInvoice_KeepsItsPositions()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewOffer(settings);
+                WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty),
+                    () => Assert.True(frm.RecordConvertTo(30)));
+                Assert.Equal("A1,A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=30"));
+                var invoice = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 30, false);
+                Assert.True(invoice.Read(1, 30, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                Assert.Equal(new[] { 302.0, 50.2, 352.2 }, invoice.Sums(2));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+    
+
+        [Fact]
+        public void DunningRun_SelectsTheOverdueInvoice_AndItsPaymentSettlesIt()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                // Invoice 1 (352.20) of 40 days ago, payable in 30 days: its open item from the screen's "Buchung erstellen".
+                frmDocsMerchandise invoice = NewInvoice(settings);
+                var texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    invoice.RecordEdit();
+                    invoice.DocsMerchandise.DocDate = DateTime.Today.AddDays(-40);
+                    invoice.DocsMerchandise.PaymentDays = 30;
+                    Assert.True(invoice.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(invoice, "mnuDoc_GenerateVoucher_ItemClick", invoice, null);
+                }, 20);
+                // The converted invoice is processed already: the screen asks before editing it.
+                Assert.Equal("Das Dokument ist bereits erledigt. Trotzdem bearbeiten?", string.Join("|", texts));
+                Assert.Equal(DateTime.Today.AddDays(-10), Convert.ToDateTime(Scalar(con, "SELECT DateForPayment FROM tblVouchers WHERE IdDocType=30")));
+                var dunnings = new frmDunnings(settings);
+                Dialogs.Answer(DialogResult.Yes, () => Dialogs.Call(dunnings, "frmDunnings_Load", dunnings, EventArgs.Empty));
+                var clients = (System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(dunnings, "grdClients").DataSource;
+                Assert.Equal("4711", clients.Rows.Cast<System.Data.DataRow>().Single()["IdAdress"]);
+                WithModal<frmVouchersPayment>(p => Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty), () => Dialogs.Call(dunnings, "Payment"));
+                Assert.Equal(352.2, Convert.ToDouble(Scalar(con, "SELECT AmountOfPayment FROM tblVouchers WHERE IdDocType=30")));
+                Assert.NotEqual(DBNull.Value, Scalar(con, "SELECT DateOfPayment FROM tblVouchers WHERE IdDocType=30"));
+                dunnings.Dispose();
+                invoice.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Search_FindsTheSavedOffer_AndTheScreenShowsIt()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                NewOffer(settings).Dispose();
+                frmDocsMerchandise frm = OpenDocs(settings, 10);
+                var dbg = WithModal<frmDocsSearching>(f =>
+                {
+                    Dialogs.Field<Control>(f, "ptxtSearchfield").Text = "Huber";
+                    Dialogs.Call(f, "btnSearch_Click", f, EventArgs.Empty);
+                    Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
+                }, () => Dialogs.Call(frm, "btnSearch_Click", frm, EventArgs.Empty));
+                if (dbg.Count > 0) Assert.Fail(string.Join("|", dbg));
+                Assert.Equal("1", ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc));
+                Assert.Equal("Huber GmbH", frm.DocsMerchandise.CompanyName1);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void AdministrationLists_AndKeyNumbers_ShowTheDocsAndSums()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                NewInvoice(settings).Dispose();
+                NewOffer(settings, 55).Dispose();
+                var sales = new frmAdministrationSales(settings);
+                var purchase = new frmAdministrationPurchase(settings);
+                var keys = new frmKeyNumbers(settings);
+                Dialogs.Call(sales, "SetupGrid"); Dialogs.Call(sales, "GetRecords", (string)Dialogs.Call(sales, "GetSQLString"));
+                var dbg = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Dialogs.Call(sales, "frmAdministrationSales_Load", sales, EventArgs.Empty);
+                    Dialogs.Call(purchase, "frmAdministrationPurchase_Load", purchase, EventArgs.Empty);
+                    Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(purchase, "TabControlPurchase").SelectedTabPageIndex = 1;
+                    Dialogs.Call(keys, "frmKeyNumbers_Load", keys, EventArgs.Empty);
+                });
+                if (dbg.Count > 0) Assert.Fail(string.Join("|", dbg));
+                // Sales, offers tab: the offer with 302.00 net, 352.20 gross; purchase, orders tab: the order.
+                Assert.Equal(new[] { "1", "352.20", "302.00" }, new[] { "lblDocsCount", "lblDocSum", "lblDocSumVAT" }.Select(l => Dialogs.Field<Control>(sales, l).Text.Replace(",", "")));
+                Assert.Equal("1", Dialogs.Field<Control>(purchase, "lblDocsCount").Text);
+                // Key numbers: the invoice's net sum for its customer this year, its open payment.
+                var perCustomer = (System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(keys, "gridMain").DataSource;
+                Assert.Equal(302.0, Convert.ToDouble(perCustomer.Select("IdAdress='4711'").Single()["TSumNet"]));
+                Assert.Contains("(1)", Dialogs.Field<Control>(keys, "lblOpenVouchers").Text);
+                foreach (Form f in new Form[] { sales, purchase, keys }) f.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Invoice_PrintedThroughItsTemplate_AndAsZugferd_HoldsAddressPositionsAndSums()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                // The invoice template "Standard" (the number range names it): address fields and the position table.
+                AppSettings.TemplatesPath = AppSettings.AppPath + "Templates/";
+                System.IO.Directory.CreateDirectory(AppSettings.TemplatesPath);
+                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30", con).ExecuteNonQuery();
+                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/", DetailTableId = 1000 })
+                {
+                    designer.DocumentNew();
+                    designer.FieldFileLoad("invoice");
+                    foreach (int field in new[] { 3, 5, 6 })
+                    {
+                        designer.FieldInsert(field);
+                        designer.TextControl.Selection.Text = "\n";
+                    }
+                    designer.DetailTableInsert();
+                    designer.DocumentSave(AppSettings.TemplatesPath + "Standard.invoice");
+                }
+                frmDocsMerchandise invoice = NewInvoice(settings);
+                string texts0 = "";
+                string file = AppSettings.AppPath + "invoice.txt", xml = AppSettings.AppPath + "invoice.xml";
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    try {
+                    Assert.True(AppRoutines.ExportDocument(invoice.DocsMerchandise, "Standard", file, settings));
+                    texts0 = System.IO.File.ReadAllText(file);
+                    using (var fs = System.IO.File.Create(xml))
+                        ZUGFerdHelper.GenerateInvoice(invoice.DocsMerchandise, settings, ZallaFen.ExHandler.enuExHandling.ThrowException).Save(fs);
+                    } catch (Exception e) { texts0 += e.ToString(); }
+                });
+                if (string.Join("|", texts) + texts0 != "") Assert.Fail(string.Join("|", texts) + texts0);
+                string printed = System.IO.File.ReadAllText(file);
+                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Pumpe", "Ventil" }) Assert.Contains(s, printed);
+                string zugferd = System.IO.File.ReadAllText(xml);
+                foreach (string s in new[] { ">302.00<", ">50.20<", ">352.20<", "Pumpe" }) Assert.Contains(s, zugferd);
+                invoice.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // The head data dialog's own checks: an unknown address, a blocked address, a required representative.
+        [Fact]
+        public void HeadDatas_RefuseUnknownOrBlockedAddressAndMissingRepresentative()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, IsObstructed) VALUES ('4712', 'Gesperrt KG', 1)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.Docs_IsRepresentativeRequired = true;
+                frmDocsMerchandise frm = OpenDocs(settings, 10);
+                var refused = new System.Collections.Generic.List<bool>();
+                var texts = WithModal<frmDocsMerchandise_Datas>(d =>
+                {
+                    foreach (string id in new[] { "0815", "4712", "4711" })
+                    {
+                        Dialogs.Field<Control>(d, "ptxtIdAdress").Text = id;
+                        refused.Add(!(bool)Dialogs.Call(d, "RecordUpdate"));
+                    }
+                    settings.IniValues.Docs_IsRepresentativeRequired = false;
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () => frm.RecordAdd(""));
+                Assert.Equal(new[] { true, true, true }, refused);
+                Assert.Contains(texts, t => t.StartsWith("Datensatz nicht gefunden"));
+                Assert.Contains(texts, t => t.StartsWith("Datensatz gesperrt"));
+                Assert.Contains("Vertreter muss ausgewählt werden!", texts);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+    }
+}

@@ -1,0 +1,349 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZallaFen.Datanorm;
+using ZenlaVik;
+
+namespace Enterprise.Tests
+{
+    // The main program's import and export screens (issue 20), opened as frmMain opens them and
+    // driven through their own handlers on MariaDB; their message boxes are answered.
+    [Collection("Database")]
+    public class ImportExportTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        static T Ctl<T>(object form, string name)
+        {
+            return Dialogs.Field<T>(form, name);
+        }
+
+        // Runs once on the answering thread when a form of type T has been opened (a modal one the
+        // screen shows itself).
+        static void WhenOpen<T>(Action<T> drive) where T : Form
+        {
+            bool done = false;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated);
+                if (done || form == null)
+                    return;
+                done = true;
+                Application.Idle -= idle;
+                drive(form);
+            };
+            Application.Idle += idle;
+        }
+
+        [Fact]
+        public void Datanorm_FileImportedThroughArticleExchangeCreatesItsArticles()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "DATANORM.001");
+                using (var writer = new Writer(file))
+                {
+                    writer.WriteLine(new ZallaFen.Datanorm.V5.RecordTypeV { Datenkennzeichen = "A", DatumErstellung = new DateTime(2024, 5, 1), Waehrungskennzeichen = "EUR", Dateninhaltsbeschreibung = "Preisliste", CopyrightMitteilung = "Muster GmbH" }.ToString());
+                    writer.WriteLine(new ZallaFen.Datanorm.V5.RecordTypeA { Verarbeitungsmerker = "N", ArtikelNr = "4711", Kurztext1 = "Kupferrohr 15 mm", Mengeneinheit = "m", Preiseinheit = 1, Preis = "1234", PreiskennzeichenAsObject = 1, TextkennzeichenAsObject = 0 }.ToString());
+                    writer.WriteEofRecord();
+                }
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    using (var form = new frmExchangeArticles(settings, false))
+                    {
+                        form.Show();
+                        Ctl<Control>(form, "txtImportFileId").Text = file;
+                        Ctl<Control>(form, "ptxtPrefix").Text = "MU";
+                        Dialogs.Call(form, "StartProcess");
+                    }
+                });
+                Assert.Contains(texts, t => t.StartsWith("Gelesen : 2\nVerarbeitet : 2"));
+                Assert.Equal("Kupferrohr 15 mm", Scalar(con, "SELECT DescriptionLine1 FROM tblArticles WHERE ID = 'MU4711'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // An unknown supplier stops the Datanorm import with the screen's own message.
+        [Fact]
+        public void Datanorm_ImportRefusesAnUnknownSupplier()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = new frmExchangeArticles(settings, false))
+                    {
+                        Ctl<Control>(form, "ptxtIdSupplier").Text = "NOBODY";
+                        Dialogs.Call(form, "StartProcess");
+                    }
+                });
+                Assert.Contains(texts, t => t.Contains("Bitte wählen sie einen korrekten Lieferanten aus!"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The table export writes the table as a text file; the general import (frmExchangeAll with
+        // its field mapping frmExchangeAll2) reads it back into the emptied table.
+        [Fact]
+        public void Table_ExportedAndImportedBackThroughTheGeneralExchange()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblArticles_Groups (ID, Lettering) VALUES ('WG1', 'Rohre'), ('WG2', 'Fittings')", con).ExecuteNonQuery();
+                string path = Path.Combine(TempDir(), "tblArticles_Groups");
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var export = (frmExportTables)AppRoutines.GetFormByName("frmExportTables", settings);
+                    export.Show();
+                    Dialogs.Call(export, "CreateFile", path, "SELECT ID, Lettering FROM tblArticles_Groups ORDER BY ID", "tblArticles_Groups");
+                    export.Close();
+                    Assert.Equal(new[] { "ID;Lettering;", "WG1;Rohre;", "WG2;Fittings;" }, File.ReadAllLines(path + ".txt"));
+                    new MySqlCommand("DELETE FROM tblArticles_Groups", con).ExecuteNonQuery();
+
+                    var import = new frmExchangeAll(settings);
+                    import.Show();
+                    Ctl<DevExpress.XtraEditors.ComboBoxEdit>(import, "pcmbTable").SelectedItem = "Warengruppen";
+                    Ctl<Control>(import, "txtTextfileId").Text = path + ".txt";
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(import, "chkFirstLine").Checked = true;
+                    WhenOpen<frmExchangeAll2>(map =>
+                    {
+                        var source = Ctl<ListBox>(map, "lstSourceFields");
+                        var target = Ctl<ListBox>(map, "lstTargetFields");
+                        foreach (string field in new[] { "ID", "Lettering" })
+                        {
+                            source.SelectedItem = field;
+                            target.SelectedValue = field;
+                            Dialogs.Call(map, "btnAdd_Click", null, EventArgs.Empty);
+                        }
+                        Dialogs.Call(map, "btnCheck_Click", null, EventArgs.Empty);
+                        map.Close();
+                    });
+                    Dialogs.Call(import, "StartProcess");
+                    import.Close();
+                });
+                Assert.Contains("Gelesen      : 2\nVerarbeitet : 2", texts);
+                Assert.Equal("Fittings", Scalar(con, "SELECT Lettering FROM tblArticles_Groups WHERE ID = 'WG2'"));
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_Groups")));
+                settings.CloseConnection();
+            }
+        }
+
+        // A GAEB tender file imported into a calculation's positions (steps 1 and 2 of the GAEB
+        // import, as the calculation screen opens them) becomes its area and position lines.
+        [Fact]
+        public void Gaeb_FileImportedAsPositionsOfACalculation()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "lv.p83");
+                File.WriteAllText(file, "#begin[GAEB]\r\n[Version]2000[end]\r\n#begin[LVInfo]\r\n[Bezeichnung]Rohbau[end]\r\n#begin[LVGlied]\r\n[Typ]Los[end]\r\n[Laenge]2[end]\r\n#end[LVGlied]\r\n#begin[LVGlied]\r\n[Typ]Position[end]\r\n[Laenge]4[end]\r\n#end[LVGlied]\r\n#end[LVInfo]\r\n#begin[LVBereich]\r\n[OZ]01[end]\r\n[Bez]Erdarbeiten[end]\r\n#begin[Position]\r\n[OZ]010010[end]\r\n[Menge]12[end]\r\n[ME]m3[end]\r\n#end[Position]\r\n#end[LVBereich]\r\n#end[GAEB]\r\n", Encoding.Default);
+                DataTable pos = null;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    // The position table of the calculation screen (frmCalc_Load): the columns of its positions.
+                    pos = new DataTable("Pos");
+                    foreach (DataColumn column in new ZenlaVik.Tables.Calculations(settings.Connection, settings.IdCompany, 5).Details.DataSchema.Columns)
+                        pos.Columns.Add(new DataColumn(column.ColumnName, column.DataType) { DefaultValue = column.DefaultValue });
+                    using (var step1 = new frmExchangeGAEB1(settings, 5, pos))
+                    {
+                        step1.Show();
+                        Ctl<Control>(step1, "txtGaebFile").Text = file;
+                        WhenOpen<frmExchangeGAEB2>(step2 => Dialogs.Call(step2, "btnCheck_Click", null, EventArgs.Empty));
+                        Dialogs.Call(step1, "btnCheck_Click", null, EventArgs.Empty);
+                        Assert.True(step1.mbOkClicked);
+                    }
+                });
+                Assert.Contains(texts, t => t.StartsWith("2 Zeile(n) wurden erstellt."));
+                Assert.Equal(new[] { "T", "A" }, pos.Rows.Cast<DataRow>().Select(r => (string)r["PosType"]));
+                Assert.Equal("Erdarbeiten", pos.Rows[0]["DescriptionLine1"]);
+                Assert.Equal("m3", pos.Rows[1]["Measure"]);
+                Assert.Equal(12.0, Convert.ToDouble(pos.Rows[1]["Quantity"]));
+                settings.CloseConnection();
+            }
+        }
+
+        // A text file imported into a calculation's positions (the document import, steps 1 and 2,
+        // as the calculation screen opens them): each line becomes an article line of the mapped fields.
+        [Fact]
+        public void Docs_TextFileImportedAsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "pos.txt");
+                File.WriteAllLines(file, new[] { "Text;Menge", "Pumpe;2", "Ventil;4" }, Encoding.Default);
+                var pos = new DataTable("Pos");
+                foreach (DataColumn column in new ZenlaVik.Tables.Calculations(settings.Connection, settings.IdCompany, 5).Details.DataSchema.Columns)
+                    pos.Columns.Add(new DataColumn(column.ColumnName, column.DataType) { DefaultValue = column.DefaultValue });
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    using (var step1 = new frmExchangeDocs1(settings, 5, pos))
+                    {
+                        step1.Show();
+                        Ctl<Control>(step1, "txtTextfileId").Text = file;
+                        Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkFirstLine").Checked = true;
+                        WhenOpen<frmExchangeDocs2>(step2 =>
+                        {
+                            foreach (string field in new[] { "DescriptionLine1", "Quantity" })
+                            {
+                                Ctl<ListBox>(step2, "lstSourceFields").SelectedIndex = field == "Quantity" ? 1 : 0;
+                                Ctl<ListBox>(step2, "lstTargetFields").SelectedValue = field;
+                                Dialogs.Call(step2, "btnAdd_Click", null, EventArgs.Empty);
+                            }
+                            Dialogs.Call(step2, "btnCheck_Click", null, EventArgs.Empty);
+                        });
+                        Dialogs.Call(step1, "StartProcess");
+                        Assert.True(step1.mbOkClicked);
+                    }
+                });
+                Assert.Contains("Gelesen      : 2\nVerarbeitet : 2", texts);
+                Assert.Equal(new[] { "Pumpe", "Ventil" }, pos.Rows.Cast<DataRow>().Select(r => (string)r["DescriptionLine1"]));
+                Assert.Equal(4.0, Convert.ToDouble(pos.Rows[1]["Quantity"]));
+                Assert.Equal("A", pos.Rows[1]["PosType"]);
+                settings.CloseConnection();
+            }
+        }
+
+        // Exporting without a chosen table shows the screen's message and writes nothing.
+        [Fact]
+        public void TableExport_WithoutATableShowsItsMessage()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var export = (frmExportTables)AppRoutines.GetFormByName("frmExportTables", settings))
+                    {
+                        export.Show();
+                        Dialogs.Call(export, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                });
+                Assert.Contains("Es wurde keine Tablle gewählt !", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // The EDI export with no file, document type or document asks to check the entries.
+        [Fact]
+        public void EdiExport_WithoutEntriesShowsItsMessage()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = (frmExchangeEDI)AppRoutines.GetFormByName("frmExchangeEDI", settings, "false"))
+                    {
+                        form.Show();
+                        Dialogs.Call(form, "StartExport");
+                    }
+                });
+                Assert.Contains("Bitte prüfen Sie Ihre Eingaben !", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // An order (type 50) written as an EDI order file (220) through the export screen: the
+        // company's own address is the buyer, the order's recipient the supplier, its article
+        // line priced gross with the company country's VAT rate.
+        [Fact]
+        public void Edi_OrderWrittenAsEdiFile()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("UPDATE tblCountries SET VAT1 = 20 WHERE ID = '1';" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('1', 'Eigene GmbH', 'Ring 1', '1010', 'Wien'), ('4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
+                    "UPDATE tblCompanies SET IdAdress = '1';" +
+                    "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 50, 7, '2024-05-02', '4711');" +
+                    "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1, Street, Zip, City) VALUES (1, 50, 7, '4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
+                    "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1, 50, 7, 1, 'A', 'A1', 'Pumpe', 2, 'Stk', 100, 1);", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "orders_7.edi");
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = new frmExchangeEDI(settings, false))
+                    {
+                        form.Show();
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "cmbDocTypes").ComboLocate(50);
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbExportAs").ComboLocate("220");
+                        Ctl<Control>(form, "ptxtSourceIdDoc").Text = "7";
+                        Ctl<Control>(form, "ptxtExportFileId").Text = file;
+                        Dialogs.Call(form, "StartExport");
+                    }
+                });
+                Assert.Contains("Datei wurde erfolgreich generiert !", texts);
+                string[] segments = File.ReadAllText(file, Encoding.Default).Split('\'');
+                Assert.Contains("BGM+220+7", segments);
+                Assert.Contains("NAD+SU+4711+:+Huber GmbH+Gasse 2+Graz++8010+", segments);
+                Assert.Contains("NAD+BY+1+:+Eigene GmbH+Ring 1+Wien++1010+", segments);
+                Assert.Contains(segments, x => x.StartsWith("LIN+1+1+A1"));
+                Assert.Contains("PRI+AAB:120", segments);
+                Assert.Contains("MOA+125:200", segments);
+                settings.CloseConnection();
+            }
+        }
+
+        // The online currency screen reads the reference rates from the address in the settings
+        // (here a server of the test on 127.0.0.1).
+        [Fact]
+        public void Currencies_RatesReadFromTheFeedServer()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            using (var listener = new HttpListener())
+            {
+                AppSettings settings = Programs.StartMain();
+                int port = new Random().Next(20000, 60000);
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task server = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("<gesmes:Envelope xmlns:gesmes=\"http://www.gesmes.org/xml/2002-08-01\" xmlns=\"http://www.ecb.int/vocabulary/2002-08-01/eurofxref\"><Cube><Cube time=\"2024-05-02\"><Cube currency=\"USD\" rate=\"1.0708\"/><Cube currency=\"CHF\" rate=\"0.9773\"/></Cube></Cube></gesmes:Envelope>");
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                });
+                settings.IniValues.CurrencyFeedUrl = "http://127.0.0.1:" + port + "/eurofxref-daily.xml";
+                DataTable rates = null;
+                string title = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = (frmCurrencies)AppRoutines.GetFormByName("frmCurrencies", settings))
+                    {
+                        form.Show();
+                        rates = (DataTable)Ctl<DevExpress.XtraGrid.GridControl>(form, "grdRecords").DataSource;
+                        title = form.Text;
+                    }
+                });
+                Assert.True(server.Wait(10000));
+                Assert.Equal(1.0708, rates.Select("Kuerzel = 'USD'")[0]["Kurs"]);
+                Assert.Equal(2, rates.Rows.Count);
+                Assert.EndsWith(" vom " + new DateTime(2024, 5, 2).ToShortDateString(), title);
+                settings.CloseConnection();
+            }
+        }
+    }
+}

@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The office screens of the main program: mail out and in, letters.
+    [Collection("Database")]
+    public class OfficeTests
+    {
+        // One connection of a line protocol on 127.0.0.1 (as in ExchangeTests): greets, answers
+        // each line (null: no answer), ends on QUIT or after 20 s of silence; returns the lines.
+        static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
+        {
+            return Task.Run(() =>
+            {
+                var lines = new List<string>();
+                try
+                {
+                    using (TcpClient c = listener.AcceptTcpClient())
+                    {
+                        c.ReceiveTimeout = 20000;
+                        NetworkStream s = c.GetStream();
+                        var reader = new StreamReader(s, Encoding.UTF8);
+                        Action<string> say = t => { byte[] b = Encoding.UTF8.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
+                        say(greeting);
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            lines.Add(line);
+                            string a = answer(line);
+                            if (a != null) say(a);
+                            if (line == "QUIT") break;
+                        }
+                    }
+                }
+                catch (Exception e) when (e is IOException || e is SocketException)
+                {
+                }
+                return lines;
+            });
+        }
+
+        // The program folder as an installation has it (docs, licences, templates; the fields of
+        // the template designer) and the number ranges' folder for the documents.
+        static string Install(MySqlConnection con)
+        {
+            string app = ZenlaVik.AppSettings.AppPath;
+            foreach (string dir in new[] { "Docs", "Lizenzen", "Templates" }) Directory.CreateDirectory(app + dir);
+            ZenlaVik.AppSettings.TemplatesPath = app + "Templates/";
+            ZenlaVik.AppSettings.FieldsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/";
+            new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+            return app;
+        }
+
+        static int Port(TcpListener l)
+        {
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        static void Exec(MySqlConnection con, string sql)
+        {
+            new MySqlCommand(sql, con).ExecuteNonQuery();
+        }
+
+        // The lines a combo of a screen shows (its DisplayMember of each row of its data source).
+        static List<string> Lines(Form form, string combo)
+        {
+            var cmb = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, combo);
+            return ((System.Data.DataTable)cmb.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r[cmb.DisplayMember])).ToList();
+        }
+
+        // The today dashboard (menu: file, today) lists today's appointment, the activity of
+        // today, the birthday of this week and the open order.
+        [Fact]
+        public void Today_ListsTheAppointmentsActivitiesBirthdaysAndOpenDocumentsThatAreDue()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Matchcode) VALUES ('4711', 'Eva Bau', 'EVA')");
+                Exec(con, "INSERT INTO tblAppointments (ID, Subject, Begins, Ends, IdEmployee) VALUES ('1', 'Baubesprechung', '" + today + " 10:00', '" + today + " 11:00', 'ADMIN')");
+                Exec(con, "INSERT INTO tblAdress_History (ID, Subject, DateOfReport, DateOfReportEnd, IsCompletelyProcessed) VALUES ('1', 'Rückruf', '" + today + " 09:00', '" + today + " 09:30', 1)");
+                Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, Surname, Forename, Birthday) VALUES ('4711', 'Bau', 'Eva', '1980-" + DateTime.Today.ToString("MM-dd") + "')");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, Subject, CompletelyProcessed) VALUES (1, 15, 7, '" + today + "', 'Dach', 0)");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 15, 7, '4711')");
+                Form form = null;
+                List<string> messages = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Application.Idle += (o, ev) => { string st = Environment.StackTrace; if (st.Contains("ShowException")) File.AppendAllText("/tmp/h19b-ex.txt", st + "\n-----\n"); }; // DEBUG
+                    var main = new ZenlaVik.frmMain(settings);
+                    main.Show();
+                    Dialogs.Call(main, "mnuOffice_Today_ItemClick", main, null);
+                    form = Dialogs.Field<ZenlaVik.frmToday>(main, "mfrmToday");
+                    Assert.Equal(new[] { "1 Termin(e)", "10:0-11:0 Baubesprechung" }, Lines(form, "cmbAppointmentsToday"));
+                    Assert.Equal(new[] { "1 Aktivität(en)", DateTime.Today.ToString("dd.MM.yyyy") + " 09:00-09:30 Rückruf" }, Lines(form, "cmbActivitiesToday"));
+                    Assert.Equal(new[] { "1980" }, Lines(form, "cmbBirthdays").Select(l => l.Substring(6, 4)));
+                    Assert.EndsWith(" - Bau, Eva", Lines(form, "cmbBirthdays")[0]);
+                    Assert.Equal(new[] { "1 Dokument(e)", "1/7 vom " + DateTime.Today.ToString("dd.MM.yyyy") + " Dach (EVA)" }, Lines(form, "cmbOrders"));
+                    main.Close();
+                }, 60, "frmCodes");
+                Assert.Equal("", string.Join(" | ", messages));
+                settings.CloseConnection();
+            }
+        }
+
+        // The mail screen (menu: correspondence, e-mail) writes a mail with an attachment to an
+        // address and sends it over SMTP; the answer is fetched over POP3 in the incoming mail
+        // screen and filed to the address of its sender.
+        [Fact]
+        public void Mail_IsSentOverSmtpAndTheAnswerFetchedOverPop3AndFiledToTheAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')", con).ExecuteNonQuery();
+                string app = Install(con);
+                File.WriteAllText(ZenlaVik.AppSettings.TemplatesPath + "Mail.email", "Mit besten Empfehlungen");
+                File.WriteAllText(app + "rechnung.txt", "Rechnung 4711");
+                settings.IniValues.Admin_Email = "buero@example.test";
+                var smtp = new TcpListener(IPAddress.Loopback, 0);
+                smtp.Start();
+                bool data = false;
+                Task<List<string>> smtpServer = Serve(smtp, "220 localhost ESMTP", line =>
+                {
+                    if (data) { if (line != ".") return null; data = false; return "250 queued"; }
+                    data = line == "DATA";
+                    return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : "250 ok";
+                });
+                settings.IniValues.SMTP_ServerName = "127.0.0.1";
+                settings.IniValues.SMTP_ServerPort = (uint)Port(smtp);
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text = "4711";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbRecipient").Text = "eva@example.test";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text = "Angebot";
+                    form.ListViewAttachmentsAddItem(app + "rechnung.txt", "");
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                smtp.Stop();
+                List<string> sent = smtpServer.Result;
+                Assert.Contains("RCPT TO: <eva@example.test>", sent);
+                Assert.Contains("Mit besten Empfehlungen", string.Join("\n", sent));
+                Assert.Contains("Content-Disposition: attachment; filename=rechnung.txt", sent);
+                Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Rechnung 4711")), sent);
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=95 AND D.IdAdress='4711' AND D.Subject='Angebot' AND R.Email='eva@example.test' AND R.LastDateOfShipment IS NOT NULL", con).ExecuteScalar()));
+
+                // Her answer: the sent mail with sender and recipient swapped, served over POP3 (the
+                // list, then the download).
+                string answer = string.Join("\r\n", sent.SkipWhile(l => l != "DATA").Skip(1).TakeWhile(l => l != "."))
+                    .Replace("From: buero@example.test", "From: eva@example.test").Replace("To: eva@example.test", "To: buero@example.test");
+                var pop3 = new TcpListener(IPAddress.Loopback, 0);
+                pop3.Start();
+                Func<string, string> reply = line => line == "STAT" ? "+OK 1 " + answer.Length
+                    : line == "LIST 1" ? "+OK 1 " + answer.Length
+                    : line == "RETR 1" || line == "TOP 1 0" ? "+OK\r\n" + answer + "\r\n."
+                    : "+OK";
+                Task<List<string>> pop3Server = Task.Run(() => Serve(pop3, "+OK POP3", reply).Result.Concat(Serve(pop3, "+OK POP3", reply).Result).ToList());
+                settings.IniValues.POP3_ServerName = "127.0.0.1";
+                settings.IniValues.POP3_ServerPort = (uint)Port(pop3);
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "96");
+                    form.Show();
+                    EventHandler download = null;
+                    download = (s, e) =>
+                    {
+                        Form check = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmCheckForEMails && f.Text.Contains("neue Mail"));
+                        if (check == null) return;
+                        Application.Idle -= download;
+                        Dialogs.Call(check, "btnCheck_Click", check, EventArgs.Empty);
+                    };
+                    Application.Idle += download;
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    Assert.Equal("Angebot", Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text);
+                    form.Close();
+                }, 90);
+                pop3.Stop();
+                Assert.Contains("DELE 1", pop3Server.Result);
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=96 AND D.IdAdress='4711' AND D.Subject='Angebot' AND R.EmailFrom='eva@example.test'", con).ExecuteScalar()));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblFileAttachments WHERE SourceId='1|96|1' AND FileName='rechnung.txt'", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
+        // A letter (menu: correspondence, letter) to an address from the letter template: the
+        // head data dialog takes the address, the template's fields show it, and the letter is saved.
+        [Fact]
+        public void Letter_ToAnAddressIsProducedFromTheTemplateWithTheAddressFilledIn()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Eva Bau', 'Ringstraße 5', '1010', 'Wien')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblConstants (Type, ID, Lettering, Details) VALUES ('TEXTBLOCK', '1', 'Gruß', 'Grouping=Allgemein')", con).ExecuteNonQuery();
+                string app = Install(con);
+                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = ZenlaVik.AppSettings.FieldsPath })
+                {
+                    designer.DocumentNew();
+                    designer.FieldFileLoad("letter");
+                    designer.TextControl.Selection.Text = "An ";
+                    designer.FieldInsert(3);
+                    designer.TextControl.Selection.Text = ", ";
+                    designer.FieldInsert(5);
+                    designer.DocumentSave(ZenlaVik.AppSettings.TemplatesPath + "Brief.letter");
+                }
+                string text = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    text = form.SDTextControl.TextControl.Text;
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Equal("An Eva Bau, Ringstraße 5", text.Trim());
+                Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
+                Assert.Contains("Eva Bau", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

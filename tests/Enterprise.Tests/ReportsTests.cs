@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // Reports, labels, layouts, the pivot analysis and the free-text search through the main
+    // program's own screens, opened the way frmMain opens them, on MariaDB.
+    [Collection("Database")]
+    public class ReportsTests
+    {
+        static void Exec(MySqlConnection con, string sql)
+        {
+            new MySqlCommand(sql, con).ExecuteNonQuery();
+        }
+
+        static void Click(object form, string handler)
+        {
+            Dialogs.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        // Answers the next file dialog of this thread as a user does: types the file name and
+        // presses its Open/Save button.
+        static void WhenFileDialog(string fileName)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                object dialog = Dialogs.Field<object>(form, "owner");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                ((Button)field("openSaveButton")).PerformClick();
+            };
+            Application.Idle += idle;
+        }
+
+        // Runs the given action on the next modal form of type T that the program opens, then closes it.
+        static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                action(form);
+                form.Close();
+            };
+            Application.Idle += idle;
+        }
+
+        // Three addresses; the reports' templates folder (as modMain sets it) with an address list.
+        static void Seed(MySqlConnection con)
+        {
+            Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City) VALUES " +
+                "('1', 'HUBER', 'Huber Bau GmbH', 'Hauptstraße 1', '4020', 'Linz'), " +
+                "('2', 'HUBERT', 'Hubert Elektro', 'Ringstraße 5', '1010', 'Wien'), " +
+                "('3', 'MAIER', 'Maier Installationen', 'Gasse 2', '8010', 'Graz')");
+            ZenlaVik.AppSettings.TemplatesPath = ZenlaVik.AppSettings.AppPath + @"Templates\";
+            Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Templates");
+            File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Adressliste.adress", "");
+            File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Default.label", "");
+        }
+
+        // The address report as the Printing menu opens it, its first filter row set to company
+        // names beginning with "Hub".
+        static ZenlaVik.frmReportsSelection AddressReport(ZenlaVik.AppSettings settings)
+        {
+            var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "adress");
+            form.Show();
+            var filter = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel1");
+            filter.DefaultItem = "A.CompanyName1";
+            filter.DefaultComparator = ZallaFen.Controls.SDSelect.enuComparators.BeginsWith;
+            filter.DefaultValue = "Hub";
+            return form;
+        }
+
+        [Fact]
+        public void AddressReport_ExportsTheRowsItsFilterNames()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string file = ZenlaVik.AppSettings.AppPath + "Abfrage.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = AddressReport(settings);
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                string csv = File.ReadAllText(file);
+                Assert.Contains("Huber Bau GmbH", csv);
+                Assert.Contains("Hubert Elektro", csv);
+                Assert.DoesNotContain("Maier", csv);
+                settings.CloseConnection();
+            }
+        }
+
+        // The search word stands in an address, an article and a document's position; the
+        // search finds all three, and an empty search field shows the screen's own message.
+        [Fact]
+        public void FreeTextSearch_FindsTheWordInAddressesArticlesAndDocuments()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Solarmodul 400 W'), ('A2', 'Kabel')");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, Subject) VALUES (1, 30, 7, 'Dach')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, CompanyName1) VALUES (1, 30, 7, 'Maier Installationen')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, DescriptionLine1) VALUES (1, 30, 7, 'Montage Solarmodul')");
+                Exec(con, "UPDATE tblAdress SET Notice = 'Interesse an Solarmodul' WHERE ID = '2'");
+                DataTable found = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmFreeTextSearch)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    form.Show();
+                    Click(form, "btnSearch_Click");
+                    Dialogs.Field<Control>(form, "txtSuchfeld").Text = "Solarmodul";
+                    Click(form, "btnSearch_Click");
+                    found = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdRecords").DataSource;
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Bitte geben Sie einen Suchbegriff ein." }, texts);
+                Assert.Equal(new[] { "Adressen:Hubert Elektro", "Artikel:Solarmodul 400 W", "Rechnung:Maier Installationen" },
+                    found.Rows.Cast<DataRow>().Select(r => r["SourceTable2"] + ":" + r["FileName"]).OrderBy(t => t));
+                settings.CloseConnection();
+            }
+        }
+
+        // The data analysis (Datas menu) over a table of the database: the pivot sums a field by
+        // another field the user drags into the row area; without a chosen table the screen says so.
+        [Fact]
+        public void DataAnalysis_PivotSumsByItsFields()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "UPDATE tblAdress SET City = 'Linz', PaymentDays = 10 WHERE ID <> '3'");
+                DataTable result = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Assert.True(settings.DemoLicenceHandler("Datenanalyse"));
+                    var form = new ZenlaVik.frmPivotGrid_GarreVikSource(settings);
+                    form.Show();
+                    Click(form, "btnCheck_Click"); // nothing chosen yet
+                    var tables = Dialogs.Field<ComboBoxEdit>(form, "cmbDataTables");
+                    tables.SelectedItem = tables.Properties.Items.Cast<object>().First(t => ZenlaVik.AppSettings.RemoveTranslation(t.ToString()) == "tblAdress");
+                    WhenShown<ZenlaVik.frmPivotGrid>(pivot =>
+                    {
+                        var grid = Dialogs.Field<DevExpress.XtraPivotGrid.PivotGridControl>(pivot, "pivotGridControl1");
+                        grid.Fields["City"].Area = DevExpress.XtraPivotGrid.PivotArea.RowArea;
+                        grid.Fields["City"].Visible = true;
+                        grid.Fields["PaymentDays"].Visible = true;
+                        result = grid.Result;
+                    });
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Contains("Bitte zuerst Auswahl treffen oder Skript laden !", texts);
+                Assert.Equal(new[] { "Graz:0", "Linz:20" }, result.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+                settings.CloseConnection();
+            }
+        }
+
+        // A grid's layout saved from its context menu is listed by the layout administration
+        // under its form, copied there for all employees and restored into the grid.
+        [Fact]
+        public void LayoutAdmin_ListsCopiesAndRestoresAGridLayout()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('MAYR', 'MAYR', 'Anna', 'Mayr')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Layout");
+                DataTable listed = null;
+                int restored = 0;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Action<Form, string> gridMenu = (f, item) =>
+                    {
+                        var grid = Dialogs.Field<DevExpress.XtraGrid.GridControl>(f, "grdRecords");
+                        ContextMenuStrip menu = settings.ContextMenue("GridStandard", false, false, true, true, true);
+                        settings.SetMenuSource(grid); // Mono's Show(control, point) leaves SourceControl empty: the code's fallback
+                        menu.Show(grid, System.Drawing.Point.Empty);
+                        menu.Items.Find(item, true).OfType<ToolStripMenuItem>().First().PerformClick();
+                        menu.Close();
+                    };
+                    var search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    search.Show();
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").MainView;
+                    view.Columns[0].Width = 222;
+                    gridMenu(search, "SaveLayout");
+                    search.Close();
+
+                    var admin = (Form)ZenlaVik.AppRoutines.GetFormByName("frmLayoutAdmin", settings);
+                    admin.Show();
+                    Dialogs.Field<ListBoxControl>(admin, "lstItems").SelectedValue = "frmFreeTextSearch";
+                    Dialogs.Call(admin, "RecordDisplay");
+                    Click(admin, "btnContacts_Click");
+                    listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(admin, "grdRecords").DataSource;
+                    admin.Close();
+
+                    search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    search.Show();
+                    view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").MainView;
+                    gridMenu(search, "RestoreLayout");
+                    restored = view.Columns[0].Width;
+                    search.Close();
+                });
+                Assert.Equal(new[] { "Wollen Sie das ausgewählte Layout wirklich für alle Mitarbeiter übernehmen ?" }, texts);
+                Assert.Equal(new[] { "ADMIN", "Administrator", "Anna Mayr" }, listed.Rows.Cast<DataRow>().Select(r => ((string)r["Employee"]).Trim()).OrderBy(t => t));
+                Assert.True(File.Exists(ZenlaVik.AppSettings.AppPath + "Layout/grdRecords_frmFreeTextSearch_MAYR.xml"));
+                Assert.Equal(222, restored);
+                settings.CloseConnection();
+            }
+        }
+
+        // The label wizard saves a label sheet for addresses; the address report's label button
+        // prints the addresses its filter names onto the labels of that sheet, and the label
+        // document is saved to a file when its editor closes. Printing before a sheet is chosen
+        // shows the screen's message.
+        [Fact]
+        public void Labels_HoldTheChosenAddresses()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string sheet = ZenlaVik.AppSettings.AppPath + "Etiketten.xmlad";
+                string labelFile = ZenlaVik.AppSettings.AppPath + "Etiketten.rtf";
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var wizard = (Form)ZenlaVik.AppRoutines.GetFormByName("frmLabelWizard", settings);
+                    wizard.Show();
+                    var pages = Dialogs.Field<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl1");
+                    Dialogs.Field<ComboBoxEdit>(wizard, "cmbDataSource").EditValue = "Adressen";
+                    Click(wizard, "btnLoadData_Click");
+                    pages.SelectedPage = Dialogs.Field<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPageLabelProperties");
+                    foreach (var value in new[] { "updownNoOfColumns=2", "updownNoOfRows=5", "txtLabelWidth=90", "txtLabelHeight=50", "txtPageMarginLeft=10", "txtPageMarginTop=10", "txtSpaceHorizontal=5", "txtSpaceVertical=5" })
+                        Dialogs.Field<Control>(wizard, value.Split('=')[0]).Text = value.Split('=')[1];
+                    pages.SelectedPage = Dialogs.Field<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPageLabelLayout");
+                    Dialogs.Field<Control>(wizard, "txtLine1").Text = "{CompanyName1}";
+                    Dialogs.Field<Control>(wizard, "txtLine2").Text = "{Street}";
+                    Dialogs.Field<Control>(wizard, "txtLine3").Text = "{ZipCity}";
+                    WhenFileDialog(sheet);
+                    Click(wizard, "btnSaveXML_Click");
+                    wizard.Close();
+
+                    var form = AddressReport(settings);
+                    Click(form, "btnLabelsPrint_Click");
+                    var print = Application.OpenForms.OfType<ZenlaVik.frmLabelPrint>().Single();
+                    Click(print, "btnCheck_Click"); // no label sheet chosen yet
+                    WhenFileDialog(sheet);
+                    Click(print, "btnSearchFile_Click");
+                    Click(print, "btnCheck_Click");
+                    WhenFileDialog(labelFile);
+                    Click(print, "btnCancel_Click"); // closes the label editor, which offers to save the labels
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Etikettenvorlage erstellt!\r\n" + sheet, "Bitte zuerst die Vorlage auswählen !", "Änderungen speichern \n Zuerst aktuelle Änderungen speichern?" }, texts);
+                string saved = File.ReadAllText(labelFile);
+                Assert.Contains("Huber Bau GmbH", saved);
+                Assert.Contains("Hubert Elektro", saved);
+                Assert.DoesNotContain("Maier", saved);
+                settings.CloseConnection();
+            }
+        }
+    }
+}

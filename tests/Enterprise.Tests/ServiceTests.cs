@@ -1,0 +1,317 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // Complaints, service objects, error codes, employees and working times: the screens opened the
+    // way frmMain opens them and driven through their own handlers, on MariaDB.
+    [Collection("Database")]
+    public class ServiceTests
+    {
+        static void Sql(MySqlConnection con, string sql)
+        {
+            new MySqlCommand(sql, con).ExecuteNonQuery();
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        // Clicks a menu item of the main window and returns the window it opened.
+        static T Open<T>(ZenlaVik.frmMain main, string menu) where T : Form
+        {
+            Dialogs.Field<DevExpress.XtraBars.BarItem>(main, menu).PerformClick();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        // Runs the action on the modal window of type T (or of the named type) as soon as it is
+        // open, then closes it.
+        static void OnDialog<T>(Action<T> action, string typeName = null) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && f.GetType().Name == (typeName ?? typeof(T).Name));
+                if (form != null)
+                {
+                    Application.Idle -= idle;
+                    action(form);
+                    if (form.Visible)
+                    {
+                        form.Close();
+                    }
+                    if (form.Visible)
+                    {
+                        form.Dispose();
+                    }
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        static void Click(Form form, string button)
+        {
+            Dialogs.Call(form, button + "_Click", null, EventArgs.Empty);
+        }
+
+        static void Type(Form form, string field, string text)
+        {
+            Dialogs.Field<Control>(form, field).Text = text;
+        }
+
+        [Fact]
+        public void Complaint_WithAnActionIsSavedAndFoundBySearch()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Sql(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'); INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Pumpe')");
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmComplaint>(main, "mnuSale_Complaint");
+                    form.RecordAdd("K1", "A1");
+                    Type(form, "ptxtComplaintNumber", "R-17");
+                    var actions = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdActionImmediate").DataSource;
+                    DataRow action = actions.NewRow();
+                    action["Description"] = "Dichtung getauscht";
+                    action["IdComplaint"] = 0;
+                    action["IdActionType"] = 1;
+                    action["CompletelyProcessed"] = false;
+                    actions.Rows.Add(action);
+                    Click(form, "btnCheck");
+                    Type(form, "txtSuchfeld", "Huber");
+                    OnDialog<ZenlaVik.frmComplaintSearching>(search =>
+                    {
+                        var found = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").DataSource;
+                        Assert.Equal("R-17", found.Rows[0]["ComplaintNumber"]);
+                        Click(search, "btnCheck");
+                    });
+                    Type(form, "ptxtComplaintNumber", "");
+                    Click(form, "btnSearch");
+                    Assert.Equal("R-17", Dialogs.Field<Control>(form, "ptxtComplaintNumber").Text);
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("Dichtung getauscht", Scalar(con, "SELECT A.Description FROM tblComplaint_Action A JOIN tblComplaint C ON C.IdComplaint = A.IdComplaint WHERE C.ComplaintNumber = 'R-17' AND A.IdActionType = 1"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ServiceObject_WithADetailInItsGroup()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var groups = Open<ZenlaVik.frmObjectsGroups>(main, "mnuSetup_SetupService_ObjectGroups");
+                    Click(groups, "btnNew");
+                    Type(groups, "ptxtIDMain", "HZ");
+                    Type(groups, "ptxtLettering", "Heizung");
+                    Click(groups, "btnCheck");
+                    Click(groups, "btnNew1");
+                    Type(groups, "ptxtId", "KE");
+                    Type(groups, "ptxtLetteringSub", "Kessel");
+                    Click(groups, "btnCheck");
+                    groups.Close();
+
+                    var objects = Open<ZenlaVik.frmObjects>(main, "mnuDatas_Objects");
+                    Dialogs.Call(objects, "RecordAdd");
+                    Type(objects, "ptxtObjectName", "Heizhaus");
+                    Dialogs.Call(objects, "RecordUpdate");
+                    OnDialog<ZenlaVik.frmObjectsDetails>(details =>
+                    {
+                        Click(details, "btnNew");
+                        Type(details, "ptxtDescription", "Gaskessel");
+                        Type(details, "pcmbObjectMainGroup", "HZ");
+                        Click(details, "btnCheck");
+                    });
+                    Dialogs.Field<Button>(objects, "btnDetails").PerformClick();
+                    objects.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("KE", Scalar(con, "SELECT ID FROM tblObjects_Groups WHERE Grouping = 'HZ'"));
+                Assert.Equal("HZ", Scalar(con, "SELECT D.IdObjectMainGroup FROM tblObjects_Details D JOIN tblObjects O ON O.IdDoc = D.IdDoc WHERE O.ObjectName = 'Heizhaus' AND D.Description = 'Gaskessel' AND D.Line = 1"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ErrorCode_IsSavedInItsGroupWithTheNextFreeNumber()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var codes = Open<ZenlaVik.frmErrorCodes>(main, "mnuSetup_SetupService_ErrorGroups");
+                    Click(codes, "btnNew");
+                    Type(codes, "ptxtIDMain", "BR");
+                    Type(codes, "ptxtLettering", "Brenner");
+                    Click(codes, "btnCheck");
+                    Click(codes, "btnNew1");
+                    Type(codes, "ptxtLetteringSub", "Flamme aus");
+                    Click(codes, "btnCheck");
+                    codes.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("Flamme aus", Scalar(con, "SELECT Description FROM tblError_Codes WHERE ID = '1' AND Grouping = 'BR' AND ErrorType = 'E'"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void Employee_IsSavedWithLoginAndStartSetup()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var employees = Open<ZenlaVik.frmEmployees>(main, "mnuDatas_Employees");
+                    Click(employees, "btnNew");
+                    Type(employees, "ptxtSurname", "Berger");
+                    Type(employees, "ptxtForename", "Anna");
+                    Type(employees, "ptxtShortcut", "ABE");
+                    Type(employees, "ptxtPassword", "geheim");
+                    Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(employees, "pchkShowToday").Checked = true;
+                    Click(employees, "btnCheck");
+                    employees.Close();
+                    main.Dispose();
+                });
+                using (var reader = new MySqlCommand("SELECT Surname, ShowToday, Password FROM tblEmployees WHERE Shortcut = 'ABE'", con).ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("Berger", reader.GetString(0));
+                    Assert.True(reader.GetBoolean(1));
+                    Assert.Equal("geheim", ZallaFen.DataHandler.DecryptString(reader.GetString(2)));
+                }
+                settings.CloseConnection();
+            }
+        }
+
+        // One entry through the working time dialog that the screen's New opens.
+        static void EnterTime(Form times, DateTime begin, DateTime end, string pauses)
+        {
+            OnDialog<ZenlaVik.frmWorkingTimesDatas>(dialog =>
+            {
+                ZallaFen.ScreenHandler.ComboLocate(Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(dialog, "pcmbIdEmployee"), "ADMIN");
+                Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(dialog, "pdtpWorkday").EditValue = begin.Date;
+                Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(dialog, "pdtpBeginningTime").EditValue = begin;
+                Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(dialog, "pdtpEndingTime").EditValue = end;
+                Type(dialog, "ptxtPausesInHours", pauses);
+                Dialogs.Field<Button>(dialog, "btnOk").PerformClick();
+            });
+            Click(times, "btnNew");
+        }
+
+        [Fact]
+        public void WorkingTimes_EnteredAndSummedForAPeriod()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var times = Open<ZenlaVik.frmWorkingTimes>(main, "mnuSale_WorkingTimes");
+                    EnterTime(times, new DateTime(2026, 3, 2, 7, 0, 0), new DateTime(2026, 3, 2, 15, 0, 0), 0.5.ToString());
+                    EnterTime(times, new DateTime(2026, 3, 10, 8, 0, 0), new DateTime(2026, 3, 10, 11, 0, 0), "0");
+                    EnterTime(times, new DateTime(2026, 4, 1, 8, 0, 0), new DateTime(2026, 4, 1, 12, 0, 0), "0");
+                    Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(times, "datBeginsDate").EditValue = new DateTime(2026, 3, 1);
+                    Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(times, "datEndsDate").EditValue = new DateTime(2026, 3, 31);
+                    Click(times, "btnFilter");
+                    listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(times, "grdRecords").DataSource;
+                    times.Close();
+                    main.Dispose();
+                });
+                Assert.Equal(2, listed.Rows.Count);
+                Assert.Equal(10.5, listed.Rows.Cast<DataRow>().Sum(r => Convert.ToDouble(r["DurationInHours"])));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void PocketTime_ImportsTheTimesOfTheHandheldFile()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = System.IO.Path.GetTempFileName() + ".pti";
+                System.IO.File.WriteAllText(file, "V;SDPocketTime\r\nA;IdCompany=1|IdEmployee=ADMIN|Workday=2026-03-02|BeginningTime=2026-03-02 07:00:00|EndingTime=2026-03-02 12:00:00|DurationInHours=5|PausesInHours=0|IsPlanned=0|IsCompletelyProcessed=0|IsChargeHour=1|IsForInvoice=0|ReferToIdDocType=0|ReferToIdDoc=0|IdKindOfWork=0|CostingPerHour=0|WorkingDescription=Wartung#!#Kessel\r\n");
+                var msgs = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var pocket = Open<ZenlaVik.frmPocketTime>(main, "mnuSale_PocketTime");
+                    // The file dialog of Mono: the file name typed in and Open pressed.
+                    var dialog = Dialogs.Field<OpenFileDialog>(pocket, "openFileDialog1");
+                    OnDialog<Form>(box =>
+                    {
+                        var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                    }, "DialogForm");
+                    Click(pocket, "btnSearchImportFile");
+                    Dialogs.Call(pocket, "lnkSelectAllDatas_LinkClicked", null, null);
+                    Click(pocket, "btnImportDatas");
+                    pocket.Close();
+                    main.Dispose();
+                });
+                Assert.Contains("Es wurden 1 Datensätze importiert!", msgs);
+                Assert.Equal("Wartung\r\nKessel", Scalar(con, "SELECT WorkingDescription FROM tblEmployees_WorkingTimes WHERE IdEmployee = 'ADMIN' AND DurationInHours = 5"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The screens' own checks: a complaint needs address and article, an error code its group,
+        // a working time its employee, and an employee's login must be free.
+        [Fact]
+        public void ServiceScreens_RefuseIncompleteInput()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var msgs = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var complaint = Open<ZenlaVik.frmComplaint>(main, "mnuSale_Complaint");
+                    complaint.RecordAdd();
+                    Click(complaint, "btnCheck");
+                    complaint.Dispose();
+
+                    var codes = Open<ZenlaVik.frmErrorCodes>(main, "mnuSetup_SetupService_ErrorGroups");
+                    Click(codes, "btnNew1");
+                    codes.Close();
+
+                    var times = Open<ZenlaVik.frmWorkingTimes>(main, "mnuSale_WorkingTimes");
+                    OnDialog<ZenlaVik.frmWorkingTimesDatas>(dialog => Dialogs.Field<Button>(dialog, "btnOk").PerformClick());
+                    Click(times, "btnNew");
+                    times.Close();
+
+                    var employees = Open<ZenlaVik.frmEmployees>(main, "mnuDatas_Employees");
+                    Click(employees, "btnNew");
+                    Type(employees, "ptxtShortcut", "ADMIN");
+                    employees.Dispose();
+                    main.Dispose();
+                });
+                Assert.Contains("Bitte zuerst alle Stammdaten ausfüllen !", msgs);
+                Assert.Contains("Bitte zuerst Fehlergruppe auswählen !", msgs);
+                Assert.Contains("Bitte einen Mitarbeiter auswählen !", msgs);
+                Assert.Contains(msgs, m => m.StartsWith("Dieses Login ist bereits vorhanden !"));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT (SELECT COUNT(*) FROM tblComplaint) + (SELECT COUNT(*) FROM tblError_Codes) + (SELECT COUNT(*) FROM tblEmployees_WorkingTimes)")));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // Setup, permissions, privacy register and bookings through the main program's own screens,
+    // opened the way frmMain opens them (AppRoutines.GetFormByName / new frmX(settings)) on MariaDB.
+    [Collection("Database")]
+    public class SetupTests
+    {
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        static void Click(object form, string handler)
+        {
+            Dialogs.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static void Set(object form, string control, object text)
+        {
+            Dialogs.Field<Control>(form, control).Text = Convert.ToString(text);
+        }
+
+        // A file the main program ships (010_ZenlaVik/Datas), copied into the tests' Datas folder.
+        static string Shipped(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Datas", name);
+        }
+
+        // Fills and confirms the next modal form of type T that the program opens (ShowDialog),
+        // once it has loaded (not from the loops of message boxes its loading shows).
+        static void WhenShown<T>(Action<T> fill) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "OnLoad"))
+                {
+                    return;
+                }
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T t && f.Modal && f.IsHandleCreated)
+                    {
+                        Application.Idle -= idle;
+                        fill(t);
+                        return;
+                    }
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        [Fact]
+        public void SetupAll_SettingSaved_IsReadBackByTheAddressScreen()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string label = null;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupAll", settings, "Adress");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbCategories").EditValue = "Bezeichnung Vertreter";
+                    Click(form, "btnEdit_Click");
+                    Set(form, "txtValue", "Außendienst");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                    var adress = ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    adress.Show();
+                    label = Dialogs.Field<Control>(adress, "lblIdRepresentative").Text;
+                    adress.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Außendienst", label);
+                var ini = new ZallaFen.IniFileHandler();
+                ini.Read(ZenlaVik.AppSettings.AppPath + "ZenlaVik.ini");
+                Assert.Equal("Außendienst", ini.GetValue("Adress_Represenative_Description", ""));
+                settings.CloseConnection();
+            }
+        }
+
+        // One command taken from an employee in the permissions screen, his rights copied to
+        // another: that one logs in and the main window's menu no longer shows the command.
+        [Fact]
+        public void Permissions_RemovedAndCopied_HideTheMenuCommand()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber'), ('2', 'JB', 'Josef', 'Berger')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                File.Copy(Shipped("ZenlaVik.mnu"), ZenlaVik.AppSettings.AppPath + "ZenlaVik.mnu");
+                var visible = new Dictionary<string, DevExpress.XtraBars.BarItemVisibility>();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPermissions", settings);
+                    form.Show();
+                    var clerks = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbClerkShortcuts");
+                    clerks.SelectedValue = "1";
+                    Dialogs.Call(form, "DetailsDisplay");
+                    Click(form, "btnEdit_Click");
+                    Click(form, "btnSelectUnselect_Click");
+                    Click(form, "btnSelectUnselect_Click");
+                    DataTable menu = Dialogs.Field<DataTable>(form, "mdtMenu");
+                    menu.Select("Item='mnuSetup_Permissions'")[0]["Allowed"] = false;
+                    Click(form, "btnCheck_Click");
+                    clerks.SelectedValue = "2";
+                    Dialogs.Call(form, "DetailsDisplay");
+                    WhenShown<ZenlaVik.frmPermissions_Copy>(copy =>
+                    {
+                        Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(copy, "cmbEmployees").SelectedValue = "1";
+                        Click(copy, "btnCheck_Click");
+                    });
+                    Click(form, "btnCopy_Click");
+                    form.Close();
+
+                    using (var login = new ZenlaVik.frmWelcome(settings))
+                        Assert.True(login.CheckLogin("JB", ""));
+                    using (var main = new ZenlaVik.frmMain(settings))
+                    {
+                        main.Show();
+                        foreach (string item in new[] { "mnuSetup_Permissions", "mnuSetup_Program" })
+                            visible[item] = Dialogs.Field<DevExpress.XtraBars.BarItem>(main, item).Visibility;
+                    }
+                }, 120, "frmCodes");
+                Assert.Contains("Wollen Sie die Berechtigungen von Maria Huber kopieren ?", texts);
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, visible["mnuSetup_Permissions"]);
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, visible["mnuSetup_Program"]);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblEmployees_Permissions WHERE IdEmployee = '2' AND ID = 'mnuSetup_Permissions'")));
+                settings.CloseConnection();
+            }
+        }
+
+        // An employee changes his password: a wrong old one and two differing new ones are
+        // refused with the screen's messages; then the new one is the one the login takes.
+        [Fact]
+        public void Password_ChangedByTheEmployee_IsTheOneTheLoginTakes()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('2', 'JB', 'Josef', 'Berger')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                bool oldTaken = true, newTaken = false;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var login = new ZenlaVik.frmWelcome(settings))
+                        login.CheckLogin("JB", "");
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPassword", settings);
+                    form.Show();
+                    foreach (string[] entry in new[] { new[] { "x", "geheim", "geheim" }, new[] { "", "geheim", "gehiem" }, new[] { "", "geheim", "geheim" } })
+                    {
+                        Set(form, "ptxtOldPassword", entry[0]);
+                        Set(form, "ptxtNewPassword", entry[1]);
+                        Set(form, "ptxtNewPassword2", entry[2]);
+                        Click(form, "btnCheck_Click");
+                    }
+                    using (var login = new ZenlaVik.frmWelcome(settings))
+                    {
+                        oldTaken = login.CheckLogin("JB", "");
+                        newTaken = login.CheckLogin("JB", "geheim");
+                    }
+                });
+                Assert.Equal(new[] { "Das alte Kennwort stimmt nicht mit der Eingabe überein !", "Die Kennwörter stimmen nicht überein !", "Das Kennwort wurde erfolgreich geändert !", "Das Kennwort ist falsch !" }, texts);
+                Assert.False(oldTaken);
+                Assert.True(newTaken);
+                settings.CloseConnection();
+            }
+        }
+
+        // The company's data changed in the company screen (Setup menu); an empty name is refused.
+        // The program then takes the new country as its own (same country: VAT setting "10").
+        [Fact]
+        public void Company_DataSaved_IsTheProgramsOwnCompany()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmCompany", settings);
+                    form.Show();
+                    Dialogs.Call(form, "RecordEdit");
+                    Set(form, "ptxtCompanyName1", "");
+                    Dialogs.Call(form, "RecordUpdate");
+                    Set(form, "ptxtCompanyName1", "Huber Installationen GmbH");
+                    Set(form, "ptxtCity", "Passau");
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbIdCountry").SelectedValue = "2";
+                    Dialogs.Call(form, "RecordUpdate");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Bitte einen Firmennamen eingeben !" }, texts);
+                Assert.Equal("Huber Installationen GmbH|Passau|2", Scalar(con, "SELECT CONCAT_WS('|', CompanyName1, City, IdCountry) FROM tblCompanies WHERE ID = '1'"));
+                Assert.Equal("10", settings.GetVATSettingFromCountry("2"));
+                settings.CloseConnection();
+            }
+        }
+
+        // A privacy request (information request) saved for an address from the requests list,
+        // with the documentation of how it was handled; the list shows it afterwards.
+        [Fact]
+        public void PrivacyRequest_SavedForAnAddress_WithItsDocumentation()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('10001', 'Huber Bau GmbH')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                string name = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings); // hands its image lists to the settings, as at the start
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Requests", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmPrivacy_RequestsDatas>(datas =>
+                    {
+                        Set(datas, "ptxtIdAdress", "10001");
+                        Dialogs.Call(datas, "ReadAndDisplayAdress"); // as after the pick in the address search
+                        name = Dialogs.Field<Control>(datas, "ptxtAdressName1").Text;
+                        Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(datas, "pRequestDate").EditValue = DateTime.Today;
+                        Set(datas, "ptxtRemark", "Auskunft über gespeicherte Daten schriftlich erteilt");
+                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(datas, "pchkIsCompletlyProcessed").Checked = true;
+                        Click(datas, "btnOk_Click");
+                    });
+                    Click(form, "btnNew_Click");
+                    listed = Dialogs.Field<DataTable>(form, "mdtblRecords");
+                    form.Close();
+                });
+                Assert.Equal("Huber Bau GmbH", name);
+                Assert.Equal("10001|Auskunftsanfrage|Auskunft über gespeicherte Daten schriftlich erteilt|1", Scalar(con, "SELECT CONCAT_WS('|', IdAdress, DescriptionLine1, Notice, IsCompletelyProcessed) FROM tblPrivacy_Request"));
+                Assert.Single(listed.Rows);
+                Assert.StartsWith("Datensatz nicht gefunden", Assert.Single(texts)); // no address yet when it opens
+                settings.CloseConnection();
+            }
+        }
+
+        // A room booking entered in the bookings list (today, 09:00 to 11:30) is saved with its
+        // times and shown in the scheduler, opened behind the module's demo licence.
+        [Fact]
+        public void RoomBooking_Saved_IsShownInTheScheduler()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblRooms (ID, DescriptionLine1) VALUES ('R1', 'Seminarraum')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var shown = new List<string>();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings); // hands its image lists to the settings, as at the start
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmRoomsBooking", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmRoomsBookingDatas>(datas =>
+                    {
+                        Set(datas, "ptxtIdRoom", "R1");
+                        Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(datas, "pteDatEnd").EditValue = DateTime.Today;
+                        Set(datas, "pteBeginningTime", "09:00");
+                        Set(datas, "pteEndingTime", "11:30");
+                        Set(datas, "ptxtRemark", "Schulung");
+                        Click(datas, "btnOk_Click");
+                    });
+                    Click(form, "btnNew_Click");
+                    WhenShown<ZenlaVik.frmRessourceScheduler>(scheduler =>
+                    {
+                        var control = Dialogs.Field<DevExpress.XtraScheduler.SchedulerControl>(scheduler, "Scheduler");
+                        foreach (DevExpress.XtraScheduler.Appointment a in control.Storage.Appointments)
+                            shown.Add(a.ResourceId + "|" + a.Start.ToString("HH:mm") + "-" + a.End.ToString("HH:mm") + "|" + a.Subject);
+                        scheduler.Close();
+                    });
+                    Click(form, "btnScheduler_Click");
+                    form.Close();
+                });
+                Assert.Equal(DateTime.Today.AddHours(9), Convert.ToDateTime(Scalar(con, "SELECT DateOfBookingStart FROM tblRooms_Booking WHERE IdRoom = 'R1'")));
+                Assert.Equal(new[] { "R1|09:00-11:30|Schulung" }, shown);
+                Assert.Contains("Keine gültige Lizenz für das Modul Scheduler vorhanden !" + Environment.NewLine + "Demolizenz wird erstellt !", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // A device entered in the instruments screen, then booked from the device bookings list
+        // (today, 08:00 to 16:00): the list shows the booking with the device's name.
+        [Fact]
+        public void InstrumentBooking_ForANewDevice_IsListed()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                string id = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var instruments = ZenlaVik.AppRoutines.GetFormByName("frmInstruments", settings);
+                    instruments.Show();
+                    Click(instruments, "btnNew_Click");
+                    id = Dialogs.Field<Control>(instruments, "ptxtId").Text;
+                    Set(instruments, "ptxtDescriptionLine1", "Bohrhammer");
+                    Click(instruments, "btnCheck_Click");
+                    instruments.Close();
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmInstrumentBooking", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmInstrumentBookingDatas>(datas =>
+                    {
+                        Set(datas, "ptxtIdInstrument", id);
+                        Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(datas, "pteDatEnd").EditValue = DateTime.Today;
+                        Set(datas, "pteBeginningTime", "08:00");
+                        Set(datas, "pteEndingTime", "16:00");
+                        Click(datas, "btnOk_Click");
+                    });
+                    Click(form, "btnNew_Click");
+                    listed = Dialogs.Field<DataTable>(form, "mdtblRecords");
+                    form.Close();
+                });
+                DataRow row = Assert.Single(listed.Rows.Cast<DataRow>());
+                Assert.Equal(id + "|Bohrhammer", row["IdInstrument"] + "|" + row["DescriptionLine1"]);
+                Assert.Equal(DateTime.Today.AddHours(16), Convert.ToDateTime(row["DateOfBookingEnd"]));
+                Assert.Equal(new string[0], texts);
+                settings.CloseConnection();
+            }
+        }
+    }
+}
