@@ -380,7 +380,10 @@ CREATE TABLE `tblArticles_Assemblies` (
   `IdArticle` VARCHAR(50) NULL,
   `Line` INT NOT NULL DEFAULT 0,
   `PosNr` INT NOT NULL DEFAULT 0,
-  `IdAssemblyArticle` VARCHAR(50) NULL,
+  `Indent` INT NOT NULL DEFAULT 0,
+  `ArticleId` VARCHAR(50) NULL,
+  `PosType` VARCHAR(1) NULL,
+  `Pieces` DOUBLE NOT NULL DEFAULT 0,
   `Quantity` DOUBLE NOT NULL DEFAULT 0,
   `Measure` VARCHAR(255) NULL,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
@@ -1614,9 +1617,8 @@ CREATE TABLE `tblSpecification_Books` (
 
 DROP TABLE IF EXISTS `tblSpecification_Groups`;
 CREATE TABLE `tblSpecification_Groups` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `IdBook` VARCHAR(15) NULL,
-  `GroupNumber` VARCHAR(30) NULL,
+  `IdBook` VARCHAR(15) NOT NULL,
+  `GroupNumber` VARCHAR(30) NOT NULL,
   `PosNr` VARCHAR(20) NULL,
   `DescriptionLine1` VARCHAR(150) NULL,
   `DescriptionLine2` VARCHAR(150) NULL,
@@ -1625,16 +1627,15 @@ CREATE TABLE `tblSpecification_Groups` (
   `Version` VARCHAR(20) NULL,
   `MainGroupNumber` VARCHAR(10) NULL,
   `UpperGroupNumber` VARCHAR(10) NULL,
-  PRIMARY KEY (IdAuto)
+  PRIMARY KEY (IdBook, GroupNumber)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblSpecification_Positions`;
 CREATE TABLE `tblSpecification_Positions` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `IdBook` VARCHAR(15) NULL,
-  `GroupNumber` VARCHAR(30) NULL,
-  `SubGroupNumber` VARCHAR(30) NULL,
-  `PositionNumber` VARCHAR(30) NULL,
+  `IdBook` VARCHAR(15) NOT NULL,
+  `GroupNumber` VARCHAR(30) NOT NULL,
+  `SubGroupNumber` VARCHAR(30) NOT NULL,
+  `PositionNumber` VARCHAR(30) NOT NULL,
   `PosNr` VARCHAR(20) NULL,
   `DescriptionLine1` VARCHAR(250) NULL,
   `DescriptionLine2` VARCHAR(255) NULL,
@@ -1656,13 +1657,12 @@ CREATE TABLE `tblSpecification_Positions` (
   `MainGroupNumber` VARCHAR(10) NULL,
   `UpperGroupNumber` VARCHAR(10) NULL,
   `and` DOUBLE NOT NULL DEFAULT 0,
-  PRIMARY KEY (IdAuto)
+  PRIMARY KEY (IdBook, GroupNumber, SubGroupNumber, PositionNumber)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblSpecification_PositionsDetails`;
 CREATE TABLE `tblSpecification_PositionsDetails` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `Line` INT DEFAULT 0,
+  `Line` INT NOT NULL,
   `Minutes` DOUBLE NOT NULL DEFAULT 0,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
   `PosPrice` DOUBLE NOT NULL DEFAULT 0,
@@ -1670,25 +1670,24 @@ CREATE TABLE `tblSpecification_PositionsDetails` (
   `MaterialPrice` DOUBLE NOT NULL DEFAULT 0,
   `SurchargeSalary` DOUBLE NOT NULL DEFAULT 0,
   `SurchargeMaterial` DOUBLE NOT NULL DEFAULT 0,
-  `IdBook` VARCHAR(50) NULL,
-  `GroupNumber` VARCHAR(30) NULL,
-  `SubGroupNumber` VARCHAR(30) NULL,
-  `PositionNumber` VARCHAR(30) NULL,
+  `IdBook` VARCHAR(50) NOT NULL,
+  `GroupNumber` VARCHAR(30) NOT NULL,
+  `SubGroupNumber` VARCHAR(30) NOT NULL,
+  `PositionNumber` VARCHAR(30) NOT NULL,
   `DescriptionLine1` VARCHAR(250) NULL,
   `DescriptionLine2` VARCHAR(255) NULL,
   `IdArticle` VARCHAR(15) NULL,
   `Measure` VARCHAR(5) NULL,
   `Quantity` DOUBLE NOT NULL DEFAULT 0,
   `PriceUnit` INT NOT NULL DEFAULT 0,
-  PRIMARY KEY (IdAuto)
+  PRIMARY KEY (IdBook, GroupNumber, SubGroupNumber, PositionNumber, Line)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblSpecification_SubGroups`;
 CREATE TABLE `tblSpecification_SubGroups` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `IdBook` VARCHAR(15) NULL,
-  `GroupNumber` VARCHAR(30) NULL,
-  `SubGroupNumber` VARCHAR(30) NULL,
+  `IdBook` VARCHAR(15) NOT NULL,
+  `GroupNumber` VARCHAR(30) NOT NULL,
+  `SubGroupNumber` VARCHAR(30) NOT NULL,
   `PosNr` VARCHAR(20) NULL,
   `DescriptionLine1` VARCHAR(150) NULL,
   `DescriptionLine2` VARCHAR(150) NULL,
@@ -1697,7 +1696,7 @@ CREATE TABLE `tblSpecification_SubGroups` (
   `Version` VARCHAR(20) NULL,
   `MainGroupNumber` VARCHAR(10) NULL,
   `UpperGroupNumber` VARCHAR(10) NULL,
-  PRIMARY KEY (IdAuto)
+  PRIMARY KEY (IdBook, GroupNumber, SubGroupNumber)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblVAT_Settings`;

@@ -290,7 +290,9 @@ namespace ZenlaVik
             this.splitContainerControl2.Panel1.Controls.Add(this.panelCharts);
             this.chartMain.Name = "chartMain";
             this.chartMain.Dock = System.Windows.Forms.DockStyle.Fill;
-            // The sales chart's two series: previous (or purchase) and current (or sales) figures.
+            // The sales chart: a 3D XY diagram with two series, previous (or purchase) and
+            // current (or sales) figures.
+            this.chartMain.Diagram = new DevExpress.XtraCharts.XYDiagram3D();
             this.chartMain.Series.AddRange(new DevExpress.XtraCharts.Series[] {
                 new DevExpress.XtraCharts.Series("Vorjahr", DevExpress.XtraCharts.ViewType.Bar),
                 new DevExpress.XtraCharts.Series("lfd. Jahr", DevExpress.XtraCharts.ViewType.Bar) });

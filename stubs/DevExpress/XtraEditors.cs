@@ -2189,9 +2189,11 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     // Keeps the error texts per control and shows them through a System.Windows.Forms.ErrorProvider.
-    public partial class DXErrorProvider : Component
+    public partial class DXErrorProvider : Component, ISupportInitialize
     {
         readonly ErrorProvider provider = new ErrorProvider();
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
         public DXErrorProvider(IContainer container)
         {

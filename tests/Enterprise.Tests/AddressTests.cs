@@ -268,5 +268,83 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+            // VAT code 1 (20 %) and article A1 (100.00) for NewOffer.
+        static void SeedArticle(MySqlConnection con)
+        {
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
+                "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100)", con).ExecuteNonQuery();
+        }
+
+        // An offer of 3 x A1 (net 300.00) for the address, through the document screen's own code.
+        static void NewOffer(ZenlaVik.AppSettings settings, string idAdress)
+        {
+            var offer = new ZenlaVik.frmDocsMerchandise(settings, 10) { Tag = "IdDocType=10" };
+            offer.InitializeDatas();
+            WhenShown<ZenlaVik.frmDocsMerchandise_Datas>(d => Click(d, "btnOk_Click"));
+            offer.RecordAdd(idAdress);
+            Dialogs.Call(offer, "AddArticle", 0, "A1", 3.0, "A");
+            Assert.True(offer.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+            offer.Dispose();
+        }
+
+        // Sales information per address (from the address screen, behind the CRM module's demo licence):
+        // an offer made in the document screen for the address is summed up.
+        [Fact]
+        public void SalesInfo_SumsTheAddressDocuments()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedArticle(con);
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string offers = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    NewOffer(settings, "1");
+
+                    WhenShown<ZenlaVik.frmAdressSalesInfo>(info =>
+                    {
+                        offers = Dialogs.Field<Label>(info, "lblOffersSum").Text;
+                        info.Close();
+                    });
+                    Dialogs.Call(form, "barItemCRMInfo_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.StartsWith("Keine gültige Lizenz für das Modul CRM vorhanden !", texts[0]);
+                Assert.True(false, string.Join("#", texts));
+                Assert.Equal("Summe: " + 300.0.ToString("0.00") + " " + settings.IniValues.CurrencySymbol1, offers);
+                settings.CloseConnection();
+            }
+        }
+    
+        // The CRM screen as frmMain's menu opens it (behind the CRM module's demo licence): the
+        // open offers of all addresses are summed up.
+        [Fact]
+        public void Crm_SumsTheOpenOffers()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedArticle(con);
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string offers = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    NewAddress(settings, "Huber Bau GmbH").Close();
+                    NewOffer(settings, "1");
+                    WhenShown<ZenlaVik.frmSalesInfo>(crm =>
+                    {
+                        offers = Dialogs.Field<Label>(crm, "lblOffersSum").Text;
+                        crm.Close();
+                    });
+                    Dialogs.Call(main, "mnuSale_CRM_ItemClick", main, null);
+                });
+                Assert.StartsWith("Keine gültige Lizenz für das Modul CRM vorhanden !", texts[0]);
+                Assert.True(false, string.Join("#", texts));
+                Assert.Equal("Summe: " + 300.0.ToString("0.00") + " " + settings.IniValues.CurrencySymbol1, offers);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -201,15 +201,14 @@ namespace Enterprise.Tests
                 List<string> texts = Dialogs.Answer(DialogResult.No, () =>
                 {
                     new ZenlaVik.frmMain(settings);
-                    AppDomain.CurrentDomain.FirstChanceException += (o, ev) => System.IO.File.AppendAllText("/tmp/h14b-fce.txt", ev.Exception.GetType().Name + ": " + ev.Exception.Message + "\n" + (ev.Exception is StackOverflowException || ev.Exception is NullReferenceException ? Environment.StackTrace.Substring(0, Math.Min(6000, Environment.StackTrace.Length)) : "") + "\n"); //DEBUG
-                    var frm = AppRoutines.GetFormByName("frmSpecifications", settings); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step1\n"); //DEBUG
-                    frm.Show(); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step2\n"); //DEBUG
+                    var frm = AppRoutines.GetFormByName("frmSpecifications", settings);
+                    frm.Show();
                     WhenShown<frmSpecification_Books>(b => { C<Control>(b, "ptxtID").Text = "B1"; C<Control>(b, "ptxtDescriptionLine1").Text = "Heizung"; Click(b, "btnCheck_Click"); });
-                    Dialogs.Call(frm, "mnu_SpecificationBooks_New_ItemClick", frm, null); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step3\n"); //DEBUG
+                    Dialogs.Call(frm, "mnu_SpecificationBooks_New_ItemClick", frm, null);
                     WhenShown<frmSpecification_Groups>(g => { C<Control>(g, "ptxtID").Text = "01"; C<Control>(g, "ptxtDescriptionLine1").Text = "Kessel"; Click(g, "btnCheck_Click"); });
-                    Click(frm, "cmnuGroups_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step4\n"); //DEBUG
+                    Click(frm, "cmnuGroups_New_Click");
                     WhenShown<frmSpecification_SubGroups>(g => { C<Control>(g, "ptxtID").Text = "02"; C<Control>(g, "ptxtDescriptionLine1").Text = "Gas"; Click(g, "btnCheck_Click"); });
-                    Click(frm, "cmnuSubGroups_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step5\n"); //DEBUG
+                    Click(frm, "cmnuSubGroups_New_Click");
                     WhenShown<frmSpecification_Positions>(p =>
                     {
                         C<Control>(p, "ptxtID").Text = "3";
@@ -225,7 +224,7 @@ namespace Enterprise.Tests
                         Click(p, "btnNew1_Click");
                         Click(p, "btnCheck_Click");
                     });
-                    Click(frm, "cmnuPositions_New_Click"); System.IO.File.AppendAllText("/tmp/h14b-fce.txt", "step6\n"); //DEBUG
+                    Click(frm, "cmnuPositions_New_Click");
                     DataRow pos = ((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "gridControlPositions").DataSource).Rows[0];
                     Assert.Equal("01 02 3", pos["PosNr"]);
                     Assert.Equal("Kessel montieren", pos["DescriptionLine1"]);
@@ -233,6 +232,115 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal("Montage", Scalar(con, "SELECT DescriptionLine1 FROM tblSpecification_PositionsDetails WHERE IdBook='B1' AND GroupNumber='01' AND SubGroupNumber='02' AND PositionNumber='3' AND Line=1"));
                 Assert.Equal(20.0, Convert.ToDouble(Scalar(con, "SELECT MaterialPrice FROM tblSpecification_Positions WHERE IdBook='B1'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void StockTransfer_MovesTheQuantityBetweenStockRooms()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblConstants (Type, ID, Lettering) VALUES ('STOCK','1','Hauptlager'), ('STOCK','2','Wagen')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure) VALUES ('A1','Kabel','m')");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var frm = AppRoutines.GetFormByName("frmStockTransfer", settings);
+                    frm.Show();
+                    C<Control>(frm, "ptxtArticleNr").Text = "A1";
+                    Dialogs.Call(frm, "ArticleReadAndDisplay", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    C<Control>(frm, "cmbIdStockRoomFrom").Text = "1";
+                    C<Control>(frm, "cmbIdStockRoomTo").Text = "2";
+                    C<Control>(frm, "ptxtQuantity").Text = "4";
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                });
+                Assert.Contains("Lagerumbuchung durchgeführt !", texts);
+                Assert.Equal(6.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
+                Assert.Equal(4.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='2'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void InventoryBooking_CountedStockBecomesTheStockWhenMovedFromTheInventoryMenu()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure, IdStockRoom) VALUES ('A1','Kabel','m','1')");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var frm = AppRoutines.GetFormByName("frmInventoryBooking", settings);
+                    frm.Show();
+                    C<Control>(frm, "ptxtArticleNr").Text = "A1";
+                    Click(frm, "ptxtArticleNr_Leave");
+                    C<Control>(frm, "ptxtInventoryStock").Text = "8";
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                    Assert.Equal(8.0, Convert.ToDouble(Scalar(con, "SELECT InventoryStock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
+                    Click(main, "mnuInventory_Process_Click");
+                });
+                Assert.Equal(8.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
+                Assert.Equal(0.0, Convert.ToDouble(Scalar(con, "SELECT InventoryStock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void AssemblyPartAndBulkPrice_AreSavedForTheArticle()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchasePrice, PurchasePriceUnit) VALUES ('S1','Set',0,1), ('T1','Teil',2.5,1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var asm = (frmArticlesAssemblies)AppRoutines.GetFormByName("frmArticlesAssemblies", settings, "true");
+                    asm.Show();
+                    asm.ReadAndDisplayRecord("S1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    Click(asm, "btnEdit_Click");
+                    WhenShown<frmAssemblies_Article>(d => { C<Control>(d, "ptxtArticleNr").Text = "T1"; C<Control>(d, "ptxtQuantity").Text = "3"; Click(d, "btnOk_Click"); });
+                    Click(asm, "btnAddArticle_Click");
+                    Click(asm, "btnCheck_Click");
+                    asm.Close();
+
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    art.ReadAndDisplayRecord("S1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    WhenShown<frmArticles_BulkPrices>(d => { C<Control>(d, "ptxtQuantityFrom").Text = "10"; C<Control>(d, "ptxtPrice").Text = "1.5"; Click(d, "btnCheck_Click"); });
+                    Click(art, "btnNew2_Click");
+                    art.Close();
+                });
+                Assert.Equal(3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblArticles_Assemblies WHERE IdArticle='S1' AND ArticleId='T1'")));
+                Assert.Equal(1.5, Convert.ToDouble(Scalar(con, "SELECT Price FROM tblArticles_BulkPrices WHERE IdArticle='S1' AND QuantityFrom=10")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ArticleScreen_DetailsNeedASavedArticle()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var art = AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    Click(art, "btnNew2_Click");
+                    Click(art, "btnNew_Click");
+                    Click(art, "btnNew2_Click");
+                    art.Close();
+                });
+                Assert.Equal(2, texts.Count(t => t == "Bitte zuerst einen Artikel auswählen bzw. speichern!"));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_BulkPrices")));
                 settings.CloseConnection();
             }
         }

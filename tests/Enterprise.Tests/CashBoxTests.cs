@@ -206,5 +206,101 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The journal print of the accounting menu as preview: the default journal template
+        // (as modMain sets the templates folder) gets one detail row per voucher of the month.
+        [Fact]
+        public void JournalPreview_ListsTheVouchersOfItsMonth()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, VAT1) VALUES " +
+                    "(1, 45, 7, NOW(), 24, 20), (1, 30, 8, NOW(), 120, 20), (1, 30, 9, NOW() - INTERVAL 1 YEAR, 50, 0)");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 45, 7, NOW()), (1, 30, 8, NOW())");
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = AppSettings.AppPath + @"Templates\";
+                Directory.CreateDirectory(AppSettings.AppPath + "Templates");
+                using (var designer = new ZallaFen.Controls.IO.SDTextControl())
+                {
+                    designer.DocumentNew();
+                    designer.TextControl.Selection.Text = "Journal\n";
+                    designer.DetailTableInsert();
+                    designer.DocumentSave(AppSettings.AppPath + "Templates/default.journal");
+                }
+                List<string> rows = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var journal = AppRoutines.GetFormByName("frmPrintJournal", settings);
+                    Dialogs.Call(journal, "frmPrintJournal_Load", journal, EventArgs.Empty);
+                    Ctl<DevExpress.XtraEditors.RadioGroup>(journal, "radioGroupMonth").SelectedIndex = DateTime.Today.Month - 1;
+                    Ctl<Control>(journal, "txtYear").Text = DateTime.Today.Year.ToString();
+                    Dialogs.Call(journal, "btnPreview_Click", journal, EventArgs.Empty);
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    rows = preview.SDTextControl.PosDatas.Cast<string>().ToList();
+                    preview.Dispose();
+                    journal.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Equal(2, rows.Count);
+                Assert.Contains("GrossAmount=24", rows[0]);
+                Assert.Contains("GrossAmount=120", rows[1]);
+                Assert.All(rows, r => Assert.Contains("IdDoc=DEMO", r));
+                settings.CloseConnection();
+            }
+        }
+
+        // The RKSV cash boxes (setup menu, frmCashBox_Datas): the stored box is listed, its
+        // description edited and saved; its options (frmCashBox_Options) export the cash sale
+        // positions of the box and period to the file the save dialog names.
+        [Fact]
+        public void CashBoxSetup_EditsTheBoxAndExportsItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblCashBox (IDCashBox, IdCompany, Description) VALUES ('1', 1, 'Kassa 1')");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdCashBox) VALUES (1, 45, 1, NOW(), 1)");
+                Exec(con, "INSERT INTO tblVouchersCB_Protocoll (IdCompany, IdCashBox, IdDocType, IdDoc, DateOfBooking) VALUES (1, 1, 45, 1, NOW())");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, DescriptionLine1, Quantity) VALUES (1, 45, 1, 1, 'Schraube', 2)");
+                AppSettings settings = Programs.StartMain();
+                string file = AppSettings.AppPath + "Positionen.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var boxes = new frmCashBox_Datas(settings);
+                    boxes.Show();
+                    Assert.Equal("Kassa 1", Ctl<Control>(boxes, "ptxtDescription").Text);
+                    Dialogs.Call(boxes, "btnEdit_Click", boxes, EventArgs.Empty);
+                    Ctl<Control>(boxes, "ptxtDescription").Text = "Theke";
+                    Dialogs.Call(boxes, "btnCheck_Click", boxes, EventArgs.Empty);
+                    Dialogs.Call(boxes, "btnOptions_Click", boxes, EventArgs.Empty);
+                    var options = Application.OpenForms.OfType<frmCashBox_Options>().Single();
+                    Ctl<ZallaFen.Controls.IO.SDComboBox>(options, "cmbCashBoxes").SelectedValue = "1";
+                    WhenFileDialog(file);
+                    Dialogs.Call(options, "btnExportPositions_Click", options, EventArgs.Empty);
+                    options.Close();
+                    boxes.Close();
+                });
+                if (texts.Count > 0) Assert.Fail(string.Join(" | ", texts));
+                Assert.Equal("Theke", Scalar(con, "SELECT Description FROM tblCashBox WHERE IDCashBox = '1'"));
+                Assert.Contains("Schraube", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // Answers the next file dialog as a user does: types the file name and presses Save.
+        static void WhenFileDialog(string fileName)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
+                if (form == null) return;
+                Application.Idle -= idle;
+                object dialog = Dialogs.Field<object>(form, "owner");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                ((Button)field("openSaveButton")).PerformClick();
+            };
+            Application.Idle += idle;
+        }
     }
 }

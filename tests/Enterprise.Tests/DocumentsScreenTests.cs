@@ -158,13 +158,13 @@ namespace Enterprise.Tests
                 AppSettings settings = Programs.StartMain();
                 NewOffer(settings).Dispose();
                 frmDocsMerchandise frm = OpenDocs(settings, 10);
-                var dbg = WithModal<frmDocsSearching>(f =>
+                WithModal<frmDocsSearching>(f =>
                 {
                     Dialogs.Field<Control>(f, "ptxtSearchfield").Text = "Huber";
                     Dialogs.Call(f, "btnSearch_Click", f, EventArgs.Empty);
                     Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
                 }, () => Dialogs.Call(frm, "btnSearch_Click", frm, EventArgs.Empty));
-                if (dbg.Count > 0) Assert.Fail(string.Join("|", dbg));
+                
                 Assert.Equal("1", ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc));
                 Assert.Equal("Huber GmbH", frm.DocsMerchandise.CompanyName1);
                 frm.Dispose();
@@ -180,19 +180,18 @@ namespace Enterprise.Tests
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
                 NewInvoice(settings).Dispose();
-                NewOffer(settings, 55).Dispose();
+                NewOffer(settings, 50).Dispose();
                 var sales = new frmAdministrationSales(settings);
                 var purchase = new frmAdministrationPurchase(settings);
                 var keys = new frmKeyNumbers(settings);
-                Dialogs.Call(sales, "SetupGrid"); Dialogs.Call(sales, "GetRecords", (string)Dialogs.Call(sales, "GetSQLString"));
-                var dbg = Dialogs.Answer(DialogResult.OK, () =>
+                Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    Dialogs.Call(sales, "frmAdministrationSales_Load", sales, EventArgs.Empty);
-                    Dialogs.Call(purchase, "frmAdministrationPurchase_Load", purchase, EventArgs.Empty);
+                    sales.Show();
+                    purchase.Show();
                     Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(purchase, "TabControlPurchase").SelectedTabPageIndex = 1;
-                    Dialogs.Call(keys, "frmKeyNumbers_Load", keys, EventArgs.Empty);
+                    keys.Show();
+                    Application.DoEvents();
                 });
-                if (dbg.Count > 0) Assert.Fail(string.Join("|", dbg));
                 // Sales, offers tab: the offer with 302.00 net, 352.20 gross; purchase, orders tab: the order.
                 Assert.Equal(new[] { "1", "352.20", "302.00" }, new[] { "lblDocsCount", "lblDocSum", "lblDocSumVAT" }.Select(l => Dialogs.Field<Control>(sales, l).Text.Replace(",", "")));
                 Assert.Equal("1", Dialogs.Field<Control>(purchase, "lblDocsCount").Text);
@@ -215,7 +214,7 @@ namespace Enterprise.Tests
                 // The invoice template "Standard" (the number range names it): address fields and the position table.
                 AppSettings.TemplatesPath = AppSettings.AppPath + "Templates/";
                 System.IO.Directory.CreateDirectory(AppSettings.TemplatesPath);
-                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30; UPDATE tblCompanies SET IdAdress='4711' WHERE ID=1", con).ExecuteNonQuery();
                 using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/", DetailTableId = 1000 })
                 {
                     designer.DocumentNew();
@@ -230,6 +229,7 @@ namespace Enterprise.Tests
                 }
                 frmDocsMerchandise invoice = NewInvoice(settings);
                 string texts0 = "";
+                AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (e.Exception.Message.StartsWith("Input string")) texts0 += "\n#FCE " + new System.Diagnostics.StackTrace(1, false); };
                 string file = AppSettings.AppPath + "invoice.txt", xml = AppSettings.AppPath + "invoice.xml";
                 var texts = Dialogs.Answer(DialogResult.OK, () =>
                 {

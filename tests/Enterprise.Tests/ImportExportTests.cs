@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -38,13 +41,13 @@ namespace Enterprise.Tests
 
         // Runs once on the answering thread when a form of type T has been opened (a modal one the
         // screen shows itself).
-        static void WhenOpen<T>(Action<T> drive) where T : Form
+        static void WhenOpen<T>(Action<T> drive, string typeName = null) where T : Form
         {
             bool done = false;
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && (typeName == null || f.GetType().Name == typeName));
                 if (done || form == null)
                     return;
                 done = true;
@@ -52,6 +55,96 @@ namespace Enterprise.Tests
                 drive(form);
             };
             Application.Idle += idle;
+        }
+
+        // Answers the next file dialog of this thread as a user does: types the name and presses Save/Open.
+        static void WhenFileDialog(string fileName)
+        {
+            WhenOpen<Form>(form =>
+            {
+                object dialog = Dialogs.Field<object>(form, "owner");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                ((Button)field("openSaveButton")).PerformClick();
+            }, "DialogForm");
+        }
+
+        // Order 7 (type 50) to supplier 4711 with one article line; the company's own address is 1.
+        static void SeedOrder(MySqlConnection con)
+        {
+            new MySqlCommand("UPDATE tblCountries SET VAT1 = 20 WHERE ID = '1';" +
+                "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('1', 'Eigene GmbH', 'Ring 1', '1010', 'Wien'), ('4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
+                "UPDATE tblCompanies SET IdAdress = '1';" +
+                "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 50, 7, '2024-05-02', '4711');" +
+                "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1, Street, Zip, City) VALUES (1, 50, 7, '4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
+                "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1, 50, 7, 1, 'A', 'A1', 'Pumpe', 2, 'Stk', 100, 1);", con).ExecuteNonQuery();
+        }
+
+        // A bare FTP server on 127.0.0.1 (passive mode) that lists and hands out its in-memory files.
+        sealed class FtpServer : IDisposable
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
+            public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+            public FtpServer()
+            {
+                listener.Start();
+                Task.Run(() =>
+                {
+                    try { while (true) { TcpClient c = listener.AcceptTcpClient(); Task.Run(() => Session(c)); } }
+                    catch (Exception) { } // stopped
+                });
+            }
+
+            void Session(TcpClient c)
+            {
+                TcpListener pasv = null;
+                try
+                {
+                    using (c)
+                    {
+                        c.ReceiveTimeout = 15000;
+                        NetworkStream s = c.GetStream();
+                        var reader = new StreamReader(s, Encoding.ASCII);
+                        Action<string> say = t => { byte[] b = Encoding.ASCII.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
+                        say("220 ready");
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            string cmd = line.Split(' ')[0].ToUpperInvariant(), name = line.Substring(cmd.Length).Trim();
+                            name = name.Substring(name.LastIndexOf('/') + 1);
+                            if (cmd == "PASV")
+                            {
+                                pasv = new TcpListener(IPAddress.Loopback, 0);
+                                pasv.Start();
+                                int p = ((IPEndPoint)pasv.LocalEndpoint).Port;
+                                say("227 Entering Passive Mode (127,0,0,1," + p / 256 + "," + p % 256 + ")");
+                            }
+                            else if (cmd == "LIST" || cmd == "NLST" || cmd == "RETR")
+                            {
+                                say("150 opening data connection");
+                                Task<TcpClient> accept = pasv.AcceptTcpClientAsync();
+                                if (!accept.Wait(15000)) throw new TimeoutException();
+                                using (TcpClient d = accept.Result)
+                                {
+                                    byte[] b = cmd == "RETR" ? Files[name] : Encoding.ASCII.GetBytes(string.Concat(Files.Select(f => (cmd == "LIST" ? "-rw-r--r-- 1 ftp ftp " + f.Value.Length + " Jan 01 12:00 " : "") + f.Key + "\r\n")));
+                                    d.GetStream().Write(b, 0, b.Length);
+                                }
+                                pasv.Stop();
+                                say("226 transfer complete");
+                            }
+                            else if (cmd == "DELE") say(Files.TryRemove(name, out _) ? "250 deleted" : "550 not found");
+                            else if (cmd == "QUIT") { say("221 bye"); return; }
+                            else say(cmd == "USER" ? "331 password please" : cmd == "PASS" ? "230 logged in" : cmd == "PWD" ? "257 \"/\"" : "200 ok");
+                        }
+                    }
+                }
+                catch (Exception) { } // the client went away
+                finally { pasv?.Stop(); }
+            }
+
+            public void Dispose() { listener.Stop(); }
         }
 
         [Fact]
@@ -227,6 +320,138 @@ namespace Enterprise.Tests
             }
         }
 
+        // An address with its contact exported as a ZenlaVik XML file (as the address screen does),
+        // checked in the info screen and imported back after it was deleted.
+        [Fact]
+        public void Xml_AddressExportedCheckedAndImportedBack()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, City) VALUES ('4711', 'Huber GmbH', 'Graz');" +
+                    "INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname) VALUES ('4711', 'Anna', 'Berger');", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "4711_Huber GmbH.xml");
+                string info = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var adress = new ZenlaVik.Tables.Adress(settings.Connection);
+                    Assert.True(adress.Read("4711"));
+                    using (var export = new frmXMLExchange(settings, false) { mclsTarget = adress })
+                    {
+                        export.Show();
+                        Ctl<Control>(export, "txtPath").Text = file;
+                        Dialogs.Call(export, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                    new MySqlCommand("DELETE FROM tblAdress; DELETE FROM tblAdress_Contacts", con).ExecuteNonQuery();
+                    using (var import = new frmXMLExchange(settings, true))
+                    {
+                        import.Show();
+                        Ctl<Control>(import, "txtPath").Text = file;
+                        WhenOpen<frmXMLExchange_Info>(form => { info = Ctl<Control>(form, "memInfos").Text; form.Close(); });
+                        Dialogs.Call(import, "btnCheckFile_Click", null, EventArgs.Empty);
+                        Dialogs.Call(import, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                });
+                Assert.Equal(new[] { "Datei: " + file + " wurde erstellt!", "Der Import der Datei ist abgeschlossen." }, texts);
+                Assert.StartsWith("Dies ist ein korrekt und von ZenlaVik erstelltes XML Dokument.", info);
+                Assert.Equal("Graz", Scalar(con, "SELECT City FROM tblAdress WHERE ID = '4711'"));
+                Assert.Equal("Berger", Scalar(con, "SELECT Surname FROM tblAdress_Contacts WHERE IdAdress = '4711' AND Forename = 'Anna'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The data sheet templates (opened from the setup's categories): a status template and a
+        // free data sheet (Security5) saved through their save dialogs and loaded into fresh screens.
+        [Fact]
+        public void DataSheets_TemplatesSavedAndLoadedBack()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string status = Path.Combine(TempDir(), "status.xml"), free = Path.Combine(Path.GetDirectoryName(status), "security5.xml");
+                DataTable statusRows = null, freeRows = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    using (var sheet = new frmXMLDataSheet(settings, frmXMLDataSheet.enuXMLSheetTypes.Statusvorlage))
+                    {
+                        sheet.Show();
+                        ((DataTable)Ctl<DevExpress.XtraGrid.GridControl>(sheet, "grdDatas").DataSource).Rows[1]["Description"] = "In Prüfung";
+                        WhenFileDialog(status);
+                        Dialogs.Call(sheet, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                    using (var sheet = new frmXMLDataSheet(settings, frmXMLDataSheet.enuXMLSheetTypes.Statusvorlage))
+                    {
+                        sheet.Show();
+                        Ctl<Control>(sheet, "txtFileName").Text = status;
+                        Dialogs.Call(sheet, "ImportDataSheet");
+                        statusRows = (DataTable)Ctl<DevExpress.XtraGrid.GridControl>(sheet, "grdDatas").DataSource;
+                    }
+                    using (var sheet = new frmXMLFreeDataSheet(settings, frmXMLFreeDataSheet.enuXMLSheetTypes.cSecurity5))
+                    {
+                        sheet.Show();
+                        Ctl<Control>(sheet, "txtId").Text = "7";
+                        Ctl<Control>(sheet, "txtDescription").Text = "Schutzbrille";
+                        Dialogs.Call(sheet, "btnAddLine_Click", null, EventArgs.Empty);
+                        WhenFileDialog(free);
+                        Dialogs.Call(sheet, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                    using (var sheet = new frmXMLFreeDataSheet(settings, frmXMLFreeDataSheet.enuXMLSheetTypes.cSecurity5))
+                    {
+                        sheet.Show();
+                        Ctl<Control>(sheet, "txtFileName").Text = free;
+                        Dialogs.Call(sheet, "ImportDataSheet");
+                        freeRows = (DataTable)Ctl<DevExpress.XtraGrid.GridControl>(sheet, "grdDatas").DataSource;
+                    }
+                });
+                Assert.Equal(new[] { "Vorlage erstellt!\r\n" + status, "Datenblattvorlage erstellt!\r\n" + free }, texts);
+                Assert.Equal("In Prüfung", statusRows.Rows[1]["Description"]);
+                Assert.Equal(DBNull.Value, statusRows.Rows[0]["Description"]);
+                Assert.Equal(new object[] { 7, "Schutzbrille" }, freeRows.Rows.Cast<DataRow>().Single().ItemArray);
+                settings.CloseConnection();
+            }
+        }
+
+        // An order exported as a ZenlaVik XML document lies on the FTP server; the FTP file screen
+        // lists it, fetches it (removing it there) and imports it as the order again.
+        [Fact]
+        public void Ftp_XmlDocumentFetchedAndImported()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            using (var server = new FtpServer())
+            {
+                SeedOrder(con);
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "bestellung_7.xml");
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
+                    Assert.True(order.Read("7"));
+                    using (var export = new frmXMLExchange(settings, false) { mclsTarget = order, mbDisplayMessage = false })
+                    {
+                        export.Show();
+                        Ctl<Control>(export, "txtPath").Text = file;
+                        Dialogs.Call(export, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                    server.Files["bestellung_7.xml"] = File.ReadAllBytes(file);
+                    new MySqlCommand("DELETE FROM tblDocs; DELETE FROM tblDocs_Details", con).ExecuteNonQuery();
+                    var helper = new ZallaFen.FTPDocsHelper(new ZallaFen.FTP.FtpConnectionParams { HostName = "127.0.0.1", Port = server.Port, Username = "u", Password = "p", HostDefaultPath = "/", Protocol = ZallaFen.FTP.ConnectionProtocol.Ftp }, ".xml");
+                    using (var form = new frmExchangeFTPFiles(settings, helper))
+                    {
+                        form.Show();
+                        Assert.Equal("bestellung_7.xml", ((DataTable)Ctl<DevExpress.XtraGrid.GridControl>(form, "grdFTPFiles").DataSource).Rows[0]["FileName"]);
+                        Dialogs.Call(form, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                });
+                Assert.Contains("Es wurden 1 Dokumente importiert !", texts);
+                Assert.Empty(server.Files);
+                Assert.Equal("Pumpe", Scalar(con, "SELECT DescriptionLine1 FROM tblDocs_Details WHERE IdDocType = 50 AND IdDoc = 7"));
+                Assert.Equal("4711", Scalar(con, "SELECT IdAdress FROM tblDocs WHERE IdDocType = 50 AND IdDoc = 7"));
+                settings.CloseConnection();
+            }
+        }
+
         // Exporting without a chosen table shows the screen's message and writes nothing.
         [Fact]
         public void TableExport_WithoutATableShowsItsMessage()
@@ -275,12 +500,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("UPDATE tblCountries SET VAT1 = 20 WHERE ID = '1';" +
-                    "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('1', 'Eigene GmbH', 'Ring 1', '1010', 'Wien'), ('4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
-                    "UPDATE tblCompanies SET IdAdress = '1';" +
-                    "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 50, 7, '2024-05-02', '4711');" +
-                    "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1, Street, Zip, City) VALUES (1, 50, 7, '4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
-                    "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1, 50, 7, 1, 'A', 'A1', 'Pumpe', 2, 'Stk', 100, 1);", con).ExecuteNonQuery();
+                SeedOrder(con);
                 AppSettings settings = Programs.StartMain();
                 string file = Path.Combine(TempDir(), "orders_7.edi");
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>

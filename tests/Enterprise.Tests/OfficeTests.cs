@@ -88,26 +88,57 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 string today = DateTime.Today.ToString("yyyy-MM-dd");
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Matchcode) VALUES ('4711', 'Eva Bau', 'EVA')");
-                Exec(con, "INSERT INTO tblAppointments (ID, Subject, Begins, Ends, IdEmployee) VALUES ('1', 'Baubesprechung', '" + today + " 10:00', '" + today + " 11:00', 'ADMIN')");
+                Exec(con, "INSERT INTO tblAppointments (ID, Subject, Begins, Ends) VALUES ('1', 'Baubesprechung', '" + today + " 10:00', '" + today + " 11:00')");
                 Exec(con, "INSERT INTO tblAdress_History (ID, Subject, DateOfReport, DateOfReportEnd, IsCompletelyProcessed) VALUES ('1', 'Rückruf', '" + today + " 09:00', '" + today + " 09:30', 1)");
                 Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, Surname, Forename, Birthday) VALUES ('4711', 'Bau', 'Eva', '1980-" + DateTime.Today.ToString("MM-dd") + "')");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, Subject, CompletelyProcessed) VALUES (1, 15, 7, '" + today + "', 'Dach', 0)");
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 15, 7, '4711')");
-                Form form = null;
                 List<string> messages = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    Application.Idle += (o, ev) => { string st = Environment.StackTrace; if (st.Contains("ShowException")) File.AppendAllText("/tmp/h19b-ex.txt", st + "\n-----\n"); }; // DEBUG
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets it
                     var main = new ZenlaVik.frmMain(settings);
                     main.Show();
                     Dialogs.Call(main, "mnuOffice_Today_ItemClick", main, null);
-                    form = Dialogs.Field<ZenlaVik.frmToday>(main, "mfrmToday");
+                    Form form = Dialogs.Field<ZenlaVik.frmToday>(main, "mfrmToday");
                     Assert.Equal(new[] { "1 Termin(e)", "10:0-11:0 Baubesprechung" }, Lines(form, "cmbAppointmentsToday"));
                     Assert.Equal(new[] { "1 Aktivität(en)", DateTime.Today.ToString("dd.MM.yyyy") + " 09:00-09:30 Rückruf" }, Lines(form, "cmbActivitiesToday"));
-                    Assert.Equal(new[] { "1980" }, Lines(form, "cmbBirthdays").Select(l => l.Substring(6, 4)));
-                    Assert.EndsWith(" - Bau, Eva", Lines(form, "cmbBirthdays")[0]);
+                    Assert.Equal(new[] { DateTime.Today.ToString("dd.MM.") + "1980 - Bau, Eva" }, Lines(form, "cmbBirthdays"));
                     Assert.Equal(new[] { "1 Dokument(e)", "1/7 vom " + DateTime.Today.ToString("dd.MM.yyyy") + " Dach (EVA)" }, Lines(form, "cmbOrders"));
-                    main.Close();
+                    main.Dispose();
                 }, 60, "frmCodes");
+                Assert.Equal(new[] { "Lizenzen" }, messages); // only the demo version's licence codes
+                settings.CloseConnection();
+            }
+        }
+
+        // My office (menu: office; appointments, mail in, mail out, contacts) lists the saved
+        // appointment in its calendar and the mails and contacts in its grid.
+        [Fact]
+        public void MyOffice_ListsTheAppointmentsMailsInAndOutAndContacts()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAppointments (ID, Subject, Begins, Ends) VALUES ('1', 'Baubesprechung', '2026-03-02 10:00', '2026-03-02 11:00')");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, Subject) VALUES (1, 96, 1, '2026-03-02', 'Anfrage'), (1, 95, 1, '2026-03-03', 'Angebot')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, Email, EmailFrom) VALUES (1, 96, 1, 'buero@example.test', 'eva@example.test'), (1, 95, 1, 'eva@example.test', 'buero@example.test')");
+                Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, Surname, Forename) VALUES ('ADMIN', 'Bau', 'Eva')");
+                var lists = new List<string>();
+                List<string> messages = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    foreach (string menu in new[] { "Termine", "EmailIn", "EmailOut", "Contacts" })
+                    {
+                        Dialogs.Call(main, "mnuOffice_" + menu + "_ItemClick", main, null);
+                        var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                        var grid = Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdDatas");
+                        lists.Add(menu == "Termine"
+                            ? string.Join(",", Dialogs.Field<DevExpress.XtraScheduler.SDSchedulerControl>(form, "calAppointments").Storage.Appointments.Select(a => a.Subject + " " + a.Start.ToString("yyyy-MM-dd HH:mm")))
+                            : string.Join(",", ((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => menu == "Contacts" ? r["Forename"] + " " + r["Surname"] : r["Subject"] + " " + r["EmailFrom"])));
+                        form.Close();
+                    }
+                });
+                Assert.Equal(new[] { "Baubesprechung 2026-03-02 10:00", "Anfrage eva@example.test", "Angebot buero@example.test", "Eva Bau" }, lists);
                 Assert.Equal("", string.Join(" | ", messages));
                 settings.CloseConnection();
             }

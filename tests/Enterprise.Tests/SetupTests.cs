@@ -325,5 +325,94 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A car entered in the cars screen, then a drive of it in the driver's log book: the start
+        // reading comes from the last end reading; distance and business kilometres are computed.
+        [Fact]
+        public void LogBookEntry_ForANewCar_ComputesTheDistance()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber'); INSERT INTO tblLogBook_Driver (EndValue) VALUES (12000)", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string id = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var cars = ZenlaVik.AppRoutines.GetFormByName("frmCars", settings);
+                    cars.Show();
+                    Click(cars, "btnNew_Click");
+                    id = Dialogs.Field<Control>(cars, "ptxtId").Text;
+                    Set(cars, "ptxtCarName1", "VW Caddy");
+                    Click(cars, "btnCheck_Click");
+                    cars.Close();
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmLogBook_Driver", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmLogBook_DriverDatas>(datas =>
+                    {
+                        Set(datas, "pcbiEmployees", "1");
+                        Set(datas, "pcbiCars", id);
+                        Set(datas, "ptxtEndValue", "12150");
+                        Set(datas, "ptxtPartPrivate", "20");
+                        Dialogs.Call(datas, "DisplayDistance"); // as when the readings are typed
+                        Click(datas, "btnOk_Click");
+                    });
+                    Click(form, "btnNew_Click");
+                    form.Close();
+                });
+                Assert.Equal(new string[0], texts);
+                Assert.Equal("VW Caddy", Scalar(con, "SELECT CarName1 FROM tblCars WHERE ID = '" + id + "'"));
+                Assert.Equal("1|" + id + "|12000|12150|150|130", Scalar(con, "SELECT CONCAT_WS('|', IdEmployee, IdCar, StartValue, EndValue, Distance, SumBusiness) FROM tblLogBook_Driver WHERE IdCar IS NOT NULL"));
+                settings.CloseConnection();
+            }
+        }
+
+        // A processing activity of the privacy register with one data type, one recipient (an
+        // address) and one documentation entry, each added from the relations screen.
+        [Fact]
+        public void PrivacyRelation_WithDataTypeRecipientAndDocumentation()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('10001', 'Huber Steuerberatung')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    Application.Idle += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) File.AppendAllText("/tmp/h22b.trace", new System.Diagnostics.StackTrace().ToString().Split('\n').Where(l => l.Contains("ZenlaVik") || l.Contains("ZallaFen")).Aggregate("", (a, b) => a + b + "\n") + "----\n"); }; // DEBUG
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    Click(form, "btnNew_Click");
+                    Set(form, "ptxtDescriptionLine1", "Lohnverrechnung");
+                    WhenShown<ZenlaVik.frmPrivacy_DataTypes>(dlg =>
+                    {
+                        Set(dlg, "ptxtFieldName", "Sozialversicherungsnummer");
+                        Click(dlg, "btnCheck_Click");
+                    });
+                    Click(form, "btnNew2_Click");
+                    WhenShown<ZenlaVik.frmPrivacy_Recipients>(dlg =>
+                    {
+                        Set(dlg, "ptxtIdAdress", "10001");
+                        Set(dlg, "ptxtDescription", "Lohnverrechnung durch den Steuerberater");
+                        Click(dlg, "btnCheck_Click");
+                    });
+                    Click(form, "btnNew4_Click");
+                    WhenShown<ZenlaVik.frmPrivacy_Documentation>(dlg =>
+                    {
+                        Set(dlg, "ptxtDescription", "Verzeichnis angelegt");
+                        Click(dlg, "btnCheck_Click");
+                    });
+                    Click(form, "btnNew3_Click");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                File.WriteAllLines("/tmp/h22b.log", texts); // DEBUG
+                Assert.Equal(new string[0], texts);
+                Assert.Equal("Lohnverrechnung|Sozialversicherungsnummer|10001|Verzeichnis angelegt", Scalar(con,
+                    "SELECT CONCAT_WS('|', R.DescriptionLine1, T.Fieldname, P.IdAdress, D.WorkingDescription) FROM tblPrivacy_Relations R" +
+                    " JOIN tblPrivacy_DataTypes T ON T.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Recipients P ON P.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Documentation D ON D.IdAutoPrivacy = R.IdAuto"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

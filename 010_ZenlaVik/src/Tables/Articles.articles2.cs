@@ -40,7 +40,7 @@ namespace ZenlaVik.Tables
 				+ " " + string.Format(sDoc, "", cOrder) + " AS SumOrders, " + string.Format(sDoc, "", cPurchaseOrder) + " AS SumPOrders, "
 				+ string.Format(sDoc, "", cManufacturing) + " AS SumManuOrders,"
 				+ " COALESCE((SELECT SUM((" + OpenQty("D") + ") * P.Quantity) FROM tblDocs_Details D INNER JOIN tblArticles_Assemblies P ON P.IdArticle=D.IdArticle"
-				+ " WHERE P.IdAssemblyArticle=A.ID AND D.IdDocType=" + cManufacturing + string.Format(sCo, "D") + "),0) AS SumNManuOrders"
+				+ " WHERE P.ArticleId=A.ID AND D.IdDocType=" + cManufacturing + string.Format(sCo, "D") + "),0) AS SumNManuOrders"
 				+ " FROM tblArticles A LEFT JOIN tblArticles_Types T ON T.ID=A.ArticleType WHERE "
 				+ (string.IsNullOrEmpty(idArticle) ? "1=1" : "A.ID=@p0") + (string.IsNullOrEmpty(where) ? "" : " AND (" + where + ")") + ") X ORDER BY X.ID";
 			DataTable dt = GetTable(sSql, idArticle, DataHandler.CInt(idCompany));
@@ -56,7 +56,7 @@ namespace ZenlaVik.Tables
 			string sJoin = " FROM tblDocs_Details D INNER JOIN tblDocs H ON H.IdCompany=D.IdCompany AND H.IdDocType=D.IdDocType AND H.IdDoc=D.IdDoc";
 			DataTable dt = GetTable(sHead + "0 AS IsPart, (" + OpenQty("D") + ") AS Quantity" + sJoin + " WHERE D.IdArticle=@p0 AND D.IdDocType IN (" + cOrder + "," + cPurchaseOrder + "," + cManufacturing + ") AND D.Quantity > D.QuantityDelivered" + sCo
 				+ " UNION ALL " + sHead + "1 AS IsPart, (" + OpenQty("D") + ") * P.Quantity AS Quantity" + sJoin + " INNER JOIN tblArticles_Assemblies P ON P.IdArticle=D.IdArticle"
-				+ " WHERE P.IdAssemblyArticle=@p0 AND D.IdDocType=" + cManufacturing + " AND D.Quantity > D.QuantityDelivered" + sCo, idArticle, DataHandler.CInt(idCompany));
+				+ " WHERE P.ArticleId=@p0 AND D.IdDocType=" + cManufacturing + " AND D.Quantity > D.QuantityDelivered" + sCo, idArticle, DataHandler.CInt(idCompany));
 			foreach (DataColumn c in dt.Columns) c.ReadOnly = false;
 			dt.Columns.Add("DocText", typeof(string));
 			dt.Columns.Add("Description", typeof(string));
@@ -180,11 +180,11 @@ namespace ZenlaVik.Tables
 		private void ResolveLevel(string idArticle, double factor, DataTable dt, HashSet<string> path)
 		{
 			if (!path.Add(idArticle)) return;
-			foreach (DataRow p in GetTable("SELECT P.IdAssemblyArticle, P.Quantity, A.DescriptionLine1, A.DescriptionLine2, A.PurchaseMeasure FROM tblArticles_Assemblies P LEFT JOIN tblArticles A ON A.ID=P.IdAssemblyArticle WHERE P.IdArticle=@p0 ORDER BY P.Line", idArticle).Rows)
+			foreach (DataRow p in GetTable("SELECT P.ArticleId, P.Quantity, A.DescriptionLine1, A.DescriptionLine2, A.PurchaseMeasure FROM tblArticles_Assemblies P LEFT JOIN tblArticles A ON A.ID=P.ArticleId WHERE P.IdArticle=@p0 ORDER BY P.Line", idArticle).Rows)
 			{
 				double dQty = DataHandler.CDouble(p["Quantity"]);
 				DataRow r = dt.NewRow();
-				r["IdArticle"] = p["IdAssemblyArticle"];
+				r["IdArticle"] = p["ArticleId"];
 				r["DescriptionLine1"] = p["DescriptionLine1"];
 				r["DescriptionLine2"] = p["DescriptionLine2"];
 				r["PurchaseMeasure"] = p["PurchaseMeasure"];
@@ -192,7 +192,7 @@ namespace ZenlaVik.Tables
 				r["Quantity"] = dQty;
 				r["TotalQuantity"] = dQty * factor;
 				dt.Rows.Add(r);
-				ResolveLevel(DataHandler.CString(p["IdAssemblyArticle"]), dQty * factor, dt, path);
+				ResolveLevel(DataHandler.CString(p["ArticleId"]), dQty * factor, dt, path);
 			}
 			path.Remove(idArticle);
 		}

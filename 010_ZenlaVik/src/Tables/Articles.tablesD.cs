@@ -40,7 +40,7 @@ namespace ZenlaVik.Tables
 		// The parts of the article's assembly; ArticleId is the part's article.
 		public DataTable Query()
 		{
-			return GetTable("SELECT *, IdAssemblyArticle AS ArticleId FROM tblArticles_Assemblies WHERE IdArticle=@p0 ORDER BY Line", ArticleId);
+			return GetTable("SELECT * FROM tblArticles_Assemblies WHERE IdArticle=@p0 ORDER BY Line", OwnerId);
 		}
 	}
 }

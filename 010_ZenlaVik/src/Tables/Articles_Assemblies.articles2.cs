@@ -8,23 +8,23 @@ namespace ZenlaVik.Tables
 	// Members of Articles_Assemblies for the assembly of the article in Articles (the article the assembly object belongs to).
 	public partial class Articles_Assemblies
 	{
-		private string ArticleId { get { return DataHandler.CString((Parent ?? Articles).ID); } }
+		private string OwnerId { get { return DataHandler.CString((Parent ?? Articles).ID); } }
 
 		private double SumParts(string col, string cond)
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(S.Quantity * A." + col + ") FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.IdAssemblyArticle WHERE S.IdArticle=@p0 AND " + cond, ArticleId));
+			return DataHandler.CDouble(Scalar("SELECT SUM(S.Quantity * A." + col + ") FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0 AND " + cond, OwnerId));
 		}
 
 		public void DeleteAll()
 		{
-			DeleteAll(ArticleId);
+			DeleteAll(OwnerId);
 		}
 
 		public DataTable Query(string idArticle, ExHandler.enuExHandling onEx)
 		{
 			try
 			{
-				return Query(string.IsNullOrEmpty(idArticle) ? ArticleId : idArticle);
+				return Query(string.IsNullOrEmpty(idArticle) ? OwnerId : idArticle);
 			}
 			catch (Exception ex)
 			{
@@ -36,25 +36,25 @@ namespace ZenlaVik.Tables
 		/// <summary>Purchase (list) price of the parts: all levels (withSubAssemblies) or the parts' own prices.</summary>
 		public double PurchasePriceAssembly(bool withSubAssemblies)
 		{
-			return withSubAssemblies ? PartsPrice(ArticleId, "PurchasePrice", new HashSet<string>()) : PurchasePriceAssembly(ArticleId);
+			return withSubAssemblies ? PartsPrice(OwnerId, "PurchasePrice", new HashSet<string>()) : PurchasePriceAssembly(OwnerId);
 		}
 
 		public double SalesPriceAssembly(bool withSubAssemblies)
 		{
-			return withSubAssemblies ? PartsPrice(ArticleId, "SalesPriceFixed", new HashSet<string>()) : SalesPriceAssembly(ArticleId);
+			return withSubAssemblies ? PartsPrice(OwnerId, "SalesPriceFixed", new HashSet<string>()) : SalesPriceAssembly(OwnerId);
 		}
 
 		public double ListPriceAssembly(bool withSubAssemblies)
 		{
-			return withSubAssemblies ? PartsPrice(ArticleId, "ListPrice", new HashSet<string>()) : ListPriceAssembly(ArticleId);
+			return withSubAssemblies ? PartsPrice(OwnerId, "ListPrice", new HashSet<string>()) : ListPriceAssembly(OwnerId);
 		}
 
 		private double PartsPrice(string idArticle, string col, HashSet<string> path)
 		{
 			if (!path.Add(idArticle)) return 0;
 			double d = 0;
-			foreach (DataRow r in GetTable("SELECT S.IdAssemblyArticle, S.Quantity, A." + col + " AS Price, A.HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.IdAssemblyArticle WHERE S.IdArticle=@p0", idArticle).Rows)
-				d += DataHandler.CDouble(r["Quantity"]) * (DataHandler.CBoolean(r["HasAssembly"]) ? PartsPrice(DataHandler.CString(r["IdAssemblyArticle"]), col, path) : DataHandler.CDouble(r["Price"]));
+			foreach (DataRow r in GetTable("SELECT S.ArticleId, S.Quantity, A." + col + " AS Price, A.HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0", idArticle).Rows)
+				d += DataHandler.CDouble(r["Quantity"]) * (DataHandler.CBoolean(r["HasAssembly"]) ? PartsPrice(DataHandler.CString(r["ArticleId"]), col, path) : DataHandler.CDouble(r["Price"]));
 			path.Remove(idArticle);
 			return d;
 		}

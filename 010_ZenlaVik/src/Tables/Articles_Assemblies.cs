@@ -21,7 +21,7 @@ namespace ZenlaVik.Tables
 		public object IdArticle { get { return G(); } set { S(value); } }
 		public object Line { get { return G(); } set { S(value); } }
 		public object PosNr { get { return G(); } set { S(value); } }
-		public object IdAssemblyArticle { get { return G(); } set { S(value); } }
+		public object ArticleId { get { return G(); } set { S(value); } }
 		public object Quantity { get { return G(); } set { S(value); } }
 		public object Measure { get { return G(); } set { S(value); } }
 		public object PiecePrice { get { return G(); } set { S(value); } }

@@ -24,6 +24,11 @@ namespace ZenlaVik.Tables
 		public object LastUpdated { get { return G(); } set { S(value); } }
 		public object LastUser { get { return G(); } set { S(value); } }
 
+		protected override string ListDisplay
+		{
+			get { return "CarName1"; }
+		}
+
 		public bool HasInsertTrigger { get { return false; } }
 		public bool HasUpdateTrigger { get { return false; } }
 
@@ -43,12 +48,12 @@ namespace ZenlaVik.Tables
 
 		public double KMFromMovements(string id)
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(KMEnd - KMStart) FROM tblLogBook_Driver WHERE IdCar=@p0", id));
+			return DataHandler.CDouble(Scalar("SELECT SUM(EndValue - StartValue) FROM tblLogBook_Driver WHERE IdCar=@p0", id));
 		}
 
 		public double MaxKMFromMovements(string id)
 		{
-			return DataHandler.CDouble(Scalar("SELECT MAX(KMEnd) FROM tblLogBook_Driver WHERE IdCar=@p0", id));
+			return DataHandler.CDouble(Scalar("SELECT MAX(EndValue) FROM tblLogBook_Driver WHERE IdCar=@p0", id));
 		}
 	}
 }

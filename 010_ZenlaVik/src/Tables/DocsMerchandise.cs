@@ -276,7 +276,7 @@ namespace ZenlaVik.Tables
 
 		public string DocText()
 		{
-			return DocText(DataHandler.CInt(IdDocType));
+			return DocText(DataHandler.CInt(IdDocType) == 0 ? miIdDocType : DataHandler.CInt(IdDocType));
 		}
 
 		public string DocText(int idDocType)

@@ -14,7 +14,6 @@ namespace ZenlaVik.Tables
 		private Specification_SubGroups mclsSubGroups;
 		public Specification_SubGroups SubGroups { get { return mclsSubGroups ?? (mclsSubGroups = new Specification_SubGroups(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => G(); set => S(value); }
 		public object IdBook { get => G(); set => S(value); }
 		public object GroupNumber { get => G(); set => S(value); }
 		public object PosNr { get => G(); set => S(value); }

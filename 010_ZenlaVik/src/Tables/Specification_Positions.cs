@@ -14,7 +14,6 @@ namespace ZenlaVik.Tables
 		private Specification_PositionsDetails mclsDetails;
 		public Specification_PositionsDetails Details { get { return mclsDetails ?? (mclsDetails = new Specification_PositionsDetails(_conDb, mTransaction, this)); } }
 
-		public object IdAuto { get => G(); set => S(value); }
 		public object IdBook { get => G(); set => S(value); }
 		public object GroupNumber { get => G(); set => S(value); }
 		public object SubGroupNumber { get => G(); set => S(value); }
@@ -75,7 +74,6 @@ namespace ZenlaVik.Tables
 			mclsPosition = position;
 		}
 
-		public object IdAuto { get => G(); set => S(value); }
 		public object Line { get => G(); set => S(value); }
 
 		// The key of the position the lines belong to.

@@ -14,7 +14,6 @@ namespace ZenlaVik.Tables
 		private Specification_Positions mclsPositions;
 		public Specification_Positions Positions { get { return mclsPositions ?? (mclsPositions = new Specification_Positions(_conDb, mTransaction)); } }
 
-		public object IdAuto { get => G(); set => S(value); }
 		public object IdBook { get => G(); set => S(value); }
 		public object GroupNumber { get => G(); set => S(value); }
 		public object SubGroupNumber { get => G(); set => S(value); }

@@ -102,7 +102,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetPaymentEthicsTable(string idAdress)
 		{
-			return GetTable("SELECT DateOfVoucher, DateOfPayment, PaymentDays, GrossAmount, AmountOfPayment FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
+			return GetTable("SELECT * FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
 		}
 
 		// Summary of an address's paying: records, late payments, days late, unpaid difference.
