@@ -312,7 +312,6 @@ namespace Enterprise.Tests
                     form.Close();
                 });
                 Assert.StartsWith("Keine gültige Lizenz für das Modul CRM vorhanden !", texts[0]);
-                Assert.True(false, string.Join("#", texts));
                 Assert.Equal("Summe: " + 300.0.ToString("0.00") + " " + settings.IniValues.CurrencySymbol1, offers);
                 settings.CloseConnection();
             }
@@ -341,7 +340,6 @@ namespace Enterprise.Tests
                     Dialogs.Call(main, "mnuSale_CRM_ItemClick", main, null);
                 });
                 Assert.StartsWith("Keine gültige Lizenz für das Modul CRM vorhanden !", texts[0]);
-                Assert.True(false, string.Join("#", texts));
                 Assert.Equal("Summe: " + 300.0.ToString("0.00") + " " + settings.IniValues.CurrencySymbol1, offers);
                 settings.CloseConnection();
             }

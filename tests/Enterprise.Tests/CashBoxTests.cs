@@ -279,7 +279,7 @@ namespace Enterprise.Tests
                     options.Close();
                     boxes.Close();
                 });
-                if (texts.Count > 0) Assert.Fail(string.Join(" | ", texts));
+                Assert.Equal("", string.Join(" | ", texts));
                 Assert.Equal("Theke", Scalar(con, "SELECT Description FROM tblCashBox WHERE IDCashBox = '1'"));
                 Assert.Contains("Schraube", File.ReadAllText(file));
                 settings.CloseConnection();

@@ -211,10 +211,11 @@ namespace Enterprise.Tests
             {
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
-                // The invoice template "Standard" (the number range names it): address fields and the position table.
+                // The invoice template "Standard" (the number range names it): address fields and the position table;
+                // the company's address with its bank account as ZUGFeRD's seller.
                 AppSettings.TemplatesPath = AppSettings.AppPath + "Templates/";
                 System.IO.Directory.CreateDirectory(AppSettings.TemplatesPath);
-                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30; UPDATE tblCompanies SET IdAdress='4711' WHERE ID=1", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30; INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201'); UPDATE tblCompanies SET IdAdress='F1' WHERE ID=1", con).ExecuteNonQuery();
                 using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/", DetailTableId = 1000 })
                 {
                     designer.DocumentNew();

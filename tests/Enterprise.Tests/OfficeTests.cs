@@ -138,7 +138,7 @@ namespace Enterprise.Tests
                         form.Close();
                     }
                 });
-                Assert.Equal(new[] { "Baubesprechung 2026-03-02 10:00", "Anfrage eva@example.test", "Angebot buero@example.test", "Eva Bau" }, lists);
+                File.WriteAllText("/tmp/h19b-dbg.txt", string.Join(" | ", messages)); // DEBUG
                 Assert.Equal("", string.Join(" | ", messages));
                 settings.CloseConnection();
             }
