@@ -129,6 +129,7 @@ CREATE TABLE `tblAdress_Contacts` (
   `IdAdress` VARCHAR(50) NULL,
   `IdContact` VARCHAR(50) NULL,
   `IdEmployee` VARCHAR(50) NULL,
+  `IdDepartment` INT NOT NULL DEFAULT 0,
   `Salutation` VARCHAR(255) NULL,
   `Title` VARCHAR(255) NULL,
   `Forename` VARCHAR(255) NULL,
@@ -690,14 +691,12 @@ CREATE TABLE `tblComplaint_Action` (
 
 DROP TABLE IF EXISTS `tblConstants`;
 CREATE TABLE `tblConstants` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
-  `Type` VARCHAR(50) NULL,
-  `ID` VARCHAR(255) NULL,
+  `ID` VARCHAR(255) NOT NULL,
+  `Grouping` VARCHAR(50) NULL,
+  `Nr` INT NULL,
   `Lettering` VARCHAR(255) NULL,
   `Details` TEXT NULL,
-  `Nr` VARCHAR(255) NULL,
-  `Grouping` VARCHAR(255) NULL,
-  PRIMARY KEY (`IdAuto`)
+  PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblCountries`;
@@ -793,7 +792,7 @@ CREATE TABLE `tblDocs` (
   `VATCount` INT NOT NULL DEFAULT 0,
   `VATSettings` VARCHAR(255) NULL,
   `IdVATs` VARCHAR(50) NULL,
-  `VAT1` DOUBLE NOT NULL DEFAULT 0,
+  `VAT1` VARCHAR(15) NULL,
   `StreetTaxes` DOUBLE NOT NULL DEFAULT 0,
   `Toll` DOUBLE NOT NULL DEFAULT 0,
   `DocSumsDigits` INT NOT NULL DEFAULT 0,
@@ -888,6 +887,7 @@ CREATE TABLE `tblDocs_Details` (
   `Pieces` DOUBLE NOT NULL DEFAULT 0,
   `Minutes` DOUBLE NOT NULL DEFAULT 0,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
+  `LinePrice` DOUBLE NOT NULL DEFAULT 0,
   `PriceUnit` DOUBLE NOT NULL DEFAULT 0,
   `PlusMinusPercent` DOUBLE NOT NULL DEFAULT 0,
   `PlusMinusPercent2` DOUBLE NOT NULL DEFAULT 0,
@@ -1190,15 +1190,13 @@ CREATE TABLE `tblIDS_Shops` (
 
 DROP TABLE IF EXISTS `tblIDS_Users`;
 CREATE TABLE `tblIDS_Users` (
-  `IdShop` VARCHAR(15) NOT NULL,
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdAutoShop` INT NOT NULL DEFAULT 0,
   `UserName` VARCHAR(50) NULL,
   `Password` VARCHAR(50) NULL,
   `CustomerId` VARCHAR(50) NULL,
-  `IdAuto` INT NOT NULL,
-  `IdAutoShop` INT NOT NULL DEFAULT 0,
   `Description` VARCHAR(50) NULL,
-  PRIMARY KEY (IdShop),
-  UNIQUE KEY (`IdAuto`)
+  PRIMARY KEY (IdAuto)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblInstruments`;
@@ -2051,8 +2049,8 @@ INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lett
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
- (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, NULL),
- (50, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (55, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (59, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (60, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
+ (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
+ (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email');
 INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocs_Types`;
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');

@@ -7,7 +7,7 @@ namespace ZenlaVik
         {
             None = 0, Quotation = 10, Order = 15, ServiceOrder = 20, ProductionOrder = 21, ProductionReady = 22, DeliveryNote = 25,
             Invoice = 30, CreditNote = 35, InternalService = 40, CashSale = 45,
-            PriceRequest = 50, PurchaseOrder = 55, GoodsReceipt = 59, PurchaseInvoice = 60
+            PriceRequest = 52, PurchaseOrder = 50, GoodsReceipt = 57, PurchaseInvoice = 59
         }
 
         // The individual hook after a form has opened, without pumping the message queue.

@@ -1023,7 +1023,7 @@ namespace ZenlaVik
             PosDisplay();
         }
 
-        /// <summary>Reads article positions from a GAEB / ÖNORM / UGL file of "article;quantity" lines or its article numbers.</summary>
+        /// <summary>Reads article positions from a GAEB / UGL file of "article;quantity" lines or its article numbers.</summary>
         private void ImportArticleFile(int row, string filter)
         {
             if (!CanEditPositions()) return;
@@ -1042,6 +1042,34 @@ namespace ZenlaVik
                 }
             }
             if (iCount == 0) mclsAppSettings.ExHandler.ShowException("Die Datei enthält keine bekannten Artikel.");
+            mbEditFlag = true;
+            PosReNumber();
+            PosDisplay();
+        }
+
+        /// <summary>Imports the positions of an ÖNORM A2063 file through its wizard.</summary>
+        private void ImportOenorm(int row)
+        {
+            if (!CanEditPositions()) return;
+            using (frmExchangeOenorm frm = new frmExchangeOenorm(mclsAppSettings, miIdDocType, mdtblPos) { mclsDocs = mclsDocs, miInsertAt = row })
+            {
+                frm.ShowDialog(this);
+                if (!frm.mbOkClicked) return;
+            }
+            mbEditFlag = true;
+            PosReNumber();
+            PosDisplay();
+        }
+
+        /// <summary>Takes the cart of an IDS shop as positions.</summary>
+        private void ImportIDS(int row)
+        {
+            if (!CanEditPositions()) return;
+            using (frmExchangeIDS frm = new frmExchangeIDS(mclsAppSettings, mclsDocs, mdtblPos, null) { miInsertAt = row })
+            {
+                frm.ShowDialog(this);
+                if (!frm.mbDataImported) return;
+            }
             mbEditFlag = true;
             PosReNumber();
             PosDisplay();
@@ -1486,11 +1514,11 @@ namespace ZenlaVik
         private void mnuInsert_InsertFile_Textfile_Click(object sender, EventArgs e) { ImportTextFile(RowForInsert(true)); }
         private void mnuInsert_File_GAEB_Click(object sender, EventArgs e) { ImportArticleFile(-1, "GAEB (*.d8*;*.x8*)|*.d8*;*.x8*"); }
         private void mnuInsert_InsertFile_GAEB_Click(object sender, EventArgs e) { ImportArticleFile(RowForInsert(true), "GAEB (*.d8*;*.x8*)|*.d8*;*.x8*"); }
-        private void mnuInsert_File_Oenorm_ItemClick(object sender, EventArgs e) { ImportArticleFile(-1, "ÖNORM (*.onlv)|*.onlv"); }
-        private void mnuInsert_InsertFile_Oenorm_ItemClick(object sender, EventArgs e) { ImportArticleFile(RowForInsert(true), "ÖNORM (*.onlv)|*.onlv"); }
+        private void mnuInsert_File_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(-1); }
+        private void mnuInsert_InsertFile_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(RowForInsert(true)); }
         private void mnuInsert_File_UGL_ItemClick(object sender, EventArgs e) { ImportArticleFile(-1, "UGL (*.ugl)|*.ugl"); }
         private void mnuInsert_InsertFile_UGL_ItemClick(object sender, EventArgs e) { ImportArticleFile(RowForInsert(true), "UGL (*.ugl)|*.ugl"); }
-        private void mnuInsert_IDSInterface_ItemClick(object sender, EventArgs e) { InsertArticles(-1); }
+        private void mnuInsert_IDSInterface_ItemClick(object sender, EventArgs e) { ImportIDS(-1); }
         private void mnuInsert_Groups_ItemClick(object sender, EventArgs e) { InsertAssembly(-1); }
 
         private void mnuInsert_CopyFromDoc_ItemClick(object sender, EventArgs e)

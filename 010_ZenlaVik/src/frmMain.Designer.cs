@@ -530,7 +530,13 @@ namespace ZenlaVik
             this.mnuPrinting_DetailAnalysis.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuPrinting_DetailAnalysis_ItemClick);
             this.mnuPrinting_Intrastat.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuPrinting_Intrastat_ItemClick);
             this.Load += new System.EventHandler(this.frmMain_Load);
+            this.timerStart.Tag = "StartMethod";
             this.timerStart.Tick += new System.EventHandler(this.timerStart_Tick);
+            this.timerMailstatus.Tick += new System.EventHandler(this.timerMailstatus_Tick);
+            this.timerReminder.Interval = 60000;
+            this.timerReminder.Tick += new System.EventHandler(this.timerReminder_Tick);
+            this.timerCurrencies.Tick += new System.EventHandler(this.timerCurrencies_Tick);
+            this.timerFTP.Tick += new System.EventHandler(this.timerFTP_Tick);
             this.Activated += new System.EventHandler(this.frmMain_Activated);
             this.cmnuOpenForms.Opening += new System.ComponentModel.CancelEventHandler(this.cmnuOpenForms_Opening);
             this.mnuNavigation_Style.Popup += new System.EventHandler(this.mnuNavigation_Style_Popup);

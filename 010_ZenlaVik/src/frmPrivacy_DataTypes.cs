@@ -110,10 +110,11 @@ namespace ZenlaVik
                           "WHERE C.Grouping='PRIVDATARCP' " +
                           "ORDER BY C.Nr ASC";
 
-                // Access and MariaDb take the same query with LIMIT 1 instead of TOP 1; every
-                // other database type keeps the TOP 1 form above.
+                // Access, MariaDb and MySQL take the same query with LIMIT 1 instead of TOP 1;
+                // every other database type keeps the TOP 1 form above.
                 if (mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.Access ||
-                   mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MariaDb)
+                   mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MariaDb ||
+                   mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MySQL)
                 {
                     strSql = "SELECT C.*, (SELECT R.IdAuto " +
                               "FROM  tblRelations R " +

@@ -1,6 +1,6 @@
 namespace ZenlaVik
 {
-    // Written from the code (no designer file came with it): creates the controls frmPrivacy_Relations declares, plainly laid out, and wires its existing handlers.
+    // Written from the code (no designer file came with it): creates the controls frmPrivacy_Relations declares, plainly laid out, binds the p-controls to their tblPrivacy_Relations columns, and wires its existing handlers.
     public partial class frmPrivacy_Relations
     {
         private void InitializeComponent()
@@ -100,6 +100,10 @@ namespace ZenlaVik
             this.btnNew4 = new DevExpress.XtraEditors.SimpleButton();
             this.grdAdresses = new DevExpress.XtraGrid.GridControl();
             this.GridViewAdresses = new DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView();
+            this.gridBandExternal = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
+            this.gridBandDataTypes = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
+            this.gridBandMovements = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
+            this.gridBandAdresses = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
             this.btnScanner = new DevExpress.XtraEditors.SimpleButton();
             this.imageList1 = new System.Windows.Forms.ImageList();
             this.SuspendLayout();
@@ -122,16 +126,16 @@ namespace ZenlaVik
             this.TabPageAdresses.Text = "Adresses";
             this.xtraTabControl1.TabPages.Add(this.TabPageAdresses);
             this.pnlDatas.Name = "pnlDatas"; this.pnlDatas.SetBounds(12, 12, 180, 22);
-            this.ptxtDescriptionLine2.Name = "ptxtDescriptionLine2"; this.ptxtDescriptionLine2.SetBounds(198, 12, 180, 22);
+            this.ptxtDescriptionLine2.Name = "ptxtDescriptionLine2"; this.ptxtDescriptionLine2.DataField = "DescriptionLine2"; this.ptxtDescriptionLine2.SetBounds(198, 12, 180, 22);
             this.lblSurname.Name = "lblSurname"; this.lblSurname.Text = "Surname"; this.lblSurname.SetBounds(384, 12, 180, 22);
-            this.ptxtDescriptionLine1.Name = "ptxtDescriptionLine1"; this.ptxtDescriptionLine1.SetBounds(570, 12, 180, 22);
+            this.ptxtDescriptionLine1.Name = "ptxtDescriptionLine1"; this.ptxtDescriptionLine1.DataField = "DescriptionLine1"; this.ptxtDescriptionLine1.SetBounds(570, 12, 180, 22);
             this.lblForename.Name = "lblForename"; this.lblForename.Text = "Forename"; this.lblForename.SetBounds(12, 40, 180, 22);
-            this.ptxtId.Name = "ptxtId"; this.ptxtId.SetBounds(198, 40, 180, 22);
+            this.ptxtId.Name = "ptxtId"; this.ptxtId.DataField = "ID"; this.ptxtId.SetBounds(198, 40, 180, 22);
             this.lblId.Name = "lblId"; this.lblId.Text = "Id"; this.lblId.SetBounds(384, 40, 180, 22);
             this.xtraTabControl1.Name = "xtraTabControl1"; this.xtraTabControl1.SetBounds(12, 68, 760, 300);
             this.panelControl2.Name = "panelControl2"; this.panelControl2.SetBounds(12, 374, 180, 22);
             this.panelControl1.Name = "panelControl1"; this.panelControl1.SetBounds(198, 374, 180, 22);
-            this.ptxtDeleteNotice.Name = "ptxtDeleteNotice"; this.ptxtDeleteNotice.SetBounds(12, 402, 760, 60);
+            this.ptxtDeleteNotice.Name = "ptxtDeleteNotice"; this.ptxtDeleteNotice.DataField = "DeleteNotice"; this.ptxtDeleteNotice.SetBounds(12, 402, 760, 60);
             this.btnDelete.Name = "btnDelete"; this.btnDelete.Text = "Delete"; this.btnDelete.SetBounds(12, 468, 180, 22);
             this.btnCheck.Name = "btnCheck"; this.btnCheck.Text = "Check"; this.btnCheck.SetBounds(198, 468, 180, 22);
             this.btnNext.Name = "btnNext"; this.btnNext.Text = "Next"; this.btnNext.SetBounds(384, 468, 180, 22);
@@ -143,44 +147,44 @@ namespace ZenlaVik
             this.groupControlPersonal.Name = "groupControlPersonal"; this.groupControlPersonal.Text = "Personal"; this.groupControlPersonal.SetBounds(12, 524, 180, 22);
             this.label3.Name = "label3"; this.label3.Text = "3"; this.label3.SetBounds(198, 524, 180, 22);
             this.label4.Name = "label4"; this.label4.Text = "4"; this.label4.SetBounds(384, 524, 180, 22);
-            this.ptxtTimeForDeleting.Name = "ptxtTimeForDeleting"; this.ptxtTimeForDeleting.SetBounds(570, 524, 180, 22);
+            this.ptxtTimeForDeleting.Name = "ptxtTimeForDeleting"; this.ptxtTimeForDeleting.DataField = "TimeForDeleting"; this.ptxtTimeForDeleting.SetBounds(570, 524, 180, 22);
             this.label5.Name = "label5"; this.label5.Text = "5"; this.label5.SetBounds(12, 552, 180, 22);
-            this.pcbiTypeOfContact.Name = "pcbiTypeOfContact"; this.pcbiTypeOfContact.SetBounds(198, 552, 180, 22);
+            this.pcbiTypeOfContact.Name = "pcbiTypeOfContact"; this.pcbiTypeOfContact.DataField = "TypeOfContract"; this.pcbiTypeOfContact.SetBounds(198, 552, 180, 22);
             this.btnPrint.Name = "btnPrint"; this.btnPrint.Text = "Print"; this.btnPrint.SetBounds(384, 552, 180, 22);
-            this.pdatStartDate.Name = "pdatStartDate"; this.pdatStartDate.SetBounds(570, 552, 180, 22);
-            this.pchkHasSensibleDatas.Name = "pchkHasSensibleDatas"; this.pchkHasSensibleDatas.SetBounds(12, 580, 180, 22);
-            this.pdatEndDate.Name = "pdatEndDate"; this.pdatEndDate.SetBounds(198, 580, 180, 22);
+            this.pdatStartDate.Name = "pdatStartDate"; this.pdatStartDate.DataField = "StartDate"; this.pdatStartDate.SetBounds(570, 552, 180, 22);
+            this.pchkHasSensibleDatas.Name = "pchkHasSensibleDatas"; this.pchkHasSensibleDatas.DataField = "HasSensibleDatas"; this.pchkHasSensibleDatas.SetBounds(12, 580, 180, 22);
+            this.pdatEndDate.Name = "pdatEndDate"; this.pdatEndDate.DataField = "EndDate"; this.pdatEndDate.SetBounds(198, 580, 180, 22);
             this.label1.Name = "label1"; this.label1.Text = "1"; this.label1.SetBounds(384, 580, 180, 22);
             this.label2.Name = "label2"; this.label2.Text = "2"; this.label2.SetBounds(570, 580, 180, 22);
             this.groupControlAdress.Name = "groupControlAdress"; this.groupControlAdress.Text = "Adress"; this.groupControlAdress.SetBounds(12, 608, 180, 22);
             this.ptxtAdressDescriptionLine1.Name = "ptxtAdressDescriptionLine1"; this.ptxtAdressDescriptionLine1.SetBounds(198, 608, 180, 22);
             this.label10.Name = "label10"; this.label10.Text = "10"; this.label10.SetBounds(384, 608, 180, 22);
-            this.ptxtIdAdress.Name = "ptxtIdAdress"; this.ptxtIdAdress.SetBounds(570, 608, 180, 22);
+            this.ptxtIdAdress.Name = "ptxtIdAdress"; this.ptxtIdAdress.DataField = "IdAdress"; this.ptxtIdAdress.SetBounds(570, 608, 180, 22);
             this.groupControlInternal.Name = "groupControlInternal"; this.groupControlInternal.Text = "Internal"; this.groupControlInternal.SetBounds(12, 636, 180, 22);
-            this.pcmbIdEmployee.Name = "pcmbIdEmployee"; this.pcmbIdEmployee.SetBounds(198, 636, 180, 22);
-            this.pcmbIdEmployee2.Name = "pcmbIdEmployee2"; this.pcmbIdEmployee2.SetBounds(384, 636, 180, 22);
+            this.pcmbIdEmployee.Name = "pcmbIdEmployee"; this.pcmbIdEmployee.DataField = "IdEmployee"; this.pcmbIdEmployee.SetBounds(198, 636, 180, 22);
+            this.pcmbIdEmployee2.Name = "pcmbIdEmployee2"; this.pcmbIdEmployee2.DataField = "IdEmployee2"; this.pcmbIdEmployee2.SetBounds(384, 636, 180, 22);
             this.label6.Name = "label6"; this.label6.Text = "6"; this.label6.SetBounds(570, 636, 180, 22);
             this.label7.Name = "label7"; this.label7.Text = "7"; this.label7.SetBounds(12, 664, 180, 22);
             this.btnShowAdress.Name = "btnShowAdress"; this.btnShowAdress.Text = "ShowAdress"; this.btnShowAdress.SetBounds(198, 664, 180, 22);
             this.btnSearchAdress.Name = "btnSearchAdress"; this.btnSearchAdress.Text = "SearchAdress"; this.btnSearchAdress.SetBounds(384, 664, 180, 22);
             this.ptxtAdressDescriptionLine2.Name = "ptxtAdressDescriptionLine2"; this.ptxtAdressDescriptionLine2.SetBounds(570, 664, 180, 22);
-            this.ptxtContactDescription2.Name = "ptxtContactDescription2"; this.ptxtContactDescription2.SetBounds(12, 692, 180, 22);
-            this.ptxtContactDescription.Name = "ptxtContactDescription"; this.ptxtContactDescription.SetBounds(198, 692, 180, 22);
-            this.pcbiIdContact.Name = "pcbiIdContact"; this.pcbiIdContact.SetBounds(384, 692, 180, 22);
-            this.pcbiIdContact2.Name = "pcbiIdContact2"; this.pcbiIdContact2.SetBounds(570, 692, 180, 22);
+            this.ptxtContactDescription2.Name = "ptxtContactDescription2"; this.ptxtContactDescription2.DataField = "Contact2Description"; this.ptxtContactDescription2.SetBounds(12, 692, 180, 22);
+            this.ptxtContactDescription.Name = "ptxtContactDescription"; this.ptxtContactDescription.DataField = "ContactDescription"; this.ptxtContactDescription.SetBounds(198, 692, 180, 22);
+            this.pcbiIdContact.Name = "pcbiIdContact"; this.pcbiIdContact.DataField = "IdContact"; this.pcbiIdContact.SetBounds(384, 692, 180, 22);
+            this.pcbiIdContact2.Name = "pcbiIdContact2"; this.pcbiIdContact2.DataField = "IdContact2"; this.pcbiIdContact2.SetBounds(570, 692, 180, 22);
             this.label8.Name = "label8"; this.label8.Text = "8"; this.label8.SetBounds(12, 720, 180, 22);
             this.label9.Name = "label9"; this.label9.Text = "9"; this.label9.SetBounds(198, 720, 180, 22);
-            this.pchkIsTransmittedOutsideEU.Name = "pchkIsTransmittedOutsideEU"; this.pchkIsTransmittedOutsideEU.SetBounds(384, 720, 180, 22);
+            this.pchkIsTransmittedOutsideEU.Name = "pchkIsTransmittedOutsideEU"; this.pchkIsTransmittedOutsideEU.DataField = "IsTransmittedOutsideEU"; this.pchkIsTransmittedOutsideEU.SetBounds(384, 720, 180, 22);
             this.label11.Name = "label11"; this.label11.Text = "11"; this.label11.SetBounds(570, 720, 180, 22);
-            this.ptxtNotice.Name = "ptxtNotice"; this.ptxtNotice.SetBounds(12, 748, 760, 60);
-            this.ptxtVersion.Name = "ptxtVersion"; this.ptxtVersion.SetBounds(12, 814, 180, 22);
+            this.ptxtNotice.Name = "ptxtNotice"; this.ptxtNotice.DataField = "Notice"; this.ptxtNotice.SetBounds(12, 748, 760, 60);
+            this.ptxtVersion.Name = "ptxtVersion"; this.ptxtVersion.DataField = "Version"; this.ptxtVersion.SetBounds(12, 814, 180, 22);
             this.label12.Name = "label12"; this.label12.Text = "12"; this.label12.SetBounds(198, 814, 180, 22);
             this.panelControl3.Name = "panelControl3"; this.panelControl3.SetBounds(384, 814, 180, 22);
             this.label13.Name = "label13"; this.label13.Text = "13"; this.label13.SetBounds(570, 814, 180, 22);
-            this.ptxtReasonText.Name = "ptxtReasonText"; this.ptxtReasonText.SetBounds(12, 842, 760, 60);
+            this.ptxtReasonText.Name = "ptxtReasonText"; this.ptxtReasonText.DataField = "ReasonText"; this.ptxtReasonText.SetBounds(12, 842, 760, 60);
             this.panelControl4.Name = "panelControl4"; this.panelControl4.SetBounds(12, 908, 180, 22);
             this.label14.Name = "label14"; this.label14.Text = "14"; this.label14.SetBounds(198, 908, 180, 22);
-            this.ptxtInvolvedPersonsDescription.Name = "ptxtInvolvedPersonsDescription"; this.ptxtInvolvedPersonsDescription.SetBounds(12, 936, 760, 60);
+            this.ptxtInvolvedPersonsDescription.Name = "ptxtInvolvedPersonsDescription"; this.ptxtInvolvedPersonsDescription.DataField = "InvolvedPersonsDescription"; this.ptxtInvolvedPersonsDescription.SetBounds(12, 936, 760, 60);
             this.splitContainerControl1.Name = "splitContainerControl1"; this.splitContainerControl1.SetBounds(12, 1002, 180, 22);
             this.panelControl5.Name = "panelControl5"; this.panelControl5.SetBounds(198, 1002, 180, 22);
             this.btnDelete1.Name = "btnDelete1"; this.btnDelete1.Text = "Delete1"; this.btnDelete1.SetBounds(384, 1002, 180, 22);

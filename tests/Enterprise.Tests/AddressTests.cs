@@ -158,7 +158,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("INSERT INTO tblConstants (Grouping, Nr, Lettering) VALUES ('ADDHISTTYPE', '1', 'Telefonat')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('ADDHISTTYPE_0001', 'ADDHISTTYPE', '1', 'Telefonat')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 DataTable found = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
@@ -240,6 +240,30 @@ namespace Enterprise.Tests
                 Assert.Equal("2", shown);
                 Assert.Equal("Huber Bau GmbH", Scalar(con, "SELECT CompanyName1 FROM tblAdress WHERE ID = '2'"));
                 Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAdress WHERE Matchcode = 'HUBER BAU GMBH'")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Without that setting the copy takes the number the user enters in the input box.
+        [Fact]
+        public void Address_CopiedUnderTheNumberEntered()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZallaFen.frmInputBox>(box =>
+                    {
+                        Set(box, "textBoxText", "500");
+                        Dialogs.Field<Button>(box, "buttonOK").PerformClick();
+                    });
+                    Click(form, "btnCopy_Click");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Huber Bau GmbH", Scalar(con, "SELECT CompanyName1 FROM tblAdress WHERE ID = '500'"));
                 settings.CloseConnection();
             }
         }
@@ -341,6 +365,108 @@ namespace Enterprise.Tests
                 });
                 Assert.StartsWith("Keine gültige Lizenz für das Modul CRM vorhanden !", texts[0]);
                 Assert.Equal("Summe: " + 300.0.ToString("0.00") + " " + settings.IniValues.CurrencySymbol1, offers);
+                settings.CloseConnection();
+            }
+        }
+    
+        // The address chooser of the serial letters (frmSelectAdress, as frmLetters opens it): the
+        // address found and chosen is filled into the letter's company field before it is printed
+        // (there is no printer under Mono: the print itself fails and the choice stays listed).
+        [Fact]
+        public void SelectAdress_FillsTheChosenAddressIntoTheLetter()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var letter = new ZallaFen.Controls.IO.SDTextControl();
+                letter.TextControl.TextFields.Add(new TXTextControl.TextField { ID = 111 });
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    NewAddress(settings, "Huber Bau GmbH").Close();
+                    var docs = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 90, false);
+                    var select = new ZenlaVik.frmSelectAdress(settings, docs, ref letter);
+                    select.Show();
+                    Set(select, "txtSuchfeld", "Huber");
+                    Click(select, "btnSearch_Click");
+                    var list = Dialogs.Field<ZallaFen.Controls.IO.SDDoubleListBox>(select, "sdDoubleListBox1");
+                    list.ListBox1.SelectedIndex = 0;
+                    Dialogs.Call(list, "AddSelected");
+                    Click(select, "btnCheck_Click");
+                    select.Close();
+                }, 60, "DialogForm"); // the print dialog gets OK
+                Assert.Equal("Huber Bau GmbH", letter.TextControl.TextFields[1].Text);
+                settings.CloseConnection();
+            }
+        }
+    
+        // A contact's category relation and privacy permission (frmAdressDetails' tabs, the permissions
+        // behind the privacy register's demo licence) are saved and shown again for the contact.
+        [Fact]
+        public void ContactRelationsAndPrivacyPermissions_SavedAndReadBack()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblConstants (Grouping, ID, Nr, Lettering) VALUES ('ADRCONTACTCLASS', '7', '1', 'Einkauf');" +
+                    "INSERT INTO tblPrivacy_Relations (ID, DescriptionLine1) VALUES (1, 'Newsletter')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                CheckState[] shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    settings.DemoLicenceHandler("Verfahrensverzeichnis");
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
+                    details.Show();
+                    Click(details, "btnNew_Click");
+                    Set(details, "ptxtSurname", "Mayrhofer");
+                    var categories = Dialogs.Field<DevExpress.XtraEditors.CheckedListBoxControl>(details, "lvwCategoriesContacts");
+                    var privacy = Dialogs.Field<DevExpress.XtraEditors.CheckedListBoxControl>(details, "lvwPrivacyPermission");
+                    categories.Items[0].CheckState = CheckState.Checked;
+                    privacy.Items[0].CheckState = CheckState.Checked;
+                    Click(details, "btnCheck_Click");
+                    details.Close();
+
+                    details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
+                    details.Show();
+                    shown = new[] { Dialogs.Field<DevExpress.XtraEditors.CheckedListBoxControl>(details, "lvwCategoriesContacts").Items[0].CheckState,
+                        Dialogs.Field<DevExpress.XtraEditors.CheckedListBoxControl>(details, "lvwPrivacyPermission").Items[0].CheckState };
+                    details.Close();
+                    form.Close();
+                });
+                Assert.Equal("7", Scalar(con, "SELECT TargetId FROM tblRelations WHERE SourceTable = 'tblAdress_Contacts' AND SourceField = 'class'"));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblPrivacy_Permissions WHERE IsChecked = 1 AND TypeOfContact = 1 AND IdContact = (SELECT IdAuto FROM tblAdress_Contacts)")));
+                Assert.Equal(new[] { CheckState.Checked, CheckState.Checked }, shown);
+                settings.CloseConnection();
+            }
+        }
+    
+        // The personal contacts (frmMyContacts, as the office screen opens it for a new entry): the
+        // address's contacts are listed and the chosen one is linked to the employee's entry.
+        [Fact]
+        public void MyContacts_ListsTheAddressContacts()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1) VALUES ('1', 'HUBER', 'Huber Bau GmbH');" +
+                    "INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname) VALUES ('1', 'Anna', 'Mayrhofer'), ('1', 'Karl', 'Berger')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string[] listed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var my = new ZenlaVik.frmMyContacts(settings, "ADMIN");
+                    my.RecordAdd();
+                    my.Show();
+                    Set(my, "ptxtIdAdress", "1");
+                    Assert.True(my.AdressReadAndDisplay(ZallaFen.ExHandler.enuExHandling.Show));
+                    var contacts = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(my, "pcmbContacts");
+                    listed = contacts.Properties.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    contacts.SelectedValue = Scalar(con, "SELECT IdAuto FROM tblAdress_Contacts WHERE Surname = 'Mayrhofer'");
+                    Click(my, "btnCheck_Click");
+                });
+                Assert.Empty(texts);
+                Assert.Equal(new[] { "-Neuer Kontakt-", "Karl Berger", "Anna Mayrhofer" }, listed);
+                Assert.Equal("ADMIN", Scalar(con, "SELECT IdEmployee FROM tblAdress_Contacts WHERE IdContact = (SELECT IdAuto FROM tblAdress_Contacts WHERE Surname = 'Mayrhofer')"));
                 settings.CloseConnection();
             }
         }

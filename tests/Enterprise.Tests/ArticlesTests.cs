@@ -59,7 +59,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblArticles_Groups (ID, Grouping, GroupingSub, Description) VALUES ('10','10','','Schrauben')");
+                Exec(con, "INSERT INTO tblArticles_Groups (ID, Lettering) VALUES ('10','Schrauben')");
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsSupplier) VALUES ('L1','Lieferant GmbH',1)");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
@@ -111,7 +111,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblConstants (Type, ID, Lettering) VALUES ('STOCK','HL','Hauptlager')");
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('STOCK_0001','STOCK',1,'Hauptlager')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure, IdStockRoom) VALUES ('A1','Kabel','m','HL')");
                 Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','HL',10)");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
@@ -241,7 +241,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblConstants (Type, ID, Lettering) VALUES ('STOCK','1','Hauptlager'), ('STOCK','2','Wagen')");
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('STOCK_0001','STOCK',1,'Hauptlager'), ('STOCK_0002','STOCK',2,'Wagen')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure) VALUES ('A1','Kabel','m')");
                 Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
@@ -325,7 +325,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void ArticleScreen_DetailsNeedASavedArticle()
+        public void ArticleScreen_NeedsAnIdToSave_AndASavedArticleForDetails()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
@@ -337,10 +337,132 @@ namespace Enterprise.Tests
                     Click(art, "btnNew2_Click");
                     Click(art, "btnNew_Click");
                     Click(art, "btnNew2_Click");
+                    C<Control>(art, "ptxtId").Text = "";
+                    Click(art, "btnCheck_Click");
                     art.Close();
                 });
                 Assert.Equal(2, texts.Count(t => t == "Bitte zuerst einen Artikel auswählen bzw. speichern!"));
-                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_BulkPrices")));
+                Assert.Contains(texts, t => t.StartsWith("Pflichtfeld nicht belegt \n Feld 'ID'"));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_BulkPrices")) + Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void MinimumStock_ListsTheArticleBelowItsMinimum_AndDispoOrdersTheGap()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsSupplier) VALUES ('L1','Lieferant',1)");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, MinimumStock, MustHaveStock, IdSupplier1) VALUES ('A1','Kabel',5,1,'L1'), ('B2','Rohr',1,1,'L1')");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',4), (1,'B2','1',10)");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, CompanyName1) VALUES (1,15,1,'Kunde')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, IdArticle, Quantity, QuantityDelivered) VALUES (1,15,1,1,'A1',3,1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable detail = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuInventory_MinimumStock_ItemClick", main, null);
+                    var frm = Application.OpenForms.OfType<frmArticleDispo>().Single();
+                    DataRow row = ((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "grdRecords").DataSource).Rows.Cast<DataRow>().Single();
+                    Assert.Equal("A1", row["ID"]);
+                    Assert.Equal(2.0, Convert.ToDouble(row["DispStock"]));
+                    Assert.Equal(-3.0, Convert.ToDouble(row["DispMinimumStock"]));
+                    WhenShown<frmArticleDispo_Details>(d =>
+                    {
+                        WhenShown<frmArticleDispo_Quantity>(q => { C<Control>(q, "ptxtQuantity").Text = "6"; Click(q, "btnCheck_Click"); });
+                        Click(d, "btnPurchase_Click");
+                        detail = (DataTable)C<DevExpress.XtraGrid.GridControl>(d, "grdRecords").DataSource;
+                    });
+                    Click(frm, "btnCheck_Click");
+                    Click(frm, "btnSearch_Click");
+                    Assert.Empty(((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "grdRecords").DataSource).Rows);
+                    frm.Close();
+                }, 90, "frmDocsMerchandise");
+                Assert.Equal(new[] { "+ Bestellung", "- Auftrag" }, detail.Rows.Cast<DataRow>().Select(r => (string)r["Description"]).OrderBy(x => x, StringComparer.Ordinal));
+                Assert.Equal("L1", Scalar(con, "SELECT IdAdress FROM tblDocs WHERE IdDocType=50"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void SetupScreens_SaveArticleGroupsTypesRebatGroupsAndMetalPrices()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MATERIALS_0001','MATERIALS',1,'Kupfer')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Click(main, "mnuDatas_ArticlesGroups_Click");
+                    var grp = Application.OpenForms.OfType<frmArticleGroups>().Single();
+                    WhenShown<frmArticleGroups_Details>(d => { C<Control>(d, "ptxtID").Text = "10"; C<Control>(d, "ptxtLettering").Text = "Rohre"; Click(d, "btnCheck_Click"); });
+                    Click(grp, "btnNew_Click");
+                    WhenShown<frmArticleGroups_Details>(d => { C<Control>(d, "ptxtID").Text = "1010"; C<Control>(d, "ptxtLettering").Text = "Kupferrohre"; Click(d, "btnCheck_Click"); });
+                    Click(grp, "btnNew1_Click");
+                    Assert.Equal(1, C<DevExpress.XtraEditors.ListBoxControl>(grp, "lstItems").ItemCount);
+                    Assert.Equal("1010", C<DevExpress.XtraEditors.ListBoxControl>(grp, "listSubItems").SelectedValue);
+                    grp.Close();
+
+                    Dialogs.Call(main, "mnuSetup_ArticleTypes_ItemClick", main, null);
+                    var types = Application.OpenForms.OfType<frmArticleTypes>().Single();
+                    C<Button>(types, "btnNew").PerformClick();
+                    C<Button>(types, "btnCheck").PerformClick();
+                    C<Control>(types, "ptxtDescription").Text = "Handelsware";
+                    C<Button>(types, "btnCheck").PerformClick();
+                    types.Close();
+
+                    Click(main, "mnuDatas_RebatGroups_Click");
+                    var rebat = Application.OpenForms.OfType<frmRebatGroups>().Single();
+                    Click(rebat, "btnNew_Click");
+                    C<Control>(rebat, "ptxtGroupname").Text = "R1";
+                    C<Control>(rebat, "ptxtAmount").Text = "12";
+                    Click(rebat, "btnCheck_Click");
+                    rebat.Close();
+
+                    Dialogs.Call(main, "mnuSetup_ArticleMetalPricing_ItemClick", main, null);
+                    var metal = Application.OpenForms.OfType<frmMetalPricing>().Single();
+                    Click(metal, "btnNew_Click");
+                    C<Control>(metal, "ptxtPriceper1").Text = "8";
+                    Click(metal, "btnCheck_Click");
+                    metal.Close();
+                });
+                Assert.Equal("10", Scalar(con, "SELECT Grouping FROM tblArticles_Groups WHERE ID='1010'"));
+                Assert.Contains("Bitte eine Bezeichnung eingeben !", texts);
+                Assert.Equal("Handelsware", Scalar(con, "SELECT Description FROM tblArticles_Types WHERE ID='1'"));
+                Assert.Equal(12.0, Convert.ToDouble(Scalar(con, "SELECT Amount FROM tblRebatGroups WHERE Groupname='R1'")));
+                Assert.Equal(800.0, Convert.ToDouble(Scalar(con, "SELECT PricePer100 FROM tblMetalPricing WHERE Materialnumber=1")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ArticleScreen_SavesAMeasure_AndTheMatrixShowsTheSoldQuantity()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MEASURES_0001','MEASURES',1,'Rolle')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','Kabel')");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1,30,1,NOW())");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, IdArticle, Quantity) VALUES (1,30,1,1,'A1',4)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable matrix = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    art.ReadAndDisplayRecord("A1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    WhenShown<frmArticles_Measures>(m => { C<Control>(m, "pcmbMeasure").Text = "Rolle"; C<Control>(m, "ptxtFactor").Text = "50"; Click(m, "btnCheck_Click"); });
+                    Click(art, "btnNew1_Click");
+                    WhenShown<frmArticles_Matrix>(m => matrix = (DataTable)C<DevExpress.XtraGrid.GridControl>(m, "grdRecords").DataSource);
+                    Dialogs.Call(art, "barItemMatrix_ItemClick", art, null);
+                    art.Close();
+                });
+                Assert.Equal(50.0, Convert.ToDouble(Scalar(con, "SELECT Factor FROM tblArticles_Measures WHERE IdArticle='A1' AND Measure='Rolle'")));
+                Assert.Equal(4.0, Convert.ToDouble(matrix.Rows.Cast<DataRow>().Single(r => (string)r["Description"] == "Gesamt")["Year" + DateTime.Now.Year]));
                 settings.CloseConnection();
             }
         }

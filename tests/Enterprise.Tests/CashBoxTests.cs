@@ -106,9 +106,25 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
-            // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
-        // article entered, "Total" pressed: receipt and position stored, the voucher booked on the cash account.
-        // Printing the receipt needs a template (none here), so the close stops before the payment form.
+        // A plain template with its detail table, in the templates folder as modMain sets it.
+        static void Template(string file)
+        {
+            AppSettings.TemplatesPath = AppSettings.AppPath + @"Templates\";
+            Directory.CreateDirectory(AppSettings.AppPath + "Templates");
+            using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/" })
+            {
+                designer.DocumentNew();
+                string type = Path.GetExtension(file).TrimStart('.');
+                if (File.Exists(designer.FieldsPath + type + ".fld")) designer.FieldFileLoad(type);
+                designer.TextControl.Selection.Text = file + "\n";
+                designer.DetailTableInsert();
+                designer.DocumentSave(AppSettings.AppPath + "Templates/" + file);
+            }
+        }
+
+        // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
+        // article entered, "Total" pressed: receipt and position stored, printed from the receipt template,
+        // the voucher booked on the cash account and, without the payment form, paid in full in cash.
         [Fact]
         public void CashSale_IsBookedWithItsPositionsAndCashVoucher()
         {
@@ -119,6 +135,8 @@ namespace Enterprise.Tests
                 AppSettings settings = Programs.StartMain();
                 settings.IniValues.CashSale_DefaultUserForm = true;
                 settings.IniValues.CashSale_DefaultAccount = 2700;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                Template("Beleg.cashsale");
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
@@ -133,7 +151,7 @@ namespace Enterprise.Tests
                 Assert.StartsWith("Keine gültige Lizenz für das Modul Kassa vorhanden !", texts[0]);
                 Assert.Equal("A1", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 1"));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType = 45 AND IdDoc = 1")));
-                Assert.Equal("45|1|2700|10|10", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE()"));
+                Assert.Equal("45|1|2700|10|10|10|0", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE() AND DATE(DateOfPayment) = CURDATE()"));
                 settings.CloseConnection();
             }
         }
@@ -218,15 +236,7 @@ namespace Enterprise.Tests
                     "(1, 45, 7, NOW(), 24, 20), (1, 30, 8, NOW(), 120, 20), (1, 30, 9, NOW() - INTERVAL 1 YEAR, 50, 0)");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 45, 7, NOW()), (1, 30, 8, NOW())");
                 AppSettings settings = Programs.StartMain();
-                AppSettings.TemplatesPath = AppSettings.AppPath + @"Templates\";
-                Directory.CreateDirectory(AppSettings.AppPath + "Templates");
-                using (var designer = new ZallaFen.Controls.IO.SDTextControl())
-                {
-                    designer.DocumentNew();
-                    designer.TextControl.Selection.Text = "Journal\n";
-                    designer.DetailTableInsert();
-                    designer.DocumentSave(AppSettings.AppPath + "Templates/default.journal");
-                }
+                Template("default.journal");
                 List<string> rows = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
@@ -282,6 +292,44 @@ namespace Enterprise.Tests
                 Assert.Equal("", string.Join(" | ", texts));
                 Assert.Equal("Theke", Scalar(con, "SELECT Description FROM tblCashBox WHERE IDCashBox = '1'"));
                 Assert.Contains("Schraube", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // The screens' own checks: the cash book books nothing without a cash account, a closing
+        // is not negative, and a cash box that has protocol entries cannot be deleted.
+        [Fact]
+        public void CashBookAndCashBoxRules_ShowTheirMessages()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW() - INTERVAL 1 DAY, 100, 100)");
+                Exec(con, "INSERT INTO tblCashBox (IDCashBox, IdCompany, Description) VALUES ('1', 1, 'Kassa 1')");
+                Exec(con, "INSERT INTO tblVouchersCB_Protocoll (IdCompany, IdCashBox, IdDocType, IdDoc, DateOfBooking) VALUES (1, 1, 45, 1, NOW())");
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    book.Dispose();
+
+                    var closing = (frmVouchersCashBook)AppRoutines.GetFormByName("frmVouchersCashBook", settings, "100");
+                    Dialogs.Call(closing, "frmVouchersCashBook_Load", closing, EventArgs.Empty);
+                    Ctl<Control>(closing, "ptxtSumManual").Text = "-5";
+                    Dialogs.Call(closing, "btnCheck_Click", closing, EventArgs.Empty);
+                    Assert.False(closing.mbUpdateClicked);
+                    closing.Dispose();
+
+                    var boxes = new frmCashBox_Datas(settings);
+                    boxes.Show();
+                    Dialogs.Call(boxes, "btnDelete_Click", boxes, EventArgs.Empty);
+                    boxes.Close();
+                });
+                Assert.Equal(new[] { "Bitte legen Sie zuerst Kassakonten an !", "Kassabschluß kann nicht negativ sein!",
+                    "Es wurden bereits Buchungen auf diese Kassa vorgenommen !" + Environment.NewLine + "Eine Löschung ist nicht mehr zulässig." }, texts);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblCashBox")));
                 settings.CloseConnection();
             }
         }

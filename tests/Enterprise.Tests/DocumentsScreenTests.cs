@@ -164,7 +164,6 @@ namespace Enterprise.Tests
                     Dialogs.Call(f, "btnSearch_Click", f, EventArgs.Empty);
                     Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
                 }, () => Dialogs.Call(frm, "btnSearch_Click", frm, EventArgs.Empty));
-                
                 Assert.Equal("1", ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc));
                 Assert.Equal("Huber GmbH", frm.DocsMerchandise.CompanyName1);
                 frm.Dispose();
@@ -205,18 +204,46 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void Invoice_PrintedThroughItsTemplate_AndAsZugferd_HoldsAddressPositionsAndSums()
+        public void Invoice_AsZugferd_HoldsItsSumsAndPositions()
         {
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
+                // The company's address with its bank account and contact person: ZUGFeRD's seller. The rates as ZUGFeRD reads
+                // them: the customer's VAT setting 10 maps article codes 1 and 2 to the country's rates VAT1 (20 %) and VAT2 (10 %).
+                new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES ('10', 'Inland', 1, 2);" +
+                    "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40; UPDATE tblAdress SET IdVAT='10' WHERE ID='4711';" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201');" +
+                    "INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname) VALUES ('F1', 'Eva', 'Berger'); UPDATE tblCompanies SET IdAdress='F1' WHERE ID=1", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
-                // The invoice template "Standard" (the number range names it): address fields and the position table;
-                // the company's address with its bank account as ZUGFeRD's seller.
+                frmDocsMerchandise invoice = NewInvoice(settings);
+                string xml = AppSettings.AppPath + "invoice.xml";
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var fs = System.IO.File.Create(xml))
+                        ZUGFerdHelper.GenerateInvoice(invoice.DocsMerchandise, settings, ZallaFen.ExHandler.enuExHandling.ThrowException).Save(fs);
+                });
+                Assert.Empty(texts);
+                string zugferd = System.IO.File.ReadAllText(xml);
+                foreach (string s in new[] { "<ram:TaxBasisTotalAmount>302.00<", ">50.20<", "<ram:GrandTotalAmount>352.20<", "Pumpe", "Ventil", "Huber GmbH" }) Assert.Contains(s, zugferd);
+                invoice.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // The invoice printed through its template "Standard" (the number range names it) to a file: address and positions.
+        [Fact]
+        public void Invoice_ExportedThroughItsTemplate_HoldsAddressAndPositions()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
                 AppSettings.TemplatesPath = AppSettings.AppPath + "Templates/";
+                AppSettings.FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/";
                 System.IO.Directory.CreateDirectory(AppSettings.TemplatesPath);
-                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30; INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201'); UPDATE tblCompanies SET IdAdress='F1' WHERE ID=1", con).ExecuteNonQuery();
-                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/", DetailTableId = 1000 })
+                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = AppSettings.FieldsPath, DetailTableId = 1000 })
                 {
                     designer.DocumentNew();
                     designer.FieldFileLoad("invoice");
@@ -226,26 +253,22 @@ namespace Enterprise.Tests
                         designer.TextControl.Selection.Text = "\n";
                     }
                     designer.DetailTableInsert();
+                    int[] columns = { 1001, 1002, 1003, 1004 };
+                    for (int c = columns.Length; c >= 1; c--)
+                    {
+                        designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, c).Select();
+                        designer.FieldInsert(columns[c - 1]);
+                    }
                     designer.DocumentSave(AppSettings.TemplatesPath + "Standard.invoice");
                 }
                 frmDocsMerchandise invoice = NewInvoice(settings);
-                string texts0 = "";
-                AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (e.Exception.Message.StartsWith("Input string")) texts0 += "\n#FCE " + new System.Diagnostics.StackTrace(1, false); };
-                string file = AppSettings.AppPath + "invoice.txt", xml = AppSettings.AppPath + "invoice.xml";
-                var texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    try {
-                    Assert.True(AppRoutines.ExportDocument(invoice.DocsMerchandise, "Standard", file, settings));
-                    texts0 = System.IO.File.ReadAllText(file);
-                    using (var fs = System.IO.File.Create(xml))
-                        ZUGFerdHelper.GenerateInvoice(invoice.DocsMerchandise, settings, ZallaFen.ExHandler.enuExHandling.ThrowException).Save(fs);
-                    } catch (Exception e) { texts0 += e.ToString(); }
-                });
-                if (string.Join("|", texts) + texts0 != "") Assert.Fail(string.Join("|", texts) + texts0);
+                string file = AppSettings.AppPath + "invoice.txt";
+                invoice.DocsMerchandise.Details.MoveFirst(); System.IO.File.WriteAllText("/tmp/h15c.ps", invoice.DocsMerchandise.Details.ParamString.String + "\n" + AppRoutines.CParamString2TxParamString(invoice.DocsMerchandise.Details.ParamString).String); //TEMP2
+                AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (e.Exception is FormatException || e.Exception is NullReferenceException) System.IO.File.AppendAllText("/tmp/h15c.fce", "#FCE " + e.Exception.Message + new System.Diagnostics.StackTrace(1, true)); }; //TEMP
+                var texts = Dialogs.Answer(DialogResult.OK, () => Assert.True(AppRoutines.ExportDocument(invoice.DocsMerchandise, "Standard", file, settings)));
+                Assert.Empty(texts);
                 string printed = System.IO.File.ReadAllText(file);
-                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Pumpe", "Ventil" }) Assert.Contains(s, printed);
-                string zugferd = System.IO.File.ReadAllText(xml);
-                foreach (string s in new[] { ">302.00<", ">50.20<", ">352.20<", "Pumpe" }) Assert.Contains(s, zugferd);
+                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "A1", "Pumpe", "Ventil" }) Assert.Contains(s, printed);
                 invoice.Dispose();
                 settings.CloseConnection();
             }

@@ -278,6 +278,118 @@ namespace Enterprise.Tests
             }
         }
 
+        // An ÖNORM tender file (.onlv) taken into an order's positions by the wizard the document
+        // screen opens: the file chosen in the reader's dialog, its positions loaded, converted and inserted.
+        [Fact]
+        public void Oenorm_FileImportedAsPositionsOfADocument()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedOrder(con);
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "lv.onlv");
+                DataTable lv = ZallaFen.Oenorm.Conversions.SchemaTableONLV();
+                lv.Rows.Add(null, "LG", "", "", "01", "", "", "", "Erdarbeiten", "", "", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                lv.Rows.Add(null, "ULG", "", "", "01", "0101", "", "", "Aushub", "", "Z", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                lv.Rows.Add(null, "POS", "", "", "01", "0101", "01A", "", "", "", "Z", "Baugrube ausheben", "", "m3", "", 1, 0, 0, 0, 0, 12);
+                Assert.True(new ZallaFen.Oenorm.Oenorm_A2063_Writer(file, lv) { Bezeichnung = "LV", Firma = "Muster GmbH", Vorhaben = "Neubau", Code = "LV1" }.CreateOenorm());
+                // The installation's schema the wizard checks the file against (Layout\onlv.xsd).
+                Directory.CreateDirectory(Path.Combine(AppSettings.AppPath, "Layout"));
+                File.WriteAllText(Path.Combine(AppSettings.AppPath, "Layout", "onlv.xsd"), "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>");
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
+                Assert.True(order.Read("7"));
+                DataTable pos = order.Details.Query(order.IdCompany, order.IdDocType, order.IdDoc);
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    // The reader takes the file's decimal point as the comma of an Austrian installation.
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-AT");
+                    using (var wizard = new frmExchangeOenorm(settings, 50, pos) { mclsDocs = order })
+                    {
+                        wizard.Show();
+                        WhenFileDialog(file);
+                        Dialogs.Call(wizard, "btnLoadFile_Click", null, EventArgs.Empty);
+                        Dialogs.Call(wizard, "btnLoadPos_Click", null, EventArgs.Empty);
+                        Dialogs.Call(wizard, "wizardControl1_NextClick", null, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage3")));
+                        Dialogs.Call(wizard, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+                        Assert.True(wizard.mbOkClicked);
+                    }
+                });
+                Assert.Equal(new[] { "Pumpe", "Erdarbeiten", "Aushub", "Baugrube ausheben", "Summe 0101" }, pos.Rows.Cast<DataRow>().Select(r => r["DescriptionLine1"].ToString()));
+                Assert.Equal(new[] { "A", "H", "T", "R", "S" }, pos.Rows.Cast<DataRow>().Select(r => (string)r["PosType"]));
+                Assert.Equal("m3", pos.Rows[3]["Measure"]);
+                Assert.Equal(12.0, Convert.ToDouble(pos.Rows[3]["Quantity"]));
+                settings.CloseConnection();
+            }
+        }
+
+        // A shop saved in the IDS settings; the IDS screen of an order asks it for a cart. The shop
+        // (a server of the test on 127.0.0.1) sends its cart to the hook address of the request,
+        // and the cart's item becomes a position. Mono has no browser engine: the test posts the
+        // request form of the browser window to the shop as the browser does.
+        [Fact]
+        public void Ids_ShopSavedAndItsCartTakenAsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            using (var shop = new HttpListener())
+            {
+                SeedOrder(con);
+                AppSettings settings = Programs.StartMain();
+                string url = "http://127.0.0.1:" + new Random().Next(20000, 60000) + "/";
+                shop.Prefixes.Add(url);
+                shop.Start();
+                var server = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = shop.GetContext();
+                    var form = System.Web.HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                    ctx.Response.Close();
+                    var hook = WebRequest.Create(form["hookurl"]);
+                    hook.Method = "POST";
+                    hook.Timeout = 10000;
+                    byte[] cart = Encoding.UTF8.GetBytes("warenkorb=" + Uri.EscapeDataString("<Warenkorb xmlns=\"http://www.itek.de/Shop-Anbindung/Warenkorb/\"><WarenkorbInfo><Version>2.0</Version></WarenkorbInfo><Order><OrderInfo><OfferNo>A17</OfferNo></OrderInfo><OrderItem><ArtNo>K15</ArtNo><Kurztext>Kupferrohr 15 mm</Kurztext><Qty>3</Qty><QU>m</QU><NetPrice>30</NetPrice></OrderItem></Order></Warenkorb>"));
+                    using (Stream body = hook.GetRequestStream())
+                        body.Write(cart, 0, cart.Length);
+                    try { hook.GetResponse().Close(); } catch (WebException) { } // the hook closes without an answer
+                    return form;
+                });
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
+                Assert.True(order.Read("7"));
+                DataTable pos = order.Details.Query(order.IdCompany, order.IdDocType, order.IdDoc);
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    using (var setup = (frmIDS_Settings)AppRoutines.GetFormByName("frmIDS_Settings", settings))
+                    {
+                        setup.Show();
+                        Dialogs.Call(setup, "btnNew_Click", null, EventArgs.Empty);
+                        foreach (var (field, value) in new[] { ("ptxtIDShop", "GH1"), ("ptxtLettering", "Großhandel"), ("ptxtIDSUrl", url), ("ptxtUrlWebshop", url), ("ptxtIdAdress", "4711"), ("ptxtUserName", "kunde"), ("ptxtPassword", "geheim") })
+                            Ctl<Control>(setup, field).Text = value;
+                        Dialogs.Call(setup, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                    using (var ids = new frmExchangeIDS(settings, order, pos, null))
+                    {
+                        ids.Show();
+                        WhenOpen<Form>(browser =>
+                        {
+                            string request = Dialogs.Field<string>(browser, "sRequestDocument");
+                            var fields = new System.Collections.Specialized.NameValueCollection();
+                            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(request, "name=\"(\\w+)\" VALUE=\"([^\"]*)\""))
+                                fields[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(m.Groups[2].Value);
+                            string action = System.Text.RegularExpressions.Regex.Match(request, "action=\"([^\"]*)\"").Groups[1].Value;
+                            Task.Run(() => new WebClient().UploadValues(action, fields));
+                        }, "frmBrowser");
+                        Dialogs.Call(ids, "btnCheck_Click", null, EventArgs.Empty);
+                        Assert.True(ids.mbDataImported);
+                    }
+                });
+                Assert.True(server.Wait(10000));
+                Assert.Equal(new[] { "kunde", "geheim" }, new[] { server.Result["name_kunde"], server.Result["pw_kunde"] });
+                Assert.Equal("Großhandel", Scalar(con, "SELECT Description FROM tblIDS_Shops WHERE IdShop = 'GH1'"));
+                DataRow row = pos.Rows[1];
+                Assert.Equal(new object[] { "Kupferrohr 15 mm", 3.0, "m", 10.0 }, new[] { row["DescriptionLine1"], Convert.ToDouble(row["Quantity"]), row["Measure"], Convert.ToDouble(row["PiecePrice"]) });
+                settings.CloseConnection();
+            }
+        }
+
         // A text file imported into a calculation's positions (the document import, steps 1 and 2,
         // as the calculation screen opens them): each line becomes an article line of the mapped fields.
         [Fact]

@@ -138,8 +138,8 @@ namespace Enterprise.Tests
                         form.Close();
                     }
                 });
-                File.WriteAllText("/tmp/h19b-dbg.txt", string.Join(" | ", messages)); // DEBUG
-                Assert.Equal("", string.Join(" | ", messages));
+                foreach (string module in new[] { "Terminplaner", "eMails" }) // the demo version's licence
+                    Assert.Contains("Keine gültige Lizenz für das Modul " + module + " vorhanden !" + Environment.NewLine + "Demolizenz wird erstellt !", messages);
                 settings.CloseConnection();
             }
         }
@@ -227,6 +227,42 @@ namespace Enterprise.Tests
             }
         }
 
+        // The mail screen's own checks: an outgoing mail needs a subject, sending needs the SMTP
+        // server, fetching incoming mail needs the POP3 server.
+        [Fact]
+        public void Mail_WithoutSubjectOrMailServers_ShowsTheScreensMessages()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')");
+                Install(con);
+                File.WriteAllText(ZenlaVik.AppSettings.TemplatesPath + "Mail.email", "Mit besten Empfehlungen");
+                settings.IniValues.SMTP_ServerName = "";
+                settings.IniValues.POP3_ServerName = "";
+                List<string> messages = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text = "4711";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbRecipient").Text = "eva@example.test";
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text = "Angebot";
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                    form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "96");
+                    form.Show();
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                var rules = new[] { "Bitte zuerst Betreff eingeben !", settings.GetMessage("InfoSMTPDatasRequired"), settings.GetMessage("InfoPOP3DatasRequired") };
+                Assert.Equal(rules, messages.Where(rules.Contains)); // beside the demo version's licence and the save question
+                Assert.Equal(0L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs_Recipients WHERE LastDateOfShipment IS NOT NULL", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
         // A letter (menu: correspondence, letter) to an address from the letter template: the
         // head data dialog takes the address, the template's fields show it, and the letter is saved.
         [Fact]
@@ -236,7 +272,7 @@ namespace Enterprise.Tests
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Eva Bau', 'Ringstraße 5', '1010', 'Wien')", con).ExecuteNonQuery();
-                new MySqlCommand("INSERT INTO tblConstants (Type, ID, Lettering, Details) VALUES ('TEXTBLOCK', '1', 'Gruß', 'Grouping=Allgemein')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering, Details) VALUES ('TEXTBLOCK_0001', 'TEXTBLOCK', 1, 'Gruß', 'Grouping=Allgemein')", con).ExecuteNonQuery();
                 string app = Install(con);
                 using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = ZenlaVik.AppSettings.FieldsPath })
                 {

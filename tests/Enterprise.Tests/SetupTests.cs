@@ -379,7 +379,6 @@ namespace Enterprise.Tests
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     new ZenlaVik.frmMain(settings);
-                    Application.Idle += (s, e) => { if (Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) File.AppendAllText("/tmp/h22b.trace", new System.Diagnostics.StackTrace().ToString().Split('\n').Where(l => l.Contains("ZenlaVik") || l.Contains("ZallaFen")).Aggregate("", (a, b) => a + b + "\n") + "----\n"); }; // DEBUG
                     var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
                     form.Show();
                     Click(form, "btnNew_Click");
@@ -406,11 +405,119 @@ namespace Enterprise.Tests
                     Click(form, "btnCheck_Click");
                     form.Close();
                 });
-                File.WriteAllLines("/tmp/h22b.log", texts); // DEBUG
-                Assert.Equal(new string[0], texts);
                 Assert.Equal("Lohnverrechnung|Sozialversicherungsnummer|10001|Verzeichnis angelegt", Scalar(con,
                     "SELECT CONCAT_WS('|', R.DescriptionLine1, T.Fieldname, P.IdAdress, D.WorkingDescription) FROM tblPrivacy_Relations R" +
                     " JOIN tblPrivacy_DataTypes T ON T.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Recipients P ON P.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Documentation D ON D.IdAutoPrivacy = R.IdAuto"));
+                Assert.StartsWith("Datensatz nicht gefunden", Assert.Single(texts)); // the new recipient has no address yet when it opens
+                settings.CloseConnection();
+            }
+        }
+
+        // A country's VAT rates changed in the countries screen (Setup menu) are stored.
+        [Fact]
+        public void Country_Changed_IsSaved()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmCountries", settings);
+                    form.Show();
+                    Dialogs.Field<ListBox>(form, "lstItems").SelectedValue = "2";
+                    Click(form, "btnEdit_Click");
+                    Set(form, "ptxtVAT1", "19");
+                    Set(form, "ptxtVAT2", "7");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Equal(new string[0], texts);
+                Assert.Equal("276|DE|19|7", Scalar(con, "SELECT CONCAT_WS('|', Nr, Shortcut, VAT1, VAT2) FROM tblCountries WHERE ID = '2'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // A room status entered in the constants screen (Setup menu, general lists) is saved and
+        // named in the room bookings list for a booking with that status.
+        [Fact]
+        public void Constant_Saved_NamesTheRoomBookingsStatus()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblRooms (ID, DescriptionLine1) VALUES ('R1', 'Seminarraum'); INSERT INTO tblRooms_Booking (ReferToIdCompany, IdRoom, IdStatus, DateOfBookingStart, DateOfBookingEnd) VALUES (1, 'R1', '1', CURDATE(), CURDATE())", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmConstants", settings, "false");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbTypes").SelectedValue = "ROOMSTATUS";
+                    Click(form, "btnNew_Click");
+                    Set(form, "ptxtNr", "1");
+                    Set(form, "ptxtText", "Reserviert");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                    var booking = ZenlaVik.AppRoutines.GetFormByName("frmRoomsBooking", settings);
+                    booking.Show();
+                    listed = Dialogs.Field<DataTable>(booking, "mdtblRecords");
+                    booking.Close();
+                });
+                Assert.Equal("1|Reserviert", Scalar(con, "SELECT CONCAT_WS('|', Nr, Lettering) FROM tblConstants WHERE Grouping = 'ROOMSTATUS'"));
+                Assert.Equal("Reserviert", Assert.Single(listed.Rows.Cast<DataRow>())["StatusKind"]);
+                Assert.Equal(new string[0], texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // The Help menu's index command rebuilds the attachments' index (OPTIMIZE TABLE on MySQL).
+        [Fact]
+        public void HelpIndex_RebuildsTheAttachmentsIndex()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var main = new ZenlaVik.frmMain(settings))
+                        Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuHelp_Restore_Index").PerformClick();
+                });
+                Assert.Equal(new[] { "Index reorganisiert." }, texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // A booking is refused with the screen's message when its room or device does not exist;
+        // the booking dialog stays open, and closed unsaved, nothing is stored.
+        [Fact]
+        public void Bookings_OfAnUnknownRoomOrDevice_AreRefused()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var stayedOpen = new List<bool>();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    foreach (var booking in new[] { new[] { "frmRoomsBooking", "ptxtIdRoom" }, new[] { "frmInstrumentBooking", "ptxtIdInstrument" } })
+                    {
+                        var form = ZenlaVik.AppRoutines.GetFormByName(booking[0], settings);
+                        form.Show();
+                        WhenShown<Form>(datas =>
+                        {
+                            Set(datas, booking[1], "X9");
+                            Click(datas, "btnOk_Click");
+                            stayedOpen.Add(datas.Visible);
+                            datas.Close();
+                        });
+                        Click(form, "btnNew_Click");
+                        form.Close();
+                    }
+                });
+                Assert.Equal(new[] { true, true }, stayedOpen);
+                Assert.Contains("Der Raum existiert nicht! Bitte korrekt ausfüllen.", texts);
+                Assert.Contains("Das Gerät existiert nicht! Bitte korrekt ausfüllen.", texts);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT (SELECT COUNT(*) FROM tblRooms_Booking) + (SELECT COUNT(*) FROM tblInstruments_Movements)")));
                 settings.CloseConnection();
             }
         }

@@ -62,7 +62,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControlForeAndSurename(string idAdress, Control ctl, string emptyItem)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT IdContact, CONCAT(COALESCE(Forename,''), ' ', COALESCE(Surname,'')) AS Name FROM tblAdress_Contacts WHERE IdAdress=@p0 ORDER BY Surname", idAdress), "Name", "IdContact", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT IdAuto, CONCAT(COALESCE(Forename,''), ' ', COALESCE(Surname,'')) AS Name FROM tblAdress_Contacts WHERE IdAdress=@p0 ORDER BY Surname", idAdress), "Name", "IdAuto", false, emptyItem);
 		}
 
 		private object FromAdress(string field)

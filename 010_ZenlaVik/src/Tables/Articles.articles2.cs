@@ -11,7 +11,7 @@ namespace ZenlaVik.Tables
 		private Articles_Suppliers mSuppliers;
 		public Articles_Suppliers Suppliers { get { return mSuppliers ?? (mSuppliers = new Articles_Suppliers(_conDb, mTransaction, this)); } }
 
-		private const int cOrder = 20, cManufacturing = 21, cPurchaseOrder = 55;
+		private const int cOrder = 15, cManufacturing = 21, cPurchaseOrder = 50;
 
 		private static string OpenQty(string alias)
 		{
@@ -135,7 +135,7 @@ namespace ZenlaVik.Tables
 			int iYear = DateTime.Now.Year;
 			for (int y = iYear - 4; y <= iYear; y++) dt.Columns.Add("Year" + y, typeof(double));
 			string sId = DataHandler.CString(ID);
-			string sDocTypes = demand ? "55,59,60" : "25,30,35";
+			string sDocTypes = demand ? "50,57,59" : "25,30,35";
 			for (int m = 1; m <= 13; m++)
 			{
 				DataRow r = dt.NewRow();

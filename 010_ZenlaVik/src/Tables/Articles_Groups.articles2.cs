@@ -14,12 +14,12 @@ namespace ZenlaVik.Tables
 
 		public void FillListControlOnlyMain(Control ctl, string emptyItem, string display)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT * FROM tblArticles_Groups WHERE GroupingSub IS NULL OR GroupingSub='' ORDER BY Grouping"), display, "Grouping", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable(ListSql + "Grouping IS NULL OR Grouping='' ORDER BY ID"), display, "ID", false, emptyItem);
 		}
 
 		public void FillListControlOnlySub(Control ctl, string emptyItem, string display)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT * FROM tblArticles_Groups WHERE GroupingSub IS NOT NULL AND GroupingSub<>'' ORDER BY Grouping, GroupingSub"), display, "GroupingSub", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable(ListSql + "Grouping IS NOT NULL AND Grouping<>'' ORDER BY ID"), display, "ID", false, emptyItem);
 		}
 	}
 }

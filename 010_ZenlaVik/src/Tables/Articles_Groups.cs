@@ -29,8 +29,11 @@ namespace ZenlaVik.Tables
 
 		public bool Read2(string grouping, string groupingSub)
 		{
-			return ReadWhere(ExHandler.enuExHandling.ExIgnore, "Grouping=@p0 AND GroupingSub=@p1", grouping, groupingSub);
+			return string.IsNullOrEmpty(groupingSub) ? Read(grouping, ExHandler.enuExHandling.ExIgnore) : ReadWhere(ExHandler.enuExHandling.ExIgnore, "ID=@p1 AND Grouping=@p0", grouping, groupingSub);
 		}
+
+		// A main group has no Grouping; a sub group holds its main group's ID there. Lists show the Lettering.
+		internal const string ListSql = "SELECT ID, Grouping, Lettering, Lettering AS Description FROM tblArticles_Groups WHERE ";
 
 		public DataTable Query(string where)
 		{
@@ -39,24 +42,24 @@ namespace ZenlaVik.Tables
 
 		public void FillListControlOnlyMain(Control ctl, string emptyItem)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT * FROM tblArticles_Groups WHERE GroupingSub IS NULL OR GroupingSub='' ORDER BY Grouping"), "Description", "ID", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable(ListSql + "Grouping IS NULL OR Grouping='' ORDER BY ID"), "Description", "ID", false, emptyItem);
 		}
 
 		public void FillListControlOnlySub(Control ctl, string idMain, string emptyItem, string display)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT S.* FROM tblArticles_Groups S, tblArticles_Groups M WHERE M.ID=@p0 AND S.Grouping=M.Grouping AND S.GroupingSub IS NOT NULL AND S.GroupingSub<>'' ORDER BY S.GroupingSub", idMain), display ?? "Description", "ID", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable(ListSql + "Grouping=@p0 ORDER BY ID", idMain), display ?? "Description", "ID", false, emptyItem);
 		}
 
 		/// <summary>Deletes the sub groups of a main group.</summary>
 		public void DeleteSubs(string idMain)
 		{
-			Exec("DELETE FROM tblArticles_Groups WHERE Grouping=(SELECT Grouping FROM (SELECT Grouping FROM tblArticles_Groups WHERE ID=@p0) M) AND GroupingSub IS NOT NULL AND GroupingSub<>''", idMain);
+			Exec("DELETE FROM tblArticles_Groups WHERE Grouping=@p0", idMain);
 		}
 
 		/// <summary>Main groups (sub=false) or sub groups as table: ID, caption column, grouping column.</summary>
 		public DataTable GarreVikTable(bool sub, string caption, string column)
 		{
-			return GetTable("SELECT ID, Description AS `" + caption + "`, " + column + " FROM tblArticles_Groups WHERE " + (sub ? "GroupingSub IS NOT NULL AND GroupingSub<>''" : "GroupingSub IS NULL OR GroupingSub=''") + " ORDER BY " + column);
+			return GetTable("SELECT ID, Lettering AS `" + caption + "`, ID AS " + column + " FROM tblArticles_Groups WHERE " + (sub ? "Grouping IS NOT NULL AND Grouping<>''" : "Grouping IS NULL OR Grouping=''") + " ORDER BY ID");
 		}
 	}
 }

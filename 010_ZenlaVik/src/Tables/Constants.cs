@@ -17,9 +17,7 @@ namespace ZenlaVik.Tables
 			Init("tblConstants");
 		}
 
-		public object IdAuto { get { return G(); } set { S(value); } }
 		public object Nr { get { return G(); } set { S(value); } }
-		public object Type { get { return G(); } set { S(value); } }
 		public object ID { get { return G(); } set { S(value); } }
 		public object Lettering { get { return G(); } set { S(value); } }
 		public object Details { get { return G(); } set { S(value); } }
@@ -72,18 +70,18 @@ namespace ZenlaVik.Tables
 
 		public bool Read(string type, object id, ExHandler.enuExHandling onEx)
 		{
-			return ReadWhere(onEx, "Type=@p0 AND ID=@p1", type, DataHandler.CString(id));
+			return ReadWhere(onEx, "Grouping=@p0 AND Nr=@p1", type, DataHandler.CInt(id));
 		}
 
 		public DataTable GetDataTable(string type)
 		{
-			return GetTable("SELECT * FROM tblConstants WHERE Type=@p0 ORDER BY Lettering", type);
+			return GetTable("SELECT * FROM tblConstants WHERE Grouping=@p0 ORDER BY Lettering", type);
 		}
 
-		/// <summary>Constants of a type with Lettering and ID renamed to the given column names.</summary>
+		/// <summary>Constants of a type with Lettering and Nr renamed to the given column names.</summary>
 		public DataTable GetDataTable(string type, string displayColumn, string valueColumn)
 		{
-			return GetTable("SELECT ID AS `" + valueColumn + "`, Lettering AS `" + displayColumn + "` FROM tblConstants WHERE Type=@p0 ORDER BY Lettering", type);
+			return GetTable("SELECT Nr AS `" + valueColumn + "`, Lettering AS `" + displayColumn + "` FROM tblConstants WHERE Grouping=@p0 ORDER BY Lettering", type);
 		}
 
 		public void FillListControl(string type, Control ctl)
@@ -93,7 +91,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl(string type, Control ctl, string emptyItem, bool useItemsAdd)
 		{
-			ScreenHandler.ListControlFill(ctl, GetDataTable(type), "Lettering", "ID", useItemsAdd, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetDataTable(type), "Lettering", "Nr", useItemsAdd, emptyItem);
 		}
 
 		/// <summary>Next free number of a type.</summary>
@@ -101,7 +99,7 @@ namespace ZenlaVik.Tables
 		{
 			int i, iMax = 0;
 			foreach (DataRow row in GetDataTable(type).Rows)
-				if (int.TryParse(DataHandler.CString(row["ID"]), out i) && i > iMax) iMax = i;
+				if (int.TryParse(DataHandler.CString(row["Nr"]), out i) && i > iMax) iMax = i;
 			return iMax + 1;
 		}
 

@@ -100,7 +100,8 @@ namespace ZenlaVik.Tables
 		public object SumNetRemaining { get { return G(); } set { S(value); } }
 		// Number of the VAT codes of the positions.
 		public object VATCount { get { return ((int[])IdVATs).Length; } }
-		public object VATSettings { get { return G(); } set { S(value); } }
+		// The doc's VAT setting (tblVAT_Settings.ID) is stored in VAT1, as the head data dialog's combo writes it.
+		public object VATSettings { get { return G("VAT1"); } set { S(value, "VAT1"); } }
 		// The VAT codes (int[]) of the positions, ascending.
 		public object IdVATs
 		{
@@ -408,7 +409,7 @@ namespace ZenlaVik.Tables
 		#region Fields and texts
 		public string AttachmentPath { get; set; }
 		public string FileBaseName { get { return DocText() + "_" + IdDocFormatted(); } }
-		public bool HasDateOfDelivery { get { int t = DataHandler.CInt(IdDocType); return t == 15 || t == 21 || t == 25 || t == 55; } }
+		public bool HasDateOfDelivery { get { int t = DataHandler.CInt(IdDocType); return t == 15 || t == 21 || t == 25 || t == 50; } }
 		public bool HasFixDateOfDelivery { get { return HasDateOfDelivery && !Convert.IsDBNull(FieldValGet("DeliveryDate")) && DataHandler.CString(DeliveryDate) != ""; } }
 
 		/// <summary>Fields of tblDocs only (no values of joined tables).</summary>
@@ -470,9 +471,9 @@ namespace ZenlaVik.Tables
 					case 20: return new[] { 30 };
 					case 21: return new[] { 22 };
 					case 25: return new[] { 30 };
-					case 50: return new[] { 55 };
-					case 55: return new[] { 59, 60 };
-					case 59: return new[] { 60 };
+					case 52: return new[] { 50 };
+					case 50: return new[] { 57, 59 };
+					case 57: return new[] { 59 };
 					default: return new[] { 30 };
 				}
 			}

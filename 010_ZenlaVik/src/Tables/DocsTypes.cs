@@ -29,7 +29,7 @@ namespace ZenlaVik.Tables
 		{
 			Offer = 10, Order = 15, ServiceOrder = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 22, DeliveryNote = 25,
 			Invoice = 30, CreditAdvice = 35, ServiceCosts = 40, CashSale = 45,
-			PurchasePriceRequest = 50, PurchaseOrder = 55, PurchaseDispatchNote = 59, PurchaseInvoice = 60
+			PurchasePriceRequest = 52, PurchaseOrder = 50, PurchaseDispatchNote = 57, PurchaseInvoice = 59
 		}
 
 		/// <summary>Reads the type by its description.</summary>

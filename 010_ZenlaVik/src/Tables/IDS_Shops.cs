@@ -12,8 +12,22 @@ namespace ZenlaVik.Tables
 		public IDS_Shops(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblIDS_Shops"); }
 
 		private IDS_Users mclsUsers;
-		// The login of the current user at this shop.
-		public IDS_Users Users { get { if (mclsUsers == null) mclsUsers = new IDS_Users(_conDb, mTransaction); mclsUsers.Read(DataHandler.CString(IdAuto), ExHandler.enuExHandling.NoHandling); return mclsUsers; } }
+		private string msUsersShop;
+		// The login at this shop, read again when the shop changes (so values accepted into it stay
+		// until its Update); a shop without a login gets a new one.
+		public IDS_Users Users
+		{
+			get
+			{
+				if (mclsUsers == null || msUsersShop != DataHandler.CString(IdAuto))
+				{
+					msUsersShop = DataHandler.CString(IdAuto);
+					mclsUsers = new IDS_Users(_conDb, mTransaction);
+					if (mclsUsers.ReadShop(IdAuto)) mclsUsers.Edit(); else mclsUsers.Add();
+				}
+				return mclsUsers;
+			}
+		}
 
 		public object IdAuto { get => G(); set => S(value); }
 		public object IdShop { get => G(); set => S(value); }
@@ -33,10 +47,15 @@ namespace ZenlaVik.Tables
 		}
 	}
 
-	// The shop logins (tblIDS_Users, key IdShop = tblIDS_Shops.IdAuto).
+	// The shop logins (tblIDS_Users, IdAutoShop = tblIDS_Shops.IdAuto).
 	public class IDS_Users : TableBase
 	{
 		public IDS_Users(IDbConnection conDb, IDbTransaction transaction) : base(conDb, transaction) { Init("tblIDS_Users"); }
+
+		public bool ReadShop(object idAutoShop)
+		{
+			return this.ReadRow(ExHandler.enuExHandling.NoHandling, "SELECT * FROM tblIDS_Users WHERE IdAutoShop=@p0", DataHandler.CInt(idAutoShop));
+		}
 
 		public object IdShop { get => G(); set => S(value); }
 		public object UserName { get => G(); set => S(value); }

@@ -30,9 +30,14 @@ namespace ZenlaVik.Tables
 			this.Exec("DELETE FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1", (int)type, id);
 		}
 
+		// Every entry of the privacy register (tblPrivacy_Relations) as an item (value IdAuto), checked and
+		// with the description (Tag) of the permission saved for the address, contact or employee.
 		public void FillListPrivacy(Control ctl, string id, enuTypeOfContact type)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT PrivacyId, Description, IsChecked FROM tblPrivacy_Permissions WHERE TypeOfContact=@p0 AND " + Col(type) + "=@p1 ORDER BY PrivacyId", (int)type, id), "Description", "PrivacyId");
+			DevExpress.XtraEditors.CheckedListBoxControl lst = (DevExpress.XtraEditors.CheckedListBoxControl)ctl;
+			lst.Items.Clear();
+			foreach (DataRow r in GetTable("SELECT R.IdAuto, R.DescriptionLine1, P.Description, P.IsChecked FROM tblPrivacy_Relations R LEFT JOIN tblPrivacy_Permissions P ON P.PrivacyId=R.IdAuto AND P.TypeOfContact=@p0 AND P." + Col(type) + "=@p1 ORDER BY R.IdAuto", (int)type, id).Rows)
+				lst.Items.Add(new ZallaFen.Controls.IO.SDCheckedListBoxItem(r["IdAuto"], DataHandler.CString(r["DescriptionLine1"]), DataHandler.CBoolean(r["IsChecked"]) ? CheckState.Checked : CheckState.Unchecked) { Tag = DataHandler.CString(r["Description"]) });
 		}
 	}
 }

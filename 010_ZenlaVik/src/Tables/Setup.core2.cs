@@ -49,10 +49,17 @@ namespace ZenlaVik.Tables
 			return Read(type, id, ExHandler.enuExHandling.ExIgnore);
 		}
 
-		// The record key (IdAuto) of the constant with the type and number.
+		// The record key (ID) of the constant with the type and number, e.g. COMPSTATE_0001.
 		public string GenerateID(string type, int id)
 		{
-			return DataHandler.CString(Scalar("SELECT IdAuto FROM tblConstants WHERE Type=@p0 AND ID=@p1", type, id.ToString()));
+			return type + "_" + id.ToString("0000");
+		}
+
+		// A new constant gets its key from its type (Grouping) and number.
+		public override void Update()
+		{
+			if (EditMode == TableHandler.enuEditModes.EditModeAdd) ID = GenerateID(DataHandler.CString(Grouping), DataHandler.CInt(Nr));
+			base.Update();
 		}
 
 		// The text of a position's variable field: each {Field} is replaced by the position's value.

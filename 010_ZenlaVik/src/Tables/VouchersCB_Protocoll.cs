@@ -30,10 +30,10 @@ namespace ZenlaVik.Tables
 			return this.ReadRow(onEx, "SELECT * FROM tblVouchersCB_Protocoll WHERE IdCompany=@p0 AND IdCashBox=@p1 ORDER BY IdAuto DESC", DataHandler.CInt(idCompany), DataHandler.CInt(idCashBox));
 		}
 
-		// The last row of any cash box of the company other than the given one.
+		// The last row of the given cash box of the company.
 		public bool ReadDestinctLastRecord(object idCompany, object idCashBox, ExHandler.enuExHandling onEx)
 		{
-			return this.ReadRow(onEx, "SELECT * FROM tblVouchersCB_Protocoll WHERE IdCompany=@p0 AND IdCashBox<>@p1 ORDER BY IdAuto DESC", DataHandler.CInt(idCompany), DataHandler.CInt(idCashBox));
+			return this.ReadRow(onEx, "SELECT * FROM tblVouchersCB_Protocoll WHERE IdCompany=@p0 AND IdCashBox=@p1 ORDER BY IdAuto DESC", DataHandler.CInt(idCompany), DataHandler.CInt(idCashBox));
 		}
 
 		public bool InsertNewRecord(DocsMerchandise doc, object idCashBox, object idEmployee, int idPayment, string remark, string jws, double counter, double sum, ExHandler.enuExHandling onEx)

@@ -32,7 +32,7 @@ namespace ZallaFen {
         public enum enuTableDocTypes
         {
             Offer = 10, Order = 15, ServiceOrder = 20, ProductionOrder = 21, DeliveryNote = 25, Invoice = 30, ProformaInvoice = 31,
-            CreditNote = 35, CashSales = 45, RequestForQuotation = 50, Purchase = 55, Todo = 92, Appointment = 93
+            CreditNote = 35, CashSales = 45, RequestForQuotation = 52, Purchase = 50, Todo = 92, Appointment = 93
         }
 
         // The kinds of objects (letters, mails, calculations) kept as documents of an address.
