@@ -357,6 +357,8 @@ namespace ZenlaVik
         private void LoadPositions()
         {
             mdtblPos = mclsDocs.Details.Query(mclsDocs.IdCompany, mclsDocs.IdDocType, DataHandler.CInt(mclsDocs.IdDoc));
+            // The line price is not stored with the positions (see frmCashBox); the renumbering fills it.
+            if (!mdtblPos.Columns.Contains("LinePrice")) mdtblPos.Columns.Add("LinePrice", typeof(double));
             mdtblPos.DefaultView.Sort = mdtblPos.Columns.Contains("Line") ? "Line ASC" : "";
             grdPos.DataSource = mdtblPos;
         }

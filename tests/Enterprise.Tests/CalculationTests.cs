@@ -235,7 +235,8 @@ namespace Enterprise.Tests
                 {
                     var calc = CreateCalculation(settings);
                     Dialogs.Call(calc, "mnuDoc_Convert_Order_Click", calc, EventArgs.Empty);
-                    Form order = Application.OpenForms.Cast<Form>().First(f => f is ZenlaVik.frmDocsMerchandise);
+                    // the newest document screen: one left open by an earlier test may still be in the list
+                    Form order = Application.OpenForms.Cast<Form>().Last(f => f is ZenlaVik.frmDocsMerchandise);
                     Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
                 }, dialogs);

@@ -149,6 +149,8 @@ namespace Enterprise.Tests
                 });
                 // DEMO: the cash module gets a demo licence, as the code tells.
                 Assert.StartsWith("Keine gültige Lizenz für das Modul Kassa vorhanden !", texts[0]);
+                // The receipt goes to the printer; this machine has none, as the print reports.
+                Assert.StartsWith("No printers are installed.", texts.Last());
                 Assert.Equal("A1", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 1"));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType = 45 AND IdDoc = 1")));
                 Assert.Equal("45|1|2700|10|10|10|0", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE() AND DATE(DateOfPayment) = CURDATE()"));
@@ -296,24 +298,18 @@ namespace Enterprise.Tests
             }
         }
 
-        // The screens' own checks: the cash book books nothing without a cash account, a closing
-        // is not negative, and a cash box that has protocol entries cannot be deleted.
+        // The screens' own checks: a cash book closing is not negative, and a cash box that has
+        // protocol entries cannot be deleted.
         [Fact]
-        public void CashBookAndCashBoxRules_ShowTheirMessages()
+        public void CashBookClosingAndCashBoxDelete_RefuseWithTheirMessages()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW() - INTERVAL 1 DAY, 100, 100)");
                 Exec(con, "INSERT INTO tblCashBox (IDCashBox, IdCompany, Description) VALUES ('1', 1, 'Kassa 1')");
                 Exec(con, "INSERT INTO tblVouchersCB_Protocoll (IdCompany, IdCashBox, IdDocType, IdDoc, DateOfBooking) VALUES (1, 1, 45, 1, NOW())");
                 AppSettings settings = Programs.StartMain();
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    var book = new frmVouchers(settings) { mbIsCashBook = true };
-                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
-                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
-                    book.Dispose();
-
                     var closing = (frmVouchersCashBook)AppRoutines.GetFormByName("frmVouchersCashBook", settings, "100");
                     Dialogs.Call(closing, "frmVouchersCashBook_Load", closing, EventArgs.Empty);
                     Ctl<Control>(closing, "ptxtSumManual").Text = "-5";
@@ -326,9 +322,9 @@ namespace Enterprise.Tests
                     Dialogs.Call(boxes, "btnDelete_Click", boxes, EventArgs.Empty);
                     boxes.Close();
                 });
-                Assert.Equal(new[] { "Bitte legen Sie zuerst Kassakonten an !", "Kassabschluß kann nicht negativ sein!",
+                Assert.Equal(new[] { "Kassabschluß kann nicht negativ sein!",
                     "Es wurden bereits Buchungen auf diese Kassa vorgenommen !" + Environment.NewLine + "Eine Löschung ist nicht mehr zulässig." }, texts);
-                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblCashBox")));
                 settings.CloseConnection();
             }

@@ -263,8 +263,6 @@ namespace Enterprise.Tests
                 }
                 frmDocsMerchandise invoice = NewInvoice(settings);
                 string file = AppSettings.AppPath + "invoice.txt";
-                invoice.DocsMerchandise.Details.MoveFirst(); System.IO.File.WriteAllText("/tmp/h15c.ps", invoice.DocsMerchandise.Details.ParamString.String + "\n" + AppRoutines.CParamString2TxParamString(invoice.DocsMerchandise.Details.ParamString).String); //TEMP2
-                AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (e.Exception is FormatException || e.Exception is NullReferenceException) System.IO.File.AppendAllText("/tmp/h15c.fce", "#FCE " + e.Exception.Message + new System.Diagnostics.StackTrace(1, true)); }; //TEMP
                 var texts = Dialogs.Answer(DialogResult.OK, () => Assert.True(AppRoutines.ExportDocument(invoice.DocsMerchandise, "Standard", file, settings)));
                 Assert.Empty(texts);
                 string printed = System.IO.File.ReadAllText(file);

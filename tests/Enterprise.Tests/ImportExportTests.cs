@@ -299,6 +299,7 @@ namespace Enterprise.Tests
                 var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
                 Assert.True(order.Read("7"));
                 DataTable pos = order.Details.Query(order.IdCompany, order.IdDocType, order.IdDoc);
+                pos.Columns.Add("LinePrice", typeof(double)); // as the document screen's position table has it
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     // The reader takes the file's decimal point as the comma of an Austrian installation.

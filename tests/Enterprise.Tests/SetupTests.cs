@@ -446,7 +446,7 @@ namespace Enterprise.Tests
             {
                 new MySqlCommand("INSERT INTO tblRooms (ID, DescriptionLine1) VALUES ('R1', 'Seminarraum'); INSERT INTO tblRooms_Booking (ReferToIdCompany, IdRoom, IdStatus, DateOfBookingStart, DateOfBookingEnd) VALUES (1, 'R1', '1', CURDATE(), CURDATE())", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                DataTable listed = null;
+                DataTable listed = null, own = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     new ZenlaVik.frmMain(settings);
@@ -457,6 +457,7 @@ namespace Enterprise.Tests
                     Set(form, "ptxtNr", "1");
                     Set(form, "ptxtText", "Reserviert");
                     Click(form, "btnCheck_Click");
+                    own = (DataTable)Dialogs.Field<DevExpress.XtraEditors.ListBoxControl>(form, "lstItems").DataSource;
                     form.Close();
                     var booking = ZenlaVik.AppRoutines.GetFormByName("frmRoomsBooking", settings);
                     booking.Show();
@@ -465,6 +466,7 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal("1|Reserviert", Scalar(con, "SELECT CONCAT_WS('|', Nr, Lettering) FROM tblConstants WHERE Grouping = 'ROOMSTATUS'"));
                 Assert.Equal("Reserviert", Assert.Single(listed.Rows.Cast<DataRow>())["StatusKind"]);
+                Assert.Equal("Reserviert", Assert.Single(own.Rows.Cast<DataRow>())["Lettering"]);
                 Assert.Equal(new string[0], texts);
                 settings.CloseConnection();
             }

@@ -214,7 +214,7 @@ namespace ZenlaVik.Tables
 		{
 			get
 			{
-				return GetTable("SELECT P.IdMaterial, C.Lettering AS Material, SUM(P.Quantity * CASE WHEN P.Pieces=0 THEN 1 ELSE P.Pieces END * P.MaterialWeightKg) AS WeightKg FROM " + Details.Tablename + " P LEFT JOIN tblConstants C ON C.Type='MATERIALS' AND C.ID=P.IdMaterial WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND P.IdMaterial<>0 GROUP BY P.IdMaterial, C.Lettering ORDER BY P.IdMaterial", Key());
+				return GetTable("SELECT P.IdMaterial, C.Lettering AS Material, SUM(P.Quantity * CASE WHEN P.Pieces=0 THEN 1 ELSE P.Pieces END * P.MaterialWeightKg) AS WeightKg FROM " + Details.Tablename + " P LEFT JOIN tblConstants C ON C.Grouping='MATERIALS' AND C.Nr=P.IdMaterial WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND P.IdMaterial<>0 GROUP BY P.IdMaterial, C.Lettering ORDER BY P.IdMaterial", Key());
 			}
 		}
 	}

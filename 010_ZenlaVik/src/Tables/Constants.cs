@@ -24,29 +24,29 @@ namespace ZenlaVik.Tables
 
 		public string TypeAccounting { get { return "ACCOUNTING"; } }
 		public string TypeAddressHistory { get { return "ADDHISTTYPE"; } }
-		public string TypeAdressClassification { get { return "ADRESSCLASSIFICATION"; } }
-		public string TypeAdressContactClassification { get { return "ADRESSCONTACTCLASSIFICATION"; } }
+		public string TypeAdressClassification { get { return "ADRCLASS"; } }
+		public string TypeAdressContactClassification { get { return "ADRCONTACTCLASS"; } }
 		public string TypeAppelation { get { return "APPELATION"; } }
-		public string TypeAppointmentClassification { get { return "APPOINTMENTCLASSIFICATION"; } }
-		public string TypeArticleClassification { get { return "ARTICLECLASSIFICATION"; } }
-		public string TypeAttentionTo { get { return "ATTENTIONTO"; } }
-		public string TypeCarClassification { get { return "CARCLASSIFICATION"; } }
-		public string TypeComplaintResult { get { return "COMPLAINTRESULT"; } }
-		public string TypeComplaintState { get { return "COMPLAINTSTATE"; } }
-		public string TypeComplaintType { get { return "COMPLAINTTYPE"; } }
+		public string TypeAppointmentClassification { get { return "APPCLASS"; } }
+		public string TypeArticleClassification { get { return "ARTCLASS"; } }
+		public string TypeAttentionTo { get { return "ATT"; } }
+		public string TypeCarClassification { get { return "CARTYPE"; } }
+		public string TypeComplaintResult { get { return "COMPRESULT"; } }
+		public string TypeComplaintState { get { return "COMPSTATE"; } }
+		public string TypeComplaintType { get { return "COMPTYPE"; } }
 		public string TypeCostCenter { get { return "COSTCENTER"; } }
 		public string TypeDMSState { get { return "DMSSTATE"; } }
 		public string TypeDeliveryTerms { get { return "DELIVERYTERMS"; } }
-		public string TypeDepartment { get { return "DEPARTMENT"; } }
-		public string TypeDocsDetailsPositionField { get { return "DOCSDETAILSPOSITIONFIELD"; } }
-		public string TypeDocsInvoiceGroupField { get { return "DOCSINVOICEGROUPFIELD"; } }
-		public string TypeDriverLog { get { return "DRIVERLOG"; } }
+		public string TypeDepartment { get { return "DEPART"; } }
+		public string TypeDocsDetailsPositionField { get { return "DOCSDETFLD"; } }
+		public string TypeDocsInvoiceGroupField { get { return "DOCSINGFLD"; } }
+		public string TypeDriverLog { get { return "DRIVER"; } }
 		public string TypeFormula { get { return "FORMULA"; } }
-		public string TypeFreeAdressClassification { get { return "FREEADRESSCLASSIFICATION"; } }
-		public string TypeFreeDocsSpecification { get { return "FREEDOCSSPECIFICATION"; } }
+		public string TypeFreeAdressClassification { get { return "ADRFREECLASS"; } }
+		public string TypeFreeDocsSpecification { get { return "FREEDOCSPEC"; } }
 		public string TypeInstrument { get { return "INSTRUMENT"; } }
-		public string TypeInstrumentStatus { get { return "INSTRUMENTSTATUS"; } }
-		public string TypeKindOfWork { get { return "KINDOFWORK"; } }
+		public string TypeInstrumentStatus { get { return "INSTATUS"; } }
+		public string TypeKindOfWork { get { return "WORK"; } }
 		public string TypeMainObject { get { return "MAINOBJECT"; } }
 		public string TypeMaterials { get { return "MATERIALS"; } }
 		public string TypeMeasures { get { return "MEASURES"; } }
@@ -54,19 +54,19 @@ namespace ZenlaVik.Tables
 		public string TypeObject { get { return "OBJECT"; } }
 		public string TypeOpenAIPrompt { get { return "OPENAIPROMPT"; } }
 		public string TypePaymentTerms { get { return "PAYMENTTERMS"; } }
-		public string TypePrivacyContract { get { return "PRIVACYCONTRACT"; } }
-		public string TypePrivacyDataRecipient { get { return "PRIVACYDATARECIPIENT"; } }
-		public string TypePrivacyDocumentation { get { return "PRIVACYDOCUMENTATION"; } }
-		public string TypePrivacyPermission { get { return "PRIVACYPERMISSION"; } }
-		public string TypePrivacyPersonGroups { get { return "PRIVACYPERSONGROUPS"; } }
-		public string TypeRepresentative { get { return "REPRESENTATIVE"; } }
+		public string TypePrivacyContract { get { return "PRIVCONTRACT"; } }
+		public string TypePrivacyDataRecipient { get { return "PRIVDATARCP"; } }
+		public string TypePrivacyDocumentation { get { return "PRIVDOC"; } }
+		public string TypePrivacyPermission { get { return "PRIVPERM"; } }
+		public string TypePrivacyPersonGroups { get { return "PRIVPERSONGRP"; } }
+		public string TypeRepresentative { get { return "REPRES"; } }
 		public string TypeRoom { get { return "ROOM"; } }
 		public string TypeRoomStatus { get { return "ROOMSTATUS"; } }
-		public string TypeSalutation { get { return "SALUTATION"; } }
+		public string TypeSalutation { get { return "SALUT"; } }
 		public string TypeService { get { return "SERVICE"; } }
 		public string TypeStockRooms { get { return "STOCK"; } }
 		public string TypeTextBlock { get { return "TEXTBLOCK"; } }
-		public string TypeWage { get { return "WAGE"; } }
+		public string TypeWage { get { return "WAGETYPE"; } }
 
 		public bool Read(string type, object id, ExHandler.enuExHandling onEx)
 		{
@@ -91,7 +91,8 @@ namespace ZenlaVik.Tables
 
 		public void FillListControl(string type, Control ctl, string emptyItem, bool useItemsAdd)
 		{
-			ScreenHandler.ListControlFill(ctl, GetDataTable(type), "Lettering", "Nr", useItemsAdd, emptyItem);
+			// Measures are stored by their text (e.g. an article's Measure "Stk"), the other kinds by their number.
+			ScreenHandler.ListControlFill(ctl, GetDataTable(type), "Lettering", type == TypeMeasures ? "Lettering" : "Nr", useItemsAdd, emptyItem);
 		}
 
 		/// <summary>Next free number of a type.</summary>

@@ -749,13 +749,13 @@ namespace ZenlaVik.Tables
 
 		public int GetNumberOfBookedArticlesSerialnumber(string idArticle, string line)
 		{
-			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblArticles_Serialnumbers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND IdArticle=@p3 AND Line=@p4", Key(idArticle, DataHandler.CInt(line))));
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblArticles_Serialnumbers WHERE IdCompany{0}=@p0 AND IdDocType{0}=@p1 AND IdDoc{0}=@p2 AND IdArticle=@p3 AND Line{0}=@p4".Replace("{0}", IsPurchaseDoc() ? "Purchase" : "Sale"), Key(idArticle, DataHandler.CInt(line))));
 		}
 
 		public string GetSerialnumbersAsString(string line)
 		{
 			System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();
-			foreach (DataRow r in GetTable("SELECT Serialnumber FROM tblArticles_Serialnumbers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY Serialnumber", Key(DataHandler.CInt(line))).Rows)
+			foreach (DataRow r in GetTable("SELECT Serialnumber FROM tblArticles_Serialnumbers WHERE IdCompany{0}=@p0 AND IdDocType{0}=@p1 AND IdDoc{0}=@p2 AND Line{0}=@p3 ORDER BY Serialnumber".Replace("{0}", IsPurchaseDoc() ? "Purchase" : "Sale"), Key(DataHandler.CInt(line))).Rows)
 				l.Add(DataHandler.CString(r[0]));
 			return string.Join(", ", l);
 		}

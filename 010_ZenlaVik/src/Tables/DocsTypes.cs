@@ -66,7 +66,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetDocSpecifications(string valueColumn, string caption)
 		{
-			return GetTable("SELECT ID AS `" + valueColumn + "`, Lettering AS `" + caption + "` FROM tblConstants WHERE Type='FREEDOCSSPECIFICATION' ORDER BY Lettering");
+			return GetTable("SELECT Nr AS `" + valueColumn + "`, Lettering AS `" + caption + "` FROM tblConstants WHERE Grouping='FREEDOCSPEC' ORDER BY Lettering");
 		}
 	}
 }
