@@ -643,6 +643,32 @@ namespace ZenlaVik
             }
         }
 
+        [Category("Adressen"), DefaultValue("https://ec.europa.eu/taxation_customs/vies/services/checkVatService"), Description("Adresse des VIES-Dienstes der EU zur Prüfung der UID-Nummer"), DisplayName("Adresse der UID-Prüfung")]
+        public string VatCheckUrl
+        {
+            get
+            {
+                return this.mclsIniFileHandler.GetValue("VatCheckUrl", "https://ec.europa.eu/taxation_customs/vies/services/checkVatService").ToString();
+            }
+            set
+            {
+                this.mclsIniFileHandler.SetValue("VatCheckUrl", value);
+            }
+        }
+
+        [Category("Adressen"), DefaultValue("https://nominatim.openstreetmap.org/search"), Description("Adresse des OpenStreetMap-Geocoders (Nominatim) für die Koordinaten der Adressen"), DisplayName("Adresse der Geokodierung")]
+        public string GeocodingUrl
+        {
+            get
+            {
+                return this.mclsIniFileHandler.GetValue("GeocodingUrl", "https://nominatim.openstreetmap.org/search").ToString();
+            }
+            set
+            {
+                this.mclsIniFileHandler.SetValue("GeocodingUrl", value);
+            }
+        }
+
 
         /// <summary>
         /// Settings for the daily overview window all fall back to the value in their DefaultValue

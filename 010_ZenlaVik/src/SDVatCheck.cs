@@ -11,6 +11,8 @@ namespace ZenlaVik
     {
         private const string csServiceUrl = "https://ec.europa.eu/taxation_customs/vies/services/checkVatService";
 
+        // The service's address (IniValues.VatCheckUrl); the EU's own by default.
+        public static string ServiceUrl = csServiceUrl;
         public string CountryCode { get; set; } = "";
         public string VATNumber { get; set; } = "";
         public bool IsValid { get; private set; }
@@ -31,7 +33,7 @@ namespace ZenlaVik
             string request = new XElement(soap + "Envelope", new XElement(soap + "Body",
                 new XElement(ns + "checkVat", new XElement(ns + "countryCode", (CountryCode ?? "").ToUpper()), new XElement(ns + "vatNumber", number)))).ToString();
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
-            HttpWebRequest web = (HttpWebRequest)WebRequest.Create(csServiceUrl);
+            HttpWebRequest web = (HttpWebRequest)WebRequest.Create(ServiceUrl);
             web.Method = "POST";
             web.ContentType = "text/xml; charset=utf-8";
             web.Headers.Add("SOAPAction", "");

@@ -480,6 +480,7 @@ namespace ZenlaVik
 			// unknown country skips the check.
 			if (mclsAdress.Countries.Read(pcbiIdCountry.Text))
 			{
+				SDVatCheck.ServiceUrl = mclsAppSettings.IniValues.VatCheckUrl;
 				AppRoutines.CheckUID(mclsAdress.Countries.Shortcut.ToString(), ptxtTaxID.Text);
 			}
 		}

@@ -383,6 +383,7 @@ namespace ZenlaVik
         private ZallaFen.OpenStreetMap.GeocodeResponse GetCoordinates(string sQuery)
         {
             ZallaFen.OpenStreetMap.GeocodeResponse geocoder = null;
+            ZallaFen.OpenStreetMap.OpenMapCalls.BaseUrl = mclsAppSettings.IniValues.GeocodingUrl;
 
             ZallaFen.OpenStreetMap.GeocodeResponse[] responses = ZallaFen.OpenStreetMap.OpenMapCalls.GetGeocodeFromAdress(sQuery);
             if(responses != null && responses.Length > 0)

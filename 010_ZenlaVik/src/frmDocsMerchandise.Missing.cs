@@ -1025,7 +1025,7 @@ namespace ZenlaVik
             PosDisplay();
         }
 
-        /// <summary>Reads article positions from a GAEB / UGL file of "article;quantity" lines or its article numbers.</summary>
+        /// <summary>Reads article positions from a UGL file of "article;quantity" lines or its article numbers.</summary>
         private void ImportArticleFile(int row, string filter)
         {
             if (!CanEditPositions()) return;
@@ -1058,6 +1058,21 @@ namespace ZenlaVik
                 frm.ShowDialog(this);
                 if (!frm.mbOkClicked) return;
             }
+            mbEditFlag = true;
+            PosReNumber();
+            PosDisplay();
+        }
+
+        /// <summary>Imports the positions of a GAEB tender file through its wizard, as the calculation does; they keep the file's OZ numbers.</summary>
+        private void ImportGaeb(int row)
+        {
+            if (!CanEditPositions()) return;
+            using (frmExchangeGAEB1 frm = new frmExchangeGAEB1(mclsAppSettings, miIdDocType, mdtblPos) { miInsertAt = row })
+            {
+                frm.ShowDialog(this);
+                if (!frm.mbOkClicked) return;
+            }
+            mclsDocs.IndividualLineNumbers = mnuOptions_IndividualLineNumbers.Checked = true;
             mbEditFlag = true;
             PosReNumber();
             PosDisplay();
@@ -1514,8 +1529,8 @@ namespace ZenlaVik
         private void cmnuInsert_Text_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "V"); }
         private void mnuInsert_File_Textfile_Click(object sender, EventArgs e) { ImportTextFile(-1); }
         private void mnuInsert_InsertFile_Textfile_Click(object sender, EventArgs e) { ImportTextFile(RowForInsert(true)); }
-        private void mnuInsert_File_GAEB_Click(object sender, EventArgs e) { ImportArticleFile(-1, "GAEB (*.d8*;*.x8*)|*.d8*;*.x8*"); }
-        private void mnuInsert_InsertFile_GAEB_Click(object sender, EventArgs e) { ImportArticleFile(RowForInsert(true), "GAEB (*.d8*;*.x8*)|*.d8*;*.x8*"); }
+        private void mnuInsert_File_GAEB_Click(object sender, EventArgs e) { ImportGaeb(-1); }
+        private void mnuInsert_InsertFile_GAEB_Click(object sender, EventArgs e) { ImportGaeb(RowForInsert(true)); }
         private void mnuInsert_File_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(-1); }
         private void mnuInsert_InsertFile_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(RowForInsert(true)); }
         private void mnuInsert_File_UGL_ItemClick(object sender, EventArgs e) { ImportArticleFile(-1, "UGL (*.ugl)|*.ugl"); }

@@ -1311,7 +1311,7 @@ namespace ZenlaVik
 				}
 				else
 				{
-					text = "SELECT R.IdAdress, P.*,(Quantity - QuantityDelivered) AS Delivery, CASE WHEN (Quantity - QuantityDelivered) > 0 THEN (Quantity - QuantityDelivered) ELSE 0 END AS QDelivery, (Quantity * PiecePrice) AS PosPrice, 0 AS Processed,(Quantity * PlusMinusPercent) AS QPlusMinusPercent, CASE WHEN PosType = 'L' THEN '0' ELSE '1' END AS Status FROM tblDocs_Details P INNER JOIN tblDocs_Recipients R ON P.IdCompany = R.IdCompany AND P.IdDocType = R.IdDocType AND P.IdDoc = R.IdDoc INNER JOIN tblDocs AS D ON R.IdCompany = D.IdCompany AND R.IdDocType = D.IdDocType AND R.IdDoc = D.IdDoc WHERE R.IdCompany=";
+					text = "SELECT R.IdAdress, P.*,(Quantity - P.QuantityDelivered) AS Delivery, CASE WHEN (Quantity - P.QuantityDelivered) > 0 THEN (Quantity - P.QuantityDelivered) ELSE 0 END AS QDelivery, (Quantity * PiecePrice) AS PosPrice, 0 AS Processed,(Quantity * PlusMinusPercent) AS QPlusMinusPercent, CASE WHEN PosType = 'L' THEN '0' ELSE '1' END AS Status FROM tblDocs_Details P INNER JOIN tblDocs_Recipients R ON P.IdCompany = R.IdCompany AND P.IdDocType = R.IdDocType AND P.IdDoc = R.IdDoc INNER JOIN tblDocs AS D ON R.IdCompany = D.IdCompany AND R.IdDocType = D.IdDocType AND R.IdDoc = D.IdDoc WHERE R.IdCompany=";
 					str2 = text + mclsAppSettings.IdCompany;
 				}
 				if (!string.IsNullOrEmpty(GetDocTypeFromCombo))

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -467,6 +471,97 @@ namespace Enterprise.Tests
                 Assert.Empty(texts);
                 Assert.Equal(new[] { "-Neuer Kontakt-", "Karl Berger", "Anna Mayrhofer" }, listed);
                 Assert.Equal("ADMIN", Scalar(con, "SELECT IdEmployee FROM tblAdress_Contacts WHERE IdContact = (SELECT IdAuto FROM tblAdress_Contacts WHERE Surname = 'Mayrhofer')"));
+                settings.CloseConnection();
+            }
+        }
+            const string Local = "http://127.0.0.1:18963/";
+
+        // A loopback web service: answers every request with answer(request URL, request body).
+        static HttpListener Serve(string contentType, Func<string, string, string> answer)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add(Local);
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = listener.GetContext(); } catch { return; }
+                    byte[] bytes = Encoding.UTF8.GetBytes(answer(ctx.Request.RawUrl, new StreamReader(ctx.Request.InputStream).ReadToEnd()));
+                    ctx.Response.ContentType = contentType;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                }
+            });
+            return listener;
+        }
+
+        // The address screen's VAT-number check asks the EU's VIES service (IniValues.VatCheckUrl, a
+        // loopback server here) and shows the registered name and address of a valid number.
+        [Fact]
+        public void VatNumberCheck_ShowsTheRegisteredNameAndAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.VatCheckUrl = Local + "vies";
+                string asked = null;
+                List<string> texts;
+                using (Serve("text/xml; charset=utf-8", (url, body) =>
+                {
+                    asked = body;
+                    return "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><checkVatResponse xmlns=\"urn:ec.europa.eu:taxud:vies:services:checkVat:types\">" +
+                        "<countryCode>AT</countryCode><vatNumber>U12345678</vatNumber><requestDate>2024-05-02+02:00</requestDate><valid>true</valid>" +
+                        "<name>Huber Bau GmbH</name><address>Hauptstraße 1, 1010 Wien</address></checkVatResponse></soap:Body></soap:Envelope>";
+                }))
+                {
+                    texts = Dialogs.Answer(DialogResult.Yes, () =>
+                    {
+                        var form = NewAddress(settings, "Huber Bau GmbH");
+                        Set(form, "pcbiIdCountry", "1"); // the check reads tblCountries by ID with the box's text (Austria is ID 1)
+                        Set(form, "ptxtTaxID", "ATU 12345678");
+                        Click(form, "btnCheckVat_Click");
+                        form.Close();
+                    });
+                }
+                Assert.Contains("<countryCode>AT</countryCode>", asked);
+                Assert.Contains("<vatNumber>U12345678</vatNumber>", asked);
+                Assert.Contains("Gültige UID Nummer." + Environment.NewLine + "Firmenname: Huber Bau GmbH" + Environment.NewLine + "Adresse: Hauptstraße 1, 1010 Wien", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // The address screen's coordinates command asks the OpenStreetMap geocoder (IniValues.GeocodingUrl,
+        // a loopback server here) for street, zip and city, and stores the first hit on the saved address.
+        [Fact]
+        public void Coordinates_GeocodedAndStoredOnTheAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.GeocodingUrl = Local + "search";
+                string asked = null;
+                using (Serve("application/json; charset=utf-8", (url, body) =>
+                {
+                    asked = url;
+                    return "[{\"lat\":\"48.2081743\",\"lon\":\"16.3738189\",\"display_name\":\"Hauptstraße 1, 1010 Wien\"}]";
+                }))
+                {
+                    Dialogs.Answer(DialogResult.OK, () =>
+                    {
+                        var form = NewAddress(settings, "Huber Bau GmbH");
+                        Set(form, "ptxtStreet", "Hauptstraße 1");
+                        Set(form, "ptxtZip", "1010");
+                        Set(form, "pcmbCity", "Wien");
+                        Dialogs.Call(form, "barItemCoordinates_ItemClick", form, null);
+                        form.Close();
+                    }, 60, "frmObjectProperty");
+                }
+                Assert.StartsWith("/search?format=json", asked);
+                Assert.Contains("q=" + Uri.EscapeDataString("Hauptstraße 1, 1010, Wien"), asked);
+                Assert.Equal(48.2081743m, Convert.ToDecimal(Scalar(con, "SELECT Latitude FROM tblAdress")));
+                Assert.Equal(16.3738189m, Convert.ToDecimal(Scalar(con, "SELECT Longitude FROM tblAdress")));
                 settings.CloseConnection();
             }
         }

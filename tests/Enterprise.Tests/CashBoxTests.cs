@@ -321,10 +321,19 @@ namespace Enterprise.Tests
                     boxes.Show();
                     Dialogs.Call(boxes, "btnDelete_Click", boxes, EventArgs.Empty);
                     boxes.Close();
+
+                    // The cash book without a cash account: "Neu" asks for one first.
+                    Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW(), 0, 0)");
+                    settings.ImageList16 = SDImages.ImageLoader.GetImageList16;   // as frmMain hands it on
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    book.Dispose();
                 });
                 Assert.Equal(new[] { "Kassabschluß kann nicht negativ sein!",
-                    "Es wurden bereits Buchungen auf diese Kassa vorgenommen !" + Environment.NewLine + "Eine Löschung ist nicht mehr zulässig." }, texts);
-                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
+                    "Es wurden bereits Buchungen auf diese Kassa vorgenommen !" + Environment.NewLine + "Eine Löschung ist nicht mehr zulässig.",
+                    "Bitte legen Sie zuerst Kassakonten an !" }, texts);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblCashBox")));
                 settings.CloseConnection();
             }

@@ -156,14 +156,16 @@ namespace Enterprise.Tests
             {
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
+                settings.ImageList16 = SDImages.ImageLoader.GetImageList16; // as frmMain hands its image lists on
                 NewOffer(settings).Dispose();
                 frmDocsMerchandise frm = OpenDocs(settings, 10);
-                WithModal<frmDocsSearching>(f =>
+                var texts = WithModal<frmDocsSearching>(f =>
                 {
                     Dialogs.Field<Control>(f, "ptxtSearchfield").Text = "Huber";
                     Dialogs.Call(f, "btnSearch_Click", f, EventArgs.Empty);
                     Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
                 }, () => Dialogs.Call(frm, "btnSearch_Click", frm, EventArgs.Empty));
+                Assert.Empty(texts);
                 Assert.Equal("1", ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc));
                 Assert.Equal("Huber GmbH", frm.DocsMerchandise.CompanyName1);
                 frm.Dispose();
@@ -178,12 +180,13 @@ namespace Enterprise.Tests
             {
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
+                settings.ImageList16 = SDImages.ImageLoader.GetImageList16;
                 NewInvoice(settings).Dispose();
                 NewOffer(settings, 50).Dispose();
                 var sales = new frmAdministrationSales(settings);
                 var purchase = new frmAdministrationPurchase(settings);
                 var keys = new frmKeyNumbers(settings);
-                Dialogs.Answer(DialogResult.OK, () =>
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     sales.Show();
                     purchase.Show();
@@ -191,6 +194,7 @@ namespace Enterprise.Tests
                     keys.Show();
                     Application.DoEvents();
                 });
+                Assert.Empty(texts);
                 // Sales, offers tab: the offer with 302.00 net, 352.20 gross; purchase, orders tab: the order.
                 Assert.Equal(new[] { "1", "352.20", "302.00" }, new[] { "lblDocsCount", "lblDocSum", "lblDocSumVAT" }.Select(l => Dialogs.Field<Control>(sales, l).Text.Replace(",", "")));
                 Assert.Equal("1", Dialogs.Field<Control>(purchase, "lblDocsCount").Text);
