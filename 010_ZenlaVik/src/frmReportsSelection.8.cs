@@ -258,9 +258,6 @@ namespace ZenlaVik
                                     {
                                         psElement = clsXML.GetAttributes(nRoot);
                                         SDSelect psel = (SDSelect)objs[0];
-                                        // The comparator is stored as its enum name, and the name
-                                        // is parsed here ignoring case.
-                                        psel.DefaultComparator = (SDSelect.enuComparators)Enum.Parse(typeof(SDSelect.enuComparators), psElement.GetValue("SelectedComparator").ToString(), true);
                                         psel.Text = psElement.GetValue("Text").ToString();
                                         psel.TextTo=psElement.GetValue("TextTo").ToString();
                                         ArrayList al1 =(ArrayList)psel.DataSource;
@@ -269,10 +266,14 @@ namespace ZenlaVik
                                             SelectItem si = (SelectItem)al1[i];
                                             // A criterion is matched by caption only. If the list
                                             // has a different caption, the criterion's text is
-                                            // restored but no item is selected.
+                                            // restored but no item or comparator is selected.
                                             if(si.Caption==psElement.GetValue("Caption").ToString())
                                             {
                                                 psel.SetSelectedItem(si);
+                                                // The comparator is stored as its enum name, and the name
+                                                // is parsed here ignoring case. It is set after the field,
+                                                // whose selection refills the comparators.
+                                                psel.DefaultComparator = (SDSelect.enuComparators)Enum.Parse(typeof(SDSelect.enuComparators), psElement.GetValue("SelectedComparator").ToString(), true);
                                                 
                                                 // Only items with a list of possible values carry a
                                                 // checked-combo value.

@@ -1,7 +1,8 @@
 // Stand-in for the Redemption COM library (Outlook MAPI; not served here and no COM under Mono).
-// There is no MAPI profile here: Logon and LogonExchangeMailbox throw a COMException, as Redemption
-// does without Outlook, and .msg files cannot be read. Folders, items, recipients and attachments
-// are kept in memory.
+// A plain in-memory mailbox: Logon opens the default store (kept for the whole process, so every
+// session sees what another one put there) with its default folders (contacts, calendar, inbox,
+// sent items, ...); LogonExchangeMailbox opens the named user's store. Folders, items, recipients
+// and attachments live in memory; .msg files cannot be read.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,29 +57,49 @@ namespace Redemption
 
     public class RDOSession
     {
-        static Exception NoMapi() { return new COMException("MAPI is not available: Outlook and Redemption do not run here."); }
+        static Exception NoMapi() { return new COMException("The MAPI session is not logged on."); }
 
         public bool LoggedOn { get; private set; }
         public string ExchangeMailboxServerName { get; private set; }
         public int ExchangeConnectionMode { get; private set; }
-        public void Logon(object ProfileName = null, object Password = null, object ShowDialog = null, object NewSession = null, object ParentWindowHandle = null, object NoMailbox = null) { throw NoMapi(); }
-        public void LogonExchangeMailbox(string User, string ServerName) { throw NoMapi(); }
-        public void Logoff() { LoggedOn = false; }
-        public List<RDOAccount> Accounts { get; } = new List<RDOAccount>();
-        public RDOStores Stores { get; } = new RDOStores();
+        // The mailboxes of this process: the default profile's store first, then one per Exchange user.
+        static readonly RDOStores Mailboxes = new RDOStores();
+        static readonly List<RDOAccount> MailAccounts = new List<RDOAccount>();
+
+        static RDOStore Mailbox(string user)
+        {
+            lock (Mailboxes)
+            {
+                RDOStore st = Mailboxes.Items.FirstOrDefault(s => (s.StoreAccount == null ? null : s.StoreAccount.Name) == user);
+                if (st == null)
+                {
+                    RDOAccount acc = user == null ? null : new RDOAccount { Name = user, IsExchange = true };
+                    st = new RDOStore { Name = user == null ? "Outlook" : "Mailbox - " + user, StoreAccount = acc };
+                    Mailboxes.Items.Add(st);
+                    if (acc != null) MailAccounts.Add(acc);
+                }
+                return st;
+            }
+        }
+
+        public void Logon(object ProfileName = null, object Password = null, object ShowDialog = null, object NewSession = null, object ParentWindowHandle = null, object NoMailbox = null) { Mailbox(null); LoggedOn = true; }
+        public void LogonExchangeMailbox(string User, string ServerName) { Mailbox(null); Mailbox(User); ExchangeMailboxServerName = ServerName; ExchangeConnectionMode = 700; LoggedOn = true; }
+        public void Logoff() { LoggedOn = false; ExchangeMailboxServerName = null; ExchangeConnectionMode = 0; }
+        public List<RDOAccount> Accounts { get { return MailAccounts; } }
+        public RDOStores Stores { get { return Mailboxes; } }
         public RDOMail GetMessageFromMsgFile(string FileName, bool CreateNew = false) { throw new NotSupportedException(".msg files cannot be read without Outlook and Redemption."); }
 
         public RDOFolder GetDefaultFolder(rdoDefaultFolders FolderType)
         {
             RDOStore st = Stores.DefaultStore;
-            if (st == null) throw NoMapi();
+            if (!LoggedOn || st == null) throw NoMapi();
             return st.Default(FolderType);
         }
 
         public RDOFolder GetSharedDefaultFolder(object NameOrAddressOrObject, rdoDefaultFolders FolderType)
         {
             RDOStore st = Stores.Items.FirstOrDefault(s => s.StoreAccount != null && s.StoreAccount.Name == NameOrAddressOrObject as string);
-            if (st == null) throw NoMapi();
+            if (!LoggedOn || st == null) throw NoMapi();
             return st.Default(FolderType);
         }
 

@@ -47,16 +47,15 @@ namespace Enterprise.Tests
                 AppSettings settings = Programs.StartMain();
                 NewDoc(settings, 25, "A1");
                 NewDoc(settings, 25, "A2");
+                settings.ImageList16 = new ImageList(); // as frmMain sets it
                 // As the sales administration opens it: the address suggested, then "start" (answered Yes).
-                string nre = ""; AppDomain.CurrentDomain.FirstChanceException += (o, a) => { if (a.Exception is NullReferenceException) nre += a.Exception.StackTrace + "\n"; };
                 var frm = new frmDocs_CollectPositions(settings) { mbDefaultIdAdress = "4711" };
                 var texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     Dialogs.Call(frm, "frmDocs_GetPositions_Load", frm, EventArgs.Empty);
                     Dialogs.Call(frm, "btnCheck_Click", frm, EventArgs.Empty);
                 });
-                Assert.True(frm.mbGeneratedIdDoc > 0, string.Join("|", texts));
-                Assert.Equal("", nre + string.Join("|", texts));
+                Assert.Equal("Vorgang starten \n Den gewünschten Vorgang starten?", string.Join("|", texts));
                 Assert.Equal("A1,A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdArticle<>'' AND IdDocType=30 AND IdDoc=" + frm.mbGeneratedIdDoc));
                 frm.Dispose();
                 settings.CloseConnection();

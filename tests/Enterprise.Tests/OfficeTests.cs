@@ -310,5 +310,69 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A new address saved on the address screen goes to the Outlook contacts (automatic sync
+        // set up) and keeps the contact's id.
+        [Fact]
+        public void Address_SavedIsExportedToTheOutlookContacts()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.AdressAutoOutlookSync = true;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<Control>(form, "ptxtSuchbegriff").Text = "OUTLOOKBAU";
+                    Dialogs.Field<Control>(form, "ptxtCompanyName1").Text = "Outlook Bau";
+                    Dialogs.Field<Control>(form, "ptxtEmail").Text = "bau@example.test";
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                string id = Convert.ToString(new MySqlCommand("SELECT IdOutlook FROM tblAdress WHERE CompanyName1='Outlook Bau'", con).ExecuteScalar());
+                var contacts = new ZallaFen.RedemptionHelper().Session.GetDefaultFolder(Redemption.rdoDefaultFolders.olFolderContacts);
+                var contact = (Redemption.RDOContactItem)contacts.Items.Cast<Redemption.RDOMail>().Single(m => m.EntryID == id);
+                Assert.Equal("Outlook Bau", contact.FirstName);
+                Assert.Equal("bau@example.test", contact.Email1Address);
+                settings.CloseConnection();
+            }
+        }
+
+        // A mail in the Outlook inbox is imported as an incoming mail (import screen, "Eingangsmails")
+        // and filed to the address of its sender, with its attachment.
+        [Fact]
+        public void OutlookInboxMail_IsImportedAndFiledToTheAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')");
+                string app = Install(con);
+                File.WriteAllText(app + "plan.txt", "Plan 4711");
+                var helper = new ZallaFen.RedemptionHelper();
+                Redemption.RDOMail mail = helper.Session.GetDefaultFolder(Redemption.rdoDefaultFolders.olFolderInbox).Items.Add("IPM.Note");
+                mail.Subject = "Plan aus Outlook";
+                mail.SenderEmailAddress = "eva@example.test";
+                mail.HTMLBody = "<p>Anbei der Plan</p>";
+                mail.ReceivedTime = DateTime.Now;
+                mail.Attachments.Add(app + "plan.txt");
+                System.Data.DataTable mails = helper.GetTable(ZallaFen.RedemptionHelper.OlDefaultFolders.olFolderInbox);
+                var docs = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, (int)ZenlaVik.Tables.DocsMerchandise.DocType.EmailIn, settings.IniValues.Docs_CalculateDistinctSums);
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmExchangeEmails(settings, docs, mails, true, helper);
+                    form.Show();
+                    Dialogs.Call(form, "btnSwitchSelection_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Contains(texts, t => t.Contains("1 Mails wurden importiert!"));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=96 AND D.IdAdress='4711' AND D.Subject='Plan aus Outlook' AND D.IdOutlook=@p0 AND R.EmailFrom='eva@example.test'", con) { Parameters = { new MySqlParameter("@p0", mail.EntryID) } }.ExecuteScalar()));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblFileAttachments WHERE SourceId='1|96|1' AND FileName='plan.txt'", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -282,5 +282,111 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+            // A small address list template with the company name and city in its detail table;
+        // the preview fills the report editor's detail table with the rows the filter names.
+        [Fact]
+        public void AddressReport_PreviewFillsTheReportEditor()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + @"Fields\";
+                Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Templates/Fields");
+                File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Fields/adress.fld", "; ID|DataField|Format\n" +
+                    "ID=1003|DataField=CompanyName1|Format=\nID=1006|DataField=City|Format=\n");
+                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = ZenlaVik.AppSettings.FieldsPath, DetailTableId = 1000 })
+                {
+                    designer.DocumentNew();
+                    designer.FieldFileLoad("adress");
+                    designer.DetailTableInsert();
+                    designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, 2).Select();
+                    designer.FieldInsert(1006);
+                    designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, 1).Select();
+                    designer.FieldInsert(1003);
+                    designer.DocumentSave(ZenlaVik.AppSettings.AppPath + "Templates/Adressliste.adress");
+                }
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = AddressReport(settings);
+                    Click(form, "btnPreview_Click");
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("Huber Bau GmbH", text);
+                Assert.Contains("Wien", text);
+                Assert.DoesNotContain("Maier", text);
+                settings.CloseConnection();
+            }
+        }
+
+        // The selection saved from the report's right-click menu is opened again in a new
+        // address report and restores its filter.
+        [Fact]
+        public void AddressReport_SavedSelectionRestoresTheFilter()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string file = ZenlaVik.AppSettings.AppPath + "adress_vorlage.xml";
+                string saved = null, restored = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = AddressReport(settings);
+                    saved = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel1").SqlWhere;
+                    WhenFileDialog(file);
+                    Dialogs.Field<ToolStripMenuItem>(form, "MenuItemSave").PerformClick();
+                    form.Close();
+                    form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "adress");
+                    form.Show();
+                    WhenFileDialog(file);
+                    Dialogs.Field<ToolStripMenuItem>(form, "MenuItemOpen").PerformClick();
+                    restored = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel1").SqlWhere;
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Vorlage erstellt!\r\n" + file }, texts);
+                Assert.Contains("Hub", saved);
+                Assert.Equal(saved, restored);
+                settings.CloseConnection();
+            }
+        }
+
+        // The pivot's "average column" check asks for the column (frmChooseColumn) and adds its
+        // average to the data area.
+        [Fact]
+        public void Pivot_AverageColumnAddsTheChosenField()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var data = new DataTable();
+                new MySqlDataAdapter("SELECT City, PaymentDays FROM tblAdress", con).Fill(data);
+                DevExpress.XtraPivotGrid.PivotGridField average = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var pivot = new ZenlaVik.frmPivotGrid(settings, "", "", data, ZenlaVik.AppRoutines.RessourceTemplateType.TypeUnknownTable);
+                    pivot.Show();
+                    WhenShown<ZenlaVik.frmChooseColumn>(choose =>
+                    {
+                        var fields = Dialogs.Field<ComboBoxEdit>(choose, "cmbFields");
+                        fields.SelectedItem = fields.Properties.Items.Cast<object>().First(i => i.ToString() == "PaymentDays");
+                        Click(choose, "btnOk_Click");
+                    });
+                    Dialogs.Field<CheckEdit>(pivot, "checkShowMiddle").Checked = true;
+                    average = Dialogs.Field<DevExpress.XtraPivotGrid.PivotGridControl>(pivot, "pivotGridControl1").Fields.FieldByName("fldAverage");
+                    pivot.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("PaymentDays", average.FieldName);
+                Assert.Equal(DevExpress.Data.PivotGrid.PivotSummaryType.Average, average.SummaryType);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -75,7 +75,8 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetDataTable(string type)
 		{
-			return GetTable("SELECT * FROM tblConstants WHERE Grouping=@p0 ORDER BY Lettering", type);
+			// Lettering also as Description: frmStockTransfer shows the stock rooms under that name.
+			return GetTable("SELECT *, Lettering AS Description FROM tblConstants WHERE Grouping=@p0 ORDER BY Lettering", type);
 		}
 
 		/// <summary>Constants of a type with Lettering and Nr renamed to the given column names.</summary>

@@ -305,6 +305,12 @@ namespace ZenlaVik.Tables
 			return FieldValGet(field);
 		}
 
+		/// <summary>ISOCountry (the print fields) is not stored: it is the Shortcut of the doc's country.</summary>
+		public override object FieldValGet(string field)
+		{
+			return field == "ISOCountry" ? DataHandler.CString(Scalar("SELECT Shortcut FROM tblCountries WHERE ID=@p0", DataHandler.CString(base.FieldValGet("IdCountry")))) : base.FieldValGet(field);
+		}
+
 		/// <summary>Sum of the positions' net prices (pieces, price unit, discounts).</summary>
 		public double CalcNetSum()
 		{
