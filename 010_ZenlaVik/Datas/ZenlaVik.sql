@@ -1059,6 +1059,8 @@ CREATE TABLE `tblDocs_Types` (
   `IsPurchase` TINYINT(1) NOT NULL DEFAULT 0,
   `IsVisible` TINYINT(1) NOT NULL DEFAULT 0,
   `Template` TEXT NULL,
+  `TemplateType` VARCHAR(50) NULL,
+  `ShowInDocsIds` TINYINT(1) NOT NULL DEFAULT 0,
   `IdForAccounting` VARCHAR(20) NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -2051,6 +2053,7 @@ INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVi
  (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email');
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `TemplateType`, `ShowInDocsIds`) VALUES (85, 'Vorlage Auftrag', 'Vorlage Auftrag', 'order', 1), (86, 'Vorlage Kundendienstauftrag', 'Vorlage Kundendienstauftrag', 'srv_order', 1), (87, 'Vorlage Rechnung', 'Vorlage Rechnung', 'invoice', 1);
 INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocs_Types`;
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');
 SET FOREIGN_KEY_CHECKS=1;

@@ -29,16 +29,21 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void Rksv_ReceiptFieldsAreJoinedAndSigningFailsWithoutCard()
+        public void Rksv_ReceiptIsSignedOnTheCardAndVerifiedWithTheTurnoverCounter()
         {
-            var rksv = new NORNENIXLight();
-            var receipt = new RKSVReceipt { KassenIdentifikation = "KASSE-01", Belegnummer = "1", BelegDatumUhrzeit = new DateTime(2024, 5, 1, 10, 0, 0), BetragSatzNormal = 12.50m, StandUmsatzZaehlerPlain = 12.50m, SigVorrigerBeleg = "KASSE-01", ZertifikatSeriennummer = "ABC123" };
-            rksv.ConcatenateFields(ref receipt, out string payload, Key, "R1-AT0", APDUMaster.CardOSVersion.Unknown);
-            Assert.StartsWith("_R1-AT0_KASSE-01_1_2024-05-01T10:00:00_12.50_0.00_", payload);
-            Assert.Contains("_ABC123_", payload);
-            RetVal signed = rksv.SignReceipt(receipt, out RKSVReceiptOutput output, Key, "123456", "Reader 0", "KASSE-01");
-            Assert.False(signed.Passed);
-            Assert.Contains("Sicherheitseinrichtung ausgefallen", signed.Status);
+            string reader = new NORNENIXCom().GetCardReaders().Single();
+            var rksv = new NORNENIXLight("123456");
+            Assert.True(rksv.GetCardCertificate(reader, out string certificate).Passed);
+            var receipt = new RKSVReceipt { KassenIdentifikation = "KASSE-01", Belegnummer = "2", BelegDatumUhrzeit = new DateTime(2024, 5, 1, 10, 0, 0), BetragSatzNormal = 12.50m, StandUmsatzZaehlerPlain = 37.50m, SigVorrigerBeleg = "KASSE-01" };
+            RetVal signed = rksv.SignReceipt(receipt, out RKSVReceiptOutput output, Key, null, "123456", reader);
+            Assert.True(signed.Passed, signed.Status);
+            Assert.StartsWith("_R1-AT2_KASSE-01_2_2024-05-01T10:00:00_12.50_0.00_", output.QRText);
+            Assert.True(rksv.VerifyJWS(output.JWSToken, certificate).Passed);
+            // The turnover counter in the receipt is the running total 37.50, encrypted.
+            rksv.DecryptAES256_CTR(Convert.FromBase64String(receipt.StandUmsatzZaehlerAES), out byte[] counter, Key, "KASSE-01", "2");
+            Assert.Equal(3750L, counter.Aggregate(0L, (n, b) => n << 8 | b));
+            // A wrong PIN is refused by the card: the receipt says the signing device failed.
+            Assert.Contains("Sicherheitseinrichtung ausgefallen", rksv.SignReceipt(receipt, out output, Key, null, "654321", reader).Status);
         }
 
         [Fact]

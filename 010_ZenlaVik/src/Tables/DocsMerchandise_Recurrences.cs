@@ -26,10 +26,10 @@ namespace ZenlaVik.Tables
 		public object GeneratedIdClerk { get { return G(); } set { S(value); } }
 		public object IsActive { get { return G(); } set { S(value); } }
 
-		/// <summary>Number of active recurrences of the doc types due up to the date.</summary>
+		/// <summary>Number of recurrences of the (template) doc types planned up to the date and not generated yet.</summary>
 		public int CountOpen(int[] idDocTypes, object idCompany, DateTime until)
 		{
-			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Recurrences WHERE IsActive<>0 AND RecurrenceIdCompany=@p0 AND NextDate<=@p1 AND FIND_IN_SET(RecurrenceIdDocType, @p2)", DataHandler.CInt(idCompany), until, string.Join(",", idDocTypes)));
+			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Recurrences WHERE IdCompany=@p0 AND PlanedDate<=@p1 AND FIND_IN_SET(IdDocType, @p2) AND (RecurrenceIdDoc IS NULL OR RecurrenceIdDoc=0)", DataHandler.CInt(idCompany), until, string.Join(",", idDocTypes)));
 		}
 
 		public DataTable Query(object idCompany, object idDocType, object idDoc)

@@ -55,7 +55,7 @@ namespace ZenlaVik.Tables
 
 		public void FillListControlTemplates(Control ctl, string emptyItem)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocs_Types WHERE Template IS NOT NULL AND Template<>'' ORDER BY ID"), "Description", "ID", false, emptyItem);
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, Description FROM tblDocs_Types WHERE TemplateType IS NOT NULL AND TemplateType<>'' ORDER BY ID"), "Description", "ID", false, emptyItem);
 		}
 
 		/// <summary>Visible doc types as table (value column, caption column).</summary>

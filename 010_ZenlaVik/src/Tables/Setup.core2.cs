@@ -84,9 +84,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				TableBase doc = Parent;
-				return GetTable("SELECT * FROM tblDocs_Recurrences WHERE RecurrenceIdCompany=@p0 AND RecurrenceIdDocType=@p1 AND RecurrenceIdDoc=@p2" + (onlyActive ? " AND IsActive<>0" : "") + " ORDER BY PlanedDate",
-					DataHandler.CInt(doc.FieldValGet("IdCompany")), DataHandler.CInt(doc.FieldValGet("IdDocType")), DataHandler.CInt(doc.FieldValGet("IdDoc")));
+				return Query(onlyActive);
 			}
 			catch (Exception ex)
 			{
