@@ -306,7 +306,7 @@ namespace ZenlaVik
 					case "Kassa":
 						returnValue = HandleModuleLicence(sLicence, ref mbCashBoxModulInstalled, bDoMessage);
 						break;
-					case "RKSV - Kassa":
+					case "RKSVKassa":
 						returnValue = HandleModuleLicence(sLicence, ref mbRKSVCashBoxModulInstalled, bDoMessage);
 						break;
 					case "Dokumentvorlagen":

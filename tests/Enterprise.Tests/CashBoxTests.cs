@@ -157,6 +157,66 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+        // RKSV (setup menu "Kassa RKSV", frmCashBox_Datas): "Neu" runs frmCashBox_Wizard with the stand-in
+        // card, "RKSV Kassa aktivieren" activates the box and writes the start receipt; the next F7
+        // cash sale is signed on the card, its JWS verifies and the turnover counter holds the sale.
+        [Fact]
+        public void RksvCashSale_IsSignedOnTheCardOfTheBoxTheWizardActivated()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText) VALUES ('0', '0 %')");   // the VAT code of the sale: its 0 % group
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_DefaultAccount = 2700;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                Template("Beleg.cashsale");
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    settings.DemoLicenceHandler("RKSVKassa");
+                    var boxes = new frmCashBox_Datas(settings);
+                    boxes.Show();
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var wizard = Application.OpenForms.OfType<frmCashBox_Wizard>().FirstOrDefault(f => f.IsHandleCreated);
+                        if (wizard == null) return;
+                        Application.Idle -= idle;
+                        Ctl<Control>(wizard, "ptxtDescription").Text = "Theke";
+                        Ctl<Control>(wizard, "ptxtPassword").Text = "0123456789abcdef";
+                        Dialogs.Call(wizard, "btnGenerateAES_Click", wizard, EventArgs.Empty);
+                        Dialogs.Call(wizard, "wizardControl1_NextClick", wizard, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage1")));
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(wizard, "pcmbReaders").EditValue = "Stand-in Smart Card Reader 0";
+                        Ctl<Control>(wizard, "ptxtCardPin").Text = "123456";
+                        Dialogs.Call(wizard, "wizardControl1_NextClick", wizard, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage2")));
+                        Dialogs.Call(wizard, "wizardControl1_FinishClick", wizard, new System.ComponentModel.CancelEventArgs());
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(boxes, "btnNew_Click", boxes, EventArgs.Empty);
+                    Dialogs.Call(boxes, "btnActivateRKSV_Click", boxes, EventArgs.Empty);
+                    boxes.Close();
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Ctl<Control>(box, "ptxtInput").Text = "A1";
+                    Dialogs.Call(box, "HandleEnter");
+                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
+                    box.Dispose();
+                });
+                // DEMO: the RKSV module gets its demo licence; the activation asks, the start receipt is signed and printed.
+                Assert.StartsWith("Keine gültige Lizenz für das Modul RKSVKassa vorhanden !", texts[0]);
+                Assert.Contains(" Wollen Sie die aktuelle Kassa zur Registrierkassenverordnung für Barverkäufe aktivieren ?", texts);
+                Assert.Equal("1|2|10", Scalar(con, "SELECT CONCAT_WS('|', MIN(IdDoc), MAX(IdDoc), MAX(CurrentCounter)) FROM tblVouchersCB_Protocoll WHERE IdCashBox = 1"));
+                // The sale's signature verifies with the card's certificate.
+                var rksv = new NORNENIX.NORNENIXLight("123456");
+                rksv.GetCardCertificate("Stand-in Smart Card Reader 0", out string certificate);
+                Assert.True(rksv.VerifyJWS((string)Scalar(con, "SELECT JWSResult FROM tblVouchersCB_Protocoll WHERE IdDoc = 2"), certificate).Passed);
+                settings.CloseConnection();
+            }
+        }
+
             // An invoice of this month to a client in Germany (EU; the company is in Austria): 2 x 50.00 of an article.
         static void Invoice(MySqlConnection con)
         {

@@ -456,10 +456,7 @@ namespace ZallaFen
 				Command.CommandText = sSqlSelect;
 				
 				int iCount = Convert.ToInt32(Command.ExecuteScalar());
-				if (iCount == 0)
-					_clsExHandler.ThrowException(ExHandler.enuMsgNoPs.RecordNotFound, ID, Tablename);
-				
-				return true;
+				return iCount != 0;
 			}
 			catch (Exception Ex)
 			{
