@@ -11,6 +11,7 @@ namespace ZenlaVik.Tables
 		{
 			Add();
 			IdAdress = idAdress;
+			Recipient.IdAdress = idAdress;
 		}
 
 		public double SumNet(int decimals)
