@@ -899,6 +899,8 @@ CREATE TABLE `tblDocs_Details` (
   `PurchaseRebatMisc` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceMisc` DOUBLE NOT NULL DEFAULT 0,
   `MaterialWeightKg` DOUBLE NOT NULL DEFAULT 0,
+  `SurfaceQm` DOUBLE NOT NULL DEFAULT 0,
+  `TotalQuantity` DOUBLE NOT NULL DEFAULT 0,
   `SpecificationGuid` VARCHAR(50) NULL,
   `SourceIdCompany` VARCHAR(255) NULL,
   `SourceIdDocType` VARCHAR(255) NULL,
@@ -2045,8 +2047,8 @@ CREATE TABLE `tblDocs_Specifications` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
-INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (1, 40, 'AT', 'Österreich', 1), (2, 276, 'DE', 'Deutschland', 1);
-INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '1', 'F1');
+INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 1);
+INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '40', 'F1');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (22, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),

@@ -783,6 +783,7 @@ namespace ZenlaVik
                 obj.Details.DescriptionLine1 = this.ptxtDescriptionLine1.Text;
                 obj.Details.DescriptionLine2 = this.ptxtDescriptionLine2.Text;
                 obj.Details.Quantity = 1;
+                obj.Details.PriceUnit = 1;
                 obj.Details.QuantityDelivered = 0;
                 obj.Details.SourceIdDoc = this.mclsDocs.IdDoc;
                 obj.Details.SourceIdDocType = this.mclsDocs.IdDocType;

@@ -519,7 +519,7 @@ namespace Enterprise.Tests
                     texts = Dialogs.Answer(DialogResult.Yes, () =>
                     {
                         var form = NewAddress(settings, "Huber Bau GmbH");
-                        Set(form, "pcbiIdCountry", "1"); // the check reads tblCountries by ID with the box's text (Austria is ID 1)
+                        Set(form, "pcbiIdCountry", "40");
                         Set(form, "ptxtTaxID", "ATU 12345678");
                         Click(form, "btnCheckVat_Click");
                         form.Close();

@@ -220,10 +220,10 @@ namespace Enterprise.Tests
             // An invoice of this month to a client in Germany (EU; the company is in Austria): 2 x 50.00 of an article.
         static void Invoice(MySqlConnection con)
         {
-            Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, TaxID, IsClient) VALUES ('1001', 'Muster GmbH', '2', 'DE123456789', 1)");
-            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, KN8, MaterialWeightKg, IdCountryOfOrigin) VALUES ('A1', 'Schraube', '73181500', 1.5, '1')");
+            Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, TaxID, IsClient) VALUES ('1001', 'Muster GmbH', '276', 'DE123456789', 1)");
+            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, KN8, MaterialWeightKg, IdCountryOfOrigin) VALUES ('A1', 'Schraube', '73181500', 1.5, '40')");
             Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, DeliveryDate, IdAccount, CompletelyProcessed) VALUES (1, 30, 1, NOW(), NOW(), '4000', 1)");
-            Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry) VALUES (1, 30, 1, '1001', '2')");
+            Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry) VALUES (1, 30, 1, '1001', '276')");
             Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, PiecePrice, PriceUnit, IdKindOfBusiness) VALUES (1, 30, 1, 1, 'A', 'A1', 'Schraube', 2, 50, 1, 11)");
         }
 

@@ -61,5 +61,89 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // "Versionen": DbTools' "Protokoll" makes the log table and its trigger and names it in the ini;
+        // saving an offer again keeps its first lines there, and frmDocsVersions lists that version.
+        [Fact]
+        public void Versions_AfterDbToolsProtocol_ShowTheOffersFirstSave()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("DROP TABLE IF EXISTS tblDocs_Details_Log", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                settings.ImageList16 = new ImageList(); // as frmMain sets it
+                string lines = null;
+                var texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    using (var db = new MySqlConnection(Programs.ConnectionString))
+                    {
+                        db.Open();
+                        var tools = new DbTools.frmSQLStatements(db, false, settings.IniFileHandler);
+                        Dialogs.Call(tools, "btnProtocoll_Click", tools, EventArgs.Empty);
+                        tools.Dispose();
+                    }
+                    var frm = new frmDocsMerchandise(settings, 10) { Tag = "IdDocType=10" };
+                    frm.InitializeDatas();
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    frm.RecordEdit();
+                    Dialogs.Call(frm, "AddArticle", 1, "A2", 4.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    var versions = new frmDocsVersions(settings, frm.DocsMerchandise);
+                    Dialogs.Call(versions, "frmDocsVersions_Load", versions, EventArgs.Empty);
+                    var dates = Dialogs.Field<System.Collections.Generic.List<string>>(versions, "mlstVersionDates");
+                    Assert.Single(dates);
+                    Dialogs.Call(versions, "DisplayVersion", dates[0]);
+                    var rows = (System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(versions, "grdRecords").DataSource;
+                    lines = string.Join(",", rows.Rows.Cast<System.Data.DataRow>().Select(r => r["IdArticle"]));
+                    versions.Dispose();
+                    frm.Dispose();
+                }, 60, "frmDocsMerchandise_Datas");
+                Assert.Equal("A1", lines);
+                Assert.Equal("Das Protokoll wurde aktiviert!", texts[0]);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void PartInvoice_FromOrder_IsDeductedInFinalInvoice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                NewDoc(settings, 15, "A1"); // order, 2 x 100 net
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(Scalar(con, "SELECT IdCompany FROM tblDocs WHERE IdDocType=15")), 15, false);
+                Assert.True(order.Read(Scalar(con, "SELECT IdDoc FROM tblDocs WHERE IdDocType=15").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                // As the document screen opens it (double click on its part invoice grid): 60 net as part invoice.
+                var conv = new frmDocsConvertPartInvoice(settings, order);
+                Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Dialogs.Call(conv, "frmDocsConvertPartInvoice_Load", conv, EventArgs.Empty);
+                    Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "60";
+                    Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
+                }));
+                Assert.Equal("3010|60", Scalar(con, "SELECT CONCAT(D.IdDocSpecification,'|',ROUND(P.PiecePrice)) FROM tblDocs D JOIN tblDocs_Details P ON P.IdDoc=D.IdDoc AND P.IdDocType=30 WHERE D.IdDocType=30 AND D.SourceIdDocType=15 AND D.IdDoc=" + conv.miReturnNewIdDoc));
+                conv.Dispose();
+                // The final invoice: its position "Teilrechnung anfügen" (a new position, no invoice number yet) takes the part invoice.
+                NewDoc(settings, 30, "A1");
+                var final = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(order.IdCompany), 30, false);
+                Assert.True(final.Read(Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                var pos = new frmDocsMerchandise_PartInvoice(settings, final, new ZallaFen.ParamString("IdDoc=0"));
+                Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Dialogs.Call(pos, "frmDocsMerchandise_PartInvoice_Load", pos, EventArgs.Empty);
+                    Dialogs.Field<Control>(pos, "ptxtIdDoc").Text = conv.miReturnNewIdDoc.ToString();
+                    Dialogs.Call(pos, "btnOk_Click", pos, EventArgs.Empty);
+                }));
+                Assert.True(pos.OkClicked);
+                Assert.Equal(conv.miReturnNewIdDoc.ToString(), pos.PosDatas.GetValue("IdDoc").ToString());
+                Assert.Equal(60.0, Convert.ToDouble(final.PartInvoicesTable(false).Rows.Cast<System.Data.DataRow>().Single()["SumNet"]));
+                pos.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

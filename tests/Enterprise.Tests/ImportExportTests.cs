@@ -72,7 +72,7 @@ namespace Enterprise.Tests
         // Order 7 (type 50) to supplier 4711 with one article line; the company's own address is 1.
         static void SeedOrder(MySqlConnection con)
         {
-            new MySqlCommand("UPDATE tblCountries SET VAT1 = 20 WHERE ID = '1';" +
+            new MySqlCommand("UPDATE tblCountries SET VAT1 = 20 WHERE ID = '40';" +
                 "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('1', 'Eigene GmbH', 'Ring 1', '1010', 'Wien'), ('4711', 'Huber GmbH', 'Gasse 2', '8010', 'Graz');" +
                 "UPDATE tblCompanies SET IdAdress = '1';" +
                 "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 50, 7, '2024-05-02', '4711');" +

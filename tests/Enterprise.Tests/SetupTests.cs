@@ -193,13 +193,13 @@ namespace Enterprise.Tests
                     Dialogs.Call(form, "RecordUpdate");
                     Set(form, "ptxtCompanyName1", "Huber Installationen GmbH");
                     Set(form, "ptxtCity", "Passau");
-                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbIdCountry").SelectedValue = "2";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbIdCountry").SelectedValue = "276";
                     Dialogs.Call(form, "RecordUpdate");
                     form.Close();
                 });
                 Assert.Equal(new[] { "Bitte einen Firmennamen eingeben !" }, texts);
-                Assert.Equal("Huber Installationen GmbH|Passau|2", Scalar(con, "SELECT CONCAT_WS('|', CompanyName1, City, IdCountry) FROM tblCompanies WHERE ID = '1'"));
-                Assert.Equal("10", settings.GetVATSettingFromCountry("2"));
+                Assert.Equal("Huber Installationen GmbH|Passau|276", Scalar(con, "SELECT CONCAT_WS('|', CompanyName1, City, IdCountry) FROM tblCompanies WHERE ID = '1'"));
+                Assert.Equal("10", settings.GetVATSettingFromCountry("276"));
                 settings.CloseConnection();
             }
         }
@@ -424,7 +424,7 @@ namespace Enterprise.Tests
                 {
                     var form = ZenlaVik.AppRoutines.GetFormByName("frmCountries", settings);
                     form.Show();
-                    Dialogs.Field<ListBox>(form, "lstItems").SelectedValue = "2";
+                    Dialogs.Field<ListBox>(form, "lstItems").SelectedValue = "276";
                     Click(form, "btnEdit_Click");
                     Set(form, "ptxtVAT1", "19");
                     Set(form, "ptxtVAT2", "7");
@@ -432,7 +432,7 @@ namespace Enterprise.Tests
                     form.Close();
                 });
                 Assert.Equal(new string[0], texts);
-                Assert.Equal("276|DE|19|7", Scalar(con, "SELECT CONCAT_WS('|', Nr, Shortcut, VAT1, VAT2) FROM tblCountries WHERE ID = '2'"));
+                Assert.Equal("276|DE|19|7", Scalar(con, "SELECT CONCAT_WS('|', Nr, Shortcut, VAT1, VAT2) FROM tblCountries WHERE ID = '276'"));
                 settings.CloseConnection();
             }
         }
