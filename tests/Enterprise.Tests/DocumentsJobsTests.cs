@@ -22,8 +22,7 @@ namespace Enterprise.Tests
         // A document of the type for address 4711 with one article position, made through the document screen.
         static void NewDoc(AppSettings settings, int idDocType, string idArticle)
         {
-            var frm = new frmDocsMerchandise(settings, idDocType) { Tag = "IdDocType=" + idDocType };
-            frm.InitializeDatas();
+            frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, idDocType);
             Dialogs.Answer(DialogResult.Yes, () =>
             {
                 frm.RecordAdd("4711");
@@ -31,11 +30,6 @@ namespace Enterprise.Tests
                 Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
             }, 60, "frmDocsMerchandise_Datas");
             frm.Dispose();
-        }
-
-        static object Scalar(MySqlConnection con, string sql)
-        {
-            return new MySqlCommand(sql, con).ExecuteScalar();
         }
 
         [Fact]
@@ -56,7 +50,7 @@ namespace Enterprise.Tests
                     Dialogs.Call(frm, "btnCheck_Click", frm, EventArgs.Empty);
                 });
                 Assert.Equal("Vorgang starten \n Den gewünschten Vorgang starten?", string.Join("|", texts));
-                Assert.Equal("A1,A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdArticle<>'' AND IdDocType=30 AND IdDoc=" + frm.mbGeneratedIdDoc));
+                Assert.Equal("A1,A2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdArticle<>'' AND IdDocType=30 AND IdDoc=" + frm.mbGeneratedIdDoc));
                 frm.Dispose();
                 settings.CloseConnection();
             }
@@ -83,8 +77,7 @@ namespace Enterprise.Tests
                         Dialogs.Call(tools, "btnProtocoll_Click", tools, EventArgs.Empty);
                         tools.Dispose();
                     }
-                    var frm = new frmDocsMerchandise(settings, 10) { Tag = "IdDocType=10" };
-                    frm.InitializeDatas();
+                    frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
                     frm.RecordAdd("4711");
                     Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
                     Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
@@ -115,8 +108,8 @@ namespace Enterprise.Tests
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
                 NewDoc(settings, 15, "A1"); // order, 2 x 100 net
-                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(Scalar(con, "SELECT IdCompany FROM tblDocs WHERE IdDocType=15")), 15, false);
-                Assert.True(order.Read(Scalar(con, "SELECT IdDoc FROM tblDocs WHERE IdDocType=15").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(DocumentsScreenTests.Scalar(con, "SELECT IdCompany FROM tblDocs WHERE IdDocType=15")), 15, false);
+                Assert.True(order.Read(DocumentsScreenTests.Scalar(con, "SELECT IdDoc FROM tblDocs WHERE IdDocType=15").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
                 // As the document screen opens it (double click on its part invoice grid): 60 net as part invoice.
                 var conv = new frmDocsConvertPartInvoice(settings, order);
                 Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
@@ -125,12 +118,12 @@ namespace Enterprise.Tests
                     Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "60";
                     Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
                 }));
-                Assert.Equal("3010|60", Scalar(con, "SELECT CONCAT(D.IdDocSpecification,'|',ROUND(P.PiecePrice)) FROM tblDocs D JOIN tblDocs_Details P ON P.IdDoc=D.IdDoc AND P.IdDocType=30 WHERE D.IdDocType=30 AND D.SourceIdDocType=15 AND D.IdDoc=" + conv.miReturnNewIdDoc));
+                Assert.Equal("3010|60", DocumentsScreenTests.Scalar(con, "SELECT CONCAT(D.IdDocSpecification,'|',ROUND(P.PiecePrice)) FROM tblDocs D JOIN tblDocs_Details P ON P.IdDoc=D.IdDoc AND P.IdDocType=30 WHERE D.IdDocType=30 AND D.SourceIdDocType=15 AND D.IdDoc=" + conv.miReturnNewIdDoc));
                 conv.Dispose();
                 // The final invoice: its position "Teilrechnung anfügen" (a new position, no invoice number yet) takes the part invoice.
                 NewDoc(settings, 30, "A1");
                 var final = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(order.IdCompany), 30, false);
-                Assert.True(final.Read(Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                Assert.True(final.Read(DocumentsScreenTests.Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
                 var pos = new frmDocsMerchandise_PartInvoice(settings, final, new ZallaFen.ParamString("IdDoc=0"));
                 Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
                 {

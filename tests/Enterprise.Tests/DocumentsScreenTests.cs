@@ -40,7 +40,8 @@ namespace Enterprise.Tests
             });
         }
 
-        static frmDocsMerchandise OpenDocs(AppSettings settings, int idDocType)
+        // The document screen of the type as the main window opens it (also used by DocumentsJobsTests).
+        internal static frmDocsMerchandise OpenDocs(AppSettings settings, int idDocType)
         {
             var frm = new frmDocsMerchandise(settings, idDocType) { Tag = "IdDocType=" + idDocType };
             frm.InitializeDatas();
@@ -72,7 +73,7 @@ namespace Enterprise.Tests
             return frm;
         }
 
-        static object Scalar(MySqlConnection con, string sql)
+        internal static object Scalar(MySqlConnection con, string sql)
         {
             return new MySqlCommand(sql, con).ExecuteScalar();
         }

@@ -29,44 +29,6 @@ namespace Enterprise.Tests
             return Path.Combine(dir, name);
         }
 
-        static int Port(TcpListener l)
-        {
-            return ((IPEndPoint)l.LocalEndpoint).Port;
-        }
-
-        // One connection of a line protocol: greets, answers each line (null: no answer) and ends
-        // on QUIT, on a closed connection or after 20 s of silence. Returns the lines received.
-        static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
-        {
-            return Task.Run(() =>
-            {
-                var lines = new List<string>();
-                try
-                {
-                    using (TcpClient c = listener.AcceptTcpClient())
-                    {
-                        c.ReceiveTimeout = 20000;
-                        NetworkStream s = c.GetStream();
-                        var reader = new StreamReader(s, Encoding.UTF8);
-                        Action<string> say = t => { byte[] b = Encoding.UTF8.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
-                        say(greeting);
-                        string line;
-                        while (lines.Count < 10000 && (line = reader.ReadLine()) != null)
-                        {
-                            lines.Add(line);
-                            string a = answer(line);
-                            if (a != null) say(a);
-                            if (line == "QUIT") break;
-                        }
-                    }
-                }
-                catch (Exception e) when (e is IOException || e is SocketException)
-                {
-                }
-                return lines;
-            });
-        }
-
         // Sends a mail with an attachment the way the program's mail helper does, to a small SMTP
         // server of the test; returns the message as it arrived (the lines between DATA and ".").
         static List<string> SendMail(string attachment, out List<string> dialogue)
@@ -75,7 +37,7 @@ namespace Enterprise.Tests
             listener.Start();
             int auth = 0;
             bool data = false;
-            Task<List<string>> server = Serve(listener, "220 localhost ESMTP", line =>
+            Task<List<string>> server = LocalServers.Serve(listener, "220 localhost ESMTP", line =>
             {
                 if (data)
                 {
@@ -94,7 +56,7 @@ namespace Enterprise.Tests
             });
             try
             {
-                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = Port(listener), VerifyingCode = "x", LoginType = SMTP.enuSMTPLogin.SMTPLoginEHLO, Loginname = "hans", Password = "geheim", From = "hans@example.test", SendTo = "eva@example.test", TimeoutSec = 20 };
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", LoginType = SMTP.enuSMTPLogin.SMTPLoginEHLO, Loginname = "hans", Password = "geheim", From = "hans@example.test", SendTo = "eva@example.test", TimeoutSec = 20 };
                 smtp.SubjectCharset = CalreZa.CalreZa.enuCharsets.UTF_8;
                 smtp.Subject = "Rechnung Größe 1";
                 smtp.ContentType = CalreZa.CalreZa.enuContentTypes.MultipartMixed;
@@ -144,13 +106,13 @@ namespace Enterprise.Tests
             string mail = string.Join("\r\n", SendMail(Attachment(), out _));
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Task<List<string>> server = Serve(listener, "+OK POP3 ready", line =>
+            Task<List<string>> server = LocalServers.Serve(listener, "+OK POP3 ready", line =>
                 line == "STAT" ? "+OK 1 " + mail.Length
                 : line == "RETR 1" ? "+OK " + mail.Length + " octets\r\n" + mail.Replace("\r\n.", "\r\n..") + "\r\n."
                 : "+OK");
             try
             {
-                var pop = new POP3 { MailServer = "127.0.0.1", Mailport = Port(listener), Loginname = "eva", Password = "geheim", VerifyingCode = "x", TimeoutSec = 20 };
+                var pop = new POP3 { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), Loginname = "eva", Password = "geheim", VerifyingCode = "x", TimeoutSec = 20 };
                 pop.Connect();
                 Assert.Equal(1, pop.MessageCount);
                 pop.Retrieve(1, false);
@@ -168,129 +130,6 @@ namespace Enterprise.Tests
                 Assert.Equal(new[] { "USER eva", "PASS geheim", "NOOP", "STAT", "RETR 1", "DELE 1", "QUIT" }, server.Result);
             }
             finally
-            {
-                listener.Stop();
-            }
-        }
-
-        // A small FTP server on 127.0.0.1: one task per control connection, passive data
-        // connections, files kept in memory by name; every wait is bounded.
-        sealed class FtpServer : IDisposable
-        {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
-            public readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
-            public int Port { get { return ExchangeTests.Port(listener); } }
-
-            public FtpServer()
-            {
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            TcpClient c = listener.AcceptTcpClient();
-                            Task.Run(() => Session(c));
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // the listener was stopped
-                    }
-                });
-            }
-
-            void Session(TcpClient c)
-            {
-                TcpListener pasv = null;
-                string from = null;
-                try
-                {
-                    using (c)
-                    {
-                        c.ReceiveTimeout = 15000;
-                        NetworkStream s = c.GetStream();
-                        var reader = new StreamReader(s, Encoding.ASCII);
-                        Action<string> say = t => { byte[] b = Encoding.ASCII.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
-                        say("220 ready");
-                        string line;
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            Commands.Enqueue(line);
-                            int sp = line.IndexOf(' ');
-                            string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToUpperInvariant();
-                            string name = sp < 0 ? "" : line.Substring(sp + 1).Trim().TrimEnd('/');
-                            name = name.Substring(name.LastIndexOf('/') + 1);
-                            switch (cmd)
-                            {
-                                case "USER": say("331 password please"); break;
-                                case "PASS": say("230 logged in"); break;
-                                case "PWD": say("257 \"/\""); break;
-                                case "SYST": say("215 UNIX"); break;
-                                case "CWD": say("250 ok"); break;
-                                case "PASV":
-                                    pasv?.Stop();
-                                    pasv = new TcpListener(IPAddress.Loopback, 0);
-                                    pasv.Start();
-                                    int p = ExchangeTests.Port(pasv);
-                                    say("227 Entering Passive Mode (127,0,0,1," + p / 256 + "," + p % 256 + ")");
-                                    break;
-                                case "STOR": case "RETR": case "NLST": case "LIST":
-                                    if (cmd == "RETR" && !Files.ContainsKey(name))
-                                    {
-                                        say("550 not found");
-                                        break;
-                                    }
-                                    say("150 opening data connection");
-                                    Task<TcpClient> accept = pasv.AcceptTcpClientAsync();
-                                    if (!accept.Wait(15000)) throw new TimeoutException();
-                                    using (TcpClient d = accept.Result)
-                                    {
-                                        d.ReceiveTimeout = 15000;
-                                        NetworkStream ds = d.GetStream();
-                                        byte[] b;
-                                        if (cmd == "STOR")
-                                        {
-                                            var ms = new MemoryStream();
-                                            ds.CopyTo(ms);
-                                            Files[name] = ms.ToArray();
-                                        }
-                                        else
-                                        {
-                                            b = cmd == "RETR" ? Files[name] : Encoding.ASCII.GetBytes(string.Concat(Files.Select(f => (cmd == "LIST" ? "-rw-r--r-- 1 ftp ftp " + f.Value.Length + " Jan 01 12:00 " : "") + f.Key + "\r\n")));
-                                            ds.Write(b, 0, b.Length);
-                                        }
-                                    }
-                                    pasv.Stop();
-                                    pasv = null;
-                                    say("226 transfer complete");
-                                    break;
-                                case "DELE": say(Files.TryRemove(name, out _) ? "250 deleted" : "550 not found"); break;
-                                case "RNFR": from = name; say(Files.ContainsKey(name) ? "350 ready for RNTO" : "550 not found"); break;
-                                case "RNTO":
-                                    Files[name] = Files[from];
-                                    Files.TryRemove(from, out _);
-                                    say("250 renamed");
-                                    break;
-                                case "QUIT": say("221 bye"); return;
-                                default: say("200 ok"); break;
-                            }
-                        }
-                    }
-                }
-                catch (Exception)
-                {
-                    // the client went away or was silent too long
-                }
-                finally
-                {
-                    pasv?.Stop();
-                }
-            }
-
-            public void Dispose()
             {
                 listener.Stop();
             }

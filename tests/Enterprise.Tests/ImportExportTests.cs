@@ -80,73 +80,6 @@ namespace Enterprise.Tests
                 "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1, 50, 7, 1, 'A', 'A1', 'Pumpe', 2, 'Stk', 100, 1);", con).ExecuteNonQuery();
         }
 
-        // A bare FTP server on 127.0.0.1 (passive mode) that lists and hands out its in-memory files.
-        sealed class FtpServer : IDisposable
-        {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
-            public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
-
-            public FtpServer()
-            {
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try { while (true) { TcpClient c = listener.AcceptTcpClient(); Task.Run(() => Session(c)); } }
-                    catch (Exception) { } // stopped
-                });
-            }
-
-            void Session(TcpClient c)
-            {
-                TcpListener pasv = null;
-                try
-                {
-                    using (c)
-                    {
-                        c.ReceiveTimeout = 15000;
-                        NetworkStream s = c.GetStream();
-                        var reader = new StreamReader(s, Encoding.ASCII);
-                        Action<string> say = t => { byte[] b = Encoding.ASCII.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
-                        say("220 ready");
-                        string line;
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            string cmd = line.Split(' ')[0].ToUpperInvariant(), name = line.Substring(cmd.Length).Trim();
-                            name = name.Substring(name.LastIndexOf('/') + 1);
-                            if (cmd == "PASV")
-                            {
-                                pasv = new TcpListener(IPAddress.Loopback, 0);
-                                pasv.Start();
-                                int p = ((IPEndPoint)pasv.LocalEndpoint).Port;
-                                say("227 Entering Passive Mode (127,0,0,1," + p / 256 + "," + p % 256 + ")");
-                            }
-                            else if (cmd == "LIST" || cmd == "NLST" || cmd == "RETR")
-                            {
-                                say("150 opening data connection");
-                                Task<TcpClient> accept = pasv.AcceptTcpClientAsync();
-                                if (!accept.Wait(15000)) throw new TimeoutException();
-                                using (TcpClient d = accept.Result)
-                                {
-                                    byte[] b = cmd == "RETR" ? Files[name] : Encoding.ASCII.GetBytes(string.Concat(Files.Select(f => (cmd == "LIST" ? "-rw-r--r-- 1 ftp ftp " + f.Value.Length + " Jan 01 12:00 " : "") + f.Key + "\r\n")));
-                                    d.GetStream().Write(b, 0, b.Length);
-                                }
-                                pasv.Stop();
-                                say("226 transfer complete");
-                            }
-                            else if (cmd == "DELE") say(Files.TryRemove(name, out _) ? "250 deleted" : "550 not found");
-                            else if (cmd == "QUIT") { say("221 bye"); return; }
-                            else say(cmd == "USER" ? "331 password please" : cmd == "PASS" ? "230 logged in" : cmd == "PWD" ? "257 \"/\"" : "200 ok");
-                        }
-                    }
-                }
-                catch (Exception) { } // the client went away
-                finally { pasv?.Stop(); }
-            }
-
-            public void Dispose() { listener.Stop(); }
-        }
-
         [Fact]
         public void Datanorm_FileImportedThroughArticleExchangeCreatesItsArticles()
         {
@@ -652,13 +585,7 @@ namespace Enterprise.Tests
                 int port = new Random().Next(20000, 60000);
                 listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
                 listener.Start();
-                Task server = Task.Run(() =>
-                {
-                    HttpListenerContext ctx = listener.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes("<gesmes:Envelope xmlns:gesmes=\"http://www.gesmes.org/xml/2002-08-01\" xmlns=\"http://www.ecb.int/vocabulary/2002-08-01/eurofxref\"><Cube><Cube time=\"2024-05-02\"><Cube currency=\"USD\" rate=\"1.0708\"/><Cube currency=\"CHF\" rate=\"0.9773\"/></Cube></Cube></gesmes:Envelope>");
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                });
+                Task server = LocalServers.AnswerOnce(listener, "<gesmes:Envelope xmlns:gesmes=\"http://www.gesmes.org/xml/2002-08-01\" xmlns=\"http://www.ecb.int/vocabulary/2002-08-01/eurofxref\"><Cube><Cube time=\"2024-05-02\"><Cube currency=\"USD\" rate=\"1.0708\"/><Cube currency=\"CHF\" rate=\"0.9773\"/></Cube></Cube></gesmes:Envelope>");
                 settings.IniValues.CurrencyFeedUrl = "http://127.0.0.1:" + port + "/eurofxref-daily.xml";
                 DataTable rates = null;
                 string title = null;

@@ -17,55 +17,6 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class MainWindowTimersTests
     {
-        // A line server on 127.0.0.1: greets, answers each line, ends on QUIT; returns the lines.
-        static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
-        {
-            return Task.Run(() =>
-            {
-                var lines = new List<string>();
-                try
-                {
-                    using (TcpClient c = listener.AcceptTcpClient())
-                    {
-                        c.ReceiveTimeout = 15000;
-                        NetworkStream s = c.GetStream();
-                        var reader = new StreamReader(s, Encoding.ASCII);
-                        Action<string> say = t => { byte[] b = Encoding.ASCII.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
-                        say(greeting);
-                        string line;
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            lines.Add(line);
-                            if (line.StartsWith("PASV"))
-                            {
-                                var pasv = new TcpListener(IPAddress.Loopback, 0);
-                                pasv.Start();
-                                int p = ((IPEndPoint)pasv.LocalEndpoint).Port;
-                                say("227 Entering Passive Mode (127,0,0,1," + p / 256 + "," + p % 256 + ")");
-                                line = reader.ReadLine();
-                                lines.Add(line);
-                                say("150 opening data connection");
-                                using (TcpClient d = pasv.AcceptTcpClient())
-                                {
-                                    byte[] b = Encoding.ASCII.GetBytes(answer(line));
-                                    d.GetStream().Write(b, 0, b.Length);
-                                }
-                                pasv.Stop();
-                                say("226 transfer complete");
-                                continue;
-                            }
-                            say(answer(line));
-                            if (line == "QUIT") break;
-                        }
-                    }
-                }
-                catch (Exception e) when (e is IOException || e is SocketException)
-                {
-                }
-                return lines;
-            });
-        }
-
         static void Tick(ZenlaVik.frmMain main, string timer)
         {
             Dialogs.Call(main, timer + "_Tick", main, EventArgs.Empty);
@@ -80,7 +31,7 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 var pop3 = new TcpListener(IPAddress.Loopback, 0);
                 pop3.Start();
-                Task<List<string>> server = Serve(pop3, "+OK POP3", line => line == "STAT" ? "+OK 2 300" : "+OK");
+                Task<List<string>> server = LocalServers.Serve(pop3, "+OK POP3", line => line == "STAT" ? "+OK 2 300" : "+OK");
                 settings.IniValues.POP3_ServerName = "127.0.0.1";
                 settings.IniValues.POP3_ServerPort = (uint)((IPEndPoint)pop3.LocalEndpoint).Port;
                 string notice = null;
@@ -135,13 +86,7 @@ namespace Enterprise.Tests
                 int port = new Random().Next(20000, 60000);
                 listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
                 listener.Start();
-                Task server = Task.Run(() =>
-                {
-                    HttpListenerContext ctx = listener.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes("<Envelope><Cube><Cube time=\"2024-05-02\"><Cube currency=\"USD\" rate=\"1.0708\"/><Cube currency=\"CHF\" rate=\"0.9773\"/></Cube></Cube></Envelope>");
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                });
+                Task server = LocalServers.AnswerOnce(listener, "<Envelope><Cube><Cube time=\"2024-05-02\"><Cube currency=\"USD\" rate=\"1.0708\"/><Cube currency=\"CHF\" rate=\"0.9773\"/></Cube></Cube></Envelope>");
                 settings.IniValues.CurrencyFeedUrl = "http://127.0.0.1:" + port + "/eurofxref-daily.xml";
                 settings.IniValues.CurrencySymbol2 = "CHF";
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () => Tick(new ZenlaVik.frmMain(settings), "timerCurrencies"));
@@ -158,16 +103,12 @@ namespace Enterprise.Tests
         public void FtpTimer_OpensTheImportScreenWithTheServersDocuments()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
+            using (var ftp = new FtpServer())
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                var ftp = new TcpListener(IPAddress.Loopback, 0);
-                ftp.Start();
-                Func<string, string> reply = line => line.StartsWith("LIST") ? "-rw-r--r-- 1 ftp ftp 10 Jan 01 12:00 bestellung_7.xml\r\n"
-                    : line.StartsWith("NLST") ? "bestellung_7.xml\r\n"
-                    : line.StartsWith("USER") ? "331 password please" : line.StartsWith("PASS") ? "230 logged in" : line == "PWD" ? "257 \"/\"" : line == "QUIT" ? "221 bye" : "200 ok";
-                Task.Run(() => { while (Serve(ftp, "220 ready", reply).Result.Count > 0) { } }); // one session after the other until stopped
+                ftp.Files["bestellung_7.xml"] = new byte[10];
                 string config = Path.Combine(ZenlaVik.AppSettings.AppPath, "ftp.json");
-                ZallaFen.FTP.FtpConnectionHelper.SaveToJson(config, new ZallaFen.FTP.FtpConnectionParams { HostName = "127.0.0.1", Port = ((IPEndPoint)ftp.LocalEndpoint).Port, Username = "u", Password = "p", HostDefaultPath = "/", Protocol = ZallaFen.FTP.ConnectionProtocol.Ftp });
+                ZallaFen.FTP.FtpConnectionHelper.SaveToJson(config, new ZallaFen.FTP.FtpConnectionParams { HostName = "127.0.0.1", Port = ftp.Port, Username = "u", Password = "p", HostDefaultPath = "/", Protocol = ZallaFen.FTP.ConnectionProtocol.Ftp });
                 settings.IniValues.ImportFTPXmlDocsConfigFile = config;
                 DataTable files = null;
                 Dialogs.Answer(DialogResult.OK, () =>
@@ -185,7 +126,6 @@ namespace Enterprise.Tests
                     var main = new ZenlaVik.frmMain(settings);
                     Tick(main, "timerFTP");
                 });
-                ftp.Stop();
                 Assert.Equal("bestellung_7.xml", files.Rows.Cast<DataRow>().Single()["FileName"]);
                 settings.CloseConnection();
             }

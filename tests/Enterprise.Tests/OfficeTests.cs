@@ -16,39 +16,6 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class OfficeTests
     {
-        // One connection of a line protocol on 127.0.0.1 (as in ExchangeTests): greets, answers
-        // each line (null: no answer), ends on QUIT or after 20 s of silence; returns the lines.
-        static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
-        {
-            return Task.Run(() =>
-            {
-                var lines = new List<string>();
-                try
-                {
-                    using (TcpClient c = listener.AcceptTcpClient())
-                    {
-                        c.ReceiveTimeout = 20000;
-                        NetworkStream s = c.GetStream();
-                        var reader = new StreamReader(s, Encoding.UTF8);
-                        Action<string> say = t => { byte[] b = Encoding.UTF8.GetBytes(t + "\r\n"); s.Write(b, 0, b.Length); };
-                        say(greeting);
-                        string line;
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            lines.Add(line);
-                            string a = answer(line);
-                            if (a != null) say(a);
-                            if (line == "QUIT") break;
-                        }
-                    }
-                }
-                catch (Exception e) when (e is IOException || e is SocketException)
-                {
-                }
-                return lines;
-            });
-        }
-
         // The program folder as an installation has it (docs, licences, templates; the fields of
         // the template designer) and the number ranges' folder for the documents.
         static string Install(MySqlConnection con)
@@ -59,11 +26,6 @@ namespace Enterprise.Tests
             ZenlaVik.AppSettings.FieldsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/";
             new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
             return app;
-        }
-
-        static int Port(TcpListener l)
-        {
-            return ((IPEndPoint)l.LocalEndpoint).Port;
         }
 
         static void Exec(MySqlConnection con, string sql)
@@ -161,14 +123,14 @@ namespace Enterprise.Tests
                 var smtp = new TcpListener(IPAddress.Loopback, 0);
                 smtp.Start();
                 bool data = false;
-                Task<List<string>> smtpServer = Serve(smtp, "220 localhost ESMTP", line =>
+                Task<List<string>> smtpServer = LocalServers.Serve(smtp, "220 localhost ESMTP", line =>
                 {
                     if (data) { if (line != ".") return null; data = false; return "250 queued"; }
                     data = line == "DATA";
                     return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : "250 ok";
                 });
                 settings.IniValues.SMTP_ServerName = "127.0.0.1";
-                settings.IniValues.SMTP_ServerPort = (uint)Port(smtp);
+                settings.IniValues.SMTP_ServerPort = (uint)LocalServers.Port(smtp);
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
@@ -199,9 +161,9 @@ namespace Enterprise.Tests
                     : line == "LIST 1" ? "+OK 1 " + answer.Length
                     : line == "RETR 1" || line == "TOP 1 0" ? "+OK\r\n" + answer + "\r\n."
                     : "+OK";
-                Task<List<string>> pop3Server = Task.Run(() => Serve(pop3, "+OK POP3", reply).Result.Concat(Serve(pop3, "+OK POP3", reply).Result).ToList());
+                Task<List<string>> pop3Server = Task.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
                 settings.IniValues.POP3_ServerName = "127.0.0.1";
-                settings.IniValues.POP3_ServerPort = (uint)Port(pop3);
+                settings.IniValues.POP3_ServerPort = (uint)LocalServers.Port(pop3);
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "96");
