@@ -384,7 +384,6 @@ namespace Enterprise.Tests
 
                     // The cash book without a cash account: "Neu" asks for one first.
                     Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW(), 0, 0)");
-                    settings.ImageList16 = SDImages.ImageLoader.GetImageList16;   // as frmMain hands it on
                     var book = new frmVouchers(settings) { mbIsCashBook = true };
                     Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
                     Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);

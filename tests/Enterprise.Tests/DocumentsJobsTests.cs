@@ -41,7 +41,6 @@ namespace Enterprise.Tests
                 AppSettings settings = Programs.StartMain();
                 NewDoc(settings, 25, "A1");
                 NewDoc(settings, 25, "A2");
-                settings.ImageList16 = new ImageList(); // as frmMain sets it
                 // As the sales administration opens it: the address suggested, then "start" (answered Yes).
                 var frm = new frmDocs_CollectPositions(settings) { mbDefaultIdAdress = "4711" };
                 var texts = Dialogs.Answer(DialogResult.Yes, () =>
@@ -66,7 +65,6 @@ namespace Enterprise.Tests
                 SeedData(con);
                 new MySqlCommand("DROP TABLE IF EXISTS tblDocs_Details_Log", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
-                settings.ImageList16 = new ImageList(); // as frmMain sets it
                 string lines = null;
                 var texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {

@@ -157,7 +157,6 @@ namespace Enterprise.Tests
             {
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
-                settings.ImageList16 = SDImages.ImageLoader.GetImageList16; // as frmMain hands its image lists on
                 NewOffer(settings).Dispose();
                 frmDocsMerchandise frm = OpenDocs(settings, 10);
                 var texts = WithModal<frmDocsSearching>(f =>
@@ -181,7 +180,6 @@ namespace Enterprise.Tests
             {
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
-                settings.ImageList16 = SDImages.ImageLoader.GetImageList16;
                 NewInvoice(settings).Dispose();
                 NewOffer(settings, 50).Dispose();
                 var sales = new frmAdministrationSales(settings);

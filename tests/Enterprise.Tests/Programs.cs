@@ -57,6 +57,7 @@ namespace Enterprise.Tests
             var settings = new ZenlaVik.AppSettings();
             settings.IniFileHandler.Read(appPath + "ZenlaVik.ini");
             new ZenlaVik.Welcome(settings).OpenConnection();
+            settings.ImageList16 = SDImages.ImageLoader.GetImageList16; // as frmMain hands its image list on
             using (var login = new ZenlaVik.frmWelcome(settings))
                 login.CheckLogin("ADMIN", "");
             return settings;
