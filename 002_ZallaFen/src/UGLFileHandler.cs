@@ -837,7 +837,7 @@ namespace ZallaFen
 					+ StringUtilities.Fill(this.sVorgangsnummer, 15, ' ')
 					+ GetUGLDatum(this.dLieferdatum)
 					+ StringUtilities.Fill(this.sWaehrung, 3, ' ')
-					+ StringUtilities.Fill(this.sVersion, 3, ' ')
+					+ StringUtilities.Fill(this.sVersion, 5, ' ')
 					+ StringUtilities.Fill(this.sSachbearbeiter, 40, ' ')
 					+ GetUGLDatum(this.dDokumentendatum)
 					, 200, ' ');

@@ -809,9 +809,9 @@ CREATE TABLE `tblDocs` (
   `XMLExported` TINYINT(1) NOT NULL DEFAULT 0,
   `VoucherGenerated` TINYINT(1) NOT NULL DEFAULT 0,
   `JWSResult` TEXT NULL,
-  `FreeStatus1` VARCHAR(255) NULL,
-  `FreeStatus2` VARCHAR(255) NULL,
-  `FreeStatus3` VARCHAR(255) NULL,
+  `FreeStatus1` TINYINT(1) NOT NULL DEFAULT 0,
+  `FreeStatus2` TINYINT(1) NOT NULL DEFAULT 0,
+  `FreeStatus3` TINYINT(1) NOT NULL DEFAULT 0,
   `SourceIdCompany` VARCHAR(255) NULL,
   `SourceIdDocType` VARCHAR(255) NULL,
   `SourceIdDoc` VARCHAR(255) NULL,
@@ -935,9 +935,8 @@ CREATE TABLE `tblDocs_Details` (
 
 DROP TABLE IF EXISTS `tblDocs_Details_AssembliesHeader`;
 CREATE TABLE `tblDocs_Details_AssembliesHeader` (
-  `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdArticle` VARCHAR(50) NULL,
-  `AssemblyVersion` VARCHAR(50) NULL,
+  `AssemblyVersion` INT NOT NULL DEFAULT 0,
   `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
   `Surcharge` DOUBLE NOT NULL DEFAULT 0,
   `AdditionalExpense1` DOUBLE NOT NULL DEFAULT 0,
@@ -984,7 +983,7 @@ CREATE TABLE `tblDocs_Details_AssembliesHeader` (
   `ProfitPc` DOUBLE NOT NULL DEFAULT 0,
   `MerchandiseArticlesPc` DOUBLE NOT NULL DEFAULT 0,
   `MerchandiseArticle` TINYINT(1) NOT NULL DEFAULT 0,
-  PRIMARY KEY (`IdAuto`)
+  PRIMARY KEY (`AssemblyVersion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 DROP TABLE IF EXISTS `tblDocs_Details_Specifications`;
@@ -1048,7 +1047,6 @@ CREATE TABLE `tblDocs_Recurrences` (
   `IdParent` INT NOT NULL DEFAULT 0,
   `LastUser` VARCHAR(6) NULL,
   `LastUpdated` DATETIME NULL,
-  `LastRecurrenceDate` DATETIME NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1811,6 +1809,7 @@ CREATE TABLE `tblDocs_Service` (
   `TermTime` DATETIME NULL,
   `KindOfService` VARCHAR(255) NULL,
   `Description` LONGTEXT NULL,
+  `IdKindOfService` VARCHAR(255) NULL,
   `Accounting` VARCHAR(255) NULL,
   `IdAccounting` VARCHAR(255) NULL,
   `Notice` LONGTEXT NULL,

@@ -361,6 +361,7 @@ namespace ZenlaVik
             if (!mdtblPos.Columns.Contains("LinePrice")) mdtblPos.Columns.Add("LinePrice", typeof(double));
             mdtblPos.DefaultView.Sort = mdtblPos.Columns.Contains("Line") ? "Line ASC" : "";
             grdPos.DataSource = mdtblPos;
+            PosReNumber();
         }
 
         private bool RecordDisplay()
@@ -378,6 +379,7 @@ namespace ZenlaVik
                 lblRecipient.Text = (DataHandler.CString(mclsDocs.CompanyName1) + ", " + DataHandler.CString(mclsDocs.Zip) + " " + DataHandler.CString(mclsDocs.City)).Trim(' ', ',');
                 lblSubject.Text = DataHandler.CString(mclsDocs.Subject);
                 DisplaySums();
+                grdPartInvoices.DataSource = mclsDocs.PartInvoicesTable(mclsDocs.UseDistinctSums);
                 DisplayDocumentText();
                 DisplayInfoWindow();
                 return true;
@@ -392,7 +394,7 @@ namespace ZenlaVik
         private static double PosNet(DataRow dr)
         {
             string sType = DataHandler.CString(dr["PosType"]);
-            if (sType != "A" && sType != "M" && sType != "L" && sType != "G" && sType != "R" && sType != "P") return 0;
+            if (sType != "A" && sType != "M" && sType != "L" && sType != "G" && sType != "R" && sType != "P" && sType != "X") return 0;
             double dQty = DataHandler.CDouble(dr["Quantity"]);
             if (dr.Table.Columns.Contains("Pieces") && DataHandler.CDouble(dr["Pieces"]) > 0) dQty *= DataHandler.CDouble(dr["Pieces"]);
             double dUnit = DataHandler.CDouble(dr["PriceUnit"]);
@@ -512,17 +514,32 @@ namespace ZenlaVik
 
         private bool DatasEdit()
         {
-            using (frmDocsMerchandise_Datas frm = new frmDocsMerchandise_Datas(mclsAppSettings, mclsDocs, DataHandler.CString(mclsDocs.IdAdress)))
+            bool boOk;
+            // Service orders (20) and their templates (86) have their own head screen with the service data.
+            if (miIdDocType == 20 || miIdDocType == 86)
             {
-                frm.frmMain = this;
-                frm.ShowDialog(this);
-                if (frm.mbOkClicked)
+                using (frmDocsMerchandise_Service frm = new frmDocsMerchandise_Service(mclsAppSettings, mclsDocs))
                 {
-                    mbEditFlag = true;
-                    RecordDisplay();
+                    frm.frmMain = this;
+                    frm.ShowDialog(this);
+                    boOk = frm.mbOkClicked;
                 }
-                return frm.mbOkClicked;
             }
+            else
+            {
+                using (frmDocsMerchandise_Datas frm = new frmDocsMerchandise_Datas(mclsAppSettings, mclsDocs, DataHandler.CString(mclsDocs.IdAdress)))
+                {
+                    frm.frmMain = this;
+                    frm.ShowDialog(this);
+                    boOk = frm.mbOkClicked;
+                }
+            }
+            if (boOk)
+            {
+                mbEditFlag = true;
+                RecordDisplay();
+            }
+            return boOk;
         }
 
         private void RecordDelete()
@@ -633,6 +650,39 @@ namespace ZenlaVik
                 sb.AppendLine(string.Join(";", vals.ToArray()));
             }
             File.WriteAllText(sFile, sb.ToString(), Encoding.UTF8);
+        }
+
+        /// <summary>Writes the document's head, address and article positions as a UGL file (UGLFileHandler.Writer); the
+        /// fields are cut to their UGL widths.</summary>
+        private void ExportUGL()
+        {
+            if (mclsDocs.IsNothing || mdtblPos == null || !mclsAppSettings.DemoLicenceHandler("UGLExport")) return;
+            string sFile = ExportToFile("UGL (*.ugl)|*.ugl", mclsDocs.IdDocFormatted() + ".ugl");
+            if (sFile == null) return;
+            Func<object, int, string> cut = (o, n) => StringUtilities.Truncate(DataHandler.CString(o), n);
+            UGLFileHandler.UGLDocument doc = new UGLFileHandler.UGLDocument();
+            doc.Kopfdaten = new UGLFileHandler.UGLKopfdaten { Lieferantennummer = cut(mclsDocs.IdAdress, 10), Anfragenummer = cut(mclsDocs.IdDoc, 15),
+                Auftragstext = cut(mclsDocs.Subject, 50), Dokumentdatum = DataHandler.CDate(mclsDocs.DocDate),
+                Lieferdatum = DataHandler.IsDate(mclsDocs.DeliveryDate) ? DataHandler.CDate(mclsDocs.DeliveryDate) : DateTime.MinValue };
+            doc.Adressdaten = new UGLFileHandler.UGLAdressdaten { Name1 = cut(mclsDocs.CompanyName1, 30), Name2 = cut(mclsDocs.CompanyName2, 30),
+                Strasse = cut(mclsDocs.Street, 30), Land = cut(mclsDocs.IdCountry, 3), Postleitzahl = cut(mclsDocs.Zip, 6), Ort = cut(mclsDocs.City, 30) };
+            foreach (DataRowView rv in mdtblPos.DefaultView)
+            {
+                DataRow dr = rv.Row;
+                string sType = DataHandler.CString(dr["PosType"]);
+                if (sType != "A" && sType != "G") continue;
+                doc.Positionen.Add(new UGLFileHandler.UGLPosition
+                {
+                    PositionsnummerHW = UGLFileHandler.GetUGLPositionsnummer(DataHandler.CString(dr["PosNr"]), 10, DataHandler.CInt(dr["Line"])),
+                    Artikelnummer = cut(dr["IdArticle"], 15), Menge = DataHandler.CDouble(dr["Quantity"]),
+                    Artikelbezeichnung1 = cut(dr["DescriptionLine1"], 40), Artikelbezeichnung2 = cut(dr["DescriptionLine2"], 40),
+                    EinzelpreisBrutto = DataHandler.CDouble(dr["PiecePrice"]), Preiseinheit = Math.Max(DataHandler.CInt(dr["PriceUnit"]), 1),
+                    Rabatt1 = Math.Max(-DataHandler.CDouble(dr["PlusMinusPercent"]), 0), Rabatt2 = Math.Max(-DataHandler.CDouble(dr["PlusMinusPercent2"]), 0),
+                    PositionswertNetto = PosNet(dr), Mengeneinheit = cut(dr["Measure"], 3), IstAlternativ = sType == "G"
+                });
+            }
+            doc.Endsatz = new UGLFileHandler.UGLEndsatz();
+            new UGLFileHandler.Writer(sFile, doc).WriteFile();
         }
 
         private void ExportDocument(string ext)
@@ -780,13 +830,20 @@ namespace ZenlaVik
             SetCol(dr, "PlusMinusPercent", 0);
             SetCol(dr, "PlusMinusPercent2", 0);
             SetCol(dr, "Minutes", 0);
+            SetCol(dr, "AssemblyVersion", 0);
+            // The position calculates as its document does (price plus surcharge or sales price), as frmExchangeIDS hands it on.
+            SetCol(dr, "CalcNetPlusSurcharge", mclsDocs.CalcNetPlusSurcharge);
             int iPrev = (row < 0 ? mdtblPos.Rows.Count : row) - 1;
             int iIndent = iPrev >= 0 ? Math.Max(DataHandler.CInt(mdtblPos.Rows[iPrev]["Indent"]), 1) : 1;
             if (iPrev >= 0 && (DataHandler.CString(mdtblPos.Rows[iPrev]["PosType"]) == "T" || DataHandler.CString(mdtblPos.Rows[iPrev]["PosType"]) == "H") && posType != "T")
             {
                 iIndent = Math.Min(iIndent + 1, cMaxIndent);
             }
-            SetCol(dr, "Indent", posType == "T" ? 1 : iIndent);
+            // The main title H (AppRoutines.PosTypes.MainGroup) is level 1, a title T under it level 2; a title sum's Indent is
+            // frmDocsMerchandise_TitleSum's choice: 0 the main title's sum, 1 the title's sum.
+            int iTitle = 1;
+            for (int i = 0; i <= iPrev; i++) if (DataHandler.CString(mdtblPos.Rows[i]["PosType"]) == "H") iTitle = 2;
+            SetCol(dr, "Indent", posType == "H" ? 1 : posType == "T" ? iTitle : posType == "S" ? 0 : iIndent);
             return dr;
         }
 
@@ -839,14 +896,6 @@ namespace ZenlaVik
                         psResult = frm.PosDatas;
                     }
                     break;
-                case "P":
-                    using (frmDocsMerchandise_PartInvoice frm = new frmDocsMerchandise_PartInvoice(mclsAppSettings, mclsDocs, ps))
-                    {
-                        frm.ShowDialog(this);
-                        boOk = frm.OkClicked;
-                        psResult = frm.PosDatas;
-                    }
-                    break;
                 default:
                     using (frmDocsMerchandise_Details frm = new frmDocsMerchandise_Details(mclsAppSettings, mclsDocs, ps))
                     {
@@ -891,17 +940,26 @@ namespace ZenlaVik
             return lst;
         }
 
-        /// <summary>Numbers the lines, and the positions by title (1, 1.1, 1.2, 2 ...); individual numbers stay.</summary>
+        /// <summary>Numbers the lines, and the positions by title (1, 1.1, 1.2, 2 ...); individual numbers stay. Fills the
+        /// line prices, a title sum's with the sum since its title as AppRoutines.PosReNumber prints it (Indent 0: since the
+        /// main title H if that is not 0).</summary>
         private void PosReNumber()
         {
             if (mdtblPos == null) return;
             bool boIndividual = mnuOptions_IndividualLineNumbers.Checked;
             int[] arrLevel = new int[cMaxIndent + 2];
+            double dPosSum = 0, dMainPosSum = 0;
             for (int x = 0; x < mdtblPos.Rows.Count; x++)
             {
                 DataRow dr = mdtblPos.Rows[x];
                 SetCol(dr, "Line", x + 1);
                 string sType = DataHandler.CString(dr["PosType"]);
+                if (sType == "H") dMainPosSum = 0;
+                if (sType == "T" || sType == "H") dPosSum = 0;
+                double dLine = PosNet(dr);
+                dPosSum += dLine;
+                dMainPosSum += dLine;
+                SetCol(dr, "LinePrice", sType != "S" ? dLine : DataHandler.CInt(dr["Indent"]) == 0 && dMainPosSum != 0 ? dMainPosSum : dPosSum);
                 if (boIndividual || sType == "S" || sType == "V") continue;
                 int iIndent = Math.Min(Math.Max(DataHandler.CInt(dr["Indent"]), 1), cMaxIndent);
                 arrLevel[iIndent]++;
@@ -1025,28 +1083,40 @@ namespace ZenlaVik
             PosDisplay();
         }
 
-        /// <summary>Reads article positions from a UGL file of "article;quantity" lines or its article numbers.</summary>
-        private void ImportArticleFile(int row, string filter)
+        /// <summary>Inserts the positions of a UGL file (UGLFileHandler.Reader) with article number, quantity, texts, measure, price
+        /// and rebates as the file carries them; an article of the master adds its data (VAT, purchase price ...) as the article search does.</summary>
+        private void ImportUGL(int row)
         {
-            if (!CanEditPositions()) return;
-            openFileDialog1.Filter = filter + "|*.*|*.*";
-            if (openFileDialog1.ShowDialog(this) != DialogResult.OK) return;
-            int iNew = row < 0 ? mdtblPos.Rows.Count : row, iCount = 0;
-            foreach (string sLine in File.ReadAllLines(openFileDialog1.FileName, Encoding.Default))
+            try
             {
-                string[] arr = sLine.Split(';', '\t');
-                if (arr.Length == 0 || arr[0].Trim() == "") continue;
-                double dQty = arr.Length > 1 ? DataHandler.CDouble(arr[1]) : 1;
-                if (AddArticle(iNew, arr[0].Trim(), dQty == 0 ? 1 : dQty, "A"))
+                if (!mclsAppSettings.DemoLicenceHandler("UGLImport") || !CanEditPositions()) return;
+                openFileDialog1.Filter = "UGL (*.ugl)|*.ugl|*.*|*.*";
+                if (openFileDialog1.ShowDialog(this) != DialogResult.OK) return;
+                int iNew = row < 0 ? mdtblPos.Rows.Count : row;
+                foreach (UGLFileHandler.UGLPosition pos in new UGLFileHandler.Reader(openFileDialog1.FileName).Document.Positionen)
                 {
-                    iNew++;
-                    iCount++;
+                    DataRow dr = NewPosRow(pos.IstAlternativ ? "G" : "A", iNew);
+                    if (mclsArticles.Read(pos.Artikelnummer, ExHandler.enuExHandling.ExIgnore)) FillArticle(dr, mclsArticles, pos.Menge);
+                    SetCol(dr, "IdArticle", pos.Artikelnummer);
+                    SetCol(dr, "Quantity", pos.Menge);
+                    if (pos.Artikelbezeichnung1 != "") SetCol(dr, "DescriptionLine1", pos.Artikelbezeichnung1);
+                    if (pos.Artikelbezeichnung2 != "") SetCol(dr, "DescriptionLine2", pos.Artikelbezeichnung2);
+                    if (pos.Texte != null) SetCol(dr, "DescriptionDetails", pos.Texte.InfotextComplete);
+                    if (pos.Mengeneinheit != "") SetCol(dr, "Measure", pos.Mengeneinheit);
+                    SetCol(dr, "PiecePrice", pos.EinzelpreisBrutto);
+                    SetCol(dr, "PriceUnit", Math.Max(pos.Preiseinheit, 1));
+                    SetCol(dr, "PlusMinusPercent", -pos.Rabatt1);
+                    SetCol(dr, "PlusMinusPercent2", -pos.Rabatt2);
+                    mdtblPos.Rows.InsertAt(dr, iNew++);
                 }
+                mbEditFlag = true;
+                PosReNumber();
+                PosDisplay();
             }
-            if (iCount == 0) mclsAppSettings.ExHandler.ShowException("Die Datei enthält keine bekannten Artikel.");
-            mbEditFlag = true;
-            PosReNumber();
-            PosDisplay();
+            catch (Exception ex)
+            {
+                mclsAppSettings.ExHandler.ShowException(ex);
+            }
         }
 
         /// <summary>Imports the positions of an ÖNORM A2063 file through its wizard.</summary>
@@ -1366,7 +1436,7 @@ namespace ZenlaVik
         private void mnuDoc_Export_Click(object sender, EventArgs e) { ExportDocument("pdf"); }
         private void mnuDoc_ExportPos_ItemClick(object sender, EventArgs e) { ExportPositions(false); }
         private void mnuDoc_ExportMateriallist_ItemClick(object sender, EventArgs e) { ExportPositions(true); }
-        private void mnuDoc_ExportUGL_ItemClick(object sender, EventArgs e) { ExportPositions(true); }
+        private void mnuDoc_ExportUGL_ItemClick(object sender, EventArgs e) { ExportUGL(); }
         private void mnuDoc_ExportEDI_ItemClick(object sender, EventArgs e) { ExportPositions(false); }
         private void mnuDoc_ExportXML_ItemClick(object sender, EventArgs e) { ExportDocument("xml"); }
         private void mnuDoc_XmlInvoice_ItemClick(object sender, EventArgs e) { ExportZugferd(); }
@@ -1500,10 +1570,10 @@ namespace ZenlaVik
             mnuInsert_InsertLine_Article.Enabled = boEdit && CurrentRowIndex >= 0;
         }
 
-        private void mnuInsert_AddLine_MainTitle_ItemClick(object sender, EventArgs e) { PosInsert(-1, "T"); }
-        private void mnuInsert_InsertLine_MainTitle_ItemClick(object sender, EventArgs e) { PosInsert(RowForInsert(true), "T"); }
-        private void mnuInsert_AddLine_Title_Click(object sender, EventArgs e) { PosInsert(-1, "H"); }
-        private void mnuInsert_InsertLine_Title_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "H"); }
+        private void mnuInsert_AddLine_MainTitle_ItemClick(object sender, EventArgs e) { PosInsert(-1, "H"); }
+        private void mnuInsert_InsertLine_MainTitle_ItemClick(object sender, EventArgs e) { PosInsert(RowForInsert(true), "H"); }
+        private void mnuInsert_AddLine_Title_Click(object sender, EventArgs e) { PosInsert(-1, "T"); }
+        private void mnuInsert_InsertLine_Title_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "T"); }
         private void mnuInsert_AddLine_Article_Click(object sender, EventArgs e) { PosInsert(-1, "A"); }
         private void mnuInsert_InsertLine_Article_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "A"); }
         private void mnuInsert_AddLine_AlternateArticle_Click(object sender, EventArgs e) { PosInsert(-1, "G"); }
@@ -1520,7 +1590,18 @@ namespace ZenlaVik
         private void mnuInsert_InsertLine_Worktime_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "M"); }
         private void mnuInsert_AddText_ItemClick(object sender, EventArgs e) { PosInsert(-1, "V"); }
         private void mnuInsert_InsertLine_Text_ItemClick(object sender, EventArgs e) { PosInsert(RowForInsert(true), "V"); }
-        private void mnuInsert_PartInvoice_Click(object sender, EventArgs e) { PosInsert(-1, "P"); }
+        private void mnuInsert_PartInvoice_Click(object sender, EventArgs e) { PartInvoiceEdit(new ParamString("IdDoc=0")); }
+
+        /// <summary>Links a part invoice (its number in IdDoc, 0 for a new link) to the document and lists the linked ones.</summary>
+        private void PartInvoiceEdit(ParamString ps)
+        {
+            if (!CanEditPositions()) return;
+            using (frmDocsMerchandise_PartInvoice frm = new frmDocsMerchandise_PartInvoice(mclsAppSettings, mclsDocs, ps))
+            {
+                frm.ShowDialog(this);
+            }
+            grdPartInvoices.DataSource = mclsDocs.PartInvoicesTable(mclsDocs.UseDistinctSums);
+        }
         private void cmnuAdd_Loan_Click(object sender, EventArgs e) { PosInsert(-1, "L"); }
         private void cmnuInsert_Loan_Click(object sender, EventArgs e) { PosInsert(RowForInsert(true), "L"); }
         private void cmnuAdd_Specification_Click(object sender, EventArgs e) { PosInsert(-1, "X"); }
@@ -1533,8 +1614,8 @@ namespace ZenlaVik
         private void mnuInsert_InsertFile_GAEB_Click(object sender, EventArgs e) { ImportGaeb(RowForInsert(true)); }
         private void mnuInsert_File_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(-1); }
         private void mnuInsert_InsertFile_Oenorm_ItemClick(object sender, EventArgs e) { ImportOenorm(RowForInsert(true)); }
-        private void mnuInsert_File_UGL_ItemClick(object sender, EventArgs e) { ImportArticleFile(-1, "UGL (*.ugl)|*.ugl"); }
-        private void mnuInsert_InsertFile_UGL_ItemClick(object sender, EventArgs e) { ImportArticleFile(RowForInsert(true), "UGL (*.ugl)|*.ugl"); }
+        private void mnuInsert_File_UGL_ItemClick(object sender, EventArgs e) { ImportUGL(-1); }
+        private void mnuInsert_InsertFile_UGL_ItemClick(object sender, EventArgs e) { ImportUGL(RowForInsert(true)); }
         private void mnuInsert_IDSInterface_ItemClick(object sender, EventArgs e) { ImportIDS(-1); }
         private void mnuInsert_Groups_ItemClick(object sender, EventArgs e) { InsertAssembly(-1); }
 
@@ -1839,7 +1920,9 @@ namespace ZenlaVik
 
         private void grdPartInvoices_DoubleClick(object sender, EventArgs e)
         {
-            if (!mclsDocs.IsNothing) ShowDialogForm(new frmDocsConvertPartInvoice(mclsAppSettings, mclsDocs));
+            DataRow dr = GridViewPartInvoices.GetFocusedDataRow();
+            if (miIdDocType == 30 && dr != null) PartInvoiceEdit(ParamString.FromDataRow(dr));
+            else if (!mclsDocs.IsNothing) ShowDialogForm(new frmDocsConvertPartInvoice(mclsAppSettings, mclsDocs));
         }
 
         private void grdPartInvoices_Leave(object sender, EventArgs e) { DisplaySums(); }

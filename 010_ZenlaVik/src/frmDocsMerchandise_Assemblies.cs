@@ -1729,10 +1729,10 @@ namespace ZenlaVik
 				mnuEdit_Calculation.Enabled = mbWithCalculation;
 				mnuEdit_DeleteLine.Enabled = mbWithCalculation;
 				SetupGrid();
-				// The table is built from the header's schema plus the joined article columns, so
+				// The table is built from the schema of the assembly lines plus the joined article columns, so
 				// the grid has every column to bind to before any record is loaded.
 				mdtblPos = new DataTable("Pos");
-				foreach (DataColumn column in mclsDocsAssemblies.DataSchema.Columns)
+				foreach (DataColumn column in mclsDocsAssemblies.Assembly.DataSchema.Columns)
 				{
 					DataColumn dataColumn = new DataColumn();
 					dataColumn.DataType = column.DataType;

@@ -114,18 +114,19 @@ namespace CalvoLia
             miC = c;
         }
 
+        // Separated by ';', as the documents carry their fields in '|'-delimited ParamStrings.
         public string SeriesInfo
         {
             get
             {
-                return string.Join("|", "DWMY"[(int)RecurrenceType].ToString(), StartDate.ToString("yyyyMMdd"), HasEndDate ? EndDate.Value.ToString("yyyyMMdd") : "",
+                return string.Join(";", "DWMY"[(int)RecurrenceType].ToString(), StartDate.ToString("yyyyMMdd"), HasEndDate ? EndDate.Value.ToString("yyyyMMdd") : "",
                     NumberOfOccurrences.ToString(), miRegen.ToString(), miA.ToString(), miB.ToString(), miC.ToString(), AdjustmentValue.ToString());
             }
         }
 
         internal static RecurrenceInfo Parse(string seriesInfo)
         {
-            string[] p = (seriesInfo ?? "").Split('|');
+            string[] p = (seriesInfo ?? "").Split(';');
             int type = p[0].Length == 1 ? "DWMY".IndexOf(p[0]) : -1;
             if (p.Length != 9 || type < 0)
                 throw new FormatException("Keine gültige Terminserie: " + seriesInfo);

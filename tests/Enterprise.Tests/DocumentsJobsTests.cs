@@ -118,21 +118,26 @@ namespace Enterprise.Tests
                 }));
                 Assert.Equal("3010|60", DocumentsScreenTests.Scalar(con, "SELECT CONCAT(D.IdDocSpecification,'|',ROUND(P.PiecePrice)) FROM tblDocs D JOIN tblDocs_Details P ON P.IdDoc=D.IdDoc AND P.IdDocType=30 WHERE D.IdDocType=30 AND D.SourceIdDocType=15 AND D.IdDoc=" + conv.miReturnNewIdDoc));
                 conv.Dispose();
-                // The final invoice: its position "Teilrechnung anfügen" (a new position, no invoice number yet) takes the part invoice.
+                // The final invoice on its screen: "Teilrechnung anfügen" (no invoice number yet) links the part invoice,
+                // which its part invoice list then shows, and a double click opens it with its own number.
                 NewDoc(settings, 30, "A1");
-                var final = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, Convert.ToInt32(order.IdCompany), 30, false);
-                Assert.True(final.Read(DocumentsScreenTests.Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
-                var pos = new frmDocsMerchandise_PartInvoice(settings, final, new ZallaFen.ParamString("IdDoc=0"));
-                Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
+                frmDocsMerchandise final = DocumentsScreenTests.OpenDocs(settings, 30);
+                Assert.True(final.ReadAndDisplayRecord(order.IdCompany, DocumentsScreenTests.Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString()));
+                var shown = new System.Collections.Generic.List<string>();
+                Assert.Empty(DocumentsScreenTests.WithModal<frmDocsMerchandise_PartInvoice>(p =>
                 {
-                    Dialogs.Call(pos, "frmDocsMerchandise_PartInvoice_Load", pos, EventArgs.Empty);
-                    Dialogs.Field<Control>(pos, "ptxtIdDoc").Text = conv.miReturnNewIdDoc.ToString();
-                    Dialogs.Call(pos, "btnOk_Click", pos, EventArgs.Empty);
+                    var number = Dialogs.Field<Control>(p, "ptxtIdDoc");
+                    shown.Add(number.Text);
+                    if (number.Text == "0") number.Text = conv.miReturnNewIdDoc.ToString();
+                    Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
+                }, () =>
+                {
+                    Dialogs.Call(final, "mnuInsert_PartInvoice_Click", final, null);
+                    Dialogs.Call(final, "grdPartInvoices_DoubleClick", final, EventArgs.Empty);
                 }));
-                Assert.True(pos.OkClicked);
-                Assert.Equal(conv.miReturnNewIdDoc.ToString(), pos.PosDatas.GetValue("IdDoc").ToString());
-                Assert.Equal(60.0, Convert.ToDouble(final.PartInvoicesTable(false).Rows.Cast<System.Data.DataRow>().Single()["SumNet"]));
-                pos.Dispose();
+                Assert.Equal(new[] { "0", conv.miReturnNewIdDoc.ToString() }, shown);
+                Assert.Equal(60.0, Convert.ToDouble(final.DocsMerchandise.PartInvoicesTable(false).Rows.Cast<System.Data.DataRow>().Single()["SumNet"]));
+                final.Dispose();
                 settings.CloseConnection();
             }
         }

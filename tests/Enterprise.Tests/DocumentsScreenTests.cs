@@ -20,19 +20,18 @@ namespace Enterprise.Tests
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 2, 'Stk', 25.5);", con).ExecuteNonQuery();
         }
 
-        // Runs the action on a helper thread; a modal form of type T gets 'answer' once it shows, message boxes get Yes.
-        static System.Collections.Generic.List<string> WithModal<T>(Action<T> answer, Action action) where T : Form
+        // Runs the action on a helper thread; each modal form of type T gets 'answer' once it shows (a form it opens
+        // in turn gets its answer meanwhile), message boxes get 'boxes'.
+        internal static System.Collections.Generic.List<string> WithModal<T>(Action<T> answer, Action action, DialogResult boxes = DialogResult.Yes) where T : Form
         {
-            return Dialogs.Answer(DialogResult.Yes, () =>
+            return Dialogs.Answer(boxes, () =>
             {
-                bool busy = false;
+                var done = new System.Collections.Generic.HashSet<Form>();
                 EventHandler idle = (s, e) =>
                 {
-                    if (busy || Environment.StackTrace.Contains("MessageBox.Show")) return;
-                    busy = true;
-                    foreach (T frm in Application.OpenForms.OfType<T>().Where(f => f.Modal && f.Visible).ToArray())
+                    if (Environment.StackTrace.Contains("MessageBox.Show")) return;
+                    foreach (T frm in Application.OpenForms.OfType<T>().Where(f => f.Modal && f.Visible && done.Add(f)).ToArray())
                         answer(frm);
-                    busy = false;
                 };
                 Application.Idle += idle;
                 try { action(); }

@@ -89,7 +89,7 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { new DateTime(2024, 1, 3), new DateTime(2024, 1, 15), new DateTime(2024, 1, 17), new DateTime(2024, 1, 29), new DateTime(2024, 1, 31) }, values.Values);
             string info = values.GetSeriesInfo();
             Assert.Equal(new DateTime(2024, 1, 29), CalvoLia.RecurrenceHelper.GetNextDate(new DateTime(2024, 1, 17), info));
-            Assert.Equal(3, CalvoLia.RecurrenceHelper.GetRecurrenceValues("D|20240101||3|0|10|0|0|0").Values.Count);
+            Assert.Equal(3, CalvoLia.RecurrenceHelper.GetRecurrenceValues("D;20240101;;3;0;10;0;0;0").Values.Count);
         }
 
         [Fact]

@@ -20,16 +20,35 @@ namespace Enterprise.Tests
         {
             using (var con = Programs.FreshDatabase())
             {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1) VALUES ('4711', 'HUBER', 'Huber GmbH')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                int company = ZallaFen.DataHandler.CInt(settings.IdCompany);
                 DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                string info = new CalvoLia.MonthlyRecurrenceSettings(first, 3).GetValues(1, 1).GetSeriesInfo();
-                new MySqlCommand("INSERT INTO tblDocs (IdCompany,IdDocType,IdDoc,DocDate,IdAdress,RecurrenceInfo) VALUES (@c,87,1,@d,'1000',@i);"
-                    + "INSERT INTO tblDocs_Recipients (IdCompany,IdDocType,IdDoc,IdAdress,CompanyName1) VALUES (@c,87,1,'1000','Kunde')", con)
-                { Parameters = { new MySqlParameter("@c", company), new MySqlParameter("@d", first), new MySqlParameter("@i", info) } }.ExecuteNonQuery();
-                for (int m = 0; m < 3; m++)
-                    new MySqlCommand("INSERT INTO tblDocs_Recurrences (IdCompany,IdDocType,IdDoc,PlanedDate) VALUES (@c,87,1,@d)", con)
-                    { Parameters = { new MySqlParameter("@c", company), new MySqlParameter("@d", first.AddMonths(m)) } }.ExecuteNonQuery();
+                // The template invoice as the main window opens it; its head data dialog defines the series
+                // (monthly on the 1st, three times) in the recurrence dialog, and saving plans its dates.
+                DocumentsScreenTests.WithModal<Form>(f =>
+                {
+                    if (f is CalvoLia.RecurrenceForm)
+                    {
+                        Dialogs.Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroupTyps").SelectedIndex = 2;
+                        Dialogs.Field<DevExpress.XtraEditors.DateEdit>(f, "dateEditStart").DateTime = first;
+                        foreach (var (name, value) in new[] { ("txtOccurentCount", "3"), ("txtWeeklyDay", "1"), ("txtWeeklyMonth", "1") })
+                            Dialogs.Field<Control>(f, name).Text = value;
+                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "chkMonthlyDay").Checked = true;
+                        Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
+                    }
+                    else if (f is ZenlaVik.frmDocsMerchandise_Datas)
+                    {
+                        Dialogs.Call(f, "btnTemplateDefinition_Click", f, EventArgs.Empty);
+                        Dialogs.Call(f, "btnOk_Click", f, EventArgs.Empty);
+                    }
+                }, () =>
+                {
+                    var docs = DocumentsScreenTests.OpenDocs(settings, 87);
+                    docs.RecordAdd("4711");
+                    Assert.True(docs.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    docs.Dispose();
+                });
+                Assert.Equal(3L, new MySqlCommand("SELECT COUNT(*) FROM tblDocs_Recurrences WHERE IdDocType=87 AND IdDoc=1 AND DAY(PlanedDate)=1", con).ExecuteScalar());
 
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -52,7 +71,8 @@ namespace Enterprise.Tests
                     Assert.Equal(new[] { "3", "1", "2" }, new[] { text("ptxtEntriesCount"), text("ptxtEntriesDoneCount"), text("ptxtEntriesOpenCount") });
                     dialog.Close();
                 });
-                Assert.Equal(1L, new MySqlCommand("SELECT COUNT(*) FROM tblDocs WHERE IdDocType=30", con).ExecuteScalar());
+                // One invoice made, and the template remembers its last recurrence.
+                Assert.Equal("1|1", new MySqlCommand("SELECT CONCAT((SELECT COUNT(*) FROM tblDocs WHERE IdDocType=30), '|', (SELECT COUNT(*) FROM tblDocs WHERE IdDocType=87 AND LastRecurrenceDate IS NOT NULL))", con).ExecuteScalar());
                 settings.CloseConnection();
             }
         }

@@ -227,7 +227,7 @@ namespace ZenlaVik.Tables
 
 		public bool Read(object idDoc, object idDocType, object idCompany, ExHandler.enuExHandling onEx)
 		{
-			return ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)) && (Recipient.ReadDoc(this) || true);
+			return ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)) && (Recipient.ReadDoc(this) || true) && (!IsServiceOrder || ServiceOrder.ReadDoc(this) || true);
 		}
 
 		public override void Add()
@@ -239,6 +239,7 @@ namespace ZenlaVik.Tables
 			DocDate = DateTime.Today;
 			UseDistinctSums = mbUseDistinctSums;
 			Recipient.ReadDoc(this);
+			if (IsServiceOrder) ServiceOrder.ReadDoc(this);
 		}
 
 		// The recipient row (the head's address, as search, lists, conversion and vouchers read it
@@ -246,6 +247,20 @@ namespace ZenlaVik.Tables
 		public override void Update()
 		{
 			base.Update();
+			if (FieldExists("RecurrenceInfo") && DataHandler.CString(FieldValGet("RecurrenceInfo")) != "")
+			{
+				Recurrences.Transaction = mTransaction;
+				Recurrences.Plan(DataHandler.CString(FieldValGet("RecurrenceInfo")));
+			}
+			if (mServiceOrder != null && IsServiceOrder)
+			{
+				if (mServiceOrder.EditMode == TableHandler.enuEditModes.EditModeNone) mServiceOrder.Edit();
+				mServiceOrder.Transaction = mTransaction;
+				mServiceOrder.IdCompany = IdCompany;
+				mServiceOrder.IdDocType = IdDocType;
+				mServiceOrder.IdDoc = IdDoc;
+				mServiceOrder.Update();
+			}
 			if (mRecipient == null) return;
 			if (mRecipient.EditMode == TableHandler.enuEditModes.EditModeNone) mRecipient.Edit();
 			mRecipient.Transaction = mTransaction;
@@ -358,6 +373,35 @@ namespace ZenlaVik.Tables
 		/// <summary>The recipient row of the doc (tblDocs_Recipients), read with the doc.</summary>
 		public DocsMerchandise_Recipients Recipient { get { return mRecipient ?? (mRecipient = new DocsMerchandise_Recipients(_conDb, mTransaction)); } }
 		public DocsMerchandise_Recipients Recipients { get { return Recipient; } }
+
+		// Service orders (20) and their templates (86) hold their service data (object, term, error
+		// description ...) in tblDocs_Service, read and saved with the doc and shown on the service
+		// order screen beside the head's fields.
+		private bool IsServiceOrder { get { int t = DataHandler.CInt(IdDocType); return t == 20 || t == 86; } }
+
+		public override void DisplayAtForm(Form frm)
+		{
+			if (!IsServiceOrder) { base.DisplayAtForm(frm); return; }
+			ScreenHandler.DisplayParamStringAtForm(frm, ParamStringWithService());
+		}
+
+		public override void AcceptFromForm(Form frm)
+		{
+			if (!IsServiceOrder) { base.AcceptFromForm(frm); return; }
+			ParamString ps = ParamStringWithService();
+			ps = ScreenHandler.AcceptParamStringFromForm(frm, ps);
+			ParamString = ps;
+			ServiceOrder.ParamString = ps;
+		}
+
+		private ParamString ParamStringWithService()
+		{
+			ParamString ps = ParamString;
+			ParamString psService = ServiceOrder.ParamString;
+			foreach (string f in psService.Fieldnames)
+				if (f != "IdCompany" && f != "IdDocType" && f != "IdDoc") ps.SetValue(f, psService.GetValue(f));
+			return ps;
+		}
 
 		private DocsMerchandise_Service mServiceOrder;
 		public DocsMerchandise_Service ServiceOrder { get { return mServiceOrder ?? (mServiceOrder = new DocsMerchandise_Service(_conDb, mTransaction, this)); } }
@@ -525,7 +569,8 @@ namespace ZenlaVik.Tables
 
 		public void UpdateLastRecurrenceDate(DateTime date)
 		{
-			Exec("UPDATE tblDocs_Recurrences SET LastRecurrenceDate=@p3 WHERE " + cKey, Key(date));
+			Exec("UPDATE tblDocs SET LastRecurrenceDate=@p3 WHERE " + cKey, Key(date));
+			FieldValSet("LastRecurrenceDate", date);
 		}
 		#endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using ZallaFen;
 
@@ -51,6 +52,17 @@ namespace ZenlaVik.Tables
 		public int CountOpen()
 		{
 			return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Recurrences WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND (RecurrenceIdDoc IS NULL OR RecurrenceIdDoc=0)", ParentKey()));
+		}
+
+		/// <summary>Plans the dates of the series as recurrences of the parent doc: dates already planned stay, open ones no longer in the series go.</summary>
+		public void Plan(string seriesInfo)
+		{
+			List<DateTime> dates = CalvoLia.RecurrenceHelper.GetRecurrenceValues(seriesInfo).Values;
+			foreach (DataRow r in Query(false).Rows)
+				if (!dates.Remove(DataHandler.CDate(r["PlanedDate"])) && DataHandler.CInt(r["RecurrenceIdDoc"]) == 0)
+					Exec("DELETE FROM tblDocs_Recurrences WHERE IdAuto=@p0", r["IdAuto"]);
+			foreach (DateTime d in dates)
+				Exec("INSERT INTO tblDocs_Recurrences (IdCompany, IdDocType, IdDoc, PlanedDate) VALUES (@p0, @p1, @p2, @p3)", ParentKey(d));
 		}
 
 		/// <summary>Marks the planned recurrences firstIdAuto..lastIdAuto of the parent doc as generated into the target doc.</summary>

@@ -28,7 +28,7 @@ namespace ZenlaVik.Tables
 		private Adress mAdress;
 		public Adress Adress { get { return mAdress ?? (mAdress = new Adress(_conDb, mTransaction)); } }
 
-		public DataTable GetDataTable(object idCompany, object idDocType, object idDoc)
+		public DataTable GetDataTable(object idDoc, object idDocType, object idCompany)
 		{
 			return GetTable("SELECT * FROM tblDocs_AdditionalAdress WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
 		}

@@ -65,8 +65,20 @@ namespace ZenlaVik.Tables
 		public object OverheadExpensePc { get { return G(); } set { S(value); } }
 		public object ProfitPc { get { return G(); } set { S(value); } }
 
+		// The lines (parts) of the assembly version stand in tblDocs_Details_Assemblies (ArticleId the part of IdArticle).
 		private DocsMerchandise_Details mAssembly;
-		public DocsMerchandise_Details Assembly { get { return mAssembly ?? (mAssembly = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this }); } }
+		public DocsMerchandise_Details Assembly
+		{
+			get
+			{
+				if (mAssembly == null)
+				{
+					mAssembly = new DocsMerchandise_Details(_conDb, mTransaction) { Parent = this };
+					mAssembly.Init("tblDocs_Details_Assemblies");
+				}
+				return mAssembly;
+			}
+		}
 
 		private double D(string f) { return DataHandler.CDouble(FieldValGet(f)); }
 

@@ -25,9 +25,12 @@ namespace ZenlaVik.Tables
 		public object Description { get { return G(); } set { S(value); } }
 		public object Quantity { get { return G(); } set { S(value); } }
 
+		// The lines with their wage and material computed as the specification positions' details compute them (the position screen sums them).
 		public DataTable Query(string guid, string where, ExHandler.enuExHandling onEx)
 		{
-			return GetTable("SELECT * FROM tblDocs_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY Line", guid);
+			return GetTable("SELECT *, (SalaryPrice + (SalaryPrice * (SurchargeSalary / 100))) * (Minutes / 60) AS SalaryCalculated, (SalaryPrice * Minutes / 60) AS SalaryCalculatedExcl,"
+				+ " Quantity * (MaterialPrice + (MaterialPrice * (SurchargeMaterial / 100))) / PriceUnit AS MaterialCalculated, Quantity * MaterialPrice / PriceUnit AS MaterialCalculatedExcl"
+				+ " FROM tblDocs_Details_Specifications WHERE SpecificationGuid=@p0" + (string.IsNullOrEmpty(where) ? "" : " AND " + where) + " ORDER BY Line", guid);
 		}
 
 		public int NextLine(string guid)

@@ -39,6 +39,18 @@ namespace ZenlaVik.Tables
 		private Employees mEmployees;
 		public Employees Employees { get { return mEmployees ?? (mEmployees = new Employees(_conDb, mTransaction)); } }
 
+		/// <summary>Reads the service row of the doc; a doc without one gets a new row in add mode (as its recipient).</summary>
+		public bool ReadDoc(DocsMerchandise doc)
+		{
+			if (Read(DataHandler.CString(doc.IdDoc), ExHandler.enuExHandling.ExIgnore)) return true;
+			Add();
+			IdCompany = doc.IdCompany;
+			IdDocType = doc.IdDocType;
+			IdDoc = doc.IdDoc;
+			IdLine = 0;
+			return false;
+		}
+
 		/// <summary>Reads the first service line of the doc number (company and type of the doc).</summary>
 		public override bool Read(string idDoc, ExHandler.enuExHandling onEx)
 		{

@@ -81,9 +81,9 @@ namespace ZenlaVik.Tables
 			Articles art = new Articles(_conDb, mTransaction);
 			foreach (DataRow r in Assembly.Query().Rows)
 			{
-				if (!art.Read(DataHandler.CString(r["IdArticle"]), ExHandler.enuExHandling.ExIgnore)) continue;
+				if (!art.Read(DataHandler.CString(r["ArticleId"]), ExHandler.enuExHandling.ExIgnore)) continue;
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));
-				double pu = DataHandler.CDouble(r["PriceUnit"]) == 0 ? 1 : DataHandler.CDouble(r["PriceUnit"]);
+				double pu = DataHandler.CDouble(art.PurchasePriceUnit) == 0 ? 1 : DataHandler.CDouble(art.PurchasePriceUnit);
 				d += q * art.PurchasePriceIncludingAssemblies(bPurchase) / pu;
 			}
 			return d;
@@ -95,10 +95,18 @@ namespace ZenlaVik.Tables
 			Assembly.DeleteAll();
 		}
 
-		/// <summary>Reads the header of this assembly version again (after it was saved).</summary>
+		/// <summary>Loads the article's assembly (its parts in tblArticles_Assemblies) as the lines of this (new) assembly version.</summary>
 		public bool LoadAssembly()
 		{
-			return LoadAssembly(AssemblyVersion, ExHandler.enuExHandling.ExIgnore);
+			DataTable dt = GetTable("SELECT * FROM tblArticles_Assemblies WHERE IdArticle=@p0 ORDER BY Line", DataHandler.CString(IdArticle));
+			foreach (DataRow r in dt.Rows)
+			{
+				Assembly.Add();
+				foreach (string f in new[] { "IdArticle", "Line", "Indent", "PosType", "ArticleId", "Pieces", "Quantity" }) Assembly.FieldValSet(f, r[f]);
+				Assembly.AssemblyVersion = AssemblyVersion;
+				Assembly.Update();
+			}
+			return dt.Rows.Count > 0;
 		}
 	}
 }

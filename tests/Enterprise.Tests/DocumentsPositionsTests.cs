@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZenlaVik;
+
+namespace Enterprise.Tests
+{
+    // Document positions (issue 15): titles, articles, text lines and title sums added through the document screen's
+    // insert menu, each answered in its own position editor (frmDocsMerchandise_Title/_TitleSum/_Details).
+    [Collection("Database")]
+    public class DocumentsPositionsTests
+    {
+        // Address 4711 with the VAT setting 10 that maps the articles' codes 1 and 2 to the VAT codes 1 (20 %) and 2 (10 %);
+        // articles A1 (code 1, 80.00 + 25 % = 100.00) and A2 (code 2, 20.00 + 25 % = 25.00).
+        static void SeedData(MySqlConnection con)
+        {
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 20, 0, 0), ('2', '10%', 10, 10, 0, 0), ('10', 'Inland', 0, 0, 1, 2);" +
+                "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40;" +
+                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry, IdVAT) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40', '10');" +
+                "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceUnit, PurchasePrice, SalesPriceCalculated, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 1, 80, 100, 100), ('A2', 'Ventil', 2, 'Stk', 1, 20, 25, 25);", con).ExecuteNonQuery();
+        }
+
+        // The document screen's own forms answered (DocumentsScreenTests.WithModal), message boxes with Yes.
+        static System.Collections.Generic.List<string> WithModal(Action<Form> answer, Action action)
+        {
+            return DocumentsScreenTests.WithModal<Form>(f => { if (f.Name.StartsWith("frmDocsMerchandise_")) answer(f); }, action);
+        }
+
+        static void Set(Form frm, string control, object value)
+        {
+            Control c = Dialogs.Field<Control>(frm, control);
+            if (c is DevExpress.XtraEditors.RadioGroup) ((DevExpress.XtraEditors.RadioGroup)c).SelectedIndex = (int)value;
+            else c.Text = Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
+        // A menu handler of the screen, its editor answered: the fields set, then OK.
+        static System.Collections.Generic.List<string> Insert(frmDocsMerchandise frm, string handler, params (string, object)[] fields)
+        {
+            return WithModal(d =>
+            {
+                foreach (var f in fields)
+                {
+                    Set(d, f.Item1, f.Item2);
+                    if (f.Item1 == "ptxtArticleNr") Dialogs.Call(d, "ptxtArticleNr_Leave", d, EventArgs.Empty);
+                }
+                Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+            }, () => Dialogs.Call(frm, handler, frm, EventArgs.Empty));
+        }
+
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        // A title sum of the main title (Hauptgruppe, Indent 0) holds all its titles' positions, one of a title (Gruppe) its own.
+        [Fact]
+        public void TitleSum_OfMainTitleOrTitle()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                Insert(frm, "mnuInsert_AddLine_MainTitle_ItemClick", ("ptxtDescriptionLine1", "Anlage"));
+                foreach (string a in new[] { "A1", "A2" })
+                {
+                    Insert(frm, "mnuInsert_AddLine_Title_Click", ("ptxtDescriptionLine1", a));
+                    Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", a));
+                }
+                Insert(frm, "mnuInsert_AddLine_TitleSum_Click", ("grpTitleType", 1));
+                Insert(frm, "mnuInsert_AddLine_TitleSum_Click");
+                var rows = Dialogs.Field<DataTable>(frm, "mdtblPos").Rows.Cast<DataRow>();
+                Assert.Equal(new[] { "H:1:0", "T:1.1:0", "A:1.1.1:100", "T:1.2:0", "A:1.2.1:25", "S::25", "S::125" }, rows.Select(r => r["PosType"] + ":" + r["PosNr"] + ":" + ZallaFen.DataHandler.CDouble(r["LinePrice"])));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Offer with a title, two articles under it (the first 10 % off), a text line and the title's sum; 5 % total rebate.
+        [Fact]
+        public void Offer_WithTitleArticlesTextAndTitleSum_SumsAndSaves()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                WithModal(d => { Set(d, "ptxtAdditionalRebat", 5); Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty); }, () => frm.RecordAdd("4711"));
+                Assert.Empty(Insert(frm, "mnuInsert_AddLine_Title_Click", ("ptxtDescriptionLine1", "Pumpen")));
+                Assert.Empty(Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A1"), ("pcalcQuantity", 2), ("ptxtPlusMinusPercent", 10)));
+                Assert.Empty(Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A2"), ("pcalcQuantity", 4)));
+                Assert.Empty(Insert(frm, "mnuInsert_AddText_ItemClick", ("ptxtDescriptionLine1", "Lieferung frei Haus")));
+                Assert.Empty(Insert(frm, "mnuInsert_AddLine_TitleSum_Click", ("ptxtDescriptionLine1", "Summe Pumpen")));
+                Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                // Read back: the title sum holds its title's positions (2 x 100.00 - 10 % and 4 x 25.00), the text line nothing.
+                Assert.True(frm.ReadAndDisplayRecord(1, ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc)));
+                var rows = Dialogs.Field<DataTable>(frm, "mdtblPos").Rows.Cast<DataRow>();
+                Assert.Equal(new[] { "T:1:0", "A:1.1:180", "A:1.2:100", "V::0", "S::280" }, rows.Select(r => r["PosType"] + ":" + r["PosNr"] + ":" + ZallaFen.DataHandler.CDouble(r["LinePrice"])));
+                Assert.Equal(new[] { 280.0, 46.0, 326.0 }, frm.DocsMerchandise.Sums(2));
+                Assert.Equal(-5.0, ZallaFen.DataHandler.CDouble(frm.DocsMerchandise.AdditionalRebat));
+                Assert.Equal("280.00", Dialogs.Field<Control>(frm, "lblSum").Text.Replace(",", ""));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+    }
+}
