@@ -250,17 +250,7 @@ namespace ZenlaVik
                     return false;
                 }
                 PosReNumber();
-                double dNet = 0, dVat = 0;
-                VAT_Settings clsVat = new VAT_Settings(mclsAppSettings.Connection);
-                foreach (DataRow dr in mdtblPos.Rows)
-                {
-                    double d = PosNet(dr);
-                    dNet += d;
-                    if (d != 0 && DataHandler.CString(dr["IdVAT"]) != "" && clsVat.Read(DataHandler.CString(dr["IdVAT"]), ExHandler.enuExHandling.ExIgnore))
-                    {
-                        dVat += d * DataHandler.CDouble(clsVat.VAT) / 100;
-                    }
-                }
+                double dNet = DocNetSum(), dVat = DocVatSum();
                 SetDocField("SumNet", Math.Round(dNet, 2));
                 SetDocField("SumVAT", Math.Round(dVat, 2));
                 SetDocField("SumInclVAT", Math.Round(dNet + dVat, 2));
@@ -277,6 +267,7 @@ namespace ZenlaVik
                     mclsDocs.Details.IdCompany = c;
                     mclsDocs.Details.IdDocType = t;
                     mclsDocs.Details.IdDoc = d0;
+                    mclsDocs.Details.AdditionalRebat = mclsDocs.AdditionalRebat;
                     mclsDocs.Details.Update();
                 }
                 DefaultIdDoc = DataHandler.CString(d0);
@@ -404,19 +395,39 @@ namespace ZenlaVik
             return Math.Round(d, 2);
         }
 
+        // The net of the positions less the document's total rebate (AdditionalRebat, stored negative).
         private double DocNetSum()
         {
             double d = 0;
             if (mdtblPos != null) foreach (DataRow dr in mdtblPos.Rows) d += PosNet(dr);
-            return d;
+            return d * RebatFactor();
+        }
+
+        private double DocVatSum()
+        {
+            double dVat = 0;
+            VAT_Settings clsVat = new VAT_Settings(mclsAppSettings.Connection);
+            if (mdtblPos != null) foreach (DataRow dr in mdtblPos.Rows)
+            {
+                double d = PosNet(dr);
+                if (d != 0 && DataHandler.CString(dr["IdVAT"]) != "" && clsVat.Read(DataHandler.CString(dr["IdVAT"]), ExHandler.enuExHandling.ExIgnore))
+                {
+                    dVat += d * DataHandler.CDouble(clsVat.VAT) / 100;
+                }
+            }
+            return dVat * RebatFactor();
+        }
+
+        private double RebatFactor()
+        {
+            return (100 + DataHandler.CDouble(mclsDocs.AdditionalRebat)) / 100;
         }
 
         private void DisplaySums()
         {
             double dNet = DocNetSum();
             lblSum.Text = dNet.ToString("#,##0.00");
-            lblTotalSum.Text = mbShowNetPrice || !mclsDocs.FieldExists("SumInclVAT") ? "Netto: " + dNet.ToString("#,##0.00")
-                : "Brutto: " + DataHandler.CDouble(mclsDocs.FieldValGet("SumInclVAT")).ToString("#,##0.00");
+            lblTotalSum.Text = mbShowNetPrice ? "Netto: " + dNet.ToString("#,##0.00") : "Brutto: " + (dNet + DocVatSum()).ToString("#,##0.00");
         }
 
         /// <summary>Writes the document (head, positions, sums) as text into the text control.</summary>
