@@ -13,7 +13,7 @@ namespace Enterprise.Tests
     public class DocumentsExtrasTests
     {
         // Address 4711 (and 4712), VAT code 1 (20 %), articles A1 (100.00) and A2 (25.50), as in DocumentsScreenTests.
-        static void SeedData(MySqlConnection con)
+        internal static void SeedData(MySqlConnection con)
         {
             new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
                 "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', '40'), ('4712', 'MAIER', 'Maier KG', '40');" +
@@ -21,7 +21,7 @@ namespace Enterprise.Tests
         }
 
         // A saved document of the type for the address with article positions, through the document screen.
-        static frmDocsMerchandise NewDoc(AppSettings settings, int idDocType, string idAdress, params string[] articles)
+        internal static frmDocsMerchandise NewDoc(AppSettings settings, int idDocType, string idAdress, params string[] articles)
         {
             frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, idDocType);
             DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>

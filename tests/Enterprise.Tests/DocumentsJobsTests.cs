@@ -11,26 +11,10 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class DocumentsJobsTests
     {
-        // Address 4711, articles A1 and A2 (as in DocumentsScreenTests).
-        static void SeedData(MySqlConnection con)
-        {
-            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
-                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', '40');" +
-                "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 1, 'Stk', 25.5);", con).ExecuteNonQuery();
-        }
+        static void SeedData(MySqlConnection con) => DocumentsExtrasTests.SeedData(con);
 
         // A document of the type for address 4711 with one article position, made through the document screen.
-        static void NewDoc(AppSettings settings, int idDocType, string idArticle)
-        {
-            frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, idDocType);
-            Dialogs.Answer(DialogResult.Yes, () =>
-            {
-                frm.RecordAdd("4711");
-                Dialogs.Call(frm, "AddArticle", 0, idArticle, 2.0, "A");
-                Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
-            }, 60, "frmDocsMerchandise_Datas");
-            frm.Dispose();
-        }
+        static void NewDoc(AppSettings settings, int idDocType, string idArticle) => DocumentsExtrasTests.NewDoc(settings, idDocType, "4711", idArticle).Dispose();
 
         [Fact]
         public void CollectPositions_TwoDeliveryNotes_BecomeOneInvoice()

@@ -50,10 +50,7 @@ namespace Enterprise.Tests
             }, () => Dialogs.Call(frm, handler, frm, EventArgs.Empty));
         }
 
-        static object Scalar(MySqlConnection con, string sql)
-        {
-            return new MySqlCommand(sql, con).ExecuteScalar();
-        }
+        static object Scalar(MySqlConnection con, string sql) => DocumentsScreenTests.Scalar(con, sql);
 
         // A title sum of the main title (Hauptgruppe, Indent 0) holds all its titles' positions, one of a title (Gruppe) its own.
         [Fact]

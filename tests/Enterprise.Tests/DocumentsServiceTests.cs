@@ -25,7 +25,7 @@ namespace Enterprise.Tests
 
         static void Exec(MySqlConnection con, string sql) { new MySqlCommand(sql, con).ExecuteNonQuery(); }
 
-        static object Scalar(MySqlConnection con, string sql) { return new MySqlCommand(sql, con).ExecuteScalar(); }
+        static object Scalar(MySqlConnection con, string sql) => DocumentsScreenTests.Scalar(con, sql);
 
         // A new doc of the type for address 4711, its head confirmed in the head screen the type has.
         static frmDocsMerchandise NewDoc<THead>(AppSettings settings, int idDocType, Action<THead> head = null) where THead : Form

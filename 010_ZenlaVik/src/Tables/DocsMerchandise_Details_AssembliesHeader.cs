@@ -17,7 +17,6 @@ namespace ZenlaVik.Tables
 			Init("tblDocs_Details_AssembliesHeader");
 		}
 
-		public object IdAuto { get { return G(); } set { S(value); } }
 		public object IdArticle { get { return G(); } set { S(value); } }
 		public object AssemblyVersion { get { return G(); } set { S(value); } }
 		public object PurchasePrice { get { return G(); } set { S(value); } }
