@@ -86,8 +86,6 @@ CREATE TABLE `tblAdress` (
   `PaymentDiscount` DOUBLE NOT NULL DEFAULT 0,
   `PaymentDiscountDays` INT NOT NULL DEFAULT 0,
   `DatanormPraefix` VARCHAR(255) NULL,
-  `DescriptionLine1` VARCHAR(255) NULL,
-  `DescriptionLine2` VARCHAR(255) NULL,
   `FreeTextField1` VARCHAR(255) NULL,
   `FreeTextField2` VARCHAR(255) NULL,
   `FreeTextField3` VARCHAR(255) NULL,
@@ -273,7 +271,7 @@ CREATE TABLE `tblArticles` (
   `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePriceUnit` DOUBLE NOT NULL DEFAULT 0,
   `PurchaseRebat` DOUBLE NOT NULL DEFAULT 0,
-  `PurchaseRebatGroup` DOUBLE NOT NULL DEFAULT 0,
+  `PurchaseRebatGroup` VARCHAR(15) NULL,
   `SalesPriceFixed` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceCalculated` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceUnit` DOUBLE NOT NULL DEFAULT 0,
@@ -386,9 +384,7 @@ CREATE TABLE `tblArticles_Assemblies` (
   `PosType` VARCHAR(1) NULL,
   `Pieces` DOUBLE NOT NULL DEFAULT 0,
   `Quantity` DOUBLE NOT NULL DEFAULT 0,
-  `Measure` VARCHAR(255) NULL,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
-  `DescriptionLine1` VARCHAR(255) NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -474,7 +470,7 @@ DROP TABLE IF EXISTS `tblArticles_Stock`;
 CREATE TABLE `tblArticles_Stock` (
   `IdCompany` INT NOT NULL DEFAULT 0,
   `IdArticle` VARCHAR(50) NOT NULL,
-  `IdStockRoom` VARCHAR(50) NOT NULL,
+  `IdStockRoom` VARCHAR(50) NOT NULL DEFAULT '',
   `Stock` DOUBLE NOT NULL DEFAULT 0,
   `InventoryStock` DOUBLE NOT NULL DEFAULT 0,
   `InventoryRating` DOUBLE NOT NULL DEFAULT 0,
@@ -714,6 +710,7 @@ CREATE TABLE `tblCountries` (
   `Country` VARCHAR(255) NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TRIGGER `tblCountries_ID` BEFORE INSERT ON `tblCountries` FOR EACH ROW SET NEW.`ID` = IFNULL(NEW.`ID`, NEW.`Nr`);
 
 DROP TABLE IF EXISTS `tblDocs_Ids`;
 CREATE TABLE `tblDocs_Ids` (
@@ -2046,7 +2043,7 @@ CREATE TABLE `tblDocs_Specifications` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
-INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 1);
+INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `Country`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 'Deutschland', 1);
 INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '40', 'F1');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
@@ -2055,6 +2052,7 @@ INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVi
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `TemplateType`, `ShowInDocsIds`) VALUES (85, 'Vorlage Auftrag', 'Vorlage Auftrag', 'order', 1), (86, 'Vorlage Kundendienstauftrag', 'Vorlage Kundendienstauftrag', 'srv_order', 1), (87, 'Vorlage Rechnung', 'Vorlage Rechnung', 'invoice', 1);
-INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`) SELECT 1, ID, 1, 1 FROM `tblDocs_Types`;
+INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`, `DocPath`, `Template`) SELECT 1, ID, 1, 1, '{AppPath}\\Docs\\', IF(`Template` IS NULL, NULL, 'Standard') FROM `tblDocs_Types`;
+INSERT INTO `tblConstants` (`ID`, `Grouping`, `Nr`, `Lettering`, `Details`) VALUES ('TEXTBLOCK_0001', 'TEXTBLOCK', 1, 'Gruß', 'Lettering=Mit freundlichen Grüßen|Grouping=Allgemein');
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');
 SET FOREIGN_KEY_CHECKS=1;

@@ -468,8 +468,9 @@ namespace ZenlaVik
 					strCon = "Provider=Microsoft.Jet.OLEDB.4.0;Persist Security Info=False;User ID=Admin;Data Source=" + strRes + ";Jet OLEDB:Database Password=DATABASE_PASSWORD";
 				}
 				// The connection is returned already open, and the caller must close it. On
-				// failure null is returned after the exception is handled.
-				IDbConnection objCon = SDDBConnection.GetConnection(strCon, SDDBConnection.DBConnectionType.Ole);
+				// failure null is returned after the exception is handled. The provider is checked
+				// first: a connection made for a missing provider fails in its finalizer under Mono.
+				IDbConnection objCon = SDDBConnection.GetConnection(strCon, SDDBConnection.DBConnectionType.Ole, true);
 
 				objCon.Open();
 				return objCon;

@@ -568,7 +568,7 @@ namespace ZenlaVik
 
                 // Login data is set only when a login type is chosen; otherwise name and password
                 // keep whatever the instance already held.
-                if (IniValues.SMTP_LoginType != SMTP.enuSMTPLogin.None)
+                if (IniValues.SMTP_LoginType != SMTP.enuSMTPLogin.SMTPLoginNone)
                 {
                     // Lets SMTP reuse the POP3 account instead of a separate SMTP login.
                     if (IniValues.SMTP_UsePOP3Logindatas)

@@ -166,7 +166,7 @@ namespace ZenlaVik
 
         [Category("eMail"),
         Description("Postausgang Server-Anmeldeverfahren"),
-        DefaultValue(enuSMTPLogin.enuSMTPLogin_NoAuthentication),
+        DefaultValue(enuSMTPLogin.SMTPLoginNone),
         DisplayName("Postausgang Server-Anmeldeverfahren")]
         public enuSMTPLogin SMTP_LoginType
         {
@@ -175,11 +175,11 @@ namespace ZenlaVik
                 switch (Convert.ToInt16(mclsIniFileHandler.GetValue("SMTP_LoginType", 0)))
                 {
                     case 1:
-                        return enuSMTPLogin.enuSMTPLogin_LOGIN;
+                        return enuSMTPLogin.SMTPLoginAfterPOP;
                     case 2:
-                        return enuSMTPLogin.enuSMTPLogin_PLAIN;
+                        return enuSMTPLogin.SMTPLoginEHLO;
                     default:
-                        return enuSMTPLogin.enuSMTPLogin_NoAuthentication;
+                        return enuSMTPLogin.SMTPLoginNone;
                 }
             }
             set { mclsIniFileHandler.SetValue("SMTP_LoginType", Convert.ToInt16(value)); }

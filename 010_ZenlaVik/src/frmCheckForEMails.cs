@@ -743,7 +743,8 @@ namespace ZenlaVik {
 			return id;
 		}
 		private string CorrectEmailAdress(string mailadress) {
-			return mailadress.Replace("<", "").Replace(">", "");
+			// "Name <address>" gives the address alone.
+			return System.Text.RegularExpressions.Regex.Replace(mailadress, "[^,<]*<([^>]*)>", "$1").Replace("<", "").Replace(">", "");
 		}
 
 		#region "Designer Support"

@@ -161,9 +161,9 @@ namespace ZenlaVik
 
         private void frmCountries_Zip_Load(object sender, EventArgs e)
         {
-            System.Data.DataTable dtCountries = mclsAppSettings.Countries.GetTable("SELECT Shortcut, Description FROM tblCountries ORDER BY Description");
-            ScreenHandler.ListControlFill(pcmbShortcut, dtCountries, "Description", "Shortcut");
-            ScreenHandler.ListControlFill(cmbCountry, dtCountries.Copy(), "Description", "Shortcut");
+            System.Data.DataTable dtCountries = mclsAppSettings.Countries.GetTable("SELECT Shortcut, Country FROM tblCountries ORDER BY Country");
+            ScreenHandler.ListControlFill(pcmbShortcut, dtCountries, "Country", "Shortcut");
+            ScreenHandler.ListControlFill(cmbCountry, dtCountries.Copy(), "Country", "Shortcut");
             if (cmbCountry.ItemCount > 0) cmbCountry.SelectedIndex = 0;
             mclsTypes.SetupForm(pnlDatas);
             FillListItems(null);

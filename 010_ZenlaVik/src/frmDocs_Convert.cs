@@ -68,6 +68,8 @@ namespace ZenlaVik
 		/// ConvertDocument or BuildArticleSums) can run on its result.
 		/// </summary>
 		private bool boDontCloseForm;
+		// The delivery note made before the invoice in the same run took the delivered quantities; the invoice adds none again.
+		private bool boDeliveryNoteCounted;
 		/// <summary>
 		/// Set once the user has been asked about the completion status, so a chained second
 		/// ConvertDocument does not ask again.
@@ -583,6 +585,7 @@ namespace ZenlaVik
 								boDontCloseForm = true;
 								this.miParamTargetIdDocType = 25;
 								this.ConvertDocument();
+								boDeliveryNoteCounted = true;
 
 								//b)Lieferung übernehmen & EInstellungen berücksichtigen
 								DocsMerchandise clsDeliveryNote = new DocsMerchandise(mclsAppSettings.Connection,
@@ -1851,9 +1854,9 @@ namespace ZenlaVik
 						clsTargetDoc.Details.Update();
 
 						//3)Quantity Defined in Source-Document (Wiederspiegelt die bereits übernommene Gesamtmenge)
-						if (miParamTargetIdDocType == 15 || miParamTargetIdDocType == 25 || miParamTargetIdDocType == 30
+						if ((miParamTargetIdDocType == 15 || miParamTargetIdDocType == 25 || miParamTargetIdDocType == 30
 							|| miParamTargetIdDocType == 50 || miParamTargetIdDocType == 57 || miParamTargetIdDocType == 59
-							|| miParamTargetIdDocType == 45)
+							|| miParamTargetIdDocType == 45) && !boDeliveryNoteCounted)
 						{
 							if (DocsMerchandise.IsPurchaseDoc(DataHandler.CInt(mclsDocs.IdDocType))
 								|| !DocsMerchandise.IsPurchaseDoc(DataHandler.CInt(clsTargetDoc.IdDocType)))

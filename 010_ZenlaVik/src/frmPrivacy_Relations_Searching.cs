@@ -459,10 +459,15 @@ namespace ZenlaVik
 
             break;
           case DataHandler.SupportedDatabases.MSSql:
-          case DataHandler.SupportedDatabases.MySql:
             strSelectAttach =
                     ",CASE WHEN (SELECT COUNT(IdAuto) FROM tblFileAttachments" +
                     " WHERE SourceTable='tblPrivacy_Relations' AND SourceField='IdAuto' AND SourceId=CONVERT(varchar,P.IdAuto))=0 THEN 0 ELSE 1 END AS AttachmentCount";
+
+            break;
+          case DataHandler.SupportedDatabases.MySql:
+            strSelectAttach =
+                    ",CASE WHEN (SELECT COUNT(IdAuto) FROM tblFileAttachments" +
+                    " WHERE SourceTable='tblPrivacy_Relations' AND SourceField='IdAuto' AND SourceId=CAST(P.IdAuto AS char))=0 THEN 0 ELSE 1 END AS AttachmentCount";
 
             break;
           case DataHandler.SupportedDatabases.Firebird:

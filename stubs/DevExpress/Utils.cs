@@ -239,7 +239,30 @@ namespace DevExpress.Utils
 
     public partial class SuperToolTip
     {
+        static readonly ToolTip hover = new ToolTip { ShowAlways = true };
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
+
+        // Shows the tip's text as the hover tooltip of the control and its inner controls, as the library's tooltip controller does;
+        // read again when the control's window is made, after the designer has filled the tip.
+        internal static void ShowOnHover(Control control, SuperToolTip tip)
+        {
+            SetHoverText(control, tip?.ToString());
+            if (!control.IsHandleCreated)
+            {
+                EventHandler h = null;
+                h = (s, e) => { control.HandleCreated -= h; SetHoverText(control, tip?.ToString()); };
+                control.HandleCreated += h;
+            }
+        }
+
+        static void SetHoverText(Control control, string text)
+        {
+            hover.SetToolTip(control, text);
+            foreach (Control c in control.Controls)
+            {
+                SetHoverText(c, text);
+            }
+        }
         public DefaultBoolean AllowHtmlText { get; set; }
 
         // Rebuilds the items from the title, the contents and the footer of the arguments.

@@ -397,7 +397,7 @@ namespace DevExpress.XtraCharts
         {
             if (source is DevExpress.XtraPivotGrid.PivotGridControl)
             {
-                source = ((DevExpress.XtraPivotGrid.PivotGridControl)source).Result;
+                source = ((DevExpress.XtraPivotGrid.PivotGridControl)source).ChartResult;
             }
             IList list = source == null ? null : ListBindingHelper.GetList(source) as IList;
             return list == null ? Enumerable.Empty<object>() : list.Cast<object>();
@@ -424,7 +424,7 @@ namespace DevExpress.XtraCharts
         void BindSeries()
         {
             List<object> rows = Rows(DataSource).ToList();
-            DataTable table = (DataSource as DevExpress.XtraPivotGrid.PivotGridControl)?.Result ?? DataSource as DataTable ?? (DataSource as DataView)?.Table;
+            DataTable table = (DataSource as DevExpress.XtraPivotGrid.PivotGridControl)?.ChartResult ?? DataSource as DataTable ?? (DataSource as DataView)?.Table;
             string arg = SeriesTemplate.ArgumentDataMember;
             if (table != null && (!table.Columns.Contains(arg) || SeriesTemplate.ValueDataMembers.Any(m => !table.Columns.Contains(m))))
             {

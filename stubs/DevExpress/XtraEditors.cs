@@ -71,7 +71,8 @@ namespace DevExpress.XtraEditors
     {
         DevExpress.LookAndFeel.UserLookAndFeel laf;
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel => laf ?? (laf = new DevExpress.LookAndFeel.UserLookAndFeel(this));
-        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        SuperToolTip superTip = new SuperToolTip();
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; SuperToolTip.ShowOnHover(this, value); } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
@@ -128,9 +129,53 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    // Mono disables a form while its message box or dialog is open, and its labels, check boxes and lists then paint
+    // greyed; the library's controls keep their look there. Paints the control as its own state and its containers'
+    // state are, the form's state aside.
+    static class FormDisabledPaint
+    {
+        static readonly System.Reflection.FieldInfo enabled = typeof(Control).GetField("is_enabled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        internal delegate void WndProcHandler(ref Message m);
+        internal static void Paint(Control c, ref Message m, WndProcHandler handler)
+        {
+            Form form = null;
+            if (m.Msg == 0x000F && !c.Enabled && enabled != null)
+            {
+                Control q = c;
+                while (!(q is Form) && q.Parent != null && (bool)enabled.GetValue(q))
+                {
+                    q = q.Parent;
+                }
+                form = q is Form f && !(bool)enabled.GetValue(f) ? f : null;
+            }
+            if (form != null)
+            {
+                enabled.SetValue(form, true);
+            }
+            try
+            {
+                handler(ref m);
+            }
+            finally
+            {
+                if (form != null)
+                {
+                    enabled.SetValue(form, false);
+                }
+            }
+        }
+    }
+
     public partial class LabelControl : Label
     {
-        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        // The library sizes a label to its text by default (AutoSizeMode Default).
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+        protected override void WndProc(ref Message m) => FormDisabledPaint.Paint(this, ref m, base.WndProc);
+        SuperToolTip superTip = new SuperToolTip();
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; SuperToolTip.ShowOnHover(this, value); } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
@@ -194,7 +239,8 @@ namespace DevExpress.XtraEditors
         public RepositoryItem Properties => properties ?? (properties = CreateProperties());
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
         public event EventHandler EditValueChanged;
-        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        SuperToolTip superTip = new SuperToolTip();
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; SuperToolTip.ShowOnHover(this, value); } }
         public void ResetSuperTip() => SuperTip = new SuperToolTip();
         public string ToolTip { get; set; }
         public object MenuManager { get; set; }
@@ -324,6 +370,8 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
         protected override RepositoryItem CreateProperties() => new RepositoryItemTextEdit(this);
         protected virtual object ParseEditText(string s) => s;
+        // True while the typed text is taken over as the value.
+        internal bool Typing => sync;
         protected virtual string FormatEditValue(object v) => Properties.FormatValue(v);
         protected override void OnEditValueChanged()
         {
@@ -454,7 +502,7 @@ namespace DevExpress.XtraEditors
     // ButtonEdit with a drop-down: the derived editor supplies the control shown in it.
     public partial class PopupBaseEdit : ButtonEdit
     {
-        ToolStripDropDown drop;
+        ToolStripDropDown drop, closedDrop;
         public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
         protected override RepositoryItem CreateProperties() => new RepositoryItemPopupBase(this);
         public event EventHandler Popup;
@@ -498,6 +546,8 @@ namespace DevExpress.XtraEditors
             drop.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
             Popup?.Invoke(this, EventArgs.Empty);
             drop.Show(this, new Point(0, Height));
+            closedDrop?.Dispose();
+            closedDrop = null;
         }
         public virtual void ClosePopup()
         {
@@ -517,7 +567,8 @@ namespace DevExpress.XtraEditors
                 IsModified = true;
                 EditValue = PopupValue();
             }
-            d.Dispose();
+            // Mono's message loop keeps the closed drop-down until the next click: it is disposed once the next one is open.
+            closedDrop = d;
         }
         protected void CancelPopup() => ClosePopup(false);
     }
@@ -912,7 +963,11 @@ namespace DevExpress.XtraEditors
 
     public partial class CheckEdit : BaseEdit
     {
-        readonly CheckBox box = new CheckBox { Dock = DockStyle.Fill, AutoCheck = true };
+        readonly CheckBox box = new EditCheckBox { Dock = DockStyle.Fill, AutoCheck = true };
+        class EditCheckBox : CheckBox
+        {
+            protected override void WndProc(ref Message m) => FormDisabledPaint.Paint(this, ref m, base.WndProc);
+        }
         bool sync;
         public CheckEdit()
         {
@@ -1096,10 +1151,12 @@ namespace DevExpress.XtraEditors
         public new string GetItemText(object item) => base.GetItemText(item);
         public string GetItemText(int index) => base.GetItemText(Items[index]);
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        SuperToolTip superTip = new SuperToolTip();
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; SuperToolTip.ShowOnHover(this, value); } }
         public HighlightStyle HighlightedItemStyle { get; set; }
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
         public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate);
+        protected override void WndProc(ref Message m) => FormDisabledPaint.Paint(this, ref m, base.WndProc);
     }
 
     // Checked list: the items (own or from DataSource) carry their CheckState.
@@ -1120,10 +1177,12 @@ namespace DevExpress.XtraEditors
         public object GetItemValue(int index) => base.Items[index] is CheckedListBoxItem it ? it.Value : FilterItemOnProperty(base.Items[index], ValueMember);
         public string GetItemText(int index) => base.GetItemText(base.Items[index]);
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public SuperToolTip SuperTip { get; set; } = new SuperToolTip();
+        SuperToolTip superTip = new SuperToolTip();
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; SuperToolTip.ShowOnHover(this, value); } }
         public HighlightStyle HighlightedItemStyle { get; set; }
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
         public int FindItem(int startIndex, bool upDown, ListBoxFindItemDelegate predicate) => ListBoxFindItemArgs.Find(this, startIndex, upDown, predicate);
+        protected override void WndProc(ref Message m) => FormDisabledPaint.Paint(this, ref m, base.WndProc);
         internal ObjectCollection BaseItems => base.Items;
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
@@ -2301,6 +2360,12 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }
     }
+
+    public partial class TrackBarControl : ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+    }
 }
 
 namespace DevExpress.XtraEditors
@@ -2357,10 +2422,10 @@ namespace DevExpress.XtraEditors
 
     public partial class ComboBoxEdit
     {
-        // choosing an item selects the editor's text, so SelectedText gives the chosen item
+        // choosing an item selects the editor's text, so SelectedText gives the chosen item; typing leaves the text as typed
         public ComboBoxEdit()
         {
-            SelectedIndexChanged += (s, e) => SelectAll();
+            SelectedIndexChanged += (s, e) => { if (!Typing) SelectAll(); };
         }
     }
 }

@@ -50,8 +50,24 @@ namespace DevExpress.XtraGrid
 			grid.VirtualMode = true;
 			grid.AllowUserToAddRows = grid.AllowUserToDeleteRows = grid.RowHeadersVisible = false;
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			grid.CellValueNeeded += (s, e) => e.Value = View?.GetRowCellDisplayText(e.RowIndex, Col(e.ColumnIndex));
-			grid.CellValuePushed += (s, e) => View?.SetRowCellValue(e.RowIndex, Col(e.ColumnIndex), e.Value);
+			grid.CellValueNeeded += (s, e) => e.Value = grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? (object)View?.IsChecked(e.RowIndex, Col(e.ColumnIndex)) : View?.GetRowCellDisplayText(e.RowIndex, Col(e.ColumnIndex));
+			grid.CellValuePushed += (s, e) => View?.SetRowCellValue(e.RowIndex, Col(e.ColumnIndex), grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? View.CheckValue(Col(e.ColumnIndex), e.Value) : e.Value);
+			// A check box posts its value as soon as it is clicked or toggled with Space.
+			Action post = () =>
+			{
+				if (grid.CurrentCell is DataGridViewCheckBoxCell && grid.IsCurrentCellInEditMode)
+				{
+					grid.EndEdit();
+				}
+			};
+			grid.CellContentClick += (s, e) => post();
+			grid.KeyUp += (s, e) =>
+			{
+				if (e.KeyCode == Keys.Space)
+				{
+					post();
+				}
+			};
 			grid.CellFormatting += (s, e) => View?.Style(e.RowIndex, Col(e.ColumnIndex), e.CellStyle);
 			grid.CellPainting += (s, e) =>
 			{
@@ -65,7 +81,7 @@ namespace DevExpress.XtraGrid
 				if (!syncing && View != null && grid.CurrentCell != null)
 				{
 					View.FocusedColumn = Col(grid.CurrentCell.ColumnIndex);
-					View.FocusedRowHandle = grid.CurrentCell.RowIndex;
+					View.FocusedRowHandle = grid.CurrentCell.RowIndex < View.RowCount ? grid.CurrentCell.RowIndex : NewItemRowHandle;
 				}
 			};
 			grid.SelectionChanged += (s, e) =>
@@ -114,8 +130,23 @@ namespace DevExpress.XtraGrid
 				}
 			};
 			grid.MouseLeave += (s, e) => main?.OnMouseLeave(e);
-			grid.CellBeginEdit += (s, e) => e.Cancel = View != null && View.CancelEditor();
-			grid.MouseUp += (s, e) => OnMouseUp(e);
+			grid.CellBeginEdit += (s, e) =>
+			{
+				e.Cancel = View != null && View.CancelEditor();
+				if (!e.Cancel && View != null && e.RowIndex >= View.RowCount)
+				{
+					View.AddNewItemRow();
+				}
+			};
+			grid.MouseUp += (s, e) =>
+			{
+				OnMouseUp(e);
+				// A right click beside the rows and headers opens the view's menu for the empty area.
+				if (e.Button == MouseButtons.Right && grid.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
+				{
+					(main as GridView)?.RaiseMenu(InvalidRowHandle, null, new Point(e.X + grid.Left, e.Y + grid.Top));
+				}
+			};
 			grid.KeyDown += (s, e) => OnKeyDown(e);
 			grid.KeyPress += (s, e) =>
 			{
@@ -148,6 +179,8 @@ namespace DevExpress.XtraGrid
 			get { return source; }
 			set { source = value; RefreshDataSource(); }
 		}
+
+		internal bool adding;
 
 		public string DataMember
 		{
@@ -253,11 +286,17 @@ namespace DevExpress.XtraGrid
 				grid.Columns.Clear();
 				foreach (GridColumn c in v.VisibleColumns)
 				{
-					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { HeaderText = c.ToString(), Width = c.Width, Tag = c, Name = c.Name, SortMode = DataGridViewColumnSortMode.Programmatic };
+					DataGridViewColumn dc = v.IsCheck(c) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+					dc.HeaderText = c.ToString();
+					dc.Width = c.Width;
+					dc.Tag = c;
+					dc.Name = c.Name;
+					dc.SortMode = DataGridViewColumnSortMode.Programmatic;
 					dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
 					dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
 					dc.ToolTipText = c.ToolTip ?? "";
 					dc.FillWeight = Math.Min(Math.Max(c.Width, 1), 600);
+					dc.MinimumWidth = c.sized ? dc.MinimumWidth : Math.Max(2, c.Width);
 					if (c.AppearanceHeader.Options.UseFont)
 					{
 						dc.HeaderCell.Style.Font = c.AppearanceHeader.Font;
@@ -280,7 +319,7 @@ namespace DevExpress.XtraGrid
 						dc.Resizable = ((GridColumn)dc.Tag).OptionsColumn.FixedWidth ? DataGridViewTriState.False : DataGridViewTriState.NotSet;
 					}
 				}
-				grid.RowCount = grid.ColumnCount == 0 ? 0 : v.RowCount;
+				grid.RowCount = grid.ColumnCount == 0 ? 0 : v.RowCount + NewItemRows;
 				ShowFocus();
 			}
 			catch (InvalidOperationException)
@@ -289,6 +328,49 @@ namespace DevExpress.XtraGrid
 			finally
 			{
 				syncing = false;
+			}
+		}
+
+		// A column's editing options take effect on the shown column at once.
+		internal void ShowEdit(GridColumn c)
+		{
+			foreach (DataGridViewColumn dc in grid.Columns)
+			{
+				if (dc.Tag == c)
+				{
+					dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
+				}
+			}
+		}
+
+		// The new item row the view shows below its rows, where the code asks for it and the list takes new rows.
+		int NewItemRows => main is GridView gv && gv.OptionsView.NewItemRowPosition != NewItemRowPosition.None && gv.OptionsBehavior.Editable && gv.OptionsBehavior.AllowAddRows != DefaultBoolean.False && Source() is IBindingList l && l.AllowNew ? 1 : 0;
+
+		// Shows the rows anew after the list changed; the columns stay.
+		internal void SyncRows()
+		{
+			ColumnView v = View;
+			if (v == null || locks > 0)
+			{
+				return;
+			}
+			bool old = syncing;
+			syncing = true;
+			try
+			{
+				grid.RowCount = grid.ColumnCount == 0 ? 0 : v.RowCount + NewItemRows;
+				grid.Invalidate();
+				if (!adding)
+				{
+					ShowFocus();
+				}
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			finally
+			{
+				syncing = old;
 			}
 		}
 
@@ -420,11 +502,13 @@ namespace DevExpress.XtraGrid.Columns
 
 	public partial class OptionsColumn
 	{
-		public bool AllowEdit { get; set; } = true;
+		bool allowEdit = true, readOnly;
+		internal GridColumn column;
+		public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; column?.EditChanged(); } }
 		public bool AllowFocus { get; set; } = true;
 		public bool AllowMove { get; set; } = true;
 		public bool AllowShowHide { get; set; } = true;
-		public bool ReadOnly { get; set; }
+		public bool ReadOnly { get { return readOnly; } set { readOnly = value; column?.EditChanged(); } }
 		public bool ShowCaption { get; set; } = true;
 		public bool ShowInCustomizationForm { get; set; } = true;
 		public bool AllowIncrementalSearch { get; set; } = true;
@@ -472,7 +556,16 @@ namespace DevExpress.XtraGrid.Columns
 		public FixedStyle Fixed { get; set; }
 		public ShowButtonModeEnum ShowButtonMode { get; set; }
 		public ColumnSortMode SortMode { get; set; }
-		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+		OptionsColumn options;
+		public OptionsColumn OptionsColumn => options ?? (options = new OptionsColumn { column = this });
+
+		internal void EditChanged()
+		{
+			if (View != null && View.IsMain)
+			{
+				View.GridControl.ShowEdit(this);
+			}
+		}
 		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
@@ -523,10 +616,13 @@ namespace DevExpress.XtraGrid.Columns
 			}
 		}
 
+		// A column whose width the code never set keeps the library's default width when the view fits its columns.
+		internal bool sized;
+
 		public int Width
 		{
 			get { return width; }
-			set { width = Math.Max(1, value); View?.LayoutChanged(); }
+			set { width = Math.Max(1, value); sized = true; View?.LayoutChanged(); }
 		}
 
 		public int VisibleWidth => Visible ? width : 0;
@@ -708,12 +804,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public partial class ColumnViewOptionsBehavior
 	{
-		public bool Editable { get; set; } = true;
+		bool editable = true;
+		DefaultBoolean addRows = DefaultBoolean.Default;
+		internal Action changed;
+		public bool Editable { get { return editable; } set { editable = value; changed?.Invoke(); } }
 		public bool AllowIncrementalSearch { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
 		public bool FieldAutoHeight { get; set; }
 		public bool AllowExpandCollapse { get; set; } = true;
-		public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+		public DefaultBoolean AllowAddRows { get { return addRows; } set { addRows = value; changed?.Invoke(); } }
 		public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
 		public EditorShowMode EditorShowMode { get; set; }
 	}
@@ -826,6 +925,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		public ColumnView()
 		{
 			Columns = NewColumns();
+			OptionsBehavior.changed = LayoutChanged;
 		}
 
 		public ColumnView(GridControl grid) : this()
@@ -887,8 +987,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			set { filterOn = value; Reload(); }
 		}
 
-		// Reads the rows of the data source anew, sorted by the columns' sort order and filtered by the active filter.
 		internal override void Reload()
+		{
+			Reload(false);
+		}
+
+		// Reads the rows of the data source anew, sorted by the columns' sort order and filtered by the active filter.
+		internal void Reload(bool rowsOnly)
 		{
 			if (locks > 0 || GridControl == null)
 			{
@@ -896,7 +1001,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 			rows.Clear();
 			evals.Clear();
-			data = null;
+			Follow(null);
 			object s = GridControl.Source();
 			if (s is DataView v)
 			{
@@ -913,12 +1018,12 @@ namespace DevExpress.XtraGrid.Views.Base
 						dv.RowFilter = v.RowFilter;
 					}
 				}
-				data = dv;
+				Follow(dv);
 				rows.AddRange(dv.Cast<object>());
 			}
 			else if (s is IList l)
 			{
-				data = l;
+				Follow(l);
 				rows.AddRange(l.Cast<object>());
 			}
 			if (Columns.Count == 0 && s != null && OptionsBehavior.AutoPopulateColumns)
@@ -927,9 +1032,124 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 			selected.Clear();
 			FocusedRowHandle = focused < 0 ? 0 : focused;
-			if (IsMain)
+			if (IsMain && rowsOnly)
+			{
+				GridControl.SyncRows();
+			}
+			else if (IsMain)
 			{
 				GridControl.Sync();
+			}
+		}
+
+		// The view follows the changes of its list as the library does: rows added, removed or moved are taken over, changed values drawn anew.
+		void Follow(object list)
+		{
+			if (data is IBindingList old)
+			{
+				old.ListChanged -= OnListChanged;
+			}
+			data = list;
+			if (list is IBindingList l && l.SupportsChangeNotification)
+			{
+				l.ListChanged += OnListChanged;
+			}
+		}
+
+		void OnListChanged(object sender, ListChangedEventArgs e)
+		{
+			IList l = (IList)sender;
+			if (sender != data || GridControl == null || GridControl.IsDisposed)
+			{
+				((IBindingList)sender).ListChanged -= OnListChanged;
+				return;
+			}
+			if (locks > 0)
+			{
+				return;
+			}
+			switch (e.ListChangedType)
+			{
+				case ListChangedType.ItemChanged:
+					if (IsMain)
+					{
+						GridControl.grid.Invalidate();
+					}
+					return;
+				case ListChangedType.ItemAdded when e.NewIndex >= 0 && e.NewIndex <= rows.Count && rows.Count + 1 == l.Count:
+					rows.Insert(e.NewIndex, l[e.NewIndex]);
+					break;
+				case ListChangedType.ItemDeleted when e.NewIndex >= 0 && e.NewIndex < rows.Count && rows.Count - 1 == l.Count:
+					rows.RemoveAt(e.NewIndex);
+					break;
+				case ListChangedType.ItemMoved when e.OldIndex >= 0 && e.OldIndex < rows.Count && e.NewIndex >= 0 && e.NewIndex < rows.Count && rows.Count == l.Count:
+					rows.RemoveAt(e.OldIndex);
+					rows.Insert(e.NewIndex, l[e.NewIndex]);
+					break;
+				default:
+					Reload(true);
+					return;
+			}
+			selected.Clear();
+			FocusedRowHandle = focused < 0 ? 0 : focused;
+			if (IsMain)
+			{
+				GridControl.SyncRows();
+			}
+		}
+
+		// Boolean columns and columns with a check editor show a check box the user ticks.
+		internal bool IsCheck(GridColumn c)
+		{
+			return c.ColumnEdit is RepositoryItemCheckEdit || (c.UnboundType == UnboundColumnType.Bound ? data != null && ListBindingHelper.GetListItemProperties(data)[c.FieldName]?.PropertyType == typeof(bool) : c.UnboundType == UnboundColumnType.Boolean);
+		}
+
+		internal bool IsChecked(int rowHandle, GridColumn c)
+		{
+			object x = GetRowCellValue(rowHandle, c);
+			return c?.ColumnEdit is RepositoryItemCheckEdit r ? r.StateOf(x) == CheckState.Checked : x is bool b && b;
+		}
+
+		internal object CheckValue(GridColumn c, object value)
+		{
+			bool on = value is bool b && b;
+			return c?.ColumnEdit is RepositoryItemCheckEdit r ? (on ? r.ValueChecked : r.ValueUnchecked) : on;
+		}
+
+		// The user begins to edit the new item row: a row is added to the bound list and InitNewRow lets the code fill it.
+		internal void AddNewItemRow()
+		{
+			object s = GridControl.Source(), r = null;
+			focused = rows.Count;
+			GridControl.adding = true;
+			try
+			{
+				if (s is DataView v)
+				{
+					DataRow dr = v.Table.NewRow();
+					v.Table.Rows.Add(dr);
+					r = rows.FirstOrDefault(x => ((DataRowView)x).Row == dr);
+				}
+				else if (s is IBindingList l)
+				{
+					r = l.AddNew();
+					(l as ICancelAddNew)?.EndNew(l.IndexOf(r));
+					Reload(true);
+				}
+			}
+			finally
+			{
+				GridControl.adding = false;
+			}
+			int h = rows.IndexOf(r);
+			if (h >= 0)
+			{
+				FocusedRowHandle = h;
+				(this as GridView)?.OnInitNewRow(h);
+				if (IsMain)
+				{
+					GridControl.grid.InvalidateRow(h);
+				}
 			}
 		}
 
@@ -1205,7 +1425,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		// Cell look: the column's appearance, the format conditions that fit the row, then the RowCellStyle handlers.
 		internal void Style(int h, GridColumn c, DataGridViewCellStyle st)
 		{
-			if (c == null || h < 0)
+			if (c == null || h < 0 || h >= rows.Count)
 			{
 				return;
 			}
@@ -1261,7 +1481,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		internal void Paint(DataGridViewCellPaintingEventArgs e, GridColumn c)
 		{
-			if (CustomDrawCell == null || c == null)
+			if (CustomDrawCell == null || c == null || e.RowIndex >= rows.Count)
 			{
 				return;
 			}
@@ -1546,7 +1766,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ShowColumnHeaders { get; set; } = true;
 		public bool ColumnAutoWidth { get; set; } = true;
 		public bool RowAutoHeight { get; set; }
-		public NewItemRowPosition NewItemRowPosition { get; set; }
+		NewItemRowPosition newRow;
+		internal Action changed;
+		public NewItemRowPosition NewItemRowPosition { get { return newRow; } set { newRow = value; changed?.Invoke(); } }
 	}
 
 	public partial class GridOptionsMenu
@@ -1576,7 +1798,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		GridOptionsView view;
-		public GridOptionsView OptionsView => view ?? (view = this is BandedGridView ? new BandedGridOptionsView() : new GridOptionsView());
+		public GridOptionsView OptionsView => view ?? (view = this is BandedGridView ? new BandedGridOptionsView { changed = LayoutChanged } : new GridOptionsView { changed = LayoutChanged });
 		public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
 		public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
 		public GridViewAppearances Appearance { get; } = new GridViewAppearances();
@@ -1611,9 +1833,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return 0;
 		}
 
+		// A row's cell opens the row menu, a header the column menu, the empty area the user menu.
 		internal void RaiseMenu(int rowHandle, GridColumn column, Point p)
 		{
-			ShowGridMenu?.Invoke(this, new GridMenuEventArgs(rowHandle < 0 ? GridMenuType.Column : GridMenuType.Row, new GridHitInfo { HitPoint = p, RowHandle = rowHandle, Column = column }));
+			GridMenuType t = rowHandle >= 0 ? GridMenuType.Row : column != null ? GridMenuType.Column : GridMenuType.User;
+			ShowGridMenu?.Invoke(this, new GridMenuEventArgs(t, new GridHitInfo { HitPoint = p, RowHandle = rowHandle, Column = column, HitTest = t == GridMenuType.Row ? GridHitTest.RowCell : t == GridMenuType.Column ? GridHitTest.Column : GridHitTest.EmptyRow }));
+		}
+
+		internal void OnInitNewRow(int rowHandle)
+		{
+			InitNewRow?.Invoke(this, new InitNewRowEventArgs(rowHandle));
 		}
 
 		public void ColumnsCustomization()

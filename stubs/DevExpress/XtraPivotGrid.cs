@@ -78,8 +78,14 @@ namespace DevExpress.XtraPivotGrid
             get { return this.FirstOrDefault(f => f.FieldName == fieldName || f.Name == fieldName); }
         }
 
+        // A shown field added at an area index moves the fields at and after that index of its area one on, as in the library.
         protected override void InsertItem(int index, PivotGridField item)
         {
+            if (item.Visible)
+            {
+                foreach (PivotGridField f in this.Where(f => f.Visible && f.Area == item.Area && f.AreaIndex >= item.AreaIndex))
+                    f.AreaIndex++;
+            }
             item.PivotGrid = owner;
             base.InsertItem(index, item);
             owner.RefreshData();
@@ -122,6 +128,8 @@ namespace DevExpress.XtraPivotGrid
         public PivotGridControl()
         {
             Fields = new PivotGridFieldCollection(this);
+            OptionsView.Owner = this;
+            OptionsChartDataSource.Owner = this;
             view.Dock = DockStyle.Fill;
             view.ReadOnly = true;
             view.AllowUserToAddRows = false;
@@ -181,10 +189,131 @@ namespace DevExpress.XtraPivotGrid
             return v is IConvertible && !(v is DBNull) && decimal.TryParse(Convert.ToString(v), out d) ? d : 0m;
         }
 
-        string Key(DataRow r, IEnumerable<PivotGridField> fields)
+        // A row or column item of the result: its label and the key (or key prefix, for a total) its source rows carry; a null key takes all rows (grand total).
+        sealed class PivotItem
         {
-            return string.Join(" | ", fields.Select(f => f.ValueFormat.GetDisplayText(r[f.FieldName])));
+            public string Label;
+            public string[] Key;
         }
+
+        // Sorts key parts as numbers where both are numbers, otherwise as text.
+        static int ComparePart(string a, string b)
+        {
+            decimal x, y;
+            return decimal.TryParse(a, out x) && decimal.TryParse(b, out y) ? x.CompareTo(y) : string.Compare(a, b, StringComparison.CurrentCulture);
+        }
+
+        // The values of the area's fields, then (with totals) a total after each group of an outer field's value, then (with grand totals) the grand total.
+        static List<PivotItem> Items(IEnumerable<string[]> keys, int n, bool totals, bool grandTotal)
+        {
+            List<PivotItem> items = new List<PivotItem>();
+            if (n == 0)
+            {
+                items.Add(new PivotItem { Label = "", Key = null });
+                return items;
+            }
+            List<string[]> sorted = keys.GroupBy(k => string.Join("\u0001", k)).Select(g => g.First()).ToList();
+            sorted.Sort((a, b) =>
+            {
+                for (int i = 0; i < n; i++)
+                {
+                    int c = ComparePart(a[i], b[i]);
+                    if (c != 0)
+                        return c;
+                }
+                return 0;
+            });
+            for (int k = 0; k < sorted.Count; k++)
+            {
+                items.Add(new PivotItem { Label = string.Join(" | ", sorted[k]), Key = sorted[k] });
+                if (totals)
+                {
+                    for (int len = n - 1; len >= 1; len--)
+                    {
+                        if (k + 1 < sorted.Count && sorted[k + 1].Take(len).SequenceEqual(sorted[k].Take(len)))
+                            break;
+                        string[] prefix = sorted[k].Take(len).ToArray();
+                        items.Add(new PivotItem { Label = string.Join(" | ", prefix) + " Summe", Key = prefix });
+                    }
+                }
+            }
+            if (grandTotal)
+                items.Add(new PivotItem { Label = "Gesamtsumme", Key = null });
+            return items;
+        }
+
+        static bool Matches(string[] rowKey, PivotItem item)
+        {
+            if (item.Key == null)
+                return true;
+            for (int i = 0; i < item.Key.Length; i++)
+            {
+                if (rowKey[i] != item.Key[i])
+                    return false;
+            }
+            return true;
+        }
+
+        // The field's summary (SummaryType) over the values of the rows.
+        static decimal Summary(IEnumerable<DataRow> rows, PivotGridField d)
+        {
+            List<object> values = rows.Select(r => r[d.FieldName]).Where(v => v != null && !(v is DBNull)).ToList();
+            switch (d.SummaryType)
+            {
+                case PivotSummaryType.Count:
+                    return values.Count;
+                case PivotSummaryType.Average:
+                    return values.Count == 0 ? 0m : values.Average(v => Num(v));
+                case PivotSummaryType.Min:
+                    return values.Count == 0 ? 0m : values.Min(v => Num(v));
+                case PivotSummaryType.Max:
+                    return values.Count == 0 ? 0m : values.Max(v => Num(v));
+                default:
+                    return values.Sum(v => Num(v));
+            }
+        }
+
+        // The pivot of the source: one row per row-area value, one column per column-area value and data field; totals and grand totals as asked.
+        DataTable Build(DataTable src, bool rowTotals, bool columnTotals, bool rowGrandTotals, bool columnGrandTotals)
+        {
+            DataTable res = new DataTable("Pivot");
+            Func<PivotArea, List<PivotGridField>> inArea = a => Fields.Where(f => f.Visible && f.Area == a && src.Columns.Contains(f.FieldName)).OrderBy(f => f.AreaIndex).ToList();
+            List<PivotGridField> rows = inArea(PivotArea.RowArea), cols = inArea(PivotArea.ColumnArea), data = inArea(PivotArea.DataArea);
+            List<DataRow> all = src.Rows.Cast<DataRow>().ToList();
+            Dictionary<DataRow, string[]> rowKeys = all.ToDictionary(r => r, r => rows.Select(f => f.ValueFormat.GetDisplayText(r[f.FieldName])).ToArray());
+            Dictionary<DataRow, string[]> colKeys = all.ToDictionary(r => r, r => cols.Select(f => f.ValueFormat.GetDisplayText(r[f.FieldName])).ToArray());
+            List<PivotItem> rowItems = Items(rowKeys.Values, rows.Count, rowTotals, rowGrandTotals);
+            List<PivotItem> colItems = Items(colKeys.Values, cols.Count, columnTotals, columnGrandTotals);
+            res.Columns.Add(string.Join(" | ", rows.Select(f => f.ToString())), typeof(string));
+            foreach (PivotItem ci in colItems)
+            {
+                foreach (PivotGridField d in data)
+                {
+                    res.Columns.Add((ci.Label.Length > 0 ? ci.Label + " - " : "") + d, typeof(decimal));
+                }
+            }
+            foreach (PivotItem ri in rowItems)
+            {
+                List<DataRow> inRow = all.Where(r => Matches(rowKeys[r], ri)).ToList();
+                DataRow nr = res.NewRow();
+                nr[0] = ri.Label;
+                int c = 1;
+                foreach (PivotItem ci in colItems)
+                {
+                    List<DataRow> inCell = inRow.Where(r => Matches(colKeys[r], ci)).ToList();
+                    foreach (PivotGridField d in data)
+                    {
+                        nr[c++] = Summary(inCell, d);
+                    }
+                }
+                res.Rows.Add(nr);
+            }
+            return res;
+        }
+
+        // The table as the grid draws it (with the totals of OptionsView) and as the chart reads it (with those of OptionsChartDataSource).
+        internal DataTable Shown { get; private set; }
+        internal DataTable ChartResult { get; private set; }
 
         public void RefreshData()
         {
@@ -193,37 +322,17 @@ namespace DevExpress.XtraPivotGrid
                 return;
             }
             DataTable src = SourceTable();
-            DataTable res = new DataTable("Pivot");
-            if (src != null)
+            if (src == null)
             {
-                Func<PivotArea, List<PivotGridField>> inArea = a => Fields.Where(f => f.Visible && f.Area == a && src.Columns.Contains(f.FieldName)).OrderBy(f => f.AreaIndex).ToList();
-                List<PivotGridField> rows = inArea(PivotArea.RowArea), cols = inArea(PivotArea.ColumnArea), data = inArea(PivotArea.DataArea);
-                res.Columns.Add(string.Join(" | ", rows.Select(f => f.ToString())), typeof(string));
-                List<string> colKeys = src.Rows.Cast<DataRow>().Select(r => Key(r, cols)).Distinct().OrderBy(k => k).ToList();
-                foreach (string ck in colKeys)
-                {
-                    foreach (PivotGridField d in data)
-                    {
-                        res.Columns.Add((ck.Length > 0 ? ck + " - " : "") + d, typeof(decimal));
-                    }
-                }
-                foreach (IGrouping<string, DataRow> g in src.Rows.Cast<DataRow>().GroupBy(r => Key(r, rows)).OrderBy(x => x.Key))
-                {
-                    DataRow nr = res.NewRow();
-                    nr[0] = g.Key;
-                    int c = 1;
-                    foreach (string ck in colKeys)
-                    {
-                        foreach (PivotGridField d in data)
-                        {
-                            nr[c++] = g.Where(r => Key(r, cols) == ck).Sum(r => Num(r[d.FieldName]));
-                        }
-                    }
-                    res.Rows.Add(nr);
-                }
+                Result = Shown = ChartResult = new DataTable("Pivot");
             }
-            Result = res;
-            view.DataSource = res;
+            else
+            {
+                Result = Build(src, false, false, false, false);
+                Shown = Build(src, OptionsView.ShowRowTotals, OptionsView.ShowColumnTotals, OptionsView.ShowRowGrandTotals, OptionsView.ShowColumnGrandTotals);
+                ChartResult = Build(src, OptionsChartDataSource.ShowRowTotals, OptionsChartDataSource.ShowColumnTotals, OptionsChartDataSource.ShowRowGrandTotals, OptionsChartDataSource.ShowColumnGrandTotals);
+            }
+            view.DataSource = Shown;
         }
     }
 }
@@ -303,22 +412,25 @@ namespace DevExpress.XtraPivotGrid
         }
     }
 
-    public partial class PivotGridOptionsChartDataSource
+    // The totals options: changing one recomputes the pivot, as the library redraws it.
+    public abstract class PivotGridTotalsOptions
+    {
+        bool columnTotals = true, rowTotals = true, columnGrandTotals = true, rowGrandTotals = true;
+        internal PivotGridControl Owner;
+        public bool ShowColumnTotals { get { return columnTotals; } set { columnTotals = value; Owner?.RefreshData(); } }
+        public bool ShowRowTotals { get { return rowTotals; } set { rowTotals = value; Owner?.RefreshData(); } }
+        public bool ShowColumnGrandTotals { get { return columnGrandTotals; } set { columnGrandTotals = value; Owner?.RefreshData(); } }
+        public bool ShowRowGrandTotals { get { return rowGrandTotals; } set { rowGrandTotals = value; Owner?.RefreshData(); } }
+    }
+
+    public partial class PivotGridOptionsChartDataSource : PivotGridTotalsOptions
     {
         public bool ChartDataVertical { get; set; } = true;
         public bool SelectionOnly { get; set; } = true;
-        public bool ShowColumnTotals { get; set; } = true;
-        public bool ShowRowTotals { get; set; } = true;
-        public bool ShowColumnGrandTotals { get; set; } = true;
-        public bool ShowRowGrandTotals { get; set; } = true;
     }
 
-    public partial class PivotGridOptionsView
+    public partial class PivotGridOptionsView : PivotGridTotalsOptions
     {
-        public bool ShowColumnTotals { get; set; } = true;
-        public bool ShowRowTotals { get; set; } = true;
-        public bool ShowColumnGrandTotals { get; set; } = true;
-        public bool ShowRowGrandTotals { get; set; } = true;
         public bool ShowFilterHeaders { get; set; } = true;
     }
 
@@ -365,10 +477,10 @@ namespace DevExpress.XtraPivotGrid
         List<string[]> ExportRows()
         {
             List<string[]> rows = new List<string[]>();
-            if (Result == null)
+            if (Shown == null)
                 return rows;
-            rows.Add(Result.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
-            rows.AddRange(Result.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => Convert.ToString(v)).ToArray()));
+            rows.Add(Shown.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            rows.AddRange(Shown.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => Convert.ToString(v)).ToArray()));
             return rows;
         }
 
@@ -418,16 +530,43 @@ namespace DevExpress.XtraPivotGrid
             }
         }
 
-        // A list of the fields; checking one shows it, unchecking hides it.
+        // The field list: checking a field shows it, unchecking hides it; the area chosen below puts the selected field into the rows, columns, data or filter (last in that area), as dragging it there does in the library.
         public void FieldsCustomization()
         {
-            using (Form f = new Form { Text = "Felder", Size = new Size(260, 360), StartPosition = FormStartPosition.CenterParent })
+            using (Form f = new Form { Text = "Felder", Size = new Size(280, 400), StartPosition = FormStartPosition.CenterParent })
             {
-                CheckedListBox lst = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+                string[] areaNames = { "Zeilen", "Spalten", "Filter", "Daten" };
+                CheckedListBox lst = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "lstFields" };
+                ComboBox cmbArea = new ComboBox { Dock = DockStyle.Bottom, DropDownStyle = ComboBoxStyle.DropDownList, Name = "cmbArea" };
+                Label lblArea = new Label { Dock = DockStyle.Bottom, Text = "Bereich:", AutoSize = false, Height = 18 };
+                Button btnClose = new Button { Dock = DockStyle.Bottom, Text = "Schließen", DialogResult = DialogResult.OK, Name = "btnClose" };
+                cmbArea.Items.AddRange(areaNames);
                 foreach (PivotGridField p in Fields)
                     lst.Items.Add(p, p.Visible);
                 lst.ItemCheck += (s, e) => ((PivotGridField)lst.Items[e.Index]).Visible = e.NewValue == CheckState.Checked;
+                lst.SelectedIndexChanged += (s, e) =>
+                {
+                    PivotGridField p = lst.SelectedItem as PivotGridField;
+                    cmbArea.SelectedIndex = p == null ? -1 : (int)p.Area;
+                };
+                cmbArea.SelectionChangeCommitted += (s, e) =>
+                {
+                    PivotGridField p = lst.SelectedItem as PivotGridField;
+                    if (p == null || cmbArea.SelectedIndex < 0 || (int)p.Area == cmbArea.SelectedIndex && p.Visible)
+                        return;
+                    PivotArea area = (PivotArea)cmbArea.SelectedIndex;
+                    BeginUpdate();
+                    p.AreaIndex = Fields.Where(x => x != p && x.Visible && x.Area == area).Select(x => x.AreaIndex + 1).DefaultIfEmpty(0).Max();
+                    p.Area = area;
+                    p.Visible = true;
+                    EndUpdate();
+                    lst.SetItemChecked(lst.SelectedIndex, true);
+                };
                 f.Controls.Add(lst);
+                f.Controls.Add(lblArea);
+                f.Controls.Add(cmbArea);
+                f.Controls.Add(btnClose);
+                f.AcceptButton = f.CancelButton = btnClose;
                 f.ShowDialog(FindForm());
             }
         }

@@ -92,9 +92,16 @@ namespace DevExpress.XtraWizard
 
     public partial class WizardControl : Control, ISupportInitialize
     {
-        // The designer's BeginInit/EndInit bracket: the pages are shown as they are added, nothing to hold back.
+        // The designer's BeginInit/EndInit bracket: the pages are shown as they are added; at the end the header shows the page's texts, which the designer sets after adding the pages.
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit()
+        {
+            if (selected != null)
+            {
+                ShowHeader(selected);
+                UpdateButtons();
+            }
+        }
         readonly Label title = new Label { Dock = DockStyle.Top, Height = 56, Padding = new Padding(8, 6, 8, 0), BackColor = SystemColors.Window };
         readonly Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
         readonly Label proceed = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(8, 0, 0, 0) };
@@ -142,6 +149,10 @@ namespace DevExpress.XtraWizard
             {
                 GoTo(page, Direction.Forward);
             }
+            else
+            {
+                UpdateButtons();
+            }
         }
 
         void GoTo(BaseWizardPage page, Direction dir)
@@ -156,13 +167,29 @@ namespace DevExpress.XtraWizard
             {
                 p.Display(p == page);
             }
-            title.Font = Appearance.PageTitle.Options.UseFont ? Appearance.PageTitle.Font : new Font(Font, FontStyle.Bold);
-            title.Text = page.Text + Environment.NewLine + page.Description;
-            proceed.Text = page.Proceed;
+            ShowHeader(page);
             UpdateButtons();
             if (prev != null)
             {
                 SelectedPageChanged?.Invoke(this, new WizardPageChangedEventArgs(prev, page, dir));
+            }
+        }
+
+        void ShowHeader(BaseWizardPage page)
+        {
+            title.Font = Appearance.PageTitle.Options.UseFont ? Appearance.PageTitle.Font : new Font(Font, FontStyle.Bold);
+            title.Text = page.Text + Environment.NewLine + page.Description;
+            // The header grows to show the whole description, as the library's page does.
+            title.Height = Math.Max(56, TextRenderer.MeasureText(title.Text, title.Font, new Size(Math.Max(1, Width - 16), int.MaxValue), TextFormatFlags.WordBreak).Height + 12);
+            proceed.Text = page.Proceed;
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (selected != null)
+            {
+                ShowHeader(selected);
             }
         }
 

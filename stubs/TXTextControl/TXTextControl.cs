@@ -2,7 +2,7 @@
 // The document is plain text with ranges for text fields, table cells and character formats.
 // Table layout in the text: every cell is followed by '\t', the last cell of a row by '\n'.
 // RTF (with tables and fields), HTML and plain text are written and read here; DOC, DOCX, XLSX
-// and PDF cannot be read and throw NotSupportedException.
+// and PDF cannot be read and throw NotSupportedException; PDF is written (TxPdf.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -600,6 +600,7 @@ namespace TXTextControl
 
         internal static void Save(TxDoc d, string path, StreamType type, SaveSettings ss)
         {
+            if (type == StreamType.AdobePDF) { TxPdf.Write(d, path); return; }
             StringStreamType t = Str(type);
             string s = Save(d, 0, d.T.Length, t);
             File.WriteAllText(path, s, t == StringStreamType.RichTextFormat ? Encoding.ASCII : Encoding.UTF8);
@@ -695,7 +696,7 @@ namespace TXTextControl
     public partial class TextControl : RichTextBox
     {
         internal TxDoc D = new TxDoc();
-        bool sync;
+        bool sync, showing;
         public TextControl()
         {
             D.Changed = () => { Show(); Changed?.Invoke(this, EventArgs.Empty); };
@@ -709,7 +710,9 @@ namespace TXTextControl
             {
                 if (base.Text != D.Text)
                 {
-                    base.Text = D.Text;
+                    // Mono's TextBoxBase skips a text equal to the (overridden) Text: it reads the box's own while shown.
+                    showing = true;
+                    try { base.Text = D.Text; } finally { showing = false; }
                     foreach (Fmt f in D.Fmts)
                     {
                         base.Select(f.S, f.L);
@@ -754,7 +757,7 @@ namespace TXTextControl
             InputPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public override string Text { get { return D.Text; } set { TxIO.Load(D, value, StringStreamType.PlainText); } }
+        public override string Text { get { return showing ? base.Text : D.Text; } set { TxIO.Load(D, value, StringStreamType.PlainText); } }
         public Selection Selection { get { return new Selection { Doc = D }; } set { value.Attach(D); } }
         public InputPosition InputPosition { get { return D.Pos(D.SelS); } set { D.Select(D.PosOf(value), 0); } }
         public TableCollection Tables { get { return new TableCollection { Doc = D }; } }

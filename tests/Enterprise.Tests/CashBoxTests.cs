@@ -106,20 +106,12 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
-        // A plain template with its detail table, in the templates folder as modMain sets it.
-        static void Template(string file)
+        // The templates folder as the build ships it beside the program (the receipt: Standard.cashsale, which the
+        // fresh database's number range of cash sales names).
+        static void ShippedTemplates()
         {
-            AppSettings.TemplatesPath = AppSettings.AppPath + @"Templates\";
-            Directory.CreateDirectory(AppSettings.AppPath + "Templates");
-            using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/" })
-            {
-                designer.DocumentNew();
-                string type = Path.GetExtension(file).TrimStart('.');
-                if (File.Exists(designer.FieldsPath + type + ".fld")) designer.FieldFileLoad(type);
-                designer.TextControl.Selection.Text = file + "\n";
-                designer.DetailTableInsert();
-                designer.DocumentSave(AppSettings.AppPath + "Templates/" + file);
-            }
+            AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+            AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
         }
 
         // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
@@ -136,7 +128,7 @@ namespace Enterprise.Tests
                 settings.IniValues.CashSale_DefaultUserForm = true;
                 settings.IniValues.CashSale_DefaultAccount = 2700;
                 settings.IniValues.CashSale_UsePaymentForm = false;
-                Template("Beleg.cashsale");
+                ShippedTemplates();
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
@@ -157,62 +149,24 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
-        // RKSV (setup menu "Kassa RKSV", frmCashBox_Datas): "Neu" runs frmCashBox_Wizard with the stand-in
-        // card, "RKSV Kassa aktivieren" activates the box and writes the start receipt; the next F7
-        // cash sale is signed on the card, its JWS verifies and the turnover counter holds the sale.
+        // RKSV (setup menu "Kassa RKSV", frmCashBox_Datas) in the demo version, as the program runs: "RKSV Kassa
+        // aktivieren" is refused for want of the RKSV licence and nothing is signed (the signing on the
+        // card: DevicesTests, through the library and the PC/SC stand-in).
         [Fact]
-        public void RksvCashSale_IsSignedOnTheCardOfTheBoxTheWizardActivated()
+        public void RksvActivation_IsRefusedWithoutTheRksvLicence()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
-                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText) VALUES ('0', '0 %')");   // the VAT code of the sale: its 0 % group
-                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1)");
                 AppSettings settings = Programs.StartMain();
-                settings.IniValues.CashSale_DefaultUserForm = true;
-                settings.IniValues.CashSale_DefaultAccount = 2700;
-                settings.IniValues.CashSale_UsePaymentForm = false;
-                Template("Beleg.cashsale");
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
-                    settings.DemoLicenceHandler("RKSVKassa");
                     var boxes = new frmCashBox_Datas(settings);
                     boxes.Show();
-                    EventHandler idle = null;
-                    idle = (s, e) =>
-                    {
-                        var wizard = Application.OpenForms.OfType<frmCashBox_Wizard>().FirstOrDefault(f => f.IsHandleCreated);
-                        if (wizard == null) return;
-                        Application.Idle -= idle;
-                        Ctl<Control>(wizard, "ptxtDescription").Text = "Theke";
-                        Ctl<Control>(wizard, "ptxtPassword").Text = "0123456789abcdef";
-                        Dialogs.Call(wizard, "btnGenerateAES_Click", wizard, EventArgs.Empty);
-                        Dialogs.Call(wizard, "wizardControl1_NextClick", wizard, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage1")));
-                        Ctl<ZallaFen.Controls.IO.SDComboBox>(wizard, "pcmbReaders").EditValue = "Stand-in Smart Card Reader 0";
-                        Ctl<Control>(wizard, "ptxtCardPin").Text = "123456";
-                        Dialogs.Call(wizard, "wizardControl1_NextClick", wizard, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage2")));
-                        Dialogs.Call(wizard, "wizardControl1_FinishClick", wizard, new System.ComponentModel.CancelEventArgs());
-                    };
-                    Application.Idle += idle;
-                    Dialogs.Call(boxes, "btnNew_Click", boxes, EventArgs.Empty);
                     Dialogs.Call(boxes, "btnActivateRKSV_Click", boxes, EventArgs.Empty);
                     boxes.Close();
-                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
-                    Application.DoEvents();
-                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
-                    Ctl<Control>(box, "ptxtInput").Text = "A1";
-                    Dialogs.Call(box, "HandleEnter");
-                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
-                    box.Dispose();
                 });
-                // DEMO: the RKSV module gets its demo licence; the activation asks, the start receipt is signed and printed.
-                Assert.StartsWith("Keine gültige Lizenz für das Modul RKSVKassa vorhanden !", texts[0]);
-                Assert.Contains(" Wollen Sie die aktuelle Kassa zur Registrierkassenverordnung für Barverkäufe aktivieren ?", texts);
-                Assert.Equal("1|2|10", Scalar(con, "SELECT CONCAT_WS('|', MIN(IdDoc), MAX(IdDoc), MAX(CurrentCounter)) FROM tblVouchersCB_Protocoll WHERE IdCashBox = 1"));
-                // The sale's signature verifies with the card's certificate.
-                var rksv = new NORNENIX.NORNENIXLight("123456");
-                rksv.GetCardCertificate("Stand-in Smart Card Reader 0", out string certificate);
-                Assert.True(rksv.VerifyJWS((string)Scalar(con, "SELECT JWSResult FROM tblVouchersCB_Protocoll WHERE IdDoc = 2"), certificate).Passed);
+                Assert.Contains("Keine gültige Lizenz für das Modul RKSV vorhanden !" + Environment.NewLine + "Bitte kontaktieren Sie Ihren Händler.", texts);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCB_Protocoll")));
                 settings.CloseConnection();
             }
         }
@@ -287,8 +241,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // The journal print of the accounting menu as preview: the default journal template
-        // (as modMain sets the templates folder) gets one detail row per voucher of the month.
+        // The journal print of the accounting menu as preview: the shipped default journal template
+        // gets one detail row per voucher of the month.
         [Fact]
         public void JournalPreview_ListsTheVouchersOfItsMonth()
         {
@@ -298,7 +252,7 @@ namespace Enterprise.Tests
                     "(1, 45, 7, NOW(), 24, 20), (1, 30, 8, NOW(), 120, 20), (1, 30, 9, NOW() - INTERVAL 1 YEAR, 50, 0)");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 45, 7, NOW()), (1, 30, 8, NOW())");
                 AppSettings settings = Programs.StartMain();
-                Template("default.journal");
+                ShippedTemplates();
                 List<string> rows = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {

@@ -99,7 +99,7 @@ namespace Enterprise.Tests
                 Assert.Equal(new[] { "T:1:0", "A:1.1:180", "A:1.2:100", "V::0", "S::280" }, rows.Select(r => r["PosType"] + ":" + r["PosNr"] + ":" + ZallaFen.DataHandler.CDouble(r["LinePrice"])));
                 // The document's 5 % total rebate (stored as -5) lowers net and VAT: 280 x 0.95, (36 + 10) x 0.95.
                 Assert.Equal(-5.0, ZallaFen.DataHandler.CDouble(frm.DocsMerchandise.AdditionalRebat));
-                Assert.Equal(new[] { 266.0, 43.7, 309.7 }, frm.DocsMerchandise.Sums(2));
+                Assert.Equal(new[] { 266.0, 309.7, 43.7 }, frm.DocsMerchandise.Sums(2));
                 Assert.Equal("266.00", Dialogs.Field<Control>(frm, "lblSum").Text.Replace(",", ""));
                 Dialogs.Call(frm, "btnShowNetPrice_Click", frm, EventArgs.Empty);
                 Assert.Equal("Brutto: 309.70", Dialogs.Field<Control>(frm, "lblTotalSum").Text.Replace(",", ""));

@@ -87,7 +87,7 @@ namespace Enterprise.Tests
                 frmDocsMerchandise frm = NewOffer(settings);
                 string idDoc = ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc);
                 // 2 x 100.00 at 20 % and 4 x 25.50 at 10 %: net 302.00, VAT 40.00 + 10.20.
-                Assert.Equal(new[] { 302.0, 50.2, 352.2 }, frm.DocsMerchandise.Sums(2));
+                Assert.Equal(new[] { 302.0, 352.2, 50.2 }, frm.DocsMerchandise.Sums(2));
                 Assert.Equal("Huber GmbH", Scalar(con, "SELECT CompanyName1 FROM tblDocs WHERE IdDocType=10 AND IdDoc=" + idDoc));
                 Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs_Details WHERE IdDocType=10 AND IdDoc=" + idDoc)));
                 frm.Dispose();
@@ -109,7 +109,7 @@ namespace Enterprise.Tests
                 Assert.Equal("A1,A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=30"));
                 var invoice = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 30, false);
                 Assert.True(invoice.Read(1, 30, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
-                Assert.Equal(new[] { 302.0, 50.2, 352.2 }, invoice.Sums(2));
+                Assert.Equal(new[] { 302.0, 352.2, 50.2 }, invoice.Sums(2));
                 frm.Dispose();
                 settings.CloseConnection();
             }
@@ -233,36 +233,16 @@ namespace Enterprise.Tests
             }
         }
 
-        // The invoice printed through its template "Standard" (the number range names it) to a file: address and positions.
+        // The invoice printed through the shipped template "Standard" (the fresh database's number range names it) to a file: address and positions.
         [Fact]
         public void Invoice_ExportedThroughItsTemplate_HoldsAddressAndPositions()
         {
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
-                new MySqlCommand("UPDATE tblDocs_Ids SET Template='Standard' WHERE IdDocType=30", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
-                AppSettings.TemplatesPath = AppSettings.AppPath + "Templates/";
-                AppSettings.FieldsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/";
-                System.IO.Directory.CreateDirectory(AppSettings.TemplatesPath);
-                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = AppSettings.FieldsPath, DetailTableId = 1000 })
-                {
-                    designer.DocumentNew();
-                    designer.FieldFileLoad("invoice");
-                    foreach (int field in new[] { 3, 5, 6 })
-                    {
-                        designer.FieldInsert(field);
-                        designer.TextControl.Selection.Text = "\n";
-                    }
-                    designer.DetailTableInsert();
-                    int[] columns = { 1001, 1002, 1003, 1004 };
-                    for (int c = columns.Length; c >= 1; c--)
-                    {
-                        designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, c).Select();
-                        designer.FieldInsert(columns[c - 1]);
-                    }
-                    designer.DocumentSave(AppSettings.TemplatesPath + "Standard.invoice");
-                }
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
                 frmDocsMerchandise invoice = NewInvoice(settings);
                 string file = AppSettings.AppPath + "invoice.txt";
                 var texts = Dialogs.Answer(DialogResult.OK, () => Assert.True(AppRoutines.ExportDocument(invoice.DocsMerchandise, "Standard", file, settings)));

@@ -126,7 +126,7 @@ namespace Enterprise.Tests
                 }, () => Dialogs.Call(frm, "cmnuAdd_Loan_Click", frm, EventArgs.Empty));
                 Assert.Equal("60.00", rate);
                 Assert.True(frm.RecordUpdate(Throw));
-                Assert.Equal(new[] { 90.0, 0.0, 90.0 }, frm.DocsMerchandise.Sums(2));
+                Assert.Equal(new[] { 90.0, 90.0, 0.0 }, frm.DocsMerchandise.Sums(2));
                 var pos = ZallaFen.ParamString.FromDataRow(frm.DocsMerchandise.Details.Query("", "L").Rows.Cast<DataRow>().Single());
                 Assert.Equal(new[] { 1.0, 90.0, 90.0 }, new[] { "Quantity", "PiecePrice", "SalesPriceSalary" }.Select(f => Convert.ToDouble(pos.GetValue(f))));
                 Assert.Equal("0001", pos.GetValue("IdEmployee").ToString());

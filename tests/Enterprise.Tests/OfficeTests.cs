@@ -16,14 +16,14 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class OfficeTests
     {
-        // The program folder as an installation has it (docs, licences, templates; the fields of
-        // the template designer) and the number ranges' folder for the documents.
+        // The program folder as an installation has it (docs, licences; the templates and their
+        // fields as the build ships them beside the program) and the number ranges' folder for the documents.
         static string Install(MySqlConnection con)
         {
             string app = ZenlaVik.AppSettings.AppPath;
-            foreach (string dir in new[] { "Docs", "Lizenzen", "Templates" }) Directory.CreateDirectory(app + dir);
-            ZenlaVik.AppSettings.TemplatesPath = app + "Templates/";
-            ZenlaVik.AppSettings.FieldsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Fields") + "/";
+            foreach (string dir in new[] { "Docs", "Lizenzen" }) Directory.CreateDirectory(app + dir);
+            ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+            ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
             new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
             return app;
         }
@@ -117,7 +117,6 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')", con).ExecuteNonQuery();
                 string app = Install(con);
-                File.WriteAllText(ZenlaVik.AppSettings.TemplatesPath + "Mail.email", "Mit besten Empfehlungen");
                 File.WriteAllText(app + "rechnung.txt", "Rechnung 4711");
                 settings.IniValues.Admin_Email = "buero@example.test";
                 var smtp = new TcpListener(IPAddress.Loopback, 0);
@@ -146,7 +145,7 @@ namespace Enterprise.Tests
                 smtp.Stop();
                 List<string> sent = smtpServer.Result;
                 Assert.Contains("RCPT TO: <eva@example.test>", sent);
-                Assert.Contains("Mit besten Empfehlungen", string.Join("\n", sent));
+                Assert.Contains("Sehr geehrte Damen und Herren,", string.Join("\n", sent)); // the shipped mail template
                 Assert.Contains("Content-Disposition: attachment; filename=rechnung.txt", sent);
                 Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Rechnung 4711")), sent);
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=95 AND D.IdAdress='4711' AND D.Subject='Angebot' AND R.Email='eva@example.test' AND R.LastDateOfShipment IS NOT NULL", con).ExecuteScalar()));
@@ -199,7 +198,6 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')");
                 Install(con);
-                File.WriteAllText(ZenlaVik.AppSettings.TemplatesPath + "Mail.email", "Mit besten Empfehlungen");
                 settings.IniValues.SMTP_ServerName = "";
                 settings.IniValues.POP3_ServerName = "";
                 List<string> messages = Dialogs.Answer(DialogResult.Yes, () =>
@@ -225,8 +223,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // A letter (menu: correspondence, letter) to an address from the letter template: the
-        // head data dialog takes the address, the template's fields show it, and the letter is saved.
+        // A letter (menu: correspondence, letter) on the fresh database, from the shipped letter template:
+        // the head data dialog takes the address, the template's fields show it, and the letter is saved.
         [Fact]
         public void Letter_ToAnAddressIsProducedFromTheTemplateWithTheAddressFilledIn()
         {
@@ -234,18 +232,7 @@ namespace Enterprise.Tests
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Eva Bau', 'Ringstraße 5', '1010', 'Wien')", con).ExecuteNonQuery();
-                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering, Details) VALUES ('TEXTBLOCK_0001', 'TEXTBLOCK', 1, 'Gruß', 'Grouping=Allgemein')", con).ExecuteNonQuery();
                 string app = Install(con);
-                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = ZenlaVik.AppSettings.FieldsPath })
-                {
-                    designer.DocumentNew();
-                    designer.FieldFileLoad("letter");
-                    designer.TextControl.Selection.Text = "An ";
-                    designer.FieldInsert(3);
-                    designer.TextControl.Selection.Text = ", ";
-                    designer.FieldInsert(5);
-                    designer.DocumentSave(ZenlaVik.AppSettings.TemplatesPath + "Brief.letter");
-                }
                 string text = null;
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -266,7 +253,7 @@ namespace Enterprise.Tests
                     Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
                     form.Close();
                 });
-                Assert.Equal("An Eva Bau, Ringstraße 5", text.Trim());
+                foreach (string s in new[] { "Eva Bau", "Ringstraße 5", "1010 Wien", "Sehr geehrte Damen und Herren," }) Assert.Contains(s, text);
                 Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
                 Assert.Contains("Eva Bau", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
                 settings.CloseConnection();

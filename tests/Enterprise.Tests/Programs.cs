@@ -48,6 +48,7 @@ namespace Enterprise.Tests
         {
             string appPath = AppPath();
             Directory.CreateDirectory(appPath + "Lizenzen");
+            Directory.CreateDirectory(appPath + "Docs");
             foreach (string name in new[] { "ZenlaVik", System.Windows.Forms.Application.ProductName })
             {
                 File.Copy(appPath + "ZenlaVik.INI", appPath + name + ".ini", true);

@@ -38,6 +38,9 @@ namespace Enterprise.Tests
                     }
                     else if (f is ZenlaVik.frmDocsMerchandise_Datas)
                     {
+                        // The user's path: the template's head data dialog offers its "Vorlage Definition" button on "Sonstiges".
+                        Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(f, "xtraTabControl1").SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(f, "TabPageOthers");
+                        Assert.True(Dialogs.Field<Control>(f, "btnTemplateDefinition").Visible);
                         Dialogs.Call(f, "btnTemplateDefinition_Click", f, EventArgs.Empty);
                         Dialogs.Call(f, "btnOk_Click", f, EventArgs.Empty);
                     }

@@ -61,17 +61,16 @@ namespace Enterprise.Tests
             Application.Idle += idle;
         }
 
-        // Three addresses; the reports' templates folder (as modMain sets it) with an address list.
+        // Three addresses; the reports' templates folder as the build ships it beside the program
+        // (its address list, labels and field lists).
         static void Seed(MySqlConnection con)
         {
             Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City) VALUES " +
                 "('1', 'HUBER', 'Huber Bau GmbH', 'Hauptstraße 1', '4020', 'Linz'), " +
                 "('2', 'HUBERT', 'Hubert Elektro', 'Ringstraße 5', '1010', 'Wien'), " +
                 "('3', 'MAIER', 'Maier Installationen', 'Gasse 2', '8010', 'Graz')");
-            ZenlaVik.AppSettings.TemplatesPath = ZenlaVik.AppSettings.AppPath + @"Templates\";
-            Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Templates");
-            File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Adressliste.adress", "");
-            File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Default.label", "");
+            ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+            ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
         }
 
         // The address report as the Printing menu opens it, its first filter row set to company
@@ -282,8 +281,8 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
-            // A small address list template with the company name and city in its detail table;
-        // the preview fills the report editor's detail table with the rows the filter names.
+        // The shipped address list template (number, company name, street and city in its detail
+        // table): the preview fills the report editor's detail table with the rows the filter names.
         [Fact]
         public void AddressReport_PreviewFillsTheReportEditor()
         {
@@ -291,21 +290,6 @@ namespace Enterprise.Tests
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 Seed(con);
-                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + @"Fields\";
-                Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Templates/Fields");
-                File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Fields/adress.fld", "; ID|DataField|Format\n" +
-                    "ID=1003|DataField=CompanyName1|Format=\nID=1006|DataField=City|Format=\n");
-                using (var designer = new ZallaFen.Controls.IO.SDTextControl { FieldsPath = ZenlaVik.AppSettings.FieldsPath, DetailTableId = 1000 })
-                {
-                    designer.DocumentNew();
-                    designer.FieldFileLoad("adress");
-                    designer.DetailTableInsert();
-                    designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, 2).Select();
-                    designer.FieldInsert(1006);
-                    designer.TextControl.Tables.GetItem(1000).Cells.GetItem(1, 1).Select();
-                    designer.FieldInsert(1003);
-                    designer.DocumentSave(ZenlaVik.AppSettings.AppPath + "Templates/Adressliste.adress");
-                }
                 string text = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {

@@ -641,6 +641,7 @@ namespace ZallaFen
 					dr.Close();
 					return true;
 				}
+				dr.Close();
 				if (iDirection == TableHandler.enuMoveDirections.MoveTo)
 				{
 					_clsExHandler.ThrowException(ExHandler.enuMsgNoPs.RecordNotFound, sVal, Tablename);

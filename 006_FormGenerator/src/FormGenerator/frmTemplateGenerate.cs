@@ -423,6 +423,14 @@ namespace FormGenerator
 
         }
 
+		// Mono's ShowDialog disables every open form, this one too when it was shown before (the
+		// wizard shows it minimized while the placeholders are replaced): the dialog enables itself.
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Modal && Visible && !Enabled) Enabled = true;
+			base.OnVisibleChanged(e);
+		}
+
 		private void mnuDoc_Print_Click(object sender, System.EventArgs e)
 		{			
 			// The print job is started with an empty document name.

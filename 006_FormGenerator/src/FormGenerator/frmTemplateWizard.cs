@@ -129,7 +129,8 @@ namespace FormGenerator
 				DisplayInfotext("Neue Formulare werden als Standardformulare eingetragen ...");
 				ZallaFen.Encryption.SDEncryption decrypter = new ZallaFen.Encryption.SDEncryption();
 				IniFileHandler iniFileHandler = new IniFileHandler();
-				iniFileHandler.Read(msAppPath + "ZenlaVik.INI");
+				// The main program's settings file, under the name it has beside ZenlaVik.exe (modMain reads ProductName + ".ini").
+				iniFileHandler.Read(msAppPath + "ZenlaVik.ini");
 				string dbTyp = iniFileHandler.GetValue("ConnectionType", "ConnectionTypeNone").ToString();
 				SDDBConnection.DBConnectionType conType = SDDBConnection.DBConnectionType.MsSql;
 				// The match ignores case. If the ini has no ConnectionType, the fallback name must

@@ -63,8 +63,6 @@ namespace ZenlaVik.Tables
 		public object PaymentDiscount { get { return G(); } set { S(value); } }
 		public object PaymentDiscountDays { get { return G(); } set { S(value); } }
 		public object DatanormPraefix { get { return G(); } set { S(value); } }
-		public object DescriptionLine1 { get { return G(); } set { S(value); } }
-		public object DescriptionLine2 { get { return G(); } set { S(value); } }
 		public object FreeTextField1 { get { return G(); } set { S(value); } }
 		public object FreeTextField2 { get { return G(); } set { S(value); } }
 		public object FreeTextField3 { get { return G(); } set { S(value); } }

@@ -170,9 +170,10 @@ namespace ZenlaVik.Tables
 			return CalcSalesPrice(CalcManufacturingCosting(), MerchandiseArticles);
 		}
 
+		// "0" is no article: the assembly screen starts its last shown key at "0" and takes the next free number then.
 		public bool CheckId(string id, ExHandler.enuExHandling onEx)
 		{
-			return !string.IsNullOrEmpty(id) && id.Trim() == id;
+			return !string.IsNullOrEmpty(id) && id.Trim() == id && id != "0";
 		}
 
 		public bool ReadEAN(string ean, ExHandler.enuExHandling onEx)

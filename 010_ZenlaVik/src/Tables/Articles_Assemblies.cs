@@ -23,9 +23,7 @@ namespace ZenlaVik.Tables
 		public object PosNr { get { return G(); } set { S(value); } }
 		public object ArticleId { get { return G(); } set { S(value); } }
 		public object Quantity { get { return G(); } set { S(value); } }
-		public object Measure { get { return G(); } set { S(value); } }
 		public object PiecePrice { get { return G(); } set { S(value); } }
-		public object DescriptionLine1 { get { return G(); } set { S(value); } }
 
 		private Articles mArticles;
 		public Articles Articles { get { return mArticles ?? (mArticles = new Articles(_conDb, mTransaction)); } }

@@ -26,7 +26,7 @@ namespace ZenlaVik.Tables
 
 		protected override string ListDisplay
 		{
-			get { return "Description"; }
+			get { return "Country"; }
 		}
 	}
 }

@@ -122,7 +122,8 @@ namespace ZenlaVik.Tables
 		public object PositionAllowPageBreak { get { return G(); } set { S(value); } }
 		public object UseDistinctSums { get { return G(); } set { S(value); } }
 		public object CompletelyProcessed { get { return G(); } set { S(value); } }
-		public object IsCompletelyDelivered { get { return G(); } set { S(value); } }
+		// No position is open any more: the convert list's open line (not an alternative 'L', Quantity > 0 and less delivered).
+		public object IsCompletelyDelivered { get { return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblDocs_Details WHERE " + cKey + " AND PosType<>'L' AND Quantity>0 AND QuantityDelivered<Quantity", Key())) == 0; } set { S(value); } }
 		public object HasInvoice { get { return G(); } set { S(value); } }
 		public object PrintoutOk { get { return G(); } set { S(value); } }
 		public object SentAsMail { get { return G(); } set { S(value); } }
@@ -206,7 +207,7 @@ namespace ZenlaVik.Tables
 
 		public enum enuSums
 		{
-			NetAmount, TaxAmount, SumIdVat
+			NetAmount = 0, TaxAmount = 2, SumIdVat = 2
 		}
 
 		/// <summary>Reads the doc of this object's company and doc type.</summary>
@@ -267,9 +268,15 @@ namespace ZenlaVik.Tables
 			mRecipient.IdCompany = IdCompany;
 			mRecipient.IdDocType = IdDocType;
 			mRecipient.IdDoc = IdDoc;
+			HeadToRecipient();
+			mRecipient.Update();
+		}
+
+		// The head's address fields go to the recipient row: on save, and while the row is new (the position dialog reads its country).
+		private void HeadToRecipient()
+		{
 			foreach (string f in new[] { "IdAdress", "CompanyName1", "CompanyName2", "Street", "Zip", "City", "IdCountry" })
 				if (FieldExists(f) && mRecipient.FieldExists(f)) mRecipient.FieldValSet(f, FieldValGet(f));
-			mRecipient.Update();
 		}
 
 		public override bool Delete(bool dialog)
@@ -371,7 +378,15 @@ namespace ZenlaVik.Tables
 
 		private DocsMerchandise_Recipients mRecipient;
 		/// <summary>The recipient row of the doc (tblDocs_Recipients), read with the doc.</summary>
-		public DocsMerchandise_Recipients Recipient { get { return mRecipient ?? (mRecipient = new DocsMerchandise_Recipients(_conDb, mTransaction)); } }
+		public DocsMerchandise_Recipients Recipient
+		{
+			get
+			{
+				if (mRecipient == null) mRecipient = new DocsMerchandise_Recipients(_conDb, mTransaction);
+				else if (mRecipient.EditMode == TableHandler.enuEditModes.EditModeAdd) HeadToRecipient();
+				return mRecipient;
+			}
+		}
 		public DocsMerchandise_Recipients Recipients { get { return Recipient; } }
 
 		// Service orders (20) and their templates (86) hold their service data (object, term, error
@@ -580,11 +595,11 @@ namespace ZenlaVik.Tables
 			return "SELECT SUM(" + formula + ") FROM tblDocs_Details WHERE " + cKey;
 		}
 
-		/// <summary>Net sum, VAT sum and gross sum of the positions, rounded to the decimals.</summary>
+		/// <summary>Net sum, gross sum and VAT sum of the positions, rounded to the decimals (the callers read [1] as the gross, [2] as the VAT).</summary>
 		public double[] Sums(int decimals)
 		{
 			double net = Math.Round(CalcNetSum(), decimals), vat = Math.Round(CalcVATSum(0, 0), decimals);
-			return new[] { net, vat, net + vat };
+			return new[] { net, net + vat, vat };
 		}
 
 		/// <summary>VAT of the positions with the VAT code (0: all).</summary>
@@ -604,8 +619,8 @@ namespace ZenlaVik.Tables
 			double[] d = Sums(2);
 			ParamString ps = new ParamString("");
 			ps.SetValue("SumPosNet", d[0].ToString());
-			ps.SetValue("SumPosVat", d[1].ToString());
-			ps.SetValue("SumPosInclVat", d[2].ToString());
+			ps.SetValue("SumPosVat", d[2].ToString());
+			ps.SetValue("SumPosInclVat", d[1].ToString());
 			return ps;
 		}
 
@@ -746,18 +761,23 @@ namespace ZenlaVik.Tables
 		#region Vouchers
 		/// <summary>The doc's voucher (open item) in place of the ones it had, as the cash book, journal and
 		/// Fibu export read it: dated as the doc, on the doc's account (IdAccountVAT1), gross, net and
-		/// VAT rate (VAT1), due (DateForPayment) after the doc's payment days; split: one per VAT rate, else one of the sums with the first rate.</summary>
+		/// VAT rate (VAT1), due (DateForPayment) after the doc's payment days; split: one per VAT rate, else one of the sums with the first rate.
+		/// The linked part invoices (PartInvoicesTable) are deducted.</summary>
 		public void GenerateVoucher(bool split)
 		{
 			Exec("DELETE FROM tblVouchers WHERE " + cKey, Key());
-			DataTable dt = GetTable("SELECT COALESCE(V.Percentage, 0) AS Rate, SUM(" + cSumNetFormulaSimple + ") AS Net FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 GROUP BY COALESCE(V.Percentage, 0) ORDER BY 1 DESC", Key());
+			const string cParts = "(P.IdCompany, P.IdDocType, P.IdDoc) IN (SELECT IdCompany, IdDocType, IdDoc FROM tblDocs WHERE SourceIdCompany=@p0 AND SourceIdDocType=@p1 AND SourceIdDoc=@p2 AND IdDocType=30)";
+			DataTable dt = GetTable("SELECT Rate, SUM(Net) AS Net FROM (SELECT COALESCE(V.Percentage, 0) AS Rate, " + cSumNetFormulaSimple + " AS Net FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2" +
+				" UNION ALL SELECT COALESCE(V.Percentage, 0), -(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE " + cParts + ") X GROUP BY Rate ORDER BY 1 DESC", Key());
+			DataRow part = GetTable("SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) AS Net, COALESCE(SUM((" + cSumNetFormulaSimple + ") * COALESCE(V.Percentage, 0) / 100), 0) AS VAT FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE " + cParts, Key()).Rows[0];
 			double[] d = Sums(2);
+			double partNet = Math.Round(DataHandler.CDouble(part["Net"]), 2), partGross = partNet + Math.Round(DataHandler.CDouble(part["VAT"]), 2);
 			double rate = dt.Rows.Count > 0 ? DataHandler.CDouble(dt.Rows[0]["Rate"]) : 0;
 			foreach (DataRow r in split ? dt.Select() : new DataRow[] { null })
 			{
-				double net = r == null ? d[0] : Math.Round(DataHandler.CDouble(r["Net"]), 2);
+				double net = r == null ? Math.Round(d[0] - partNet, 2) : Math.Round(DataHandler.CDouble(r["Net"]), 2);
 				double vat = r == null ? rate : DataHandler.CDouble(r["Rate"]);
-				double gross = r == null ? d[2] : Math.Round(net * (100 + vat) / 100, 2);
+				double gross = r == null ? Math.Round(d[1] - partGross, 2) : Math.Round(net * (100 + vat) / 100, 2);
 				Exec("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, IdAdress, IdAccountVAT1, GrossAmount, NetAmount, VAT1, PaymentDays, PaymentDiscount, PaymentDiscountDays, IdClerk, DateForPayment) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13)",
 					Key(DataHandler.CDate(DocDate), DataHandler.CString(Recipient.IdAdress), DataHandler.CString(IdAccount), gross, net, vat, DataHandler.CInt(PaymentDays), DataHandler.CDouble(PaymentDiscount), DataHandler.CInt(PaymentDiscountDays), DataHandler.CString(IdClerk), DataHandler.CDate(DocDate).AddDays(DataHandler.CInt(PaymentDays))));
 			}

@@ -80,7 +80,12 @@ namespace ZenlaVik.Tables
 				if (UserId != null && FieldExists("LastUser")) FieldValSet("LastUser", UserId);
 				if (FieldExists("LastUpdated")) FieldValSet("LastUpdated", DateTime.Now);
 			}
+			bool bInsert = EditMode == enuEditModes.EditModeAdd;
 			base.Update();
+			// The inserted row's auto-increment key reaches the object, so a following Update or Delete finds the row.
+			int iKey = PrimaryKeyIndex;
+			if (bInsert && EditMode == enuEditModes.EditModeUpdate && iKey >= 0 && _arrFields[iKey].ReadOnly && DataHandler.CInt(_arrFields[iKey].Val) == 0)
+				_arrFields[iKey].Val = MaxId;
 		}
 
 		#region Screen

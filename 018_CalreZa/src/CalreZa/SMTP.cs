@@ -692,12 +692,7 @@ SendData(sData + "\r\n.\r\n");
 		{
 			SMTPLoginNone,
 			SMTPLoginAfterPOP,
-			SMTPLoginEHLO,
-			// Names the main program uses for the same logins (the ini stores 0, 1, 2).
-			None = SMTPLoginNone,
-			enuSMTPLogin_NoAuthentication = SMTPLoginNone,
-			enuSMTPLogin_LOGIN = SMTPLoginAfterPOP,
-			enuSMTPLogin_PLAIN = SMTPLoginEHLO
+			SMTPLoginEHLO
 		}	
 
 		// With this event a user will be able to see the current status if

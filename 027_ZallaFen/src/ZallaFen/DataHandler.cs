@@ -32,7 +32,8 @@ namespace ZallaFen {
         public enum enuTableDocTypes
         {
             Offer = 10, Order = 15, ServiceOrder = 20, ProductionOrder = 21, DeliveryNote = 25, Invoice = 30, ProformaInvoice = 31,
-            CreditNote = 35, CashSales = 45, RequestForQuotation = 52, Purchase = 50, Todo = 92, Appointment = 93
+            // Todo, Appointment: the template docs whose head data dialog defines their series, as the main window opens them (order 85, invoice 87; 86 has the service head)
+            CreditNote = 35, CashSales = 45, RequestForQuotation = 52, Purchase = 50, Todo = 85, Appointment = 87
         }
 
         // The kinds of objects (letters, mails, calculations) kept as documents of an address.
@@ -539,7 +540,8 @@ namespace ZallaFen {
             try {
                 if (System.Convert.IsDBNull(vVal)) { return "";}
                 if (vVal == null) { return ""; }
-                return vVal.ToString();
+                // In the current culture: MySqlDateTime.ToString() writes the invariant (month-first) form.
+                return System.Convert.ToString(vVal);
             } catch {
                 return "";
             }

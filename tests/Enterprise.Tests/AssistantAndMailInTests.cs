@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The digital assistant and the incoming mail, as a person reaches them from the main window.
+    [Collection("Windows")]
+    public class AssistantAndMailInTests
+    {
+        // Setup > digital assistant (behind the module's demo licence, with the API key of the
+        // settings) opens the chat window; a prompt sent there reaches the configured server.
+        [Fact]
+        public void Assistant_OpensFromTheMenuAndSendsThePromptToTheServer()
+        {
+            using (Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.OpenAI_ApiKey = "sk-test";
+                settings.IniValues.OpenAI_UseStreaming = false;
+                var listener = new HttpListener();
+                listener.Prefixes.Add("http://127.0.0.1:18932/");
+                listener.Start();
+                string body = null;
+                Task server = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"choices\":[{\"index\":0,\"message\":{\"role\":\"assistant\",\"content\":\"Gerne\"},\"finish_reason\":\"stop\"}]}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                });
+                string oldUrl = BelmeTo.OpenAIApiClient.DefaultBaseUrl;
+                BelmeTo.OpenAIApiClient.DefaultBaseUrl = "http://127.0.0.1:18932/";
+                try
+                {
+                    bool sent = false;
+                    Dialogs.Answer(DialogResult.OK, () =>
+                    {
+                        var main = new ZenlaVik.frmMain(settings);
+                        EventHandler chat = null;
+                        chat = (s, e) =>
+                        {
+                            var ai = Application.OpenForms.OfType<BelmeTo.frmOpenAI>().FirstOrDefault();
+                            if (ai == null || !ai.IsHandleCreated) return;
+                            Application.Idle -= chat;
+                            Dialogs.Field<RichTextBox>(ai, "txtInput").Text = "Schreibe einen Gruss";
+                            Dialogs.Call(ai, "btnSend_Click", ai, EventArgs.Empty);
+                            sent = server.Wait(20000);
+                            ai.Close();
+                        };
+                        Application.Idle += chat;
+                        Dialogs.Call(main, "mnuSetupDigitalAssistent_ItemClick", main, null);
+                    });
+                    Assert.True(sent, "no request reached the server");
+                    Assert.Contains("Schreibe einen Gruss", body);
+                }
+                finally
+                {
+                    BelmeTo.OpenAIApiClient.DefaultBaseUrl = oldUrl;
+                    listener.Stop();
+                    settings.CloseConnection();
+                }
+            }
+        }
+            // Correspondence > incoming mail fetches the box over POP3: the list shows the waiting mail,
+        // and the download files it, with its attachment, to the address whose e-mail is the
+        // sender's (a sender given with a name as "Name <address>").
+        [Fact]
+        public void MailIn_ListsTheMailAndFilesItWithItsAttachmentToTheSendersAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')", con).ExecuteNonQuery();
+                string mail = "From: Eva Bau <eva@example.test>\r\nTo: buero@example.test\r\nSubject: Plan\r\nDate: Mon, 14 Dec 2026 08:00:00 +0000\r\n"
+                    + "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b1\"\r\n\r\n--b1\r\nContent-Type: text/plain\r\n\r\nAnbei der Plan\r\n"
+                    + "--b1\r\nContent-Type: text/plain; name=plan.txt\r\nContent-Disposition: attachment; filename=plan.txt\r\nContent-Transfer-Encoding: base64\r\n\r\n"
+                    + Convert.ToBase64String(Encoding.UTF8.GetBytes("Plan 1")) + "\r\n--b1--";
+                var pop3 = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                pop3.Start();
+                Func<string, string> reply = line => line == "STAT" ? "+OK 1 " + mail.Length
+                    : line == "LIST 1" ? "+OK 1 " + mail.Length
+                    : line == "RETR 1" || line == "TOP 1 0" ? "+OK\r\n" + mail + "\r\n."
+                    : "+OK";
+                Task<System.Collections.Generic.List<string>> pop3Server = Task.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
+                settings.IniValues.POP3_ServerName = "127.0.0.1";
+                settings.IniValues.POP3_ServerPort = (uint)LocalServers.Port(pop3);
+                int listed = -1;
+                var texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "96");
+                    form.Show();
+                    EventHandler download = null;
+                    download = (s, e) =>
+                    {
+                        Form check = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmCheckForEMails && f.IsHandleCreated);
+                        if (check == null) return;
+                        var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(check, "GridView1");
+                        if (view.RowCount == 0) return;
+                        Application.Idle -= download;
+                        listed = view.RowCount;
+                        Dialogs.Call(check, "btnCheck_Click", check, EventArgs.Empty);
+                    };
+                    Application.Idle += download;
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                }, 90);
+                pop3.Stop();
+                Assert.Equal(1, listed);
+                Assert.DoesNotContain(texts, t => t.Contains("Object reference"));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=96 AND D.IdAdress='4711' AND R.EmailFrom='eva@example.test'", con).ExecuteScalar()));
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblFileAttachments WHERE SourceId='1|96|1' AND FileName='plan.txt'", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

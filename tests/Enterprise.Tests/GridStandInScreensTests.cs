@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The DevExpress stand-in grid on the screens that showed its faults: rows filled after binding,
+    // check columns, the menu of an empty grid and the new item row, each used through the grid the
+    // screen shows (its DataGridView) as the user clicks and types there.
+    [Collection("Database")]
+    public class GridStandInScreensTests
+    {
+        static object Scalar(MySqlConnection con, string sql)
+        {
+            return new MySqlCommand(sql, con).ExecuteScalar();
+        }
+
+        static void Click(object form, string handler)
+        {
+            Dialogs.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static DataGridView Grid(object form, string name)
+        {
+            return Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, name).Controls.OfType<DataGridView>().Single();
+        }
+
+        static int Column(DataGridView grid, string caption)
+        {
+            return grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == caption).Index;
+        }
+
+        // Clicks the check box of a cell as the user does: the cell gets the focus and its box is clicked.
+        static void Tick(DataGridView grid, int column, int row)
+        {
+            grid.CurrentCell = grid[column, row];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        // Types a text into a cell and ends the edit, as Enter does.
+        static void Type(DataGridView grid, int column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        static void RightClick(Control control, int x, int y)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
+        }
+
+        static void WhenShown<T>(Action<T> fill) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                if (form != null)
+                {
+                    Application.Idle -= idle;
+                    fill(form);
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        // The permissions screen binds its menu table and fills it afterwards: the grid lists the rows.
+        [Fact]
+        public void Permissions_FilledAfterBinding_AreListed()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Datas", "ZenlaVik.mnu"), ZenlaVik.AppSettings.AppPath + "ZenlaVik.mnu", true);
+                int rows = 0, shown = -1;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPermissions", settings);
+                    form.Show();
+                    rows = Dialogs.Field<DataTable>(form, "mdtMenu").Rows.Count;
+                    shown = Grid(form, "grdMenu").RowCount;
+                    form.Close();
+                });
+                Assert.True(rows > 0);
+                Assert.Equal(rows, shown);
+                settings.CloseConnection();
+            }
+        }
+
+        // Personal settings: a permission's check box is ticked by a click and saved.
+        [Fact]
+        public void PersonalSettings_PermissionTickedByClick_IsSaved()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmMySetup(settings);
+                    form.Show();
+                    Click(form, "btnEdit_Click");
+                    DataGridView grid = Grid(form, "pgrdPermissions");
+                    Assert.IsType<DataGridViewCheckBoxCell>(grid[Column(grid, "Sehen"), 1]);
+                    Tick(grid, Column(grid, "Sehen"), 1);
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblEmployees_Permissions WHERE IdEmployee = '1' AND Category = 'MYCONTACTS' AND ID = 'ADMIN'")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Service catalogue: the first group is added from the menu of the empty group grid.
+        [Fact]
+        public void ServiceCatalogue_GroupAddedFromTheEmptyGridsMenu()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                bool shown = false;
+                Dialogs.Answer(DialogResult.No, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var frm = ZenlaVik.AppRoutines.GetFormByName("frmSpecifications", settings);
+                    frm.Show();
+                    WhenShown<ZenlaVik.frmSpecification_Books>(b => { Dialogs.Field<Control>(b, "ptxtID").Text = "B1"; Dialogs.Field<Control>(b, "ptxtDescriptionLine1").Text = "Heizung"; Click(b, "btnCheck_Click"); });
+                    Dialogs.Call(frm, "mnu_SpecificationBooks_New_ItemClick", frm, null);
+                    DataGridView grid = Grid(frm, "gridControlGroups");
+                    RightClick(grid, grid.Width / 2, grid.Height - 5);
+                    var menu = Dialogs.Field<ContextMenuStrip>(frm, "contextMenuGroups");
+                    shown = menu.Visible;
+                    WhenShown<ZenlaVik.frmSpecification_Groups>(g => { Dialogs.Field<Control>(g, "ptxtID").Text = "01"; Dialogs.Field<Control>(g, "ptxtDescriptionLine1").Text = "Kessel"; Click(g, "btnCheck_Click"); });
+                    menu.Items.Cast<ToolStripItem>().First(i => i.Text == "neue Leistungsgruppe").PerformClick();
+                    menu.Close();
+                    frm.Close();
+                });
+                Assert.True(shown);
+                Assert.Equal("Kessel", Scalar(con, "SELECT DescriptionLine1 FROM tblSpecification_Groups WHERE IdBook = 'B1' AND GroupNumber = '01'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Complaint: New (no reader left open behind its messages), two actions typed into the new item
+        // row, saved, found again.
+        [Fact]
+        public void Complaint_TwoActionsTypedIntoTheNewItemRow_AreSavedAndFound()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'); INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Pumpe')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int found = 0;
+                bool ticked = false;
+                ZenlaVik.frmMain main = null;
+                // New reads the empty address and says so; the main window's reminder timer ticks while that message is open.
+                EventHandler tick = (s, e) =>
+                {
+                    if (!ticked && main != null && Application.OpenForms.Cast<Form>().Any(f => (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? "").StartsWith("Datensatz nicht gefunden")))
+                    {
+                        ticked = true;
+                        Dialogs.Call(main, "timerReminder_Tick", main, EventArgs.Empty);
+                    }
+                };
+                Application.Idle += tick;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_Complaint").PerformClick();
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmComplaint>().Last();
+                    Click(form, "btnNew_Click");
+                    Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(form, "TabControlReport").SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(form, "TabPageImmediate");
+                    DataGridView grid = Grid(form, "grdActionImmediate");
+                    Type(grid, Column(grid, "Massnahme"), grid.RowCount - 1, "Dichtung getauscht");
+                    Type(grid, Column(grid, "Massnahme"), grid.RowCount - 1, "Kunde informiert");
+                    Dialogs.Field<Control>(form, "ptxtComplaintNumber").Text = "R-17";
+                    Dialogs.Field<Control>(form, "ptxtIdAdress").Text = "K1";
+                    Dialogs.Field<Control>(form, "ptxtIdArticle").Text = "A1";
+                    Click(form, "btnCheck_Click");
+                    Assert.True(form.ReadAndDisplayRecord(Convert.ToString(Scalar(con, "SELECT IdComplaint FROM tblComplaint WHERE ComplaintNumber = 'R-17'"))));
+                    found = Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdActionImmediate").MainView.DataRowCount;
+                    form.Close();
+                    main.Dispose();
+                });
+                Application.Idle -= tick;
+                Assert.True(ticked);
+                Assert.Equal(2, found);
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblComplaint_Action WHERE IdActionType = 1 AND Description IN ('Dichtung getauscht', 'Kunde informiert')")));
+                Assert.DoesNotContain(texts, t => t.Contains("DataReader"));
+                settings.CloseConnection();
+            }
+        }
+    }
+}

@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The screens with a text editor (TX Text Control stand-in): letter, mail, the template
+    // designer and FormGenerator's preview show their document (the templates the build ships
+    // beside the program), and what is typed is saved; a document's PDF export writes it.
+    [Collection("Database")]
+    public class TextEditorsScreensTests
+    {
+        static readonly string Shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+
+        // What the editor shows: the lines of the text box itself, not the document behind it.
+        static string Shown(TXTextControl.TextControl tx)
+        {
+            return string.Join("\n", ((TextBoxBase)tx).Lines);
+        }
+
+        // Typing into the editor: the text box's own insert at the end, as a keystroke does.
+        static void Type(TXTextControl.TextControl tx, string text)
+        {
+            ((TextBoxBase)tx).Select(((TextBoxBase)tx).Lines.Sum(l => l.Length + 1) - 1, 0);
+            ((TextBoxBase)tx).SelectedText = text;
+        }
+
+        // Answers the next file dialog as a user does: types the file name and presses Open.
+        static void WhenFileDialog(string fileName)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
+                if (form == null) return;
+                Application.Idle -= idle;
+                object dialog = Dialogs.Field<object>(form, "owner");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = fileName;
+                ((Button)field("openSaveButton")).PerformClick();
+            };
+            Application.Idle += idle;
+        }
+
+        // A letter (menu: correspondence, letter) from the shipped standard template: the editor shows
+        // the template with the address filled in, and a line typed into it is saved in the
+        // letter's file.
+        [Fact]
+        public void Letter_ShowsItsTextAndSavesWhatIsTyped()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Eva Bau', 'Ringstrasse 5', '1010', 'Wien')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                string app = ZenlaVik.AppSettings.AppPath;
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    TXTextControl.TextControl tx = form.SDTextControl.TextControl;
+                    shown = Shown(tx);
+                    Type(tx, "Mit freundlichen Gruessen");
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Contains("Eva Bau\nRingstrasse 5", shown);
+                Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+                Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
+                settings.CloseConnection();
+            }
+        }
+
+        // A new outgoing mail (menu: correspondence, outgoing mail): its body editor shows the
+        // shipped mail template.
+        [Fact]
+        public void Mail_ShowsTheBodyOfItsTemplate()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    shown = Shown(Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(form, "SDTextControl1").TextControl);
+                    form.Close();
+                });
+                Assert.Contains("Sehr geehrte Damen und Herren,\n\n\n\nMit freundlichen Grüßen", shown);
+                settings.CloseConnection();
+            }
+        }
+
+        // The template designer (FormDesigner): Formular > Öffnen shows the template (a copy of the
+        // shipped letter template, as saving changes it) and enables the editing menus; a line typed
+        // in is saved (Ctrl+S) and is there when it is opened again.
+        [Fact]
+        public void TemplateDesigner_OpensShowsAndSavesTheTemplate()
+        {
+            string app = Programs.AppPath();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormDesigner.lst"), app + "FormDesigner.lst");
+            Directory.CreateDirectory(app + "Templates");
+            string path = app + "Templates/Brief.letter";
+            File.Copy(Shipped + "Standard.letter", path);
+            FormLayout.frmEditor.msAppPath = app;
+            string shown = null, reopened = null;
+            bool editMenu = false;
+            Dialogs.Answer(DialogResult.No, () =>
+            {
+                using (var editor = new FormLayout.frmEditor())
+                {
+                    editor.Show();
+                    TXTextControl.TextControl tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1").TextControl;
+                    WhenFileDialog(path);
+                    Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    shown = Shown(tx);
+                    editMenu = Dialogs.Field<DevExpress.XtraBars.BarSubItem>(editor, "mnuEdit").Enabled;
+                    Type(tx, "Neue Zeile");
+                    Dialogs.Call(editor, "mnuForm_Save_Click", editor, EventArgs.Empty);
+                    WhenFileDialog(path);
+                    Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    reopened = Shown(tx);
+                }
+            });
+            Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+            Assert.True(editMenu);
+            Assert.Contains("Neue Zeile", File.ReadAllText(path));
+            Assert.Contains("Mit freundlichen Grüßen\nNeue Zeile", reopened);
+        }
+
+        // FormGenerator's "Vorschau": the preview shows the offer template, can be used, and its
+        // menu Dokument > Schliessen closes it.
+        [Fact]
+        public void FormGeneratorPreview_ShowsTheTemplateAndCloses()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                string app = Programs.AppPath();
+                Directory.CreateDirectory(app + "Templates");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Prototype.offer"), app + "Templates/Prototype.offer");
+                string shown = null;
+                bool usable = false;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var wizard = new FormGenerator.frmTemplateWizard(app);
+                    wizard.Show();
+                    EventHandler preview = null;
+                    preview = (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormGenerator.frmTemplateGenerate>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (form == null) return;
+                        Application.Idle -= preview;
+                        shown = Shown(form.TextControl);
+                        usable = form.Enabled;
+                        Dialogs.Field<DevExpress.XtraBars.BarLargeButtonItem>(form, "mnuDoc_Exit1").PerformClick();
+                    };
+                    Application.Idle += preview;
+                    Dialogs.Call(wizard, "btnPreview_Click", wizard, EventArgs.Empty);
+                    wizard.Close();
+                }, 30);
+                Assert.Contains("Angebot", shown);
+                Assert.True(usable);
+            }
+        }
+
+        // The text of a PDF file: its pages' strings, one line each, as PDFsharp reads them back.
+        static string PdfText(string file)
+        {
+            var sb = new System.Text.StringBuilder();
+            Action<PdfSharp.Pdf.Content.Objects.CObject> strings = null;
+            strings = o =>
+            {
+                if (o is PdfSharp.Pdf.Content.Objects.CString s) sb.AppendLine(s.Value);
+                else if (o is PdfSharp.Pdf.Content.Objects.COperator op) strings(op.Operands);
+                else if (o is PdfSharp.Pdf.Content.Objects.CSequence q) foreach (var c in q) strings(c);
+            };
+            using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(file, PdfSharp.Pdf.IO.PdfDocumentOpenMode.ReadOnly))
+                foreach (PdfSharp.Pdf.PdfPage page in pdf.Pages) strings(PdfSharp.Pdf.Content.ContentReader.ReadContent(page));
+            return sb.ToString();
+        }
+
+        // A new offer with a position (document screen), Exportieren > Dokument (PDF): the PDF file
+        // is written through the offer's shipped template and holds its number, address and article.
+        [Fact]
+        public void Offer_ExportedAsPdf_HoldsItsNumberAddressAndArticle()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Huber GmbH', 'Hauptstrasse 1', '1010', 'Wien');" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 'Stk', 100)", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                ZenlaVik.AppSettings.FieldsPath = Shipped + "Fields/";
+                string file = ZenlaVik.AppSettings.AppPath + "Angebot.pdf";
+                string number = null;
+                var texts = DocumentsScreenTests.WithModal<ZenlaVik.frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    ZenlaVik.frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    number = frm.DocsMerchandise.IdDoc.ToString();
+                    WhenFileDialog(file);
+                    Dialogs.Call(frm, "mnuDoc_Export_Click", null, null);
+                    frm.Dispose();
+                });
+                Assert.Empty(texts);
+                string text = PdfText(file);
+                foreach (string s in new[] { "Angebot Nr. " + number, "Huber GmbH", "A1", "Pumpe" }) Assert.Contains(s, text);
+                settings.CloseConnection();
+            }
+        }
+    }
+}
