@@ -3027,6 +3027,8 @@ namespace ZallaFen
     public static void DisplayAtComboBox(SDComboBox cmbX, string text)
     {
       ComboLocate(cmbX, text);
+      // A combo that takes its edit value as the selection shows a value that is not in its list as it is.
+      if (cmbX.SelectedIndex < 0 && cmbX.EditValueAsSelected) cmbX.EditValue = text;
     }
 
 

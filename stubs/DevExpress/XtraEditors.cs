@@ -100,6 +100,17 @@ namespace DevExpress.XtraEditors
             }
             base.OnClick(e);
         }
+        // The drop-down part at the right side, as the library draws it: a separator and an arrow.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (DropDownControl != null)
+            {
+                int x = Width - 18, y = Height / 2;
+                e.Graphics.DrawLine(SystemPens.ControlDark, x, 4, x, Height - 5);
+                e.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x + 5, y - 2), new Point(x + 13, y - 2), new Point(x + 9, y + 2) });
+            }
+        }
     }
 
     public delegate void ListBoxFindItemDelegate(ListBoxFindItemArgs e);
@@ -414,6 +425,14 @@ namespace DevExpress.XtraEditors
             Box.AcceptsReturn = true;
             Box.ScrollBars = ScrollBars.Vertical;
             Size = new Size(100, 96);
+            // Mono's box takes the height of one line when its window is made: the layout gives it the editor's height again.
+            Box.SizeChanged += (s, e) =>
+            {
+                if (Box.Height != ClientSize.Height)
+                {
+                    PerformLayout();
+                }
+            };
         }
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         protected override RepositoryItem CreateProperties() => new RepositoryItemMemoEdit(this);
@@ -999,17 +1018,19 @@ namespace DevExpress.XtraEditors
             set => EditValue = value == CheckState.Checked ? Properties.ValueChecked : value == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed;
         }
         public bool Checked { get => CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        // The checked state of the last value: a click has changed the box already when its value arrives here.
+        bool wasChecked;
         protected override void OnEditValueChanged()
         {
-            bool was = box.Checked;
             CheckState cs = Properties.StateOf(EditValue);
             sync = true;
             box.CheckState = cs;
             sync = false;
             base.OnEditValueChanged();
             CheckStateChanged?.Invoke(this, EventArgs.Empty);
-            if (was != box.Checked)
+            if (wasChecked != box.Checked)
             {
+                wasChecked = box.Checked;
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
             }
         }

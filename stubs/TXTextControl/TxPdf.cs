@@ -22,6 +22,8 @@ namespace TXTextControl
         {
             using (PdfDocument doc = new PdfDocument())
             {
+                // PDFsharp's compressed streams fail their zlib check under Mono (Ghostscript warns): plain streams.
+                doc.Options.CompressContentStreams = false;
                 PdfDictionary font = new PdfDictionary(doc);
                 font.Elements.SetName("/Type", "/Font");
                 font.Elements.SetName("/Subtype", "/Type1");
@@ -100,7 +102,7 @@ namespace TXTextControl
             PdfDictionary resources = new PdfDictionary(doc);
             resources.Elements["/Font"] = fonts;
             page.Elements["/Resources"] = resources;
-            page.Contents.CreateSingleContent().Stream.Value = Encoding.GetEncoding(1252).GetBytes(text.ToString());
+            page.Contents.AppendContent().CreateStream(Encoding.GetEncoding(1252).GetBytes(text.ToString()));
         }
     }
 }

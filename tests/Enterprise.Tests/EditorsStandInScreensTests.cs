@@ -236,7 +236,7 @@ namespace Enterprise.Tests
         // A new appointment: the location typed key by key into its combo (the locations list holds an empty
         // entry) keeps every letter and is saved so.
         [Fact]
-        public void Appointment_TypedLocationKeepsItsFirstLetter()
+        public void Appointment_TypedLocationKeepsItsFirstLetterAndIsShownWhenReopened()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
@@ -269,6 +269,41 @@ namespace Enterprise.Tests
                     form.Dispose();
                 });
                 Assert.Equal("Linz Baustelle", Scalar(con, "SELECT Location FROM tblAppointments WHERE Subject = 'Baubesprechung'"));
+                // Reopened, the location that is not in the list is shown as it was saved.
+                string shown = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new frmAppointment(settings, settings.UserId);
+                    form.Show();
+                    form.RecordReadAndDisplay(Convert.ToString(Scalar(con, "SELECT ID FROM tblAppointments WHERE Subject = 'Baubesprechung'")), ZallaFen.ExHandler.enuExHandling.ThrowException);
+                    shown = Dialogs.Field<ComboBoxEdit>(form, "pcmbLocations").Text;
+                    form.Close();
+                });
+                Assert.Equal("Linz Baustelle", shown);
+                settings.CloseConnection();
+            }
+        }
+
+        // Stammdaten > Adressen: the notes show as many lines as their editor is high, not one.
+        [Fact]
+        public void Address_NotesShowTheirWholeHeight()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                int editor = 0, box = -1;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (frmAdress)AppRoutines.GetFormByName("frmAdress", settings);
+                    form.Show();
+                    Application.DoEvents();
+                    MemoEdit notes = Dialogs.Field<MemoEdit>(form, "ptxtNotice");
+                    editor = notes.ClientSize.Height;
+                    box = notes.Controls.OfType<TextBox>().Single().Height;
+                    form.Close();
+                });
+                Assert.True(editor > 40);
+                Assert.Equal(editor, box);
                 settings.CloseConnection();
             }
         }

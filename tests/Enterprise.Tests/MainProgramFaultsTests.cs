@@ -74,9 +74,7 @@ namespace Enterprise.Tests
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 30, 1, '1'), (1, 30, 2, '1'), (1, 30, 3, '2')");
                 Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, Quantity, PiecePrice, PlusMinusPercent, PriceUnit, AdditionalRebat) VALUES " +
                     "(1, 30, 1, 1, 2, 50, 0, 1, 0), (1, 30, 2, 1, 1, 120.5, 0, 1, 0), (1, 30, 3, 1, 3, 10, 0, 1, 0)");
-                ZenlaVik.AppSettings.TemplatesPath = ZenlaVik.AppSettings.AppPath + @"Templates\";
-                Directory.CreateDirectory(ZenlaVik.AppSettings.AppPath + "Templates");
-                File.WriteAllText(ZenlaVik.AppSettings.AppPath + "Templates/Umsatzliste.sales", "");
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
                 DataTable drawn = null;
                 Dialogs.Answer(DialogResult.OK, () =>
                 {
@@ -168,8 +166,10 @@ namespace Enterprise.Tests
                     Click(times, "btnFilter_Click");
                     WhenShown(f => f is ZenlaVik.frmPivotGrid, pivot =>
                     {
-                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(pivot, "ceShowColumnTotalsPivot").Checked = true;
-                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(pivot, "ceShowColumnGrandTotalsPivot").Checked = true;
+                        // The column sums are ticked from the start; the grand total is ticked as a click does.
+                        Assert.True(Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(pivot, "ceShowColumnTotalsPivot").Checked);
+                        CheckBox box = Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(pivot, "ceShowColumnGrandTotalsPivot").Controls.OfType<CheckBox>().Single();
+                        typeof(CheckBox).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
                         drawn = Drawn(Dialogs.Field<DevExpress.XtraPivotGrid.PivotGridControl>(pivot, "pivotGridControl1"));
                     });
                     Click(times, "btnPivotGrid_Click");

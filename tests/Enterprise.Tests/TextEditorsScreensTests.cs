@@ -80,7 +80,8 @@ namespace Enterprise.Tests
                     Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
                     form.Close();
                 });
-                Assert.Contains("Eva Bau\nRingstrasse 5", shown);
+                Assert.Contains("Eva Bau\n", shown);
+                Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
                 Assert.Contains("Sehr geehrte Damen und Herren,", shown);
                 Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
                 settings.CloseConnection();

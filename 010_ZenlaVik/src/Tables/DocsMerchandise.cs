@@ -213,7 +213,7 @@ namespace ZenlaVik.Tables
 		/// <summary>Reads the doc of this object's company and doc type.</summary>
 		public override bool Read(string idDoc, ExHandler.enuExHandling onEx)
 		{
-			return Read(idDoc, miIdDocType, miIdCompany, onEx);
+			return Read((object)idDoc, (object)onEx);
 		}
 
 		public bool Read(object idDoc, object idDocType, ExHandler.enuExHandling onEx)

@@ -126,8 +126,13 @@ namespace ZenlaVik.Tables
 		public bool Read(object idDoc, object idDocType)
 		{
 			// Calls Read(idDoc, onEx) land here too (the override is no candidate beside this
-			// overload): they read the doc of this object's company and type.
-			if (idDocType is ExHandler.enuExHandling onEx) return Read(idDoc, miIdDocType, miIdCompany, onEx);
+			// overload): they read the doc of the company and type set on this object (as the report
+			// loops set them before reading), else of those it was made for.
+			if (idDocType is ExHandler.enuExHandling onEx)
+			{
+				object type = IdDocType, company = IdCompany;
+				return Read(idDoc, DataHandler.CInt(type) != 0 ? type : miIdDocType, DataHandler.CInt(company) != 0 ? company : miIdCompany, onEx);
+			}
 			return Read(idDoc, idDocType, ExHandler.enuExHandling.ExIgnore);
 		}
 	}

@@ -16,7 +16,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GarreVikTable(string caption, string column)
 		{
-			return GetTable("SELECT ID AS `" + column + "`, Description AS `" + caption + "` FROM tblCountries ORDER BY Description");
+			return GetTable("SELECT ID AS `" + column + "`, Country AS `" + caption + "` FROM tblCountries ORDER BY Country");
 		}
 	}
 

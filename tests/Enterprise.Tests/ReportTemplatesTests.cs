@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The Listendruck menu's report screens with the templates the build ships beside the program.
+    [Collection("Database")]
+    public class ReportTemplatesTests
+    {
+        static void Exec(MySqlConnection con, string sql)
+        {
+            new MySqlCommand(sql, con).ExecuteNonQuery();
+        }
+
+        // Each report command of the Listendruck menu, as frmMain's handler opens it: the screen
+        // lists a shipped template of its type and previews the seeded row through it.
+        [Fact]
+        public void PrintingMenu_EachReportListsAShippedTemplateAndPreviewsIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                string month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 5).AddMonths(-1).ToString("yyyy-MM-dd");
+                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, City) VALUES ('1', 'HUBER', 'Huber Bau GmbH', 'Linz')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 'Stk', 100)");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, '" + month + "', '1')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 30, 1, '1')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, Quantity, PiecePrice, PlusMinusPercent, PriceUnit, AdditionalRebat) VALUES (1, 30, 1, 1, 'A', 'A1', 2, 50, 0, 1, 0)");
+                Exec(con, "INSERT INTO tblInstruments (ID, DescriptionLine1) VALUES ('G1', 'Bohrmaschine')");
+                Exec(con, "INSERT INTO tblRooms (ID, DescriptionLine1, IdAdress) VALUES ('R1', 'Kueche', '1')");
+                Exec(con, "INSERT INTO tblObjects (IdCompany, IdDocType, IdDoc, IdAdress, ObjectNumber, ObjectName) VALUES (1, 0, 1, '1', 'O-1', 'Heizanlage Linz')");
+                Exec(con, "INSERT INTO tblPrivacy_Relations (ID, IdCompany, DescriptionLine1, IdAdress) VALUES (1, 1, 'Lohnverrechnung', '1')");
+                Exec(con, "INSERT INTO tblComplaint (IdAdress, IdArticle, ComplaintNumber) VALUES ('1', 'A1', 'RK-1')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                // menu handler, the template it lists, a text of the seeded row its preview shows
+                var reports = new[]
+                {
+                    new[] { "mnuPrinting_Adress_Click", "Adressliste", "Huber Bau GmbH" },
+                    new[] { "mnuPrinting_Article_Click", "Artikelliste", "Pumpe" },
+                    new[] { "mnuPrinting_Objects_Click", "Objektliste", "Heizanlage Linz" },
+                    new[] { "mnuPrinting_Analysis_Click", "Belegliste", "30\t1\t" },
+                    new[] { "mnuPrinting_Sales_Click", "Umsatzliste", "Huber Bau GmbH" },
+                    new[] { "mnuPrinting_SalesArticles_Click", "Artikelumsatzliste", "Pumpe" },
+                    new[] { "mnuPrinting_DetailAnalysis_ItemClick", "Positionsliste", "1\tA1\t2\t100" },
+                    new[] { "mnuPrinting_Instruments_ItemClick", "Geraeteliste", "Bohrmaschine" },
+                    new[] { "mnuPrinting_Rooms_ItemClick", "Raumliste", "Kueche" },
+                    new[] { "mnuPrinting_CashBox_ItemClick", "Belegliste", "Belegliste" },
+                    new[] { "mnuPrinting_CashBox_Articles_ItemClick", "Artikelumsatzliste", "Artikelumsatzliste" },
+                    new[] { "mnuPrinting_Privacy_ItemClick", "Verfahrensliste", "Lohnverrechnung" },
+                    new[] { "mnuPrinting_Complaint_ItemClick", "Reklamationsliste", "RK-1" },
+                };
+                var seen = new List<string>();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    foreach (string[] report in reports)
+                    {
+                        Dialogs.Call(main, report[0], main, null);
+                        var form = Application.OpenForms.OfType<ZenlaVik.frmReportsSelection>().Single();
+                        var templates = Dialogs.Field<ZallaFen.Controls.IO.SDListBox>(form, "lstTemplates");
+                        Dialogs.Call(form, "btnPreview_Click", form, EventArgs.Empty);
+                        var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().SingleOrDefault();
+                        string text = editor?.SDTextControl.TextControl.Text ?? "";
+                        seen.Add(report[0] + ": " + templates.SelectedItem + " / " + (text.Contains(report[2]) ? report[2] : text));
+                        editor?.Dispose();
+                        form.Close();
+                    }
+                    main.Dispose();
+                }, 180);
+                Assert.Empty(texts);
+                Assert.Equal(reports.Select(r => r[0] + ": " + r[1] + " / " + r[2]), seen);
+                settings.CloseConnection();
+            }
+        }
+    }
+}
