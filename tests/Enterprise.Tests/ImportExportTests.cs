@@ -228,7 +228,7 @@ namespace Enterprise.Tests
                 Assert.True(new ZallaFen.Oenorm.Oenorm_A2063_Writer(file, lv) { Bezeichnung = "LV", Firma = "Muster GmbH", Vorhaben = "Neubau", Code = "LV1" }.CreateOenorm());
                 // The installation's schema the wizard checks the file against (Layout\onlv.xsd).
                 Directory.CreateDirectory(Path.Combine(AppSettings.AppPath, "Layout"));
-                File.WriteAllText(Path.Combine(AppSettings.AppPath, "Layout", "onlv.xsd"), "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout", "onlv.xsd"), Path.Combine(AppSettings.AppPath, "Layout", "onlv.xsd"));
                 var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
                 Assert.True(order.Read("7"));
                 DataTable pos = order.Details.Query(order.IdCompany, order.IdDocType, order.IdDoc);
