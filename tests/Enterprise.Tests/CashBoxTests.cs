@@ -352,8 +352,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // Answers the next file dialog as a user does: types the file name and presses Save.
-        static void WhenFileDialog(string fileName)
+        // Answers the next file dialog as a user does: types the file name and presses Save (Open).
+        internal static void WhenFileDialog(string fileName)
         {
             EventHandler idle = null;
             idle = (s, e) =>

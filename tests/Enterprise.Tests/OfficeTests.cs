@@ -223,43 +223,6 @@ namespace Enterprise.Tests
             }
         }
 
-        // A letter (menu: correspondence, letter) on the fresh database, from the shipped letter template:
-        // the head data dialog takes the address, the template's fields show it, and the letter is saved.
-        [Fact]
-        public void Letter_ToAnAddressIsProducedFromTheTemplateWithTheAddressFilledIn()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City) VALUES ('4711', 'Eva Bau', 'Ringstraße 5', '1010', 'Wien')", con).ExecuteNonQuery();
-                string app = Install(con);
-                string text = null;
-                Dialogs.Answer(DialogResult.Yes, () =>
-                {
-                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
-                    form.Show();
-                    EventHandler datas = null;
-                    datas = (s, e) =>
-                    {
-                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
-                        if (dlg == null) return;
-                        Application.Idle -= datas;
-                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
-                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                    };
-                    Application.Idle += datas;
-                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    text = form.SDTextControl.TextControl.Text;
-                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
-                    form.Close();
-                });
-                foreach (string s in new[] { "Eva Bau", "Ringstraße 5", "1010 Wien", "Sehr geehrte Damen und Herren," }) Assert.Contains(s, text);
-                Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
-                Assert.Contains("Eva Bau", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
-                settings.CloseConnection();
-            }
-        }
-
         // A new address saved on the address screen goes to the Outlook contacts (automatic sync
         // set up) and keeps the contact's id.
         [Fact]

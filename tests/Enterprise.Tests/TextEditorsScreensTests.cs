@@ -28,23 +28,6 @@ namespace Enterprise.Tests
             ((TextBoxBase)tx).SelectedText = text;
         }
 
-        // Answers the next file dialog as a user does: types the file name and presses Open.
-        static void WhenFileDialog(string fileName)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
-                if (form == null) return;
-                Application.Idle -= idle;
-                object dialog = Dialogs.Field<object>(form, "owner");
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
-                ((ComboBox)field("fileNameComboBox")).Text = fileName;
-                ((Button)field("openSaveButton")).PerformClick();
-            };
-            Application.Idle += idle;
-        }
-
         // A letter (menu: correspondence, letter) from the shipped standard template: the editor shows
         // the template with the address filled in, and a line typed into it is saved in the
         // letter's file.
@@ -83,6 +66,7 @@ namespace Enterprise.Tests
                 Assert.Contains("Eva Bau\n", shown);
                 Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
                 Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+                Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
                 Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
                 settings.CloseConnection();
             }
@@ -131,13 +115,13 @@ namespace Enterprise.Tests
                 {
                     editor.Show();
                     TXTextControl.TextControl tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1").TextControl;
-                    WhenFileDialog(path);
+                    CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
                     shown = Shown(tx);
                     editMenu = Dialogs.Field<DevExpress.XtraBars.BarSubItem>(editor, "mnuEdit").Enabled;
                     Type(tx, "Neue Zeile");
                     Dialogs.Call(editor, "mnuForm_Save_Click", editor, EventArgs.Empty);
-                    WhenFileDialog(path);
+                    CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
                     reopened = Shown(tx);
                 }
@@ -220,7 +204,7 @@ namespace Enterprise.Tests
                     Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
                     Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
                     number = frm.DocsMerchandise.IdDoc.ToString();
-                    WhenFileDialog(file);
+                    CashBoxTests.WhenFileDialog(file);
                     Dialogs.Call(frm, "mnuDoc_Export_Click", null, null);
                     frm.Dispose();
                 });
