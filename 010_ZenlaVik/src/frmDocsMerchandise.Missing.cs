@@ -1940,7 +1940,7 @@ namespace ZenlaVik
 
         private void pnlTable_Resize(object sender, EventArgs e)
         {
-            grdPos.Height = Math.Max(pnlTable.Height - pnlGridPos.Height, 0);
+            grdPos.Height = Math.Max(pnlGridPos.Top - grdPos.Top, 0);
         }
 
         private void cmbPostype_TextChanged(object sender, EventArgs e)

@@ -357,6 +357,12 @@ namespace DevExpress.XtraEditors
                 e.Cancel = cms.Items.Count == 0;
             };
             Box.ContextMenuStrip = cms;
+            // A menu set on the editor is shown by the inner box, as the library's mask box does: its SourceControl is the box, whose Parent is the editor.
+            ContextMenuStripChanged += (s, e) =>
+            {
+                Box.ContextMenu = null; // Mono's box shows its own menu before any strip
+                Box.ContextMenuStrip = ContextMenuStrip ?? cms;
+            };
         }
         // The editor's context menu, kept between openings: the standard text commands, then what BeforeShowMenu handlers add.
         DevExpress.Utils.Menu.DXPopupMenu menu;

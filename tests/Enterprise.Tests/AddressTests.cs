@@ -482,7 +482,7 @@ namespace Enterprise.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add(Local);
             listener.Start();
-            Task.Run(() =>
+            LocalServers.Run(() =>
             {
                 while (listener.IsListening)
                 {

@@ -28,7 +28,7 @@ namespace Enterprise.Tests
                 listener.Prefixes.Add("http://127.0.0.1:18932/");
                 listener.Start();
                 string body = null;
-                Task server = Task.Run(() =>
+                Task server = LocalServers.Run(() =>
                 {
                     HttpListenerContext ctx = listener.GetContext();
                     body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
@@ -90,7 +90,7 @@ namespace Enterprise.Tests
                     : line == "LIST 1" ? "+OK 1 " + mail.Length
                     : line == "RETR 1" || line == "TOP 1 0" ? "+OK\r\n" + mail + "\r\n."
                     : "+OK";
-                Task<System.Collections.Generic.List<string>> pop3Server = Task.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
+                Task<System.Collections.Generic.List<string>> pop3Server = LocalServers.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
                 settings.IniValues.POP3_ServerName = "127.0.0.1";
                 settings.IniValues.POP3_ServerPort = (uint)LocalServers.Port(pop3);
                 int listed = -1;

@@ -53,7 +53,7 @@ namespace Enterprise.Tests
             listener.Prefixes.Add("http://127.0.0.1:18931/");
             listener.Start();
             string path = null, body = null;
-            Task server = Task.Run(() =>
+            Task server = LocalServers.Run(() =>
             {
                 HttpListenerContext ctx = listener.GetContext();
                 path = ctx.Request.Url.AbsolutePath;

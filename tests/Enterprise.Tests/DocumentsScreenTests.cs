@@ -284,5 +284,41 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The position row under the grid: the screen shown as the main window shows it, then made taller, keeps the grid above
+        // the row's "Artikelnr." and "Menge"; an article number and quantity typed there and taken with Return go into the position.
+        [Fact]
+        public void PositionRow_StaysBelowTheGridWhenTheScreenGrows_AndTakesArticleAndQuantity()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = null;
+                var texts = WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    frm = new frmDocsMerchandise(settings, 10) { Tag = "IdDocType=10" };
+                    frm.Show();
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 1.0, "A");
+                    frm.Height += 300;
+                    Application.DoEvents();
+                    Control grid = Dialogs.Field<Control>(frm, "grdPos"), article = Dialogs.Field<Control>(frm, "txtArticleNr"), quantity = Dialogs.Field<Control>(frm, "txtQuantity");
+                    Func<Control, System.Drawing.Rectangle> inForm = c => frm.RectangleToClient(c.Parent.RectangleToScreen(c.Bounds));
+                    foreach (Control c in new[] { article, quantity })
+                        Assert.True(grid.Visible && c.Visible && !inForm(grid).IntersectsWith(inForm(c)), c.Name + " " + inForm(c) + ", grid " + inForm(grid));
+                    article.Text = "A2";
+                    Dialogs.Call(frm, "txtArticleNr_Leave", article, EventArgs.Empty);
+                    quantity.Text = "3";
+                    Dialogs.Call(frm, "Alternate_KeyDown", article, new KeyEventArgs(Keys.Enter));
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                Assert.Empty(texts);
+                Assert.Equal("A2", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType=10"));
+                Assert.Equal(3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblDocs_Details WHERE IdDocType=10")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

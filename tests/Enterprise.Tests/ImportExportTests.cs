@@ -271,7 +271,7 @@ namespace Enterprise.Tests
                 string url = "http://127.0.0.1:" + new Random().Next(20000, 60000) + "/";
                 shop.Prefixes.Add(url);
                 shop.Start();
-                var server = Task.Run(() =>
+                var server = LocalServers.Run(() =>
                 {
                     HttpListenerContext ctx = shop.GetContext();
                     var form = System.Web.HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream).ReadToEnd());
@@ -309,7 +309,7 @@ namespace Enterprise.Tests
                             foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(request, "name=\"(\\w+)\" VALUE=\"([^\"]*)\""))
                                 fields[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(m.Groups[2].Value);
                             string action = System.Text.RegularExpressions.Regex.Match(request, "action=\"([^\"]*)\"").Groups[1].Value;
-                            Task.Run(() => new WebClient().UploadValues(action, fields));
+                            LocalServers.Run(() => new WebClient().UploadValues(action, fields));
                         }, "frmBrowser");
                         Dialogs.Call(ids, "btnCheck_Click", null, EventArgs.Empty);
                         Assert.True(ids.mbDataImported);

@@ -13,6 +13,17 @@ namespace Enterprise.Tests
     // Small servers of the tests on 127.0.0.1 (mail, web, FTP) that stop by themselves.
     static class LocalServers
     {
+        // Servers and clients that block get a thread of their own, not one of the pool's few.
+        internal static Task<T> Run<T>(Func<T> f)
+        {
+            return Task.Factory.StartNew(f, TaskCreationOptions.LongRunning);
+        }
+
+        internal static Task Run(Action a)
+        {
+            return Task.Factory.StartNew(a, TaskCreationOptions.LongRunning);
+        }
+
         internal static int Port(TcpListener l)
         {
             return ((IPEndPoint)l.LocalEndpoint).Port;
@@ -22,7 +33,7 @@ namespace Enterprise.Tests
         // on QUIT, on a closed connection or after 20 s of silence. Returns the lines received.
         internal static Task<List<string>> Serve(TcpListener listener, string greeting, Func<string, string> answer)
         {
-            return Task.Run(() =>
+            return Run(() =>
             {
                 var lines = new List<string>();
                 try
@@ -54,7 +65,7 @@ namespace Enterprise.Tests
         // Answers the next request to the started listener with the given text, on a task.
         internal static Task AnswerOnce(HttpListener listener, string text)
         {
-            return Task.Run(() =>
+            return Run(() =>
             {
                 HttpListenerContext ctx = listener.GetContext();
                 byte[] body = Encoding.UTF8.GetBytes(text);
@@ -76,14 +87,14 @@ namespace Enterprise.Tests
         public FtpServer()
         {
             listener.Start();
-            Task.Run(() =>
+            LocalServers.Run(() =>
             {
                 try
                 {
                     while (true)
                     {
                         TcpClient c = listener.AcceptTcpClient();
-                        Task.Run(() => Session(c));
+                        LocalServers.Run(() => Session(c));
                     }
                 }
                 catch (Exception)

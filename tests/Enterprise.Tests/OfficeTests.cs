@@ -160,7 +160,7 @@ namespace Enterprise.Tests
                     : line == "LIST 1" ? "+OK 1 " + answer.Length
                     : line == "RETR 1" || line == "TOP 1 0" ? "+OK\r\n" + answer + "\r\n."
                     : "+OK";
-                Task<List<string>> pop3Server = Task.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
+                Task<List<string>> pop3Server = LocalServers.Run(() => LocalServers.Serve(pop3, "+OK POP3", reply).Result.Concat(LocalServers.Serve(pop3, "+OK POP3", reply).Result).ToList());
                 settings.IniValues.POP3_ServerName = "127.0.0.1";
                 settings.IniValues.POP3_ServerPort = (uint)LocalServers.Port(pop3);
                 Dialogs.Answer(DialogResult.Yes, () =>

@@ -281,6 +281,59 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+        // A right mouse button released over the control, handled as the display delivers it.
+        static void RightClick(Control c)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { Message.Create(c.Handle, 0x0205, IntPtr.Zero, (IntPtr)((5 << 16) | 5)) });
+        }
+
+        // The label wizard's layout lines carry the menu of the loaded table's columns: a right
+        // click on a line opens it for that line, and the column chosen is added to that line
+        // (the barcode column also sets the line's barcode font).
+        [Fact]
+        public void LabelWizard_ColumnMenuFillsTheClickedLine()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var opened = new List<string>();
+                string[] lines = null;
+                object barcodeFont = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var wizard = (Form)ZenlaVik.AppRoutines.GetFormByName("frmLabelWizard", settings);
+                    wizard.Show();
+                    var pages = Dialogs.Field<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl1");
+                    Dialogs.Field<ComboBoxEdit>(wizard, "cmbDataSource").EditValue = "Adressen";
+                    Click(wizard, "btnLoadData_Click");
+                    pages.SelectedPage = Dialogs.Field<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPageLabelLayout");
+                    foreach (var choice in new[] { "txtLine2=CompanyName1", "txtLine4=Barcode" })
+                    {
+                        var line = Dialogs.Field<TextEdit>(wizard, choice.Split('=')[0]);
+                        ContextMenuStrip menu = line.ContextMenuStrip;
+                        // The menu is not popped up in the test: its opening is noted and held back.
+                        System.ComponentModel.CancelEventHandler hold = (s, e) => { opened.Add(menu.Name); e.Cancel = true; };
+                        menu.Opening += hold;
+                        RightClick(line.Controls.OfType<TextBox>().Single());
+                        menu.Opening -= hold;
+                        if (opened.Count == 0)
+                            break; // another menu came up instead
+                        menu.Items[choice.Split('=')[1]].PerformClick();
+                    }
+                    lines = new[] { "txtLine1", "txtLine2", "txtLine3", "txtLine4", "txtLine5" }.Select(n => Dialogs.Field<Control>(wizard, n).Text).ToArray();
+                    barcodeFont = Dialogs.Field<ZallaFen.ParamString>(wizard, "psValues").GetValue("Line4FontName");
+                    wizard.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(new[] { "cmDataColumns", "cmDataColumns" }, opened);
+                Assert.Equal(new[] { "", "{CompanyName1}", "", "{Barcode}", "" }, lines);
+                Assert.Equal("3 of 9 Barcode", barcodeFont);
+                settings.CloseConnection();
+            }
+        }
+
         // The shipped address list template (number, company name, street and city in its detail
         // table): the preview fills the report editor's detail table with the rows the filter names.
         [Fact]

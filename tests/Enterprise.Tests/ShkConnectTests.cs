@@ -33,7 +33,7 @@ namespace Enterprise.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add(Base + "/");
             listener.Start();
-            Task.Run(() =>
+            LocalServers.Run(() =>
             {
                 while (listener.IsListening)
                 {

@@ -53,7 +53,13 @@ namespace Enterprise.Tests
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(seconds * 1000), "timed out; messages: " + string.Join(" | ", texts));
+            if (!thread.Join(seconds * 1000))
+            {
+                // A stuck UI thread would block the next tests' windows: abort it; its stack tells where it stuck.
+                thread.Abort();
+                thread.Join(10000);
+                Assert.True(false, "timed out; messages: " + string.Join(" | ", texts) + "; " + error);
+            }
             if (error != null)
             {
                 throw new Exception(error.Message + "; messages: " + string.Join(" | ", texts), error);
