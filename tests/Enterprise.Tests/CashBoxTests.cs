@@ -149,6 +149,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An article with a parts list (Stückliste) entered at the cash box: the box asks whether to load the parts instead.
+        [Fact]
+        public void CashSale_ArticleWithParts_AsksForItsPartsList()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('P1', 'Pumpenset', 100, 1), ('A1', 'Pumpe', 10, 1);" +
+                    "INSERT INTO tblArticles_Assemblies (IdArticle, Line, PosType, ArticleId, Pieces, Quantity) VALUES ('P1', 1, 'A', 'A1', 1, 2)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Ctl<Control>(box, "ptxtInput").Text = "P1";
+                    Dialogs.Call(box, "HandleEnter");
+                    box.Dispose();
+                });
+                Assert.Contains(texts, t => t.StartsWith("Dieser Artikel besitzt eine Stückliste !"));
+                settings.CloseConnection();
+            }
+        }
+
         // RKSV (setup menu "Kassa RKSV", frmCashBox_Datas) in the demo version, as the program runs: "RKSV Kassa
         // aktivieren" is refused for want of the RKSV licence and nothing is signed (the signing on the
         // card: DevicesTests, through the library and the PC/SC stand-in).

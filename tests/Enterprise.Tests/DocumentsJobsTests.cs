@@ -125,5 +125,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Auftrag with A1 x 2 and A2 x 2, Dokument > Übernehmen > Lieferschein with 1 of A1 and 2 of A2:
+        // the order keeps 1 of A1 open, and its second conversion offers just that.
+        [Fact]
+        public void Order_PartlyDelivered_OffersOnlyTheRestNextTime()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "A1", "A2");
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
+                {
+                    Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows[0]["Delivery"] = 1.0;
+                    Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
+                }, () => Assert.True(order.RecordConvertTo(25)));
+                Assert.Equal("1,2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(QuantityDelivered ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=15"));
+                string offered = null;
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
+                {
+                    offered = string.Join(",", Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows.Cast<System.Data.DataRow>().Select(r => r["Status"] + ":" + r["Delivery"]));
+                    c.Close();
+                }, () => order.RecordConvertTo(25));
+                Assert.Equal("1:1,0:0", offered);
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

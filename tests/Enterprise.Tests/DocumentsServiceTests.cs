@@ -204,7 +204,7 @@ namespace Enterprise.Tests
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
-                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, HasAssembly, PurchasePriceUnit) VALUES ('P1', 'Pumpenset', 1, 'Stk', 1, 1);" +
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, PurchasePriceUnit) VALUES ('P1', 'Pumpenset', 1, 'Stk', 1);" +
                     "INSERT INTO tblArticles_Assemblies (IdArticle, Line, PosType, ArticleId, Pieces, Quantity) VALUES ('P1', 1, 'A', 'A1', 1, 2), ('P1', 2, 'A', 'A2', 1, 4)");
                 AppSettings settings = Programs.StartMain();
                 frmDocsMerchandise frm = NewDoc<frmDocsMerchandise_Datas>(settings, 10);

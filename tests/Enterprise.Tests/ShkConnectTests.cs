@@ -68,7 +68,7 @@ namespace Enterprise.Tests
                 // The dialog searches all servers, the first company is chosen with OK.
                 EventHandler pick = (s, e) =>
                 {
-                    foreach (frmSHKDialog dlg in Application.OpenForms.OfType<frmSHKDialog>().Where(f => f.IsHandleCreated).ToArray())
+                    foreach (frmSHKDialog dlg in Application.OpenForms.OfType<frmSHKDialog>().Where(f => f.IsHandleCreated && !f.InvokeRequired).ToArray())
                     {
                         ((Button)typeof(frmSHKDialog).GetField("btnSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick();
                         dlg.DialogResult = DialogResult.OK;

@@ -19,6 +19,30 @@ namespace Enterprise.Tests
     // each box answered from Application.Idle, and a hard timeout instead of a hang.
     static class Dialogs
     {
+        // A message box left unanswered for a minute on any thread (say, one shown on the test thread itself)
+        // is closed, so that one test's fault fails that test and does not stop the whole run.
+        static readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+        static readonly System.Threading.Timer watchdog = new System.Threading.Timer(_ =>
+        {
+            try
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToArray())
+                {
+                    if (!seen.ContainsKey(box)) seen[box] = DateTime.Now;
+                    else if (DateTime.Now - seen[box] > TimeSpan.FromMinutes(1)) box.BeginInvoke(new Action(box.Close));
+                }
+            }
+            catch (Exception)
+            {
+                // the forms changed meanwhile: next time
+            }
+        }, null, 10000, 10000);
+
+        static Dialogs()
+        {
+            // (the watchdog starts with the first call)
+        }
+
         public static List<string> Answer(DialogResult answer, Action action, int seconds = 60, params string[] forms)
         {
             var texts = new List<string>();

@@ -62,7 +62,8 @@ namespace ZenlaVik.Tables
 		public object LengthMM { get { return G(); } set { S(value); } }
 		public object WidthMM { get { return G(); } set { S(value); } }
 		public object SurfaceQm { get { return G(); } set { S(value); } }
-		public object HasAssembly { get { return G(); } set { S(value); } }
+		// Whether the article has parts, worked out from its parts list as the reports and the search do.
+		public object HasAssembly { get { return DataHandler.CInt(Scalar("SELECT COUNT(*) FROM tblArticles_Assemblies WHERE IdArticle=@p0", DataHandler.CString(ID))) > 0; } set { S(value); } }
 		public object HasBulkPrices { get { return G(); } set { S(value); } }
 		public object IsLoanArticle { get { return G(); } set { S(value); } }
 		public object IsObstructed { get { return G(); } set { S(value); } }

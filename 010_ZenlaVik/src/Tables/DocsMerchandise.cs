@@ -141,7 +141,8 @@ namespace ZenlaVik.Tables
 		public object HoursExpected { get { return G(); } set { S(value); } }
 		public object HoursIndeed { get { return G(); } set { S(value); } }
 		public object ManufactoryIndeed { get { return G(); } set { S(value); } }
-		public object QuantityDelivered { get { return G(); } set { S(value); } }
+		// What the positions have delivered so far (their QuantityDelivered, which the conversions write); 0 before the first delivery.
+		public object QuantityDelivered { get { return DataHandler.CDouble(Scalar(DetailSum("QuantityDelivered"), Key())); } set { S(value); } }
 		public object QuantityProduction { get { return G(); } set { S(value); } }
 		public object PurchasePriceArticle { get { return G(); } set { S(value); } }
 		public object PurchasePriceArticleIndeed { get { return G(); } set { S(value); } }
