@@ -153,5 +153,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Auftrag with A1 x 5, Dokument > Übernehmen > Lieferschein with 3 of them, "nicht komplett erledigt"
+        // answered Yes: the order is done as answered, the new delivery note is not done yet.
+        [Fact]
+        public void Order_ToDeliveryNote_LeavesTheDeliveryNoteOpen()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsScreenTests.OpenDocs(settings, 15);
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    order.RecordAdd("4711");
+                    Dialogs.Call(order, "AddArticle", 0, "A1", 5.0, "A");
+                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                var texts = DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
+                {
+                    Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows[0]["Delivery"] = 3.0;
+                    Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
+                }, () => Assert.True(order.RecordConvertTo(25)));
+                Assert.Contains(texts, t => t.Contains("nicht komplett erledigt"));
+                Assert.Equal("1|0", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(CompletelyProcessed+0 ORDER BY IdDocType SEPARATOR '|') FROM tblDocs"));
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -107,5 +107,36 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An article stored without its price units, picked in the position dialog: the price unit is 1 and the price
+        // "N + A" (purchase price plus the document's surcharge) 10.00 + 25 % = 12.50, without a message.
+        [Fact]
+        public void Article_WithoutPriceUnit_PriceUnitOneAndNetPlusSurchargePrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, PurchasePrice, SalesPriceFixed) VALUES ('A3', 'Rohr', 1, 'm', 10, 15)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                frm.DocsMerchandise.CalcNetPlusSurcharge = 0;
+                frm.DocsMerchandise.CalcSurchargePercent = 25;
+                string unit = null, price = null;
+                var messages = WithModal(d =>
+                {
+                    Set(d, "ptxtArticleNr", "A3");
+                    Dialogs.Call(d, "ptxtArticleNr_Leave", d, EventArgs.Empty);
+                    unit = Dialogs.Field<Control>(d, "ptxtPriceUnit").Text;
+                    price = Dialogs.Field<Control>(d, "txtPosPrice").Text;
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () => Dialogs.Call(frm, "mnuInsert_AddLine_Article_Click", frm, EventArgs.Empty));
+                Assert.Empty(messages);
+                Assert.Equal("1", unit);
+                Assert.Equal(12.5, ZallaFen.DataHandler.CDouble(price));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

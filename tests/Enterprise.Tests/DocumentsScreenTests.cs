@@ -133,8 +133,7 @@ namespace Enterprise.Tests
                     Assert.True(invoice.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
                     Dialogs.Call(invoice, "mnuDoc_GenerateVoucher_ItemClick", invoice, null);
                 }, 20);
-                // The converted invoice is processed already: the screen asks before editing it.
-                Assert.Equal("Das Dokument ist bereits erledigt. Trotzdem bearbeiten?", string.Join("|", texts));
+                Assert.Equal("", string.Join("|", texts));
                 Assert.Equal(DateTime.Today.AddDays(-10), Convert.ToDateTime(Scalar(con, "SELECT DateForPayment FROM tblVouchers WHERE IdDocType=30")));
                 var dunnings = new frmDunnings(settings);
                 Dialogs.Answer(DialogResult.Yes, () => Dialogs.Call(dunnings, "frmDunnings_Load", dunnings, EventArgs.Empty));

@@ -740,7 +740,7 @@ namespace ZenlaVik.Tables
 			return Process(true, false, false, false);
 		}
 
-		/// <summary>Finishes the doc: stock booking (with assemblies), vouchers and the processed flag.</summary>
+		/// <summary>Finishes the doc: stock booking (with assemblies) and vouchers; the callers set CompletelyProcessed themselves where a doc is done.</summary>
 		public bool Process(bool blnAddToJournal, bool blnAddVouchers, bool sngSplitVouchers, bool NoZero, string DocTypePrefix = "", string sSalesAccountsPrefix = "")
 		{
 			try
@@ -748,7 +748,6 @@ namespace ZenlaVik.Tables
 				if (!DataHandler.CBoolean(StockUpdated)) BookOut();
 				// Booked doc types (sales and purchase invoices, credit advices, cash sales) get their voucher.
 				if (Array.IndexOf(new[] { 30, 35, 45, 50, 55, 59 }, DataHandler.CInt(IdDocType)) >= 0) GenerateVoucher(sngSplitVouchers);
-				UpdateStatus(true);
 				return true;
 			}
 			catch (Exception ex)
