@@ -1841,7 +1841,7 @@ CREATE TABLE `tblDocs_Details_Sets` (
   `Measure` VARCHAR(5) NULL,
   `PiecePrice` DOUBLE NOT NULL DEFAULT 0,
   `PlusMinusPercent` DOUBLE NOT NULL DEFAULT 0,
-  `PriceUnit` INT NOT NULL DEFAULT 0,
+  `PriceUnit` INT NOT NULL DEFAULT 1,
   `QuantityDelivered` DOUBLE NOT NULL DEFAULT 0,
   `IdVAT` INT NOT NULL DEFAULT 0,
   `IdStockRoom` INT NOT NULL DEFAULT 0,
