@@ -20,8 +20,6 @@ namespace Enterprise.Tests
     [Collection("Windows")]
     public class ShkConnectTests
     {
-        const string Base = "http://127.0.0.1:18947";
-
         static string Soap(string body)
         {
             return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + body + "</s:Body></s:Envelope>";
@@ -30,8 +28,13 @@ namespace Enterprise.Tests
         // Answers every request with answer(path, request body) -> (HTTP status, SOAP body).
         static HttpListener Serve(Func<string, string, Tuple<int, string>> answer)
         {
+            // A new port each time: Mono's client would reuse its kept-alive connection to the last test's closed listener.
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string baseUrl = "http://127.0.0.1:" + LocalServers.Port(probe);
+            probe.Stop();
             var listener = new HttpListener();
-            listener.Prefixes.Add(Base + "/");
+            listener.Prefixes.Add(baseUrl + "/");
             listener.Start();
             LocalServers.Run(() =>
             {
@@ -47,7 +50,7 @@ namespace Enterprise.Tests
                     ctx.Response.Close();
                 }
             });
-            SHKConnectHandler.ServiceBaseUrl = Base;
+            SHKConnectHandler.ServiceBaseUrl = baseUrl;
             return listener;
         }
 
