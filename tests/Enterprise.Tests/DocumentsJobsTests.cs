@@ -127,6 +127,7 @@ namespace Enterprise.Tests
         }
 
         // Verkauf > Auftrag with A1 x 2 and A2 x 2, Dokument > Übernehmen > Lieferschein with 1 of A1 and 2 of A2:
+        // "nicht komplett erledigt" answered Yes marks the order done, the new delivery note is not done yet;
         // the order keeps 1 of A1 open, and its second conversion offers just that.
         [Fact]
         public void Order_PartlyDelivered_OffersOnlyTheRestNextTime()
@@ -136,11 +137,13 @@ namespace Enterprise.Tests
                 SeedData(con);
                 AppSettings settings = Programs.StartMain();
                 frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "A1", "A2");
-                DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
+                var texts = DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
                 {
                     Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows[0]["Delivery"] = 1.0;
                     Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
                 }, () => Assert.True(order.RecordConvertTo(25)));
+                Assert.Contains(texts, t => t.Contains("nicht komplett erledigt"));
+                Assert.Equal("1|0", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(CompletelyProcessed+0 ORDER BY IdDocType SEPARATOR '|') FROM tblDocs"));
                 Assert.Equal("1,2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(QuantityDelivered ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=15"));
                 string offered = null;
                 DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
@@ -149,34 +152,6 @@ namespace Enterprise.Tests
                     c.Close();
                 }, () => order.RecordConvertTo(25));
                 Assert.Equal("1:1,0:0", offered);
-                order.Dispose();
-                settings.CloseConnection();
-            }
-        }
-
-        // Verkauf > Auftrag with A1 x 5, Dokument > Übernehmen > Lieferschein with 3 of them, "nicht komplett erledigt"
-        // answered Yes: the order is done as answered, the new delivery note is not done yet.
-        [Fact]
-        public void Order_ToDeliveryNote_LeavesTheDeliveryNoteOpen()
-        {
-            using (var con = Programs.FreshDatabase())
-            {
-                SeedData(con);
-                AppSettings settings = Programs.StartMain();
-                frmDocsMerchandise order = DocumentsScreenTests.OpenDocs(settings, 15);
-                DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
-                {
-                    order.RecordAdd("4711");
-                    Dialogs.Call(order, "AddArticle", 0, "A1", 5.0, "A");
-                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
-                });
-                var texts = DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
-                {
-                    Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows[0]["Delivery"] = 3.0;
-                    Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
-                }, () => Assert.True(order.RecordConvertTo(25)));
-                Assert.Contains(texts, t => t.Contains("nicht komplett erledigt"));
-                Assert.Equal("1|0", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(CompletelyProcessed+0 ORDER BY IdDocType SEPARATOR '|') FROM tblDocs"));
                 order.Dispose();
                 settings.CloseConnection();
             }
