@@ -429,7 +429,7 @@ namespace ZenlaVik
             // 
             // ptxtZip
             // 
-            this.ptxtZip.DataField = "ZIP";
+            this.ptxtZip.DataField = "Zip";
             this.ptxtZip.Location = new System.Drawing.Point(4, 204);
             this.ptxtZip.MaxLength = 0;
             this.ptxtZip.Name = "ptxtZip";

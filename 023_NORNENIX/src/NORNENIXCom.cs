@@ -85,20 +85,28 @@ namespace NORNENIX
 
         public bool VerifyPin(string readerName, string pin)
         {
-            APDUMaster.CardOSVersion cardType = mAPDU.GetCardType(readerName);
-            switch (cardType)
+            try
             {
-                case APDUMaster.CardOSVersion.GT_OS_5_0:
-                case APDUMaster.CardOSVersion.GT_OS_5_3:
-                    return mAPDU.VerifyPinGT(readerName, pin, cardType);
-                case APDUMaster.CardOSVersion.AT_OS_4_0:
-                    return mAPDU.VerifyPinAT40(readerName, pin);
-                case APDUMaster.CardOSVersion.AT_OS_5_3:
-                    return mAPDU.VerifyPinAT53(readerName, pin);
-                case APDUMaster.CardOSVersion.AT_OS_ACOS:
-                    return mAPDU.VerifyPinATACOS(readerName, pin);
+                APDUMaster.CardOSVersion cardType = mAPDU.GetCardType(readerName);
+                switch (cardType)
+                {
+                    case APDUMaster.CardOSVersion.GT_OS_5_0:
+                    case APDUMaster.CardOSVersion.GT_OS_5_3:
+                        return mAPDU.VerifyPinGT(readerName, pin, cardType);
+                    case APDUMaster.CardOSVersion.AT_OS_4_0:
+                        return mAPDU.VerifyPinAT40(readerName, pin);
+                    case APDUMaster.CardOSVersion.AT_OS_5_3:
+                        return mAPDU.VerifyPinAT53(readerName, pin);
+                    case APDUMaster.CardOSVersion.AT_OS_ACOS:
+                        return mAPDU.VerifyPinATACOS(readerName, pin);
+                }
+                return false;
             }
-            return false;
+            catch (Exception)
+            {
+                // a PIN of the wrong length (getFormat2PIN throws) is not valid
+                return false;
+            }
         }
 
         private static RKSVReceipt Receipt(string sKassenID, string sReNummer, string sDate, string sNormal, string sErm1, string sErm2, string sBesonders, string sNull, string sSigPrev)

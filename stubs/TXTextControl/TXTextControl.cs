@@ -692,13 +692,15 @@ namespace TXTextControl
     }
 
     // The visible control: a RichTextBox that shows the document text with its bold, italic and
-    // underline ranges.
+    // underline ranges, and the text frames of the page at the input position.
     public partial class TextControl : RichTextBox
     {
-        internal TxDoc D = new TxDoc();
+        internal TxDoc D;
         bool sync, showing;
-        public TextControl()
+        public TextControl() : this(new TxDoc()) { }
+        internal TextControl(TxDoc d)
         {
+            D = d;
             D.Changed = () => { Show(); Changed?.Invoke(this, EventArgs.Empty); };
         }
 
@@ -726,6 +728,7 @@ namespace TXTextControl
                     }
                 }
                 base.Select(D.SelS, D.SelL);
+                ShowFrames();
             }
             catch { }
             finally { sync = false; }
@@ -752,7 +755,7 @@ namespace TXTextControl
 
         protected override void OnSelectionChanged(EventArgs e)
         {
-            if (!sync) { D.SelS = Math.Min(SelectionStart, D.T.Length); D.SelL = Math.Min(SelectionLength, D.T.Length - D.SelS); }
+            if (!sync) { D.SelS = Math.Min(SelectionStart, D.T.Length); D.SelL = Math.Min(SelectionLength, D.T.Length - D.SelS); ShowFrames(); }
             base.OnSelectionChanged(e);
             InputPositionChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -772,7 +775,7 @@ namespace TXTextControl
         public Point ScrollLocation { get; set; }
         public MeasuringUnit PageUnit { get; set; }
         int zoom = 100;
-        public new int ZoomFactor { get { return zoom; } set { zoom = Math.Max(10, Math.Min(400, value)); try { base.ZoomFactor = zoom / 100f; } catch { } } }
+        public new int ZoomFactor { get { return zoom; } set { zoom = Math.Max(10, Math.Min(400, value)); try { base.ZoomFactor = zoom / 100f; } catch { } ShowFrames(); } }
         public new void SelectAll() { D.Select(0, D.T.Length); }
         public new void Clear() { D.Replace(D.SelS, D.SelL, ""); }
         public void Load(string data, StringStreamType type) { TxIO.Load(D, data, type); }

@@ -1,7 +1,8 @@
 // Stand-in for TX Text Control (not served by any registry here): the members the main program
 // (010) calls beyond the other files: loading a document into the selection, font names, text
-// frames (kept in RTF as {\*\txframe id page x y width height border {frame rtf}}), paragraphs,
-// the proofing switches, printing on a given PrintDocument and the HTML reader (tables included).
+// frames (kept in RTF as {\*\txframe id page x y width height border {frame rtf}}, shown over the
+// text), paragraphs, the proofing switches, printing on a given PrintDocument and the HTML reader
+// (tables included).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -154,6 +155,25 @@ namespace TXTextControl
         public new ScrollBars ScrollBars { get { return (ScrollBars)base.ScrollBars; } set { base.ScrollBars = (RichTextBoxScrollBars)value; } }
         public ParagraphCollection Paragraphs { get { return new ParagraphCollection { Doc = D }; } }
         public TextFrameCollection TextFrames { get { return new TextFrameCollection { Doc = D }; } }
+
+        // The text frames of the page at the input position, shown over the text at their place on
+        // the page (twips, 15 per pixel at 100%), each an editor of its own text.
+        readonly Dictionary<TextFrame, TextControl> shownFrames = new Dictionary<TextFrame, TextControl>();
+        void ShowFrames()
+        {
+            int page = D.Pos(D.SelS).Page;
+            foreach (TextFrame f in shownFrames.Keys.Where(x => x.Page != page || !D.Frames.Contains(x)).ToList()) { shownFrames[f].Dispose(); shownFrames.Remove(f); }
+            foreach (TextFrame f in D.Frames.Where(x => x.Page == page && !shownFrames.ContainsKey(x)))
+            {
+                TextControl t = new TextControl(f.D) { Font = Font, BorderStyle = f.BorderWidth > 0 ? BorderStyle.FixedSingle : BorderStyle.None };
+                t.Changed += (s, e) => Changed?.Invoke(this, e);
+                t.Show();
+                shownFrames[f] = t;
+                Controls.Add(t);
+            }
+            foreach (KeyValuePair<TextFrame, TextControl> x in shownFrames)
+                x.Value.Bounds = new Rectangle(x.Key.Location.X * zoom / 1500, x.Key.Location.Y * zoom / 1500, x.Key.Size.Width * zoom / 1500, x.Key.Size.Height * zoom / 1500);
+        }
 
         // Prints the pages (split at form feeds) with their text frames on the given document.
         public void Print(PrintDocument pd)

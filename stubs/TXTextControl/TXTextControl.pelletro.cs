@@ -26,6 +26,16 @@ namespace TXTextControl
 
         public void ResetContents() { D.Reset(); D.Changed?.Invoke(); }
 
+        // A modal dialog disables the open forms; when it closes, the editor that had the focus
+        // gets it back, as the TX window does under Windows (Mono leaves the focus nowhere).
+        bool focusedWhenDisabled;
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (!Enabled) focusedWhenDisabled = Focused;
+            else if (focusedWhenDisabled) { focusedWhenDisabled = false; Focus(); }
+        }
+
         // Sets ZoomFactor so the page (twips, 15 per pixel at 96 dpi) fits the control.
         public void Zoom(ZoomOption option)
         {

@@ -565,5 +565,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Stammdaten > Mitarbeiter, New: the zip typed into the Plz box is stored with the employee.
+        [Fact]
+        public void Employee_NewWithZip_StoresTheZip()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuDatas_Employees").PerformClick();
+                    var employees = Application.OpenForms.OfType<ZenlaVik.frmEmployees>().Last();
+                    Click(employees, "btnNew_Click");
+                    Set(employees, "ptxtSurname", "Berger");
+                    Set(employees, "ptxtForename", "Anna");
+                    Set(employees, "ptxtShortcut", "ABE");
+                    Set(employees, "ptxtZip", "4020");
+                    Click(employees, "btnCheck_Click");
+                    employees.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("4020", Scalar(con, "SELECT Zip FROM tblEmployees WHERE Shortcut = 'ABE'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -84,10 +84,10 @@ namespace Enterprise.Tests
 
         // Opens the screen as frmMain does and creates calculation 1 for K100: the title "Rohbau" with the
         // article A1 (2 pieces x 3) below it, saved by the check button.
-        static ZenlaVik.frmCalc CreateCalculation(ZenlaVik.AppSettings settings)
+        static ZenlaVik.frmCalc CreateCalculation(ZenlaVik.AppSettings settings, int idDocType = 5)
         {
             new ZenlaVik.frmMain(settings); // hands its image lists to the settings, as at the start
-            var calc = new ZenlaVik.frmCalc(settings, 5) { Tag = "IdDocType=5" };
+            var calc = new ZenlaVik.frmCalc(settings, idDocType) { Tag = "IdDocType=" + idDocType };
             calc.Show();
             Dialogs.Call(calc, "btnNew_Click", calc, EventArgs.Empty);
             Dialogs.Call(calc, "mnuEdit_AddLine_Title_Click", calc, EventArgs.Empty);
@@ -170,6 +170,37 @@ namespace Enterprise.Tests
                 Assert.Equal(2, t.Rows.Count);
                 Assert.Equal(new object[] { "T", "1.", "999999", "Rohbau", 1.0 }, t.Rows[0].ItemArray);
                 Assert.Equal(new object[] { "A", "1.1.", "A1", "Ziegel", 6.0 }, t.Rows[1].ItemArray);
+                settings.CloseConnection();
+            }
+        }
+
+        // Fertigung > Fertigungsstückliste (type 3): "Rohbau" 82.50 with A1 2 x 3 at 10 and A2 5 x 1 at 4.50 becomes an
+        // offer that the sales administration lists with the customer's name and the calculation's sum.
+        [Fact]
+        public void Calculation_ConvertedToOffer_ListedWithCustomerAndSum()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure, PurchasePrice, PurchasePriceUnit) VALUES ('A2', 'Sand', 'kg', 4.5, 1)");
+                bool second = false;
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Article"] = f => { SetText(f, "ptxtArticleNr", second ? "A2" : "A1"); Dialogs.Call(f, "ptxtArticleNr_Leave", f, EventArgs.Empty); SetText(f, "ptxtPieces", second ? "5" : "2"); SetText(f, "ptxtQuantity", second ? "1" : "3"); second = true; Ok(f); },
+                };
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings, 3);
+                    Dialogs.Call(calc, "mnuEdit_AddLine_Article_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                var t = new System.Data.DataTable();
+                new MySqlDataAdapter(new ZenlaVik.Tables.DocsMerchandise(settings.Connection).GetDocsExtendedQuery("D.IdDocType=10", "", false, true), con).Fill(t);
+                Assert.Equal("Bau Huber KG", Scalar(con, "SELECT CompanyName1 FROM tblDocs_Recipients WHERE IdDocType=10 AND IdDoc=1"));
+                Assert.Equal(82.5, Math.Round((double)t.Rows[0]["SumPos_Final"], 2));
                 settings.CloseConnection();
             }
         }

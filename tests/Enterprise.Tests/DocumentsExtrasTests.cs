@@ -356,5 +356,23 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Fertigung > Fertigmeldung opens the document screen of type 23 (frmMain): titled by its type, saved in its
+        // number range, printed with its template.
+        [Fact]
+        public void ReadyMessage_OfTheMenusType_IsTitledAndSaved()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 23, "4711", "A1");
+                Assert.StartsWith("Fertigmeldung 01-000001", frm.Text);
+                Assert.Equal("man_mes", frm.DocsMerchandise.TemplateType);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs_Details WHERE IdDocType=23 AND IdDoc=1")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -523,5 +523,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // RKSV Kassendaten, Neu: the wizard's card page checks the PIN on the stand-in card. An empty PIN is
+        // reported invalid (not valid after the card library's length error); 123456 is valid.
+        [Fact]
+        public void CashBoxWizard_CheckPin_ReportsEmptyInvalidAndTheCardsPinValid()
+        {
+            using (Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var boxes = new ZenlaVik.frmCashBox_Datas(settings);
+                    boxes.Show();
+                    WhenShown<ZenlaVik.frmCashBox_Wizard>(wizard =>
+                    {
+                        Dialogs.Call(wizard, "FillReaders");
+                        var readers = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(wizard, "pcmbReaders");
+                        readers.EditValue = readers.Properties.Items[0];
+                        Click(wizard, "btnCheckPin_Click");
+                        Set(wizard, "ptxtCardPin", "123456");
+                        Click(wizard, "btnCheckPin_Click");
+                        wizard.Close();
+                    });
+                    Click(boxes, "btnNew_Click");
+                    boxes.Close();
+                });
+                Assert.Equal(new[] { "Der angegebene Pin ist ungültig." + Environment.NewLine + "Bitte prüfen Sie die Karte und aktualisieren diese gegebenenfalls über den A-Trust Client", "Der PIN ist gültig." }, texts.Take(2));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -72,6 +72,70 @@ namespace Enterprise.Tests
             }
         }
 
+        // A new letter: when the head data dialog that New opens is closed, the letter's editor has
+        // the keyboard focus again, so what is typed right away goes into the letter.
+        [Fact]
+        public void Letter_TakesTheKeysRightAfterNew()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                bool focused = false;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    focused = form.SDTextControl.TextControl.Focused;
+                    form.Close();
+                });
+                Assert.True(focused);
+                settings.CloseConnection();
+            }
+        }
+
+        // Labels printed into the label editor as the label print screen does (two addresses on a
+        // sheet of 2 x 5 labels): the editor's page shows each address in its label.
+        [Fact]
+        public void LabelEditor_ShowsTheAddressesOnTheLabels()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                var rows = new System.Data.DataTable();
+                rows.Columns.Add("CompanyName1"); rows.Columns.Add("Street");
+                rows.Rows.Add("Huber Bau GmbH", "Hauptstrasse 1"); rows.Rows.Add("Hubert Elektro", "Ringstrasse 5");
+                string[] shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var editor = new ZenlaVik.frmReportsEditor(settings, "label", "Default") { Loading = true };
+                    editor.Show();
+                    editor.TemplateLoad();
+                    ZenlaVik.AppRoutines.PrintLabels(editor, rows, new ZallaFen.ParamString("Line1Text={CompanyName1}|Line2Text={Street}|Line3Text=|Line4Text=|Line5Text="),
+                        new ZallaFen.ParamString("NoOfRows=5|NoOfColumns=2|LabelWidth=90|LabelHeight=50|PageMarginLeft=10|PageMarginTop=10|SpaceHorizontal=5|SpaceVertical=5"), true, "", settings);
+                    shown = editor.SDTextControl.TextControl.Controls.OfType<TextBoxBase>().Select(t => string.Join("\n", t.Lines)).ToArray();
+                    editor.Dispose();
+                });
+                Assert.Equal(10, shown.Length);
+                Assert.Contains("Huber Bau GmbH\nHauptstrasse 1", shown[0]);
+                Assert.Contains("Hubert Elektro\nRingstrasse 5", shown[1]);
+                settings.CloseConnection();
+            }
+        }
+
         // A new outgoing mail (menu: correspondence, outgoing mail): its body editor shows the
         // shipped mail template.
         [Fact]

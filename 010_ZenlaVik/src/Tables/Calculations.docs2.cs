@@ -146,6 +146,8 @@ namespace ZenlaVik.Tables
 			doc.Update();
 			int n = DataHandler.CInt(doc.IdDoc);
 			CopyPositions("tblDocs_Details", c, targetIdDocType, n);
+			// A doc's position holds its whole quantity (the calculation's TotalQuantity, pieces included); a title carries its sum in the calculation only.
+			Exec("UPDATE tblDocs_Details SET Quantity=CASE WHEN PosType='A' THEN TotalQuantity ELSE 0 END WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", c, targetIdDocType, n);
 			return n;
 		}
 

@@ -535,7 +535,7 @@ namespace ZenlaVik.Tables
 					case 10: return new[] { 15, 30 };
 					case 15: return new[] { 25, 30, 21 };
 					case 20: return new[] { 30 };
-					case 21: return new[] { 22 };
+					case 21: return new[] { 23 };
 					case 25: return new[] { 30 };
 					case 52: return new[] { 50 };
 					case 50: return new[] { 57, 59 };

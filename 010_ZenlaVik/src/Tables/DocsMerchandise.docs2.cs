@@ -13,6 +13,9 @@ namespace ZenlaVik.Tables
 			Add();
 			IdAdress = idAdress;
 			Recipient.IdAdress = idAdress;
+			// The head takes the address's name and place, as the head data screen takes them on choosing the address.
+			if (Recipient.Adress.Read(idAdress, ExHandler.enuExHandling.ExIgnore))
+				foreach (string f in new[] { "CompanyName1", "CompanyName2", "Street", "Zip", "City", "IdCountry" }) FieldValSet(f, Recipient.Adress.FieldValGet(f));
 		}
 
 		public double SumNet(int decimals)

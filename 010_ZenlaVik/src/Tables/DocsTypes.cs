@@ -27,7 +27,7 @@ namespace ZenlaVik.Tables
 
 		public enum enuDocTypes
 		{
-			Offer = 10, Order = 15, ServiceOrder = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 22, DeliveryNote = 25,
+			Offer = 10, Order = 15, ServiceOrder = 20, ManufacturingOrder = 21, ManufacturingReadyMessage = 23, DeliveryNote = 25,
 			Invoice = 30, CreditAdvice = 35, ServiceCosts = 40, CashSale = 45,
 			PurchasePriceRequest = 52, PurchaseOrder = 50, PurchaseDispatchNote = 57, PurchaseInvoice = 59
 		}
