@@ -322,9 +322,36 @@ namespace ZenlaVik
         private void FormSetup()
         {
             Text = mclsDocs.DocText(miIdDocType);
+            SetupGridPos();
             grdPos.DataSource = null;
             SwitchEditMode(false);
             mnuOptions_InfoWin.Checked = false;
+        }
+
+        // The position columns a person reads on the document, with the captions of the position row; the other fields
+        // of mdtblPos stay out of sight.
+        private void SetupGridPos()
+        {
+            DevExpress.XtraGrid.Views.BandedGrid.SDGridBand band = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
+            band.Name = "gridBandPos";
+            band.OptionsBand.ShowCaption = false;
+            GridViewPos.Bands.Clear();
+            GridViewPos.Columns.Clear();
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("PosNr", mclsAppSettings.Translate("Pos Nr."), true, 50, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("PosType", mclsAppSettings.Translate("Positionstyp"), true, 75, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("IdArticle", mclsAppSettings.Translate("Artikelnr."), true, 70, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("DescriptionLine1", mclsAppSettings.Translate("Kurztext") + " 1", true, 160, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("DescriptionLine2", mclsAppSettings.Translate("Kurztext") + " 2", true, 100, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("Quantity", mclsAppSettings.Translate("Menge"), true, 50, false));
+            SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("Measure", mclsAppSettings.Translate("Einheit"), true, 50, false));
+            foreach (string[] price in new[] { new[] { "PiecePrice", "Einzelpreis" }, new[] { "LinePrice", "Positionspreis" } })
+            {
+                DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col = AppRoutines.GetDefaultColumn(price[0], mclsAppSettings.Translate(price[1]), true, 80, false);
+                col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                col.DisplayFormat.FormatString = "c2";
+                SDGridHelper.AddGridColumn(GridViewPos, band, col);
+            }
+            GridViewPos.Bands.Add(band);
         }
 
         private void FormClear()
@@ -1252,6 +1279,7 @@ namespace ZenlaVik
         private void frmDocsMerchandise_Load(object sender, EventArgs e)
         {
             if (!IsFormShown) InitializeDatas();
+            pnlTable_Resize(pnlTable, EventArgs.Empty);
         }
 
         private void frmDocsMerchandise_Shown(object sender, EventArgs e)
@@ -1938,9 +1966,11 @@ namespace ZenlaVik
 
         private void grdPartInvoices_Leave(object sender, EventArgs e) { DisplaySums(); }
 
+        // The part invoices' grid stands under the positions, above the position row; the positions' grid ends above it.
         private void pnlTable_Resize(object sender, EventArgs e)
         {
-            grdPos.Height = Math.Max(pnlGridPos.Top - grdPos.Top, 0);
+            grdPartInvoices.SetBounds(grdPos.Left, Math.Max(pnlGridPos.Top - grdPartInvoices.Height, grdPos.Top), grdPos.Width, grdPartInvoices.Height);
+            grdPos.Height = Math.Max(grdPartInvoices.Top - grdPos.Top, 0);
         }
 
         private void cmbPostype_TextChanged(object sender, EventArgs e)

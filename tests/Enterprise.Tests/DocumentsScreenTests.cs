@@ -284,10 +284,35 @@ namespace Enterprise.Tests
             }
         }
 
-        // The position row under the grid: the screen shown as the main window shows it, then made taller, keeps the grid above
-        // the row's "Artikelnr." and "Menge"; an article number and quantity typed there and taken with Return go into the position.
+        // Issue 38.1: the offer's position grid shows the columns a person reads, with the position row's captions, and none of
+        // the other fields of the positions; the screen's own "Grid Layout speichern" and "laden" keep them.
         [Fact]
-        public void PositionRow_StaysBelowTheGridWhenTheScreenGrows_AndTakesArticleAndQuantity()
+        public void Offer_PositionGrid_ShowsTheReadColumnsWithTheirCaptions()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewOffer(settings);
+                var view = Dialogs.Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(frm, "GridViewPos");
+                string[] captions = { "Pos Nr.", "Positionstyp", "Artikelnr.", "Kurztext 1", "Kurztext 2", "Menge", "Einheit", "Einzelpreis", "Positionspreis" };
+                Assert.Equal(captions, view.VisibleColumns.Select(c => c.Caption));
+                Assert.Equal("A1|Pumpe|2|100|200", string.Join("|", new[] { "IdArticle", "DescriptionLine1", "Quantity", "PiecePrice", "LinePrice" }
+                    .Select(f => Convert.ToString(view.GetRowCellValue(0, view.Columns[f]), System.Globalization.CultureInfo.InvariantCulture))));
+                Dialogs.Call(frm, "mnuOptions_SaveGridLayout_ItemClick", frm, null);
+                view.Columns["Measure"].Visible = false;
+                Dialogs.Call(frm, "mnuOptions_RestoreGridLayout_ItemClick", frm, null);
+                Assert.Equal(captions, view.VisibleColumns.Select(c => c.Caption));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // The position row under the grid: the screen shown as the main window shows it, then made taller, keeps the grid above
+        // the row's "Artikelnr." and "Menge" and the part invoices' grid (issue 38.2); an article number and quantity typed there
+        // and taken with Return go into the position.
+        [Fact]
+        public void PositionRow_AndPartInvoices_StayBelowTheGridWhenTheScreenGrows_AndTakeArticleAndQuantity()
         {
             using (var con = Programs.FreshDatabase())
             {
@@ -304,7 +329,7 @@ namespace Enterprise.Tests
                     Application.DoEvents();
                     Control grid = Dialogs.Field<Control>(frm, "grdPos"), article = Dialogs.Field<Control>(frm, "txtArticleNr"), quantity = Dialogs.Field<Control>(frm, "txtQuantity");
                     Func<Control, System.Drawing.Rectangle> inForm = c => frm.RectangleToClient(c.Parent.RectangleToScreen(c.Bounds));
-                    foreach (Control c in new[] { article, quantity })
+                    foreach (Control c in new[] { article, quantity, Dialogs.Field<Control>(frm, "grdPartInvoices") })
                         Assert.True(grid.Visible && c.Visible && !inForm(grid).IntersectsWith(inForm(c)), c.Name + " " + inForm(c) + ", grid " + inForm(grid));
                     article.Text = "A2";
                     Dialogs.Call(frm, "txtArticleNr_Leave", article, EventArgs.Empty);
@@ -316,6 +341,54 @@ namespace Enterprise.Tests
                 Assert.Equal("A2", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType=10"));
                 Assert.Equal(3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblDocs_Details WHERE IdDocType=10")));
                 frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Issue 38.3: order 302.00 net, a part invoice of 100.00 net from it, the order's final invoice with that part invoice
+        // linked: its preview (Seitenvorschau) shows no error and fills the template "Standard" and the part invoices' table 2000.
+        [Fact]
+        public void FinalInvoice_Preview_FillsTheTemplateWithItsPartInvoices()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                frmDocsMerchandise order = NewOffer(settings, 15);
+                var conv = new frmDocsConvertPartInvoice(settings, order.DocsMerchandise);
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    Dialogs.Call(conv, "frmDocsConvertPartInvoice_Load", conv, EventArgs.Empty);
+                    Dialogs.Field<Control>(conv, "pcmbVAT").Text = "1";
+                    Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "100";
+                    Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
+                });
+                int part = conv.miReturnNewIdDoc;
+                conv.Dispose();
+                WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => Assert.True(order.RecordConvertTo(30)));
+                order.Dispose();
+                frmDocsMerchandise final = OpenDocs(settings, 30);
+                Assert.True(final.ReadAndDisplayRecord(1, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString()));
+                string preview = null;
+                var texts = WithModal<frmDocsMerchandise_PartInvoice>(p =>
+                {
+                    Dialogs.Field<Control>(p, "ptxtIdDoc").Text = part.ToString();
+                    Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
+                }, () =>
+                {
+                    Dialogs.Call(final, "mnuInsert_PartInvoice_Click", final, null);
+                    Dialogs.Call(final, "mnuDoc_Preview_Click", final, null);
+                    frmReportsEditor editor = Application.OpenForms.OfType<frmReportsEditor>().Last();
+                    preview = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("Huber GmbH", preview);
+                Assert.Contains("Teilrechnungen", preview);
+                Assert.DoesNotContain("<", preview);
+                final.Dispose();
                 settings.CloseConnection();
             }
         }
