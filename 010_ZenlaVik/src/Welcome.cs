@@ -350,6 +350,7 @@ namespace ZenlaVik
                 {
                     oKey.SetValue("LastUser", lastUser);
                 }
+                oKey.SetValue("Company", mclsAppSettings.IdCompany.ToString());
             }
             catch { /* ignore */}
         }

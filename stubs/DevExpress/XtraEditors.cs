@@ -587,6 +587,9 @@ namespace DevExpress.XtraEditors
             ToolStripDropDown d = drop;
             drop = null;
             d.Close();
+            // Mono's Close leaves the keyboard with the hidden drop-down until a click outside the place where it stood;
+            // the library's popup lets go of the keyboard when it closes, so the keys reach the field below.
+            typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(d, false);
             if (accept)
             {
                 IsModified = true;
@@ -1100,18 +1103,12 @@ namespace DevExpress.XtraEditors
         {
             panel.SuspendLayout();
             panel.Controls.Clear();
-            int cols = Properties.Columns > 0 ? Properties.Columns : Math.Max(1, Properties.Items.Count);
-            panel.ColumnCount = cols;
-            panel.ColumnStyles.Clear();
-            for (int c = 0; c < cols; c++)
-            {
-                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
-            }
+            Arrange();
             int idx = SelectedIndex;
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 RadioGroupItem it = Properties.Items[i];
-                RadioButton rb = new RadioButton { Text = it.Description, AutoSize = true, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
+                RadioButton rb = new RadioButton { Text = it.Description, Dock = DockStyle.Fill, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
                 rb.CheckedChanged += (s, e) =>
                 {
                     if (!sync && rb.Checked)
@@ -1124,6 +1121,32 @@ namespace DevExpress.XtraEditors
                 panel.Controls.Add(rb);
             }
             panel.ResumeLayout();
+        }
+        // Columns 0 lets the editor's size decide, as the library does: as many rows as its height holds, then as many
+        // columns as the items need. The items share the editor's area evenly, row by row.
+        void Arrange()
+        {
+            int n = Math.Max(1, Properties.Items.Count);
+            int fit = Math.Max(1, Math.Min(n, ClientSize.Height / (Font.Height + 4)));
+            int cols = Properties.Columns > 0 ? Properties.Columns : (n + fit - 1) / fit;
+            int rows = (n + cols - 1) / cols;
+            panel.ColumnCount = cols;
+            panel.RowCount = rows;
+            panel.ColumnStyles.Clear();
+            panel.RowStyles.Clear();
+            for (int c = 0; c < cols; c++)
+            {
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
+            }
+            for (int r = 0; r < rows; r++)
+            {
+                panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / rows));
+            }
+        }
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            Arrange();
         }
     }
 
@@ -2518,6 +2541,18 @@ namespace DevExpress.XtraEditors
             set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
         }
     }
+
+    // The library's controls paint their text in the colour of their own appearance (the skin's), not in the ForeColor
+    // of the form or container they stand on, which plain WinForms controls take (frmExportTables sets the form's to Control).
+    public partial class LabelControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class SimpleButton { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class BaseEdit { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class PanelControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class GroupControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class XtraUserControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class ListBoxControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class CheckedListBoxControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
+    public partial class SplitContainerControl { Color foreColor; public override Color ForeColor { get => foreColor.IsEmpty ? SystemColors.ControlText : foreColor; set => base.ForeColor = foreColor = value; } }
 
     public partial class SplitContainerControl
     {

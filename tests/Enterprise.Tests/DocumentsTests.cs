@@ -30,7 +30,7 @@ namespace Enterprise.Tests
                 string appPath = Programs.AppPath();
                 FENTEVO.DMSAppSettings.AppPath = appPath;
                 var ini = new ZallaFen.IniFileHandler();
-                ini.Read(appPath + "ZenlaVik.INI");
+                ini.Read(appPath + "ZenlaVik.ini");
                 ini.SetValue("Program_StoreFilesInAppDirectory", true);
                 var settings = new FENTEVO.DMSAppSettings { Connection = con, IniFileHandler = ini, UserIsAdmin = false, UserId = "U1", UserFullName = "Tester" };
                 string source = Path.Combine(appPath, "offer.txt");

@@ -52,7 +52,6 @@ namespace Enterprise.Tests
             using (MySqlConnection con = Programs.FreshDatabase())
             {
                 string app = Programs.AppPath();
-                File.Move(app + "ZenlaVik.INI", app + "ZenlaVik.ini"); // as the build puts it beside ZenlaVik.exe
                 Directory.CreateDirectory(app + "Templates");
                 foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), "Prototype.*"))
                     File.Copy(file, app + "Templates/" + Path.GetFileName(file));

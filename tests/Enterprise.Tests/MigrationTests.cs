@@ -35,10 +35,10 @@ namespace Enterprise.Tests
         {
             string appPath = Programs.AppPath();
             var tool = new Access2MySqlServer.clsAccess2MySqlServer { msDatabaseName = "zenlavik_neu" };
-            tool.mclsIniFileHandler.Read(appPath + "ZenlaVik.INI", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+            tool.mclsIniFileHandler.Read(appPath + "ZenlaVik.ini", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
             Access2MySqlServer.clsAccess2MySqlServer.WriteIni(tool, "db.example", "3307", "migrator", "geheim");
             var ini = new ZallaFen.IniFileHandler();
-            ini.Read(appPath + "ZenlaVik.INI", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+            ini.Read(appPath + "ZenlaVik.ini", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
             Assert.Equal("Server=db.example;Port=3307;Database=zenlavik_neu;Uid=migrator;Pwd={PWD}", ini.GetValue("DbConnect", ""));
             Assert.Equal("geheim", new ZallaFen.SDEncryption().Decrypt((string)ini.GetValue("DbPwd", "")));
             Assert.Equal("MySQL", ini.GetValue("DatabaseType", ""));
@@ -59,10 +59,10 @@ namespace Enterprise.Tests
         {
             string appPath = Programs.AppPath();
             var tool = new a2s::Access2SqlServer.clsAccess2SqlServer { msDatabaseName = "ZenlaVik" };
-            tool.mclsIniFileHandler.Read(appPath + "ZenlaVik.INI", a2s::ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+            tool.mclsIniFileHandler.Read(appPath + "ZenlaVik.ini", a2s::ZallaFen.IniFileHandler.enuExHandling.ExThrow);
             a2s::Access2SqlServer.clsAccess2SqlServer.WriteIni(tool, "SQL1", "sa", "geheim");
             var ini = new a2s::ZallaFen.IniFileHandler();
-            ini.Read(appPath + "ZenlaVik.INI", a2s::ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+            ini.Read(appPath + "ZenlaVik.ini", a2s::ZallaFen.IniFileHandler.enuExHandling.ExThrow);
             Assert.Equal("Data Source=SQL1;Initial Catalog=ZenlaVik;User Id=sa;Password={PWD}", ini.GetValue("DbConnect", ""));
             Assert.Equal("geheim", new a2s::ZallaFen.SDEncryption().Decrypt((string)ini.GetValue("DbPwd", "")));
             Assert.Equal("MSSQL", ini.GetValue("DatabaseType", ""));

@@ -14,12 +14,12 @@ namespace Enterprise.Tests
         public static readonly string ConnectionString = "Server=127.0.0.1;Port=3306;Database=" + Database + ";Uid=zenlavik;Pwd=zenlavik";
         static readonly string Datas = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Datas");
 
-        /// <summary>A fresh AppPath holding the shipped ZenlaVik.INI.</summary>
+        /// <summary>A fresh AppPath holding the shipped ZenlaVik.ini.</summary>
         public static string AppPath()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/";
             Directory.CreateDirectory(dir + "Datas");
-            File.WriteAllText(dir + "ZenlaVik.INI", File.ReadAllText(Path.Combine(Datas, "ZenlaVik.INI")).Replace("Database=zenlavik", "Database=" + Database));
+            File.WriteAllText(dir + "ZenlaVik.ini", File.ReadAllText(Path.Combine(Datas, "ZenlaVik.ini")).Replace("Database=zenlavik", "Database=" + Database));
             return dir;
         }
 
@@ -49,11 +49,9 @@ namespace Enterprise.Tests
             string appPath = AppPath();
             Directory.CreateDirectory(appPath + "Lizenzen");
             Directory.CreateDirectory(appPath + "Docs");
+            File.Copy(appPath + "ZenlaVik.ini", appPath + System.Windows.Forms.Application.ProductName + ".ini", true);
             foreach (string name in new[] { "ZenlaVik", System.Windows.Forms.Application.ProductName })
-            {
-                File.Copy(appPath + "ZenlaVik.INI", appPath + name + ".ini", true);
                 File.WriteAllText(appPath + "Datas/" + name + ".mdb", "");
-            }
             ZenlaVik.AppSettings.AppPath = appPath;
             var settings = new ZenlaVik.AppSettings();
             settings.IniFileHandler.Read(appPath + "ZenlaVik.ini");

@@ -117,7 +117,7 @@ namespace Enterprise.Tests
         static ZallaFen.IniFileHandler Ini(string appPath)
         {
             var ini = new ZallaFen.IniFileHandler();
-            ini.Read(appPath + "ZenlaVik.INI", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+            ini.Read(appPath + "ZenlaVik.ini", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
             return ini;
         }
 

@@ -19,7 +19,7 @@ namespace Enterprise.Tests
                 var cmd = new MySqlCommand("SELECT COUNT(*) FROM information_schema.STATISTICS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 'tblFileAttachments' AND INDEX_NAME = @name AND INDEX_TYPE = 'FULLTEXT'", con);
                 cmd.Parameters.AddWithValue("@name", "ZenlaVik_Attachments");
                 Assert.Equal(1L, System.Convert.ToInt64(cmd.ExecuteScalar()));
-                Assert.Contains("SQLFullTextCatalog_Attachments|Type=0|Val=ZenlaVik_Attachments", File.ReadAllText(appPath + "ZenlaVik.INI"));
+                Assert.Contains("SQLFullTextCatalog_Attachments|Type=0|Val=ZenlaVik_Attachments", File.ReadAllText(appPath + "ZenlaVik.ini"));
             }
         }
 
@@ -33,6 +33,19 @@ namespace Enterprise.Tests
             File.WriteAllText(appPath + "Datas/ZenlaVik.mdb", "");
             string output = Programs.Run(System.Reflection.Assembly.Load(program), typeName, "\n\n\n\n\n\n\n\n", "AppPath=" + appPath);
             Assert.Contains("Fehler beim Öffnen der Access Verbindung", output);
+        }
+
+        // The menus start FormGenerator.exe, FormDesigner.exe, DbTools.exe and ZenlaVikUpdater.exe from
+        // AppSettings.AppPath, the main program's folder: the build puts them beside ZenlaVik.exe.
+        [Fact]
+        public void MainProgramsFolder_HoldsTheToolsItsMenusStart()
+        {
+            string config = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory).Name;
+            string root = System.Environment.GetEnvironmentVariable("BUILD_ROOT");
+            string dir = string.IsNullOrEmpty(root) ? Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../010_ZenlaVik/bin", config) : Path.Combine(root, "bin/ZenlaVik", config);
+            Assert.True(File.Exists(Path.Combine(dir, "ZenlaVik.exe")));
+            foreach (string tool in new[] { "FormGenerator.exe", "FormDesigner.exe", "DbTools.exe", "ZenlaVikUpdater.exe" })
+                Assert.True(File.Exists(Path.Combine(dir, tool)), tool);
         }
     }
 }
@@ -54,7 +67,6 @@ namespace Enterprise.Tests
                     + "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 20, 500, '10001'), (1, 20, 501, '10001');"
                     + "INSERT INTO tblEmployees_Teams (TeamID, TeamName, IdEmployee) VALUES (1, 'Montage', 'MM'), (1, 'Montage', 'KK');", con).ExecuteNonQuery();
                 string appPath = Programs.AppPath();
-                File.Copy(appPath + "ZenlaVik.INI", appPath + "ZenlaVik.ini");
                 var form = new IxneVex.frmMain(appPath);
                 try
                 {
@@ -75,6 +87,22 @@ namespace Enterprise.Tests
                 {
                     form.Settings.CloseConnection();
                 }
+            }
+        }
+
+        // After the main program's login IxneVex works on the main program's company.
+        [Fact]
+        public void IdCompany_AfterTheMainProgramsLogin_IsTheMainProgramsCompany()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\SD Win"))
+                    key.DeleteValue("Company", false);
+                ZenlaVik.AppSettings.RegistryPath = "SD Win"; // as modMain sets it
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new ZenlaVik.Welcome(settings).StoreLastUser(); // as the login's OK stores its user
+                Assert.Equal(settings.IdCompany.ToString(), IxneVex.AppRoutines.GetIdCompany());
+                settings.CloseConnection();
             }
         }
     }

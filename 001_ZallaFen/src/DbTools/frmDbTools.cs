@@ -272,22 +272,22 @@ namespace DbTools
                 if (string.IsNullOrEmpty(sAppPath))
                 {
                     // With no AppPath argument the folder of the executable is used, ending with a
-                    // backslash so ZenlaVik.INI can be appended.
+                    // backslash so ZenlaVik.ini can be appended.
                     sAppPath = Application.StartupPath + @"\";
                 }
                 if (clsIniFileHandler == null)
                 {
                     clsIniFileHandler = new IniFileHandler();
-                    if (!File.Exists(sAppPath + @"ZenlaVik.INI"))
+                    if (!File.Exists(sAppPath + @"ZenlaVik.ini"))
                     {
                         XtraMessageBox.Show("Ini File wurde nicht gefunden!", "DB Tools", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         clsIniFileHandler = null;
                         return false;
                     }
-                    //Ini-Datei lesen. Wir verwenden hier ZenlaVik.INI da hier die Verbindungsdaten zum Layout Server stehen.
+                    //Ini-Datei lesen. Wir verwenden hier ZenlaVik.ini da hier die Verbindungsdaten zum Layout Server stehen.
                     //SDBADUPDATE.INI enthält nur die Verbindungsdaten zum Updater Server - eignet sich somit nicht zum ansteuern
                     //der Layout Datenbank
-                    clsIniFileHandler.Read(sAppPath + @"ZenlaVik.INI", IniFileHandler.enuExHandling.ExThrow);
+                    clsIniFileHandler.Read(sAppPath + @"ZenlaVik.ini", IniFileHandler.enuExHandling.ExThrow);
                     bRet = true;
                 }
                 else
@@ -412,7 +412,7 @@ namespace DbTools
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
 
                 IniFileHandler clsIniFileHandler = null;
-                // InitIniFile leaves clsIniFileHandler null when ZenlaVik.INI is missing, and then
+                // InitIniFile leaves clsIniFileHandler null when ZenlaVik.ini is missing, and then
                 // the form is never started.
                 if (InitIniFile(sAppPath, ref clsIniFileHandler))
                 {

@@ -144,7 +144,7 @@ namespace ZallaFen.Encryption
 {
 	/// <summary>
 	/// The main program's name for SDEncryption; the copies of 002 and 026 stay out of the build, so
-	/// the tools and the main program read the same ZenlaVik.INI.
+	/// the tools and the main program read the same ZenlaVik.ini.
 	/// </summary>
 	public class SDEncryption : ZallaFen.SDEncryption
 	{

@@ -39,9 +39,9 @@ namespace VelvaBex
 
                 if (msAppPath.EndsWith("\\") == false)
                     msAppPath += "\\";
-                if (File.Exists(msAppPath + sApp + ".INI"))
+                if (File.Exists(msAppPath + sApp + ".ini"))
                 {
-                    clsSettings.mclsIniFileHandler.Read(msAppPath + sApp + ".INI", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+                    clsSettings.mclsIniFileHandler.Read(msAppPath + sApp + ".ini", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
                     string sConType = clsSettings.mclsIniFileHandler.GetValue("ConnectionType", "ConnectionTypeNone").ToString();
                     clsSettings.mConType = (SDDBConnection.DBConnectionType)Enum.Parse(typeof(SDDBConnection.DBConnectionType), sConType, true);
                     string sDBConnect = "";

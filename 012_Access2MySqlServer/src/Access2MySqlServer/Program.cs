@@ -47,18 +47,18 @@ internal class Access2MySqlServer {
         clsACCDaten = new clsAccess2MySqlServer();
 
         // Ini-File einlesen
-        if (System.IO.File.Exists( msAppPath + msIniFile + ".INI" ))
+        if (System.IO.File.Exists( msAppPath + msIniFile + ".ini" ))
         {
-          clsACCDaten.mclsIniFileHandler.Read(msAppPath + msIniFile + ".INI", IniFileHandler.enuExHandling.ExIgnore);
+          clsACCDaten.mclsIniFileHandler.Read(msAppPath + msIniFile + ".ini", IniFileHandler.enuExHandling.ExIgnore);
         }
         else
         {
           // Fallback settings name. If neither file exists, nothing is read, and this name is
           // still used for the .mdb path.
           msIniFile = "IxdeVex";
-          if (System.IO.File.Exists( msAppPath + msIniFile + ".INI" ))
+          if (System.IO.File.Exists( msAppPath + msIniFile + ".ini" ))
           {
-            clsACCDaten.mclsIniFileHandler.Read(msAppPath + msIniFile + ".INI", IniFileHandler.enuExHandling.ExIgnore);
+            clsACCDaten.mclsIniFileHandler.Read(msAppPath + msIniFile + ".ini", IniFileHandler.enuExHandling.ExIgnore);
           }
         }
         clsACCDaten.msDatabaseName = msIniFile;

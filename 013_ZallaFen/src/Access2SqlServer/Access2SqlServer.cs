@@ -51,7 +51,7 @@ namespace Access2SqlServer
 				//###########################################
 				//Build Instance von Class
 				objAccess2SqlServer = new clsAccess2SqlServer();
-				string personalSettingsFile = msAppPath + appName + ".INI";
+				string personalSettingsFile = msAppPath + appName + ".ini";
 
 				if (System.IO.File.Exists(personalSettingsFile))
 				{
@@ -59,10 +59,10 @@ namespace Access2SqlServer
 				}
 				else
 				{
-					// If ZenlaVik.INI is missing, SDClub is tried next; when neither exists nothing
+					// If ZenlaVik.ini is missing, SDClub is tried next; when neither exists nothing
 					// is read and appName stays SDClub, which also selects SDClub.mdb.
 					appName = "SDClub";
-					personalSettingsFile = msAppPath + appName + ".INI";
+					personalSettingsFile = msAppPath + appName + ".ini";
 
 					if (System.IO.File.Exists(personalSettingsFile))
 					{

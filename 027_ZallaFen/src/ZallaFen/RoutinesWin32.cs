@@ -18,7 +18,7 @@ namespace ZallaFen
 
         public static void ExecProgram(string path, string args, bool wait)
         {
-            ProcessStartInfo psi = new ProcessStartInfo(path, args ?? "") { UseShellExecute = true };
+            ProcessStartInfo psi = new ProcessStartInfo(System.IO.Path.GetFullPath(path), args ?? "") { UseShellExecute = true };
             using (Process p = Process.Start(psi))
             {
                 if (wait && p != null)
@@ -30,7 +30,8 @@ namespace ZallaFen
 
         public static string PrepareStartArgs(IEnumerable<string> args)
         {
-            return string.Join(" ", args.Select(a => a.Contains(" ") && !a.StartsWith("\"") ? "\"" + a + "\"" : a));
+            // A backslash before a closing quote is doubled, or the quote would count as escaped (AppPath ends in one).
+            return string.Join(" ", args.Select(a => a.Contains(" ") && !a.StartsWith("\"") ? "\"" + a + "\"" : a)).Replace("\\\"", "\\\\\"");
         }
 
         public static bool ProcessExist(string exeName)
