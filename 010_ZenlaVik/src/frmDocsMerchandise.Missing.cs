@@ -414,7 +414,6 @@ namespace ZenlaVik
             string sType = DataHandler.CString(dr["PosType"]);
             if (sType != "A" && sType != "M" && sType != "L" && sType != "G" && sType != "R" && sType != "P" && sType != "X") return 0;
             double dQty = DataHandler.CDouble(dr["Quantity"]);
-            if (dr.Table.Columns.Contains("Pieces") && DataHandler.CDouble(dr["Pieces"]) > 0) dQty *= DataHandler.CDouble(dr["Pieces"]);
             double dUnit = DataHandler.CDouble(dr["PriceUnit"]);
             double d = dQty * DataHandler.CDouble(dr["PiecePrice"]) / (dUnit > 0 ? dUnit : 1);
             d *= 1 + DataHandler.CDouble(dr["PlusMinusPercent"]) / 100;

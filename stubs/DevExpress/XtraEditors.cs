@@ -310,7 +310,17 @@ namespace DevExpress.XtraEditors
             c.KeyPress += (s, e) => OnKeyPress(e);
             c.Click += (s, e) => OnClick(e);
             c.DoubleClick += (s, e) => OnDoubleClick(e);
-            c.MouseDown += (s, e) => OnMouseDown(e);
+            // Mono takes the mouse for the clicked control after the click's focus change; a modal box opened there (say
+            // by a Leave handler) has taken the button's release, and the control would keep the mouse for the next
+            // click anywhere. The library's editors let go of the mouse when a modal box opens: none is kept once the button is up.
+            c.MouseDown += (s, e) =>
+            {
+                if (MouseButtons == MouseButtons.None)
+                {
+                    c.Capture = false;
+                }
+                OnMouseDown(e);
+            };
             c.MouseUp += (s, e) => OnMouseUp(e);
         }
     }

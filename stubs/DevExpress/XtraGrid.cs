@@ -282,6 +282,9 @@ namespace DevExpress.XtraGrid
 			syncing = true;
 			try
 			{
+				// An open cell editor closes without posting, as the grid's editor closes when the grid is bound anew.
+				grid.CancelEdit();
+				grid.EndEdit();
 				grid.RowCount = 0;
 				grid.Columns.Clear();
 				foreach (GridColumn c in v.VisibleColumns)

@@ -175,7 +175,7 @@ namespace Enterprise.Tests
         }
 
         // Fertigung > Fertigungsstückliste (type 3): "Rohbau" 82.50 with A1 2 x 3 at 10 and A2 5 x 1 at 4.50 becomes an
-        // offer that the sales administration lists with the customer's name and the calculation's sum.
+        // offer that the sales administration lists with the customer's name and the calculation's sum, as the document screen shows it.
         [Fact]
         public void Calculation_ConvertedToOffer_ListedWithCustomerAndSum()
         {
@@ -201,6 +201,10 @@ namespace Enterprise.Tests
                 new MySqlDataAdapter(new ZenlaVik.Tables.DocsMerchandise(settings.Connection).GetDocsExtendedQuery("D.IdDocType=10", "", false, true), con).Fill(t);
                 Assert.Equal("Bau Huber KG", Scalar(con, "SELECT CompanyName1 FROM tblDocs_Recipients WHERE IdDocType=10 AND IdDoc=1"));
                 Assert.Equal(82.5, Math.Round((double)t.Rows[0]["SumPos_Final"], 2));
+                var offer = DocumentsScreenTests.OpenDocs(settings, 10);
+                Assert.True(offer.ReadAndDisplayRecord(1, "1"));
+                Assert.Equal(82.5.ToString("#,##0.00"), Dialogs.Field<Control>(offer, "lblSum").Text);
+                offer.Dispose();
                 settings.CloseConnection();
             }
         }

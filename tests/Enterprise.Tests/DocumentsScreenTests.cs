@@ -345,40 +345,50 @@ namespace Enterprise.Tests
             }
         }
 
-        // Issue 38.3: order 302.00 net, a part invoice of 100.00 net from it, the order's final invoice with that part invoice
-        // linked: its preview (Seitenvorschau) shows no error and fills the template "Standard" and the part invoices' table 2000.
+        // Order 302.00 net, a part invoice of 100.00 net from it, the order's final invoice with that part invoice linked
+        // through its own "Teilrechnung" dialog.
+        static frmDocsMerchandise FinalInvoiceWithPartInvoice(AppSettings settings, MySqlConnection con)
+        {
+            frmDocsMerchandise order = NewOffer(settings, 15);
+            var conv = new frmDocsConvertPartInvoice(settings, order.DocsMerchandise);
+            Dialogs.Answer(DialogResult.OK, () =>
+            {
+                Dialogs.Call(conv, "frmDocsConvertPartInvoice_Load", conv, EventArgs.Empty);
+                Dialogs.Field<Control>(conv, "pcmbVAT").Text = "1";
+                Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "100";
+                Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
+            });
+            int part = conv.miReturnNewIdDoc;
+            conv.Dispose();
+            WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => Assert.True(order.RecordConvertTo(30)));
+            order.Dispose();
+            frmDocsMerchandise final = OpenDocs(settings, 30);
+            Assert.True(final.ReadAndDisplayRecord(1, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString()));
+            Assert.Empty(WithModal<frmDocsMerchandise_PartInvoice>(p =>
+            {
+                Dialogs.Field<Control>(p, "ptxtIdDoc").Text = part.ToString();
+                Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
+            }, () => Dialogs.Call(final, "mnuInsert_PartInvoice_Click", final, null)));
+            return final;
+        }
+
+        // Issue 38.3: the final invoice's preview (Seitenvorschau) shows no error and fills the template "Standard" and the part
+        // invoices' table 2000, the part invoice deducted.
         [Fact]
         public void FinalInvoice_Preview_FillsTheTemplateWithItsPartInvoices()
         {
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
+                new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES ('10', 'Inland', 1, 2);" +
+                    "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40; UPDATE tblAdress SET IdVAT='10' WHERE ID='4711';", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
                 AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
                 AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
-                frmDocsMerchandise order = NewOffer(settings, 15);
-                var conv = new frmDocsConvertPartInvoice(settings, order.DocsMerchandise);
-                Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    Dialogs.Call(conv, "frmDocsConvertPartInvoice_Load", conv, EventArgs.Empty);
-                    Dialogs.Field<Control>(conv, "pcmbVAT").Text = "1";
-                    Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "100";
-                    Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
-                });
-                int part = conv.miReturnNewIdDoc;
-                conv.Dispose();
-                WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => Assert.True(order.RecordConvertTo(30)));
-                order.Dispose();
-                frmDocsMerchandise final = OpenDocs(settings, 30);
-                Assert.True(final.ReadAndDisplayRecord(1, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString()));
+                frmDocsMerchandise final = FinalInvoiceWithPartInvoice(settings, con);
                 string preview = null;
-                var texts = WithModal<frmDocsMerchandise_PartInvoice>(p =>
+                var texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
-                    Dialogs.Field<Control>(p, "ptxtIdDoc").Text = part.ToString();
-                    Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
-                }, () =>
-                {
-                    Dialogs.Call(final, "mnuInsert_PartInvoice_Click", final, null);
                     Dialogs.Call(final, "mnuDoc_Preview_Click", final, null);
                     frmReportsEditor editor = Application.OpenForms.OfType<frmReportsEditor>().Last();
                     preview = editor.SDTextControl.TextControl.Text;
@@ -388,6 +398,34 @@ namespace Enterprise.Tests
                 Assert.Contains("Huber GmbH", preview);
                 Assert.Contains("Teilrechnungen", preview);
                 Assert.DoesNotContain("<", preview);
+                // 302.00 net / 352.20 gross less the part invoice's 100.00 net / 120.00 gross.
+                Assert.Contains("Restbetrag netto " + 202.0.ToString("N2"), preview);
+                Assert.Contains("Restbetrag brutto " + 232.2.ToString("N2"), preview);
+                final.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A double click on the shown final invoice's part invoice opens it in the "Teilrechnung" dialog; with the grid's cell
+        // editor that the same clicks opened, the grid shows the part invoices anew after the dialog and paints.
+        [Fact]
+        public void FinalInvoice_PartInvoiceDoubleClicked_GridPaintsAfterTheDialog()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                FinalInvoiceWithPartInvoice(settings, con).Dispose();
+                var final = new frmDocsMerchandise(settings, 30) { Tag = "IdDocType=30" };
+                final.Show();
+                Assert.True(final.ReadAndDisplayRecord(1, "2"));
+                var grid = (DataGridView)Dialogs.Field<Control>(final, "grdPartInvoices").Controls[0];
+                grid.CurrentCell = grid[3, 0];
+                Assert.True(grid.BeginEdit(true));
+                Assert.Empty(WithModal<frmDocsMerchandise_PartInvoice>(p => Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty),
+                    () => Dialogs.Call(final, "grdPartInvoices_DoubleClick", grid, EventArgs.Empty)));
+                grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                Assert.Equal(1, grid.RowCount);
                 final.Dispose();
                 settings.CloseConnection();
             }

@@ -346,5 +346,46 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Adressen, New: a click into Telefon leaves Ort, whose Leave shows the zip database's message (no OLE DB
+        // here); once it is answered, Telefon does not keep the mouse, so that the next click goes where it is made.
+        [Fact]
+        public void Address_ClickThatShowsTheZipMessage_LeavesTheMouseFree()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                bool down = false, captured = true;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (frmAdress)AppRoutines.GetFormByName("frmAdress", settings);
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Control phone = Dialogs.Field<Control>(form, "ptxtPhone").Controls[0];
+                    phone.MouseDown += (s, e) => down = true;
+                    OnIdle(
+                        () =>
+                        {
+                            Dialogs.Field<TextEdit>(form, "pcmbCity").Focus();
+                            Click(phone, 5, 5);
+                            return true;
+                        },
+                        () =>
+                        {
+                            if (!down)
+                            {
+                                return false;
+                            }
+                            captured = phone.Capture;
+                            form.Close();
+                            return true;
+                        });
+                    Application.Run(form);
+                });
+                Assert.Contains(texts, t => t.Contains("OleDb"));
+                Assert.False(captured);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -29,6 +29,7 @@ namespace ZallaFen
 			return key;
 		}
 
+		protected ExHandler.enuExHandling menuExHandling = ExHandler.enuExHandling.Display;
 		public SDEncryption()
 		{
 		}
@@ -87,7 +88,7 @@ namespace ZallaFen
 			catch (Exception objExp)
 			{
 				this.mclsExHandler.HandleException(objExp,
-					ExHandler.enuExHandling.Display);
+					menuExHandling);
 				return "";
 			}
 		}
@@ -132,7 +133,7 @@ namespace ZallaFen
 			catch (Exception objExp)
 			{
 				this.mclsExHandler.HandleException(objExp,
-					ExHandler.enuExHandling.Display);
+					menuExHandling);
 				return "";
 			}
 		}
@@ -148,5 +149,7 @@ namespace ZallaFen.Encryption
 	/// </summary>
 	public class SDEncryption : ZallaFen.SDEncryption
 	{
+		// As its copies in 002 and 026 did, it returns "" for a text it cannot encrypt or decrypt, without a message.
+		public SDEncryption() { menuExHandling = ExHandler.enuExHandling.ExIgnore; }
 	}
 }

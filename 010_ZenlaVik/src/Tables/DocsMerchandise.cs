@@ -442,7 +442,9 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return GetTable("SELECT D.*, (SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS SumNet FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
+				string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+				string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100), 0) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+				return GetTable("SELECT D.*, " + net + " AS SumNet, " + net + " AS SumInclRebatExclVat, " + vat + " AS VatAmount, " + net + " + " + vat + " AS SumInclRebatInclVat, (SELECT MAX(V.Percentage) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS VatPercent FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
 			}
 			catch (Exception ex)
 			{
