@@ -28,9 +28,9 @@ namespace Enterprise.Tests
             ((TextBoxBase)tx).SelectedText = text;
         }
 
-        // A letter (menu: correspondence, letter) from the shipped standard template: the editor shows
-        // the template with the address filled in, and a line typed into it is saved in the
-        // letter's file.
+        // A letter (menu: correspondence, letter) from the shipped standard template: once the head data
+        // dialog that New opens is closed the editor has the keyboard focus and shows the template with
+        // the address filled in, and a line typed into it is saved in the letter's file.
         [Fact]
         public void Letter_ShowsItsTextAndSavesWhatIsTyped()
         {
@@ -42,46 +42,6 @@ namespace Enterprise.Tests
                 string app = ZenlaVik.AppSettings.AppPath;
                 ZenlaVik.AppSettings.TemplatesPath = Shipped;
                 string shown = null;
-                Dialogs.Answer(DialogResult.Yes, () =>
-                {
-                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
-                    form.Show();
-                    EventHandler datas = null;
-                    datas = (s, e) =>
-                    {
-                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
-                        if (dlg == null) return;
-                        Application.Idle -= datas;
-                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
-                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                    };
-                    Application.Idle += datas;
-                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    TXTextControl.TextControl tx = form.SDTextControl.TextControl;
-                    shown = Shown(tx);
-                    Type(tx, "Mit freundlichen Gruessen");
-                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
-                    form.Close();
-                });
-                Assert.Contains("Eva Bau\n", shown);
-                Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
-                Assert.Contains("Sehr geehrte Damen und Herren,", shown);
-                Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
-                Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
-                settings.CloseConnection();
-            }
-        }
-
-        // A new letter: when the head data dialog that New opens is closed, the letter's editor has
-        // the keyboard focus again, so what is typed right away goes into the letter.
-        [Fact]
-        public void Letter_TakesTheKeysRightAfterNew()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
-                ZenlaVik.AppSettings.TemplatesPath = Shipped;
                 bool focused = false;
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -98,10 +58,19 @@ namespace Enterprise.Tests
                     };
                     Application.Idle += datas;
                     Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    focused = form.SDTextControl.TextControl.Focused;
+                    TXTextControl.TextControl tx = form.SDTextControl.TextControl;
+                    focused = tx.Focused; // the head data dialog closed, the keys go into the letter again
+                    shown = Shown(tx);
+                    Type(tx, "Mit freundlichen Gruessen");
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
                     form.Close();
                 });
                 Assert.True(focused);
+                Assert.Contains("Eva Bau\n", shown);
+                Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
+                Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+                Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
+                Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
                 settings.CloseConnection();
             }
         }
