@@ -3027,8 +3027,8 @@ namespace ZallaFen
     public static void DisplayAtComboBox(SDComboBox cmbX, string text)
     {
       ComboLocate(cmbX, text);
-      // A combo that takes its edit value as the selection shows a value that is not in its list as it is.
-      if (cmbX.SelectedIndex < 0 && cmbX.EditValueAsSelected) cmbX.EditValue = text;
+      // A combo that takes its edit value as the selection, or one the user types into, shows a value that is not in its list as it is.
+      if (cmbX.SelectedIndex < 0 && (cmbX.EditValueAsSelected || cmbX.Properties.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard)) cmbX.EditValue = text;
     }
 
 

@@ -689,7 +689,7 @@ namespace FENTEVO
             // 
             this.label5.Location = new System.Drawing.Point(5, 37);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(141, 13);
+            this.label5.Size = new System.Drawing.Size(141, 14);
             this.label5.TabIndex = 13;
             this.label5.Text = "Version";
             // 
@@ -905,7 +905,7 @@ namespace FENTEVO
             // 
             this.lblID.Location = new System.Drawing.Point(10, 9);
             this.lblID.Name = "lblID";
-            this.lblID.Size = new System.Drawing.Size(106, 13);
+            this.lblID.Size = new System.Drawing.Size(106, 14);
             this.lblID.TabIndex = 3;
             this.lblID.Text = "erkannter Text:";
             // 

@@ -2050,9 +2050,11 @@ INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVi
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
  (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email');
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email'),
+ (3, 'Fertigungsstückliste', 'Fertigungsstückliste', 0, 0, NULL), (5, 'Aufmass', 'Aufmass', 0, 0, NULL);
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `TemplateType`, `ShowInDocsIds`) VALUES (85, 'Vorlage Auftrag', 'Vorlage Auftrag', 'order', 1), (86, 'Vorlage Kundendienstauftrag', 'Vorlage Kundendienstauftrag', 'srv_order', 1), (87, 'Vorlage Rechnung', 'Vorlage Rechnung', 'invoice', 1);
 INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`, `DocPath`, `Template`) SELECT 1, ID, 1, 1, '{AppPath}\\Docs\\', IF(`Template` IS NULL, NULL, 'Standard') FROM `tblDocs_Types`;
 INSERT INTO `tblConstants` (`ID`, `Grouping`, `Nr`, `Lettering`, `Details`) VALUES ('TEXTBLOCK_0001', 'TEXTBLOCK', 1, 'Gruß', 'Lettering=Mit freundlichen Grüßen|Grouping=Allgemein');
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');
+INSERT INTO `tblDocs_Specifications` (`ID`, `IdDocType`, `Description`) VALUES (3010, 30, 'Teilrechnung'), (3011, 30, 'Anzahlungsrechnung'), (3014, 30, 'Stornorechnung');
 SET FOREIGN_KEY_CHECKS=1;

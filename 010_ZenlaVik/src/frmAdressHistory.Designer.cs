@@ -197,7 +197,7 @@ namespace ZenlaVik
 			// 
 			this.lblWageType.Location = new System.Drawing.Point(18, 13);
 			this.lblWageType.Name = "lblWageType";
-			this.lblWageType.Size = new System.Drawing.Size(159, 13);
+			this.lblWageType.Size = new System.Drawing.Size(159, 14);
 			this.lblWageType.TabIndex = 1024;
 			this.lblWageType.Text = "Aktivitätstyp";
 			this.lblWageType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -246,7 +246,7 @@ namespace ZenlaVik
 			// 
 			this.lblAdress.Location = new System.Drawing.Point(207, 67);
 			this.lblAdress.Name = "lblAdress";
-			this.lblAdress.Size = new System.Drawing.Size(100, 13);
+			this.lblAdress.Size = new System.Drawing.Size(100, 14);
 			this.lblAdress.TabIndex = 1041;
 			this.lblAdress.Text = "Adresse";
 			this.lblAdress.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -386,7 +386,7 @@ namespace ZenlaVik
 			// 
 			this.label2.Location = new System.Drawing.Point(207, 13);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(135, 13);
+			this.label2.Size = new System.Drawing.Size(135, 14);
 			this.label2.TabIndex = 1054;
 			this.label2.Text = "Betreff";
 			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -499,7 +499,7 @@ namespace ZenlaVik
 			// 
 			this.label4.Location = new System.Drawing.Point(15, 26);
 			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(100, 13);
+			this.label4.Size = new System.Drawing.Size(100, 14);
 			this.label4.TabIndex = 1061;
 			this.label4.Text = "Termin";
 			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

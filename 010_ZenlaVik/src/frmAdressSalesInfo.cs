@@ -1939,7 +1939,7 @@ namespace ZenlaVik
 			this.lblPaymentSum.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.lblPaymentSum.Location = new System.Drawing.Point(660, 66);
 			this.lblPaymentSum.Name = "lblPaymentSum";
-			this.lblPaymentSum.Size = new System.Drawing.Size(137, 13);
+			this.lblPaymentSum.Size = new System.Drawing.Size(137, 14);
 			this.lblPaymentSum.TabIndex = 51;
 			this.lblPaymentSum.Text = "Unterzahlung:  ";
 			this.grdPaymentEthics.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

@@ -323,6 +323,7 @@ namespace ZenlaVik
         {
             Text = mclsDocs.DocText(miIdDocType);
             SetupGridPos();
+            SetupGridPartInvoices();
             grdPos.DataSource = null;
             SwitchEditMode(false);
             mnuOptions_InfoWin.Checked = false;
@@ -352,6 +353,30 @@ namespace ZenlaVik
                 SDGridHelper.AddGridColumn(GridViewPos, band, col);
             }
             GridViewPos.Bands.Add(band);
+        }
+
+        // The part invoices' columns a person reads (PartInvoicesTable), with the captions of the part invoice dialog
+        // (frmDocsMerchandise_PartInvoice) and of the VAT amount in the voucher lists.
+        private void SetupGridPartInvoices()
+        {
+            DevExpress.XtraGrid.Views.BandedGrid.SDGridBand band = new DevExpress.XtraGrid.Views.BandedGrid.SDGridBand();
+            band.Name = "gridBandPartInvoices";
+            band.OptionsBand.ShowCaption = false;
+            GridViewPartInvoices.Bands.Clear();
+            GridViewPartInvoices.Columns.Clear();
+            SDGridHelper.AddGridColumn(GridViewPartInvoices, band, AppRoutines.GetDefaultColumn("IdDoc", mclsAppSettings.Translate("Rechnungs-Nr."), true, 70, false));
+            DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn date = AppRoutines.GetDefaultColumn("DocDate", mclsAppSettings.Translate("Datum"), true, 70, false);
+            date.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            date.DisplayFormat.FormatString = "dd.MM.yyyy";
+            SDGridHelper.AddGridColumn(GridViewPartInvoices, band, date);
+            foreach (string[] sum in new[] { new[] { "SumInclRebatExclVat", "Nettosumme" }, new[] { "VatAmount", "Mehrwertsteuerbetrag" }, new[] { "SumInclRebatInclVat", "Bruttosumme" } })
+            {
+                DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col = AppRoutines.GetDefaultColumn(sum[0], mclsAppSettings.Translate(sum[1]), true, 80, false);
+                col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                col.DisplayFormat.FormatString = "c2";
+                SDGridHelper.AddGridColumn(GridViewPartInvoices, band, col);
+            }
+            GridViewPartInvoices.Bands.Add(band);
         }
 
         private void FormClear()

@@ -1114,7 +1114,7 @@ namespace ZenlaVik
             // 
             this.label2.Location = new System.Drawing.Point(15, 28);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(131, 13);
+            this.label2.Size = new System.Drawing.Size(131, 14);
             this.label2.TabIndex = 1032;
             this.label2.Text = "Auswahl";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

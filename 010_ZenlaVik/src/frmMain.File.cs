@@ -355,6 +355,12 @@ namespace ZenlaVik
             }
         }
 
+        // Ansicht > Office / Klassisch / ZenlaVik: each style item's caption names its skin.
+        private void mnuStyle_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            SetOpticalStyle(e.Item.Caption);
+        }
+
         /// <summary>
         /// Opens one merchandise document window per document type, found again through the same
         /// Tag key as calculation windows.

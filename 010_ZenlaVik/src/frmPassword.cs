@@ -223,25 +223,25 @@ namespace ZenlaVik
 			this.lblUserName.Anchor = (System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
 			this.lblUserName.Location = new System.Drawing.Point(162, 20);
 			this.lblUserName.Name = "lblUserName";
-			this.lblUserName.Size = new System.Drawing.Size(100, 13);
+			this.lblUserName.Size = new System.Drawing.Size(100, 14);
 			this.lblUserName.TabIndex = 18;
 			this.lblUserName.Text = "..";
 			//lblUserID
 			this.lblUserID.Location = new System.Drawing.Point(110, 20);
 			this.lblUserID.Name = "lblUserID";
-			this.lblUserID.Size = new System.Drawing.Size(46, 13);
+			this.lblUserID.Size = new System.Drawing.Size(46, 14);
 			this.lblUserID.TabIndex = 17;
 			this.lblUserID.Text = "..";
 			//label2
 			this.label2.Location = new System.Drawing.Point(6, 20);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(98, 13);
+			this.label2.Size = new System.Drawing.Size(98, 14);
 			this.label2.TabIndex = 16;
 			this.label2.Text = "Benutzer:";
 			//label1
 			this.label1.Location = new System.Drawing.Point(6, 108);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(98, 13);
+			this.label1.Size = new System.Drawing.Size(98, 14);
 			this.label1.TabIndex = 14;
 			this.label1.Text = "wiederholen";
 			//btnCancel
@@ -267,13 +267,13 @@ namespace ZenlaVik
 			//lblLettering
 			this.lblLettering.Location = new System.Drawing.Point(6, 81);
 			this.lblLettering.Name = "lblLettering";
-			this.lblLettering.Size = new System.Drawing.Size(98, 13);
+			this.lblLettering.Size = new System.Drawing.Size(98, 14);
 			this.lblLettering.TabIndex = 4;
 			this.lblLettering.Text = "neues Kennwort";
 			//lblID
 			this.lblID.Location = new System.Drawing.Point(6, 55);
 			this.lblID.Name = "lblID";
-			this.lblID.Size = new System.Drawing.Size(98, 13);
+			this.lblID.Size = new System.Drawing.Size(98, 14);
 			this.lblID.TabIndex = 3;
 			this.lblID.Text = "altes Kennwort";
 			//errorProviderText

@@ -1241,7 +1241,7 @@ namespace ZenlaVik
       // 
       this.lblAdress.Location = new System.Drawing.Point(10, 102);
       this.lblAdress.Name = "lblAdress";
-      this.lblAdress.Size = new System.Drawing.Size(138, 13);
+      this.lblAdress.Size = new System.Drawing.Size(138, 14);
       this.lblAdress.TabIndex = 7;
       this.lblAdress.Text = "Adresse";
       this.lblAdress.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

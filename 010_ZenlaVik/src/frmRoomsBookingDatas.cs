@@ -1004,7 +1004,7 @@ namespace ZenlaVik
 				// 
 				this.lblAdress.Location = new System.Drawing.Point(213, 25);
 				this.lblAdress.Name = "lblAdress";
-				this.lblAdress.Size = new System.Drawing.Size(61, 13);
+				this.lblAdress.Size = new System.Drawing.Size(61, 14);
 				this.lblAdress.TabIndex = 1033;
 				this.lblAdress.Text = "Adresse";
 				this.lblAdress.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1045,7 +1045,7 @@ namespace ZenlaVik
 				// 
 				this.lblWageType.Location = new System.Drawing.Point(13, 131);
 				this.lblWageType.Name = "lblWageType";
-				this.lblWageType.Size = new System.Drawing.Size(100, 13);
+				this.lblWageType.Size = new System.Drawing.Size(100, 14);
 				this.lblWageType.TabIndex = 1022;
 				this.lblWageType.Text = "Buchungsart";
 				this.lblWageType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1182,7 +1182,7 @@ namespace ZenlaVik
 				// 
 				this.lblRoom.Location = new System.Drawing.Point(15, 30);
 				this.lblRoom.Name = "lblRoom";
-				this.lblRoom.Size = new System.Drawing.Size(61, 13);
+				this.lblRoom.Size = new System.Drawing.Size(61, 14);
 				this.lblRoom.TabIndex = 1025;
 				this.lblRoom.Text = "Raum";
 				this.lblRoom.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -431,6 +431,15 @@ namespace DevExpress.XtraEditors
         public void Cut() => Box.Cut();
         public void Undo() => Box.Undo();
         public bool CanUndo => Box.CanUndo;
+        // A modal box disables the open forms; when it closes, the editor that had the focus gets it back, as under
+        // Windows (Mono leaves the focus nowhere, and the next keys typed are lost).
+        bool focusedWhenDisabled;
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (!Enabled) focusedWhenDisabled = Focused && FindForm()?.Enabled == false;
+            else if (focusedWhenDisabled) { focusedWhenDisabled = false; Focus(); }
+        }
     }
 
     public partial class MemoEdit : TextEdit
@@ -1113,12 +1122,11 @@ namespace DevExpress.XtraEditors
         {
             panel.SuspendLayout();
             panel.Controls.Clear();
-            Arrange();
             int idx = SelectedIndex;
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 RadioGroupItem it = Properties.Items[i];
-                RadioButton rb = new RadioButton { Text = it.Description, Dock = DockStyle.Fill, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
+                RadioButton rb = new RadioButton { Text = it.Description, AutoSize = true, Dock = DockStyle.Fill, Margin = Padding.Empty, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
                 rb.CheckedChanged += (s, e) =>
                 {
                     if (!sync && rb.Checked)
@@ -1130,28 +1138,48 @@ namespace DevExpress.XtraEditors
                 Forward(rb);
                 panel.Controls.Add(rb);
             }
+            Arrange();
             panel.ResumeLayout();
         }
-        // Columns 0 lets the editor's size decide, as the library does: as many rows as its height holds, then as many
-        // columns as the items need. The items share the editor's area evenly, row by row.
+        // Columns 0 lets the editor's size decide, as the library does: one column while its height holds every button
+        // at the height the button asks for (Mono draws no caption on a button lower than its text), else as many
+        // columns as the rows that fit need, as far as its width holds their captions side by side. Each column gets
+        // the width its captions need and an even share of the rest; the rows share the height, row by row.
         void Arrange()
         {
             int n = Math.Max(1, Properties.Items.Count);
-            int fit = Math.Max(1, Math.Min(n, ClientSize.Height / (Font.Height + 4)));
+            int high = panel.Controls.Count > 0 ? panel.Controls[0].PreferredSize.Height : Font.Height;
+            int fit = Math.Max(1, Math.Min(n, ClientSize.Height / high));
             int cols = Properties.Columns > 0 ? Properties.Columns : (n + fit - 1) / fit;
+            int[] widths = ColumnWidths(cols);
+            while (Properties.Columns <= 0 && cols > 1 && widths.Sum() > ClientSize.Width)
+            {
+                widths = ColumnWidths(--cols);
+            }
             int rows = (n + cols - 1) / cols;
+            int spare = Math.Max(0, ClientSize.Width - widths.Sum()) / cols;
             panel.ColumnCount = cols;
             panel.RowCount = rows;
             panel.ColumnStyles.Clear();
             panel.RowStyles.Clear();
             for (int c = 0; c < cols; c++)
             {
-                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, Math.Max(1, widths[c] + spare)));
             }
             for (int r = 0; r < rows; r++)
             {
                 panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / rows));
             }
+        }
+        // The widest caption of each column, items placed row by row.
+        int[] ColumnWidths(int cols)
+        {
+            int[] widths = new int[cols];
+            for (int i = 0; i < panel.Controls.Count; i++)
+            {
+                widths[i % cols] = Math.Max(widths[i % cols], panel.Controls[i].PreferredSize.Width);
+            }
+            return widths;
         }
         protected override void OnSizeChanged(EventArgs e)
         {

@@ -591,5 +591,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Adressen: an address found by the search and shown shows its Ort; changed and saved, it keeps its City.
+        [Fact]
+        public void Address_Shown_ShowsItsCityAndKeepsItWhenChanged()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Zip, City) VALUES ('1', 'HUBERBAU', 'Huber Bau GmbH', '4020', 'Linz')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string shown = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmAdressSearching>(search => Dialogs.Call(search, "grdRecords_DoubleClick", search, EventArgs.Empty));
+                    Set(form, "txtSuchfeld", "Huber");
+                    Dialogs.Call(form, "txtSuchfeld_KeyPress", form, new KeyPressEventArgs('\r'));
+                    shown = Dialogs.Field<Control>(form, "pcmbCity").Text;
+                    Click(form, "btnEdit_Click");
+                    Set(form, "ptxtCompanyName1", "Huber Bau GmbH und Co KG");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Equal("Linz", shown);
+                Assert.Equal("Linz", Scalar(con, "SELECT City FROM tblAdress WHERE CompanyName1 = 'Huber Bau GmbH und Co KG'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

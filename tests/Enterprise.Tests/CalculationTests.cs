@@ -189,7 +189,7 @@ namespace Enterprise.Tests
                 {
                     ["frmCalc_Article"] = f => { SetText(f, "ptxtArticleNr", second ? "A2" : "A1"); Dialogs.Call(f, "ptxtArticleNr_Leave", f, EventArgs.Empty); SetText(f, "ptxtPieces", second ? "5" : "2"); SetText(f, "ptxtQuantity", second ? "1" : "3"); second = true; Ok(f); },
                 };
-                Drive(() =>
+                var texts = Drive(() =>
                 {
                     var calc = CreateCalculation(settings, 3);
                     Dialogs.Call(calc, "mnuEdit_AddLine_Article_Click", calc, EventArgs.Empty);
@@ -199,6 +199,7 @@ namespace Enterprise.Tests
                 }, dialogs);
                 var t = new System.Data.DataTable();
                 new MySqlDataAdapter(new ZenlaVik.Tables.DocsMerchandise(settings.Connection).GetDocsExtendedQuery("D.IdDocType=10", "", false, true), con).Fill(t);
+                Assert.Contains("Soll Fertigungsstückliste 01-000001 in Angebot umgewandelt werden?", texts);
                 Assert.Equal("Bau Huber KG", Scalar(con, "SELECT CompanyName1 FROM tblDocs_Recipients WHERE IdDocType=10 AND IdDoc=1"));
                 Assert.Equal(82.5, Math.Round((double)t.Rows[0]["SumPos_Final"], 2));
                 var offer = DocumentsScreenTests.OpenDocs(settings, 10);

@@ -97,6 +97,7 @@ namespace Enterprise.Tests
                 Assert.Empty(Dialogs.Answer(DialogResult.OK, () =>
                 {
                     Dialogs.Call(conv, "frmDocsConvertPartInvoice_Load", conv, EventArgs.Empty);
+                    Assert.Equal("Teilrechnung erstellen|1. Teilrechnung", conv.Text + "|" + Dialogs.Field<Control>(conv, "ptxtDescriptionLine1").Text);
                     Dialogs.Field<Control>(conv, "ptxtNetAmount").Text = "60";
                     Dialogs.Call(conv, "btnOk_Click", conv, EventArgs.Empty);
                 }));
@@ -120,6 +121,10 @@ namespace Enterprise.Tests
                     Dialogs.Call(final, "grdPartInvoices_DoubleClick", final, EventArgs.Empty);
                 }));
                 Assert.Equal(new[] { "0", conv.miReturnNewIdDoc.ToString() }, shown);
+                // The part invoice grid shows its number, date and sums (no VAT chosen here) under their captions.
+                var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(final, "GridViewPartInvoices");
+                Assert.Equal("Rechnungs-Nr.=" + conv.miReturnNewIdDoc + "|Datum=" + DateTime.Today.ToString("dd.MM.yyyy") + "|Nettosumme=" + 60.ToString("c2") + "|Mehrwertsteuerbetrag=" + 0.ToString("c2") + "|Bruttosumme=" + 60.ToString("c2"),
+                    string.Join("|", view.VisibleColumns.Select(c => c.Caption + "=" + view.GetRowCellDisplayText(0, c))));
                 Assert.Equal(60.0, Convert.ToDouble(final.DocsMerchandise.PartInvoicesTable(false).Rows.Cast<System.Data.DataRow>().Single()["SumNet"]));
                 final.Dispose();
                 settings.CloseConnection();

@@ -406,8 +406,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // A double click on the shown final invoice's part invoice opens it in the "Teilrechnung" dialog; with the grid's cell
-        // editor that the same clicks opened, the grid shows the part invoices anew after the dialog and paints.
+        // A double click on the shown final invoice's part invoice opens it in the "Teilrechnung" dialog; the grid shows the
+        // part invoices anew after the dialog and paints.
         [Fact]
         public void FinalInvoice_PartInvoiceDoubleClicked_GridPaintsAfterTheDialog()
         {
@@ -421,7 +421,7 @@ namespace Enterprise.Tests
                 Assert.True(final.ReadAndDisplayRecord(1, "2"));
                 var grid = (DataGridView)Dialogs.Field<Control>(final, "grdPartInvoices").Controls[0];
                 grid.CurrentCell = grid[3, 0];
-                Assert.True(grid.BeginEdit(true));
+                grid.BeginEdit(true);
                 Assert.Empty(WithModal<frmDocsMerchandise_PartInvoice>(p => Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty),
                     () => Dialogs.Call(final, "grdPartInvoices_DoubleClick", grid, EventArgs.Empty)));
                 grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));

@@ -40,6 +40,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // Ansicht > Klassisch: the clicked style is stored in tblApplication SKIN_STYLE (ADMIN is an
+        // administrator), and the next start's main window applies it.
+        [Fact]
+        public void StyleMenu_ClickedStyleIsStoredAndTheNextStartAppliesIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Cancel, () =>
+                {
+                    using (var main = new ZenlaVik.frmMain(settings))
+                        Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuStyle21").PerformClick();
+                });
+                Assert.Equal("Money Twins", new MySqlCommand("SELECT Val FROM tblApplication WHERE ID = 'SKIN_STYLE'", con).ExecuteScalar());
+                settings.CloseConnection();
+                DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("DevExpress Style");
+                settings = Programs.StartMain();
+                texts.AddRange(Dialogs.Answer(DialogResult.Cancel, () =>
+                {
+                    Assert.True(settings.SetupVersion());
+                    using (var main = new ZenlaVik.frmMain(settings))
+                    {
+                        main.Show();
+                        Application.DoEvents();
+                    }
+                }, 60, "frmCodes"));
+                Assert.Equal("Money Twins", DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveSkinName);
+                Assert.Equal("Lizenzen", Assert.Single(texts)); // the licence codes, no error box
+                settings.CloseConnection();
+            }
+        }
+
         // The data layer: a table object adds, changes, reads and deletes its row on MariaDB and
         // fills a list; the messages come from the embedded resource.
         [Fact]

@@ -89,6 +89,43 @@ namespace Enterprise.Tests
             }
         }
 
+        // Kassa Einstellungen, "Anzahl Kopien" after Bearbeiten: the 0 erased in Wert brings the
+        // screen's message; once it is answered the keys go to Wert again, and the 2 typed once is stored.
+        [Fact]
+        public void CashSaleCopies_TypedAfterTheMessageOfTheErasedValue_IsStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+                var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+                // A key as the display sends it: to the window that has the keyboard focus.
+                Action<char> key = c => xplat.GetMethods(flags).First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4).Invoke(null, new object[] { xplat.GetMethod("GetFocus", flags).Invoke(null, null), Enum.ToObject(typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), 0x0102), (IntPtr)c, (IntPtr)1 });
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupAll", settings, "CashSale");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbCategories").EditValue = "Anzahl Kopien";
+                    Click(form, "btnEdit_Click");
+                    var value = Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "txtValue");
+                    int step = 0;
+                    Application.Idle += (s, e) =>
+                    {
+                        if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType == typeof(MessageBox)))
+                            return; // not in the message box's own loop
+                        if (step == 0) { value.Focus(); value.SelectAll(); key('\b'); }
+                        else if (step == 1) key('2');
+                        else if (step == 2) { Click(form, "btnCheck_Click"); form.Close(); }
+                        step++;
+                    };
+                    Application.Run(form);
+                });
+                Assert.Single(texts, t => t.Contains("Input string was not in a correct format."));
+                Assert.Equal(2, settings.IniValues.CashSale_AdditionalCopies);
+                settings.CloseConnection();
+            }
+        }
+
         // One command taken from an employee in the permissions screen, his rights copied to
         // another: that one logs in and the main window's menu no longer shows the command.
         [Fact]
