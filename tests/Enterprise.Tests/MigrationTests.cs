@@ -84,13 +84,13 @@ namespace Enterprise.Tests
         [Fact]
         public void Access2MySqlServer_CreatesTheTableOnMariaDb()
         {
-            var tool = new Access2MySqlServer.clsAccess2MySqlServer { msDatabaseName = "zenlavik" };
+            var tool = new Access2MySqlServer.clsAccess2MySqlServer { msDatabaseName = Programs.Database };
             bool hasPrimaryKey = false;
             string sql = tool.MySqlServerCreateTableSql("tblMigrationTest", MigrationTests.AccessSchema(), ref hasPrimaryKey);
-            Assert.Equal("CREATE TABLE zenlavik.tblMigrationTest (IdAuto INT AUTO_INCREMENT PRIMARY KEY NOT NULL,Matchcode VARCHAR(50),Amount DECIMAL (19,4),"
+            Assert.Equal("CREATE TABLE " + Programs.Database + ".tblMigrationTest (IdAuto INT AUTO_INCREMENT PRIMARY KEY NOT NULL,Matchcode VARCHAR(50),Amount DECIMAL (19,4),"
                 + "Created DATETIME, `Repeat`SMALLINT,Done BIT,Notes TEXT,Quantity INT DEFAULT 0 NOT NULL)  ENGINE=InnoDB", sql);
             Assert.True(hasPrimaryKey);
-            tool.MySqlServerOpenConnection("127.0.0.1", "zenlavik", "zenlavik", "zenlavik", "3306");
+            tool.MySqlServerOpenConnection("127.0.0.1", Programs.Database, "zenlavik", "zenlavik", "3306");
             using (var con = new MySqlConnection(Programs.ConnectionString))
             {
                 con.Open();

@@ -10,7 +10,7 @@ namespace Enterprise.Tests
     static class Programs
     {
         // ZENLAVIK_DB names another test database (for test runs side by side).
-        static readonly string Database = Environment.GetEnvironmentVariable("ZENLAVIK_DB") ?? "zenlavik";
+        public static readonly string Database = Environment.GetEnvironmentVariable("ZENLAVIK_DB") ?? "zenlavik";
         public static readonly string ConnectionString = "Server=127.0.0.1;Port=3306;Database=" + Database + ";Uid=zenlavik;Pwd=zenlavik";
         static readonly string Datas = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Datas");
 
