@@ -462,7 +462,6 @@ CREATE TABLE `tblArticles_Movements` (
   `DescriptionLine2` VARCHAR(255) NULL,
   `Remark` VARCHAR(255) NULL,
   `Line` INT NOT NULL DEFAULT 0,
-  `MovementDate` DATETIME NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -2048,7 +2047,7 @@ INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lett
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
- (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, NULL), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
+ (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, 'dunning'), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email'),
  (3, 'Fertigungsstückliste', 'Fertigungsstückliste', 0, 0, NULL), (5, 'Aufmass', 'Aufmass', 0, 0, NULL);

@@ -920,9 +920,8 @@ namespace ZenlaVik
 
             try
             {
-                // Read errors are swallowed here, so this method returns true even when the read
-                // fails silently; only display errors reach the handler.
-                mclsAdress.Read(id, ZallaFen.ExHandler.enuExHandling.EatException);
+                // A record that is not found is not displayed; the read reports it as iOnEx says.
+                if(!mclsAdress.Read(id, iOnEx)) return false;
                 RecordDisplay();
                 mclsAdress.IsNothing = false;
                 return true;

@@ -242,7 +242,7 @@ namespace ZenlaVik
                 mclsArticles.PurchasePriceUnit = 1;
                 mclsArticles.SalesPriceUnit = 1;
                 DataTable dtRooms = mclsAppSettings.Constants.GetDataTable(mclsAppSettings.Constants.TypeStockRooms);
-                if (dtRooms.Rows.Count > 0) mclsArticles.IdStockRoom = dtRooms.Rows[0]["ID"];
+                if (dtRooms.Rows.Count > 0) mclsArticles.IdStockRoom = dtRooms.Rows[0]["Nr"];
                 RecordDisplay();
                 SwitchEditMode(true);
                 ScreenHandler.SetEditMode(ptxtId, true);

@@ -82,7 +82,7 @@ namespace ZenlaVik
 
         private void btnNew_Click(object sender, EventArgs e) { RecordAdd(""); }
         private void btnEdit_Click(object sender, EventArgs e) { RecordEdit(); }
-        private void btnCheck_Click(object sender, EventArgs e) { RecordUpdate(ExHandler.enuExHandling.Catch); }
+        private void btnCheck_Click(object sender, EventArgs e) { if (RecordUpdate(ExHandler.enuExHandling.Catch)) SwitchEditMode(false); }
         private void btnCancel_Click(object sender, EventArgs e) { CancelEdit(); }
         private void btnDelete_Click(object sender, EventArgs e) { RecordDelete(); }
         private void btnSearch_Click(object sender, EventArgs e) { RecordSearch(); }

@@ -248,6 +248,8 @@ namespace ZenlaVik
                         else
                         {
                             SwitchEditMode(false);
+                            // CancelUpdate only leaves the edit mode: the stored record is shown again.
+                            ReadAndDisplayRecord(sCalcID, ExHandler.enuExHandling.Catch);
                         }
                     }
                 }
@@ -583,7 +585,8 @@ namespace ZenlaVik
                 // the top of the list.
                 if (NewRow > 0)
                 {
-                    Indent = Convert.ToInt32(mdtblPos.Rows[NewRow - 1]["Indent"]);
+                    // Below a title the articles go one level deeper, as PosInsert places them.
+                    Indent = Convert.ToInt32(mdtblPos.Rows[NewRow - 1]["Indent"]) + (mdtblPos.Rows[NewRow - 1]["PosType"].ToString() == "T" ? 1 : 0);
                 }
                 else
                 {

@@ -199,6 +199,7 @@ namespace ZenlaVik
                     mclsArticles.Movements.DescriptionLine2 = lblDescriptionLine2.Text;
                     mclsArticles.Movements.Quantity = fQuantity;
                     mclsArticles.Movements.Measure = lblMeasure.Text;
+                    mclsArticles.Movements.IdStockRoom = cmbIdStockRoom.Text;
                     mclsArticles.Movements.Update();
 
                     // Setting transaction to null after Commit keeps the catch block from calling

@@ -243,10 +243,11 @@ namespace DevExpress.Utils
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
 
         // Shows the tip's text as the hover tooltip of the control and its inner controls, as the library's tooltip controller does;
-        // read again when the control's window is made, after the designer has filled the tip.
+        // read again when the control's window is made, after the designer has filled the tip, and when the mouse enters (a screen may retitle it).
         internal static void ShowOnHover(Control control, SuperToolTip tip)
         {
             SetHoverText(control, tip?.ToString());
+            control.MouseEnter += (s, e) => SetHoverText(control, tip?.ToString());
             if (!control.IsHandleCreated)
             {
                 EventHandler h = null;

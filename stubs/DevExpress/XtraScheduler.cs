@@ -747,7 +747,8 @@ namespace DevExpress.XtraScheduler
     // Calendar of the month: shows the scheduler's appointment days bold and moves the scheduler to the picked day.
     public partial class DateNavigator : Panel
     {
-        readonly MonthCalendar calendar = new MonthCalendar { Dock = DockStyle.Fill, MaxSelectionCount = 1 };
+        // 8 pt: Mono's MonthCalendar draws no day numbers in its default 8.25 pt font.
+        readonly MonthCalendar calendar = new MonthCalendar { Dock = DockStyle.Fill, MaxSelectionCount = 1, Font = new Font(Control.DefaultFont.FontFamily, 8f) };
         SchedulerControl scheduler;
 
         public DateNavigator()

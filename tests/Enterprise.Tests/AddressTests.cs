@@ -619,5 +619,28 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Ctrl+A on the address screen before any address is shown opens the activity without an
+        // error box (it displayed the record that was not read).
+        [Fact]
+        public void Activity_ByCtrlA_OnTheEmptyAddressScreen_ShowsNoError()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                bool shown = false;
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmAdressHistory>(history => { shown = true; Click(history, "btnCancel_Click"); });
+                    Dialogs.Call(form, "frmAdress_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.A));
+                    form.Close();
+                });
+                Assert.True(shown);
+                Assert.DoesNotContain(texts, t => t.Contains("Object reference"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

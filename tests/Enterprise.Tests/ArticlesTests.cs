@@ -61,6 +61,7 @@ namespace Enterprise.Tests
             {
                 Exec(con, "INSERT INTO tblArticles_Groups (ID, Lettering) VALUES ('10','Schrauben')");
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsSupplier) VALUES ('L1','Lieferant GmbH',1)");
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('STOCK_0001','STOCK',1,'Hauptlager')");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
@@ -101,6 +102,7 @@ namespace Enterprise.Tests
                     Assert.Equal("A100", search.SelectedID);
                 }, 90);
                 Assert.Equal("10", Scalar(con, "SELECT Grouping FROM tblArticles WHERE ID='A100'"));
+                Assert.Equal("1", Scalar(con, "SELECT IdStockRoom FROM tblArticles WHERE ID='A100'"));
                 Assert.Equal(0.42, Convert.ToDouble(Scalar(con, "SELECT PurchasePrice FROM tblArticles_Supplier WHERE IdArticle='A100' AND IdAdress='L1'")));
                 settings.CloseConnection();
             }
@@ -128,6 +130,7 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal(7.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='HL'")));
                 Assert.Equal(-3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblArticles_Movements WHERE IdArticle='A1'")));
+                Assert.Equal("HL", Scalar(con, "SELECT IdStockRoom FROM tblArticles_Movements WHERE IdArticle='A1'"));
                 settings.CloseConnection();
             }
         }
@@ -252,6 +255,7 @@ namespace Enterprise.Tests
                     frm.Show();
                     C<Control>(frm, "ptxtArticleNr").Text = "A1";
                     Dialogs.Call(frm, "ArticleReadAndDisplay", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    Assert.Equal("Hauptlager", ((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "grdRecords").DataSource).Rows[0]["Stockroom"]);
                     C<Control>(frm, "cmbIdStockRoomFrom").Text = "1";
                     C<Control>(frm, "cmbIdStockRoomTo").Text = "2";
                     C<Control>(frm, "ptxtQuantity").Text = "4";
@@ -463,6 +467,34 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal(50.0, Convert.ToDouble(Scalar(con, "SELECT Factor FROM tblArticles_Measures WHERE IdArticle='A1' AND Measure='Rolle'")));
                 Assert.Equal(4.0, Convert.ToDouble(matrix.Rows.Cast<DataRow>().Single(r => (string)r["Description"] == "Gesamt")["Year" + DateTime.Now.Year]));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void PurchaseAdministration_TakesTheOrderIntoAGoodsReceipt_ThatRaisesTheRoomsStock()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsSupplier) VALUES ('L1','Lieferant GmbH',1)");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdStockRoom) VALUES ('A1','Kabel','1')");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress, CompanyName1) VALUES (1,50,1,NOW(),'L1','Lieferant GmbH')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1,50,1,'L1','Lieferant GmbH')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, PriceUnit) VALUES (1,50,1,1,'1','A','A1','Kabel',5,1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = new frmAdministrationPurchase(settings);
+                    frm.Show();
+                    C<DevExpress.XtraTab.XtraTabControl>(frm, "TabControlPurchase").SelectedTabPageIndex = 1;
+                    WhenShown<frmDocs_Convert>(d => Click(d, "btnCheck_Click"));
+                    Click(frm, "btnDocConvertTo_Click");
+                    foreach (Form f in Application.OpenForms.OfType<frmDocsMerchandise>().ToList()) f.Dispose();
+                    frm.Dispose();
+                }, 90);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs WHERE IdDocType=57 AND SourceIdDoc=1 AND SourceIdDocType=50")));
+                Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
                 settings.CloseConnection();
             }
         }

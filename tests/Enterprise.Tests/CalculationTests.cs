@@ -122,6 +122,160 @@ namespace Enterprise.Tests
             }
         }
 
+        // After Übernehmen a new calculation leaves edit mode: its Dokument menu offers Übernehmen (convert) again.
+        [Fact]
+        public void Calculation_SavedNew_DocumentMenuLeavesEditMode()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                bool convert = false, save = true;
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_Popup", calc, EventArgs.Empty);
+                    convert = Dialogs.Field<DevExpress.XtraBars.BarItem>(calc, "mnuDoc_Convert").Enabled;
+                    save = Dialogs.Field<DevExpress.XtraBars.BarItem>(calc, "mnuDoc_Save").Enabled;
+                    calc.Dispose();
+                }, NewCalculationDialogs);
+                Assert.True(convert);
+                Assert.False(save);
+                settings.CloseConnection();
+            }
+        }
+
+        // A deleted calculation takes its positions along: the next new one (the same IdDoc) starts empty.
+        [Fact]
+        public void Calculation_Deleted_NextNewStartsWithoutItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                int rows = -1;
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "btnDelete_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnNew_Click", calc, EventArgs.Empty);
+                    rows = Dialogs.Field<System.Data.DataTable>(calc, "mdtblPos").Rows.Count;
+                    calc.Dispose();
+                }, NewCalculationDialogs);
+                Assert.Equal(0, rows);
+                Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblCalculations_Details"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Dokument > Kopieren: the copy (IdDoc 2) holds the positions of the source.
+        [Fact]
+        public void Calculation_Copied_KeepsItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_Copy_Click", calc, EventArgs.Empty);
+                    calc.Dispose();
+                }, NewCalculationDialogs);
+                Assert.Equal(2L, Scalar(con, "SELECT COUNT(*) FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=2"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Als erledigt kennzeichnen books the articles out with the date that the article's movements show.
+        [Fact]
+        public void Calculation_BookedOut_MovementCarriesItsDate()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty);
+                    calc.Dispose();
+                }, NewCalculationDialogs);
+                Assert.Equal(DateTime.Today, ((DateTime)Scalar(con, "SELECT DateOfMovement FROM tblArticles_Movements WHERE IdArticle='A1' AND Quantity=-6")).Date);
+                settings.CloseConnection();
+            }
+        }
+
+        // A booked-out Fertigungsstückliste converted to an order: the new order is neither done nor booked out.
+        [Fact]
+        public void Calculation_BookedOutThenConverted_OrderIsOpen()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var texts = Drive(() =>
+                {
+                    var calc = CreateCalculation(settings, 3);
+                    Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuDoc_Convert_Order_Click", calc, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, NewCalculationDialogs);
+                Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblDocs WHERE IdDocType=15 AND (CompletelyProcessed=1 OR StockUpdated=1)"));
+                Assert.DoesNotContain(texts, t => t.Contains("bereits erledigt"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Zeile einfügen > Artikel (mehrere) below the title: the article joins the title, whose sum takes it in.
+        [Fact]
+        public void Calculation_ArticlesInsertedBelowTitle_JoinItsSum()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmArticlesSearching"] = f => { Dialogs.Field<System.Data.DataTable>(f, "mdtBasket").Rows.Add("A1", "Ziegel", 4.0); Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
+                };
+                var texts = Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "InsertArticles", 1);
+                    Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
+                    calc.Dispose();
+                }, dialogs);
+                Assert.Equal(2, Scalar(con, "SELECT Indent FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=2"));
+                Assert.Equal(100.0, Scalar(con, "SELECT TotalPurchasePrice FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=1"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Abbrechen, changes not saved: the screen shows the stored calculation again, not the discarded line.
+        [Fact]
+        public void Calculation_CancelledWithoutSaving_ShowsTheStoredPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                int rows = -1;
+                Drive(() =>
+                {
+                    var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuEdit_AddLine_Title_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnCancel_Click", calc, EventArgs.Empty);
+                    rows = Dialogs.Field<System.Data.DataTable>(calc, "mdtblPos").Rows.Count;
+                    calc.Dispose();
+                }, NewCalculationDialogs, DialogResult.No);
+                Assert.Equal(2, rows);
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void Calculation_Search_FindsTheSavedCalculation()
         {
@@ -192,6 +346,7 @@ namespace Enterprise.Tests
                 var texts = Drive(() =>
                 {
                     var calc = CreateCalculation(settings, 3);
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "mnuEdit_AddLine_Article_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
@@ -235,6 +390,7 @@ namespace Enterprise.Tests
                 var texts = Drive(() =>
                 {
                     var calc = CreateCalculation(settings);
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "mnuEdit_Calculation_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
                     calc.Dispose();

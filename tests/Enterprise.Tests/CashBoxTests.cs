@@ -106,6 +106,70 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+        // A cash expense (Kassaausgang, doc type 59) chosen from the booking dialog's type list lowers the balance.
+        [Fact]
+        public void CashBook_ExpenseChosenFromTheTypeList_LowersTheBalance()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                CashBookStart(con);
+                AppSettings settings = Programs.StartMain();
+                double saldo = 0;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    EventHandler idle = null;
+                    idle = (o, e) =>
+                    {
+                        var datas = Application.OpenForms.OfType<frmVouchersDatas>().FirstOrDefault(f => f.IsHandleCreated);
+                        if (datas == null) return;
+                        Application.Idle -= idle;
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(datas, "pcmbIdDocType").SelectedValue = 59;
+                        Ctl<Control>(datas, "ptxtIdDoc").Text = "8";
+                        Ctl<Control>(datas, "ptxtGrossAmount").Text = "30";
+                        Dialogs.Call(datas, "btnOk_Click", datas, EventArgs.Empty);
+                        datas.Close();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    saldo = (double)book.GetType().GetProperty("CashBookCurrentSaldo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(book);
+                    book.Dispose();
+                });
+                Assert.Equal(59L, Convert.ToInt64(Scalar(con, "SELECT IdDocType FROM tblVouchers WHERE IdDoc = '8'")));
+                Assert.Equal(70.0, saldo);
+                settings.CloseConnection();
+            }
+        }
+
+        // "alte Abschlüsse": a closing chosen from the list is previewed from the shipped cash book template, one row per booking.
+        [Fact]
+        public void CashBookClosingPreview_ListsTheBookingsOfTheClosing()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                CashBookStart(con);
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAccountVAT1, DateOfVoucher, DateOfPayment, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) VALUES (1, 45, 7, '2700', NOW() - INTERVAL 1 HOUR, NOW() - INTERVAL 1 HOUR, 24, 20, 24, 0)");
+                Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW(), 124, 124)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                List<string> rows = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "PrintDetails", true, true, "1", "2");
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    rows = preview.SDTextControl.PosDatas.Cast<string>().ToList();
+                    preview.Dispose();
+                    book.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Contains("GrossAmount=24", Assert.Single(rows));
+                settings.CloseConnection();
+            }
+        }
+
         // The templates folder as the build ships it beside the program (the receipt: Standard.cashsale, which the
         // fresh database's number range of cash sales names).
         static void ShippedTemplates()

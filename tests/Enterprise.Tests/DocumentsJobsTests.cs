@@ -161,5 +161,37 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Buchhaltung > Mahnwesen on a fresh database: the overdue invoice of 4711 previewed ("Seitenvorschau", payment
+        // date confirmed) from the number range's template Standard.dunning, with the address and the invoice's line.
+        [Fact]
+        public void DunningPreview_ShowsTheOverdueInvoiceFromTheStandardTemplate()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAdress, DateOfVoucher, DateForPayment, GrossAmount) VALUES (1, 30, 1, '4711', NOW() - INTERVAL 40 DAY, NOW() - INTERVAL 10 DAY, 352.2)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                string text = null, row = null;
+                var texts = DocumentsScreenTests.WithModal<ZallaFen.frmInputBox>(b => Dialogs.Field<Button>(b, "buttonOK").PerformClick(), () =>
+                {
+                    var dunnings = new frmDunnings(settings);
+                    Dialogs.Call(dunnings, "frmDunnings_Load", dunnings, EventArgs.Empty);
+                    Dialogs.Call(dunnings, "btnPreview_Click", dunnings, EventArgs.Empty);
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    text = preview.SDTextControl.TextControl.Text;
+                    row = preview.SDTextControl.PosDatas.Cast<string>().Single();
+                    preview.Dispose();
+                    dunnings.Dispose();
+                });
+                Assert.Equal("", string.Join("|", texts));
+                Assert.Contains("Huber GmbH", text);
+                Assert.Contains((352.2).ToString("#,0.00"), text);
+                Assert.Contains("InvoiceAmount=352.2", row);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return GetTable("SELECT S.*, C.Lettering AS StockRoom FROM tblArticles_Stock S LEFT JOIN tblConstants C ON C.Grouping='STOCK' AND C.Nr=S.IdStockRoom WHERE S.IdArticle=@p0"
+				return GetTable("SELECT S.*, C.Lettering AS Stockroom FROM tblArticles_Stock S LEFT JOIN tblConstants C ON C.Grouping='STOCK' AND C.Nr=S.IdStockRoom WHERE S.IdArticle=@p0"
 					+ (string.IsNullOrEmpty(idCompany) ? "" : " AND S.IdCompany=@p1") + " ORDER BY S.IdCompany, S.IdStockRoom", idArticle, DataHandler.CInt(idCompany));
 			}
 			catch (Exception ex)

@@ -56,6 +56,14 @@ namespace ZenlaVik.Tables
 			DeleteAll(Parent.FieldValGet("IdCompany"), Parent.FieldValGet("IdDocType"), Parent.FieldValGet("IdDoc"));
 		}
 
+		// The positions go with the calculation.
+		public override bool Delete(bool dialog)
+		{
+			if (!base.Delete(dialog)) return false;
+			Details.DeleteAll();
+			return true;
+		}
+
 		private Employees mEmployees;
 		public Employees Employees { get { return mEmployees ?? (mEmployees = new Employees(_conDb, mTransaction)); } }
 
@@ -104,7 +112,7 @@ namespace ZenlaVik.Tables
 			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='A' AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));
-				Exec("INSERT INTO tblArticles_Movements (IdArticle, MovementDate, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, -q, DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
+				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, -q, DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
 				Exec("UPDATE tblArticles SET Stock=Stock-@p1 WHERE ID=@p0", r["IdArticle"], q);
 			}
 			UpdateStatus("StockUpdated", true);
@@ -138,7 +146,7 @@ namespace ZenlaVik.Tables
 			DocsMerchandise doc = new DocsMerchandise(_conDb, mTransaction, c, targetIdDocType, false) { UserId = UserId };
 			doc.Add(DataHandler.CString(IdAdress));
 			foreach (TableHandler.udtField f in FieldArray)
-				if (!f.PrimaryKey && doc.FieldExists(f.Fieldname) && f.Fieldname != "IdAuto") doc.FieldValSet(f.Fieldname, f.Val);
+				if (!f.PrimaryKey && doc.FieldExists(f.Fieldname) && f.Fieldname != "IdAuto" && f.Fieldname != "CompletelyProcessed" && f.Fieldname != "StockUpdated") doc.FieldValSet(f.Fieldname, f.Val);
 			doc.DocDate = DateTime.Today;
 			doc.SourceIdCompany = IdCompany;
 			doc.SourceIdDocType = IdDocType;
@@ -156,16 +164,17 @@ namespace ZenlaVik.Tables
 		{
 			int c = DataHandler.CInt(IdCompany), t = DataHandler.CInt(IdDocType);
 			int n = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblCalculations WHERE IdCompany=@p0 AND IdDocType=@p1", c, t)) + 1;
-			object[] k = Key();
+			object source = IdDoc;
+			// The positions first, while the key is still the source's: after Update a new IdDoc would only be its NewKeyVal.
+			CopyPositions(Details.Tablename, c, t, n);
 			Duplicate();
 			IdDoc = n;
 			DocDate = DateTime.Today;
 			FieldValSet("CompletelyProcessed", false);
 			FieldValSet("StockUpdated", false);
 			Update();
-			IdDoc = k[2];
-			CopyPositions(Details.Tablename, c, t, n);
-			IdDoc = n;
+			// The screen goes on showing the source (not in edit mode).
+			Read2(c, t, source);
 			return n;
 		}
 

@@ -532,7 +532,7 @@ namespace ZenlaVik.Tables
 		{
 			get
 			{
-				switch (DataHandler.CInt(IdDocType))
+				switch (DataHandler.CInt(IdDocType) == 0 ? miIdDocType : DataHandler.CInt(IdDocType))
 				{
 					case 10: return new[] { 15, 30 };
 					case 15: return new[] { 25, 30, 21 };
@@ -729,10 +729,14 @@ namespace ZenlaVik.Tables
 		public void BookOut()
 		{
 			int sign = IsPurchaseDoc() ? 1 : -1;
-			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
+			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, IdStockroom FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
-				Exec("INSERT INTO tblArticles_Movements (IdArticle, MovementDate, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, sign * DataHandler.CDouble(r["Quantity"]), DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
+				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, sign * DataHandler.CDouble(r["Quantity"]), DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
 				Exec("UPDATE tblArticles SET Stock=Stock+@p1 WHERE ID=@p0", r["IdArticle"], sign * DataHandler.CDouble(r["Quantity"]));
+				// The stock rooms' stock (tblArticles_Stock) is what the stock screens show: the position's room, else the article's.
+				string room = DataHandler.CString(r["IdStockroom"]) != "" ? DataHandler.CString(r["IdStockroom"]) : DataHandler.CString(Scalar("SELECT IdStockRoom FROM tblArticles WHERE ID=@p0", r["IdArticle"]));
+				if (Exec("UPDATE tblArticles_Stock SET Stock=Stock+@p3 WHERE IdCompany=@p0 AND IdArticle=@p1 AND IdStockRoom=@p2", DataHandler.CInt(IdCompany), r["IdArticle"], room, sign * DataHandler.CDouble(r["Quantity"])) == 0)
+					Exec("INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (@p0,@p1,@p2,@p3)", DataHandler.CInt(IdCompany), r["IdArticle"], room, sign * DataHandler.CDouble(r["Quantity"]));
 			}
 			Exec("UPDATE tblDocs SET StockUpdated=1 WHERE " + cKey, Key());
 		}

@@ -70,7 +70,7 @@ namespace ZenlaVik.Tables
 
 		public void FillComboCashBookTypes(Control ctl)
 		{
-			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID>=40 AND ID<50 ORDER BY ID"), "DocText", "ID");
+			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID IN (45,59) ORDER BY ID"), "DocText", "ID");
 		}
 
 		// Payments booked on a document.
