@@ -345,13 +345,8 @@ namespace ZenlaVik
             SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("DescriptionLine2", mclsAppSettings.Translate("Kurztext") + " 2", true, 100, false));
             SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("Quantity", mclsAppSettings.Translate("Menge"), true, 50, false));
             SDGridHelper.AddGridColumn(GridViewPos, band, AppRoutines.GetDefaultColumn("Measure", mclsAppSettings.Translate("Einheit"), true, 50, false));
-            foreach (string[] price in new[] { new[] { "PiecePrice", "Einzelpreis" }, new[] { "LinePrice", "Positionspreis" } })
-            {
-                DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col = AppRoutines.GetDefaultColumn(price[0], mclsAppSettings.Translate(price[1]), true, 80, false);
-                col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                col.DisplayFormat.FormatString = "c2";
-                SDGridHelper.AddGridColumn(GridViewPos, band, col);
-            }
+            AddFormattedColumn(GridViewPos, band, "PiecePrice", "Einzelpreis", "c2");
+            AddFormattedColumn(GridViewPos, band, "LinePrice", "Positionspreis", "c2");
             GridViewPos.Bands.Add(band);
         }
 
@@ -365,18 +360,20 @@ namespace ZenlaVik
             GridViewPartInvoices.Bands.Clear();
             GridViewPartInvoices.Columns.Clear();
             SDGridHelper.AddGridColumn(GridViewPartInvoices, band, AppRoutines.GetDefaultColumn("IdDoc", mclsAppSettings.Translate("Rechnungs-Nr."), true, 70, false));
-            DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn date = AppRoutines.GetDefaultColumn("DocDate", mclsAppSettings.Translate("Datum"), true, 70, false);
-            date.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            date.DisplayFormat.FormatString = "dd.MM.yyyy";
-            SDGridHelper.AddGridColumn(GridViewPartInvoices, band, date);
-            foreach (string[] sum in new[] { new[] { "SumInclRebatExclVat", "Nettosumme" }, new[] { "VatAmount", "Mehrwertsteuerbetrag" }, new[] { "SumInclRebatInclVat", "Bruttosumme" } })
-            {
-                DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col = AppRoutines.GetDefaultColumn(sum[0], mclsAppSettings.Translate(sum[1]), true, 80, false);
-                col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                col.DisplayFormat.FormatString = "c2";
-                SDGridHelper.AddGridColumn(GridViewPartInvoices, band, col);
-            }
+            AddFormattedColumn(GridViewPartInvoices, band, "DocDate", "Datum", "dd.MM.yyyy");
+            AddFormattedColumn(GridViewPartInvoices, band, "SumInclRebatExclVat", "Nettosumme", "c2");
+            AddFormattedColumn(GridViewPartInvoices, band, "VatAmount", "Mehrwertsteuerbetrag", "c2");
+            AddFormattedColumn(GridViewPartInvoices, band, "SumInclRebatInclVat", "Bruttosumme", "c2");
             GridViewPartInvoices.Bands.Add(band);
+        }
+
+        // Adds the field's column with its caption and display format: "c2" money (80 wide), else a date pattern (70 wide).
+        private void AddFormattedColumn(DevExpress.XtraGrid.Views.BandedGrid.BandedGridView view, DevExpress.XtraGrid.Views.BandedGrid.SDGridBand band, string field, string caption, string format)
+        {
+            DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col = AppRoutines.GetDefaultColumn(field, mclsAppSettings.Translate(caption), true, format == "c2" ? 80 : 70, false);
+            col.DisplayFormat.FormatType = format == "c2" ? DevExpress.Utils.FormatType.Numeric : DevExpress.Utils.FormatType.DateTime;
+            col.DisplayFormat.FormatString = format;
+            SDGridHelper.AddGridColumn(view, band, col);
         }
 
         private void FormClear()

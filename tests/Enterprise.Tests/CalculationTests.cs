@@ -122,26 +122,37 @@ namespace Enterprise.Tests
             }
         }
 
+        // Starts the program, makes a new calculation (type 5 unless named), runs the job on its screen and closes it;
+        // hands back the texts of the message boxes.
+        static List<string> OnNewCalculation(MySqlConnection con, Action<ZenlaVik.frmCalc> job, int idDocType = 5, Dictionary<string, Action<Form>> dialogs = null, DialogResult answer = DialogResult.Yes)
+        {
+            ZenlaVik.AppSettings settings = Programs.StartMain();
+            Seed(con);
+            var texts = Drive(() =>
+            {
+                var calc = CreateCalculation(settings, idDocType);
+                job(calc);
+                calc.Dispose();
+            }, dialogs ?? NewCalculationDialogs, answer);
+            settings.CloseConnection();
+            return texts;
+        }
+
         // After Übernehmen a new calculation leaves edit mode: its Dokument menu offers Übernehmen (convert) again.
         [Fact]
         public void Calculation_SavedNew_DocumentMenuLeavesEditMode()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
                 bool convert = false, save = true;
-                Drive(() =>
+                OnNewCalculation(con, calc =>
                 {
-                    var calc = CreateCalculation(settings);
                     Dialogs.Call(calc, "mnuDoc_Popup", calc, EventArgs.Empty);
                     convert = Dialogs.Field<DevExpress.XtraBars.BarItem>(calc, "mnuDoc_Convert").Enabled;
                     save = Dialogs.Field<DevExpress.XtraBars.BarItem>(calc, "mnuDoc_Save").Enabled;
-                    calc.Dispose();
-                }, NewCalculationDialogs);
+                });
                 Assert.True(convert);
                 Assert.False(save);
-                settings.CloseConnection();
             }
         }
 
@@ -151,20 +162,15 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
                 int rows = -1;
-                Drive(() =>
+                OnNewCalculation(con, calc =>
                 {
-                    var calc = CreateCalculation(settings);
                     Dialogs.Call(calc, "btnDelete_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "btnNew_Click", calc, EventArgs.Empty);
                     rows = Dialogs.Field<System.Data.DataTable>(calc, "mdtblPos").Rows.Count;
-                    calc.Dispose();
-                }, NewCalculationDialogs);
+                });
                 Assert.Equal(0, rows);
                 Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblCalculations_Details"));
-                settings.CloseConnection();
             }
         }
 
@@ -174,16 +180,8 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
-                Drive(() =>
-                {
-                    var calc = CreateCalculation(settings);
-                    Dialogs.Call(calc, "mnuDoc_Copy_Click", calc, EventArgs.Empty);
-                    calc.Dispose();
-                }, NewCalculationDialogs);
+                OnNewCalculation(con, calc => Dialogs.Call(calc, "mnuDoc_Copy_Click", calc, EventArgs.Empty));
                 Assert.Equal(2L, Scalar(con, "SELECT COUNT(*) FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=2"));
-                settings.CloseConnection();
             }
         }
 
@@ -193,16 +191,8 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
-                Drive(() =>
-                {
-                    var calc = CreateCalculation(settings);
-                    Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty);
-                    calc.Dispose();
-                }, NewCalculationDialogs);
+                OnNewCalculation(con, calc => Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty));
                 Assert.Equal(DateTime.Today, ((DateTime)Scalar(con, "SELECT DateOfMovement FROM tblArticles_Movements WHERE IdArticle='A1' AND Quantity=-6")).Date);
-                settings.CloseConnection();
             }
         }
 
@@ -212,18 +202,14 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
-                var texts = Drive(() =>
+                var texts = OnNewCalculation(con, calc =>
                 {
-                    var calc = CreateCalculation(settings, 3);
                     Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "mnuDoc_Convert_Order_Click", calc, EventArgs.Empty);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
-                }, NewCalculationDialogs);
+                }, 3);
                 Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblDocs WHERE IdDocType=15 AND (CompletelyProcessed=1 OR StockUpdated=1)"));
                 Assert.DoesNotContain(texts, t => t.Contains("bereits erledigt"));
-                settings.CloseConnection();
             }
         }
 
@@ -233,23 +219,18 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
                 var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
                 {
                     ["frmArticlesSearching"] = f => { Dialogs.Field<System.Data.DataTable>(f, "mdtBasket").Rows.Add("A1", "Ziegel", 4.0); Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
                 };
-                var texts = Drive(() =>
+                OnNewCalculation(con, calc =>
                 {
-                    var calc = CreateCalculation(settings);
                     Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "InsertArticles", 1);
                     Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
-                    calc.Dispose();
-                }, dialogs);
+                }, dialogs: dialogs);
                 Assert.Equal(2, Scalar(con, "SELECT Indent FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=2"));
                 Assert.Equal(100.0, Scalar(con, "SELECT TotalPurchasePrice FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=1"));
-                settings.CloseConnection();
             }
         }
 
@@ -259,20 +240,15 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
                 int rows = -1;
-                Drive(() =>
+                OnNewCalculation(con, calc =>
                 {
-                    var calc = CreateCalculation(settings);
                     Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "mnuEdit_AddLine_Title_Click", calc, EventArgs.Empty);
                     Dialogs.Call(calc, "btnCancel_Click", calc, EventArgs.Empty);
                     rows = Dialogs.Field<System.Data.DataTable>(calc, "mdtblPos").Rows.Count;
-                    calc.Dispose();
-                }, NewCalculationDialogs, DialogResult.No);
+                }, answer: DialogResult.No);
                 Assert.Equal(2, rows);
-                settings.CloseConnection();
             }
         }
 

@@ -64,6 +64,36 @@ namespace Enterprise.Tests
             Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW() - INTERVAL 1 DAY, 100, 100)");
         }
 
+        // Opens the cash book as the menu does and books through its "Neu" dialog, filled by fill; then hands the book to after.
+        static void BookInCashBook(AppSettings settings, Action<frmVouchersDatas> fill, Action<frmVouchers> after)
+        {
+            Dialogs.Answer(DialogResult.Yes, () =>
+            {
+                var book = new frmVouchers(settings) { mbIsCashBook = true };
+                Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                EventHandler idle = null;
+                idle = (o, e) =>
+                {
+                    var datas = Application.OpenForms.OfType<frmVouchersDatas>().FirstOrDefault(f => f.IsHandleCreated);
+                    if (datas == null) return;
+                    Application.Idle -= idle;
+                    fill(datas);
+                    Dialogs.Call(datas, "btnOk_Click", datas, EventArgs.Empty);
+                    datas.Close();
+                };
+                Application.Idle += idle;
+                Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                after(book);
+                book.Dispose();
+            });
+        }
+
+        // The cash book's current balance, as "Kassaabschluß" hands it on.
+        static double Saldo(frmVouchers book)
+        {
+            return (double)book.GetType().GetProperty("CashBookCurrentSaldo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(book);
+        }
+
         [Fact]
         public void CashBook_BookedVoucherIsListedAndTheClosingSumsIt()
         {
@@ -71,41 +101,29 @@ namespace Enterprise.Tests
             {
                 CashBookStart(con);
                 AppSettings settings = Programs.StartMain();
-                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                // The cash book as the menu opens it; "Neu" opens the booking dialog, filled and saved here.
+                BookInCashBook(settings, datas =>
                 {
-                    // The cash book as the menu opens it; "Neu" opens the booking dialog, filled and saved here.
-                    var book = new frmVouchers(settings) { mbIsCashBook = true };
-                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
-                    EventHandler idle = null;
-                    idle = (o, e) =>
-                    {
-                        var datas = Application.OpenForms.OfType<frmVouchersDatas>().FirstOrDefault(f => f.IsHandleCreated);
-                        if (datas == null) return;
-                        Application.Idle -= idle;
-                        Ctl<DevExpress.XtraEditors.ComboBoxEdit>(datas, "pcmbIdDocType").EditValue = 45;
-                        Ctl<Control>(datas, "ptxtIdDoc").Text = "7";
-                        Ctl<Control>(datas, "ptxtGrossAmount").Text = "24";
-                        Ctl<Control>(datas, "ptxtNetAmount").Text = "20";
-                        Dialogs.Call(datas, "btnOk_Click", datas, EventArgs.Empty);
-                        datas.Close();
-                    };
-                    Application.Idle += idle;
-                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    Ctl<DevExpress.XtraEditors.ComboBoxEdit>(datas, "pcmbIdDocType").EditValue = 45;
+                    Ctl<Control>(datas, "ptxtIdDoc").Text = "7";
+                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "24";
+                    Ctl<Control>(datas, "ptxtNetAmount").Text = "20";
+                }, book =>
+                {
                     var rows = Dialogs.Field<System.Data.DataTable>(book, "mdtblRecords").Rows.Cast<System.Data.DataRow>();
                     Assert.Contains(rows, r => Convert.ToInt32(r["IdDoc"]) == 7 && Convert.ToDouble(r["GrossAmount"]) == 24);
 
                     // The closing dialog gets the balance as "Kassaabschluß" hands it on: 100 + 24.
-                    double saldo = (double)book.GetType().GetProperty("CashBookCurrentSaldo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(book);
-                    var closing = (frmVouchersCashBook)AppRoutines.GetFormByName("frmVouchersCashBook", settings, saldo.ToString());
+                    var closing = (frmVouchersCashBook)AppRoutines.GetFormByName("frmVouchersCashBook", settings, Saldo(book).ToString());
                     Dialogs.Call(closing, "frmVouchersCashBook_Load", closing, EventArgs.Empty);
                     Dialogs.Call(closing, "btnCheck_Click", closing, EventArgs.Empty);
                     Assert.True(closing.mbUpdateClicked);
-                    book.Dispose();
                 });
                 Assert.Equal(124.0, Convert.ToDouble(Scalar(con, "SELECT ValueSystem FROM tblVouchersCashBook ORDER BY IdAuto DESC LIMIT 1")));
                 settings.CloseConnection();
             }
         }
+
         // A cash expense (Kassaausgang, doc type 59) chosen from the booking dialog's type list lowers the balance.
         [Fact]
         public void CashBook_ExpenseChosenFromTheTypeList_LowersTheBalance()
@@ -115,27 +133,12 @@ namespace Enterprise.Tests
                 CashBookStart(con);
                 AppSettings settings = Programs.StartMain();
                 double saldo = 0;
-                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                BookInCashBook(settings, datas =>
                 {
-                    var book = new frmVouchers(settings) { mbIsCashBook = true };
-                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
-                    EventHandler idle = null;
-                    idle = (o, e) =>
-                    {
-                        var datas = Application.OpenForms.OfType<frmVouchersDatas>().FirstOrDefault(f => f.IsHandleCreated);
-                        if (datas == null) return;
-                        Application.Idle -= idle;
-                        Ctl<ZallaFen.Controls.IO.SDComboBox>(datas, "pcmbIdDocType").SelectedValue = 59;
-                        Ctl<Control>(datas, "ptxtIdDoc").Text = "8";
-                        Ctl<Control>(datas, "ptxtGrossAmount").Text = "30";
-                        Dialogs.Call(datas, "btnOk_Click", datas, EventArgs.Empty);
-                        datas.Close();
-                    };
-                    Application.Idle += idle;
-                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
-                    saldo = (double)book.GetType().GetProperty("CashBookCurrentSaldo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(book);
-                    book.Dispose();
-                });
+                    Ctl<ZallaFen.Controls.IO.SDComboBox>(datas, "pcmbIdDocType").SelectedValue = 59;
+                    Ctl<Control>(datas, "ptxtIdDoc").Text = "8";
+                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "30";
+                }, book => saldo = Saldo(book));
                 Assert.Equal(59L, Convert.ToInt64(Scalar(con, "SELECT IdDocType FROM tblVouchers WHERE IdDoc = '8'")));
                 Assert.Equal(70.0, saldo);
                 settings.CloseConnection();

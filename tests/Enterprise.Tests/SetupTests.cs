@@ -109,15 +109,17 @@ namespace Enterprise.Tests
                     Click(form, "btnEdit_Click");
                     var value = Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "txtValue");
                     int step = 0;
-                    Application.Idle += (s, e) =>
+                    EventHandler idle = null;
+                    idle = (s, e) =>
                     {
                         if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType == typeof(MessageBox)))
                             return; // not in the message box's own loop
                         if (step == 0) { value.Focus(); value.SelectAll(); key('\b'); }
                         else if (step == 1) key('2');
-                        else if (step == 2) { Click(form, "btnCheck_Click"); form.Close(); }
+                        else if (step == 2) { Application.Idle -= idle; Click(form, "btnCheck_Click"); form.Close(); }
                         step++;
                     };
+                    Application.Idle += idle;
                     Application.Run(form);
                 });
                 Assert.Single(texts, t => t.Contains("Input string was not in a correct format."));
