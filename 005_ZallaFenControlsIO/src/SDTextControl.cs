@@ -270,9 +270,8 @@ namespace ZallaFen.Controls.IO
 
         public void AcceptFromServerControl()
         {
-            mLoading = true;
-            try { PelriTraFunctions.LoadServerDocument(ServerControl, mTx); mServerStale = false; }
-            finally { mLoading = false; }
+            // The filled document counts as a change; callers that only show it clear IsModified.
+            PelriTraFunctions.LoadServerDocument(ServerControl, mTx); mServerStale = false;
         }
 
         // Prints (or previews) the text, page by page at the form feeds, on the given printer or

@@ -513,7 +513,7 @@ CREATE TABLE `tblCalculations` (
   `MerchandiseArticlesPc` DOUBLE NOT NULL DEFAULT 0,
   `SumSurcharge` DOUBLE NOT NULL DEFAULT 0,
   `StockUpdated` TINYINT(1) NOT NULL DEFAULT 0,
-  `TemplateType` INT NOT NULL DEFAULT 0,
+  `TemplateType` VARCHAR(50) NOT NULL DEFAULT 'calc',
   `WeightList` DOUBLE NOT NULL DEFAULT 0,
   `AdditionalExpense1Text` VARCHAR(255) NULL,
   `AdditionalExpense2Text` VARCHAR(255) NULL,

@@ -878,12 +878,17 @@ namespace ZenlaVik
             this.btnExit.Text = "Schließen";
             this.pnlChanges.Controls.Add(this.btnExit);
             this.btnExit.TabIndex = 85;
-            this.labelControl1.SetBounds(815, 12, 55, 20);
+            // The search stands on the form over the button panel, whose editors RecordEdit disables.
+            this.labelControl1.SetBounds(815, 672, 55, 20);
+            this.labelControl1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.labelControl1.Text = "Suche:";
-            this.pnlChanges.Controls.Add(this.labelControl1);
+            this.Controls.Add(this.labelControl1);
+            this.labelControl1.BringToFront();
             this.labelControl1.TabIndex = 86;
-            this.txtSuchfeld.SetBounds(872, 8, 200, 24);
-            this.pnlChanges.Controls.Add(this.txtSuchfeld);
+            this.txtSuchfeld.SetBounds(872, 668, 200, 24);
+            this.txtSuchfeld.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            this.Controls.Add(this.txtSuchfeld);
+            this.txtSuchfeld.BringToFront();
             this.txtSuchfeld.TabIndex = 87;
             this.pcmbCity.QueryPopUp += this.pcmbCity_DropDown;
             this.pcmbCity.Leave += this.pcmbCity_Leave;

@@ -114,6 +114,8 @@ namespace ZenlaVik
 
         private void FillComboCities()
         {
+            // Without the zip database (its message is shown) there is no list to fill.
+            if (mclsCities == null && mclsAppSettings.ConnectionSDWINdb == null) return;
             if (mclsCities == null) mclsCities = new Cities(mclsAppSettings.ConnectionSDWINdb);
             if (mclsAdress.Countries.IsNothing || DataHandler.CInt(mclsAdress.Countries.Nr) != DataHandler.CInt(pcbiIdCountry.Text))
                 mclsAdress.Countries.Read(DataHandler.CString(pcbiIdCountry.Text));

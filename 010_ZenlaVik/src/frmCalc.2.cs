@@ -509,6 +509,7 @@ namespace ZenlaVik
 				mclsDocs.IdCompany = mclsAppSettings.IdCompany;
 				mclsDocs.IdAdress = idAdress;
 				mclsDocs.IdClerk = mclsAppSettings.UserId;
+				mclsDocs.TemplateType = AppRoutines.TemplateTypes.Calc;
 				mclsDocs.DateOfOrder = mclsDocs.DocDate;
 				mclsDocs.IndividualLineNumbers = mnuOptions_IndividualLineNumbers.Checked;
 				// A new document of type 3 takes its cost rates from the ini values. A new

@@ -1031,9 +1031,7 @@ namespace ZenlaVik
                 rdr.Close();
 
                 frmEditor.SDTextControl.FieldTextSetF(sdtxControl, 200, sum1);
-                // This passes rowIndex + 1, not the number of detail rows inserted. For example, 3
-                // reader rows give rowIndex 3, so field 201 receives 4.
-                frmEditor.SDTextControl.FieldTextSetF(sdtxControl, 201, rowIndex + 1);
+                frmEditor.SDTextControl.FieldTextSetF(sdtxControl, 201, rowIndex);
                 frmEditor.SDTextControl.FieldTextSetF(sdtxControl, 202, sum2);
                 frmEditor.SDTextControl.FieldTextSetF(sdtxControl, 203, sum3);
 

@@ -91,8 +91,8 @@ namespace ZenlaVik
             this.groupControlCategories.Controls.AddRange(new System.Windows.Forms.Control[] { this.cmbTypes, this.cmbFreeTypes, this.cmbContactTypes });
             this.lblPrivacy.Name = "lblPrivacy"; this.lblPrivacy.Text = "Datenschutz"; this.lblPrivacy.SetBounds(216, 344, 80, 18);
             this.cmbPrivacy.Name = "cmbPrivacy"; this.cmbPrivacy.SetBounds(300, 342, 240, 22);
-            this.btnSelection.Name = "btnSelection"; this.btnSelection.Text = "Auswahl"; this.btnSelection.SetBounds(8, 300, 200, 26);
-            this.btnShowRecords.Name = "btnShowRecords"; this.btnShowRecords.Text = "Datensätze"; this.btnShowRecords.SetBounds(8, 330, 200, 26);
+            this.btnSelection.Name = "btnSelection"; this.btnSelection.Text = "Auswahl"; this.btnSelection.SetBounds(8, 300, 200, 26); this.btnSelection.Visible = false;
+            this.btnShowRecords.Name = "btnShowRecords"; this.btnShowRecords.Text = "Datensätze"; this.btnShowRecords.SetBounds(8, 330, 200, 26); this.btnShowRecords.Visible = false;
             this.pcmbPrintType.Name = "pcmbPrintType"; this.pcmbPrintType.SetBounds(8, 362, 200, 22);
             this.progressBar1.Name = "progressBar1"; this.progressBar1.SetBounds(8, 444, 992, 14);
             this.btnSDMap.Name = "btnSDMap"; this.btnSDMap.Text = "Karte"; this.btnSDMap.SetBounds(8, 464, 100, 32);

@@ -334,6 +334,7 @@ namespace DevExpress.XtraEditors
         {
             Box.Dock = DockStyle.Fill;
             Controls.Add(Box);
+            SetStyle(ControlStyles.Selectable, false); // Tab goes into the box, as into the library's mask box
             Forward(Box);
             Box.TextChanged += (s, e) =>
             {
@@ -432,12 +433,18 @@ namespace DevExpress.XtraEditors
         public void Undo() => Box.Undo();
         public bool CanUndo => Box.CanUndo;
         // A modal box disables the open forms; when it closes, the editor that had the focus gets it back, as under
-        // Windows (Mono leaves the focus nowhere, and the next keys typed are lost).
-        bool focusedWhenDisabled;
+        // Windows (Mono leaves the focus nowhere, and the next keys typed are lost); not the editor being left, whose Leave showed it.
+        bool focusedWhenDisabled, leaving;
+        protected override void OnLeave(EventArgs e)
+        {
+            leaving = true;
+            base.OnLeave(e);
+            leaving = false;
+        }
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
-            if (!Enabled) focusedWhenDisabled = Focused && FindForm()?.Enabled == false;
+            if (!Enabled) focusedWhenDisabled = Focused && !leaving && FindForm()?.Enabled == false;
             else if (focusedWhenDisabled) { focusedWhenDisabled = false; Focus(); }
         }
     }

@@ -1,16 +1,18 @@
 // Stand-in for TX Text Control (not served by any registry here), built on RichTextBox.
 // The document is plain text with ranges for text fields, table cells and character formats.
 // Table layout in the text: every cell is followed by '\t', the last cell of a row by '\n'.
-// RTF (with tables and fields), HTML and plain text are written and read here; DOC, DOCX, XLSX
-// and PDF cannot be read and throw NotSupportedException; PDF is written (TxPdf.cs).
+// RTF (with tables and fields), HTML and plain text are written and read here; DOCX is read plainly
+// (text, fields, tables); DOC, XLSX and PDF cannot be read and throw NotSupportedException; PDF is written (TxPdf.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace TXTextControl
 {
@@ -67,7 +69,7 @@ namespace TXTextControl
         internal List<Fmt> Fmts = new List<Fmt>();
         internal List<Image> Images = new List<Image>();
         internal int SelS, SelL;
-        internal Action Changed;
+        internal Action Changed, Moved; // Moved: the selection alone moved (no content change)
 
         internal string Text { get { return T.ToString(); } }
 
@@ -94,8 +96,8 @@ namespace TXTextControl
             int b = a + len, n = s.Length;
             if (len > 0)
             {
-                Fields.RemoveAll(f => f != target && f.S >= a && f.E <= b && f.L < len);
-                AppFields.RemoveAll(f => f != target && f.S >= a && f.E <= b && f.L < len);
+                Fields.RemoveAll(f => f != target && f.S >= a && f.E <= b);
+                AppFields.RemoveAll(f => f != target && f.S >= a && f.E <= b);
                 Fmts.RemoveAll(f => f.S >= a && f.E <= b);
             }
             foreach (TxRange r in Ranges().ToList())
@@ -113,7 +115,7 @@ namespace TXTextControl
             Changed?.Invoke();
         }
 
-        internal void Select(int s, int l) { SelS = Math.Max(0, Math.Min(s, T.Length)); SelL = Math.Max(0, Math.Min(l, T.Length - SelS)); Changed?.Invoke(); }
+        internal void Select(int s, int l) { SelS = Math.Max(0, Math.Min(s, T.Length)); SelL = Math.Max(0, Math.Min(l, T.Length - SelS)); Moved?.Invoke(); }
 
         internal Fmt FmtAt(int p, Func<Fmt, bool> has)
         {
@@ -349,10 +351,10 @@ namespace TXTextControl
         internal int End { get { List<TableCell> l = R[R.Count - 1]; return l[l.Count - 1].E + 1; } }
         public void Select() { Doc.Select(First, End - First); }
 
-        // The cell holding the caret p; an empty cell whose one-based Start equals p wins.
+        // The cell holding the caret p; an empty last cell of a row whose one-based Start equals p wins.
         internal TableCell CellAt(int p)
         {
-            foreach (List<TableCell> row in R) foreach (TableCell c in row) if (c.L == 0 && c.S + 1 == p) return c;
+            foreach (List<TableCell> row in R) foreach (TableCell c in row) if (c.L == 0 && c.S + 1 == p && c == row[row.Count - 1]) return c;
             foreach (List<TableCell> row in R) foreach (TableCell c in row) if (c.S <= p && p <= c.E) return c;
             return null;
         }
@@ -591,10 +593,48 @@ namespace TXTextControl
             throw new NotSupportedException("The TX Text Control stand-in cannot read or write " + type + ".");
         }
 
+        // WordprocessingML (.docx): word/document.xml's paragraphs, tabs, breaks, TXFIELD fields (w:fldSimple) and tables (ID in w:tblCaption) as the stand-in's RTF.
+        static string Docx(string path)
+        {
+            XNamespace w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+            StringBuilder o = new StringBuilder("{\\rtf1\\ansi ");
+            Action<XElement, bool> put = null;
+            put = (x, cell) =>
+            {
+                foreach (XElement e in x.Elements())
+                {
+                    string n = e.Name.LocalName;
+                    if (n == "t") foreach (char c in e.Value) o.Append(c == '\\' || c == '{' || c == '}' ? "\\" + c : c > 127 ? "\\u" + (short)c + "?" : c.ToString());
+                    else if (n == "tab") o.Append("\\tab ");
+                    else if (n == "br") o.Append("\\line ");
+                    else if (n == "fldSimple") { o.Append("{\\field{\\*\\fldinst " + (string)e.Attribute(w + "instr") + "}{\\fldrslt "); put(e, cell); o.Append("}}"); }
+                    else if (n == "p") { if (cell && e.ElementsBeforeSelf(w + "p").Any()) o.Append("\\line "); put(e, cell); if (!cell) o.Append("\\par\r\n"); }
+                    else if (n == "tbl")
+                    {
+                        string id = (string)e.Element(w + "tblPr")?.Element(w + "tblCaption")?.Attribute(w + "val") ?? "0";
+                        foreach (XElement tr in e.Elements(w + "tr"))
+                        {
+                            o.Append("\\trowd{\\*\\txtable " + id + "}");
+                            int cx = 0;
+                            foreach (XElement tc in tr.Elements(w + "tc")) o.Append("\\cellx" + (cx += (int?)tc.Element(w + "tcPr")?.Element(w + "tcW")?.Attribute(w + "w") ?? 3000));
+                            foreach (XElement tc in tr.Elements(w + "tc")) { o.Append("\\pard\\intbl "); put(tc, true); o.Append("\\cell "); }
+                            o.Append("\\row\r\n");
+                        }
+                        o.Append("\\pard ");
+                    }
+                    else if (!n.EndsWith("Pr")) put(e, cell);
+                }
+            };
+            using (ZipArchive z = ZipFile.OpenRead(path))
+            using (Stream s = z.GetEntry("word/document.xml").Open())
+                put(XDocument.Load(s).Root.Element(w + "body"), false);
+            return o.Append("}").ToString();
+        }
+
         internal static void Load(TxDoc d, string path, StreamType type, LoadSettings ls)
         {
-            StringStreamType t = Str(type);
-            Load(d, File.ReadAllText(path, t == StringStreamType.RichTextFormat ? Encoding.Default : Encoding.UTF8), t);
+            StringStreamType t = type == StreamType.WordprocessingML ? StringStreamType.RichTextFormat : Str(type);
+            Load(d, type == StreamType.WordprocessingML ? Docx(path) : File.ReadAllText(path, t == StringStreamType.RichTextFormat ? Encoding.Default : Encoding.UTF8), t);
             if (ls != null) { ls.LoadedFile = path; ls.PageSize = d.PS; ls.PageMargins = d.PM; }
         }
 
@@ -702,6 +742,7 @@ namespace TXTextControl
         {
             D = d;
             D.Changed = () => { Show(); Changed?.Invoke(this, EventArgs.Empty); };
+            D.Moved = Show;
         }
 
         void Show()
@@ -777,7 +818,12 @@ namespace TXTextControl
         int zoom = 100;
         public new int ZoomFactor { get { return zoom; } set { zoom = Math.Max(10, Math.Min(400, value)); try { base.ZoomFactor = zoom / 100f; } catch { } ShowFrames(); } }
         public new void SelectAll() { D.Select(0, D.T.Length); }
-        public new void Clear() { D.Replace(D.SelS, D.SelL, ""); }
+        public new void Clear() { Selection.Text = ""; }
+        // Cut and copy keep the selection with its fields; paste puts them back while the clipboard holds its text.
+        string clip, clipText;
+        public new void Copy() { clipText = Selection.Text; Selection.Save(out clip, StringStreamType.RichTextFormat, null); base.Copy(); }
+        public new void Cut() { Copy(); Clear(); }
+        public new void Paste() { if (clip != null && Clipboard.GetText() == clipText) Selection.Load(clip, StringStreamType.RichTextFormat); else base.Paste(); }
         public void Load(string data, StringStreamType type) { TxIO.Load(D, data, type); }
         public void Save(out string data, StringStreamType type) { data = TxIO.Save(D, 0, D.T.Length, type); }
         public void Load(byte[] data, BinaryStreamType type) { TxIO.Load(D, data, type); }

@@ -189,7 +189,7 @@ namespace TXTextControl
             for (int p = a; p <= b; p++)
             {
                 foreach (TextField f in d.Fields.Where(f => f.E == p && f.L > 0 && f.S >= a)) { o.Append("}}"); B = sB; I = sI; U = sU; fs = sfs; }
-                foreach (TextField f in d.Fields.Where(f => f.S == p && f.E <= b))
+                foreach (TextField f in d.Fields.Where(f => f.S == p && f.E <= b && (cell || p < b || !d.Tables.Any(t => t.First == b))))
                 {
                     sB = B; sI = I; sU = U; sfs = fs;
                     o.Append("{\\field{\\*\\fldinst TXFIELD " + f.ID + " " + f.Name + "}{\\fldrslt ");

@@ -620,6 +620,77 @@ namespace Enterprise.Tests
             }
         }
 
+        // Keys as the display sends them: to the window that has the keyboard focus; a tab as its key press.
+        static void Type(string text)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            foreach (char c in text)
+                xplat.GetMethods(flags).First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4).Invoke(null, new object[] { xplat.GetMethod("GetFocus", flags).Invoke(null, null), Enum.ToObject(typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), c == '\t' ? 0x0100 : 0x0102), (IntPtr)c, (IntPtr)1 });
+        }
+
+        // Runs the steps one by one while the form runs, each once the program waits for input (not in a dialog's loop).
+        static void RunSteps(Form form, params Action[] steps)
+        {
+            int step = 0;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                if (new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "ShowDialog" || f.GetMethod()?.DeclaringType == typeof(MessageBox)))
+                    return;
+                if (step == steps.Length - 1) Application.Idle -= idle;
+                steps[step++]();
+            };
+            Application.Idle += idle;
+            Application.Run(form);
+        }
+
+        // Adressen, Neu: Name 1, Name 2, Straße, PLZ 8010 and Ort typed with Tab between them. The zip lookup's missing zip
+        // database is told once, the PLZ that was left keeps not the focus, and all typed is stored.
+        [Fact]
+        public void NewAddress_FieldsTypedWithTab_AreStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    RunSteps(form, () =>
+                    {
+                        Click(form, "btnNew_Click");
+                        Set(form, "ptxtSuchbegriff", "GRAZBAU");
+                        Type("Grazer Bau GmbH\t");
+                    }, () => Type("Bau\t"), () => Type("Hauptplatz 1\t"), () => Type("8010\t"), () => Type("Graz"),
+                    () => { Click(form, "btnCheck_Click"); form.Close(); });
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("Object reference"));
+                Assert.Single(texts, t => t.StartsWith("OleDb is not implemented."));
+                Assert.Equal("Grazer Bau GmbH Bau Hauptplatz 1 8010 Graz", Scalar(con, "SELECT CONCAT_WS(' ', CompanyName1, CompanyName2, Street, Zip, City) FROM tblAdress"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Adressen: "Huber" typed into the Suche field of the fresh window and Return find only Huber among three.
+        [Fact]
+        public void Search_TypedIntoTheSearchField_FindsTheAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1) VALUES ('1', 'GRAZBAU', 'Grazer Bau GmbH'), ('2', 'HUBER', 'Huber Bau GmbH'), ('3', 'MAIER', 'Maier Holz KG')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable found = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    WhenShown<ZenlaVik.frmAdressSearching>(search => { found = Dialogs.Field<DataTable>(search, "mdtblRecords").Copy(); Click(search, "btnCancel_Click"); });
+                    RunSteps(form, () => Type("Huber\r"), () => form.Close());
+                });
+                Assert.Equal("Huber Bau GmbH", ((DataRow)Assert.Single(found.Rows))["CompanyName1"]);
+                settings.CloseConnection();
+            }
+        }
+
         // Ctrl+A on the address screen before any address is shown opens the activity without an
         // error box (it displayed the record that was not read).
         [Fact]

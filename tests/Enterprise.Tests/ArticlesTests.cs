@@ -329,6 +329,32 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AssembliesScreen_WithAssemblyFilter_StepsOnlyThroughArticlesWithAssembly()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','a'), ('A2','b'), ('A3','c')");
+                Exec(con, "INSERT INTO tblArticles_Assemblies (IdArticle, Line, ArticleId, Quantity) VALUES ('A1',1,'A2',1), ('A3',1,'A2',1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string ids = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var asm = (frmArticlesAssemblies)AppRoutines.GetFormByName("frmArticlesAssemblies", settings, "true");
+                    asm.Show();
+                    asm.ReadAndDisplayRecord("A1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    C<DevExpress.XtraEditors.RadioGroup>(asm, "radioGroupArticleGroup").SelectedIndex = 1;
+                    Click(asm, "btnNext_Click");
+                    ids = Dialogs.Field<string>(asm, "sAssemblyID");
+                    Click(asm, "btnPrevious_Click");
+                    ids += Dialogs.Field<string>(asm, "sAssemblyID");
+                    asm.Close();
+                });
+                Assert.Equal("A3A1", ids);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
         public void ArticleScreen_NeedsAnIdToSave_AndASavedArticleForDetails()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
@@ -481,7 +507,7 @@ namespace Enterprise.Tests
                 Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress, CompanyName1) VALUES (1,50,1,NOW(),'L1','Lieferant GmbH')");
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1,50,1,'L1','Lieferant GmbH')");
-                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, PriceUnit) VALUES (1,50,1,1,'1','A','A1','Kabel',5,1)");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, PriceUnit, PiecePrice) VALUES (1,50,1,1,'1','A','A1','Kabel',5,1,2.5)");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -495,6 +521,8 @@ namespace Enterprise.Tests
                 }, 90);
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs WHERE IdDocType=57 AND SourceIdDoc=1 AND SourceIdDocType=50")));
                 Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
+                // Its movement is a purchase with the position's price and the room (issue 45).
+                Assert.Equal("1 2.5 1 L1", Scalar(con, "SELECT CONCAT_WS(' ', IsPurchase, PiecePrice, IdStockRoom, IdAdress) FROM tblArticles_Movements"));
                 settings.CloseConnection();
             }
         }

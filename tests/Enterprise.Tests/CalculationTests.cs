@@ -185,6 +185,34 @@ namespace Enterprise.Tests
             }
         }
 
+        // Seitenvorschau of a saved calculation opens its template kind "calc" with its two positions, then the
+        // weight list (the .docx template calc_weights) with the material of article A1.
+        [Fact]
+        public void Calculation_Preview_ShowsItsPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                int rows = 0;
+                string text = "";
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Datas"] = f => { Exec(con, "UPDATE tblArticles SET IdMaterial=1, MaterialWeightKg=2.5 WHERE ID='A1'; INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MATERIALS_0001','MATERIALS',1,'Stahl')"); NewCalculationDialogs["frmCalc_Datas"](f); },
+                };
+                OnNewCalculation(con, calc =>
+                {
+                    Dialogs.Call(calc, "RecordPrint", true);
+                    var preview = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    rows = preview.SDTextControl.PosDatas.Count;
+                    text = preview.SDTextControl.TextControl.Text;
+                    preview.Dispose();
+                }, 5, dialogs);
+                Assert.Equal(2, rows);
+                Assert.Matches("Materialanteile\\s+1\\tStahl\\t15[.,]000", text);
+            }
+        }
+
         // Als erledigt kennzeichnen books the articles out with the date that the article's movements show.
         [Fact]
         public void Calculation_BookedOut_MovementCarriesItsDate()

@@ -39,6 +39,26 @@ namespace Enterprise.Tests
             }
         }
 
+        // An unknown address in its address box (Return there runs the search button): the address search opens with it.
+        [Fact]
+        public void CollectPositions_UnknownAddress_OpensTheAddressSearch()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                var frm = new frmDocs_CollectPositions(settings);
+                var texts = Dialogs.Answer(DialogResult.Cancel, () =>
+                {
+                    Dialogs.Call(frm, "frmDocs_GetPositions_Load", frm, EventArgs.Empty);
+                    Dialogs.Field<Control>(frm, "txtSearchValue").Text = "K999";
+                    Dialogs.Call(frm, "btnSearchAdress_Click", frm, EventArgs.Empty);
+                }, 60, "frmAdressSearching");
+                Assert.Equal("Adressen suchen - Anzahl Treffer: 0", string.Join("|", texts));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // "Versionen": DbTools' "Protokoll" makes the log table and its trigger and names it in the ini;
         // saving an offer again keeps its first lines there, and frmDocsVersions lists that version.
         [Fact]
@@ -157,6 +177,22 @@ namespace Enterprise.Tests
                     c.Close();
                 }, () => order.RecordConvertTo(25));
                 Assert.Equal("1:1,0:0", offered);
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Auftrag (A1, A2) > Übernehmen > Rechnung makes a delivery note first: the sale books each article once.
+        [Fact]
+        public void OrderToInvoice_WithItsDeliveryNote_BooksTheStockOnce()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "A1", "A2");
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => order.RecordConvertTo(30));
+                Assert.Equal("25:A1:-2,25:A2:-2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdDocType, ':', IdArticle, ':', Quantity ORDER BY IdAuto) FROM tblArticles_Movements"));
                 order.Dispose();
                 settings.CloseConnection();
             }

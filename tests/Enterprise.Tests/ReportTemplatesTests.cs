@@ -78,5 +78,41 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The log book's Seitenvorschau, as the program opens the screen: the shipped template
+        // shows its title, the two trips with their kilometres and the sums.
+        [Fact]
+        public void LogBook_PreviewShowsTheTripsAndSums()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                string day = DateTime.Today.ToString("yyyy-MM-dd");
+                Exec(con, "INSERT INTO tblEmployees (ID, Surname, Forename) VALUES ('1', 'Huber', 'Maria')");
+                Exec(con, "INSERT INTO tblCars (ID, CarName1) VALUES ('C1', 'VW Caddy')");
+                Exec(con, "INSERT INTO tblLogBook_Driver (IdEmployee, IdCar, DateOfBooking, StartValue, EndValue, Distance, SumBusiness, PartPrivate) VALUES ('1', 'C1', '" + day + "', 12000, 12150, 150, 130, 20), ('1', 'C1', '" + day + "', 12150, 12230, 80, 80, 0)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmLogBook_Driver", settings);
+                    form.Show();
+                    Dialogs.Call(form, "btnPreview_Click", form, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Func<double, string> km = v => v.ToString("#,0");
+                Assert.StartsWith("Fahrtenbuch vom " + DateTime.Today.ToString("d"), text);
+                Assert.Contains("Huber Maria\tVW Caddy\t\t" + km(12000) + "\t" + km(12150) + "\t150", text);
+                Assert.Contains("Huber Maria\tVW Caddy\t\t" + km(12150) + "\t" + km(12230) + "\t80", text);
+                Assert.Contains("Kilometer 230, Fahrten 2, gesch\u00e4ftlich 210, privat 20", text);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -103,6 +103,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // The complaint's preview keeps what the print filled in (the cursor moves on the shown
+        // text while the actions' table is laid out do not count as changes).
+        [Fact]
+        public void Complaint_PreviewShowsTheComplaintAndItsActions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                Sql(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'); INSERT INTO tblComplaint (IdComplaint, IdCompany, ComplaintNumber, IdAdress) VALUES (1, 1, 'R-1', 'K1'); INSERT INTO tblComplaint_Action (IdComplaint, IdActionType, Description) VALUES (1, 1, 'Ersatzteil senden'), (1, 1, 'Kunde anrufen'); INSERT INTO tblEmployees (ID, Forename, Surname) VALUES ('M1', 'Max', 'Huber'); INSERT INTO tblComplaint_Team (IdComplaint, IdEmployee, Role) VALUES (1, 'M1', 'Leitung')");
+                string text = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmComplaint>(main, "mnuSale_Complaint");
+                    Click(form, "btnNext");
+                    Click(form, "btnPrint");
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.StartsWith("Reklamation R-1 vom " + DateTime.Today.ToString("d") + "\nHuber Bau", text);
+                Assert.Contains("Ersatzteil senden", text);
+                Assert.Contains("Kunde anrufen", text);
+                Assert.Contains("Team\nHuber\tMax\tLeitung\n", text);
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void ServiceObject_WithADetailInItsGroup()
         {

@@ -165,6 +165,38 @@ namespace Enterprise.Tests
             Assert.Contains("Mit freundlichen Grüßen\nNeue Zeile", reopened);
         }
 
+        // Bearbeiten > Ausschneiden on a data field and Einfügen at the start move the field: saved
+        // and opened again, the template holds it once, at its new place.
+        [Fact]
+        public void TemplateDesigner_CutAndPasteMovesADataField()
+        {
+            string app = Programs.AppPath(), path = app + "Rechnung.invoice";
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormDesigner.lst"), app + "FormDesigner.lst");
+            File.Copy(Shipped + "Standard.invoice", path);
+            FormLayout.frmEditor.msAppPath = app;
+            string[] fields = null;
+            Dialogs.Answer(DialogResult.No, () =>
+            {
+                using (var editor = new FormLayout.frmEditor())
+                {
+                    editor.Show();
+                    TXTextControl.TextControl tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1").TextControl;
+                    CashBoxTests.WhenFileDialog(path);
+                    Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    TXTextControl.TextField f = tx.TextFields.Cast<TXTextControl.TextField>().First(x => x.Name == "DocDate");
+                    tx.Selection = new TXTextControl.Selection(f.Start - 1, f.Length);
+                    Dialogs.Call(editor, "mnuEdit_Cut_Click", editor, EventArgs.Empty);
+                    tx.Selection = new TXTextControl.Selection(0, 0);
+                    Dialogs.Call(editor, "mnuEdit_Paste_Click", editor, EventArgs.Empty);
+                    Dialogs.Call(editor, "mnuForm_Save_Click", editor, EventArgs.Empty);
+                    CashBoxTests.WhenFileDialog(path);
+                    Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    fields = tx.TextFields.Cast<TXTextControl.TextField>().Where(x => x.Name == "DocDate").Select(x => x.Start + x.Text).ToArray();
+                }
+            });
+            Assert.Equal(new[] { "1<DocDate>" }, fields);
+        }
+
         // FormGenerator's "Vorschau": the preview shows the offer template, can be used, and its
         // menu Dokument > Schliessen closes it.
         [Fact]

@@ -153,7 +153,7 @@ namespace ZenlaVik.Tables
 
 		private bool ReadNear(string id, string where, bool next, ExHandler.enuExHandling onEx)
 		{
-			return ReadWhere(onEx, "ID" + (next ? ">" : "<") + "@p0" + (string.IsNullOrEmpty(where) ? "" : " AND (" + where + ")") + " ORDER BY ID" + (next ? "" : " DESC"), id);
+			return ReadWhere(onEx, "ID" + (next ? ">" : "<") + "@p0" + where + " ORDER BY ID" + (next ? "" : " DESC"), id);
 		}
 
 		public bool MoveNextX(string id, string where, ExHandler.enuExHandling onEx)

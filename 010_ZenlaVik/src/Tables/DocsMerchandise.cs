@@ -34,6 +34,7 @@ namespace ZenlaVik.Tables
 			Init("tblDocs");
 			miIdCompany = idCompany;
 			miIdDocType = idDocType;
+			IdDocType = idDocType;
 			mbUseDistinctSums = useDistinctSums;
 		}
 
@@ -729,12 +730,13 @@ namespace ZenlaVik.Tables
 		public void BookOut()
 		{
 			int sign = IsPurchaseDoc() ? 1 : -1;
-			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, IdStockroom FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
+			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, IdStockroom, DescriptionLine1, DescriptionLine2, Measure, PiecePrice, PlusMinusPercent, PlusMinusPercent2, PriceUnit FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
-				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, sign * DataHandler.CDouble(r["Quantity"]), DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
-				Exec("UPDATE tblArticles SET Stock=Stock+@p1 WHERE ID=@p0", r["IdArticle"], sign * DataHandler.CDouble(r["Quantity"]));
 				// The stock rooms' stock (tblArticles_Stock) is what the stock screens show: the position's room, else the article's.
 				string room = DataHandler.CString(r["IdStockroom"]) != "" ? DataHandler.CString(r["IdStockroom"]) : DataHandler.CString(Scalar("SELECT IdStockRoom FROM tblArticles WHERE ID=@p0", r["IdArticle"]));
+				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc, IdAdress, IdClerk, IdAccount, AdditionalRebat, IsPurchase, IdStockRoom, DescriptionLine1, DescriptionLine2, Measure, PiecePrice, PlusMinusPercent, PlusMinusPercent2, PriceUnit) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,@p18)", r["IdArticle"], DateTime.Now, sign * DataHandler.CDouble(r["Quantity"]), DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc),
+					IdAdress, IdClerk, IdAccount, DataHandler.CDouble(AdditionalRebat), IsPurchaseDoc(), room, r["DescriptionLine1"], r["DescriptionLine2"], r["Measure"], r["PiecePrice"], r["PlusMinusPercent"], r["PlusMinusPercent2"], r["PriceUnit"]);
+				Exec("UPDATE tblArticles SET Stock=Stock+@p1 WHERE ID=@p0", r["IdArticle"], sign * DataHandler.CDouble(r["Quantity"]));
 				if (Exec("UPDATE tblArticles_Stock SET Stock=Stock+@p3 WHERE IdCompany=@p0 AND IdArticle=@p1 AND IdStockRoom=@p2", DataHandler.CInt(IdCompany), r["IdArticle"], room, sign * DataHandler.CDouble(r["Quantity"])) == 0)
 					Exec("INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (@p0,@p1,@p2,@p3)", DataHandler.CInt(IdCompany), r["IdArticle"], room, sign * DataHandler.CDouble(r["Quantity"]));
 			}
@@ -751,7 +753,8 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				if (!DataHandler.CBoolean(StockUpdated)) BookOut();
+				// Stock moves with delivery notes, invoices, credit advices, cash sales, goods receipts and purchase invoices, when the first flag asks (credit advices: Docs_CorrectStockOnCreditAdvice).
+				if (blnAddToJournal && !DataHandler.CBoolean(StockUpdated) && Array.IndexOf(new[] { 25, 30, 35, 45, 57, 59 }, DataHandler.CInt(IdDocType)) >= 0) BookOut();
 				// Booked doc types (sales and purchase invoices, credit advices, cash sales) get their voucher.
 				if (Array.IndexOf(new[] { 30, 35, 45, 50, 55, 59 }, DataHandler.CInt(IdDocType)) >= 0) GenerateVoucher(sngSplitVouchers);
 				return true;
