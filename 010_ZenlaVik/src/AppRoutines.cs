@@ -704,6 +704,7 @@ namespace ZenlaVik
                     }
                 }
 
+                fRest.IsModified = false;
                 fRest.Close();
                 fRest.Dispose();
 

@@ -324,6 +324,7 @@ namespace ZenlaVik
             Text = mclsDocs.DocText(miIdDocType);
             SetupGridPos();
             SetupGridPartInvoices();
+            cmbPostype.Items.AddRange(new object[] { "A", "M", "L", "G" });
             grdPos.DataSource = null;
             SwitchEditMode(false);
             mnuOptions_InfoWin.Checked = false;
@@ -1263,7 +1264,9 @@ namespace ZenlaVik
         /// <summary>Takes the edit fields of the panel into the focused position.</summary>
         private void InlineAccept()
         {
-            if (mbInlineLoading || !IsEditing || CurrentRowIndex < 0) return;
+            if (mbInlineLoading || !IsEditing) return;
+            txtArticleNr_Leave(txtArticleNr, EventArgs.Empty);
+            if (CurrentRowIndex < 0) return;
             DataRow dr = mdtblPos.Rows[CurrentRowIndex];
             SetCol(dr, "IdArticle", txtArticleNr.Text);
             SetCol(dr, "DescriptionLine1", txtDescriptionLine1.Text);
@@ -1280,7 +1283,7 @@ namespace ZenlaVik
             SetCol(dr, "PurchasePriceMisc", DataHandler.CDouble(txtPurchasePrice.Text));
             SetCol(dr, "PurchaseRebatMisc", DataHandler.CDouble(txtPurchaseRebat.Text));
             mbEditFlag = true;
-            DisplaySums();
+            PosReNumber();
         }
 
         private void InlineRecalc()
@@ -2005,7 +2008,18 @@ namespace ZenlaVik
 
         private void txtArticleNr_Leave(object sender, EventArgs e)
         {
-            if (mbInlineLoading || !IsEditing || CurrentRowIndex < 0) return;
+            if (mbInlineLoading || !IsEditing) return;
+            // An article typed into the empty position row becomes a position of the chosen type.
+            if (CurrentRowIndex < 0)
+            {
+                if (txtArticleNr.Text != "" && AddArticle(mdtblPos.Rows.Count, txtArticleNr.Text, Math.Max(DataHandler.CDouble(txtQuantity.Text), 1), cmbPostype.Text == "" ? "A" : cmbPostype.Text))
+                {
+                    mbEditFlag = true;
+                    PosReNumber();
+                    PosDisplay();
+                }
+                return;
+            }
             DataRow dr = mdtblPos.Rows[CurrentRowIndex];
             if (txtArticleNr.Text != DataHandler.CString(dr["IdArticle"]) && mclsArticles.Read(txtArticleNr.Text, ExHandler.enuExHandling.ExIgnore))
             {

@@ -824,6 +824,18 @@ namespace TXTextControl
         public new void Copy() { clipText = Selection.Text; Selection.Save(out clip, StringStreamType.RichTextFormat, null); base.Copy(); }
         public new void Cut() { Copy(); Clear(); }
         public new void Paste() { if (clip != null && Clipboard.GetText() == clipText) Selection.Load(clip, StringStreamType.RichTextFormat); else base.Paste(); }
+        // Ctrl+X/C/V typed in the text use these too, not the text box's plain-text ones.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            Keys k = e.Handled ? Keys.None : e.KeyData;
+            if (k == (Keys.Control | Keys.C)) Copy();
+            else if (ReadOnly) return;
+            else if (k == (Keys.Control | Keys.X)) Cut();
+            else if (k == (Keys.Control | Keys.V)) Paste();
+            else return;
+            e.Handled = true;
+        }
         public void Load(string data, StringStreamType type) { TxIO.Load(D, data, type); }
         public void Save(out string data, StringStreamType type) { data = TxIO.Save(D, 0, D.T.Length, type); }
         public void Load(byte[] data, BinaryStreamType type) { TxIO.Load(D, data, type); }

@@ -217,6 +217,36 @@ namespace Enterprise.Tests
             }
         }
 
+        // "Einzelbons anfügen": the single receipt is printed after the receipt, and its filled template is closed without asking to save it.
+        [Fact]
+        public void CashSale_SingleReceiptIsPrintedWithoutSaveQuestion()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                settings.IniValues.CashSale_AddSingleReceipts = true;
+                ShippedTemplates();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Ctl<Control>(box, "ptxtInput").Text = "A1";
+                    Dialogs.Call(box, "HandleEnter");
+                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
+                    box.Dispose();
+                });
+                settings.IniValues.CashSale_AddSingleReceipts = false;
+                // Receipt and single receipt each reach the (missing) printer; nothing else is asked.
+                Assert.Equal(3, texts.Count);
+                Assert.All(texts.Skip(1), t => Assert.StartsWith("No printers are installed.", t));
+                settings.CloseConnection();
+            }
+        }
+
         // An article with a parts list (Stückliste) entered at the cash box: the box asks whether to load the parts instead.
         [Fact]
         public void CashSale_ArticleWithParts_AsksForItsPartsList()

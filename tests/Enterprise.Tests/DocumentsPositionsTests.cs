@@ -52,6 +52,57 @@ namespace Enterprise.Tests
 
         static object Scalar(MySqlConnection con, string sql) => DocumentsScreenTests.Scalar(con, sql);
 
+        // A new purchase order (50) of 4711; a position typed into the document's position row and Enter pressed in its article number.
+        static frmDocsMerchandise NewPurchaseOrder(AppSettings settings)
+        {
+            frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 50);
+            WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+            return frm;
+        }
+
+        static string[] TypePosition(frmDocsMerchandise frm, string article, string quantity)
+        {
+            Control nr = Dialogs.Field<Control>(frm, "txtArticleNr");
+            nr.Text = article;
+            Dialogs.Field<Control>(frm, "txtQuantity").Text = quantity;
+            Dialogs.Call(frm, "Alternate_KeyDown", nr, new KeyEventArgs(Keys.Enter));
+            return Dialogs.Field<DataTable>(frm, "mdtblPos").Rows.Cast<DataRow>().Select(r => r["PosType"] + ":" + r["IdArticle"] + ":" + r["DescriptionLine1"] + ":" + ZallaFen.DataHandler.CDouble(r["LinePrice"])).ToArray();
+        }
+
+        // The empty order's position row: the type picked from the Positionstyp list, the typed article becomes a position.
+        [Fact]
+        public void PurchaseOrder_ArticleTypedIntoEmptyPositionRow_BecomesPosition()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                var type = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(frm, "cmbPostype");
+                type.SelectedIndex = type.FindString("A");
+                Assert.Equal("A", type.Text);
+                Assert.Equal(new[] { "A:A2:Ventil:20" }, TypePosition(frm, "A2", "1"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Another article number and quantity typed over a position, then Enter: the article is read and the line priced (2 x 80.00).
+        [Fact]
+        public void PurchaseOrder_ArticleTypedOverPositionWithEnter_IsReadAndPriced()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A2"));
+                Assert.Equal(new[] { "A:A1:Pumpe:160" }, TypePosition(frm, "A1", "2"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // A title sum of the main title (Hauptgruppe, Indent 0) holds all its titles' positions, one of a title (Gruppe) its own.
         [Fact]
         public void TitleSum_OfMainTitleOrTitle()

@@ -165,8 +165,8 @@ namespace Enterprise.Tests
             Assert.Contains("Mit freundlichen Grüßen\nNeue Zeile", reopened);
         }
 
-        // Bearbeiten > Ausschneiden on a data field and Einfügen at the start move the field: saved
-        // and opened again, the template holds it once, at its new place.
+        // Ctrl+X on a data field and Ctrl+V at the start, typed after the Bearbeiten menu was opened
+        // once, move the field: saved and opened again, the template holds it once, at its new place.
         [Fact]
         public void TemplateDesigner_CutAndPasteMovesADataField()
         {
@@ -183,11 +183,13 @@ namespace Enterprise.Tests
                     TXTextControl.TextControl tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1").TextControl;
                     CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    Dialogs.Call(editor, "mnuEdit_Popup", editor, EventArgs.Empty);
                     TXTextControl.TextField f = tx.TextFields.Cast<TXTextControl.TextField>().First(x => x.Name == "DocDate");
+                    tx.Focus();
                     tx.Selection = new TXTextControl.Selection(f.Start - 1, f.Length);
-                    Dialogs.Call(editor, "mnuEdit_Cut_Click", editor, EventArgs.Empty);
+                    SendKeys.SendWait("^x");
                     tx.Selection = new TXTextControl.Selection(0, 0);
-                    Dialogs.Call(editor, "mnuEdit_Paste_Click", editor, EventArgs.Empty);
+                    SendKeys.SendWait("^v");
                     Dialogs.Call(editor, "mnuForm_Save_Click", editor, EventArgs.Empty);
                     CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
