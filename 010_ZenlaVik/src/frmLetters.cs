@@ -1597,7 +1597,9 @@ namespace ZenlaVik
                 {
                     this.SDTextControl1.ActiveHeaderFooter.Deactivate();
                 }
-                this.SDTextControl1.FieldTextSet(AppRoutines.CParamString2TxParamString(((ZallaFen.TableHandler)this.mclsDocs).ParamString));
+                ParamString psDocs = ((ZallaFen.TableHandler)this.mclsDocs).ParamString;
+                psDocs.SetValue("DocDate", DataHandler.CDate(this.mclsDocs.DocDate).ToShortDateString());
+                this.SDTextControl1.FieldTextSet(AppRoutines.CParamString2TxParamString(psDocs));
 
                 //Postleitzahl und Ort an Textcontrol schicken
                 this.SDTextControl1.FieldTextSet(115, this.mclsDocs.Zip?.ToString() + " " + ((object)this.mclsDocs.City)?.ToString());

@@ -523,6 +523,7 @@ namespace ZenlaVik
                             break;
                     }
 
+                    psParamsX.SetValue("DateOfVoucher", DataHandler.CDate(this.mclsVouchers.DateOfVoucher).ToShortDateString());
                     SDTextControlFunctions.FieldTextSet(txserverX, AppRoutines.CParamString2TxParamString(psParamsX));
 					frmPrintEditor.SDTextControl.AcceptFromServerControl();
 					frmPrintEditor.IsModified = false;

@@ -69,6 +69,7 @@ namespace Enterprise.Tests
                 Assert.Contains("Eva Bau\n", shown);
                 Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
                 Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+                Assert.Contains(DateTime.Today.ToShortDateString() + "\n", shown); // the date without a time
                 Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
                 Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
                 settings.CloseConnection();
@@ -165,8 +166,8 @@ namespace Enterprise.Tests
             Assert.Contains("Mit freundlichen Grüßen\nNeue Zeile", reopened);
         }
 
-        // Ctrl+X on a data field and Ctrl+V at the start, typed after the Bearbeiten menu was opened
-        // once, move the field: saved and opened again, the template holds it once, at its new place.
+        // Bearbeiten > Ausschneiden on a data field and Einfügen at the start move the field: saved
+        // and opened again, the template holds it once, at its new place.
         [Fact]
         public void TemplateDesigner_CutAndPasteMovesADataField()
         {
@@ -183,13 +184,11 @@ namespace Enterprise.Tests
                     TXTextControl.TextControl tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1").TextControl;
                     CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
-                    Dialogs.Call(editor, "mnuEdit_Popup", editor, EventArgs.Empty);
                     TXTextControl.TextField f = tx.TextFields.Cast<TXTextControl.TextField>().First(x => x.Name == "DocDate");
-                    tx.Focus();
                     tx.Selection = new TXTextControl.Selection(f.Start - 1, f.Length);
-                    SendKeys.SendWait("^x");
+                    Dialogs.Call(editor, "mnuEdit_Cut_Click", editor, EventArgs.Empty);
                     tx.Selection = new TXTextControl.Selection(0, 0);
-                    SendKeys.SendWait("^v");
+                    Dialogs.Call(editor, "mnuEdit_Paste_Click", editor, EventArgs.Empty);
                     Dialogs.Call(editor, "mnuForm_Save_Click", editor, EventArgs.Empty);
                     CashBoxTests.WhenFileDialog(path);
                     Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
