@@ -471,6 +471,7 @@ CREATE TABLE `tblArticles_Stock` (
   `IdArticle` VARCHAR(50) NOT NULL,
   `IdStockRoom` VARCHAR(50) NOT NULL DEFAULT '',
   `Stock` DOUBLE NOT NULL DEFAULT 0,
+  `MinimumStock` DOUBLE NOT NULL DEFAULT 0,
   `InventoryStock` DOUBLE NOT NULL DEFAULT 0,
   `InventoryRating` DOUBLE NOT NULL DEFAULT 0,
   `InventoryStockLastYear` DOUBLE NOT NULL DEFAULT 0,
@@ -921,7 +922,7 @@ CREATE TABLE `tblDocs_Details` (
   `IdSpecificationBook` VARCHAR(50) NULL,
   `SalaryPerHour` VARCHAR(255) NULL,
   `IdMaterial` INT NOT NULL DEFAULT 0,
-  `IdStockroom` VARCHAR(50) NULL,
+  `IdStockRoom` VARCHAR(50) NULL,
   `IdSurcharge` INT NOT NULL DEFAULT 0,
   `SalesPriceArticle` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceSalary` DOUBLE NOT NULL DEFAULT 0,
@@ -1714,7 +1715,7 @@ CREATE TABLE `tblVouchers` (
   `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdCompany` INT DEFAULT 0,
   `IdDocType` INT DEFAULT 0,
-  `IdDoc` INT DEFAULT 0,
+  `IdDoc` VARCHAR(50) DEFAULT '0',
   `IdAdress` VARCHAR(15) NULL,
   `IdCashBook` INT DEFAULT 0,
   `DateOfVoucher` DATETIME NULL,
@@ -2023,7 +2024,7 @@ CREATE TABLE `tblLogins` (
 
 DROP TABLE IF EXISTS `tblAppointments_Contacts`;
 CREATE TABLE `tblAppointments_Contacts` (
-  `IdAuto` VARCHAR(100) NOT NULL,
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
   `IdAppointment` VARCHAR(255) NULL,
   `IdAdress` VARCHAR(255) NULL,
   `IdContact` VARCHAR(255) NULL,

@@ -659,7 +659,7 @@ namespace ZenlaVik
             foreach (object f in ps.Fieldnames)
             {
                 string s = f.ToString();
-                if (s != "IdDoc" && s != "IdCompany" && s != "IdAuto" && s != "DocDate" && s != "CompletelyProcessed" && clsNew.FieldExists(s)) clsNew.FieldValSet(s, ps.GetValue(s));
+                if (s != "IdDoc" && s != "IdCompany" && s != "IdAuto" && s != "DocDate" && s != "CompletelyProcessed" && s != "StockUpdated" && s != "VoucherGenerated" && s != "PrintoutOk" && clsNew.FieldExists(s)) clsNew.FieldValSet(s, ps.GetValue(s));
             }
             clsNew.Update();
             foreach (DataRow dr in dtPos.Rows)

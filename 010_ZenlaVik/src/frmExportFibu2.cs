@@ -781,7 +781,7 @@ namespace ZenlaVik
 						{
 							cmdProg.CommandText = "UPDATE tblDocs SET CompletelyProcessed=" + ZallaFen.DataHandler.CSqlBool(true, mclsAppSettings.mDatabaseType).ToString() + " WHERE IdCompany=" + drRow["IdCompany"].ToString() +
 								" AND IdDocType=" + iDocTyp.ToString() +
-								" AND IdDoc=" + drRow["IdDoc"].ToString();
+								" AND IdDoc=" + ZallaFen.DataHandler.CInt(drRow["IdDoc"]);
 							cmdProg.ExecuteNonQuery();
 						}
 					}

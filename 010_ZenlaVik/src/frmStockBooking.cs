@@ -274,7 +274,7 @@ namespace ZenlaVik
         {
             try
             {
-                mclsArticles.Read(ptxtArticleNr.Text, ExHandler.enuExHandling.IsMsgBox_Error);
+                mclsArticles.Read(ptxtArticleNr.Text, ExHandler.enuExHandling.Throw);
 
                 // The address is cleared on every article load. It is only refilled below when a
                 // supplier is stored and the address field is enabled.

@@ -311,12 +311,12 @@ namespace ZenlaVik
                     // here.
                     if (!string.IsNullOrEmpty(sFromStockId))
                     {
-                        dblSourceStockroomSum = DataHandler.CDouble(dtbItems.Compute("SUM(Stock)", "IdStockRoom=" + sFromStockId));
+                        dblSourceStockroomSum = DataHandler.CDouble(dtbItems.Compute("SUM(Stock)", "IdStockRoom='" + sFromStockId + "'"));
                     };
                     double dblDestinationStockroomSum = 0;
                     if (!string.IsNullOrEmpty(sToStockId))
                     {
-                        dblDestinationStockroomSum = DataHandler.CDouble(dtbItems.Compute("SUM(Stock)", "IdStockRoom=" + sToStockId));
+                        dblDestinationStockroomSum = DataHandler.CDouble(dtbItems.Compute("SUM(Stock)", "IdStockRoom='" + sToStockId + "'"));
                     }
 
                     // The requested quantity must not exceed the summed stock of the source
@@ -333,7 +333,7 @@ namespace ZenlaVik
                         double dblPrice = DataHandler.CDouble(mclsArticles.PurchasePrice);
 
                         // Selektieren der einzelnen Loskagerbereiche
-                        DataRow[] foundRows = dtbItems.Select("IdStockRoom=" + sFromStockId + " AND Stock > 0");
+                        DataRow[] foundRows = dtbItems.Select("IdStockRoom='" + sFromStockId + "' AND Stock > 0");
 
                         // The transaction starts only after validation has passed. Until then
                         // clsTransaction stays null, so the catch block rolls back only when

@@ -305,6 +305,7 @@ namespace ZenlaVik
 
 				// update fields
 				mclsVouchers.AcceptFromForm(this);
+				mclsVouchers.FieldValSet("DateForPayment", DataHandler.CDate(mclsVouchers.DateOfVoucher).AddDays(DataHandler.CInt(mclsVouchers.PaymentDays)));
 
 				// The reference type follows the reference number. No order number gives type 0,
 				// and any number gives the order type.

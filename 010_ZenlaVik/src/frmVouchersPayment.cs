@@ -729,7 +729,7 @@ namespace ZenlaVik
                 // A positive rounded remainder offers to create a new voucher for it. Cancel
                 // aborts the whole booking with nothing saved, No books the payment without a new
                 // voucher, and Yes books the payment and creates the voucher.
-                double dblNextPayment = dblGrossAmount - ZallaFen.DataHandler.CDouble(ptxtAmountOfPayment.Text);
+                double dblNextPayment = ZallaFen.Routines.RoundCommercial(dblGrossAmount - ZallaFen.DataHandler.CDouble(ptxtAmountOfPayment.Text), 2);
 
                 bool bCreateCredit = false;
                 if (ZallaFen.Routines.RoundCommercial(dblNextPayment, 2) > 0)

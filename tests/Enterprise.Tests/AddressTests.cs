@@ -156,6 +156,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An appointment saved from the address (its participant) opens again with that participant.
+        [Fact]
+        public void Appointment_WithParticipant_OpensAgain()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable participants = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZenlaVik.frmAppointment>(appointment =>
+                    {
+                        Set(appointment, "ptxtSubject", "Baubesprechung");
+                        Click(appointment, "btnCheck_Click");
+                    });
+                    Dialogs.Call(form, "barItemAddAppointment_ItemClick", form, null);
+                    form.Close();
+                    var again = new ZenlaVik.frmAppointment(settings, "");
+                    again.RecordReadAndDisplay((string)Scalar(con, "SELECT ID FROM tblAppointments"), ZallaFen.ExHandler.enuExHandling.Ask);
+                    participants = Dialogs.Field<DataTable>(again, "mdtblContacts");
+                    again.Dispose();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("1", Assert.Single(participants.Rows.Cast<DataRow>())["IdAdress"]);
+                settings.CloseConnection();
+            }
+        }
     
         [Fact]
         public void HistoryEntry_SavedFromTheAddressAndListed()

@@ -136,6 +136,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockBooking_LeavingTheEmptyArticleField_ShowsNoMessage()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var frm = AppRoutines.GetFormByName("frmStockBooking", settings);
+                    frm.Show();
+                    Click(frm, "ptxtArticleNr_Leave");
+                    frm.Close();
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("nicht gefunden"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
         public void PriceUpdate_SetsTheSalesPriceOfTheFoundArticlesOnly()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
@@ -246,7 +264,7 @@ namespace Enterprise.Tests
             {
                 Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('STOCK_0001','STOCK',1,'Hauptlager'), ('STOCK_0002','STOCK',2,'Wagen')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchaseMeasure) VALUES ('A1','Kabel','m')");
-                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10)");
+                Exec(con, "INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (1,'A1','1',10), (1,'A1','HL',5)");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -290,6 +308,7 @@ namespace Enterprise.Tests
                     Assert.Equal(8.0, Convert.ToDouble(Scalar(con, "SELECT InventoryStock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
                     Click(main, "mnuInventory_Process_Click");
                 });
+                Assert.DoesNotContain(texts, t => t.Contains("MinimumStock")); // the clean-up after the carry-over runs
                 Assert.Equal(8.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
                 Assert.Equal(0.0, Convert.ToDouble(Scalar(con, "SELECT InventoryStock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
                 settings.CloseConnection();

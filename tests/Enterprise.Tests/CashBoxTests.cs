@@ -65,11 +65,11 @@ namespace Enterprise.Tests
         }
 
         // Opens the cash book as the menu does and books through its "Neu" dialog, filled by fill; then hands the book to after.
-        static void BookInCashBook(AppSettings settings, Action<frmVouchersDatas> fill, Action<frmVouchers> after)
+        static void BookInCashBook(AppSettings settings, Action<frmVouchersDatas> fill, Action<frmVouchers> after, bool cashBook = true)
         {
             Dialogs.Answer(DialogResult.Yes, () =>
             {
-                var book = new frmVouchers(settings) { mbIsCashBook = true };
+                var book = new frmVouchers(settings) { mbIsCashBook = cashBook };
                 Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
                 EventHandler idle = null;
                 idle = (o, e) =>
@@ -120,6 +120,69 @@ namespace Enterprise.Tests
                     Assert.True(closing.mbUpdateClicked);
                 });
                 Assert.Equal(124.0, Convert.ToDouble(Scalar(con, "SELECT ValueSystem FROM tblVouchersCashBook ORDER BY IdAuto DESC LIMIT 1")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen, "Neu": a voucher number with letters is stored as typed, not as 0.
+        [Fact]
+        public void Voucher_TextNumber_IsStoredAsTyped()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                BookInCashBook(settings, datas =>
+                {
+                    Ctl<Control>(datas, "ptxtIdDoc").Text = "R-100";
+                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "240";
+                }, book => { }, false);
+                Assert.Equal("R-100", Scalar(con, "SELECT IdDoc FROM tblVouchers"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen, "Neu": an invoice voucher of 30 days ago, payable in 14 days, is due and reaches the dunning run.
+        [Fact]
+        public void Voucher_PastItsNetDays_IsListedForDunning()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                BookInCashBook(settings, datas =>
+                {
+                    Ctl<DevExpress.XtraEditors.DateEdit>(datas, "pteDateOfVoucher").DateTime = DateTime.Today.AddDays(-30);
+                    Ctl<Control>(datas, "ptxtPaymentDays").Text = "14";
+                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "120";
+                }, book => { }, false);
+                Assert.Equal(DateTime.Today.AddDays(-16), Convert.ToDateTime(Scalar(con, "SELECT DateForPayment FROM tblVouchers")));
+                var dunnings = new frmDunnings(settings);
+                Dialogs.Answer(DialogResult.Yes, () => Dialogs.Call(dunnings, "frmDunnings_Load", dunnings, EventArgs.Empty));
+                Assert.Single(((System.Data.DataTable)Ctl<DevExpress.XtraGrid.GridControl>(dunnings, "grdClients").DataSource).Rows);
+                dunnings.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen, Zahlung: 235.20 paid of 240.00; the voucher made for the rest holds 4.80, not 4.80000000000001.
+        [Fact]
+        public void VoucherPayment_RestVoucher_HoldsTheRoundedRest()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount, VAT1) VALUES (1, 30, '1', CURDATE(), 240, 200, 20)");
+                AppSettings settings = Programs.StartMain();
+                var vouchers = new frmVouchers(settings);
+                DocumentsScreenTests.WithModal<frmVouchersPayment>(p =>
+                {
+                    Ctl<Control>(p, "ptxtAmountOfPayment").Text = 235.2.ToString();
+                    Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
+                }, () =>
+                {
+                    Dialogs.Call(vouchers, "frmVouchers_Load", vouchers, EventArgs.Empty);
+                    Dialogs.Call(vouchers, "BtnEuro_Click", vouchers, EventArgs.Empty);
+                });
+                Assert.Equal("4.8|4", Scalar(con, "SELECT CONCAT(GrossAmount, '|', NetAmount) FROM tblVouchers WHERE Remark = 'Restbetrag'"));
+                vouchers.Dispose();
                 settings.CloseConnection();
             }
         }
@@ -333,6 +396,31 @@ namespace Enterprise.Tests
                 string line = File.ReadAllLines(AppSettings.AppPath + "FIBUEXPORT_FAKTURA.TXT").Single();
                 Assert.Equal("Ausgangsrechnung;1;" + DateTime.Today.ToString(settings.IniValues.ExpFibu_FormatDateField) + ";1001;100.00;0.00;100.00", line);
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT ExportedToAccounting FROM tblVouchers WHERE IdDocType = 30 AND IdDoc = 1")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Export Fibu of a voucher numbered "R-200": the run marks it as exported (no SQL error, nothing rolled back).
+        [Fact]
+        public void FibuExport_TextVoucherNumber_IsMarkedAsExported()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount) VALUES (1, 30, 'R-200', CURDATE(), 120, 100)");
+                AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var step1 = AppRoutines.GetFormByName("frmExportFibu1", settings);
+                    Dialogs.Call(step1, "frmExportFibu1_Load", step1, EventArgs.Empty);
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkVouchersClient").Checked = true;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkCheckVouchers").Checked = false;
+                    Dialogs.Call(step1, "btnStart_Click", step1, EventArgs.Empty);
+                    var step2 = Application.OpenForms.OfType<frmExportFibu2>().Single();
+                    Dialogs.Call(step2, "btnCheck_Click", step2, EventArgs.Empty);
+                    step2.Dispose();
+                    step1.Dispose();
+                });
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT ExportedToAccounting FROM tblVouchers")));
                 settings.CloseConnection();
             }
         }

@@ -83,6 +83,31 @@ namespace Enterprise.Tests
             }
         }
 
+        // Rechnung booked through "Optionen" OK, then Dokument > Kopieren: the copy starts unbooked, and its OK books its own stock.
+        [Fact]
+        public void Copy_OfBookedInvoice_BooksItsOwnStock()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 30, "4711", "A1");
+                for (int i = 0; i < 2; i++)
+                    DocumentsScreenTests.WithModal<frmDocsMerchandise_Options>(o =>
+                    {
+                        Dialogs.Call(o, "btnEdit_Click", o, EventArgs.Empty);
+                        Dialogs.Call(o, "btnCheck_Click", o, EventArgs.Empty);
+                    }, () =>
+                    {
+                        if (i == 1) Dialogs.Call(frm, "mnuDoc_Copy_Click", frm, EventArgs.Empty);
+                        Dialogs.Call(frm, "mnuOptions_DocOptions_ItemClick", frm, null);
+                    });
+                Assert.Equal("1,2", Scalar(con, "SELECT GROUP_CONCAT(IdDoc ORDER BY IdDoc) FROM tblArticles_Movements WHERE IdDocType=30").ToString());
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Head data (of the offer in edit), "Zusätzliche Adressen": delivery address 4712 linked with a remark, listed there, then
         // its remark edited: both saved with the offer.
         [Fact]

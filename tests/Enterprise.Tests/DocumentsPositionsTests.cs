@@ -103,6 +103,22 @@ namespace Enterprise.Tests
             }
         }
 
+        // The stock room picked in the position editor's Details tab is the position's room (issue 45: the schema's column name).
+        [Fact]
+        public void PurchaseOrder_PositionsStockRoom_IsKept()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A2"), ("cmbIdStockRoom", "1"));
+                Assert.Equal("1", Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["IdStockRoom"].ToString());
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // A title sum of the main title (Hauptgruppe, Indent 0) holds all its titles' positions, one of a title (Gruppe) its own.
         [Fact]
         public void TitleSum_OfMainTitleOrTitle()

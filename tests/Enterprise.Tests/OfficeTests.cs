@@ -84,7 +84,7 @@ namespace Enterprise.Tests
                 Exec(con, "INSERT INTO tblAppointments (ID, Subject, Begins, Ends) VALUES ('1', 'Baubesprechung', '2026-03-02 10:00', '2026-03-02 11:00')");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, Subject) VALUES (1, 96, 1, '2026-03-02', 'Anfrage'), (1, 95, 1, '2026-03-03', 'Angebot')");
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, Email, EmailFrom) VALUES (1, 96, 1, 'buero@example.test', 'eva@example.test'), (1, 95, 1, 'eva@example.test', 'buero@example.test')");
-                Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, Surname, Forename) VALUES ('ADMIN', 'Bau', 'Eva')");
+                Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, IdEmployee, Surname, Forename) VALUES ('99999', 'ADMIN', 'Bau', 'Eva'), ('4711', NULL, 'Muster', 'Max')");
                 var lists = new List<string>();
                 List<string> messages = Dialogs.Answer(DialogResult.OK, () =>
                 {
@@ -102,6 +102,7 @@ namespace Enterprise.Tests
                 });
                 foreach (string module in new[] { "Terminplaner", "eMails" }) // the demo version's licence
                     Assert.Contains("Keine gültige Lizenz für das Modul " + module + " vorhanden !" + Environment.NewLine + "Demolizenz wird erstellt !", messages);
+                Assert.Equal("Eva Bau", lists[3]); // the user's own contacts, not those of an address
                 settings.CloseConnection();
             }
         }

@@ -9,7 +9,7 @@ namespace ZenlaVik.Tables
 	{
 		public DataTable GetDataTable(string idAdress)
 		{
-			return GetDataTable(idAdress, "0");
+			return GetTable("SELECT * FROM tblAdress_Contacts WHERE IdAdress=@p0 ORDER BY Surname, Forename", idAdress);
 		}
 
 		public void FillListControlForeAndSurename(string idAdress, Control ctl)

@@ -55,9 +55,9 @@ namespace ZenlaVik.Tables
 			return ReadWhere(onEx, "IdAdress=@p0 AND IdContact=@p1", DataHandler.CString(idAdress), DataHandler.CInt(idContact));
 		}
 
-		public DataTable GetDataTable(string idAdress, string onlyExport)
+		public DataTable GetDataTable(string idEmployee, string onlyExport)
 		{
-			return GetTable("SELECT * FROM tblAdress_Contacts WHERE IdAdress=@p0" + (onlyExport == "1" ? " AND Export<>0" : "") + " ORDER BY Surname, Forename", idAdress);
+			return GetTable("SELECT * FROM tblAdress_Contacts WHERE IdEmployee=@p0" + (onlyExport == "1" ? " AND Export<>0" : "") + " ORDER BY Surname, Forename", idEmployee);
 		}
 
 		public void FillListControlForeAndSurename(string idAdress, Control ctl, string emptyItem)

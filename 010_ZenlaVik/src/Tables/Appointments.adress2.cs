@@ -109,13 +109,6 @@ namespace ZenlaVik.Tables
 		public object Forename { get { return G(); } set { S(value); } }
 		public object Surname { get { return G(); } set { S(value); } }
 
-		// A new contact row gets a GUID as its key, like the appointment.
-		public override void Add()
-		{
-			base.Add();
-			IdAuto = Guid.NewGuid().ToString();
-		}
-
 		public DataTable Query(string idAppointment)
 		{
 			return GetTable("SELECT * FROM tblAppointments_Contacts WHERE IdAppointment=@p0", idAppointment);
