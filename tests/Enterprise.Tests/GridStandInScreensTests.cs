@@ -161,10 +161,10 @@ namespace Enterprise.Tests
                 int found = 0;
                 bool ticked = false;
                 ZenlaVik.frmMain main = null;
-                // New reads the empty address and says so; the main window's reminder timer ticks while that message is open.
+                // The main window's reminder timer ticks while the complaint screen is open.
                 EventHandler tick = (s, e) =>
                 {
-                    if (!ticked && main != null && Application.OpenForms.Cast<Form>().Any(f => (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as string ?? "").StartsWith("Datensatz nicht gefunden")))
+                    if (!ticked && main != null && Application.OpenForms.OfType<ZenlaVik.frmComplaint>().Any())
                     {
                         ticked = true;
                         Dialogs.Call(main, "timerReminder_Tick", main, EventArgs.Empty);

@@ -103,6 +103,26 @@ namespace Enterprise.Tests
             }
         }
 
+        // Neu reads the still empty address and article without a "Datensatz nicht gefunden" box.
+        [Fact]
+        public void Complaint_New_ShowsNoRecordNotFound()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmComplaint>(main, "mnuSale_Complaint");
+                    Click(form, "btnNew");
+                    form.Dispose();
+                    main.Dispose();
+                });
+                Assert.DoesNotContain(texts, t => t.StartsWith("Datensatz nicht gefunden"));
+                settings.CloseConnection();
+            }
+        }
+
         // The complaint's preview keeps what the print filled in (the cursor moves on the shown
         // text while the actions' table is laid out do not count as changes).
         [Fact]

@@ -276,7 +276,7 @@ namespace Enterprise.Tests
                 Assert.Equal("Huber Bau GmbH", name);
                 Assert.Equal("10001|Auskunftsanfrage|Auskunft über gespeicherte Daten schriftlich erteilt|1", Scalar(con, "SELECT CONCAT_WS('|', IdAdress, DescriptionLine1, Notice, IsCompletelyProcessed) FROM tblPrivacy_Request"));
                 Assert.Single(listed.Rows);
-                Assert.StartsWith("Datensatz nicht gefunden", Assert.Single(texts)); // no address yet when it opens
+                Assert.Empty(texts); // no address yet when it opens: read without a message
                 settings.CloseConnection();
             }
         }

@@ -60,6 +60,8 @@ namespace ZenlaVik.Tables
 
 		public bool Read(object id, ExHandler.enuExHandling onEx)
 		{
+			// An empty key (a new record's field not filled yet) is not found without a message.
+			if (DataHandler.CString(id) == "" && onEx != ExHandler.enuExHandling.ExThrow) return false;
 			return ((TableHandlerDb)this).Read(DataHandler.CString(id), onEx);
 		}
 
