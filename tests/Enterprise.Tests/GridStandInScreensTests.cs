@@ -159,24 +159,13 @@ namespace Enterprise.Tests
                 new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'); INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Pumpe')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 int found = 0;
-                bool ticked = false;
-                ZenlaVik.frmMain main = null;
-                // The main window's reminder timer ticks while the complaint screen is open.
-                EventHandler tick = (s, e) =>
-                {
-                    if (!ticked && main != null && Application.OpenForms.OfType<ZenlaVik.frmComplaint>().Any())
-                    {
-                        ticked = true;
-                        Dialogs.Call(main, "timerReminder_Tick", main, EventArgs.Empty);
-                    }
-                };
-                Application.Idle += tick;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    main = new ZenlaVik.frmMain(settings);
+                    var main = new ZenlaVik.frmMain(settings);
                     Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_Complaint").PerformClick();
                     var form = Application.OpenForms.OfType<ZenlaVik.frmComplaint>().Last();
                     Click(form, "btnNew_Click");
+                    Dialogs.Call(main, "timerReminder_Tick", main, EventArgs.Empty); // the main window's reminder timer ticks meanwhile
                     Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(form, "TabControlReport").SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(form, "TabPageImmediate");
                     DataGridView grid = Grid(form, "grdActionImmediate");
                     Type(grid, Column(grid, "Massnahme"), grid.RowCount - 1, "Dichtung getauscht");
@@ -190,8 +179,6 @@ namespace Enterprise.Tests
                     form.Close();
                     main.Dispose();
                 });
-                Application.Idle -= tick;
-                Assert.True(ticked);
                 Assert.Equal(2, found);
                 Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblComplaint_Action WHERE IdActionType = 1 AND Description IN ('Dichtung getauscht', 'Kunde informiert')")));
                 Assert.DoesNotContain(texts, t => t.Contains("DataReader"));
