@@ -133,7 +133,7 @@ namespace Enterprise.Tests
             using (MySqlConnection con = Programs.FreshDatabase())
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                DataTable found = null;
+                DataTable found = null, participants = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var form = NewAddress(settings, "Huber Bau GmbH");
@@ -149,43 +149,20 @@ namespace Enterprise.Tests
                     search.Show();
                     found = Dialogs.Field<DataTable>(search, "mdtblRecords");
                     search.Close();
-                });
-                Assert.Empty(texts);
-                Assert.Single(found.Rows);
-                Assert.Equal("1", Scalar(con, "SELECT IdAdress FROM tblAppointments WHERE Subject = 'Baubesprechung'"));
-                settings.CloseConnection();
-            }
-        }
-
-        // An appointment saved from the address (its participant) opens again with that participant.
-        [Fact]
-        public void Appointment_WithParticipant_OpensAgain()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                DataTable participants = null;
-                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    var form = NewAddress(settings, "Huber Bau GmbH");
-                    WhenShown<ZenlaVik.frmAppointment>(appointment =>
-                    {
-                        Set(appointment, "ptxtSubject", "Baubesprechung");
-                        Click(appointment, "btnCheck_Click");
-                    });
-                    Dialogs.Call(form, "barItemAddAppointment_ItemClick", form, null);
-                    form.Close();
+                    // opened again, it shows its participant
                     var again = new ZenlaVik.frmAppointment(settings, "");
                     again.RecordReadAndDisplay((string)Scalar(con, "SELECT ID FROM tblAppointments"), ZallaFen.ExHandler.enuExHandling.Ask);
                     participants = Dialogs.Field<DataTable>(again, "mdtblContacts");
                     again.Dispose();
                 });
                 Assert.Empty(texts);
+                Assert.Single(found.Rows);
                 Assert.Equal("1", Assert.Single(participants.Rows.Cast<DataRow>())["IdAdress"]);
+                Assert.Equal("1", Scalar(con, "SELECT IdAdress FROM tblAppointments WHERE Subject = 'Baubesprechung'"));
                 settings.CloseConnection();
             }
         }
-    
+
         [Fact]
         public void HistoryEntry_SavedFromTheAddressAndListed()
         {

@@ -124,24 +124,7 @@ namespace Enterprise.Tests
             }
         }
 
-        // Buchungen, "Neu": a voucher number with letters is stored as typed, not as 0.
-        [Fact]
-        public void Voucher_TextNumber_IsStoredAsTyped()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                AppSettings settings = Programs.StartMain();
-                BookInCashBook(settings, datas =>
-                {
-                    Ctl<Control>(datas, "ptxtIdDoc").Text = "R-100";
-                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "240";
-                }, book => { }, false);
-                Assert.Equal("R-100", Scalar(con, "SELECT IdDoc FROM tblVouchers"));
-                settings.CloseConnection();
-            }
-        }
-
-        // Buchungen, "Neu": an invoice voucher of 30 days ago, payable in 14 days, is due and reaches the dunning run.
+        // Buchungen, "Neu": an invoice voucher of 30 days ago, payable in 14 days, keeps its number with letters as typed (not 0), is due and reaches the dunning run.
         [Fact]
         public void Voucher_PastItsNetDays_IsListedForDunning()
         {
@@ -151,9 +134,11 @@ namespace Enterprise.Tests
                 BookInCashBook(settings, datas =>
                 {
                     Ctl<DevExpress.XtraEditors.DateEdit>(datas, "pteDateOfVoucher").DateTime = DateTime.Today.AddDays(-30);
+                    Ctl<Control>(datas, "ptxtIdDoc").Text = "R-100";
                     Ctl<Control>(datas, "ptxtPaymentDays").Text = "14";
                     Ctl<Control>(datas, "ptxtGrossAmount").Text = "120";
                 }, book => { }, false);
+                Assert.Equal("R-100", Scalar(con, "SELECT IdDoc FROM tblVouchers"));
                 Assert.Equal(DateTime.Today.AddDays(-16), Convert.ToDateTime(Scalar(con, "SELECT DateForPayment FROM tblVouchers")));
                 var dunnings = new frmDunnings(settings);
                 Dialogs.Answer(DialogResult.Yes, () => Dialogs.Call(dunnings, "frmDunnings_Load", dunnings, EventArgs.Empty));
