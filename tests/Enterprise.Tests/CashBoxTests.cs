@@ -231,7 +231,8 @@ namespace Enterprise.Tests
 
         // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
         // article entered, "Total" pressed: receipt and position stored, printed from the receipt template,
-        // the voucher booked on the cash account and, without the payment form, paid in full in cash.
+        // the voucher booked on the cash account and, without the payment form, paid in full in cash;
+        // "Einzelbons anfügen": the single receipt follows, closed without a question to save it.
         [Fact]
         public void CashSale_IsBookedWithItsPositionsAndCashVoucher()
         {
@@ -243,6 +244,7 @@ namespace Enterprise.Tests
                 settings.IniValues.CashSale_DefaultUserForm = true;
                 settings.IniValues.CashSale_DefaultAccount = 2700;
                 settings.IniValues.CashSale_UsePaymentForm = false;
+                settings.IniValues.CashSale_AddSingleReceipts = true;
                 ShippedTemplates();
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
@@ -256,41 +258,13 @@ namespace Enterprise.Tests
                 });
                 // DEMO: the cash module gets a demo licence, as the code tells.
                 Assert.StartsWith("Keine gültige Lizenz für das Modul Kassa vorhanden !", texts[0]);
-                // The receipt goes to the printer; this machine has none, as the print reports.
-                Assert.StartsWith("No printers are installed.", texts.Last());
+                settings.IniValues.CashSale_AddSingleReceipts = false;
+                // Receipt and single receipt go to the printer; this machine has none, as the print reports. Nothing else is asked.
+                Assert.Equal(3, texts.Count);
+                Assert.All(texts.Skip(1), t => Assert.StartsWith("No printers are installed.", t));
                 Assert.Equal("A1", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 1"));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType = 45 AND IdDoc = 1")));
                 Assert.Equal("45|1|2700|10|10|10|0", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE() AND DATE(DateOfPayment) = CURDATE()"));
-                settings.CloseConnection();
-            }
-        }
-
-        // "Einzelbons anfügen": the single receipt is printed after the receipt, and its filled template is closed without asking to save it.
-        [Fact]
-        public void CashSale_SingleReceiptIsPrintedWithoutSaveQuestion()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1)");
-                AppSettings settings = Programs.StartMain();
-                settings.IniValues.CashSale_DefaultUserForm = true;
-                settings.IniValues.CashSale_UsePaymentForm = false;
-                settings.IniValues.CashSale_AddSingleReceipts = true;
-                ShippedTemplates();
-                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
-                {
-                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
-                    Application.DoEvents();
-                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
-                    Ctl<Control>(box, "ptxtInput").Text = "A1";
-                    Dialogs.Call(box, "HandleEnter");
-                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
-                    box.Dispose();
-                });
-                settings.IniValues.CashSale_AddSingleReceipts = false;
-                // Receipt and single receipt each reach the (missing) printer; nothing else is asked.
-                Assert.Equal(3, texts.Count);
-                Assert.All(texts.Skip(1), t => Assert.StartsWith("No printers are installed.", t));
                 settings.CloseConnection();
             }
         }
