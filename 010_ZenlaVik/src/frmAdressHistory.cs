@@ -306,6 +306,7 @@ namespace ZenlaVik
 					pstDummy.SetValue("AdressContact", "");
 				}
 
+				pstDummy.SetValue("HistoryType", "");
 				if (!string.IsNullOrEmpty(mclsHistory.IdHistoryType.ToString()))
 				{
 					// The activity type text comes from the constants table under the group

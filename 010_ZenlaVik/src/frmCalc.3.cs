@@ -277,8 +277,8 @@ namespace ZenlaVik
 
                     // The material purchase and sales line prices use the row's PriceUnit. The
                     // misc line prices below always use a price unit of 1.
-                    LineSumMaterialRaw = Routines.CalcLinePrice(DataHandler.CFloat(mdtblPos.Rows[row - 1]["TotalQuantity"]), DataHandler.CDouble(mdtblPos.Rows[row - 1]["PiecePrice"]), 0, DataHandler.CInt(mdtblPos.Rows[row - 1]["PriceUnit"]));
-                    LineSumMaterialSales = Routines.CalcLinePrice(DataHandler.CFloat(mdtblPos.Rows[row - 1]["TotalQuantity"]), DataHandler.CDouble(mdtblPos.Rows[row - 1]["SalesPriceArticle"]), 0, DataHandler.CInt(mdtblPos.Rows[row - 1]["PriceUnit"]));
+                    LineSumMaterialRaw = Routines.CalcLinePrice(DataHandler.CFloat(mdtblPos.Rows[row - 1]["TotalQuantity"]), DataHandler.CDouble(mdtblPos.Rows[row - 1]["PiecePrice"]), 0, (uint)DataHandler.CInt(mdtblPos.Rows[row - 1]["PriceUnit"]));
+                    LineSumMaterialSales = Routines.CalcLinePrice(DataHandler.CFloat(mdtblPos.Rows[row - 1]["TotalQuantity"]), DataHandler.CDouble(mdtblPos.Rows[row - 1]["SalesPriceArticle"]), 0, (uint)DataHandler.CInt(mdtblPos.Rows[row - 1]["PriceUnit"]));
                     // Each margin factor is sales / purchase and is 0 when purchase is 0. For
                     // example, 150 / 100 gives 1.5000. MultiArticle is reused for the salary and
                     // total factors within the same row, so their order matters.

@@ -122,7 +122,7 @@ namespace ZenlaVik
         private void mnuDoc_BookOut_Click(object sender, EventArgs e) { RecordBookOut(); }
         private void mnuDoc_Preview_Click(object sender, EventArgs e) { RecordPrint(true); }
         private void mnuDoc_Print_Click(object sender, EventArgs e) { RecordPrint(false); }
-        private void mnuDoc_Save_Click(object sender, EventArgs e) { RecordUpdate(ExHandler.enuExHandling.Catch); }
+        private void mnuDoc_Save_Click(object sender, EventArgs e) { if (RecordUpdate(ExHandler.enuExHandling.Catch)) SwitchEditMode(false); }
         private void mnuDoc_Close_Click(object sender, EventArgs e) { Close(); }
 
         private void mnuEdit_Popup(object sender, EventArgs e)

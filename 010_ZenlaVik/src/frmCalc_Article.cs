@@ -133,7 +133,7 @@ namespace ZenlaVik
 					DataHandler.CFloat(ptxtPieces.Text) * DataHandler.CFloat(ptxtQuantity.Text),
 					DataHandler.CDouble(ptxtSalesPriceArticle.Text),
                     0,
-                    DataHandler.CInt(ptxtPriceUnit.Text));
+                    (uint)DataHandler.CInt(ptxtPriceUnit.Text));
 				lblTotalPriceArticle.Text = dResultArticle.ToString("#,##0.00");
 
 				// Labour is priced per hour but entered in minutes. For example, quantity 3 × 20

@@ -87,7 +87,7 @@ namespace ZenlaVik
                     }
                 }
 
-                // Address, article and state tokens are reset to empty first. A failed or skipped
+                // Address, article, state and type tokens are reset to empty first. A failed or skipped
                 // lookup then prints a blank instead of a stale token value.
                 TokenReplacer.SetValue("CompanyName1", "");
                 TokenReplacer.SetValue("CompanyName2", "");
@@ -97,6 +97,7 @@ namespace ZenlaVik
                 TokenReplacer.SetValue("DescriptionLine2", "");
 
                 TokenReplacer.SetValue("ComplaintState", "");
+                TokenReplacer.SetValue("ComplaintType", "");
 
                 // look up adress
                 if (mclsComplaint.IdAdress.ToString() != "")

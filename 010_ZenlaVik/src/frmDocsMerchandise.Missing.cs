@@ -187,6 +187,9 @@ namespace ZenlaVik
             {
                 if (!ChangesUpdated()) return;
                 mclsDocs.Add();
+                mclsDocs.CalcNetPlusSurcharge = mclsAppSettings.IniValues.DocsDefaultCalculationType;
+                mclsDocs.CalcSurchargePercent = mclsAppSettings.IniValues.DocsDefaultSurchargePercent;
+                mclsDocs.DocsShowRebatInPiecePrice = mclsAppSettings.IniValues.DocsShowRebatInPiecePrice;
                 if (mpsDefaults != null)
                 {
                     foreach (object f in mpsDefaults.Fieldnames)

@@ -92,15 +92,15 @@ namespace ZenlaVik
                 // Input checks run before anything is read or written. A failure raises, so the
                 // catch block shows it and no transaction has been opened yet.
                 ScreenHandler.CheckInput(this);
-                DataHandler.CheckValue(ptxtQuantity.Text, DataTypes.enuSDTypeCodes.Decimal, 0, "", ExHandler.enuExHandling.IsMsgBox_Error);
+                DataHandler.CheckValue(ptxtQuantity.Text, DataTypes.enuSDTypeCodes.Decimal, 0, "", ExHandler.enuExHandling.Throw);
 
-                mclsArticles.Read(ptxtArticleNr.Text, ExHandler.enuExHandling.IsMsgBox_Error);
+                mclsArticles.Read(ptxtArticleNr.Text, ExHandler.enuExHandling.Throw);
                 // The address is read only when its field is enabled, which is only for indices 2
                 // and up. An unknown address id stops the booking here, before the confirmation
                 // question is shown.
                 if (ptxtIdAdress.Enabled)
                 {
-                    mclsAppSettings.Companies.Adress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.IsMsgBox_Error);
+                    mclsAppSettings.Companies.Adress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Throw);
                 }
 
                 if (mclsAppSettings.ExHandler.DlgQuestion(ExHandler.enuMsgNoPs.DataSaveAsk) == System.Windows.Forms.DialogResult.Yes)

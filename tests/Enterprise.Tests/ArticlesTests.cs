@@ -135,6 +135,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // OK with Artikel-Nr. and Menge empty, then with Menge 3 alone, stops with the program's message before the save
+        // question; nothing is stored.
+        [Fact]
+        public void StockBooking_OkWithEmptyArticle_StopsAndStoresNothing()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = AppRoutines.GetFormByName("frmStockBooking", settings);
+                    frm.Show();
+                    Click(frm, "btnCheck_Click");
+                    C<Control>(frm, "ptxtQuantity").Text = "3";
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                });
+                Assert.Contains(texts, t => t.StartsWith("Eingabe nicht numerisch"));
+                Assert.Contains(texts, t => t.StartsWith("Datensatz nicht gefunden"));
+                Assert.DoesNotContain(texts, t => t.StartsWith("Änderungen speichern"));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_Movements")));
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles_Stock")));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void StockBooking_LeavingTheEmptyArticleField_ShowsNoMessage()
         {

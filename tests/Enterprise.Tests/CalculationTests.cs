@@ -213,6 +213,45 @@ namespace Enterprise.Tests
             }
         }
 
+        // The preview's line sums take the price unit (1) as a unit, not as a 1 % rebate: 6 x 10,00 is 60,00.
+        [Fact]
+        public void Calculation_Preview_LineSumsUseThePriceUnit()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string line = "";
+                OnNewCalculation(con, calc =>
+                {
+                    Dialogs.Call(calc, "RecordPrint", true);
+                    var preview = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    line = preview.SDTextControl.PosDatas[1].ToString();
+                    preview.Dispose();
+                });
+                Assert.Matches("LinePurchasePriceArticle=60[.,]00\\|", line);
+            }
+        }
+
+        // Dokument > Speichern leaves edit mode as Übernehmen does: the preview afterwards asks nothing.
+        [Fact]
+        public void Calculation_SavedByMenu_PreviewAsksNothing()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                var texts = OnNewCalculation(con, calc =>
+                {
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuDoc_Save_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "RecordPrint", true);
+                    Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single().Dispose();
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("speichern"));
+            }
+        }
+
         // Als erledigt kennzeichnen books the articles out with the date that the article's movements show.
         [Fact]
         public void Calculation_BookedOut_MovementCarriesItsDate()

@@ -193,7 +193,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // "alte Abschlüsse": a closing chosen from the list is previewed from the shipped cash book template, one row per booking.
+        // "alte Abschlüsse": a closing chosen from the list is previewed from the shipped cash book template, one row per booking
+        // with its amount and running balance, and the closing's sums below.
         [Fact]
         public void CashBookClosingPreview_ListsTheBookingsOfTheClosing()
         {
@@ -205,6 +206,7 @@ namespace Enterprise.Tests
                 AppSettings settings = Programs.StartMain();
                 ShippedTemplates();
                 List<string> rows = null;
+                string text = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var book = new frmVouchers(settings) { mbIsCashBook = true };
@@ -212,11 +214,15 @@ namespace Enterprise.Tests
                     Dialogs.Call(book, "PrintDetails", true, true, "1", "2");
                     var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
                     rows = preview.SDTextControl.PosDatas.Cast<string>().ToList();
+                    text = preview.SDTextControl.TextControl.Text;
                     preview.Dispose();
                     book.Dispose();
                 });
                 Assert.Equal("", string.Join(" | ", texts));
                 Assert.Contains("GrossAmount=24", Assert.Single(rows));
+                Assert.Contains("\t" + 24.ToString("#,0.00") + "\t" + 124.ToString("#,0.00"), text);
+                Assert.Contains("Brutto " + 24.ToString("#,0.00"), text);
+                Assert.Contains("gezählt " + 124.ToString("#,0.00") + ", Differenz " + 0.ToString("#,0.00"), text);
                 settings.CloseConnection();
             }
         }

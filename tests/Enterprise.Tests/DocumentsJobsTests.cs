@@ -198,6 +198,27 @@ namespace Enterprise.Tests
             }
         }
 
+        // Lieferschein, Dokumenteinstellungen Bearbeiten and OK twice: the second OK books nothing more.
+        [Fact]
+        public void DeliveryNote_OptionsOkTwice_BooksTheStockOnce()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsExtrasTests.NewDoc(settings, 25, "4711", "A1");
+                for (int i = 0; i < 2; i++)
+                    DocumentsScreenTests.WithModal<frmDocsMerchandise_Options>(o =>
+                    {
+                        Dialogs.Call(o, "btnEdit_Click", o, EventArgs.Empty);
+                        Dialogs.Call(o, "btnCheck_Click", o, EventArgs.Empty);
+                    }, () => Dialogs.Call(frm, "mnuOptions_DocOptions_ItemClick", frm, null));
+                Assert.Equal("A1:-2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdArticle, ':', Quantity) FROM tblArticles_Movements"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Buchhaltung > Mahnwesen on a fresh database: the overdue invoice of 4711 previewed ("Seitenvorschau", payment
         // date confirmed) from the number range's template Standard.dunning, with the address and the invoice's line.
         [Fact]

@@ -205,5 +205,23 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A new invoice takes the ini's calculation kind (shipped: "empfohlener VK Preis"): an article with EK 800 and VK 1.250 is priced 1.250,00.
+        [Fact]
+        public void NewInvoice_TakesTheIniCalculationKind_PricedAtSalesPrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceUnit, PurchasePrice, SalesPriceFixed) VALUES ('A3', 'Kessel', 1, 'Stk', 1, 800, 1250)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 30);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A3"));
+                Assert.Equal(1250.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["LinePrice"]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

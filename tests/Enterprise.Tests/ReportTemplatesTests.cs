@@ -114,5 +114,34 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Aktivitäten drucken: the list shows the activity's date in the program's culture with
+        // its field list's format g.
+        [Fact]
+        public void ActivityList_ShowsTheDateInTheProgramsFormat()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAdress_History (ID, Subject, DateOfReport) VALUES ('1', 'Rückruf', '2026-12-11 14:00')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets it
+                    var dt = new System.Data.DataTable();
+                    dt.Columns.Add("ID");
+                    dt.Rows.Add("1");
+                    ZenlaVik.AppRoutines.PrintActivities(settings, dt, true);
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("11.12.2026 14:00\t", text);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -151,6 +151,8 @@ namespace Enterprise.Tests
                 Assert.Contains("Ersatzteil senden", text);
                 Assert.Contains("Kunde anrufen", text);
                 Assert.Contains("Team\nHuber\tMax\tLeitung\n", text);
+                // No type and no state chosen: both print empty, not as "<ComplaintType>".
+                Assert.Contains("Art: , Status: ,", text);
                 settings.CloseConnection();
             }
         }

@@ -741,6 +741,7 @@ namespace ZenlaVik.Tables
 					Exec("INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (@p0,@p1,@p2,@p3)", DataHandler.CInt(IdCompany), r["IdArticle"], room, sign * DataHandler.CDouble(r["Quantity"]));
 			}
 			Exec("UPDATE tblDocs SET StockUpdated=1 WHERE " + cKey, Key());
+			StockUpdated = true;
 		}
 
 		public bool Process()

@@ -123,6 +123,8 @@ namespace ZallaFen
         {
             try
             {
+                // In the current culture: MySqlDateTime.ToString() writes the invariant (month-first) form.
+                Value = Convert.ToString(Value);
                 int iStart = GetStartIndex(Fieldname);
                 if (iStart == -1)
                 {

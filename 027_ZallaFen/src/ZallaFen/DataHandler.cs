@@ -842,7 +842,7 @@ namespace ZallaFen {
                     if (vVal.ToString() == "") { return vVal.ToString(); }
                     if (string.Compare(Format, "shortdate", true) == 0) {
                         return FormatValue(vVal, "d");
-                    } else if (string.Compare(Format, "d", false) == 0 || string.Compare(Format, "t", false) == 0 || string.Compare(Format, "dd.mm.yyyy", true) == 0 || string.Compare(Format, "dd.mm.yy", true) == 0) {
+                    } else if (string.Compare(Format, "d", false) == 0 || string.Compare(Format, "t", false) == 0 || string.Compare(Format, "g", false) == 0 || string.Compare(Format, "dd.mm.yyyy", true) == 0 || string.Compare(Format, "dd.mm.yy", true) == 0) {
                         return CDate(vVal).ToString(Format);
                     } else if (IsNumeric(vVal) == true) {
                         return System.Convert.ToDouble(vVal).ToString(Format);

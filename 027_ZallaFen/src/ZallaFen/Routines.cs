@@ -412,6 +412,20 @@ namespace ZallaFen
         }
 
         /// <summary>
+        /// The price is per PriceUnit pieces: 250 pieces at 12.00 per 100 with no surcharge give
+        /// 250 * 12.00 / 100 = 30.00.
+        /// </summary>
+        public static double CalcLinePrice(float Quantity, double GrossPrice, float PlusMinusPercent, UInt32 PriceUnit)
+        {
+            double UnitPrice = CalcNetPrice(GrossPrice, PlusMinusPercent);
+            // A price unit of 0 is treated as 1 so the division below never divides by zero.
+            if (PriceUnit == 0)
+                PriceUnit = 1;
+
+            return Routines.RoundCommercial(Quantity * UnitPrice / PriceUnit, 2);
+        }
+
+        /// <summary>
         /// Works back from a net line total to the piece price before both rebates, per PriceUnit.
         /// Each rebate factor is 1 + p / 100 and the net is divided by both. Example: net 85.5,
         /// quantity 1, factors 0.9 and 0.95 give 85.5 / 0.9 / 0.95 = 100. A quantity of 0 counts as
