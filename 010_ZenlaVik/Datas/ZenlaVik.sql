@@ -157,6 +157,9 @@ CREATE TABLE `tblAdress_Contacts` (
   `ZipPrivat` VARCHAR(50) NULL,
   `CityPrivat` VARCHAR(255) NULL,
   `FaxPrivat` VARCHAR(255) NULL,
+  `StreetPrivat` VARCHAR(255) NULL,
+  `IdCountryPrivat` VARCHAR(50) NULL,
+  `Notice` TEXT NULL,
   `IdSalutation` INT NOT NULL DEFAULT 0,
   `IdAttentionTo` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`IdAuto`)
@@ -270,11 +273,13 @@ CREATE TABLE `tblArticles` (
   `ListPrice` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePrice` DOUBLE NOT NULL DEFAULT 0,
   `PurchasePriceUnit` DOUBLE NOT NULL DEFAULT 1,
+  `PurchasePackingUnit` DOUBLE NOT NULL DEFAULT 0,
   `PurchaseRebat` DOUBLE NOT NULL DEFAULT 0,
   `PurchaseRebatGroup` VARCHAR(15) NULL,
   `SalesPriceFixed` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceCalculated` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceUnit` DOUBLE NOT NULL DEFAULT 1,
+  `SalesPackingUnit` DOUBLE NOT NULL DEFAULT 0,
   `SurchargeIncludingAssemblies` DOUBLE NOT NULL DEFAULT 0,
   `MerchandiseArticle` TINYINT(1) NOT NULL DEFAULT 0,
   `MerchandiseArticles` VARCHAR(255) NULL,
@@ -1055,7 +1060,7 @@ CREATE TABLE `tblDocs_Types` (
   `DocTextAccountancy` VARCHAR(255) NULL,
   `IsPurchase` TINYINT(1) NOT NULL DEFAULT 0,
   `IsVisible` TINYINT(1) NOT NULL DEFAULT 0,
-  `Template` TEXT NULL,
+  `FormType` TEXT NULL,
   `TemplateType` VARCHAR(50) NULL,
   `ShowInDocsIds` TINYINT(1) NOT NULL DEFAULT 0,
   `IdForAccounting` VARCHAR(20) NULL,
@@ -1098,6 +1103,9 @@ CREATE TABLE `tblEmployees` (
   `eMailPrivat` VARCHAR(255) NULL,
   `Notice` LONGTEXT NULL,
   `Birthday` DATETIME NULL,
+  `DateOfEntrance` DATETIME NULL,
+  `DateOfDischarge` DATETIME NULL,
+  `IdCountry` VARCHAR(50) NULL,
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1346,6 +1354,7 @@ CREATE TABLE `tblObjects_Details` (
   `SingleField5` DOUBLE NOT NULL DEFAULT 0,
   `TextField6` VARCHAR(50) NULL,
   `TextField7` VARCHAR(50) NULL,
+  `CostCenter` VARCHAR(50) NULL,
   PRIMARY KEY (IdCompany, IdDocType, IdDoc, Line)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1381,6 +1390,8 @@ CREATE TABLE `tblObjects_Details_History` (
   `TextField3` VARCHAR(50) NULL,
   `SingleField1` DOUBLE NOT NULL DEFAULT 0,
   `SingleField2` DOUBLE NOT NULL DEFAULT 0,
+  `Report` LONGTEXT NULL,
+  `IdEmployee1` VARCHAR(15) NULL,
   PRIMARY KEY (IdAuto)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1441,6 +1452,7 @@ CREATE TABLE `tblPrivacy_Documentation` (
   `WorkingDescription` LONGTEXT NULL,
   `IdPrivacyPerson` INT NOT NULL DEFAULT 0,
   `Fieldname` VARCHAR(200) NULL,
+  `IdTypeOfBooking` INT DEFAULT NULL,
   PRIMARY KEY (IdAuto)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -2044,16 +2056,18 @@ CREATE TABLE `tblDocs_Specifications` (
 
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
 INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `Country`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 'Deutschland', 1);
-INSERT INTO `tblCompanies` (`ID`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '', 'Firma 1', '40', 'F1');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES
+INSERT INTO `tblCompanies` (`ID`, `Nr`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '1', '', 'Firma 1', '40', 'F1');
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `FormType`) VALUES
  (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
  (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, 'dunning'), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `Template`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email'),
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `FormType`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email'),
  (3, 'Fertigungsstückliste', 'Fertigungsstückliste', 0, 0, NULL), (5, 'Aufmass', 'Aufmass', 0, 0, NULL);
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `TemplateType`, `ShowInDocsIds`) VALUES (85, 'Vorlage Auftrag', 'Vorlage Auftrag', 'order', 1), (86, 'Vorlage Kundendienstauftrag', 'Vorlage Kundendienstauftrag', 'srv_order', 1), (87, 'Vorlage Rechnung', 'Vorlage Rechnung', 'invoice', 1);
-INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`, `DocPath`, `Template`) SELECT 1, ID, 1, 1, '{AppPath}\\Docs\\', IF(`Template` IS NULL, NULL, 'Standard') FROM `tblDocs_Types`;
+UPDATE `tblDocs_Types` SET `ShowInDocsIds` = 1 WHERE `FormType` IS NOT NULL;
+UPDATE `tblDocs_Types` SET `DocTextAccountancy` = `DocText`;
+INSERT INTO `tblDocs_Ids` (`IdCompany`, `IdDocType`, `NextDocId`, `Increment`, `DocPath`, `Template`) SELECT 1, ID, 1, 1, '{AppPath}\\Docs\\', IF(`FormType` IS NULL, NULL, 'Standard') FROM `tblDocs_Types`;
 INSERT INTO `tblConstants` (`ID`, `Grouping`, `Nr`, `Lettering`, `Details`) VALUES ('TEXTBLOCK_0001', 'TEXTBLOCK', 1, 'Gruß', 'Lettering=Mit freundlichen Grüßen|Grouping=Allgemein');
 INSERT INTO `tblEmployees` (`ID`, `Shortcut`, `Forename`, `Surname`) VALUES ('ADMIN', 'ADMIN', '', 'Administrator');
 INSERT INTO `tblDocs_Specifications` (`ID`, `IdDocType`, `Description`) VALUES (3010, 30, 'Teilrechnung'), (3011, 30, 'Anzahlungsrechnung'), (3014, 30, 'Stornorechnung');

@@ -212,10 +212,12 @@ namespace ZenlaVik
 		{
 			try
 			{
-				// The panel values must be taken over before Update writes them. The list is
+				// The panel values must be taken over before Update writes them. The saved record
+				// leaves edit mode, so closing does not ask to save it again. The list is
 				// refilled afterwards so a new or renamed account appears in it.
 				mclsAccounts.AcceptFromControl(pnlDatas);
 				mclsAccounts.Update();
+				mclsAccounts.CancelUpdate();
 				FillListItems();
 				SwitchEditMode(false);
 				return true;

@@ -69,6 +69,8 @@ namespace ZenlaVik
             {
                 mclsTypes.Add();
                 mclsTypes.ID = (mclsTypes.MaxNumericId() + 1).ToString();
+                // Nr is the company number the number ranges (Einstellungen > Dokumente) go by.
+                mclsTypes.Nr = mclsTypes.ID;
                 mclsTypes.DisplayAtControl(pnlDatas);
                 SwitchEditMode(true);
             }

@@ -187,8 +187,9 @@ namespace ZenlaVik
             {
                 if (!ChangesUpdated()) return;
                 mclsDocs.Add();
-                mclsDocs.CalcNetPlusSurcharge = mclsAppSettings.IniValues.DocsDefaultCalculationType;
-                mclsDocs.CalcSurchargePercent = mclsAppSettings.IniValues.DocsDefaultSurchargePercent;
+                // Purchase documents carry no surcharge, as in every other new-document path.
+                mclsDocs.CalcNetPlusSurcharge = mclsDocs.IsPurchaseDoc() ? 0 : mclsAppSettings.IniValues.DocsDefaultCalculationType;
+                mclsDocs.CalcSurchargePercent = mclsDocs.IsPurchaseDoc() ? 0 : mclsAppSettings.IniValues.DocsDefaultSurchargePercent;
                 mclsDocs.DocsShowRebatInPiecePrice = mclsAppSettings.IniValues.DocsShowRebatInPiecePrice;
                 if (mpsDefaults != null)
                 {
@@ -1114,6 +1115,8 @@ namespace ZenlaVik
             SetCol(dr, "Measure", boPurchase ? clsArticle.PurchaseMeasure : clsArticle.SalesMeasure);
             SetCol(dr, "PriceUnit", Math.Max(DataHandler.CInt(boPurchase ? clsArticle.PurchasePriceUnit : clsArticle.SalesPriceUnit), 1));
             SetCol(dr, "IdVAT", clsArticle.IdVAT);
+            // The article's stock room, as the position editor takes it: the stock bookings of the conversions use the position's.
+            SetCol(dr, "IdStockRoom", clsArticle.IdStockRoom);
             SetCol(dr, "PurchasePriceMisc", DataHandler.CDouble(clsArticle.PurchasePrice));
             SetCol(dr, "MaterialWeightKg", DataHandler.CDouble(clsArticle.MaterialWeightKg));
             SetCol(dr, "Minutes", DataHandler.CDouble(clsArticle.MinutesForInstallation));
@@ -1125,6 +1128,18 @@ namespace ZenlaVik
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceFixed);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceCalculated);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.PurchasePrice) * Math.Max(DataHandler.CDouble(clsArticle.SalesPriceMulti1), 1);
+            }
+            else
+            {
+                // The supplier's own price, measure and price unit, as the position editor takes them.
+                DataTable dtSup = clsArticle.Suppliers.Query(DataHandler.CString(clsArticle.ID), DataHandler.CString(mclsDocs.Recipient.IdAdress), ExHandler.enuExHandling.NoHandling);
+                if (dtSup != null && dtSup.Rows.Count > 0)
+                {
+                    dPrice = DataHandler.CDouble(dtSup.Rows[0]["PurchasePrice"]);
+                    SetCol(dr, "PurchasePriceMisc", dPrice);
+                    SetCol(dr, "Measure", dtSup.Rows[0]["PurchaseMeasure"]);
+                    SetCol(dr, "PriceUnit", Math.Max(DataHandler.CInt(dtSup.Rows[0]["PurchasePriceUnit"]), 1));
+                }
             }
             SetCol(dr, "PiecePrice", Math.Round(dPrice, 4));
         }
@@ -1920,6 +1935,12 @@ namespace ZenlaVik
                 txtRebat2.Text = dr == null ? "" : DataHandler.NegateValue(DataHandler.CString(dr["PlusMinusPercent2"])).ToString("0.00");
                 txtMinutes.Text = dr == null ? "" : DataHandler.CString(dr["Minutes"]);
                 txtidVAT.Text = dr == null ? "" : DataHandler.CString(dr["IdVAT"]);
+                // The fields InlineAccept takes back into the position: loaded, so that Enter keeps the purchase price and surcharges.
+                txtPurchasePrice.Text = dr == null ? "" : DataHandler.CString(dr["PurchasePriceMisc"]);
+                txtPurchaseRebat.Text = dr == null ? "" : DataHandler.CString(dr["PurchaseRebatMisc"]);
+                txtSurchargePercent.Text = dr == null ? "" : DataHandler.CString(dr["SurchargePercent"]);
+                txtSurcharge.Text = dr == null ? "" : DataHandler.CString(dr["Surcharge"]);
+                txtAdditionalCosts.Text = dr == null ? "" : DataHandler.CString(dr["AdditionalCosts"]);
                 txtPosPrice.Text = dr == null ? "" : PosNet(dr).ToString("#,##0.00");
             }
             finally

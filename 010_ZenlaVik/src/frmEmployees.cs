@@ -605,9 +605,9 @@ namespace ZenlaVik
 
                     if (bOK)
                     {
-                        // In View mode no surname is shown in the title, and the form is cleared
+                        // A new record given up leaves no values behind: the form is cleared
                         // completely rather than left showing stale values.
-                        if (mclsAppSettings.Employees.EditMode == SD.TableHandler.enuEditModes.View)
+                        if (mclsAppSettings.Employees.EditMode == SD.TableHandler.enuEditModes.IsNew)
                         {
                             FormClear();
                         }
@@ -683,7 +683,7 @@ namespace ZenlaVik
             if (!mclsAppSettings.Employees.IsNothing)
             {
                 strTitle += " [";
-                if (mclsAppSettings.Employees.EditMode != SD.TableHandler.enuEditModes.View)
+                if (mclsAppSettings.Employees.EditMode != SD.TableHandler.enuEditModes.IsNew)
                 {
                     strTitle += mclsAppSettings.Employees.SurnameForename;
                 }
@@ -854,9 +854,8 @@ namespace ZenlaVik
                 // Focus leaves the search field and is set back to it afterwards, which commits
                 // any pending input in the search field before the record is shown.
                 ptxtId.Focus();
-                // In View mode sEmployeeID is emptied, so the parameterless ReadAndDisplayRecord
-                // cannot reload a record that was only being viewed.
-                if (mclsAppSettings.Employees.EditMode == SD.TableHandler.enuEditModes.View)
+                // A new record has no ID yet, so sEmployeeID is emptied.
+                if (mclsAppSettings.Employees.EditMode == SD.TableHandler.enuEditModes.IsNew)
                 {
                     sEmployeeID = "";
                 }

@@ -66,6 +66,8 @@ namespace ZenlaVik
                     AdressReadAndDisplay(ExHandler.enuExHandling.Raise);
                 }
                 mclsDocs.AcceptFromForm(this);
+                // The contact list carries the contacts' keys: the letter keeps the shown name.
+                mclsDocs.AttentionTo = pcmbAttentionTo.Text;
                 mbOkClicked = true;
                 RecordUpdateRet = true;
             }
@@ -249,7 +251,7 @@ namespace ZenlaVik
                     return;
                 }
 
-                string sX = ((ZallaFen.Controls.SDComboBoxItem)pcmbAttentionTo.SelectedValue).Value.ToString();
+                string sX = DataHandler.CString(pcmbAttentionTo.SelectedValue);
 				if (mclsAdress.Contacts.Read(sX, ExHandler.enuExHandling.Ignore))
 				{
 					ptxtSalutation.Text = mclsAdress.Contacts.Salutation.CString();
@@ -275,6 +277,7 @@ namespace ZenlaVik
 					AdressReadAndDisplay(ExHandler.enuExHandling.Raise);
 				}
 				mclsDocs.AcceptFromForm(this);
+				mclsDocs.AttentionTo = pcmbAttentionTo.Text;
 				// Set before Close so the Closing handler sees the save as done and does not ask
 				// about unsaved changes again.
 				mbOkClicked = true;

@@ -490,7 +490,7 @@ namespace ZenlaVik
       // 
       // ptxtlEMailBusiness
       // 
-      this.ptxtlEMailBusiness.DataField = "eMailBusiness";
+      this.ptxtlEMailBusiness.DataField = "EmailBusiness";
       this.ptxtlEMailBusiness.Location = new System.Drawing.Point(355, 145);
       this.ptxtlEMailBusiness.MaxLength = 0;
       this.ptxtlEMailBusiness.Name = "ptxtlEMailBusiness";
@@ -707,7 +707,7 @@ namespace ZenlaVik
       // 
       // ptxtEMailPrivat
       // 
-      this.ptxtEMailPrivat.DataField = "eMailPrivat";
+      this.ptxtEMailPrivat.DataField = "EmailPrivat";
       this.ptxtEMailPrivat.Location = new System.Drawing.Point(325, 115);
       this.ptxtEMailPrivat.MaxLength = 0;
       this.ptxtEMailPrivat.Name = "ptxtEMailPrivat";

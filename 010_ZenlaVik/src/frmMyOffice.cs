@@ -2188,9 +2188,9 @@ namespace ZenlaVik
                 else
                 {
                     cmbSelection.Focus();
-                    // _DefaultSelection is used as a list index. It only matches a page if all
-                    // entries before it passed the permission checks in FillCmbSelection.
-                    cmbSelection.SelectedIndex = _DefaultSelection;
+                    // _DefaultSelection names the page by its value, so it is found also when
+                    // pages before it were left out by FillCmbSelection.
+                    cmbSelection.SelectedValue = _DefaultSelection;
                 }
 
         		this.grdDatas.ContextMenuStrip = mclsAppSettings.ContextMenue("GridStandard",

@@ -67,8 +67,8 @@ namespace ZenlaVik
 				mclsRecipient.DisplayAtForm(this);
 				// Reads the address for the id shown by DisplayAtForm, so it must run after that
 				// call; a failed read clears both company lines and displays the error without
-				// stopping the load.
-				AdressReadAndDisplay(ZallaFen.ExHandler.enuExHandling.DisplayEx);
+				// stopping the load. A new recipient has no address yet: nothing to read.
+				if (ptxtIdAdress.Text != "") AdressReadAndDisplay(ZallaFen.ExHandler.enuExHandling.DisplayEx);
 
 				ptxtDescription.Properties.BeforeShowMenu += new DevExpress.XtraEditors.Controls.BeforeShowMenuEventHandler(mclsAppSettings.ExtendDefaultDevExpressPopup);
 

@@ -1308,10 +1308,10 @@ namespace ZenlaVik
 
                 if (this.mbIsCashBook)
                 {
-                    // Cash book bookings get the next cash book number and are paid today when
-                    // they are created.
+                    // Cash book bookings get the next cash book number and are paid now when
+                    // they are created, so a booking made after today's closing counts after it.
                     mclsVouchers.IdCashBook = this.mclsVouchers.NextIdCashBook(this.mclsVouchers.IdCompany.ToString());
-                    mclsVouchers.DateOfPayment = System.DateTime.Today;
+                    mclsVouchers.DateOfPayment = System.DateTime.Now;
                 }
 				RecordDisplay();
 			}
@@ -1863,6 +1863,11 @@ namespace ZenlaVik
                 frmCashBookX.Dispose();
 				if(blUpdateClicked == true)
 				{
+                    // A closing made earlier in this session is the previous one of this closing.
+                    if (!string.IsNullOrEmpty(this.sCashBookNewId))
+                    {
+                        this.sCashBookOldId = this.sCashBookNewId;
+                    }
                     this.FillGridRecords("");
                     this.sCashBookNewId = this.mclsCashBook.MaxIdAuto((int)mclsAppSettings.IdCompany).ToString();
 

@@ -571,6 +571,8 @@ namespace DevExpress.XtraEditors
                 }
                 else
                 {
+                    // The library's button takes the editor's focus, so a choice from the list counts as the user's.
+                    Focus();
                     ShowPopup();
                 }
             }
@@ -847,7 +849,7 @@ namespace DevExpress.XtraEditors
             {
                 return d;
             }
-            return null;
+            return Properties.AllowNullInput == DefaultBoolean.False ? EditValue : null; // an editor that allows no null keeps its value
         }
         protected override string FormatEditValue(object v)
         {

@@ -480,6 +480,38 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A new personal contact with its address number, mail and note: the address is read into the
+        // screen and the contact stores the number, the mail and the note as typed.
+        [Fact]
+        public void MyContacts_StoresTheAddressNumberMailAndNote()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, City) VALUES ('1', 'Huber Bau GmbH', 'Linz')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var my = new ZenlaVik.frmMyContacts(settings, "ADMIN");
+                    my.RecordAdd();
+                    my.Show();
+                    Set(my, "ptxtIdAdress", "1");
+                    Assert.True(my.AdressReadAndDisplay(ZallaFen.ExHandler.enuExHandling.Show));
+                    Set(my, "ptxtSurname", "Huber");
+                    Set(my, "ptxtlEMailBusiness", "maria@huber.test");
+                    Set(my, "ptxtNotice", "ruft zurück");
+                    Click(my, "btnCheck_Click");
+                });
+                Assert.Empty(texts);
+                using (var r = new MySqlCommand("SELECT IdAdress, City, EmailBusiness, Notice FROM tblAdress_Contacts WHERE Surname = 'Huber'", con).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(new object[] { "1", "Linz", "maria@huber.test", "ruft zurück" }, new object[] { r[0], r[1], r[2], r[3] });
+                }
+                settings.CloseConnection();
+            }
+        }
             const string Local = "http://127.0.0.1:18963/";
 
         // A loopback web service: answers every request with answer(request URL, request body).

@@ -263,6 +263,17 @@ namespace Enterprise.Tests
             }
         }
 
+        // Als erledigt kennzeichnen takes the 6 x A1 off the stock the article's stock screens show (its stock room's).
+        [Fact]
+        public void Calculation_BookedOut_LowersTheStockRoomsStock()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                OnNewCalculation(con, calc => Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty));
+                Assert.Equal(-6.0, Scalar(con, "SELECT SUM(Stock) FROM tblArticles_Stock WHERE IdArticle='A1'"));
+            }
+        }
+
         // A booked-out Fertigungsstückliste converted to an order: the new order is neither done nor booked out.
         [Fact]
         public void Calculation_BookedOutThenConverted_OrderIsOpen()

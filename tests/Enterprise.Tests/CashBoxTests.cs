@@ -193,6 +193,120 @@ namespace Enterprise.Tests
             }
         }
 
+        // Konten: an account saved with "Übernehmen" closes with "Abbrechen" without asking to save it again.
+        [Fact]
+        public void Accounts_SavedAccount_ClosesWithoutTheSaveQuestion()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var accounts = AppRoutines.GetFormByName("frmAccounts", settings);
+                    Dialogs.Call(accounts, "frmAccounts_Load", accounts, EventArgs.Empty);
+                    Dialogs.Call(accounts, "btnNew_Click", accounts, EventArgs.Empty);
+                    Ctl<Control>(accounts, "ptxtID").Text = "2800";
+                    Ctl<Control>(accounts, "ptxtLettering").Text = "Kassa";
+                    Dialogs.Call(accounts, "btnCheck_Click", accounts, EventArgs.Empty);
+                    Dialogs.Call(accounts, "btnCancel_Click", accounts, EventArgs.Empty);
+                    accounts.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                settings.CloseConnection();
+            }
+        }
+
+        // An invoice paid by bank (its account is no cash account) leaves the cash book's balance as it was.
+        [Fact]
+        public void CashBook_InvoicePaidByBank_LeavesTheBalance()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                CashBookStart(con);
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('4000', 'Erlöse', 0)");
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAccountVAT1, IdAccountVAT2, DateOfVoucher, DateOfPayment, GrossAmount, NetAmount, AmountOfPayment) VALUES (1, 30, '1', '4000', '4000', NOW() - INTERVAL 1 HOUR, NOW() - INTERVAL 1 HOUR, 240, 200, 240)");
+                AppSettings settings = Programs.StartMain();
+                double saldo = 0;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    saldo = Saldo(book);
+                    book.Dispose();
+                });
+                Assert.Equal(100.0, saldo);
+                settings.CloseConnection();
+            }
+        }
+
+        // A cash sale booked in the cash book after today's closing raises the balance.
+        [Fact]
+        public void CashBook_BookingAfterTodaysClosing_RaisesTheBalance()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+                Exec(con, "INSERT INTO tblVouchersCashBook (IdCompany, DateOfCashBook, ValueSystem, ValueManual) VALUES (1, NOW() - INTERVAL 1 MINUTE, 100, 100)");
+                AppSettings settings = Programs.StartMain();
+                double saldo = 0;
+                BookInCashBook(settings, datas =>
+                {
+                    Ctl<ZallaFen.Controls.IO.SDComboBox>(datas, "pcmbIdDocType").SelectedValue = 45;
+                    Ctl<Control>(datas, "ptxtIdDoc").Text = "7";
+                    Ctl<Control>(datas, "ptxtGrossAmount").Text = "60";
+                }, book => saldo = Saldo(book));
+                Assert.Equal(160.0, saldo);
+                settings.CloseConnection();
+            }
+        }
+
+        // The cash book's first opening asks for the start balance (a closing); "Kassaabschluß" in the same session
+        // previews the closing since then.
+        [Fact]
+        public void CashBook_ClosingAfterTheStartBalance_IsPreviewed()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                int previews = 0;
+                DocumentsScreenTests.WithModal<frmVouchersCashBook>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "BtnEuro_Click", book, EventArgs.Empty);
+                    previews = Application.OpenForms.OfType<frmReportsEditor>().Count();
+                    foreach (var f in Application.OpenForms.OfType<frmReportsEditor>().ToArray()) f.Dispose();
+                    book.Dispose();
+                }, DialogResult.OK);
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
+                Assert.Equal(1, previews);
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen on a fresh database: an invoice's voucher shows its document type as "Belegtext".
+        [Fact]
+        public void Vouchers_InvoiceVoucher_ShowsItsBookingText()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount, VAT1) VALUES (1, 30, '1', CURDATE(), 240, 200, 20)");
+                AppSettings settings = Programs.StartMain();
+                string text = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var vouchers = new frmVouchers(settings);
+                    Dialogs.Call(vouchers, "frmVouchers_Load", vouchers, EventArgs.Empty);
+                    text = Convert.ToString(Dialogs.Field<System.Data.DataTable>(vouchers, "mdtblRecords").Rows[0]["DocTextAccountancy"]);
+                    vouchers.Dispose();
+                });
+                Assert.Equal("Rechnung", text);
+                settings.CloseConnection();
+            }
+        }
+
         // "alte Abschlüsse": a closing chosen from the list is previewed from the shipped cash book template, one row per booking
         // with its amount and running balance, and the closing's sums below.
         [Fact]

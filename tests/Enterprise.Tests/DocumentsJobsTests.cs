@@ -198,6 +198,59 @@ namespace Enterprise.Tests
             }
         }
 
+        // Fertigungsauftrag of 3 x A2 with the part A1 typed in, Übernehmen > Fertigmeldung: both are booked in their stock room 1.
+        [Fact]
+        public void ProductionOrder_Reported_BooksThePartsInTheirStockRoom()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                DocumentsScreenTests.Scalar(con, "UPDATE tblArticles SET IdStockRoom='1'");
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 21);
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d =>
+                {
+                    Dialogs.Field<Control>(d, "ptxtArticleNr").Text = "A2";
+                    Dialogs.Field<Control>(d, "ptxtQuantity").Text = "3";
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () =>
+                {
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => frm.RecordConvertTo(23));
+                Assert.Equal("A1:-6:1,A2:3:1", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdArticle, ':', Quantity, ':', IdStockRoom ORDER BY IdAuto) FROM tblArticles_Movements"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Einkauf > Wareneingang, Seitenvorschau: the shipped template heads the print "Wareneingang Nr. 1".
+        [Fact]
+        public void GoodsReceipt_Preview_HeadedAsGoodsReceipt()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                frmDocsMerchandise frm = DocumentsExtrasTests.NewDoc(settings, 57, "4711", "A1");
+                string preview = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Dialogs.Call(frm, "mnuDoc_Preview_Click", frm, null);
+                    frmReportsEditor editor = Application.OpenForms.OfType<frmReportsEditor>().Last();
+                    preview = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                });
+                Assert.Contains("Wareneingang Nr. 1 ", preview);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Lieferschein, Dokumenteinstellungen Bearbeiten and OK twice: the second OK books nothing more.
         [Fact]
         public void DeliveryNote_OptionsOkTwice_BooksTheStockOnce()

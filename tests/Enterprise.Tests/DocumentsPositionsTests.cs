@@ -87,6 +87,40 @@ namespace Enterprise.Tests
             }
         }
 
+        // 100 m typed into the order's position row, the supplier 4711 selling at 220,00 per 100 m (the article's own price 2,50 per m): 220,00.
+        [Fact]
+        public void PurchaseOrder_ArticleTypedIntoPositionRow_TakesTheSuppliersPrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, PurchaseMeasure, PurchasePriceUnit, PurchasePrice) VALUES ('K1', 'Kabel', 1, 'm', 1, 2.5);" +
+                    "INSERT INTO tblArticles_Supplier (IdArticle, IdCompany, IdAdress, PurchaseMeasure, PurchasePriceUnit, PurchasePrice) VALUES ('K1', '1', '4711', 'm', 100, 220)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Assert.Equal(new[] { "A:K1:Kabel:220" }, TypePosition(frm, "K1", "100"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A position's quantity typed over in the position row, then Enter: its purchase price (80.00) stays.
+        [Fact]
+        public void PurchaseOrder_QuantityTypedOverWithEnter_KeepsThePurchasePrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A1"));
+                Assert.Equal(new[] { "A:A1:Pumpe:160" }, TypePosition(frm, "A1", "2"));
+                Assert.Equal(80.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["PurchasePriceMisc"]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Another article number and quantity typed over a position, then Enter: the article is read and the line priced (2 x 80.00).
         [Fact]
         public void PurchaseOrder_ArticleTypedOverPositionWithEnter_IsReadAndPriced()
@@ -219,6 +253,40 @@ namespace Enterprise.Tests
                 WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
                 Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A3"));
                 Assert.Equal(1250.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["LinePrice"]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A new purchase order carries no surcharge whatever the ini's calculation kind: the article with EK 800 and VK 1.250 is ordered at 800,00.
+        [Fact]
+        public void NewPurchaseOrder_CarriesNoSurcharge_PricedAtPurchasePrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, PurchaseMeasure, PurchasePriceUnit, PurchasePrice, SalesPriceFixed) VALUES ('A3', 'Kessel', 1, 'Stk', 1, 800, 1250)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "A3"));
+                Assert.Equal(800.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["LinePrice"]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A purchase order of 100 m of a cable bought at 220,00 per 100 m, through the position dialog: the position costs 220,00.
+        [Fact]
+        public void PurchaseOrder_PricePerHundred_PositionAtItsPrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, PurchaseMeasure, PurchasePriceUnit, PurchasePrice) VALUES ('K1', 'Kabel', 1, 'm', 100, 220)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewPurchaseOrder(settings);
+                Insert(frm, "mnuInsert_AddLine_Article_Click", ("ptxtArticleNr", "K1"), ("pcalcQuantity", 100));
+                Assert.Equal(220.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["LinePrice"]));
                 frm.Dispose();
                 settings.CloseConnection();
             }

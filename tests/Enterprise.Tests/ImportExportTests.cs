@@ -176,6 +176,46 @@ namespace Enterprise.Tests
             }
         }
 
+        // Adressen Import with the table Artikel: a text file of articles becomes articles with
+        // their German prices.
+        [Fact]
+        public void Articles_TextFileImportedThroughTheGeneralExchange()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string path = Path.Combine(TempDir(), "artikel.txt");
+                File.WriteAllLines(path, new[] { "Nr;Text;Preis", "X100;Schraube M8;12,50" });
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets it
+                    var import = new frmExchangeAll(settings);
+                    import.Show();
+                    Ctl<DevExpress.XtraEditors.ComboBoxEdit>(import, "pcmbTable").SelectedItem = "Artikel";
+                    Ctl<Control>(import, "txtTextfileId").Text = path;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(import, "chkFirstLine").Checked = true;
+                    WhenOpen<frmExchangeAll2>(map =>
+                    {
+                        var source = Ctl<ListBox>(map, "lstSourceFields");
+                        var target = Ctl<ListBox>(map, "lstTargetFields");
+                        foreach (string[] pair in new[] { new[] { "Nr", "ID" }, new[] { "Text", "DescriptionLine1" }, new[] { "Preis", "SalesPriceFixed" } })
+                        {
+                            source.SelectedItem = pair[0];
+                            target.SelectedValue = pair[1];
+                            Dialogs.Call(map, "btnAdd_Click", null, EventArgs.Empty);
+                        }
+                        Dialogs.Call(map, "btnCheck_Click", null, EventArgs.Empty);
+                        map.Close();
+                    });
+                    Dialogs.Call(import, "StartProcess");
+                    import.Close();
+                });
+                Assert.Contains("Gelesen      : 1\nVerarbeitet : 1", texts);
+                Assert.Equal("Schraube M8|12.5", Scalar(con, "SELECT CONCAT_WS('|', DescriptionLine1, SalesPriceFixed) FROM tblArticles WHERE ID = 'X100'"));
+                settings.CloseConnection();
+            }
+        }
+
         // A GAEB tender file imported into a calculation's positions (steps 1 and 2 of the GAEB
         // import, as the calculation screen opens them) becomes its area and position lines.
         [Fact]

@@ -107,6 +107,55 @@ namespace Enterprise.Tests
             }
         }
 
+        // Kontakte as the first office page opened (no demo licence yet for appointments and mails):
+        // the office shows the contacts page, so Neu has a page to work on.
+        [Fact]
+        public void MyOffice_OpensOnTheContactsAlone()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                object page = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Contacts_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    page = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbSelection").SelectedValue;
+                    form.Close();
+                });
+                Assert.Equal(3, page); // cTrvTypeMyContacts
+                settings.CloseConnection();
+            }
+        }
+
+        // My office opened on the appointments: choosing "Kontakte" with the mouse in its page list (the
+        // list's button, then the entry) shows the contacts' selections.
+        [Fact]
+        public void MyOffice_ChoosingAPageWithTheMouseShowsIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int nodes = 0;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Termine_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    var pages = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbSelection");
+                    pages.PerformClick(pages.Properties.Buttons[0]);
+                    var list = (ListBox)typeof(DevExpress.XtraEditors.ComboBoxEdit).GetField("list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pages);
+                    list.SelectedIndex = list.Items.Count - 1; // Kontakte
+                    pages.ClosePopup();
+                    nodes = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(form, "tvwDetails").Nodes.Count;
+                    form.Close();
+                });
+                Assert.Equal(2, nodes); // Alle, Für Outlook (the appointments have five)
+                settings.CloseConnection();
+            }
+        }
+
         // The mail screen (menu: correspondence, e-mail) writes a mail with an attachment to an
         // address and sends it over SMTP; the answer is fetched over POP3 in the incoming mail
         // screen and filed to the address of its sender.

@@ -79,6 +79,37 @@ namespace Enterprise.Tests
             }
         }
 
+        // Listendruck > Artikel with the Preisformel "Listenpreis": the list prints the list price,
+        // not the article's fixed sales price.
+        [Fact]
+        public void ArticleList_PrintsThePriceOfTheChosenFormula()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesMeasure, ListPrice, SalesPriceFixed) VALUES ('A1', 'Pumpe', 'Stk', 12.34, 20)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuPrinting_Article_Click", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmReportsSelection>().Single();
+                    ZallaFen.ScreenHandler.ComboLocate(Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbPriceFormulas"), "Listenpreis");
+                    Dialogs.Call(form, "btnPreview_Click", form, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("A1\tPumpe\tStk\t" + 12.34.ToString("#,##0.00"), text);
+                settings.CloseConnection();
+            }
+        }
+
         // The log book's Seitenvorschau, as the program opens the screen: the shipped template
         // shows its title, the two trips with their kilometres and the sums.
         [Fact]

@@ -110,6 +110,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // Listendruck > Auswertungen, Export: the document's date is written in the program's
+        // culture (11.12.2026), as its numbers are.
+        [Fact]
+        public void DocumentList_ExportsTheDateInTheProgramsCulture()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, '2026-12-11', '1')");
+                string file = ZenlaVik.AppSettings.AppPath + "Belege.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets it
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "analysis");
+                    form.Show();
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                Assert.Contains(";11.12.2026 00:00:00;", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
         // The search word stands in an address, an article and a document's position; the
         // search finds all three, and an empty search field shows the screen's own message.
         [Fact]

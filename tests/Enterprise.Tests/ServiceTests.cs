@@ -198,6 +198,44 @@ namespace Enterprise.Tests
             }
         }
 
+        // A part's cost centre, and a service report's text and second employee, are stored.
+        [Fact]
+        public void ServiceObject_CostCenterAndReportAreStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Sql(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('COSTCENTER1', 'COSTCENTER', 1, 'Werkstatt')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var objects = Open<ZenlaVik.frmObjects>(main, "mnuDatas_Objects");
+                    Dialogs.Call(objects, "RecordAdd");
+                    Type(objects, "ptxtObjectName", "Heizhaus");
+                    Dialogs.Call(objects, "RecordUpdate");
+                    OnDialog<ZenlaVik.frmObjectsDetails>(details =>
+                    {
+                        Click(details, "btnNew");
+                        Type(details, "ptxtDescription", "Gaskessel");
+                        Type(details, "pcmbCostCenter", "1");
+                        Click(details, "btnCheck");
+                        var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
+                        tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                        Click(details, "btnNew");
+                        Type(details, "ptxtReport", "Brenner gereinigt");
+                        Type(details, "pcbiEmployees1", "ADMIN");
+                        Click(details, "btnCheck");
+                    });
+                    Dialogs.Field<Button>(objects, "btnDetails").PerformClick();
+                    objects.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("1", Scalar(con, "SELECT CostCenter FROM tblObjects_Details"));
+                Assert.Equal("Brenner gereinigt|ADMIN", Scalar(con, "SELECT CONCAT_WS('|', Report, IdEmployee1) FROM tblObjects_Details_History"));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void ErrorCode_IsSavedInItsGroupWithTheNextFreeNumber()
         {
@@ -250,6 +288,55 @@ namespace Enterprise.Tests
                     Assert.True(reader.GetBoolean(1));
                     Assert.Equal("geheim", ZallaFen.DataHandler.DecryptString(reader.GetString(2)));
                 }
+                settings.CloseConnection();
+            }
+        }
+
+        // The entry date and the country of an employee are stored.
+        [Fact]
+        public void Employee_EntranceDateAndCountryAreStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var employees = Open<ZenlaVik.frmEmployees>(main, "mnuDatas_Employees");
+                    Click(employees, "btnNew");
+                    Type(employees, "ptxtSurname", "Berger");
+                    Dialogs.Field<DevExpress.XtraEditors.BaseEdit>(employees, "pdatDateOfEntrance").EditValue = new DateTime(2020, 3, 1);
+                    Type(employees, "pcbiIdCountry", "40");
+                    Click(employees, "btnCheck");
+                    employees.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("2020-03-01|40", Scalar(con, "SELECT CONCAT_WS('|', DATE(DateOfEntrance), IdCountry) FROM tblEmployees WHERE Surname = 'Berger'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Zurück after Weiter shows the employee before, with the name in the title.
+        [Fact]
+        public void Employee_PreviousAfterNextShowsTheOneBefore()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Sql(con, "INSERT INTO tblEmployees (ID, Forename, Surname) VALUES ('1', 'Maria', 'Huber')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var employees = Open<ZenlaVik.frmEmployees>(main, "mnuDatas_Employees");
+                    Click(employees, "btnNext");
+                    Click(employees, "btnNext");
+                    Click(employees, "btnPrevious");
+                    Assert.Equal("1", Dialogs.Field<Control>(employees, "ptxtId").Text);
+                    Assert.Contains("Huber", employees.Text);
+                    employees.Close();
+                    main.Dispose();
+                });
+                Assert.Empty(texts);
                 settings.CloseConnection();
             }
         }

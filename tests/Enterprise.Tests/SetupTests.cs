@@ -243,6 +243,95 @@ namespace Enterprise.Tests
             }
         }
 
+        // A new company of the company screen gets its number, by which the number ranges go.
+        [Fact]
+        public void Company_New_HasTheNumberOfItsNumberRanges()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmCompany", settings);
+                    form.Show();
+                    Dialogs.Call(form, "RecordAdd");
+                    Set(form, "ptxtCompanyName1", "Zweigstelle Graz");
+                    Dialogs.Call(form, "RecordUpdate");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("2", Scalar(con, "SELECT Nr FROM tblCompanies WHERE CompanyName1 = 'Zweigstelle Graz'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Einstellungen > Stammdaten > Dokumente on the fresh database: the number ranges list the
+        // invoice with the company's next number.
+        [Fact]
+        public void NumberRanges_ListTheInvoiceWithItsNextNumber()
+        {
+            using (Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string next = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupDocs", settings);
+                    form.Show();
+                    var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "GridView1");
+                    var rows = Dialogs.Field<DataTable>(form, "mdtblRecords").Rows.Cast<DataRow>().ToList();
+                    int row = rows.FindIndex(r => Convert.ToString(r["ID"]) == "30");
+                    next = row < 0 ? "no invoice" : view.GetRowCellDisplayText(row, view.Columns["NextDocId"]);
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("1", next);
+                settings.CloseConnection();
+            }
+        }
+
+        // A next invoice number saved there keeps the invoice's print template.
+        [Fact]
+        public void NumberRanges_SavedNextNumberKeepsTheTemplate()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupDocs", settings);
+                    form.Show();
+                    Click(form, "btnEdit_Click");
+                    Dialogs.Field<DataTable>(form, "mdtblRecords").Rows.Cast<DataRow>().Single(r => Convert.ToString(r["ID"]) == "30")["NextDocId"] = 1000;
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("1000|Standard", Scalar(con, "SELECT CONCAT_WS('|', NextDocId, Template) FROM tblDocs_Ids WHERE IdCompany = 1 AND IdDocType = 30"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The invoices' next number 1000 is the number of the next new invoice.
+        [Fact]
+        public void NumberRanges_NextNumberIsTheNewInvoicesNumber()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH'); UPDATE tblDocs_Ids SET NextDocId = 1000 WHERE IdDocType = 30", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var frm = DocumentsScreenTests.OpenDocs(settings, 30);
+                DocumentsScreenTests.WithModal<ZenlaVik.frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    frm.RecordAdd("4711");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                Assert.Equal("1000", Convert.ToString(Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType = 30")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // A privacy request (information request) saved for an address from the requests list,
         // with the documentation of how it was handled; the list shows it afterwards.
         [Fact]
@@ -365,6 +454,31 @@ namespace Enterprise.Tests
             }
         }
 
+        // A purchase date typed over the shown one without selecting it first (text that is no
+        // date) keeps the date, as the editor allows no empty value: the device is stored.
+        [Fact]
+        public void Instrument_WithAnUnreadableDate_IsSaved()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var instruments = ZenlaVik.AppRoutines.GetFormByName("frmInstruments", settings);
+                    instruments.Show();
+                    Click(instruments, "btnNew_Click");
+                    Set(instruments, "ptxtDescriptionLine1", "Bohrhammer");
+                    Set(instruments, "datDateOfBuying", DateTime.Today.ToShortDateString() + "01.02.2025");
+                    Click(instruments, "btnCheck_Click");
+                    instruments.Close();
+                });
+                Assert.Equal(new string[0], texts);
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar(con, "SELECT DateOfBuying FROM tblInstruments WHERE DescriptionLine1 = 'Bohrhammer'")));
+                settings.CloseConnection();
+            }
+        }
+
         // A car entered in the cars screen, then a drive of it in the driver's log book: the start
         // reading comes from the last end reading; distance and business kilometres are computed.
         [Fact]
@@ -447,7 +561,77 @@ namespace Enterprise.Tests
                 Assert.Equal("Lohnverrechnung|Sozialversicherungsnummer|10001|Verzeichnis angelegt", Scalar(con,
                     "SELECT CONCAT_WS('|', R.DescriptionLine1, T.Fieldname, P.IdAdress, D.WorkingDescription) FROM tblPrivacy_Relations R" +
                     " JOIN tblPrivacy_DataTypes T ON T.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Recipients P ON P.IdAutoPrivacy = R.IdAuto JOIN tblPrivacy_Documentation D ON D.IdAutoPrivacy = R.IdAuto"));
-                Assert.StartsWith("Datensatz nicht gefunden", Assert.Single(texts)); // the new recipient has no address yet when it opens
+                Assert.Empty(texts); // the new recipient has no address yet when it opens: nothing to read, no box
+                settings.CloseConnection();
+            }
+        }
+
+        // A recipient and a documentation entry added to a processing activity are listed with the
+        // address's name, the employee's name and the kind of entry; the kind is stored.
+        [Fact]
+        public void PrivacyRelation_ListsShowTheNames()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('10001', 'Huber Steuerberatung'); INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('PRIVDOC1', 'PRIVDOC', 1, 'Auskunft erteilt')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable recipients = null, documentation = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    Click(form, "btnNew_Click");
+                    Set(form, "ptxtDescriptionLine1", "Lohnverrechnung");
+                    WhenShown<ZenlaVik.frmPrivacy_Recipients>(dlg =>
+                    {
+                        Set(dlg, "ptxtIdAdress", "10001");
+                        Click(dlg, "btnCheck_Click");
+                    });
+                    Click(form, "btnNew4_Click");
+                    WhenShown<ZenlaVik.frmPrivacy_Documentation>(dlg =>
+                    {
+                        Set(dlg, "pcbiIdType", "1");
+                        Set(dlg, "ptxtDescription", "Anfrage beantwortet");
+                        Click(dlg, "btnCheck_Click");
+                    });
+                    Click(form, "btnNew3_Click");
+                    recipients = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdAdresses").DataSource;
+                    documentation = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdMovements").DataSource;
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Equal("10001|Huber Steuerberatung", recipients.Rows[0]["IdAdress"] + "|" + recipients.Rows[0]["ACompanyName1"]);
+                Assert.Equal("Administrator|Auskunft erteilt", documentation.Rows[0]["Employee"].ToString().Trim() + "|" + documentation.Rows[0]["BookingType"]);
+                Assert.Equal(1, Convert.ToInt32(Scalar(con, "SELECT IdTypeOfBooking FROM tblPrivacy_Documentation")));
+                settings.CloseConnection();
+            }
+        }
+
+        // The record of processing prints the description of each documentation entry.
+        [Fact]
+        public void PrivacyRelation_PrintShowsTheDocumentationText()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblPrivacy_Relations (IdAuto, IdCompany, DescriptionLine1) VALUES (1, 1, 'Lohnverrechnung'); INSERT INTO tblPrivacy_Documentation (IdAutoPrivacy, WorkingDate, IdEmployee, WorkingDescription) VALUES (1, '2026-03-02', 'ADMIN', 'Anfrage beantwortet')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    Click(form, "btnPrint_Click");
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                });
+                Assert.Contains("Anfrage beantwortet", text);
                 settings.CloseConnection();
             }
         }

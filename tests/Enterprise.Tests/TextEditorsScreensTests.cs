@@ -76,6 +76,47 @@ namespace Enterprise.Tests
             }
         }
 
+        // A letter to an address with a contact person: the head data dialog takes the contact with
+        // its salutation, without an error box, and the letter stores the contact's name.
+        [Fact]
+        public void Letter_TakesTheContactsNameAndSalutation()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, Salutation, CompanyName1) VALUES ('4711', 'Firma', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Salutation, Forename, Surname) VALUES ('4711', 'Frau', 'Anna', 'Berger')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                var texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.All(texts, t => Assert.StartsWith("Keine gültige Lizenz", t)); // the demo's licence, no error
+                using (var r = new MySqlCommand("SELECT AttentionTo, Salutation FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal("Anna Berger", r.GetString(0));
+                    Assert.Equal("Frau", r.GetString(1));
+                }
+                settings.CloseConnection();
+            }
+        }
+
         // Labels printed into the label editor as the label print screen does (two addresses on a
         // sheet of 2 x 5 labels): the editor's page shows each address in its label.
         [Fact]

@@ -460,7 +460,14 @@ namespace ZallaFen
         #region Screen
         public virtual void DisplayAtControl(Control ctl)
         {
-            ScreenHandler.DisplayParamStringAtControl(ctl, ParamString);
+            // Only the controls bound to this table's fields take its values: a box of another table in the
+            // same frame (the contact's address number beside the address) keeps its text.
+            foreach (Control x in ctl.Controls)
+            {
+                System.Reflection.PropertyInfo pi = x.GetType().GetProperty("DataField");
+                if (ScreenHandler.IsContainerControl(x)) DisplayAtControl(x);
+                else if (pi != null && FieldIndex(DataHandler.CString(pi.GetValue(x, null))) >= 0) ScreenHandler.DisplayParamStringAtControl(x, ParamString);
+            }
         }
 
         public virtual void AcceptFromControl(Control ctl)

@@ -112,8 +112,12 @@ namespace ZenlaVik.Tables
 			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='A' AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));
-				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", r["IdArticle"], DateTime.Now, -q, DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc));
+				// The stock rooms' stock (tblArticles_Stock) is what the stock screens show: the article's room, as DocsMerchandise.BookOut books it.
+				string room = DataHandler.CString(Scalar("SELECT IdStockRoom FROM tblArticles WHERE ID=@p0", r["IdArticle"]));
+				Exec("INSERT INTO tblArticles_Movements (IdArticle, DateOfMovement, Quantity, IdCompany, IdDocType, IdDoc, IdStockRoom) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6)", r["IdArticle"], DateTime.Now, -q, DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), room);
 				Exec("UPDATE tblArticles SET Stock=Stock-@p1 WHERE ID=@p0", r["IdArticle"], q);
+				if (Exec("UPDATE tblArticles_Stock SET Stock=Stock-@p3 WHERE IdCompany=@p0 AND IdArticle=@p1 AND IdStockRoom=@p2", DataHandler.CInt(IdCompany), r["IdArticle"], room, q) == 0)
+					Exec("INSERT INTO tblArticles_Stock (IdCompany, IdArticle, IdStockRoom, Stock) VALUES (@p0,@p1,@p2,@p3)", DataHandler.CInt(IdCompany), r["IdArticle"], room, -q);
 			}
 			UpdateStatus("StockUpdated", true);
 			UpdateStatus("CompletelyProcessed", true);

@@ -153,10 +153,10 @@ namespace ZenlaVik.Tables
 		public object SalesPriceSalary { get { return G(); } set { S(value); } }
 		// The doc's file: folder and template of its number range (tblDocs_Ids; {AppPath} stands for
 		// the program folder, without a row {AppPath}\Docs\, as frmLetters reads it; no template:
-		// "?", the user picks one), the form type of its doc type (tblDocs_Types.Template, e.g.
+		// "?", the user picks one), the form type of its doc type (tblDocs_Types.FormType, e.g.
 		// "letter") and a name from its keys.
 		public object TemplateName { get { string t = DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)); return t == "" ? "?" : t; } }
-		public object TemplateType { get { return DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Types WHERE ID=@p0", miIdDocType)); } }
+		public object TemplateType { get { return DataHandler.CString(Scalar("SELECT FormType FROM tblDocs_Types WHERE ID=@p0", miIdDocType)); } }
 		public object Filename { get { return DataHandler.FormatValue(DataHandler.CInt(IdCompany), "00") + "_" + DataHandler.CInt(IdDocType) + "_" + DataHandler.FormatValue(DataHandler.CInt(IdDoc), "00000000") + ".rtf"; } }
 		public object DocPath
 		{
@@ -238,11 +238,19 @@ namespace ZenlaVik.Tables
 			base.Add();
 			IdCompany = miIdCompany;
 			IdDocType = miIdDocType;
-			IdDoc = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)) + 1;
+			IdDoc = NextIdDoc(miIdCompany, miIdDocType);
 			DocDate = DateTime.Today;
 			UseDistinctSums = mbUseDistinctSums;
 			Recipient.ReadDoc(this);
 			if (IsServiceOrder) ServiceOrder.ReadDoc(this);
+		}
+
+		// A new doc takes the next number of its number range (tblDocs_Ids.NextDocId, Einstellungen >
+		// Dokumente) or, when the type has numbers beyond it, the one after its last.
+		private int NextIdDoc(int idCompany, int idDocType)
+		{
+			return Math.Max(DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, idDocType)) + 1,
+				DataHandler.CInt(Scalar("SELECT NextDocId FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, idDocType)));
 		}
 
 		// The recipient row (the head's address, as search, lists, conversion and vouchers read it
@@ -681,7 +689,7 @@ namespace ZenlaVik.Tables
 		public int ConvertTo(int targetIdDocType, bool setSource, bool bookOut, bool bookAssemblies)
 		{
 			int c = DataHandler.CInt(IdCompany), t = DataHandler.CInt(IdDocType), d = DataHandler.CInt(IdDoc);
-			int n = DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", c, targetIdDocType)) + 1;
+			int n = NextIdDoc(c, targetIdDocType);
 			Duplicate();
 			IdDocType = targetIdDocType;
 			IdDoc = n;

@@ -23,7 +23,7 @@ namespace ZenlaVik.Tables
 		public object DocTextAccountancy { get { return G(); } set { S(value); } }
 		public object IsPurchase { get { return G(); } set { S(value); } }
 		public object IsVisible { get { return G(); } set { S(value); } }
-		public object Template { get { return G(); } set { S(value); } }
+		public object FormType { get { return G(); } set { S(value); } }
 
 		public enum enuDocTypes
 		{

@@ -91,13 +91,15 @@ namespace ZenlaVik.Tables
 			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE DateOfPayment>=@p0 AND DateOfPayment<=@p1", from, to));
 		}
 
-		// Cash out (true: doc type 59) or cash in (false: 30, 35, 45) of a company's payments in a
-		// span, split as the cash book splits them; only bar bookings (TypeOfBooking 0) when asked.
+		// Cash out (true: doc types 35, 59) or cash in (false: 30, 45) of a company's payments on a
+		// cash account in a span, split as the cash book lists and prints them; only bar bookings
+		// (TypeOfBooking 0) when asked.
 		public double SalesFromPaymentsInclVat(string idCompany, object from, DateTime to, bool outgoing, bool inclVat, object onlyCash)
 		{
-			string s = "SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND DateOfPayment>=@p1 AND DateOfPayment<=@p2 AND IdDocType IN " + (outgoing ? "(59)" : "(30,35,45)");
+			string s = "SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND DateOfPayment>=@p1 AND DateOfPayment<=@p2 AND IdDocType IN " + (outgoing ? "(35,59)" : "(30,45)");
+			s += " AND (IdAccountVAT1 IN (SELECT ID FROM tblAccounts WHERE IsCashAccount=@p3) OR IdAccountVAT2 IN (SELECT ID FROM tblAccounts WHERE IsCashAccount=@p4))";
 			if (DataHandler.CBoolean(onlyCash)) s += " AND TypeOfBooking=0";
-			return Math.Abs(DataHandler.CDouble(this.Scalar(s, DataHandler.CInt(idCompany), DataHandler.CDate(from), to)));
+			return Math.Abs(DataHandler.CDouble(this.Scalar(s, DataHandler.CInt(idCompany), DataHandler.CDate(from), to, true, true)));
 		}
 
 		public DataTable GetPaymentEthicsTable(string idAdress)

@@ -228,9 +228,10 @@ namespace ZallaFen
         }
 
         /// <summary>
-        /// Piece price shown on documents. When rebates are shown in the piece price, the rebated
-        /// total is divided by quantity. Otherwise both rebates are reversed per single piece so
-        /// the piece price is shown before rebate.
+        /// Piece price shown on documents, per PriceUnit pieces as the documents' line price
+        /// Quantity * PiecePrice / PriceUnit reads it: 100 m at 220.00 per 100 m give 220.00. When
+        /// rebates are shown in the piece price, the rebated total is divided by quantity. Otherwise
+        /// both rebates are reversed so the piece price is shown before rebate.
         /// </summary>
         public static double CalcPiecePrice(float Quantity, double PurchasePrice, double ListPrice, double SalesPrice, uint PriceUnit, double Surcharge,
             double SalaryPerHour, double Minutes, double AdditionalCosts, float Rebat, float Rebat2, int CalcType, bool DocsShowRebatInPiecePrice)
@@ -240,13 +241,11 @@ namespace ZallaFen
             net = CalcPosPrice(Quantity, PurchasePrice, ListPrice, SalesPrice, PriceUnit, Surcharge, SalaryPerHour, Minutes, AdditionalCosts, Rebat, Rebat2, CalcType, DocsShowRebatInPiecePrice);
             if (DocsShowRebatInPiecePrice)
             {
-                ret = net / Quantity;
+                ret = net / Quantity * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             else
             {
-                // PriceUnit 1 is passed because the position total from CalcPosPrice already
-                // accounts for the price unit.
-                ret = CalcPiecePrice(Quantity, net, Rebat, Rebat2, 1);
+                ret = CalcPiecePrice(Quantity, net, Rebat, Rebat2, 1) * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             return ret;
         }
@@ -257,13 +256,14 @@ namespace ZallaFen
             double net = 0;
             double ret = 0;
             net = CalcPosPriceP(Quantity, PurchasePrice, ListPrice, SalesPrice, PriceUnit, SurchargePercent, SalaryPerHour, Minutes, AdditionalCosts, Rebat, Rebat2, CalcType, DocsShowRebatInPiecePrice);
+            // Per PriceUnit pieces, as CalcPiecePrice above.
             if (DocsShowRebatInPiecePrice)
             {
-                ret = net / Quantity;
+                ret = net / Quantity * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             else
             {
-                ret = CalcPiecePrice(Quantity, net, Rebat, Rebat2, 1);
+                ret = CalcPiecePrice(Quantity, net, Rebat, Rebat2, 1) * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             return ret;
         }
@@ -1117,8 +1117,9 @@ namespace ZallaFen
                         else
                         {
                             // Line breaks become spaces so each data row stays on one line, and
-                            // each cell is cut to 1024 characters.
-                            sb.Append(StringUtilities.Truncate(dr[x].ToString().Replace(System.Environment.NewLine, " "), 1024));
+                            // each cell is cut to 1024 characters. Convert.ToString writes a
+                            // MySqlDateTime in the program's culture, as a DateTime is.
+                            sb.Append(StringUtilities.Truncate(Convert.ToString(dr[x]).Replace(System.Environment.NewLine, " "), 1024));
                         }
                     }
                     if (x < cols - 1)

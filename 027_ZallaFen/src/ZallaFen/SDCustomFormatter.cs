@@ -6,7 +6,8 @@ namespace ZallaFen
 	/// <summary>
 	/// Display formatter of the grid columns (FormatType.Custom): "MySqlDate" shows a date as
 	/// dd.MM.yyyy, "MySqlTime" a time as HH:mm (both also from MySqlDateTime values), "ADMIN"
-	/// shows the value as it is; any other format is passed on to the value.
+	/// and "NextID" (the number ranges' next number and increment) show the value as it is; any
+	/// other format is passed on to the value.
 	/// </summary>
 	public class SDCustomFormatter : IFormatProvider, ICustomFormatter
 	{
@@ -37,6 +38,7 @@ namespace ZallaFen
 				case "MySqlTime":
 					return arg is DateTime ? ((DateTime)arg).ToString("HH:mm") : arg is TimeSpan ? ((TimeSpan)arg).ToString(@"hh\:mm") : arg.ToString();
 				case "ADMIN":
+				case "NextID":
 					return arg.ToString();
 			}
 			return arg is IFormattable ? ((IFormattable)arg).ToString(format, CultureInfo.CurrentCulture) : arg.ToString();
