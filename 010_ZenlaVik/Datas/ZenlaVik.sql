@@ -1547,6 +1547,7 @@ CREATE TABLE `tblPrivacy_Request` (
 
 DROP TABLE IF EXISTS `tblRebatGroups`;
 CREATE TABLE `tblRebatGroups` (
+  `ID` VARCHAR(15) NULL,
   `Type` VARCHAR(15) NOT NULL,
   `Groupname` VARCHAR(15) NOT NULL,
   `Description` TEXT NULL,
@@ -1755,6 +1756,7 @@ CREATE TABLE `tblVouchers` (
   `TypeOfBooking` INT DEFAULT 0,
   `Remark` TEXT NULL,
   `ExportedToAccounting` TINYINT(1) DEFAULT 0,
+  `LedgerPrinted` TINYINT(1) DEFAULT 0,
   `IdClerk` VARCHAR(15) NULL,
   `ReferToIdCompany` INT DEFAULT 0,
   `ReferToIdDocType` INT DEFAULT 0,

@@ -34,9 +34,12 @@ namespace ZenlaVik
             return AdressReadAndDisplay(ExHandler.enuExHandling.IgnoreNoRecord);
         }
 
+        // Saving from the menu leaves edit mode, as the accept button does.
         public bool RecordUpdate()
         {
-            return RecordUpdate(ExHandler.enuExHandling.ShowMsgBox);
+            if (!RecordUpdate(ExHandler.enuExHandling.ShowMsgBox)) return false;
+            SwitchEditMode(false);
+            return true;
         }
 
         private void FieldInsert()

@@ -216,6 +216,55 @@ namespace Enterprise.Tests
             }
         }
 
+        // The general exchange with the tables Rabattgruppen and Buchungen lists their fields (ID,
+        // LedgerPrinted) and imports a rebate group.
+        [Fact]
+        public void RebatGroups_TextFileImportedThroughTheGeneralExchange()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string path = Path.Combine(TempDir(), "rabatt.txt");
+                File.WriteAllLines(path, new[] { "Typ;Gruppe;Rabatt", "S;RG1;15" });
+                List<string> fields = new List<string>();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    foreach (string table in new[] { "Buchungen", "Rabattgruppen" })
+                    {
+                        var import = new frmExchangeAll(settings);
+                        import.Show();
+                        Ctl<DevExpress.XtraEditors.ComboBoxEdit>(import, "pcmbTable").SelectedItem = table;
+                        Ctl<Control>(import, "txtTextfileId").Text = path;
+                        Ctl<DevExpress.XtraEditors.CheckEdit>(import, "chkFirstLine").Checked = true;
+                        WhenOpen<frmExchangeAll2>(map =>
+                        {
+                            var source = Ctl<ListBox>(map, "lstSourceFields");
+                            var target = Ctl<ListBox>(map, "lstTargetFields");
+                            foreach (DataRowView row in target.Items)
+                                fields.Add(row["ColumnName"].ToString());
+                            if (table == "Rabattgruppen")
+                            {
+                                foreach (string[] pair in new[] { new[] { "Typ", "Type" }, new[] { "Gruppe", "Groupname" }, new[] { "Rabatt", "Amount" } })
+                                {
+                                    source.SelectedItem = pair[0];
+                                    target.SelectedValue = pair[1];
+                                    Dialogs.Call(map, "btnAdd_Click", null, EventArgs.Empty);
+                                }
+                                Dialogs.Call(map, "btnCheck_Click", null, EventArgs.Empty);
+                            }
+                            map.Close();
+                        });
+                        Dialogs.Call(import, "StartProcess");
+                        import.Close();
+                    }
+                });
+                Assert.Contains("LedgerPrinted", fields);
+                Assert.Contains("Gelesen      : 1\nVerarbeitet : 1", texts);
+                Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT Amount FROM tblRebatGroups WHERE Type = 'S' AND Groupname = 'RG1'")));
+                settings.CloseConnection();
+            }
+        }
+
         // A GAEB tender file imported into a calculation's positions (steps 1 and 2 of the GAEB
         // import, as the calculation screen opens them) becomes its area and position lines.
         [Fact]

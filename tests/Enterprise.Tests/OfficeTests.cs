@@ -273,6 +273,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // A mail saved from the menu leaves edit mode: sending then asks no "save first" again and
+        // goes on to the check of the SMTP server.
+        [Fact]
+        public void Mail_SavedFromTheMenu_IsSentWithoutTheSaveQuestion()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')");
+                Install(con);
+                settings.IniValues.SMTP_ServerName = "";
+                List<string> messages = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text = "4711";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text = "Angebot";
+                    Dialogs.Call(form, "mnuDoc_Save_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Contains(settings.GetMessage("InfoSMTPDatasRequired"), messages);
+                settings.CloseConnection();
+            }
+        }
+
         // A new address saved on the address screen goes to the Outlook contacts (automatic sync
         // set up) and keeps the contact's id.
         [Fact]
