@@ -15,18 +15,7 @@ namespace ZenlaVik.Tables
 		// With the person group's name, which the relation screen's column shows (PersonGroup).
 		public DataTable Query(int idRelation, string orderBy, ExHandler.enuExHandling onEx)
 		{
-			try
-			{
-				string sql = "SELECT D.*, (SELECT Lettering FROM tblConstants AS T WHERE T.Grouping = 'PRIVPERSONGRP' AND T.Nr = D.IdPrivacyPerson) AS PersonGroup FROM tblPrivacy_DataTypes D WHERE D.IdAutoPrivacy=@p0";
-				if (!string.IsNullOrEmpty(orderBy) && System.Text.RegularExpressions.Regex.IsMatch(orderBy.Trim(), @"^[A-Za-z_][A-Za-z_0-9]*( (ASC|DESC))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-					sql += " ORDER BY " + orderBy.Trim();
-				return GetTable(sql, idRelation);
-			}
-			catch (Exception ex)
-			{
-				_clsExHandler.HandleException(ex, onEx);
-				return null;
-			}
+			return QuerySelect("SELECT D.*, (SELECT Lettering FROM tblConstants AS T WHERE T.Grouping = 'PRIVPERSONGRP' AND T.Nr = D.IdPrivacyPerson) AS PersonGroup FROM tblPrivacy_DataTypes D WHERE D.IdAutoPrivacy=@p0", idRelation, orderBy, onEx);
 		}
 	}
 
@@ -35,15 +24,7 @@ namespace ZenlaVik.Tables
 		// With the employee's name and the kind of entry, which the relation screen's columns show (Employee, BookingType).
 		public DataTable Query(int idRelation, ExHandler.enuExHandling onEx)
 		{
-			try
-			{
-				return GetTable("SELECT D.*, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(E.Surname, ' ', E.Forename)" : "E.Surname + ' ' + E.Forename") + " AS Employee, (SELECT Lettering FROM tblConstants AS T WHERE T.Grouping = 'PRIVDOC' AND T.Nr = D.IdTypeOfBooking) AS BookingType FROM tblPrivacy_Documentation D LEFT JOIN tblEmployees E ON E.ID = D.IdEmployee WHERE D.IdAutoPrivacy=@p0 ORDER BY D.WorkingDate", idRelation);
-			}
-			catch (Exception ex)
-			{
-				_clsExHandler.HandleException(ex, onEx);
-				return null;
-			}
+			return QuerySelect("SELECT D.*, " + (mDatabaseType == DataHandler.SupportedDatabases.MySQL ? "CONCAT(E.Surname, ' ', E.Forename)" : "E.Surname + ' ' + E.Forename") + " AS Employee, (SELECT Lettering FROM tblConstants AS T WHERE T.Grouping = 'PRIVDOC' AND T.Nr = D.IdTypeOfBooking) AS BookingType FROM tblPrivacy_Documentation D LEFT JOIN tblEmployees E ON E.ID = D.IdEmployee WHERE D.IdAutoPrivacy=@p0", idRelation, "WorkingDate", onEx);
 		}
 	}
 
@@ -52,15 +33,7 @@ namespace ZenlaVik.Tables
 		// With the address's names and place, which the relation screen's columns show (ACompanyName1, ...).
 		public DataTable Query(int idRelation, ExHandler.enuExHandling onEx)
 		{
-			try
-			{
-				return GetTable("SELECT R.*, A.CompanyName1 AS ACompanyName1, A.CompanyName2 AS ACompanyName2, A.Zip AS AZip, A.City AS ACity, A.Country AS ACountry FROM tblPrivacy_Recipients R LEFT JOIN tblAdress A ON A.ID = R.IdAdress WHERE R.IdAutoPrivacy=@p0", idRelation);
-			}
-			catch (Exception ex)
-			{
-				_clsExHandler.HandleException(ex, onEx);
-				return null;
-			}
+			return QuerySelect("SELECT R.*, A.CompanyName1 AS ACompanyName1, A.CompanyName2 AS ACompanyName2, A.Zip AS AZip, A.City AS ACity, A.Country AS ACountry FROM tblPrivacy_Recipients R LEFT JOIN tblAdress A ON A.ID = R.IdAdress WHERE R.IdAutoPrivacy=@p0", idRelation, "", onEx);
 		}
 	}
 

@@ -55,9 +55,14 @@ namespace ZenlaVik.Tables
 		// Rows whose column equals the value; orderBy is a column name, optionally with ASC / DESC (as the grids give it).
 		protected DataTable QueryWhere(string column, object value, string orderBy, ExHandler.enuExHandling onEx)
 		{
+			return QuerySelect("SELECT * FROM " + Tablename + " WHERE " + column + "=@p0", value, orderBy, onEx);
+		}
+
+		// A query with its own select list (joined names) and one value @p0.
+		protected DataTable QuerySelect(string sql, object value, string orderBy, ExHandler.enuExHandling onEx)
+		{
 			try
 			{
-				string sql = "SELECT * FROM " + Tablename + " WHERE " + column + "=@p0";
 				if (!string.IsNullOrEmpty(orderBy) && System.Text.RegularExpressions.Regex.IsMatch(orderBy.Trim(), @"^[A-Za-z_][A-Za-z_0-9]*( (ASC|DESC))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
 					sql += " ORDER BY " + orderBy.Trim();
 				return GetTable(sql, value);
