@@ -368,7 +368,7 @@ CREATE TABLE `tblArticles` (
   `SalesPriceMulti1` DOUBLE NOT NULL DEFAULT 0,
   `SalesPriceMulti2` DOUBLE NOT NULL DEFAULT 0,
   `Stock` DOUBLE NOT NULL DEFAULT 0,
-  `SalesRebatGroup` DOUBLE NOT NULL DEFAULT 0,
+  `SalesRebatGroup` VARCHAR(15) NULL,
   `CustomsTariffNumber` VARCHAR(255) NULL,
   `NetWeightKg` DOUBLE NOT NULL DEFAULT 0,
   `GrossWeightKg` DOUBLE NOT NULL DEFAULT 0,

@@ -2503,6 +2503,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.Column)
                 {
+                    mclsAppSettings.SetMenuSource(grdDatas);
                     coMenue.Show(grdDatas, e.HitInfo.HitPoint);
                 }
             }

@@ -2985,6 +2985,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row)
                 {
+                    mclsAppSettings.SetMenuSource(grdDatas);
                     coMenue.Show(grdDatas, e.HitInfo.HitPoint);
                 }
             }

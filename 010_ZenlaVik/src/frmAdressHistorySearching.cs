@@ -588,6 +588,7 @@ namespace ZenlaVik
                 {
                     // Bearbeiten-Kontextmenu
                     DevExpress.XtraBars.PopupMenu contextMenue = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true);
+                    mclsAppSettings.SetMenuSource(this.grdRecords);
                     contextMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

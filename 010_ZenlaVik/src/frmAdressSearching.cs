@@ -1292,6 +1292,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column)
                 {
+                    mclsAppSettings.SetMenuSource(this.grdRecords);
                     coMenue.Show((Control)this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

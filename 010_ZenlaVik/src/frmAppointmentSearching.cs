@@ -732,6 +732,7 @@ namespace ZenlaVik
                 // menus. Other menu types keep the default.
                 if (e.MenuType == GridMenuType.User || e.MenuType == GridMenuType.Column)
                 {
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     this.mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -252,6 +252,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.Column)
                 {
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     this.mclsAppSettings.ContextMenue("GridStandard", false, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -1232,6 +1232,7 @@ namespace ZenlaVik
 			{
 				if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
 				{
+					this.mclsAppSettings.SetMenuSource(this.grdRecords);
 					this.cmnuDetails.Show(this.grdRecords, e.HitInfo.HitPoint);
 				}
 			}

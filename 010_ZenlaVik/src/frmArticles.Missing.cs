@@ -1050,6 +1050,7 @@ namespace ZenlaVik
         {
             if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
             {
+                mclsAppSettings.SetMenuSource(grd);
                 mclsAppSettings.ContextMenue("GridStandard", false, false, true).Show(grd, e.HitInfo.HitPoint);
             }
         }

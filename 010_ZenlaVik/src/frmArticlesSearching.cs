@@ -1826,6 +1826,7 @@ namespace ZenlaVik
         {
             try
             {
+                mclsAppSettings.SetMenuSource(grdRecords);
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
                     coMenue.Show(grdRecords, e.HitInfo.HitPoint);
                 return;

@@ -499,6 +499,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column)
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

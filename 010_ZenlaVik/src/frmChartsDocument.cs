@@ -49,7 +49,7 @@ namespace ZenlaVik
                     g.FillRectangle(Brushes.AliceBlue, box);
                     g.DrawRectangle(Pens.SteelBlue, box);
                     string text = DataHandler.CString(row["DocText"]) + " " + DataHandler.CString(row["IdDoc"]) + "\n" +
-                        (row["DocDate"] is DateTime d ? d.ToString("dd.MM.yyyy") : DataHandler.CString(row["DocDate"])) + "\n" + DataHandler.CString(row["Subject"]);
+                        DataHandler.CDate(row["DocDate"]).ToString("dd.MM.yyyy") + "\n" + DataHandler.CString(row["Subject"]);
                     g.DrawString(text, Font, Brushes.Black, new RectangleF(box.X + 4, box.Y + 4, box.Width - 8, box.Height - 8));
                     if (i > 0)
                     {

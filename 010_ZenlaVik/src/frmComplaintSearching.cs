@@ -316,6 +316,7 @@ namespace ZenlaVik
 			{
 				if (e.MenuType == GridMenuType.User || e.MenuType == GridMenuType.Row)
 				{
+					mclsAppSettings.SetMenuSource(grdRecords);
 					mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);
 				}
 			}

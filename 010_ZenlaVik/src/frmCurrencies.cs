@@ -138,6 +138,7 @@ namespace ZenlaVik
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row)
 				{
 					ContextMenuStrip cMenue = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
+					mclsAppSettings.SetMenuSource(this.grdRecords);
 					cMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
 				}
 			}

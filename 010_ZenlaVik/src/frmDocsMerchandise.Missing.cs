@@ -55,7 +55,8 @@ namespace ZenlaVik
             mpsDefaults = defaults;
             DefaultIdCompany = DataHandler.CInt(clsX.IdCompany);
             mclsDocs = new DocsMerchandise(clsX.Connection, DefaultIdCompany, idDocType, false);
-            mclsDocs.UserId = clsX.UserId;
+            // LastUser holds the shortcut that the lists' "nur eigene" filter compares (ADMIN for the administrator).
+            mclsDocs.UserId = clsX.UserIsAdmin ? "ADMIN" : clsX.UserShortcut;
             mclsArticles = new Articles(clsX.Connection);
             marrConvertItems = new BarLargeButtonItem[] { mnuDoc_Convert_TargetDoc1, mnuDoc_Convert_TargetDoc2, mnuDoc_Convert_TargetDoc3,
                 mnuDoc_Convert_TargetDoc4, mnuDoc_Convert_TargetDoc5, mnuDoc_Convert_TargetDoc6, mnuDoc_Convert_TargetDoc7,
@@ -657,7 +658,7 @@ namespace ZenlaVik
             ParamString ps = mclsDocs.ParamString;
             DataTable dtPos = mdtblPos;
             DocsMerchandise clsNew = new DocsMerchandise(mclsAppSettings.Connection, idCompany, miIdDocType, false);
-            clsNew.UserId = mclsAppSettings.UserId;
+            clsNew.UserId = mclsDocs.UserId;
             clsNew.Add();
             object oIdDoc = clsNew.IdDoc;
             foreach (object f in ps.Fieldnames)

@@ -1451,6 +1451,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row)
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     coMenue.Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -181,6 +181,7 @@ namespace ZenlaVik
         {
           // The context menu is shown only for row and column hits. Other grid areas keep their
           // default behaviour.
+          mclsAppSettings.SetMenuSource(grdRecords);
           mclsAppSettings.ContextMenue("GridStandard", false, true, true, false, false, true).Show(grdRecords, e.HitInfo.HitPoint);
         }
       }

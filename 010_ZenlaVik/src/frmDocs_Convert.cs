@@ -3187,6 +3187,7 @@ namespace ZenlaVik
 			{
 				if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
 				{
+					mclsAppSettings.SetMenuSource(grdRecords);
 					contextMenuGrid.Show(grdRecords, e.HitInfo.HitPoint);
 				}
 			}

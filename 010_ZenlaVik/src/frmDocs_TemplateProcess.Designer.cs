@@ -1580,6 +1580,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     coMenue.Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -554,6 +554,7 @@ namespace ZenlaVik
                 if ((e.MenuType == GridMenuType.Column) || (e.MenuType == GridMenuType.Row))
                 {
                     var menu = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true);
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     menu.Show((Control)grdRecords, e.HitInfo.HitPoint);
                 }
             }

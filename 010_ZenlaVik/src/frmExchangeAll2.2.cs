@@ -215,11 +215,11 @@ namespace ZenlaVik
 
                                 // Surname and Forename do not belong to the address table itself.
                                 // They are written to the Contacts subtable, and a new contact row
-                                // is started unless the contacts are already being edited.
+                                // is started unless the contacts are already being added.
                                 if (sTargetColumnName == "Surname" ||
                                     sTargetColumnName == "Forename")
                                 {
-                                    if (clsAdress.Contacts.EditMode != TableHandler.enuEditModes.Edit)
+                                    if (clsAdress.Contacts.EditMode != TableHandler.enuEditModes.Add)
                                     {
                                         clsAdress.Contacts.Add();
                                     }
@@ -711,12 +711,12 @@ namespace ZenlaVik
 
                         // Assemblies, LogBook_Driver, Vouchers, Employees_WorkingTimes and
                         // Adress_Contacts have no ID pass and do not reset EditMode. A new row is
-                        // added unless the object is already in Edit, so an Edit state left by a
-                        // previous line or by the Insert method carries over to the next line.
+                        // added unless one is already being added; after the Insert method's
+                        // Update the object is in EditModeUpdate, so each line adds its own row.
                         case "Articles_Assemblies":
                             if (clsArticleAssemblies == null) clsArticleAssemblies = (Articles_Assemblies)mclsTarget;
 
-                            if (clsArticleAssemblies.EditMode != TableHandler.enuEditModes.Edit)
+                            if (clsArticleAssemblies.EditMode != TableHandler.enuEditModes.Add)
                             {
                                 clsArticleAssemblies.Add();
                             }
@@ -749,7 +749,7 @@ namespace ZenlaVik
                         case "LogBook_Driver":
                             if (clsLogBook == null) clsLogBook = (LogBook_Driver)mclsTarget;
 
-                            if (clsLogBook.EditMode != TableHandler.enuEditModes.Edit)
+                            if (clsLogBook.EditMode != TableHandler.enuEditModes.Add)
                             {
                                 clsLogBook.Add();
                             }
@@ -780,7 +780,7 @@ namespace ZenlaVik
                         case "Vouchers":
                             if (clsVoucher == null) clsVoucher = (Vouchers)mclsTarget;
 
-                            if (clsVoucher.EditMode != TableHandler.enuEditModes.Edit)
+                            if (clsVoucher.EditMode != TableHandler.enuEditModes.Add)
                             {
                                 clsVoucher.Add();
                             }
@@ -811,7 +811,7 @@ namespace ZenlaVik
                         case "Employees_WorkingTimes":
                             if (clsWorkingTimes == null) clsWorkingTimes = (Employees_WorkingTimes)mclsTarget;
 
-                            if (clsWorkingTimes.EditMode != TableHandler.enuEditModes.Edit)
+                            if (clsWorkingTimes.EditMode != TableHandler.enuEditModes.Add)
                             {
                                 clsWorkingTimes.Add();
                             }
@@ -895,12 +895,12 @@ namespace ZenlaVik
                                 }
 
                                 // Any column other than ID or Description starts a new detail row
-                                // unless the details are already being edited, and its truncation
+                                // unless the details are already being added, and its truncation
                                 // uses the detail table's field definition.
                                 if (sTargetColumnName != "ID" &&
                                     sTargetColumnName != "Description")
                                 {
-                                    if (clsPriceList.Details.EditMode != TableHandler.enuEditModes.Edit)
+                                    if (clsPriceList.Details.EditMode != TableHandler.enuEditModes.Add)
                                     {
                                         clsPriceList.Details.Add();
                                     }
@@ -932,7 +932,7 @@ namespace ZenlaVik
                         case "Adress_Contacts":
                             if (clsContact == null) clsContact = (Adress_Contacts)mclsTarget;
 
-                            if (clsContact.EditMode != TableHandler.enuEditModes.Edit)
+                            if (clsContact.EditMode != TableHandler.enuEditModes.Add)
                             {
                                 clsContact.Add();
                             }
@@ -1039,11 +1039,11 @@ namespace ZenlaVik
                                     sValue = EvaluateFormula(drRow, sValue);
                                 }
                                 // Columns outside the list start a detail row unless the details
-                                // are already being edited, and they are checked against the
+                                // are already being added, and they are checked against the
                                 // detail table's field types.
                                 if (!ma.Contains(sTargetColumnName))
                                 {
-                                    if (clsObject.Details.EditMode != TableHandler.enuEditModes.Edit)
+                                    if (clsObject.Details.EditMode != TableHandler.enuEditModes.Add)
                                     {
                                         clsObject.Details.Add();
                                     }

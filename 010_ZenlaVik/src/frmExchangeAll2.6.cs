@@ -470,7 +470,7 @@ namespace ZenlaVik
 				clsAdress.Update();
 
 				// Update Contact
-				if (clsAdress.Contacts.EditMode== TableHandler.enuEditModes.emEdit)
+				if (clsAdress.Contacts.EditMode== TableHandler.enuEditModes.emNew)
 				{
 					// The contact is stored after the address so it can take the address ID, which
 					// may have been set just before.
@@ -479,7 +479,7 @@ namespace ZenlaVik
 				}
 
 				// Update Relation
-				if (clsAdress.Relations.EditMode==TableHandler.enuEditModes.emEdit)
+				if (clsAdress.Relations.EditMode==TableHandler.enuEditModes.emNew)
 				{
 					clsAdress.Relations.SourceId=clsAdress.ID;
 					clsAdress.Relations.Update();
@@ -674,7 +674,7 @@ namespace ZenlaVik
 				clsObject.Update();
 
 				// Insert Objects_Details
-				if (clsObject.Details.EditMode== TableHandler.enuEditModes.emEdit)
+				if (clsObject.Details.EditMode== TableHandler.enuEditModes.emNew)
 				{
 					// The detail row is written after the object so it can take its IdDoc; its
 					// line number follows the last existing line.

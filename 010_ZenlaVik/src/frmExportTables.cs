@@ -564,7 +564,7 @@ public class frmExportTables : XtraForm
           for (int i = 0; i < datExport.Rows.Count; i++) {
             record = "";
             for (int j = 0; j < datExport.Columns.Count; j++)
-              record = record + datExport.Rows[i][j].ToString() + strSplit;
+              record = record + Convert.ToString(datExport.Rows[i][j]) + strSplit; // a MySqlDateTime in the program's culture, as the CSV export writes it
             // Only line feeds inside values are replaced with a space, so a multi-line value stays
             // on one output line; carriage returns and delimiter characters inside values are
             // written unchanged.

@@ -1061,6 +1061,7 @@ namespace ZenlaVik
 			{
 				if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
 				{
+					this.mclsAppSettings.SetMenuSource(this.grdRecords);
 					this.mclsAppSettings.ContextMenue("GridStandard", false, false, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
 				}
 			}

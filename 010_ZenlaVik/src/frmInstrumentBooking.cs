@@ -1533,6 +1533,7 @@ namespace ZenlaVik
                 // Row and user menus are replaced by the form's own context menu. Other grid menus
                 // keep their default behaviour.
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User) {
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     coMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
                     return;
                 }

@@ -506,6 +506,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
                 {
+                    mclsAppSettings.SetMenuSource(this.grdRecords);
                     mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -1091,6 +1091,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row  || e.MenuType == GridMenuType.Column )
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     mclsAppSettings.ContextMenue("GridStandard", false, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

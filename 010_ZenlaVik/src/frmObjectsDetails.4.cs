@@ -191,6 +191,7 @@ namespace ZenlaVik
                         mclsObject.Details.LastUpdated = DateTime.Now.ToShortDateString();
 
                         mclsObject.Details.Update();
+                        mclsObject.Details.CancelUpdate();
 
                         SetTabIndex(true);
 

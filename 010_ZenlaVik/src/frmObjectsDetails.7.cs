@@ -135,6 +135,7 @@ namespace ZenlaVik
                 // are.
                 if(e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.Column)
                 {  
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     this.mclsAppSettings.ContextMenue("GridStandard",false,false,true,true).Show(this.grdRecords,e.HitInfo.HitPoint);  
                 }
             }

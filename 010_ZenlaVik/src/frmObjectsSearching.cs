@@ -645,6 +645,7 @@ namespace ZenlaVik
 				// types keep their default.
 				if ((e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column))
 				{
+					this.mclsAppSettings.SetMenuSource(this.grdRecords);
 					this.mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
 				}
 			}

@@ -386,6 +386,7 @@ namespace ZenlaVik
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.Column)
                 {
                     ContextMenuStrip pm = mclsAppSettings.ContextMenue("GridStandard", false, false, true, true);
+                    mclsAppSettings.SetMenuSource(grdMaterial);
                     pm.Show(grdMaterial, e.HitInfo.HitPoint);
                 }
             }

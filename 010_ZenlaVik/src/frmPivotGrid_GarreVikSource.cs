@@ -284,6 +284,7 @@ namespace ZenlaVik
                 if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row ||
                     e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column)
                 {
+                    mclsAppSettings.SetMenuSource(grdDatas);
                     mclsAppSettings.ContextMenue(
 					"GridStandard",
                         false, true, false, true).Show(

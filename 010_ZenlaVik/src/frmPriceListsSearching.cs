@@ -272,6 +272,7 @@ namespace ZenlaVik
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
                     DevExpress.XtraGrid.Menu.SDGridViewMenu clsPopUp = this.mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true);
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     clsPopUp.Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

@@ -683,6 +683,7 @@ namespace ZenlaVik
         if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row |
             e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
         {
+          this.mclsAppSettings.SetMenuSource(this.grdExternalDocuments);
           cmnAttachments.Show(this.grdExternalDocuments, e.HitInfo.HitPoint);
         }
       }
@@ -703,6 +704,7 @@ namespace ZenlaVik
           // These grids build a new standard menu on every request, unlike the attachment grid,
           // which reuses cmnAttachments.
           ContextMenuStrip ourStrip = mclsAppSettings.ContextMenue("GridStandard", false, false, true);
+          mclsAppSettings.SetMenuSource(this.grdDataTypes);
           ourStrip.Show(this.grdDataTypes, e.HitInfo.HitPoint);
         }
       }
@@ -720,6 +722,7 @@ namespace ZenlaVik
             e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
         {
           ContextMenuStrip ourStrip = mclsAppSettings.ContextMenue("GridStandard", false, false, true);
+          this.mclsAppSettings.SetMenuSource(this.grdAdresses);
           ourStrip.Show(this.grdAdresses, e.HitInfo.HitPoint);
         }
       }
@@ -737,6 +740,7 @@ namespace ZenlaVik
             e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User)
         {
           ContextMenuStrip ourStrip = mclsAppSettings.ContextMenue("GridStandard", false, false, true);
+          this.mclsAppSettings.SetMenuSource(this.grdMovements);
           ourStrip.Show(this.grdMovements, e.HitInfo.HitPoint);
         }
       }

@@ -576,6 +576,7 @@ namespace ZenlaVik
         // ShowGridMenu: For popup menu inside gridview (begin)
         if (e.MenuType == GridMenuType.User || e.MenuType == GridMenuType.Column)
         {
+          mclsAppSettings.SetMenuSource(grdRecords);
           mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);
         }
         // ShowGridMenu: For popup menu inside gridview (end)

@@ -1213,6 +1213,7 @@ namespace ZenlaVik
 				// areas only.
 				if ((e.MenuType == GridMenuType.Column) || (e.MenuType == GridMenuType.User))
 				{
+					mclsAppSettings.SetMenuSource(grdRecords);
 					mclsAppSettings.ContextMenue("GridStandard").Show(grdRecords, e.HitInfo.HitPoint);
 				}
 			}

@@ -1347,6 +1347,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     mclsAppSettings.ContextMenue("GridStandard", false, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

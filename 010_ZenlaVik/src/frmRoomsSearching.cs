@@ -517,6 +517,7 @@ namespace ZenlaVik
 			{
 				if (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column)
 				{
+					mclsAppSettings.SetMenuSource(grdRecords);
 					mclsAppSettings.ContextMenue("GridStandard").Show(grdRecords, e.HitInfo.HitPoint);
 				}
 			}

@@ -430,6 +430,7 @@ namespace ZenlaVik
 			try {
 				if ((e.MenuType == GridMenuType.Row) || (e.MenuType == GridMenuType.Column))
 				{										
+					mclsAppSettings.SetMenuSource(grdRecords);
 					mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(grdRecords, e.HitInfo.HitPoint);					
 				}			
 	        }catch(Exception exc) {

@@ -174,6 +174,7 @@ namespace ZenlaVik {
 				// footer menus keep their defaults.
 				if(e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row || e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User) {
 					// Nur im Standard-MenueTyp anzeigen. Im eigenen MenueTyp nur das spezielle Kontextmenue anzeigen.
+					mclsAppSettings.SetMenuSource(grdPositions);
 					mclsAppSettings.ContextMenue("GridStandard", false, false, true, true).Show(grdPositions, e.HitInfo.HitPoint);
 				}
 			}

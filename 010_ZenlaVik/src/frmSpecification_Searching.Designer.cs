@@ -723,6 +723,7 @@ namespace ZenlaVik
                 if (e.MenuType == GridMenuType.Column ||
                     e.MenuType == GridMenuType.Row)
                 {
+                    mclsAppSettings.SetMenuSource(grdRecords);
                     mclsAppSettings.ContextMenue("GridStandard").Show(grdRecords, e.HitInfo.HitPoint);
                 }
             }

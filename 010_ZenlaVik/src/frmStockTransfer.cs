@@ -1134,6 +1134,7 @@ namespace ZenlaVik
             {
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     this.mclsAppSettings.ContextMenue("GridStandard", false, true, true, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

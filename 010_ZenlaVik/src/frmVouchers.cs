@@ -2484,6 +2484,7 @@ namespace ZenlaVik
             {
                 if ((e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row) || (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.User))
                 {
+                    this.mclsAppSettings.SetMenuSource(this.grdRecords);
                     this.coMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

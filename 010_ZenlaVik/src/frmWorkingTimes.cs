@@ -2086,6 +2086,7 @@ namespace ZenlaVik
                 if (e.MenuType == GridMenuType.Row || e.MenuType == GridMenuType.User)
                 {
                     ContextMenuStrip cm = mclsAppSettings.ContextMenue("GridStandard", false, true, true, true);
+                    mclsAppSettings.SetMenuSource(this.grdRecords);
                     cm.Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

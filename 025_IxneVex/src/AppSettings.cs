@@ -469,12 +469,18 @@ namespace IxneVex
 		}
 
 		/// <summary>
-		/// Remembers the control the menu was opened on. The click handler uses it when
-		/// SourceControl is already null by the time an item is clicked.
+		/// Remembers the control the menu was opened on. SourceControl stays null when the menu is
+		/// shown by code (Show(control, point) under Mono): the control set by SetMenuSource is kept.
 		/// </summary>
 		private void cmTemp_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			menuSource = ((System.Windows.Forms.ContextMenuStrip)sender).SourceControl;
+			if (((System.Windows.Forms.ContextMenuStrip)sender).SourceControl != null)
+				menuSource = ((System.Windows.Forms.ContextMenuStrip)sender).SourceControl;
+		}
+
+		public void SetMenuSource(System.Windows.Forms.Control ctlx)
+		{
+			menuSource = ctlx;
 		}
 
         public void ToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -620,6 +620,7 @@ namespace IxneVex
                 if (e.MenuType == GridMenuType.Row
                     || e.MenuType == GridMenuType.Column)
                 {
+                    mclsAppSettings.SetMenuSource(this.grdRecords);
                     mclsAppSettings.ContextMenue(false, false, true, true).Show(this.grdRecords, e.HitInfo.HitPoint);
                 }
             }

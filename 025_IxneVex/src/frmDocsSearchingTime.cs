@@ -887,6 +887,7 @@ namespace IxneVex
         if ((e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Row) || (e.MenuType == DevExpress.XtraGrid.Views.Grid.GridMenuType.Column))
         {
           // display local grid popup menu
+          this.mclsAppSettings.SetMenuSource(this.grdRecords);
           coMenue.Show(this.grdRecords, e.HitInfo.HitPoint);
         }
       }

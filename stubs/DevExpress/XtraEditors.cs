@@ -1135,7 +1135,7 @@ namespace DevExpress.XtraEditors
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 RadioGroupItem it = Properties.Items[i];
-                RadioButton rb = new RadioButton { Text = it.Description, AutoSize = true, Dock = DockStyle.Fill, Margin = Padding.Empty, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
+                RadioButton rb = new RadioButton { Text = it.Description, AutoEllipsis = true, Dock = DockStyle.Fill, Margin = Padding.Empty, Checked = i == idx, Enabled = it.Enabled && !Properties.ReadOnly, Font = Font };
                 rb.CheckedChanged += (s, e) =>
                 {
                     if (!sync && rb.Checked)

@@ -231,13 +231,14 @@ namespace TXTextControl
     {
         public int ID { get; set; }
         public string Name { get; set; } = "";
+        internal string Format = ""; // the field's \@ date picture switch: a date value is shown in it
         public int Start { get { return Doc == null ? 0 : S + 1; } }
         public int Length { get { return L; } }
         string text = "";
         public string Text
         {
             get { return Doc == null ? text : Doc.T.ToString(S, L); }
-            set { if (Doc == null) text = value ?? ""; else Doc.Replace(S, L, value ?? "", this); }
+            set { DateTime t; if (Format != "" && DateTime.TryParse(value, out t)) value = t.ToString(Format); if (Doc == null) text = value ?? ""; else Doc.Replace(S, L, value ?? "", this); }
         }
         public void ScrollTo() { if (Doc != null) Doc.Select(S, 0); }
     }

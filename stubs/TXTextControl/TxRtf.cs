@@ -1,6 +1,7 @@
 // Stand-in for TX Text Control (not served by any registry here): RTF reader and writer of the
 // stand-in document. Tables are \trowd ... \cell ... \row (the table ID in {\*\txtable id}), text
-// fields are {\field{\*\fldinst TXFIELD id name}{\fldrslt text}}; MERGEFIELD and DOCVARIABLE
+// fields are {\field{\*\fldinst TXFIELD id name}{\fldrslt text}} (a date picture switch
+// \\@ "format" after the name shows a date value in that format); MERGEFIELD and DOCVARIABLE
 // fields of other writers load as text fields by name.
 using System;
 using System.Collections.Generic;
@@ -78,6 +79,8 @@ namespace TXTextControl
                     {
                         string[] w = inst.ToString().Replace("\"", " ").Split(new[] { ' ', '\\' }, StringSplitOptions.RemoveEmptyEntries);
                         fld = new TextField { Doc = d };
+                        int at = Array.IndexOf(w, "@"); // a date picture switch \@ "d" after the name
+                        if (at > 0) { fld.Format = at + 1 < w.Length ? w[at + 1] : ""; w = w.Take(at).ToArray(); }
                         if (w.Length > 2 && w[0] == "TXFIELD") { int id; int.TryParse(w[1], out id); fld.ID = id; fld.Name = string.Join(" ", w.Skip(2)); }
                         else if (w.Length > 1) fld.Name = w[1];
                     }
@@ -192,7 +195,7 @@ namespace TXTextControl
                 foreach (TextField f in d.Fields.Where(f => f.S == p && f.E <= b && (cell || p < b || !d.Tables.Any(t => t.First == b))))
                 {
                     sB = B; sI = I; sU = U; sfs = fs;
-                    o.Append("{\\field{\\*\\fldinst TXFIELD " + f.ID + " " + f.Name + "}{\\fldrslt ");
+                    o.Append("{\\field{\\*\\fldinst TXFIELD " + f.ID + " " + f.Name + (f.Format != "" ? " \\\\@ \"" + f.Format + "\"" : "") + "}{\\fldrslt ");
                     if (f.L == 0) o.Append("}}");
                 }
                 if (p == b) break;

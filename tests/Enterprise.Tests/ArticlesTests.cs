@@ -233,8 +233,37 @@ namespace Enterprise.Tests
                 bool found = false;
                 int kind = -1;
                 Assert.Equal(15.0, new ZenlaVik.Tables.PriceLists(con).Rebat("K1", "A1", ref found, ref kind));
-                Assert.True(found, string.Join(" | ", texts));
+                Assert.False(found, string.Join(" | ", texts));
                 Assert.Equal(0, kind);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ArticleScreen_SalesRebatGroup_IsSavedAndTakesThePriceListLineOfTheGroup()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblRebatGroups (Type, Groupname, Description) VALUES ('S','VR1','Stammkunden')");
+                Exec(con, "INSERT INTO tblPriceLists_Details (IdPriceList, Line, IdArticle, IdSalesRebatGroup, KindOfRebat, Amount) VALUES ('P1',1,'','VR1',0,10)");
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IdPriceList) VALUES ('K1','Kunde','P1')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var frm = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    frm.Show();
+                    Click(frm, "btnNew_Click");
+                    C<Control>(frm, "ptxtId").Text = "A1";
+                    C<Control>(frm, "ptxtDescriptionLine1").Text = "Kessel";
+                    C<Control>(frm, "pcmbSalesRebatGroup").Text = "VR1";
+                    Click(frm, "btnCheck_Click");
+                    frm.Close();
+                });
+                Assert.Equal("VR1", Scalar(con, "SELECT SalesRebatGroup FROM tblArticles WHERE ID='A1'"));
+                bool found = false;
+                int kind = -1;
+                Assert.Equal(10.0, new ZenlaVik.Tables.PriceLists(con).Rebat("K1", "A1", ref found, ref kind));
+                Assert.False(found, string.Join(" | ", texts));
                 settings.CloseConnection();
             }
         }

@@ -263,13 +263,14 @@ namespace Enterprise.Tests
             }
         }
 
-        // Als erledigt kennzeichnen takes the 6 x A1 off the stock the article's stock screens show (its stock room's).
+        // Als erledigt kennzeichnen takes the 6 x A1 off the stock the article's stock screens show (its stock room's),
+        // once: cancelled and marked done again, it books nothing more.
         [Fact]
         public void Calculation_BookedOut_LowersTheStockRoomsStock()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                OnNewCalculation(con, calc => Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty));
+                OnNewCalculation(con, calc => { for (int i = 0; i < 3; i++) Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty); });
                 Assert.Equal(-6.0, Scalar(con, "SELECT SUM(Stock) FROM tblArticles_Stock WHERE IdArticle='A1'"));
             }
         }

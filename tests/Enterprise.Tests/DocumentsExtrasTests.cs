@@ -35,6 +35,34 @@ namespace Enterprise.Tests
 
         static object Scalar(MySqlConnection con, string sql) => DocumentsScreenTests.Scalar(con, sql);
 
+        // Head data, "Zahlungsbedingung" with the program's variable {Nettotage}: the clear text beside it shows the days.
+        [Fact]
+        public void HeadData_PaymentTerms_ClearTextHasTheDaysFilledIn()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                string clear = null;
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d =>
+                {
+                    Dialogs.Field<Control>(d, "ptxtPaymentDays").Text = "30";
+                    Dialogs.Field<Control>(d, "pcmbTermsOfPayment").Text = "Zahlbar innerhalb {Nettotage} Tagen ohne Abzug";
+                    clear = Dialogs.Field<Control>(d, "txtTermsofPaymentClearText").Text;
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () =>
+                {
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 2.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                Assert.Equal("Zahlbar innerhalb 30 Tagen ohne Abzug", clear);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // "Optionen": Edit, tick "printed" and free status 1, OK: saved with the document and shown again.
         [Fact]
         public void Options_TickedFlags_AreSavedWithTheDocument()

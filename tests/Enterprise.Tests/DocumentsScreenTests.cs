@@ -110,6 +110,8 @@ namespace Enterprise.Tests
                 var invoice = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 30, false);
                 Assert.True(invoice.Read(1, 30, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=30").ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
                 Assert.Equal(new[] { 302.0, 352.2, 50.2 }, invoice.Sums(2));
+                // Its history (Dokumentenverlauf) chains the offer and the invoice itself.
+                Assert.Equal("Angebot,Rechnung", string.Join(",", invoice.DocsHistoryTable(ZallaFen.ExHandler.enuExHandling.ThrowException).Rows.Cast<System.Data.DataRow>().Select(r => r["DocText"])));
                 frm.Dispose();
                 settings.CloseConnection();
             }
@@ -195,6 +197,10 @@ namespace Enterprise.Tests
                 // Sales, offers tab: the offer with 302.00 net, 352.20 gross; purchase, orders tab: the order.
                 Assert.Equal(new[] { "1", "352.20", "302.00" }, new[] { "lblDocsCount", "lblDocSum", "lblDocSumVAT" }.Select(l => Dialogs.Field<Control>(sales, l).Text.Replace(",", "")));
                 Assert.Equal("1", Dialogs.Field<Control>(purchase, "lblDocsCount").Text);
+                // "nur eigene": the offer saved by ADMIN stays listed.
+                Dialogs.Field<ZallaFen.Controls.IO.SDCheckBox>(sales, "pchkOnlyOwnDocs").Checked = true;
+                Assert.Empty(Dialogs.Answer(DialogResult.OK, () => Dialogs.Call(sales, "btnRefresh_Click", sales, EventArgs.Empty)));
+                Assert.Equal("1", Dialogs.Field<Control>(sales, "lblDocsCount").Text);
                 // Key numbers: the invoice's net sum for its customer this year, its open payment.
                 var perCustomer = (System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(keys, "gridMain").DataSource;
                 Assert.Equal(302.0, Convert.ToDouble(perCustomer.Select("IdAdress='4711'").Single()["TSumNet"]));

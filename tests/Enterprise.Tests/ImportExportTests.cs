@@ -265,6 +265,46 @@ namespace Enterprise.Tests
             }
         }
 
+        // Import with the table Buchungen (Objekte/Anlagen: the parts): each of two rows becomes its own
+        // record, not the first one overwritten by the second.
+        [Theory]
+        [InlineData("Buchungen", "Nr=IdDoc", "tblVouchers", "1;", "2;")]
+        [InlineData("Objekte/Anlagen", "Liste=ObjectName,Nr=SerialNumber", "tblObjects_Details", "O1;1", "O2;2")]
+        public void TextFile_TwoRowsImportedAsTwoRecords(string table, string map, string sqlTable, string row1, string row2)
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string path = Path.Combine(TempDir(), "import.txt");
+                File.WriteAllLines(path, new[] { "Liste;Nr", row1, row2 });
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var import = new frmExchangeAll(settings);
+                    import.Show();
+                    Ctl<DevExpress.XtraEditors.ComboBoxEdit>(import, "pcmbTable").SelectedItem = table;
+                    Ctl<Control>(import, "txtTextfileId").Text = path;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(import, "chkFirstLine").Checked = true;
+                    WhenOpen<frmExchangeAll2>(m =>
+                    {
+                        Ctl<Control>(m, "txtStartId").Text = "1";
+                        foreach (string pair in map.Split(','))
+                        {
+                            Ctl<ListBox>(m, "lstSourceFields").SelectedItem = pair.Split('=')[0];
+                            Ctl<ListBox>(m, "lstTargetFields").SelectedValue = pair.Split('=')[1];
+                            Dialogs.Call(m, "btnAdd_Click", null, EventArgs.Empty);
+                        }
+                        Dialogs.Call(m, "btnCheck_Click", null, EventArgs.Empty);
+                        m.Close();
+                    });
+                    Dialogs.Call(import, "StartProcess");
+                    import.Close();
+                });
+                Assert.Contains("Gelesen      : 2\nVerarbeitet : 2", texts);
+                Assert.Equal(2L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM " + sqlTable)));
+                settings.CloseConnection();
+            }
+        }
+
         // A GAEB tender file imported into a calculation's positions (steps 1 and 2 of the GAEB
         // import, as the calculation screen opens them) becomes its area and position lines.
         [Fact]
@@ -603,6 +643,29 @@ namespace Enterprise.Tests
                     }
                 });
                 Assert.Contains("Es wurde keine Tablle gewählt !", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // Tabellen exportieren as a Textdatei (the default) writes dates in the program's culture.
+        [Fact]
+        public void TableExport_TextFileWritesDatesInTheProgramsCulture()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblVouchers (IdDoc, DateOfVoucher) VALUES ('1', '2026-12-14')", con).ExecuteNonQuery();
+                string path = Path.Combine(TempDir(), "tblVouchers");
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets it
+                    using (var export = (frmExportTables)AppRoutines.GetFormByName("frmExportTables", settings))
+                    {
+                        export.Show();
+                        Dialogs.Call(export, "CreateFile", path, "SELECT IdDoc, DateOfVoucher FROM tblVouchers", "tblVouchers");
+                    }
+                });
+                Assert.Equal("1;14.12.2026 00:00:00;", File.ReadAllLines(path + ".txt")[1]);
                 settings.CloseConnection();
             }
         }

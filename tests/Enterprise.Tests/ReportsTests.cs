@@ -110,6 +110,31 @@ namespace Enterprise.Tests
             }
         }
 
+        // Listendruck > Adressen with "Personen": the contact's salutation formula is exported with its title and name.
+        [Fact]
+        public void AddressReport_WithPersons_ExportsTheContactsSalutationFilledIn()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('SALUT_0001', 'SALUT', 1, 'Sehr geehrter Herr {Titel+Name},')");
+                Exec(con, "INSERT INTO tblAdress_Contacts (IdAdress, Title, Forename, Surname, IdSalutation) VALUES ('1', 'Dr.', 'Franz', 'Huber', 1)");
+                string file = ZenlaVik.AppSettings.AppPath + "Personen.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = AddressReport(settings);
+                    Dialogs.Field<CheckEdit>(form, "pchkDoPersons").Checked = true;
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                Assert.Contains("Sehr geehrter Herr Dr. Huber,", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
         // Listendruck > Auswertungen, Export: the document's date is written in the program's
         // culture (11.12.2026), as its numbers are.
         [Fact]
@@ -218,41 +243,72 @@ namespace Enterprise.Tests
                 int restored = 0;
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
-                    Action<Form, string> gridMenu = (f, item) =>
-                    {
-                        var grid = Dialogs.Field<DevExpress.XtraGrid.GridControl>(f, "grdRecords");
-                        ContextMenuStrip menu = settings.ContextMenue("GridStandard", false, false, true, true, true);
-                        settings.SetMenuSource(grid); // Mono's Show(control, point) leaves SourceControl empty: the code's fallback
-                        menu.Show(grid, System.Drawing.Point.Empty);
-                        menu.Items.Find(item, true).OfType<ToolStripMenuItem>().First().PerformClick();
-                        menu.Close();
-                    };
-                    var search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    var search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
                     search.Show();
                     var view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").MainView;
                     view.Columns[0].Width = 222;
-                    gridMenu(search, "SaveLayout");
+                    GridMenu(search, "SaveLayout");
                     search.Close();
 
                     var admin = (Form)ZenlaVik.AppRoutines.GetFormByName("frmLayoutAdmin", settings);
                     admin.Show();
-                    Dialogs.Field<ListBoxControl>(admin, "lstItems").SelectedValue = "frmFreeTextSearch";
+                    Dialogs.Field<ListBoxControl>(admin, "lstItems").SelectedValue = "frmAdressSearching";
                     Dialogs.Call(admin, "RecordDisplay");
                     Click(admin, "btnContacts_Click");
                     listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(admin, "grdRecords").DataSource;
                     admin.Close();
 
-                    search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    search = (Form)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
                     search.Show();
                     view = (DevExpress.XtraGrid.Views.Grid.GridView)Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").MainView;
-                    gridMenu(search, "RestoreLayout");
+                    view.Columns[0].Width = 50;
+                    GridMenu(search, "RestoreLayout");
                     restored = view.Columns[0].Width;
                     search.Close();
                 });
                 Assert.Equal(new[] { "Wollen Sie das ausgewählte Layout wirklich für alle Mitarbeiter übernehmen ?" }, texts);
                 Assert.Equal(new[] { "ADMIN", "Administrator", "Anna Mayr" }, listed.Rows.Cast<DataRow>().Select(r => ((string)r["Employee"]).Trim()).OrderBy(t => t));
-                Assert.True(File.Exists(ZenlaVik.AppSettings.AppPath + "Layout/grdRecords_frmFreeTextSearch_MAYR.xml"));
+                Assert.True(File.Exists(ZenlaVik.AppSettings.AppPath + "Layout/grdRecords_frmAdressSearching_MAYR.xml"));
                 Assert.Equal(222, restored);
+                settings.CloseConnection();
+            }
+        }
+
+        // Right click on a row of the address search: the screen's own handler shows its grid menu,
+        // whose item is then clicked.
+        static void GridMenu(Form search, string item)
+        {
+            var view = Dialogs.Field<DevExpress.XtraGrid.GridControl>(search, "grdRecords").MainView;
+            Dialogs.Call(search, "GridView1_ShowGridMenu", view, new DevExpress.XtraGrid.Views.Grid.GridMenuEventArgs(DevExpress.XtraGrid.Views.Grid.GridMenuType.Row, new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo()));
+            ContextMenuStrip menu = Dialogs.Field<ContextMenuStrip>(search, "coMenue");
+            menu.Items.Find(item, true).OfType<ToolStripMenuItem>().First().PerformClick();
+            menu.Close();
+        }
+
+        // The address search's grid menu "exportieren..." writes the listed addresses to the CSV
+        // file typed into the save dialog.
+        [Fact]
+        public void GridMenu_ExportWritesTheListedAddresses()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Seed(con);
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(Path.GetTempPath(), "grid-export-" + Guid.NewGuid().ToString("N") + ".csv");
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var search = (ZenlaVik.frmAdressSearching)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
+                    search.msSearchValue = "Hub";
+                    search.Show();
+                    WhenFileDialog(file);
+                    GridMenu(search, "Export");
+                    search.Close();
+                });
+                string text = File.ReadAllText(file);
+                File.Delete(file);
+                Assert.Contains("Huber Bau GmbH", text);
+                Assert.Contains("Hubert Elektro", text);
+                Assert.DoesNotContain("Maier", text);
                 settings.CloseConnection();
             }
         }

@@ -198,7 +198,9 @@ namespace Enterprise.Tests
             }
         }
 
-        // A part's cost centre, and a service report's text and second employee, are stored.
+        // A part's cost centre, and a service report's text and second employee, are stored; the
+        // report is listed under its part when the object is opened again, and stays listed when
+        // another part is saved or copied.
         [Fact]
         public void ServiceObject_CostCenterAndReportAreStored()
         {
@@ -206,6 +208,7 @@ namespace Enterprise.Tests
             {
                 Sql(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('COSTCENTER1', 'COSTCENTER', 1, 'Werkstatt')");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
+                int reopenedNodes = 0, nodesAfterSecondPart = 0, nodesAfterCopy = 0;
                 Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var main = new ZenlaVik.frmMain(settings);
@@ -228,10 +231,29 @@ namespace Enterprise.Tests
                     });
                     Dialogs.Field<Button>(objects, "btnDetails").PerformClick();
                     objects.Close();
+                    objects = Open<ZenlaVik.frmObjects>(main, "mnuDatas_Objects");
+                    OnDialog<ZenlaVik.frmObjectsDetails>(details =>
+                    {
+                        var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
+                        reopenedNodes = tree.Nodes[0].Nodes.Count;
+                        tree.FocusedNode = tree.Nodes[1];
+                        Click(details, "btnNew");
+                        Type(details, "ptxtDescription", "Pumpe");
+                        Click(details, "btnCheck");
+                        nodesAfterSecondPart = tree.Nodes[0].Nodes.Count;
+                        tree.FocusedNode = tree.Nodes[0];
+                        Dialogs.Field<ToolStripMenuItem>(details, "cmItem_copy").PerformClick();
+                        nodesAfterCopy = tree.Nodes[0].Nodes.Count;
+                    });
+                    Dialogs.Field<Button>(objects, "btnDetails").PerformClick();
+                    objects.Close();
                     main.Dispose();
                 });
-                Assert.Equal("1", Scalar(con, "SELECT CostCenter FROM tblObjects_Details"));
+                Assert.Equal("1", Scalar(con, "SELECT CostCenter FROM tblObjects_Details WHERE Line = 1"));
                 Assert.Equal("Brenner gereinigt|ADMIN", Scalar(con, "SELECT CONCAT_WS('|', Report, IdEmployee1) FROM tblObjects_Details_History"));
+                Assert.Equal(2, reopenedNodes); // the report and the "<>" entry for a new one
+                Assert.Equal(2, nodesAfterSecondPart); // saving a second part keeps the first part's report listed
+                Assert.Equal(2, nodesAfterCopy); // and so does copying a part
                 settings.CloseConnection();
             }
         }

@@ -608,13 +608,13 @@ namespace Enterprise.Tests
             }
         }
 
-        // The record of processing prints the description of each documentation entry.
+        // The record of processing prints the description of each documentation entry and the name of each recipient.
         [Fact]
-        public void PrivacyRelation_PrintShowsTheDocumentationText()
+        public void PrivacyRelation_PrintShowsTheDocumentationTextAndRecipientName()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("INSERT INTO tblPrivacy_Relations (IdAuto, IdCompany, DescriptionLine1) VALUES (1, 1, 'Lohnverrechnung'); INSERT INTO tblPrivacy_Documentation (IdAutoPrivacy, WorkingDate, IdEmployee, WorkingDescription) VALUES (1, '2026-03-02', 'ADMIN', 'Anfrage beantwortet')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblPrivacy_Relations (IdAuto, IdCompany, DescriptionLine1) VALUES (1, 1, 'Lohnverrechnung'); INSERT INTO tblPrivacy_Documentation (IdAutoPrivacy, WorkingDate, IdEmployee, WorkingDescription) VALUES (1, '2026-03-02', 'ADMIN', 'Anfrage beantwortet'); INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K200', 'Huber Steuerberatung'); INSERT INTO tblPrivacy_Recipients (IdAutoPrivacy, IdAdress) VALUES (1, 'K200')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
                 ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
@@ -632,6 +632,7 @@ namespace Enterprise.Tests
                     form.Close();
                 });
                 Assert.Contains("Anfrage beantwortet", text);
+                Assert.Contains("Huber Steuerberatung", text);
                 settings.CloseConnection();
             }
         }

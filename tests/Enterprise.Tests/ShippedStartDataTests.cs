@@ -53,7 +53,7 @@ namespace Enterprise.Tests
                     offer.Dispose();
                 });
                 Assert.Empty(texts);
-                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Angebot Nr. 1", "A1", "Pumpe" }) Assert.Contains(s, preview);
+                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Angebot Nr. 1 vom " + DateTime.Today.ToShortDateString() + "\n", "A1", "Pumpe" }) Assert.Contains(s, preview);
                 settings.CloseConnection();
             }
         }

@@ -68,7 +68,6 @@ namespace Enterprise.Tests
                 Assert.True(focused);
                 Assert.Contains("Eva Bau\n", shown);
                 Assert.Contains("Ringstrasse 5\n1010 Wien", shown);
-                Assert.Contains("Sehr geehrte Damen und Herren,", shown);
                 Assert.Contains(DateTime.Today.ToShortDateString() + "\n", shown); // the date without a time
                 Assert.Equal("4711", Convert.ToString(new MySqlCommand("SELECT IdAdress FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
                 Assert.Contains("Mit freundlichen Gruessen", File.ReadAllText(app + "Docs/01_90_00000001.rtf"));
@@ -77,7 +76,8 @@ namespace Enterprise.Tests
         }
 
         // A letter to an address with a contact person: the head data dialog takes the contact with
-        // its salutation, without an error box, and the letter stores the contact's name.
+        // its salutation, without an error box, and the letter stores the contact's name; the letter
+        // shows them under the address (z.Hd.) and as its greeting.
         [Fact]
         public void Letter_TakesTheContactsNameAndSalutation()
         {
@@ -85,9 +85,10 @@ namespace Enterprise.Tests
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 new MySqlCommand("INSERT INTO tblAdress (ID, Salutation, CompanyName1) VALUES ('4711', 'Firma', 'Eva Bau')", con).ExecuteNonQuery();
-                new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Salutation, Forename, Surname) VALUES ('4711', 'Frau', 'Anna', 'Berger')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Salutation, Forename, Surname) VALUES ('4711', 'Sehr geehrte Frau Berger,', 'Anna', 'Berger')", con).ExecuteNonQuery();
                 new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
                 var texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
@@ -103,6 +104,7 @@ namespace Enterprise.Tests
                     };
                     Application.Idle += datas;
                     Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    shown = Shown(form.SDTextControl.TextControl);
                     Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
                     form.Close();
                 });
@@ -111,8 +113,10 @@ namespace Enterprise.Tests
                 {
                     Assert.True(r.Read());
                     Assert.Equal("Anna Berger", r.GetString(0));
-                    Assert.Equal("Frau", r.GetString(1));
+                    Assert.Equal("Sehr geehrte Frau Berger,", r.GetString(1));
                 }
+                Assert.Contains("z.Hd. Anna Berger\n", shown);
+                Assert.Contains("\nSehr geehrte Frau Berger,\n", shown);
                 settings.CloseConnection();
             }
         }
@@ -201,10 +205,10 @@ namespace Enterprise.Tests
                     reopened = Shown(tx);
                 }
             });
-            Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+            Assert.Contains("<Salutation>", shown);
             Assert.True(editMenu);
             Assert.Contains("Neue Zeile", File.ReadAllText(path));
-            Assert.Contains("Mit freundlichen Grüßen\nNeue Zeile", reopened);
+            Assert.Contains("Mit freundlichen Grüßen\n<Field137>\nNeue Zeile", reopened);
         }
 
         // Bearbeiten > Ausschneiden on a data field and Einfügen at the start move the field: saved

@@ -106,9 +106,10 @@ namespace ZenlaVik.Tables
 			FieldValSet(field, value);
 		}
 
-		/// <summary>Books the articles of the positions out of the stock and marks the calculation processed.</summary>
+		/// <summary>Books the articles of the positions out of the stock (once: a calculation whose stock was booked books nothing) and marks the calculation processed.</summary>
 		public void BookOut()
 		{
+			if (!DataHandler.CBoolean(StockUpdated))
 			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, Pieces FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='A' AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
 				double q = DataHandler.CDouble(r["Quantity"]) * (DataHandler.CDouble(r["Pieces"]) == 0 ? 1 : DataHandler.CDouble(r["Pieces"]));

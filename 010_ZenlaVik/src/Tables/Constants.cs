@@ -53,7 +53,7 @@ namespace ZenlaVik.Tables
 		public string TypeMeetingRooms { get { return "MEETINGROOMS"; } }
 		public string TypeObject { get { return "OBJECT"; } }
 		public string TypeOpenAIPrompt { get { return "OPENAIPROMPT"; } }
-		public string TypePaymentTerms { get { return "PAYMENTTERMS"; } }
+		public string TypePaymentTerms { get { return "PAYMENT"; } }
 		public string TypePrivacyContract { get { return "PRIVCONTRACT"; } }
 		public string TypePrivacyDataRecipient { get { return "PRIVDATARCP"; } }
 		public string TypePrivacyDocumentation { get { return "PRIVDOC"; } }
@@ -105,17 +105,20 @@ namespace ZenlaVik.Tables
 			return iMax + 1;
 		}
 
-		/// <summary>Fills the salutation/attention-to formula: [Title] [Forename] [Surname].</summary>
+		/// <summary>Fills the salutation/attention-to formula: {Titel+Name} {Vorname} {Name} {Titel}.</summary>
 		public static string ReplaceVarsContact(string text, string title, string forename, string surname)
 		{
-			return DataHandler.CString(text).Replace("[Title]", title).Replace("[Forename]", forename).Replace("[Surname]", surname).Replace("  ", " ").Trim();
+			return DataHandler.CString(text).Replace("{Titel+Name}", (title + " " + surname).Trim()).Replace("{Titel}", title).Replace("{Vorname}", forename).Replace("{Name}", surname).Replace("  ", " ").Trim();
 		}
 
-		/// <summary>Fills the payment terms: [Days] [DiscountDays] [Discount] [DueDate] [DiscountDate] [DiscountAmount].</summary>
+		/// <summary>Fills the payment terms: {Nettotage} {Skontotage} {Skonto%} {Nettoziel} {Skontoziel} {Skontowert}
+		/// {Skontozahlungswert}. discountAmount is the signed discount of the callers' CalcRebat.</summary>
 		public static string ReplaceVarsPayment(string text, int days, int discountDays, float discount, DateTime docDate, double discountAmount)
 		{
-			return DataHandler.CString(text).Replace("[Days]", days.ToString()).Replace("[DiscountDays]", discountDays.ToString()).Replace("[Discount]", discount.ToString("0.##"))
-				.Replace("[DueDate]", docDate.AddDays(days).ToShortDateString()).Replace("[DiscountDate]", docDate.AddDays(discountDays).ToShortDateString()).Replace("[DiscountAmount]", discountAmount.ToString("#,##0.00"));
+			double amount = Math.Abs(discountAmount), payAmount = discount != 0 ? amount * 100 / discount - amount : 0;
+			return DataHandler.CString(text).Replace("{Nettotage}", days.ToString()).Replace("{Skontotage}", discountDays.ToString()).Replace("{Skonto%}", discount.ToString("0.##"))
+				.Replace("{Nettoziel}", docDate.AddDays(days).ToShortDateString()).Replace("{Skontoziel}", docDate.AddDays(discountDays).ToShortDateString())
+				.Replace("{Skontowert}", amount.ToString("#,##0.00")).Replace("{Skontozahlungswert}", payAmount.ToString("#,##0.00"));
 		}
 	}
 }

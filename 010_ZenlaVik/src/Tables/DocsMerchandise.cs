@@ -585,7 +585,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return GetTable("SELECT D.IdCompany, D.IdDocType, D.IdDoc, D.DocDate, T.DocText, D.Subject FROM tblDocs D LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType WHERE (D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2) OR (D.IdCompany=@p3 AND D.IdDocType=@p4 AND D.IdDoc=@p5) ORDER BY D.DocDate, D.IdDocType", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), DataHandler.CInt(SourceIdCompany), DataHandler.CInt(SourceIdDocType), DataHandler.CInt(SourceIdDoc));
+				return GetTable("SELECT D.IdCompany, D.IdDocType, D.IdDoc, D.DocDate, T.DocText, D.Subject FROM tblDocs D LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType WHERE (D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2) OR (D.IdCompany=@p0 AND D.IdDocType=@p1 AND D.IdDoc=@p2) OR (D.IdCompany=@p3 AND D.IdDocType=@p4 AND D.IdDoc=@p5) ORDER BY D.DocDate, D.IdDocType", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc), DataHandler.CInt(SourceIdCompany), DataHandler.CInt(SourceIdDocType), DataHandler.CInt(SourceIdDoc));
 			}
 			catch (Exception ex)
 			{

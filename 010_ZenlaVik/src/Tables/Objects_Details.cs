@@ -9,7 +9,7 @@ namespace ZenlaVik.Tables
 	// The detail lines of an object: tblObjects_Details, key IdCompany + IdDocType + IdDoc + Line.
 	public partial class Objects_Details : TableBase
 	{
-		private readonly Objects mclsObject;
+		internal readonly Objects mclsObject;
 
 		public Objects_Details(IDbConnection conDb, IDbTransaction transaction, Objects obj) : base(conDb, transaction)
 		{
@@ -89,6 +89,7 @@ namespace ZenlaVik.Tables
 			Duplicate();
 			Line = line;
 			Update();
+			CancelUpdate();
 			return line;
 		}
 
@@ -145,7 +146,7 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				return GetTable("SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "DateOfReport" : orderBy), mclsDetails.IdCompany, mclsDetails.IdDocType, mclsDetails.IdDoc, mclsDetails.Line);
+				return GetTable("SELECT * FROM tblObjects_Details_History WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND Line=@p3 ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "DateOfReport" : orderBy), mclsDetails.mclsObject.IdCompany, mclsDetails.mclsObject.IdDocType, mclsDetails.mclsObject.IdDoc, mclsDetails.Line);
 			}
 			catch (Exception ex)
 			{

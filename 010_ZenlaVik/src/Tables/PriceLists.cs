@@ -29,6 +29,7 @@ namespace ZenlaVik.Tables
 			dt.Columns.Add("Description");
 			dt.Rows.Add(0, "Rabatt in %");
 			dt.Rows.Add(1, "Fixpreis");
+			dt.Rows.Add(2, "Aufschlag auf EK");
 			ScreenHandler.ListControlFill(ctl, dt, "Description", "ID");
 		}
 
@@ -41,11 +42,13 @@ namespace ZenlaVik.Tables
 
 		public double RebatFromPricelist(string idPriceList, string idArticle, ref bool found, ref int rebatType)
 		{
-			// The price list screen keeps the rebate % or net price of a line in Amount.
-			DataTable dt = GetTable("SELECT Amount, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND IdArticle=@p1", idPriceList, idArticle);
-			found = dt.Rows.Count > 0;
-			if (!found) return 0;
+			// The price list screen keeps the rebate % or net price of a line in Amount. The article's
+			// own line comes before the line of its sales rebate group; found means a fixed price.
+			DataTable dt = GetTable("SELECT Amount, KindOfRebat FROM tblPriceLists_Details WHERE IdPriceList=@p0 AND (IdArticle=@p1"
+				+ " OR IdSalesRebatGroup<>'' AND IdSalesRebatGroup=(SELECT SalesRebatGroup FROM tblArticles WHERE ID=@p2)) ORDER BY IdArticle DESC", idPriceList, idArticle, idArticle);
+			if (dt.Rows.Count == 0) return 0;
 			rebatType = DataHandler.CInt(dt.Rows[0]["KindOfRebat"]);
+			found = rebatType == 1;
 			return DataHandler.CDouble(dt.Rows[0]["Amount"]);
 		}
 	}
