@@ -154,7 +154,7 @@ namespace ZenlaVik
             dtVat.Columns.Add("Description", typeof(string));
             for (int i = 1; i <= 4; i++)
             {
-                dtVat.Rows.Add(i, i + " - " + mclsAppSettings.GetVATfromIDs(i, "", "").ToString("0.##") + " %");
+                dtVat.Rows.Add(i, i + " - " + VatOfCode(i).ToString("0.##") + " %");
             }
             ScreenHandler.ListControlFill(pcmbVAT, dtVat, "Description", "ID");
             mclsAppSettings.TranslateSDCombiBoxColumns(this);
@@ -647,7 +647,14 @@ namespace ZenlaVik
 
         private double VatPercent()
         {
-            return mclsAppSettings.GetVATfromIDs(DataHandler.CInt(pcmbVAT.SelectedValue), "", "");
+            return VatOfCode(DataHandler.CInt(pcmbVAT.SelectedValue));
+        }
+
+        /// <summary>Rate of a VAT code in the own company's country, as the article lists' gross prices take it.</summary>
+        private float VatOfCode(int code)
+        {
+            string sIdCountry = mclsAppSettings.Companies.Read(mclsAppSettings.IdCompany.ToString(), ExHandler.enuExHandling.NoMessage) ? mclsAppSettings.Companies.IdCountry.ToString() : "0";
+            return mclsAppSettings.GetVATfromIDs(code, sIdCountry, mclsAppSettings.GetVATSettingFromCountry(sIdCountry));
         }
 
         private void DisplayVat()

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -460,13 +460,18 @@ namespace ZenlaVik
         private double DocVatSum()
         {
             double dVat = 0;
-            VAT_Settings clsVat = new VAT_Settings(mclsAppSettings.Connection);
+            // The rate as the position dialog takes it (DisplayVATText): the recipient's country, with a delivery
+            // address the delivery country unless the company's country is the doc's.
+            string sCountry = DataHandler.CString(mclsDocs.Recipients.IdCountry);
+            if (DataHandler.CString(mclsDocs.IdDeliveryAdress) != "" && !(mclsDocs.Companies.Read(DataHandler.CString(mclsDocs.IdCompany), ExHandler.enuExHandling.None)
+                && DataHandler.CInt(mclsDocs.Companies.IdCountry) == DataHandler.CInt(mclsDocs.IdCountry)))
+                sCountry = DataHandler.CString(mclsDocs.IdDeliveryCountry);
             if (mdtblPos != null) foreach (DataRow dr in mdtblPos.Rows)
             {
                 double d = PosNet(dr);
-                if (d != 0 && DataHandler.CString(dr["IdVAT"]) != "" && clsVat.Read(DataHandler.CString(dr["IdVAT"]), ExHandler.enuExHandling.ExIgnore))
+                if (d != 0 && DataHandler.CString(dr["IdVAT"]) != "")
                 {
-                    dVat += d * DataHandler.CDouble(clsVat.VAT) / 100;
+                    dVat += d * mclsAppSettings.GetVATfromIDs(DataHandler.CInt(dr["IdVAT"]), sCountry, DataHandler.CString(mclsDocs.VATSettings)) / 100;
                 }
             }
             return dVat * RebatFactor();

@@ -305,7 +305,7 @@ namespace Enterprise.Tests
             // VAT code 1 (20 %) and article A1 (100.00) for NewOffer.
         static void SeedArticle(MySqlConnection con)
         {
-            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES ('1', '20%', 20);" +
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100)", con).ExecuteNonQuery();
         }
 

@@ -542,12 +542,34 @@ namespace Enterprise.Tests
             }
         }
 
+        // The article's VAT list names each code's rate in the own company's country (Austria, setting 10 "Inland").
+        [Fact]
+        public void ArticleScreen_VatList_NamesTheOwnCountrysRates()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40");
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES ('10', 'Inland', 1, 2)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable vat = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    vat = (DataTable)C<ZallaFen.Controls.IO.SDComboBox>(art, "pcmbVAT").DataSource;
+                    art.Close();
+                });
+                Assert.Equal("1 - 20 %|2 - 10 %|3 - 0 %|4 - 0 %", string.Join("|", vat.Rows.Cast<DataRow>().Select(r => r["Description"])));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void ArticleScreen_SavesAMeasure_AndTheMatrixShowsTheSoldQuantity()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MEASURES_0001','MEASURES',1,'Rolle')");
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MEASURE_0001','MEASURE',1,'Rolle')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','Kabel')");
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1,30,1,NOW())");
                 Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, IdArticle, Quantity) VALUES (1,30,1,1,'A1',4)");

@@ -12,11 +12,13 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class DocumentsExtrasTests
     {
-        // Address 4711 (and 4712), VAT code 1 (20 %), articles A1 (100.00) and A2 (25.50), as in DocumentsScreenTests.
+        // Address 4711 (and 4712), VAT code 1 (20 %: the customer's VAT setting 10 maps it to the country's rate VAT1), articles A1 (100.00)
+        // and A2 (25.50), as in DocumentsScreenTests.
         internal static void SeedData(MySqlConnection con)
         {
-            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
-                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', '40'), ('4712', 'MAIER', 'Maier KG', '40');" +
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1) VALUES ('1', '20%', 20, 0), ('10', 'Inland', 0, 1);" +
+                "UPDATE tblCountries SET VAT1=20 WHERE Nr=40;" +
+                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IdCountry, IdVAT) VALUES ('4711', 'HUBER', 'Huber GmbH', '40', '10'), ('4712', 'MAIER', 'Maier KG', '40', '10');" +
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 1, 'Stk', 25.5);", con).ExecuteNonQuery();
         }
 

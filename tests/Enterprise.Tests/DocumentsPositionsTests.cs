@@ -17,7 +17,7 @@ namespace Enterprise.Tests
         // articles A1 (code 1, 80.00 + 25 % = 100.00) and A2 (code 2, 20.00 + 25 % = 25.00).
         static void SeedData(MySqlConnection con)
         {
-            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 20, 0, 0), ('2', '10%', 10, 10, 0, 0), ('10', 'Inland', 0, 0, 1, 2);" +
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 0, 0), ('2', '10%', 10, 0, 0), ('10', 'Inland', 0, 1, 2);" +
                 "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40;" +
                 "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry, IdVAT) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40', '10');" +
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceUnit, PurchasePrice, SalesPriceCalculated, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 1, 80, 100, 100), ('A2', 'Ventil', 2, 'Stk', 1, 20, 25, 25);", con).ExecuteNonQuery();

@@ -12,11 +12,13 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class DocumentsScreenTests
     {
-        // Address 4711, VAT codes 1 (20 %) and 2 (10 %), articles A1 (VAT code 1, 100.00) and A2 (VAT code 2, 25.50).
+        // Address 4711, VAT codes 1 (20 %) and 2 (10 %), articles A1 (VAT code 1, 100.00) and A2 (VAT code 2, 25.50). The rates as
+        // the settings store them: the customer's VAT setting 10 maps article codes 1 and 2 to the country's rates VAT1 (20 %) and VAT2 (10 %).
         static void SeedData(MySqlConnection con)
         {
-            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20), ('2', '10%', 10, 10);" +
-                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40');" +
+            new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 0, 0), ('2', '10%', 10, 0, 0), ('10', 'Inland', 0, 1, 2);" +
+                "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40;" +
+                "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry, IdVAT) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40', '10');" +
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 2, 'Stk', 25.5);", con).ExecuteNonQuery();
         }
 
@@ -216,11 +218,8 @@ namespace Enterprise.Tests
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
-                // The company's address with its bank account and contact person: ZUGFeRD's seller. The rates as ZUGFeRD reads
-                // them: the customer's VAT setting 10 maps article codes 1 and 2 to the country's rates VAT1 (20 %) and VAT2 (10 %).
-                new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES ('10', 'Inland', 1, 2);" +
-                    "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40; UPDATE tblAdress SET IdVAT='10' WHERE ID='4711';" +
-                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201');" +
+                // The company's address with its bank account and contact person: ZUGFeRD's seller.
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201');" +
                     "INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname) VALUES ('F1', 'Eva', 'Berger'); UPDATE tblCompanies SET IdAdress='F1' WHERE ID=1", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
                 frmDocsMerchandise invoice = NewInvoice(settings);
@@ -386,8 +385,6 @@ namespace Enterprise.Tests
             using (var con = Programs.FreshDatabase())
             {
                 SeedData(con);
-                new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES ('10', 'Inland', 1, 2);" +
-                    "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40; UPDATE tblAdress SET IdVAT='10' WHERE ID='4711';", con).ExecuteNonQuery();
                 AppSettings settings = Programs.StartMain();
                 AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
                 AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";

@@ -18,7 +18,7 @@ namespace Enterprise.Tests
         // Address 4711, VAT code 1 (20 %), articles A1 (100.00, purchase 60.00) and A2 (25.50, purchase 15.00).
         static void SeedData(MySqlConnection con)
         {
-            Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20);" +
+            Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES ('1', '20%', 20);" +
                 "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40');" +
                 "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed, PurchasePrice, PurchasePriceUnit) VALUES ('A1', 'Pumpe', 1, 'Stk', 100, 60, 1), ('A2', 'Ventil', 1, 'Stk', 25.5, 15, 1);");
         }

@@ -76,7 +76,7 @@ namespace Enterprise.Tests
                 Exec(con, "UPDATE tblCompanies SET IdAdress=@p0 WHERE ID='1'", "F1");
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City, IdCountry, TaxID, IBAN) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", "F1", "Biller GmbH", "Hauptstr. 1", "1010", "Wien", "40", "ATU11111111", "AT611904300234573201");
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Street, Zip, City, IdCountry, TaxID) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6)", "K100", "Kunde Huber KG", "Ring 5", "8010", "Graz", "40", "ATU22222222");
-                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES (@p0,@p1,@p2,@p3)", "1", "20%", 20, 20);
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES (@p0,@p1,@p2)", "1", "20%", 20);
                 Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, IdDocSpecification, DocDate, DeliveryDate, IdAdress, CompanyName1, PaymentDays) VALUES (1,30,4711,0,@p0,@p0,'K100','Kunde Huber KG',14)", new DateTime(2024, 3, 1));
                 Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry, CompanyName1) VALUES (1,30,4711,'K100','40','Kunde Huber KG')");
                 Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, Measure, PiecePrice, IdVAT) VALUES (1,30,4711,1,'1.','A','A1','Schrauben',3,'Stk',12.5,1)");

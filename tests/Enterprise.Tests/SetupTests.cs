@@ -696,6 +696,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // An "Anlagenart" entered in the general lists is offered as the type of the object groups.
+        [Fact]
+        public void Constant_ObjectType_IsOfferedInTheObjectGroups()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable types = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmConstants", settings, "false");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbTypes").SelectedValue = settings.Constants.TypeObject;
+                    Click(form, "btnNew_Click");
+                    Set(form, "ptxtNr", "1");
+                    Set(form, "ptxtText", "Gaskessel");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                    var groups = new ZenlaVik.frmObjectsGroups(settings);
+                    groups.Show();
+                    types = (DataTable)Dialogs.Field<ZallaFen.Controls.IO.SDCombiBox>(groups, "pcmbType").DataSource;
+                    groups.Close();
+                });
+                Assert.Equal("Gaskessel", Assert.Single(types.Rows.Cast<DataRow>().Where(r => r["Lettering"] as string != ""))["Lettering"]);
+                settings.CloseConnection();
+            }
+        }
+
         // The Help menu's index command rebuilds the attachments' index (OPTIMIZE TABLE on MySQL).
         [Fact]
         public void HelpIndex_RebuildsTheAttachmentsIndex()

@@ -34,7 +34,7 @@ namespace Enterprise.Tests
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, Percentage) VALUES ('1', '20%', 20, 20)");
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES ('1', '20%', 20)");
                 Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100)");
                 AppSettings settings = Programs.StartMain();

@@ -36,7 +36,7 @@ namespace ZenlaVik.Tables
 		public string TypeComplaintType { get { return "COMPTYPE"; } }
 		public string TypeCostCenter { get { return "COSTCENTER"; } }
 		public string TypeDMSState { get { return "DMSSTATE"; } }
-		public string TypeDeliveryTerms { get { return "DELIVERYTERMS"; } }
+		public string TypeDeliveryTerms { get { return "DELIVERY"; } }
 		public string TypeDepartment { get { return "DEPART"; } }
 		public string TypeDocsDetailsPositionField { get { return "DOCSDETFLD"; } }
 		public string TypeDocsInvoiceGroupField { get { return "DOCSINGFLD"; } }
@@ -47,11 +47,11 @@ namespace ZenlaVik.Tables
 		public string TypeInstrument { get { return "INSTRUMENT"; } }
 		public string TypeInstrumentStatus { get { return "INSTATUS"; } }
 		public string TypeKindOfWork { get { return "WORK"; } }
-		public string TypeMainObject { get { return "MAINOBJECT"; } }
+		public string TypeMainObject { get { return "MOBJECTTYPE"; } }
 		public string TypeMaterials { get { return "MATERIALS"; } }
-		public string TypeMeasures { get { return "MEASURES"; } }
+		public string TypeMeasures { get { return "MEASURE"; } }
 		public string TypeMeetingRooms { get { return "MEETINGROOMS"; } }
-		public string TypeObject { get { return "OBJECT"; } }
+		public string TypeObject { get { return "OBJECTTYPE"; } }
 		public string TypeOpenAIPrompt { get { return "OPENAIPROMPT"; } }
 		public string TypePaymentTerms { get { return "PAYMENT"; } }
 		public string TypePrivacyContract { get { return "PRIVCONTRACT"; } }

@@ -452,8 +452,8 @@ namespace ZenlaVik.Tables
 			try
 			{
 				string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
-				string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100), 0) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
-				return GetTable("SELECT D.*, " + net + " AS SumNet, " + net + " AS SumInclRebatExclVat, " + vat + " AS VatAmount, " + net + " + " + vat + " AS SumInclRebatInclVat, (SELECT MAX(V.Percentage) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS VatPercent FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
+				string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+				return GetTable("SELECT D.*, " + net + " AS SumNet, " + net + " AS SumInclRebatExclVat, " + vat + " AS VatAmount, " + net + " + " + vat + " AS SumInclRebatInclVat, (SELECT MAX(" + cVatRateFormula + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS VatPercent FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
 			}
 			catch (Exception ex)
 			{
@@ -602,6 +602,15 @@ namespace ZenlaVik.Tables
 		#endregion
 
 		#region Sums
+		/// <summary>The VAT rate of the position P as the print takes it (AppSettings.GetVATfromIDs): the doc's VAT setting (VAT1) maps the
+		/// position's VAT code n to the column VAT{VATSetting n} of the country: the recipient's, with a delivery address the delivery country
+		/// unless the company's country is the doc's.</summary>
+		public const string cVatRateFormula = "COALESCE((SELECT CASE CASE P.IdVAT WHEN 1 THEN S.VATSetting1 WHEN 2 THEN S.VATSetting2 WHEN 3 THEN S.VATSetting3 WHEN 4 THEN S.VATSetting4 WHEN 5 THEN S.VATSetting5 END" +
+			" WHEN 1 THEN C.VAT1 WHEN 2 THEN C.VAT2 WHEN 3 THEN C.VAT3 WHEN 4 THEN C.VAT4 WHEN 5 THEN C.VAT5 END FROM tblDocs H INNER JOIN tblVAT_Settings S ON S.ID=H.VAT1" +
+			" LEFT JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc INNER JOIN tblCountries C ON C.Nr=CASE WHEN COALESCE(H.IdDeliveryAdress, '')<>''" +
+			" AND NOT EXISTS (SELECT 1 FROM tblCompanies F WHERE F.ID=H.IdCompany AND COALESCE(F.IdCountry, '')+0=COALESCE(H.IdCountry, '')+0) THEN H.IdDeliveryCountry ELSE R.IdCountry END" +
+			" WHERE H.IdCompany=P.IdCompany AND H.IdDocType=P.IdDocType AND H.IdDoc=P.IdDoc), 0)";
+
 		private string DetailSum(string formula)
 		{
 			return "SELECT SUM(" + formula + ") FROM tblDocs_Details WHERE " + cKey;
@@ -617,7 +626,7 @@ namespace ZenlaVik.Tables
 		/// <summary>VAT of the positions with the VAT code (0: all).</summary>
 		public double CalcVATSum(int digits, int idVat)
 		{
-			double d = DataHandler.CDouble(Scalar("SELECT SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND (@p3=0 OR P.IdVAT=@p3)", Key(idVat)));
+			double d = DataHandler.CDouble(Scalar("SELECT SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100) FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND (@p3=0 OR P.IdVAT=@p3)", Key(idVat)));
 			return digits > 0 ? Math.Round(d, digits) : d;
 		}
 
@@ -642,7 +651,7 @@ namespace ZenlaVik.Tables
 		public string GetDocsExtendedQuery(string where, string orderBy, bool withAdress, bool useDistinctSums)
 		{
 			string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
-			string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * V.Percentage / 100), 0) FROM tblDocs_Details P INNER JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+			string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
 			string sql = "SELECT D.*, R.CompanyName, R.Street AS RStreet, R.Zip AS RZip, R.City AS RCity, T.DocText, " + net + " AS SumNet, " + net + " AS SumPos_Final, " + vat + " AS SumVat_Final, " + net + " + " + vat + " AS SumPosInclVat_FinalTTB, YEAR(D.DocDate) AS DocDate_Year, MONTH(D.DocDate) AS DocDate_Month FROM (tblDocs D LEFT JOIN tblDocs_Recipients R ON R.IdCompany=D.IdCompany AND R.IdDocType=D.IdDocType AND R.IdDoc=D.IdDoc) LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType";
 			if (!string.IsNullOrEmpty(where)) sql += " WHERE " + where;
 			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
@@ -785,9 +794,9 @@ namespace ZenlaVik.Tables
 		{
 			Exec("DELETE FROM tblVouchers WHERE " + cKey, Key());
 			const string cParts = "(P.IdCompany, P.IdDocType, P.IdDoc) IN (SELECT IdCompany, IdDocType, IdDoc FROM tblDocs WHERE SourceIdCompany=@p0 AND SourceIdDocType=@p1 AND SourceIdDoc=@p2 AND IdDocType=30)";
-			DataTable dt = GetTable("SELECT Rate, SUM(Net) AS Net FROM (SELECT COALESCE(V.Percentage, 0) AS Rate, " + cSumNetFormulaSimple + " AS Net FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2" +
-				" UNION ALL SELECT COALESCE(V.Percentage, 0), -(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE " + cParts + ") X GROUP BY Rate ORDER BY 1 DESC", Key());
-			DataRow part = GetTable("SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) AS Net, COALESCE(SUM((" + cSumNetFormulaSimple + ") * COALESCE(V.Percentage, 0) / 100), 0) AS VAT FROM tblDocs_Details P LEFT JOIN tblVAT_Settings V ON V.ID=P.IdVAT WHERE " + cParts, Key()).Rows[0];
+			DataTable dt = GetTable("SELECT Rate, SUM(Net) AS Net FROM (SELECT " + cVatRateFormula + " AS Rate, " + cSumNetFormulaSimple + " AS Net FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2" +
+				" UNION ALL SELECT " + cVatRateFormula + ", -(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE " + cParts + ") X GROUP BY Rate ORDER BY 1 DESC", Key());
+			DataRow part = GetTable("SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) AS Net, COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) AS VAT FROM tblDocs_Details P WHERE " + cParts, Key()).Rows[0];
 			double[] d = Sums(2);
 			double partNet = Math.Round(DataHandler.CDouble(part["Net"]), 2), partGross = partNet + Math.Round(DataHandler.CDouble(part["VAT"]), 2);
 			double rate = dt.Rows.Count > 0 ? DataHandler.CDouble(dt.Rows[0]["Rate"]) : 0;

@@ -66,8 +66,8 @@ namespace ZenlaVik.Tables
 	{
 		internal static double[] FromDocs(TableBase tbl, string keyCondition, string id, string idCompany, DateTime from, DateTime to, int idDocType, int sourceIdDocType, bool onlyProcessed, string representativeWhere, string clerkWhere)
 		{
-			string sql = "SELECT SUM(" + DocsMerchandise.cSumNetFormulaSimple + "), SUM((" + DocsMerchandise.cSumNetFormulaSimple + ") * COALESCE(V.Percentage, 0) / 100), SUM(Quantity), SUM(Quantity * PurchasePriceMisc) " +
-				"FROM tblDocs_Details LEFT JOIN tblVAT_Settings V ON V.ID=tblDocs_Details.IdVAT WHERE " + keyCondition + " AND EXISTS (SELECT 1 FROM tblDocs WHERE tblDocs.IdCompany=tblDocs_Details.IdCompany AND tblDocs.IdDocType=tblDocs_Details.IdDocType AND tblDocs.IdDoc=tblDocs_Details.IdDoc " +
+			string sql = "SELECT SUM(" + DocsMerchandise.cSumNetFormulaSimple + "), SUM((" + DocsMerchandise.cSumNetFormulaSimple + ") * " + DocsMerchandise.cVatRateFormula + " / 100), SUM(Quantity), SUM(Quantity * PurchasePriceMisc) " +
+				"FROM tblDocs_Details P WHERE " + keyCondition + " AND EXISTS (SELECT 1 FROM tblDocs WHERE tblDocs.IdCompany=P.IdCompany AND tblDocs.IdDocType=P.IdDocType AND tblDocs.IdDoc=P.IdDoc " +
 				"AND (@p1='' OR tblDocs.IdCompany=@p1) AND tblDocs.IdDocType=@p2 AND tblDocs.DocDate>=@p3 AND tblDocs.DocDate<=@p4" +
 				(sourceIdDocType != 0 ? " AND tblDocs.SourceIdDocType=@p5" : "") + (onlyProcessed ? " AND tblDocs.CompletelyProcessed<>0" : "") +
 				(string.IsNullOrEmpty(representativeWhere) ? "" : " AND " + representativeWhere) + (string.IsNullOrEmpty(clerkWhere) ? "" : " AND " + clerkWhere) + ")";
@@ -90,7 +90,7 @@ namespace ZenlaVik.Tables
 		// With sourceIdDocType the documents made from a document of that type only (e.g. credit notes of cash sales).
 		public double[] SumsFromDocs(string idAdress, string idCompany, DateTime from, DateTime to, int idDocType, int sourceIdDocType, bool onlyProcessed, string representativeWhere, string clerkWhere)
 		{
-			return DocSums.FromDocs(this, "EXISTS (SELECT 1 FROM tblDocs A WHERE A.IdCompany=tblDocs_Details.IdCompany AND A.IdDocType=tblDocs_Details.IdDocType AND A.IdDoc=tblDocs_Details.IdDoc AND A.IdAdress=@p0)", idAdress, idCompany, from, to, idDocType, sourceIdDocType, onlyProcessed, representativeWhere, clerkWhere);
+			return DocSums.FromDocs(this, "EXISTS (SELECT 1 FROM tblDocs A WHERE A.IdCompany=P.IdCompany AND A.IdDocType=P.IdDocType AND A.IdDoc=P.IdDoc AND A.IdAdress=@p0)", idAdress, idCompany, from, to, idDocType, sourceIdDocType, onlyProcessed, representativeWhere, clerkWhere);
 		}
 
 		// Payments of the address in the period (vouchers): [0] net, [1] VAT.
@@ -115,7 +115,7 @@ namespace ZenlaVik.Tables
 
 		public double[] SumsFromDocs(string idArticle, string idCompany, DateTime from, DateTime to, int idDocType, int sourceIdDocType, bool onlyProcessed, string representativeWhere, string clerkWhere)
 		{
-			return DocSums.FromDocs(this, "tblDocs_Details.IdArticle=@p0", idArticle, idCompany, from, to, idDocType, sourceIdDocType, onlyProcessed, representativeWhere, clerkWhere);
+			return DocSums.FromDocs(this, "P.IdArticle=@p0", idArticle, idCompany, from, to, idDocType, sourceIdDocType, onlyProcessed, representativeWhere, clerkWhere);
 		}
 	}
 }
