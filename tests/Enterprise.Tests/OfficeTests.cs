@@ -107,6 +107,100 @@ namespace Enterprise.Tests
             }
         }
 
+        // The office's Scheduler button (grouped by appointment type) opens the resource scheduler
+        // with the type as its resource, named by its text.
+        [Fact]
+        public void MyOffice_SchedulerGroupsTheAppointmentsByType()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('K7', 'APPCLASS', 7, 'Kundenbesuch')");
+                Exec(con, "INSERT INTO tblAppointments (ID, IdEmployee, Subject, AppointmentType, Begins, Ends) VALUES ('1', 'ADMIN', 'Baubesprechung', 7, '2026-03-02 10:00', '2026-03-02 11:00')");
+                string resources = null;
+                List<string> messages = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Termine_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var scheduler = Application.OpenForms.OfType<ZenlaVik.frmRessourceScheduler>().FirstOrDefault();
+                        if (scheduler == null) return;
+                        Application.Idle -= idle;
+                        resources = string.Join(",", Dialogs.Field<DevExpress.XtraScheduler.SDSchedulerControl>(scheduler, "Scheduler").Storage.Resources.Select(r => r.Caption));
+                        scheduler.Close();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(form, "btnScheduler_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.DoesNotContain(messages, m => m.Contains("does not belong"));
+                Assert.Equal("Kundenbesuch", resources);
+                settings.CloseConnection();
+            }
+        }
+
+        // The office's "Nur freigegebene" lists the approved appointment only.
+        [Fact]
+        public void MyOffice_OnlyApprovedListsTheApprovedAppointment()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAppointments (ID, Subject, IsApproved, Begins, Ends) VALUES ('1', 'Baubesprechung', 1, '2026-03-02 10:00', '2026-03-02 11:00'), ('2', 'Abnahme', 0, '2026-03-03 10:00', '2026-03-03 11:00')");
+                string listed = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Termine_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(form, "tvwDetails");
+                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => Convert.ToString(n.Tag) == "NodeType=4"); // Nur freigegebene
+                    listed = string.Join(",", Dialogs.Field<DevExpress.XtraScheduler.SDSchedulerControl>(form, "calAppointments").Storage.Appointments.Select(a => a.Subject));
+                    form.Close();
+                });
+                Assert.Equal("Baubesprechung", listed);
+                settings.CloseConnection();
+            }
+        }
+
+        // The office's Neu: the new appointment's "Wer" shows the ADMIN entry (as the office's list
+        // does) before the employees, and the appointment is saved.
+        [Fact]
+        public void MyOffice_NewAppointmentListsTheClerks()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string clerks = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Termine_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var appointment = Application.OpenForms.OfType<ZenlaVik.frmAppointment>().FirstOrDefault();
+                        if (appointment == null || !appointment.IsHandleCreated) return;
+                        Application.Idle -= idle;
+                        Dialogs.Field<Control>(appointment, "ptxtSubject").Text = "Baubesprechung";
+                        var clerk = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(appointment, "pcmbClerkShortcuts");
+                        clerks = clerk.Text + ": " + string.Join(",", clerk.Items.Cast<object>());
+                        Dialogs.Call(appointment, "btnCheck_Click", appointment, EventArgs.Empty);
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Equal("ADMIN: ADMIN,Administrator ", clerks);
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblAppointments WHERE Subject = 'Baubesprechung'", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
         // Kontakte as the first office page opened (no demo licence yet for appointments and mails):
         // the office shows the contacts page, so Neu has a page to work on.
         [Fact]

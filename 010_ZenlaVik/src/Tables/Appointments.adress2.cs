@@ -41,17 +41,21 @@ namespace ZenlaVik.Tables
 		public DataTable GetDataTable(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{
 			string sWhere = Where(idEmployees, notPast, export, showAll, approved, notCompleted, idType);
-			return GetTable("SELECT * FROM tblAppointments WHERE " + sWhere + " ORDER BY Begins", idEmployees ?? "", DateTime.Today, DataHandler.CInt(idType));
+			return GetTable(cSelect + sWhere + " ORDER BY Begins", idEmployees ?? "", DateTime.Today, DataHandler.CInt(idType));
 		}
 
 		// The same list as SQL text for the print form (values written in as literals).
 		public string GetDataTableSelect(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{
-			return "SELECT * FROM tblAppointments WHERE " + Where(idEmployees, notPast, export, showAll, approved, notCompleted, idType)
+			return cSelect + Where(idEmployees, notPast, export, showAll, approved, notCompleted, idType)
 				.Replace("@p0", "'" + (idEmployees ?? "").Replace("'", "''") + "'")
 				.Replace("@p1", "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'")
 				.Replace("@p2", DataHandler.CInt(idType).ToString()) + " ORDER BY Begins";
 		}
+
+		// The scheduler groups by employee or by type and names its resources by these two columns.
+		private const string cSelect = "SELECT A.*, (SELECT Lettering FROM tblConstants WHERE tblConstants.Grouping='APPCLASS' AND tblConstants.Nr=A.AppointmentType) AS AppointmentTypeText, "
+			+ "(SELECT CONCAT(E.Surname,' ',E.Forename) FROM tblEmployees AS E WHERE E.ID=A.IdEmployee) AS Employee FROM tblAppointments AS A WHERE ";
 
 		private static string Where(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{

@@ -69,10 +69,10 @@ namespace ZenlaVik.Tables
 			return ReadWhere(onEx, "IdOutlook=@p0", idOutlook);
 		}
 
-		/// <summary>Appointments of the employees (comma list) [of an adress]; processed/approved "1" filters.</summary>
-		public DataTable GetDataTable(string idEmployees, string processed, string approved, bool showAll, string from, string to)
+		/// <summary>Appointments of the employees (comma list); notPast/export/approved/notCompleted "1" filter as in the office lists.</summary>
+		public DataTable GetDataTable(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted)
 		{
-			return GetDataTable(idEmployees, "", processed, approved, showAll, from, to, "");
+			return GetDataTable(idEmployees, notPast, export, showAll, approved, notCompleted, "");
 		}
 
 		public DataTable GetDataTable(string idEmployees, string idAdress, string processed, string approved, bool showAll, string from, string to, string where)

@@ -72,16 +72,12 @@ namespace ZenlaVik.Tables
 		public void FillListControl(Control ctl) { FillListControl(ctl, "Employee", ""); }
 		public void FillListControl(Control ctl, string display) { FillListControl(ctl, display, ""); }
 
-		// Lists the employees; "Employee" shows the names, any other value the named column. An
-		// excluded ID (e.g. the current user) is left out.
-		public void FillListControl(Control ctl, string display, string exclude)
+		// Lists the employees; "Employee" shows the names, any other value the named column. The
+		// clerk combos name the administrator's entry, listed first without an employee (as the office's list).
+		public void FillListControl(Control ctl, string display, string admin)
 		{
 			DataTable dt = GarreVikTable();
-			if (!string.IsNullOrEmpty(exclude))
-			{
-				foreach (DataRow r in dt.Select("ID='" + exclude.Replace("'", "''") + "'")) dt.Rows.Remove(r);
-			}
-			ScreenHandler.ListControlFill(ctl, dt, display == "Employee" ? "Employee" : display, "ID");
+			ScreenHandler.ListControlFill(ctl, dt, display == "Employee" ? "Employee" : display, "ID", false, string.IsNullOrEmpty(admin) ? null : admin);
 		}
 	}
 }
