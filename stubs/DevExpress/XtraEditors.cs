@@ -1152,7 +1152,7 @@ namespace DevExpress.XtraEditors
         }
         // Columns 0 lets the editor's size decide, as the library does: one column while its height holds every button
         // at the height the button asks for (Mono draws no caption on a button lower than its text), else as many
-        // columns as the rows that fit need, as far as its width holds their captions side by side. Each column gets
+        // columns as the rows that fit need; captions wider than their column are shortened. Each column gets
         // the width its captions need and an even share of the rest; the rows share the height, row by row.
         void Arrange()
         {
@@ -1161,10 +1161,6 @@ namespace DevExpress.XtraEditors
             int fit = Math.Max(1, Math.Min(n, ClientSize.Height / high));
             int cols = Properties.Columns > 0 ? Properties.Columns : (n + fit - 1) / fit;
             int[] widths = ColumnWidths(cols);
-            while (Properties.Columns <= 0 && cols > 1 && widths.Sum() > ClientSize.Width)
-            {
-                widths = ColumnWidths(--cols);
-            }
             int rows = (n + cols - 1) / cols;
             int spare = Math.Max(0, ClientSize.Width - widths.Sum()) / cols;
             panel.ColumnCount = cols;

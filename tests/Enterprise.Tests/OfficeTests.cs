@@ -166,6 +166,61 @@ namespace Enterprise.Tests
             }
         }
 
+        // The office's "Nur nicht erledigte" leaves out the appointment whose "Erledigt" (IsProcessed) is set.
+        [Fact]
+        public void MyOffice_OnlyNotProcessedLeavesOutTheProcessedAppointment()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblAppointments (ID, Subject, IsProcessed, Begins, Ends) VALUES ('1', 'Baubesprechung', 0, '2026-03-02 10:00', '2026-03-02 11:00'), ('2', 'Abnahme', 1, '2026-03-03 10:00', '2026-03-03 11:00')");
+                string listed = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuOffice_Termine_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmMyOffice>().Single();
+                    var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(form, "tvwDetails");
+                    tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => Convert.ToString(n.Tag) == "NodeType=3"); // Nur nicht erledigte
+                    listed = string.Join(",", Dialogs.Field<DevExpress.XtraScheduler.SDSchedulerControl>(form, "calAppointments").Storage.Appointments.Select(a => a.Subject));
+                    form.Close();
+                });
+                Assert.Equal("Baubesprechung", listed);
+                settings.CloseConnection();
+            }
+        }
+
+        // CRM (menu: Verkauf, CRM) lists the appointments of an employee who shares them with the
+        // user (MYAPPOINTMENTS permission).
+        [Fact]
+        public void Crm_ListsTheAppointmentsOfASharedCalendar()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblEmployees_Permissions (IdEmployee, Category, ID, `Check`) VALUES ('EVA', 'MYAPPOINTMENTS', 'ADMIN', 1)");
+                Exec(con, "INSERT INTO tblAppointments (ID, IdEmployee, Subject, Begins, Ends) VALUES ('1', 'EVA', 'Baubesprechung', '2036-03-02 10:00', '2036-03-02 11:00')");
+                string count = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var crm = Application.OpenForms.OfType<ZenlaVik.frmSalesInfo>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                        if (crm == null) return;
+                        Application.Idle -= idle;
+                        count = Dialogs.Field<Label>(crm, "lblAppointmentCount").Text;
+                        crm.Close();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(main, "mnuSale_CRM_ItemClick", main, null);
+                });
+                Assert.Equal("Anzahl: 1", count);
+                settings.CloseConnection();
+            }
+        }
+
         // The office's Neu: the new appointment's "Wer" shows the ADMIN entry (as the office's list
         // does) before the employees, and the appointment is saved.
         [Fact]

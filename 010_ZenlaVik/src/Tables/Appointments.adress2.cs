@@ -40,6 +40,7 @@ namespace ZenlaVik.Tables
 		// idType = an appointment type (empty for all).
 		public DataTable GetDataTable(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{
+			idEmployees = EmployeeList(idEmployees);
 			string sWhere = Where(idEmployees, notPast, export, showAll, approved, notCompleted, idType);
 			return GetTable(cSelect + sWhere + " ORDER BY Begins", idEmployees ?? "", DateTime.Today, DataHandler.CInt(idType));
 		}
@@ -47,6 +48,7 @@ namespace ZenlaVik.Tables
 		// The same list as SQL text for the print form (values written in as literals).
 		public string GetDataTableSelect(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{
+			idEmployees = EmployeeList(idEmployees);
 			return cSelect + Where(idEmployees, notPast, export, showAll, approved, notCompleted, idType)
 				.Replace("@p0", "'" + (idEmployees ?? "").Replace("'", "''") + "'")
 				.Replace("@p1", "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'")
@@ -57,6 +59,12 @@ namespace ZenlaVik.Tables
 		private const string cSelect = "SELECT A.*, (SELECT Lettering FROM tblConstants WHERE tblConstants.Grouping='APPCLASS' AND tblConstants.Nr=A.AppointmentType) AS AppointmentTypeText, "
 			+ "(SELECT CONCAT(E.Surname,' ',E.Forename) FROM tblEmployees AS E WHERE E.ID=A.IdEmployee) AS Employee FROM tblAppointments AS A WHERE ";
 
+		// The screens pass one employee or SqlInString's " IN ('A','B')"; FIND_IN_SET takes it as "A,B".
+		private static string EmployeeList(string idEmployees)
+		{
+			return (idEmployees ?? "").Replace(" IN (", "").Replace(")", "").Replace("'", "");
+		}
+
 		private static string Where(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted, string idType)
 		{
 			string s = "1=1";
@@ -64,7 +72,7 @@ namespace ZenlaVik.Tables
 			if (notPast == "1") s += " AND Ends>=@p1";
 			if (export == "1") s += " AND Export<>0";
 			if (approved == "1") s += " AND IsApproved<>0";
-			if (notCompleted == "1") s += " AND IsCompletelyProcessed=0";
+			if (notCompleted == "1") s += " AND IsProcessed=0";
 			if (!string.IsNullOrEmpty(idType)) s += " AND AppointmentType=@p2";
 			return s;
 		}

@@ -69,7 +69,7 @@ namespace ZenlaVik.Tables
 			return ReadWhere(onEx, "IdOutlook=@p0", idOutlook);
 		}
 
-		/// <summary>Appointments of the employees (comma list); notPast/export/approved/notCompleted "1" filter as in the office lists.</summary>
+		/// <summary>Appointments of the employees (one or an IN list); notPast/export/approved/notCompleted "1" filter as in the office lists.</summary>
 		public DataTable GetDataTable(string idEmployees, string notPast, string export, bool showAll, string approved, string notCompleted)
 		{
 			return GetDataTable(idEmployees, notPast, export, showAll, approved, notCompleted, "");
@@ -77,6 +77,7 @@ namespace ZenlaVik.Tables
 
 		public DataTable GetDataTable(string idEmployees, string idAdress, string processed, string approved, bool showAll, string from, string to, string where)
 		{
+			idEmployees = EmployeeList(idEmployees);
 			string sql = "SELECT * FROM tblAppointments WHERE 1=1";
 			if (!showAll && !string.IsNullOrEmpty(idEmployees)) sql += " AND FIND_IN_SET(IdEmployee, @p0)";
 			if (!string.IsNullOrEmpty(idAdress)) sql += " AND IdAdress=@p1";
