@@ -1492,7 +1492,12 @@ namespace ZenlaVik
         private void mnuDoc_BookOut_Click(object sender, EventArgs e)
         {
             if (mclsDocs.IsNothing || !ChangesUpdated()) return;
-            ShowDialogForm(new frmDocsMerchandise_Serialnumbers(mclsAppSettings, mclsDocs));
+            var frm = new frmDocsMerchandise_Serialnumbers(mclsAppSettings, mclsDocs);
+            using (frm) frm.ShowDialog(this);
+            // Once the serial numbers are booked the doc is processed (stock, voucher) and marked done.
+            if (frm.bAllArticlesBooked && mclsDocs.Process(true, false, mclsAppSettings.IniValues.DocsGenerateVouchersSplit, mclsAppSettings.IniValues.Docs_BookingsAssembly))
+                mclsDocs.UpdateStatus("CompletelyProcessed", true);
+            if (!IsEditing) ReadAndDisplayRecord(mclsDocs.IdCompany, DataHandler.CString(mclsDocs.IdDoc));
         }
 
         private void mnuDoc_Print_Click(object sender, EventArgs e) { RecordPrint(false, "", ""); }

@@ -219,5 +219,23 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Export Fibu's check ("Buchungen zuerst prüfen") compares a document's net with its vouchers' net: a freshly
+        // booked invoice (net and gross right, not paid) is not reported as a faulty booking.
+        [Fact]
+        public void BookedInvoice_IsNotAFaultyBookingForTheFibuExport()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                DocumentsExtrasTests.SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise inv = NewDoc302(settings, 30);
+                Dialogs.Call(inv, "mnuDoc_GenerateVoucher_ItemClick", inv, null);
+                var wrong = AppRoutines.DocsWithWrongVoucher(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), new System.Collections.Generic.List<int> { 30 }, settings, ZallaFen.ExHandler.enuExHandling.Exception);
+                Assert.Equal(0, wrong.Rows.Count);
+                inv.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -118,6 +118,24 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        [Fact]
+        public void PurchaseInvoice_MarkedDone_BooksItsStockIn()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewOffer(settings, 59);
+                // "Als erledigt kennzeichnen": its serial number dialog (no serial articles) confirmed with OK.
+                WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(frm, "mnuDoc_BookOut_Click", frm, EventArgs.Empty));
+                Assert.Equal(2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                Assert.Equal(1, Convert.ToInt32(Scalar(con, "SELECT CompletelyProcessed+0 FROM tblDocs WHERE IdDocType=59")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     
 
         [Fact]

@@ -161,6 +161,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // Listendruck > Journale: each row shows its own document's position (the line is read
+        // within the document, not as the table's IdAuto).
+        [Fact]
+        public void DetailAnalysis_PreviewShowsEachDocumentsOwnPosition()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, NOW(), '1'), (1, 30, 2, NOW(), '3')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 30, 1, '1'), (1, 30, 2, '3')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, Quantity, PriceUnit, PiecePrice) VALUES (1, 30, 1, 1, 'A', 'PUMPE', 2, 1, 100), (1, 30, 2, 1, 'A', 'VENTIL', 7, 1, 5)");
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "detail_analysis");
+                    form.Show();
+                    Click(form, "btnPreview_Click");
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("VENTIL", text);
+                settings.CloseConnection();
+            }
+        }
+
         // The search word stands in an address, an article and a document's position; the
         // search finds all three, and an empty search field shows the screen's own message.
         [Fact]

@@ -116,6 +116,21 @@ namespace ZenlaVik.Tables
 			return ReadWhere(onEx, w, pars.ToArray());
 		}
 
+		// Callers read a position of the parent by its Line (not by IdAuto).
+		public new bool Read(object line, ExHandler.enuExHandling onEx)
+		{
+			if (Parent == null) return base.Read(line, onEx);
+			List<object> pars = new List<object>();
+			string w = ParentWhere(pars) + " AND Line=@p" + pars.Count;
+			pars.Add(DataHandler.CInt(line));
+			return ReadWhere(onEx, w, pars.ToArray());
+		}
+
+		public new bool Read(string line)
+		{
+			return Read(line, ExHandler.enuExHandling.ExIgnore);
+		}
+
 		public new bool MoveFirst()
 		{
 			return MoveFirst(ExHandler.enuExHandling.ExIgnore);

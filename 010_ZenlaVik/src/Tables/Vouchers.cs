@@ -73,10 +73,10 @@ namespace ZenlaVik.Tables
 			ScreenHandler.ListControlFill(ctl, GetTable("SELECT ID, DocText FROM tblDocs_Types WHERE ID IN (45,59) ORDER BY ID"), "DocText", "ID");
 		}
 
-		// Payments booked on a document.
-		public double GetSumFromDoc(int idCompany, int idDocType, string idDoc, bool inclVat)
+		// Net (else gross) sum of a document's vouchers, as the Fibu export's check compares it with the doc's net.
+		public double GetSumFromDoc(int idCompany, int idDocType, string idDoc, bool net)
 		{
-			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (inclVat ? "AmountOfPayment" : "NetAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", idCompany, idDocType, idDoc));
+			return DataHandler.CDouble(this.Scalar("SELECT SUM(" + (net ? "NetAmount" : "GrossAmount") + ") FROM tblVouchers WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", idCompany, idDocType, idDoc));
 		}
 
 		// The rest of an address's open debts that the payment does not yet cover.
