@@ -789,6 +789,8 @@ namespace TXTextControl
                     while (a < n.Length && a < o.Length && n[a] == o[a]) a++;
                     while (b < n.Length - a && b < o.Length - a && n[n.Length - 1 - b] == o[o.Length - 1 - b]) b++;
                     D.Replace(a, o.Length - a - b, n.Substring(a, n.Length - a - b));
+                    // Mono moves the caret before the text changes, so the typed end was not yet in D then.
+                    D.Select(SelectionStart, SelectionLength);
                 }
                 finally { sync = false; }
             }

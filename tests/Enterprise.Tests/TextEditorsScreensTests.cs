@@ -243,6 +243,33 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "1<DocDate>" }, fields);
         }
 
+        // Einfügen > Datenfeld right after text typed at the end puts the field behind the last typed character.
+        [Fact]
+        public void TemplateDesigner_InsertsADataFieldBehindTheTypedText()
+        {
+            string app = Programs.AppPath(), path = app + "Rechnung.invoice";
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormDesigner.lst"), app + "FormDesigner.lst");
+            File.Copy(Shipped + "Standard.invoice", path);
+            Directory.CreateDirectory(app + "Templates/Fields");
+            File.Copy(Shipped + "Fields/invoice.fld", app + "Templates/Fields/invoice.fld");
+            FormLayout.frmEditor.msAppPath = app;
+            string shown = null;
+            Dialogs.Answer(DialogResult.No, () =>
+            {
+                using (var editor = new FormLayout.frmEditor())
+                {
+                    editor.Show();
+                    var sd = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(editor, "psTextControl1");
+                    CashBoxTests.WhenFileDialog(path);
+                    Dialogs.Call(editor, "mnuForm_Open_Click", editor, EventArgs.Empty);
+                    Type(sd.TextControl, "\nDanke ");
+                    sd.FieldInsert(3); // the field chosen in the dialog: 3 - Firma
+                    shown = Shown(sd.TextControl);
+                }
+            });
+            Assert.EndsWith("Danke <CompanyName1>", shown);
+        }
+
         // FormGenerator's "Vorschau": the preview shows the offer template, can be used, and its
         // menu Dokument > Schliessen closes it.
         [Fact]
