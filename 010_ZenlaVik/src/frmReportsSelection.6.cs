@@ -1218,16 +1218,18 @@ namespace ZenlaVik
                             double dblSumInclVat;
                             double dblDocVatPercent;
                             double dblSumInclVatTTB;
+                            // Sums index 0 is the net sum and 2 the VAT.
+                            double[] adblVatSums = clsSum.Sums(this.mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
                             if (ZallaFen.DataHandler.CInt(clsSum.IdDocType) == 35)
                             {
                                 dblSumPos = ZallaFen.DataHandler.CDouble(
-                                        ZallaFen.DataHandler.NegateValue(ParStr.GetValue("SumPos")));
-                                dblSumVat = ZallaFen.DataHandler.CDouble(ZallaFen.DataHandler.NegateValue(ParStr.GetValue("SumVat")));
+                                        ZallaFen.DataHandler.NegateValue(adblVatSums[0]));
+                                dblSumVat = ZallaFen.DataHandler.CDouble(ZallaFen.DataHandler.NegateValue(adblVatSums[2]));
                             }
                             else
                             {
-                                dblSumPos = ZallaFen.DataHandler.CDouble(ParStr.GetValue("SumPos"));
-                                dblSumVat = ZallaFen.DataHandler.CDouble(ParStr.GetValue("SumVat"));
+                                dblSumPos = adblVatSums[0];
+                                dblSumVat = adblVatSums[2];
                             }
                             // The net total is kept as a float, and later cover and supplement
                             // totals use it, so large totals lose precision.

@@ -352,7 +352,8 @@ namespace Enterprise.Tests
         // A cash sale in the F7 window (frmCashBox, as mnuSale_CashSale opens it with CashSale_DefaultUserForm):
         // article entered, "Total" pressed: receipt and position stored, printed from the receipt template,
         // the voucher booked on the cash account and, without the payment form, paid in full in cash;
-        // "Einzelbons anfügen": the single receipt follows, closed without a question to save it.
+        // "Einzelbons anfügen": the single receipt follows, closed without a question to save it;
+        // the voucher is dated on the receipt's day without its time, so the day's cash book lists it.
         [Fact]
         public void CashSale_IsBookedWithItsPositionsAndCashVoucher()
         {
@@ -384,7 +385,7 @@ namespace Enterprise.Tests
                 Assert.All(texts.Skip(1), t => Assert.StartsWith("No printers are installed.", t));
                 Assert.Equal("A1", Scalar(con, "SELECT IdArticle FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 1"));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType = 45 AND IdDoc = 1")));
-                Assert.Equal("45|1|2700|10|10|10|0", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) FROM tblVouchers WHERE DATE(DateOfVoucher) = CURDATE() AND DATE(DateOfPayment) = CURDATE()"));
+                Assert.Equal("45|1|2700|10|10|10|0", Scalar(con, "SELECT CONCAT_WS('|', IdDocType, IdDoc, IdAccountVAT1, GrossAmount, NetAmount, AmountOfPayment, TypeOfBooking) FROM tblVouchers WHERE DateOfVoucher = CURDATE() AND DATE(DateOfPayment) = CURDATE()"));
                 settings.CloseConnection();
             }
         }
@@ -409,6 +410,33 @@ namespace Enterprise.Tests
                     box.Dispose();
                 });
                 Assert.Contains(texts, t => t.StartsWith("Dieser Artikel besitzt eine Stückliste !"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The receipt of the cash customer (address 99999, domestic tax type 10, country 40 with 20 %) sums its article with VAT.
+        [Fact]
+        public void CashSale_DefaultCustomer_SumsTheArticleWithItsVat()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1) VALUES (10, 'I', 1); UPDATE tblCountries SET VAT1 = 20 WHERE Nr = 40;" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IdVAT) VALUES ('99999', 'Barverkauf', 40, 10);" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit, IdVAT) VALUES ('A1', 'Schraube', 10, 1, 1)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                string total = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Ctl<Control>(box, "ptxtInput").Text = "A1";
+                    Dialogs.Call(box, "HandleEnter");
+                    total = Ctl<Control>(box, "lblTotalSum").Text;
+                    box.Dispose();
+                });
+                Assert.Equal(12.0, ZallaFen.DataHandler.CDouble(total));
                 settings.CloseConnection();
             }
         }

@@ -109,6 +109,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // A V5 B record with the flag "L" deletes the article that an A record created.
+        [Fact]
+        public void Datanorm_DeleteRecordRemovesItsArticle()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "DATANORM.001");
+                using (var writer = new Writer(file))
+                {
+                    writer.WriteLine(new ZallaFen.Datanorm.V5.RecordTypeV { Datenkennzeichen = "A", DatumErstellung = new DateTime(2024, 5, 1), Waehrungskennzeichen = "EUR" }.ToString());
+                    writer.WriteLine(new ZallaFen.Datanorm.V5.RecordTypeA { Verarbeitungsmerker = "N", ArtikelNr = "4711", Kurztext1 = "Kupferrohr", Mengeneinheit = "m", Preiseinheit = 1, Preis = "100", PreiskennzeichenAsObject = 1, TextkennzeichenAsObject = 0 }.ToString());
+                    writer.WriteLine("B;L;4711");
+                    writer.WriteEofRecord();
+                }
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    using (var form = new frmExchangeArticles(settings, false))
+                    {
+                        form.Show();
+                        Ctl<Control>(form, "txtImportFileId").Text = file;
+                        Dialogs.Call(form, "StartProcess");
+                    }
+                });
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblArticles WHERE ID = '4711'")));
+                settings.CloseConnection();
+            }
+        }
+
         // An unknown supplier stops the Datanorm import with the screen's own message.
         [Fact]
         public void Datanorm_ImportRefusesAnUnknownSupplier()

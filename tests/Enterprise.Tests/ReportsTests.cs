@@ -161,6 +161,63 @@ namespace Enterprise.Tests
             }
         }
 
+        // Today's cash sale (net 25, 20 % VAT) as Listendruck > Kassa Umsatz and Kassa Umsatz
+        // (Artikel) open the report: the document list sums it, the article list counts it
+        // although the sale carries its time.
+        static string CashBoxExport(ZenlaVik.AppSettings settings, MySqlConnection con, string type)
+        {
+            Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1) VALUES (1, 'INL', 1)");
+            Exec(con, "UPDATE tblCountries SET VAT1=20 WHERE Nr=40");
+            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Rohr')");
+            Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress, VAT1) VALUES (1, 45, 1, NOW() - INTERVAL 1 MINUTE, '1', 1)");
+            Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry) VALUES (1, 45, 1, '1', '40')");
+            Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, Quantity, PriceUnit, PiecePrice, IdVAT) VALUES (1, 45, 1, 1, 'A', 'A1', 2, 1, 12.5, 1)");
+            string file = ZenlaVik.AppSettings.AppPath + "Kassa.csv";
+            List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+            {
+                var form = new ZenlaVik.frmReportsSelection(settings, type);
+                form.mbCashBoxReports = true;
+                form.Show();
+                WhenFileDialog(file);
+                Click(form, "btnExport_Click");
+                form.Close();
+            });
+            Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+            return File.ReadAllText(file);
+        }
+
+        [Fact]
+        public void CashBoxSales_ExportsTheDocumentsSums()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string[] lines = CashBoxExport(settings, con, "analysis").Split('\n');
+                List<string> head = new List<string>(lines[0].Trim().Split(';'));
+                string[] cells = lines[1].Trim().Split(';');
+                Assert.Equal("25", cells[head.IndexOf("ExclVat")]);
+                Assert.Equal("5", cells[head.IndexOf("VatAmount")]);
+                Assert.Equal("30", cells[head.IndexOf("InclVat")]);
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void CashBoxArticleSales_CountTodaysSale()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string[] lines = CashBoxExport(settings, con, "sales_articles").Split('\n');
+                List<string> head = new List<string>(lines[0].Trim().Split(';'));
+                string row = Array.Find(lines, l => l.StartsWith("A1;"));
+                Assert.Equal("25", row.Trim().Split(';')[head.IndexOf("TurnoverPeriod1")]);
+                settings.CloseConnection();
+            }
+        }
+
         // Listendruck > Journale: each row shows its own document's position (the line is read
         // within the document, not as the table's IdAuto).
         [Fact]

@@ -225,7 +225,7 @@ namespace ZallaFen.Datanorm.V5
     public class RecordTypeB : DatanormFields
     {
         public RecordTypeB(string rec) : base(rec, "B") { }
-        public object Verarbeitungsmerker { get { return Get(1); } }
+        public string Verarbeitungsmerker { get { return DataHandler.CString(Get(1)); } }
         public object ArtikelNr { get { return Get(2); } }
     }
 

@@ -787,7 +787,7 @@ namespace ZenlaVik.Tables
 
 		#region Vouchers
 		/// <summary>The doc's voucher (open item) in place of the ones it had, as the cash book, journal and
-		/// Fibu export read it: dated as the doc, on the doc's account (IdAccountVAT1), gross, net and
+		/// Fibu export read it: dated on the doc's day (a cash receipt's time stays off, so the day's cash book lists it), on the doc's account (IdAccountVAT1), gross, net and
 		/// VAT rate (VAT1), due (DateForPayment) after the doc's payment days; split: one per VAT rate, else one of the sums with the first rate.
 		/// The linked part invoices (PartInvoicesTable) are deducted.</summary>
 		public void GenerateVoucher(bool split)
@@ -806,7 +806,7 @@ namespace ZenlaVik.Tables
 				double vat = r == null ? rate : DataHandler.CDouble(r["Rate"]);
 				double gross = r == null ? Math.Round(d[1] - partGross, 2) : Math.Round(net * (100 + vat) / 100, 2);
 				Exec("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, IdAdress, IdAccountVAT1, GrossAmount, NetAmount, VAT1, PaymentDays, PaymentDiscount, PaymentDiscountDays, IdClerk, DateForPayment) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13)",
-					Key(DataHandler.CDate(DocDate), DataHandler.CString(Recipient.IdAdress), DataHandler.CString(IdAccount), gross, net, vat, DataHandler.CInt(PaymentDays), DataHandler.CDouble(PaymentDiscount), DataHandler.CInt(PaymentDiscountDays), DataHandler.CString(IdClerk), DataHandler.CDate(DocDate).AddDays(DataHandler.CInt(PaymentDays))));
+					Key(DataHandler.CDate(DocDate).Date, DataHandler.CString(Recipient.IdAdress), DataHandler.CString(IdAccount), gross, net, vat, DataHandler.CInt(PaymentDays), DataHandler.CDouble(PaymentDiscount), DataHandler.CInt(PaymentDiscountDays), DataHandler.CString(IdClerk), DataHandler.CDate(DocDate).Date.AddDays(DataHandler.CInt(PaymentDays))));
 			}
 			Exec("UPDATE tblDocs SET VoucherGenerated=1 WHERE " + cKey, Key());
 		}

@@ -13,9 +13,13 @@ namespace ZenlaVik.Tables
 			Add();
 			IdAdress = idAdress;
 			Recipient.IdAdress = idAdress;
-			// The head takes the address's name and place, as the head data screen takes them on choosing the address.
+			// The head and the recipient take the address's name and place, and the head its tax type (VAT1), as
+			// the head data screen takes them on choosing the address.
 			if (Recipient.Adress.Read(idAdress, ExHandler.enuExHandling.ExIgnore))
-				foreach (string f in new[] { "CompanyName1", "CompanyName2", "Street", "Zip", "City", "IdCountry" }) FieldValSet(f, Recipient.Adress.FieldValGet(f));
+			{
+				foreach (string f in new[] { "CompanyName1", "CompanyName2", "Street", "Zip", "City", "IdCountry" }) { FieldValSet(f, Recipient.Adress.FieldValGet(f)); Recipient.FieldValSet(f, Recipient.Adress.FieldValGet(f)); }
+				VATSettings = Recipient.Adress.FieldValGet("IdVAT");
+			}
 		}
 
 		public double SumNet(int decimals)

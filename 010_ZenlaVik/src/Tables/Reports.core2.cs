@@ -62,17 +62,18 @@ namespace ZenlaVik.Tables
 
 	// Turnover sums of an address or an article from the documents of a period:
 	// [0] net turnover, [1] VAT, [2] quantity, [3] purchase value, [4] margin (0 - 3).
+	// The period ends with the whole day of "to" (cash sales carry the time of the sale).
 	internal static class DocSums
 	{
 		internal static double[] FromDocs(TableBase tbl, string keyCondition, string id, string idCompany, DateTime from, DateTime to, int idDocType, int sourceIdDocType, bool onlyProcessed, string representativeWhere, string clerkWhere)
 		{
 			string sql = "SELECT SUM(" + DocsMerchandise.cSumNetFormulaSimple + "), SUM((" + DocsMerchandise.cSumNetFormulaSimple + ") * " + DocsMerchandise.cVatRateFormula + " / 100), SUM(Quantity), SUM(Quantity * PurchasePriceMisc) " +
 				"FROM tblDocs_Details P WHERE " + keyCondition + " AND EXISTS (SELECT 1 FROM tblDocs WHERE tblDocs.IdCompany=P.IdCompany AND tblDocs.IdDocType=P.IdDocType AND tblDocs.IdDoc=P.IdDoc " +
-				"AND (@p1='' OR tblDocs.IdCompany=@p1) AND tblDocs.IdDocType=@p2 AND tblDocs.DocDate>=@p3 AND tblDocs.DocDate<=@p4" +
+				"AND (@p1='' OR tblDocs.IdCompany=@p1) AND tblDocs.IdDocType=@p2 AND tblDocs.DocDate>=@p3 AND tblDocs.DocDate<@p4" +
 				(sourceIdDocType != 0 ? " AND tblDocs.SourceIdDocType=@p5" : "") + (onlyProcessed ? " AND tblDocs.CompletelyProcessed<>0" : "") +
 				(string.IsNullOrEmpty(representativeWhere) ? "" : " AND " + representativeWhere) + (string.IsNullOrEmpty(clerkWhere) ? "" : " AND " + clerkWhere) + ")";
 			double[] sums = new double[5];
-			DataTable dt = tbl.GetTable(sql, id, idCompany ?? "", idDocType, from, to, sourceIdDocType);
+			DataTable dt = tbl.GetTable(sql, id, idCompany ?? "", idDocType, from, to.Date.AddDays(1), sourceIdDocType);
 			if (dt.Rows.Count > 0)
 				for (int i = 0; i < 4; i++) sums[i] = DataHandler.CDouble(dt.Rows[0][i]);
 			sums[4] = sums[0] - sums[3];
