@@ -286,7 +286,24 @@ namespace ZallaFen.Controls.IO
                 {
                     if (preview)
                     {
-                        using (PrintPreviewDialog dlg = new PrintPreviewDialog { Document = pd, Width = 800, Height = 900 }) dlg.ShowDialog(this);
+                        // Mono's PrintPreviewDialog needs an installed printer: the pages (A4, 100 dpi)
+                        // are drawn on bitmaps and shown one below the other; "Schließen" closes.
+                        using (Form dlg = new Form { Text = documentName ?? "", Width = 900, Height = 900, AutoScroll = true, StartPosition = FormStartPosition.CenterScreen })
+                        {
+                            bool more = true;
+                            for (int top = 35; more; top += 1179)
+                            {
+                                Bitmap b = new Bitmap(827, 1169);
+                                using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); more = ((PagedDocument)pd).DrawPage(g, new Rectangle(100, 100, 627, 969)); }
+                                dlg.Controls.Add(new PictureBox { Image = b, SizeMode = PictureBoxSizeMode.AutoSize, BorderStyle = BorderStyle.FixedSingle, Location = new Point(10, top) });
+                            }
+                            ToolStrip bar = new ToolStrip();
+                            bar.Items.Add("Schließen", null, (s, e) => dlg.Close());
+                            dlg.Controls.Add(bar);
+                            dlg.ShowDialog(this);
+                            foreach (PictureBox pb in dlg.Controls.OfType<PictureBox>()) pb.Image.Dispose();
+                        }
+                        return true;
                     }
                     else pd.Print();
                     UsedPrinter = pd.PrinterSettings.PrinterName;
@@ -308,7 +325,7 @@ namespace ZallaFen.Controls.IO
 
         PrintDocument PrintDoc(string documentName, string printerName)
         {
-            PrintDocument pd = new PrintDocument { DocumentName = documentName ?? "" };
+            PrintDocument pd = new PagedDocument { DocumentName = documentName ?? "" };
             if (!string.IsNullOrEmpty(printerName)) pd.PrinterSettings.PrinterName = printerName;
             string[] pages = mTx.Text.Split('\f');
             int page = 0, line = 0;
@@ -324,6 +341,17 @@ namespace ZallaFen.Controls.IO
             };
             pd.EndPrint += (s, e) => { page = 0; line = 0; };
             return pd;
+        }
+
+        // A print document whose pages can also be drawn on a bitmap (the preview).
+        class PagedDocument : PrintDocument
+        {
+            public bool DrawPage(Graphics g, Rectangle margins)
+            {
+                PrintPageEventArgs e = new PrintPageEventArgs(g, margins, new Rectangle(0, 0, 827, 1169), null);
+                OnPrintPage(e);
+                return e.HasMorePages;
+            }
         }
 
         public string DlgDocumentExport(SaveFileDialog dlg) { return DlgDocumentExport(dlg, ""); }

@@ -121,6 +121,135 @@ namespace Enterprise.Tests
             }
         }
 
+        // The letter's activity (Aktivität): the follow-up activity that the letter prepares is
+        // saved from the activity screen, without an error box, and refers to the letter.
+        [Fact]
+        public void LetterActivity_IsSavedForTheLetter()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnActivity_Click", form, EventArgs.Empty);
+                    Form history = Application.OpenForms.Cast<Form>().First(f => f is ZenlaVik.frmAdressHistory);
+                    Dialogs.Call(history, "btnOk_Click", history, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.All(texts, t => Assert.StartsWith("Keine gültige Lizenz", t));
+                Assert.Equal("4711|90|1|Nachfassen", Convert.ToString(new MySqlCommand("SELECT CONCAT(IdAdress, '|', ReferToIdDocType, '|', ReferToIdDoc, '|', Subject) FROM tblAdress_History", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
+        // Brief > Seitenvorschau without a printer (as under Mono): the letter's pages are shown,
+        // with no "No printers are installed." box.
+        [Fact]
+        public void LetterPreview_ShowsThePagesWithoutAPrinter()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "mnuDoc_Preview_Click", form, EventArgs.Empty);
+                    form.Close();
+                }, 60, "Form"); // the preview window is closed
+                Assert.DoesNotContain(texts, t => t.Contains("No printers"));
+                Assert.Contains("Brief 01-000001", texts);
+                settings.CloseConnection();
+            }
+        }
+
+        // Brief > Drucken (an mehrere Adressen) on a letter from the shipped template: the address
+        // chosen in the recipients' dialog is filled into the letter's address lines before it is
+        // printed (there is no printer under Mono: the print fails after the fields are filled).
+        [Fact]
+        public void SerialLetter_FillsTheChosenAddressIntoTheLetter()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City) VALUES ('4711', 'EVA', 'Eva Bau', 'Ringstrasse 5', '1010', 'Wien'), ('4712', 'HUBER', 'Huber Elektro', 'Hauptplatz 1', '8010', 'Graz')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    EventHandler pick = null;
+                    pick = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmSelectAdress && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= pick;
+                        Dialogs.Field<Control>(dlg, "txtSuchfeld").Text = "Huber";
+                        Dialogs.Call(dlg, "btnSearch_Click", dlg, EventArgs.Empty);
+                        var list = Dialogs.Field<ZallaFen.Controls.IO.SDDoubleListBox>(dlg, "sdDoubleListBox1");
+                        list.ListBox1.SelectedIndex = 0;
+                        Dialogs.Call(list, "AddSelected");
+                        Dialogs.Call(dlg, "btnCheck_Click", dlg, EventArgs.Empty);
+                        shown = Shown(form.SDTextControl.TextControl);
+                        dlg.Close();
+                    };
+                    Application.Idle += pick;
+                    Dialogs.Call(form, "mnuDoc_PrintCircular_Click", form, EventArgs.Empty);
+                    form.Close();
+                }, 60, "DialogForm"); // the print dialog gets OK
+                Assert.Contains("Huber Elektro\n", shown);
+                Assert.Contains("Hauptplatz 1\n8010 Graz", shown);
+                Assert.DoesNotContain("Eva Bau", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // Labels printed into the label editor as the label print screen does (two addresses on a
         // sheet of 2 x 5 labels): the editor's page shows each address in its label.
         [Fact]

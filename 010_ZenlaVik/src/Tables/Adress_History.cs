@@ -51,6 +51,14 @@ namespace ZenlaVik.Tables
 		private Rooms mRooms;
 		public Rooms Rooms { get { return mRooms ?? (mRooms = new Rooms(_conDb, mTransaction)); } }
 
+		// A new activity gets the next free ID: the letter, mail and appointment screens add one
+		// without setting it.
+		public override void Add()
+		{
+			base.Add();
+			ID = FreeId;
+		}
+
 		public bool Read2(object idCompany, object idDocType, object idDoc, ExHandler.enuExHandling onEx)
 		{
 			return ReadWhere(onEx, "ReferToIdCompany=@p0 AND ReferToIdDocType=@p1 AND ReferToIdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc));
