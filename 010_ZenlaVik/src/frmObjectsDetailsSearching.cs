@@ -494,7 +494,7 @@ namespace ZenlaVik
                 builder1.Append(string.Format(" OR ObjectName LIKE '%{0}%'", text2));
                 builder1.Append(string.Format(" OR ObjectNumber LIKE '%{0}%'", text2));
                 builder1.Append(string.Format(" OR SerialNumber LIKE '%{0}%'", text2));
-                builder1.Append(string.Format(" OR CompanyName1 LIKE '%{0}%'", text2));
+                builder1.Append(string.Format(" OR A.CompanyName1 LIKE '%{0}%'", text2));
                 builder1.Append(string.Format(" OR Description LIKE '%{0}%'", text2));
                 builder1.Append(string.Format(" OR IdAdress LIKE '%{0}%'", text2));
                 builder1.Append(string.Format(" OR CompanyName2 LIKE '%{0}%'", text2));

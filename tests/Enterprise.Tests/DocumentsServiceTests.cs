@@ -73,6 +73,37 @@ namespace Enterprise.Tests
             }
         }
 
+        // The "Anlage" tab's part search finds the customer's object (its query joins tblAdress and tblObjects).
+        [Fact]
+        public void ServiceOrder_HeadScreen_ObjectPartSearchFindsTheObject()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                Exec(con, "INSERT INTO tblObjects (IdCompany, IdDocType, IdDoc, IdAdress, ObjectNumber, ObjectName) VALUES (1, 70, 1, '4711', 'OBJ-1', 'Heizung');" +
+                    "INSERT INTO tblObjects_Details (IdCompany, IdDocType, IdDoc, Line, Description) VALUES (1, 70, 1, 1, 'Brenner')");
+                AppSettings settings = Programs.StartMain();
+                var frm = new frmDocsMerchandise(settings, 20) { Tag = "IdDocType=20" };
+                frm.InitializeDatas();
+                string obj = null;
+                var texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Service>(d =>
+                {
+                    DocumentsScreenTests.WithModal<frmObjectsDetailsSearching>(s =>
+                    {
+                        Dialogs.Field<Control>(s, "txtSuchfeld").Text = "Heizung";
+                        Dialogs.Call(s, "btnSearch_Click", s, EventArgs.Empty);
+                        Dialogs.Call(s, "btnCheck_Click", s, EventArgs.Empty);
+                    }, () => Dialogs.Call(d, "btnSearchObjectDetails_Click", d, EventArgs.Empty));
+                    obj = Dialogs.Field<Control>(d, "ptxtIdObject").Text;
+                    Dialogs.Call(d, "btnCancel_Click", d, EventArgs.Empty);
+                }, () => frm.RecordAdd("4711"));
+                Assert.DoesNotContain(texts, t => t.Contains("ambiguous"));
+                Assert.Equal("1", obj);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // The head screen's own check of the address: an unknown and a blocked one are refused.
         [Fact]
         public void ServiceOrder_HeadScreen_RefusesUnknownOrBlockedAddress()
