@@ -121,6 +121,26 @@ namespace Enterprise.Tests
             }
         }
 
+        // Brief > Neu as the menu does it: the head data dialog gets address 4711 and OK, then the letter is saved.
+        static ZenlaVik.frmLetters NewLetterTo4711(ZenlaVik.AppSettings settings)
+        {
+            var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+            form.Show();
+            EventHandler datas = null;
+            datas = (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                if (dlg == null) return;
+                Application.Idle -= datas;
+                Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
+                Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+            };
+            Application.Idle += datas;
+            Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+            Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+            return form;
+        }
+
         // The letter's activity (Aktivität): the follow-up activity that the letter prepares is
         // saved from the activity screen, without an error box, and refers to the letter.
         [Fact]
@@ -134,20 +154,7 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings.TemplatesPath = Shipped;
                 var texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
-                    form.Show();
-                    EventHandler datas = null;
-                    datas = (s, e) =>
-                    {
-                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
-                        if (dlg == null) return;
-                        Application.Idle -= datas;
-                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
-                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                    };
-                    Application.Idle += datas;
-                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    var form = NewLetterTo4711(settings);
                     Dialogs.Call(form, "btnActivity_Click", form, EventArgs.Empty);
                     Form history = Application.OpenForms.Cast<Form>().First(f => f is ZenlaVik.frmAdressHistory);
                     Dialogs.Call(history, "btnOk_Click", history, EventArgs.Empty);
@@ -172,20 +179,7 @@ namespace Enterprise.Tests
                 ZenlaVik.AppSettings.TemplatesPath = Shipped;
                 var texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
-                    form.Show();
-                    EventHandler datas = null;
-                    datas = (s, e) =>
-                    {
-                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
-                        if (dlg == null) return;
-                        Application.Idle -= datas;
-                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
-                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                    };
-                    Application.Idle += datas;
-                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    var form = NewLetterTo4711(settings);
                     Dialogs.Call(form, "mnuDoc_Preview_Click", form, EventArgs.Empty);
                     form.Close();
                 }, 60, "Form"); // the preview window is closed
@@ -210,20 +204,7 @@ namespace Enterprise.Tests
                 string shown = null;
                 Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
-                    form.Show();
-                    EventHandler datas = null;
-                    datas = (s, e) =>
-                    {
-                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
-                        if (dlg == null) return;
-                        Application.Idle -= datas;
-                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtIdAdress").Text = "4711";
-                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
-                    };
-                    Application.Idle += datas;
-                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
-                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    var form = NewLetterTo4711(settings);
                     EventHandler pick = null;
                     pick = (s, e) =>
                     {
