@@ -46,7 +46,7 @@ namespace ZallaFen.Controls.IO
     protected override void OnMouseMove(MouseEventArgs e)
     {
       base.OnMouseMove(e);
-      if (HotTrackSelectMode != HotTrackSelectMode.SelectItemOnClick)
+      if (HotTrackSelectMode != HotTrackSelectMode.SelectItemOnClick && SelectionMode != SelectionMode.None)
       {
         int index = IndexFromPoint(e.Location);
         if (index >= 0 && index != SelectedIndex)
@@ -262,7 +262,13 @@ namespace ZallaFen.Controls.IO
       }
       foreach (DataRow chosen in mdtSelected.Rows)
       {
-        if (chosen.RowState != DataRowState.Deleted && valueMember != "" && Equals(chosen[valueMember], row[valueMember]))
+        // the same row is one whose values all match; rows may share the value member
+        bool bSame = chosen.RowState != DataRowState.Deleted;
+        foreach (DataColumn col in mdtSelected.Columns)
+        {
+          bSame = bSame && (!mdtTable.Columns.Contains(col.ColumnName) || Equals(chosen[col], row[col.ColumnName]));
+        }
+        if (bSame)
         {
           return;
         }

@@ -102,6 +102,14 @@ namespace DevExpress.XtraGrid
 				{
 					Col(e.Column.Index).width = e.Column.Width;
 				}
+				// A column sized by dragging its header border keeps its share where the grid fills its width: the fill goes by the shown widths.
+				if (grid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill && View != null && View.IsSizingState)
+				{
+					foreach (DataGridViewColumn dc in grid.Columns)
+					{
+						dc.FillWeight = Math.Max(dc.Width, 1);
+					}
+				}
 			};
 			grid.CellMouseClick += (s, e) =>
 			{
@@ -2434,7 +2442,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 		public event CancelEventHandler ShowingEditor;
 		public bool IsEditorFocused => IsMain && GridControl.grid.IsCurrentCellInEditMode;
-		public bool IsSizingState => IsMain && GridControl.grid.Cursor == Cursors.SizeWE;
+		// A column is being sized while the grid shows its sizing cursor over a header border (Mono's DataGridView shows VSplit there and keeps it through the drag).
+		public bool IsSizingState => IsMain && (GridControl.grid.Cursor == Cursors.SizeWE || GridControl.grid.Cursor == Cursors.VSplit);
 		// The stand-in's grid lets the user neither drag columns nor rows.
 		public bool IsDraggingState => false;
 		public List<GridColumn> SortedColumns => Columns.Where(c => c.group >= 0).OrderBy(c => c.group).Concat(Columns.Where(c => c.group < 0 && c.sort != ColumnSortOrder.None)).ToList();

@@ -410,6 +410,34 @@ namespace Enterprise.Tests
             }
         }
     
+        // The serial letters' address chooser: two addresses without contacts (both rows have an
+        // empty IdContact, the list's value member) are both taken; the same row is not taken twice.
+        [Fact]
+        public void SelectAdress_TakesTwoAddressesWithoutContacts()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var letter = new ZallaFen.Controls.IO.SDTextControl();
+                new ZenlaVik.frmMain(settings);
+                NewAddress(settings, "Huber Bau GmbH").Close();
+                NewAddress(settings, "Huber Elektro").Close();
+                var select = new ZenlaVik.frmSelectAdress(settings, new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 90, false), ref letter);
+                select.Show();
+                Set(select, "txtSuchfeld", "Huber");
+                Click(select, "btnSearch_Click");
+                var list = Dialogs.Field<ZallaFen.Controls.IO.SDDoubleListBox>(select, "sdDoubleListBox1");
+                foreach (int index in new[] { 0, 1, 0 })
+                {
+                    list.ListBox1.SelectedIndex = index;
+                    Dialogs.Call(list, "AddSelected");
+                }
+                Assert.Equal(2, list.dataTableSelectedItems.Rows.Count);
+                select.Close();
+                settings.CloseConnection();
+            }
+        }
+    
         // A contact's category relation and privacy permission (frmAdressDetails' tabs, the permissions
         // behind the privacy register's demo licence) are saved and shown again for the contact.
         [Fact]

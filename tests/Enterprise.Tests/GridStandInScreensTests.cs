@@ -56,6 +56,11 @@ namespace Enterprise.Tests
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
         }
 
+        static void Mouse(Control control, string on, MouseButtons button, int x, int y)
+        {
+            typeof(DataGridView).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null).Invoke(control, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, 0) });
+        }
+
         static void WhenShown<T>(Action<T> fill) where T : Form
         {
             EventHandler idle = null;
@@ -145,6 +150,39 @@ namespace Enterprise.Tests
                 });
                 Assert.True(shown);
                 Assert.Equal("Kessel", Scalar(con, "SELECT DescriptionLine1 FROM tblSpecification_Groups WHERE IdBook = 'B1' AND GroupNumber = '01'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Address search: a column's header border dragged slowly widens the column and picks no address.
+        [Fact]
+        public void AddressSearch_ColumnBorderDragged_WidensAndPicksNothing()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'), ('K2', 'Maier Elektro')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int before = 0, after = 0;
+                bool open = false;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var search = (ZenlaVik.frmAdressSearching)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
+                    search.Show();
+                    DataGridView grid = Grid(search, "grdRecords");
+                    int column = Column(grid, "Name 1"), x = grid.GetColumnDisplayRectangle(column, false).Right - 2, y = grid.ColumnHeadersHeight / 2;
+                    before = grid.Columns[column].Width;
+                    Mouse(grid, "OnMouseMove", MouseButtons.None, x, y);
+                    Mouse(grid, "OnMouseDown", MouseButtons.Left, x, y);
+                    Mouse(grid, "OnMouseMove", MouseButtons.Left, x + 80, y);
+                    System.Threading.Thread.Sleep(1400);
+                    Mouse(grid, "OnMouseUp", MouseButtons.Left, x + 80, y);
+                    grid.PerformLayout();
+                    after = grid.Columns[column].Width;
+                    open = search.Visible;
+                    search.Close();
+                });
+                Assert.True(open);
+                Assert.True(after > before + 20, before + " -> " + after);
                 settings.CloseConnection();
             }
         }

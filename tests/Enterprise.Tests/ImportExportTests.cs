@@ -101,6 +101,8 @@ namespace Enterprise.Tests
                         Ctl<Control>(form, "txtImportFileId").Text = file;
                         Ctl<Control>(form, "ptxtPrefix").Text = "MU";
                         Dialogs.Call(form, "StartProcess");
+                        // the pointer resting on the read files' list (no selection) selects nothing
+                        Dialogs.Call(Ctl<Control>(form, "lstFiles"), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
                     }
                 });
                 Assert.Contains(texts, t => t.StartsWith("Gelesen : 2\nVerarbeitet : 2"));

@@ -146,6 +146,42 @@ namespace Enterprise.Tests
             }
         }
 
+        // Listendruck > Kassa Umsatz with two of today's cash sales (20 % VAT): the Belegliste
+        // shows each sale's net, VAT and gross and the totals below.
+        [Fact]
+        public void CashBoxSales_PreviewShowsEachSalesSumsAndTheTotals()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1) VALUES (1, 'INL', 1); UPDATE tblCountries SET VAT1 = 20 WHERE Nr = 40");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress, VAT1) VALUES (1, 45, 1, NOW() - INTERVAL 1 MINUTE, '1', 1), (1, 45, 2, NOW() - INTERVAL 1 MINUTE, '1', 1)");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, IdCountry) VALUES (1, 45, 1, '1', '40'), (1, 45, 2, '1', '40')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Quantity, PriceUnit, PiecePrice, IdVAT) VALUES (1, 45, 1, 1, 'A', 2, 1, 12.5, 1), (1, 45, 2, 1, 'A', 1, 1, 10, 1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuPrinting_CashBox_ItemClick", main, null);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmReportsSelection>().Single();
+                    Dialogs.Call(form, "btnPreview_Click", form, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.Empty(texts);
+                Func<double, string> m = v => v.ToString("#,0.00");
+                Assert.Contains("\t" + m(25) + "\t" + m(5) + "\t" + m(30), text);
+                Assert.Contains("\t" + m(10) + "\t" + m(2) + "\t" + m(12), text);
+                Assert.Contains("Summe Netto " + m(35) + ", MwSt. " + m(7) + ", Brutto " + m(42), text);
+                settings.CloseConnection();
+            }
+        }
+
         // Aktivitäten drucken: the list shows the activity's date in the program's culture with
         // its field list's format g.
         [Fact]

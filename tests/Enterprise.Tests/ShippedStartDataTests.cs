@@ -58,6 +58,40 @@ namespace Enterprise.Tests
             }
         }
 
+        // An offer with a 20 % and a 10 % position to an address with payment terms: Seitenvorschau shows
+        // each rate's VAT (the empty third rate prints nothing) and the filled payment terms.
+        [Fact]
+        public void Offer_WithTwoVatRates_PreviewsEachVatAndThePaymentTerms()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 0, 0), ('2', '10%', 10, 0, 0), ('10', 'Inland', 0, 1, 2)");
+                Exec(con, "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40");
+                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Zip, City, IdCountry, IdVAT, PaymentDays, TermsOfPayment) VALUES ('4711', 'HUBER', 'Huber GmbH', '1010', 'Wien', '40', '10', 30, 'Zahlbar innerhalb {Nettotage} Tagen')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 2, 'Stk', 25.5)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                string preview = null;
+                List<string> texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    frmDocsMerchandise offer = DocumentsScreenTests.OpenDocs(settings, 10);
+                    offer.RecordAdd("4711");
+                    Dialogs.Call(offer, "AddArticle", 0, "A1", 2.0, "A");
+                    Dialogs.Call(offer, "AddArticle", 1, "A2", 4.0, "A");
+                    Assert.True(offer.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(offer, "mnuDoc_Preview_Click", offer, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<frmReportsEditor>().Single(f => f.Visible);
+                    preview = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    offer.Dispose();
+                });
+                Assert.Empty(texts);
+                Func<double, string> m = d => d.ToString("#,0.00");
+                Assert.Contains("MwSt. " + m(20) + "% " + m(40) + "\n" + m(10) + "% " + m(10.2) + "\n \nBrutto " + m(352.2) + "\n\nZahlbar innerhalb 30 Tagen", preview);
+                settings.CloseConnection();
+            }
+        }
+
         // Inventory > Stock on the fresh database, where no stock room exists: an inflow booked for an
         // article is stored in its stock and its movement.
         [Fact]

@@ -189,6 +189,41 @@ namespace Enterprise.Tests
             }
         }
 
+        // A letter's Betreff, given in its head data (Bearbeiten > Kopfdaten), stands in the letter that
+        // Seitenvorschau shows.
+        [Fact]
+        public void LetterPreview_ShowsTheSubject()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewLetterTo4711(settings);
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtSubject").Text = "Ihre Anfrage vom Montag";
+                        Dialogs.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "mnuEdit_DocDatas_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "mnuDoc_Preview_Click", form, EventArgs.Empty);
+                    shown = Shown(form.SDTextControl.TextControl);
+                    form.Close();
+                }, 60, "Form"); // the preview window is closed
+                Assert.Contains(DateTime.Today.ToShortDateString() + "\n\nIhre Anfrage vom Montag\n", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // Brief > Drucken (an mehrere Adressen) on a letter from the shipped template: the address
         // chosen in the recipients' dialog is filled into the letter's address lines before it is
         // printed (there is no printer under Mono: the print fails after the fields are filled).
