@@ -631,6 +631,7 @@ namespace ZenlaVik
 					clsDocsCustomerTmp.Details.FieldValSet("IdKindOfTransport", clsArticlesTmp.FieldValGet("IdKindOfTransport"));
 					clsDocsCustomerTmp.Details.FieldValSet("IdStatisticExport", clsArticlesTmp.FieldValGet("IdStatisticExport"));
 					clsDocsCustomerTmp.Details.FieldValSet("IdStatisticImport", clsArticlesTmp.FieldValGet("IdStatisticImport"));
+					clsDocsCustomerTmp.Details.FieldValSet("IdStockRoom", clsArticlesTmp.IdStockRoom);
 
 					//MWST-Settings aus dem Beleg ausleiten
 					string sVATSettings = clsDocsCustomerTmp.VATSettings.ToString();

@@ -1387,7 +1387,7 @@ namespace ZenlaVik
         {
             if (e.KeyChar != (char)Keys.Enter || txtSuchfeld.Text.Trim() == "") return;
             e.Handled = true;
-            if (ChangesUpdated() && !ReadAndDisplayRecord(DefaultIdCompany, txtSuchfeld.Text.Trim()))
+            if (ChangesUpdated() && !ReadAndDisplayRecord(DefaultIdCompany, txtSuchfeld.Text.Trim(), ExHandler.enuExHandling.ExIgnore))
             {
                 using (frmDocsSearching frm = new frmDocsSearching(mclsAppSettings, true))
                 {

@@ -1038,6 +1038,7 @@ namespace ZenlaVik
 								clsTargetDoc.Details.FieldValSet("IdKindOfTransport", clsAssArticle.FieldValGet("IdKindOfTransport")); // 'Verkehrszweig
 								clsTargetDoc.Details.FieldValSet("IdStatisticExport", clsAssArticle.FieldValGet("IdStatisticExport"));
 								clsTargetDoc.Details.FieldValSet("IdStatisticImport", clsAssArticle.FieldValGet("IdStatisticImport"));
+								clsTargetDoc.Details.FieldValSet("IdStockRoom", clsAssArticle.IdStockRoom);
 
 								//Steuerschlüssel Artikel/Doc eintragen
 								string strVATSettingsDoc = clsTargetDoc.VATSettings.ToString();

@@ -532,7 +532,7 @@ namespace IxneVex
                 if (GridView1.IsGroupRow(GridView1.FocusedRowHandle) == false)
                 {
                     if (this.grdRecords.DataSource != null
-                        && GridView1.GetFocusedRowCellValue("ID").ToString() != "")
+                        && DataHandler.CString(GridView1.GetFocusedRowCellValue("ID")) != "")
                     {
                         msSelectedID = DataHandler.CString(GridView1.GetFocusedRowCellValue("ID"));
                     }

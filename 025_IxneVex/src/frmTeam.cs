@@ -106,8 +106,12 @@ namespace IxneVex
         private void pcbiTeam_Text_Changed(object sender, EventArgs e)
         {
             // The members of the team being left are stored first. Loading the new team's
-            // selection before this would overwrite them.
-            SaveTeamTable(false);
+            // selection before this would overwrite them. The first choice leaves no team, so nothing
+            // is stored over the chosen team's members.
+            if (!String.IsNullOrEmpty(ZallaFen.DataHandler.CString(pcbiTeam.LookUpEdit.OldEditValue)))
+            {
+                SaveTeamTable(false);
+            }
 
             if (!String.IsNullOrEmpty(pcbiTeam.Text))
             {
@@ -252,9 +256,10 @@ namespace IxneVex
                 DataTable dt ;
 
                 string strTeamIDX;
-                if (String.IsNullOrEmpty(strTeamIDOld))
+                if (String.IsNullOrEmpty(strTeamIDOld) || bDoMessage)
                 {
                     // bei einem neuen Team ist die OldID leer !
+                    // At OK the list box shows the members of the selected team.
                     strTeamIDX = strTeamIDSelected;
                 }
                 else

@@ -507,7 +507,7 @@ namespace DevExpress.XtraCharts
             Axis ax = (diagram as XYDiagram)?.AxisX ?? (diagram as XYDiagram3D)?.AxisX ?? new Axis();
             Axis ay = (diagram as XYDiagram)?.AxisY ?? (diagram as XYDiagram3D)?.AxisY ?? new Axis();
             List<object> args = pts.SelectMany(l => l.Select(p => p.Argument)).Distinct().ToList();
-            if (args.Count > 0 && args.All(a => a is IComparable && a.GetType() == args[0].GetType()))
+            if (args.Count > 0 && !(args[0] is string) && args.All(a => a is IComparable && a.GetType() == args[0].GetType()))
             {
                 args.Sort();
             }

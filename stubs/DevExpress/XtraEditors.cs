@@ -2520,6 +2520,8 @@ namespace DevExpress.XtraEditors
         {
             SelectedIndexChanged += (s, e) => { if (!Typing) SelectAll(); };
         }
+        // An item chosen by code has no text selected in the library, so SelectedText = "" then keeps the item.
+        public new string SelectedText { get => base.SelectedText; set { if (value == "" && !Typing && selectedIndex >= 0 && SelectionLength == Text.Length) DeselectAll(); else base.SelectedText = value; } }
     }
 }
 

@@ -669,6 +669,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // Kassa (Verkauf > Verwaltung, the cash sales' document screen): a name typed into "Suchbegriff" is no receipt
+        // number; Enter opens the document search with it, whose hit the screen then shows, with no error box.
+        [Fact]
+        public void CashSaleScreen_SearchTermThatIsNoNumber_OpensTheSearchWithIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('99999', 'Barverkauf');" +
+                    "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress, CompanyName1) VALUES (1, 45, 1, CURDATE(), '99999', 'Max Muster');" +
+                    "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1, 45, 1, '99999', 'Max Muster')");
+                AppSettings settings = Programs.StartMain();
+                string searched = null, shown = null;
+                List<string> texts = DocumentsScreenTests.WithModal<frmDocsSearching>(f =>
+                {
+                    searched = Ctl<Control>(f, "ptxtSearchfield").Text;
+                    Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
+                }, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    var frm = Application.OpenForms.OfType<frmDocsMerchandise>().Last();
+                    Ctl<Control>(frm, "txtSuchfeld").Text = "Max";
+                    Dialogs.Call(frm, "txtSuchfeld_KeyPress", frm, new KeyPressEventArgs((char)Keys.Enter));
+                    shown = ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc);
+                    frm.Dispose();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Max", searched);
+                Assert.Equal("1", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // Answers the next file dialog as a user does: types the file name and presses Save (Open).
         internal static void WhenFileDialog(string fileName)
         {

@@ -303,5 +303,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Auftrag of 2 x P1 (parts 1 x A1, 2 x A2, all in stock room 1) > Übernehmen > Fertigungsauftrag, then its
+        // Fertigmeldung: the order makes the production order with the parts, which go out of their room 1.
+        [Fact]
+        public void OrderToProductionOrder_Reported_BooksThePartsInTheirStockRoom()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                DocumentsScreenTests.Scalar(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, HasAssembly) VALUES ('P1', 'Set', 1, 1);" +
+                    "INSERT INTO tblArticles_Assemblies (IdArticle, Line, ArticleId, Pieces, Quantity) VALUES ('P1', 1, 'A1', 1, 1), ('P1', 2, 'A2', 1, 2);" +
+                    "UPDATE tblArticles SET IdStockRoom='1'");
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "P1");
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () =>
+                {
+                    order.RecordConvertTo(21);
+                    Application.OpenForms.OfType<frmDocsMerchandise>().Last().Dispose();
+                });
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 21);
+                Assert.True(frm.ReadAndDisplayRecord(1, "1"));
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => frm.RecordConvertTo(23));
+                Assert.Equal("A1:-2:1,A2:-4:1,P1:2:1", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdArticle, ':', Quantity, ':', IdStockRoom ORDER BY IdAuto) FROM tblArticles_Movements"));
+                frm.Dispose();
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -512,5 +512,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Arbeitszeiten: the list shows the employee's shortcut and names and the kind of work in their columns.
+        [Fact]
+        public void WorkingTimes_ListShowsTheEmployeeAndTheKindOfWork()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('MM', 'MM', 'Max', 'Maier');" +
+                    "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('WORK_0001', 'WORK', 1, 'Montage');" +
+                    "INSERT INTO tblEmployees_WorkingTimes (IdCompany, ReferToIdCompany, IdEmployee, Workday, BeginningTime, EndingTime, DurationInHours, IdKindOfWork) VALUES (1, 1, 'MM', CURDATE(), NOW(), NOW(), 8, 1)");
+                System.Data.DataRow row = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_WorkingTimes").PerformClick();
+                    var times = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimes>().Last();
+                    Dialogs.Call(times, "btnFilter_Click", times, EventArgs.Empty);
+                    row = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(times, "grdRecords").DataSource).Rows[0];
+                    times.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("MM|Max|Maier|Montage", string.Join("|", row["Shortcut"], row["Forename"], row["Surname"], row["KindOfWork"]));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -476,5 +476,39 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A specification book edited from the Leistungen screen stays chosen, with its groups shown.
+        [Fact]
+        public void SpecificationBook_EditedStaysChosen()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Sql(con, "INSERT INTO tblSpecification_Books (ID, DescriptionLine1) VALUES ('LB1', 'Hochbau'); INSERT INTO tblSpecification_Groups (IdBook, GroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', 'LB1 01', 'Erdarbeiten')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                object book = null;
+                int groups = -1;
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmSpecifications>(main, "mnuDatas_Specifications");
+                    OnDialog<ZenlaVik.frmSpecification_Books>(dialog =>
+                    {
+                        Click(dialog, "btnEdit");
+                        Type(dialog, "ptxtDescriptionLine2", "Rohbau");
+                        Click(dialog, "btnCheck");
+                    });
+                    Dialogs.Call(form, "mnu_SpecificationBooks_Edit_ItemClick", null, null);
+                    book = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbBooks").SelectedValue;
+                    groups = ((DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "gridControlGroups").DataSource).Rows.Count;
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.DoesNotContain(texts, t => t.StartsWith("Object reference"));
+                Assert.Equal("LB1", book);
+                Assert.Equal(1, groups);
+                Assert.Equal("Rohbau", Scalar(con, "SELECT DescriptionLine2 FROM tblSpecification_Books WHERE ID = 'LB1'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -806,5 +806,32 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Heute, Umsatzvergleich, "Hitliste Kunden lfd. Jahr": the grid lists the customer with his
+        // name and this year's net sales.
+        [Fact]
+        public void Today_CustomerRanking_ShowsNameAndSales()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 30, 1001, CURDATE()); INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Quantity, PiecePrice, PriceUnit) VALUES (1, 30, 1001, 2, 50, 1); INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName) VALUES (1, 30, 1001, '4711', 'Muster GmbH')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmToday(settings);
+                    form.Show();
+                    var charts = Dialogs.Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbCharts");
+                    charts.SelectedIndex = charts.Properties.Items.IndexOf("Hitliste Kunden lfd. Jahr (anhand Rechnungen, Gutschriften und Barverkäufe)");
+                    Dialogs.Call(form, "DisplayChartOrGrid");
+                    listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "gridMain").DataSource;
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                DataRow row = Assert.Single(listed.Rows.Cast<DataRow>());
+                Assert.Equal("Muster GmbH|100", row["FullName"] + "|" + Convert.ToDouble(row["SumNet"]));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -105,5 +105,77 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // OK (or Return) on a search without hits closes the address search without an error box.
+        [Fact]
+        public void AdressSearch_WithoutHits_ClosesWithoutError()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IsClient) VALUES ('10001', 'MUELLER', 'Müller Bau GmbH', 1)", con).ExecuteNonQuery();
+                var form = new IxneVex.frmMain(Programs.AppPath());
+                try
+                {
+                    string selected = null;
+                    var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+                    {
+                        using (var search = new IxneVex.frmAdressSearchingTime(form.Settings, false))
+                        {
+                            search.mdtblRecords = form.LoadAdresses();
+                            search.Show();
+                            Dialogs.Field<System.Windows.Forms.Control>(search, "txtSuchfeld").Text = "XYZ";
+                            Dialogs.Call(search, "btnSearch_Click", null, System.EventArgs.Empty);
+                            Dialogs.Call(search, "btnCheck_Click", null, System.EventArgs.Empty);
+                            selected = search.SelectedID;
+                        }
+                    });
+                    Assert.Empty(texts);
+                    Assert.Equal("", selected);
+                }
+                finally
+                {
+                    form.Settings.CloseConnection();
+                }
+            }
+        }
+
+        // A team chosen first in the team window shows its members; after switching to another
+        // team, OK keeps the members of both.
+        [Fact]
+        public void Team_ChosenAndSwitched_KeepsEachTeamsMembers()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Surname, Forename) VALUES ('MM', 'Maier', 'Max'), ('KK', 'Kurz', 'Karl');"
+                    + "INSERT INTO tblEmployees_Teams (TeamID, TeamName, IdEmployee) VALUES (1, 'Montage', 'MM'), (1, 'Montage', 'KK'), (2, 'Buero', 'KK');", con).ExecuteNonQuery();
+                var form = new IxneVex.frmMain(Programs.AppPath());
+                try
+                {
+                    int shown = -1;
+                    System.Data.DataTable kept = null;
+                    var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+                    {
+                        using (var team = new IxneVex.frmTeam(form.Settings, form.LoadEmployees()))
+                        {
+                            team.mdtTeam = form.LoadTeams();
+                            team.Show();
+                            Dialogs.Field<ZallaFen.Controls.IO.SDCombiBox>(team, "pcbiTeam").Text = "1";
+                            shown = Dialogs.Field<ZallaFen.Controls.IO.SDDoubleListBox>(team, "sdDoubleListBox1").dataTableSelectedItems.Rows.Count;
+                            Dialogs.Field<ZallaFen.Controls.IO.SDCombiBox>(team, "pcbiTeam").Text = "2";
+                            Dialogs.Call(team, "btnCheck_Click", null, System.EventArgs.Empty);
+                            kept = team.mdtTeam;
+                        }
+                    });
+                    Assert.Empty(texts);
+                    Assert.Equal(2, shown);
+                    Assert.Equal(2, kept.Select("TeamID = 1").Length);
+                    Assert.Equal(1, kept.Select("TeamID = 2").Length);
+                }
+                finally
+                {
+                    form.Settings.CloseConnection();
+                }
+            }
+        }
     }
 }

@@ -657,34 +657,35 @@ namespace ZenlaVik.Tables
 			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
 		}
 
-		private static string SumsByYear(string groupCol, string join, int year, string extra)
+		/// <summary>Ranking of the year's invoices, credit notes and cash sales as the Today screen's grid reads it: ID, FullName, SumNet.</summary>
+		private static string SumsByYear(string groupCol, string nameCol, string join, int year, string extra)
 		{
-			return "SELECT " + groupCol + " AS ID, SUM(" + cPosPriceFormula + ") AS Amount FROM (tblDocs H INNER JOIN tblDocs_Details D ON D.IdCompany=H.IdCompany AND D.IdDocType=H.IdDocType AND D.IdDoc=H.IdDoc)" + join + " WHERE H.IdDocType IN (30,35,45) AND YEAR(H.DocDate)=" + year + extra + " GROUP BY " + groupCol;
+			return "SELECT " + groupCol + " AS ID, MAX(" + nameCol + ") AS FullName, SUM(" + cPosPriceFormula + ") AS SumNet FROM (tblDocs H INNER JOIN tblDocs_Details D ON D.IdCompany=H.IdCompany AND D.IdDocType=H.IdDocType AND D.IdDoc=H.IdDoc)" + join + " WHERE H.IdDocType IN (30,35,45) AND YEAR(H.DocDate)=" + year + extra + " GROUP BY " + groupCol + " ORDER BY SumNet DESC";
 		}
 
 		public static string GetSqlSumsByAdressAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
 		{
-			return SumsByYear("R.IdAdress", " INNER JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc", year, "");
+			return SumsByYear("R.IdAdress", "R.CompanyName", " INNER JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc", year, "");
 		}
 
 		public static string GetSqlSumsByClerkAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
 		{
-			return SumsByYear("H.IdClerk", "", year, "");
+			return SumsByYear("H.IdClerk", "E.Surname", " LEFT JOIN tblEmployees E ON E.ID=H.IdClerk", year, "");
 		}
 
 		public static string GetSqlSumsByRepresentativeAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
 		{
-			return SumsByYear("H.IdRepresentative", "", year, "");
+			return SumsByYear("H.IdRepresentative", "K.Lettering", " LEFT JOIN tblConstants K ON K.Grouping='REPRES' AND K.Nr=H.IdRepresentative", year, "");
 		}
 
 		public static string GetSqlSumsByArticleAndYear(int year, DataHandler.SupportedDatabases db)
 		{
-			return SumsByYear("D.IdArticle", "", year, "");
+			return SumsByYear("D.IdArticle", "D.DescriptionLine1", "", year, "");
 		}
 
 		public static string GetSqlSumsByArticleGroupAndYear(int year, DataHandler.SupportedDatabases db)
 		{
-			return SumsByYear("A.IdGroup", " INNER JOIN tblArticles A ON A.ID=D.IdArticle", year, "");
+			return SumsByYear("A.Grouping", "G.Lettering", " INNER JOIN tblArticles A ON A.ID=D.IdArticle LEFT JOIN tblArticles_Groups G ON G.ID=A.Grouping", year, "");
 		}
 		#endregion
 
