@@ -51,6 +51,7 @@ namespace ZenlaVik
             InitializeComponent();
             mclsAppSettings.SetupForm(this);
             mclsAppSettings.AssigneImageToContextMenuStrip(cmnuPosition);
+            SDTextControl1.TemplatesPath = AppSettings.TemplatesPath;
             miIdDocType = idDocType;
             mpsDefaults = defaults;
             DefaultIdCompany = DataHandler.CInt(clsX.IdCompany);
@@ -1506,7 +1507,7 @@ namespace ZenlaVik
 
         private void mnuDoc_PrintAs_Click(object sender, EventArgs e)
         {
-            string s = SDTextControl1.DlgSelectTemplate(openFileDialog1, mclsDocs.DocText(), DataHandler.CString(mclsDocs.TemplateName));
+            string s = SDTextControl1.DlgSelectTemplate(openFileDialog1, DataHandler.CString(mclsDocs.TemplateType), DataHandler.CString(mclsDocs.TemplateName));
             if (!string.IsNullOrEmpty(s)) RecordPrint(false, s, "");
         }
 

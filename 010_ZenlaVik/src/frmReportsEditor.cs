@@ -537,7 +537,7 @@ namespace ZenlaVik
 			{
                 // The file name is the template name plus the type as extension, e.g. name
                 // "Mahnung" and type "dunning" give TemplatesPath + "Mahnung.dunning".
-                string sFilePath = AppSettings.TemplatesPath +  TemplateName + "." + msTemplateType;
+                string sFilePath = System.IO.File.Exists(TemplateName) ? TemplateName : AppSettings.TemplatesPath +  TemplateName + "." + msTemplateType;
                 SDTextControl1.DocumentLoad(sFilePath, msTemplateType, ZallaFen.Controls.IO.SDTextControl.enuExHandling.MsgBox);
 
                 // 31.05.2010

@@ -121,5 +121,26 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A new outgoing mail without an address takes the placeholder 99999 quietly: its read throws
+        // to the screen's catch, which ignores the missing record, and shows no "Datensatz nicht gefunden".
+        [Fact]
+        public void MailOut_NewWithoutAddress_ShowsNoRecordNotFound()
+        {
+            using (Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Assert.Equal("99999", Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text);
+                    form.Close();
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("Datensatz nicht gefunden"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -92,6 +92,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // Dokument > Drucken Materialliste on an offer with two articles: the shipped material list
+        // template is taken and previewed with both positions.
+        [Fact]
+        public void Offer_MaterialList_IsPreviewedThroughTheShippedTemplate()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES ('1', '20%', 20)");
+                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', '40')");
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 1, 'Stk', 25)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                string preview = null;
+                List<string> texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    frmDocsMerchandise offer = DocumentsScreenTests.OpenDocs(settings, 10);
+                    offer.RecordAdd("4711");
+                    Dialogs.Call(offer, "AddArticle", 0, "A1", 2.0, "A");
+                    Dialogs.Call(offer, "AddArticle", 1, "A2", 4.0, "A");
+                    Assert.True(offer.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(offer, "mnuDoc_PrintAs_Materiallist_ItemClick", offer, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<frmReportsEditor>().Single(f => f.Visible);
+                    preview = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    offer.Dispose();
+                });
+                Assert.Empty(texts);
+                foreach (string s in new[] { "Materialliste zu Nr. 1", "Huber GmbH", "A1", "Pumpe", 2.0.ToString("#,0.00"), "A2", "Ventil", 4.0.ToString("#,0.00") }) Assert.Contains(s, preview);
+                settings.CloseConnection();
+            }
+        }
+
         // Inventory > Stock on the fresh database, where no stock room exists: an inflow booked for an
         // article is stored in its stock and its movement.
         [Fact]
