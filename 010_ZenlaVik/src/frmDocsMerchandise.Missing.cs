@@ -1135,6 +1135,8 @@ namespace ZenlaVik
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceFixed);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceCalculated);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.PurchasePrice) * Math.Max(DataHandler.CDouble(clsArticle.SalesPriceMulti1), 1);
+                // The position's sales price, as the position editor takes it: copying the position recalculates its price from it.
+                SetCol(dr, "SalesPriceMisc", dPrice);
             }
             else
             {
@@ -1315,7 +1317,7 @@ namespace ZenlaVik
         {
             if (mbInlineLoading) return;
             double dQty = DataHandler.CDouble(txtQuantity.Text), dUnit = Math.Max(DataHandler.CDouble(txtPriceUnit.Text), 1);
-            double dPos = dQty * DataHandler.CDouble(txtPiecePrice.Text) / dUnit * (1 - DataHandler.CDouble(txtRebat.Text) / 100) * (1 - DataHandler.CDouble(txtRebat2.Text) / 100);
+            double dPos = dQty * DataHandler.CDouble(txtPiecePrice.Text) / dUnit * (1 - DataHandler.PositiveValue(txtRebat.Text) / 100) * (1 - DataHandler.PositiveValue(txtRebat2.Text) / 100);
             mbInlineLoading = true;
             txtPosPrice.Text = dPos.ToString("#,##0.00");
             mbInlineLoading = false;
@@ -1530,7 +1532,11 @@ namespace ZenlaVik
         private void mnuDoc_ExportPos_ItemClick(object sender, EventArgs e) { ExportPositions(false); }
         private void mnuDoc_ExportMateriallist_ItemClick(object sender, EventArgs e) { ExportPositions(true); }
         private void mnuDoc_ExportUGL_ItemClick(object sender, EventArgs e) { ExportUGL(); }
-        private void mnuDoc_ExportEDI_ItemClick(object sender, EventArgs e) { ExportPositions(false); }
+        private void mnuDoc_ExportEDI_ItemClick(object sender, EventArgs e)
+        {
+            if (mclsDocs.IsNothing || !ChangesUpdated()) return;
+            using (frmExchangeEDI frm = new frmExchangeEDI(mclsAppSettings, false, miIdDocType, DataHandler.CInt(mclsDocs.IdDoc))) frm.ShowDialog(this);
+        }
         private void mnuDoc_ExportXML_ItemClick(object sender, EventArgs e) { ExportDocument("xml"); }
         private void mnuDoc_XmlInvoice_ItemClick(object sender, EventArgs e) { ExportZugferd(); }
         private void mnuDoc_ZugferdInvoice_ItemClick(object sender, EventArgs e) { ExportZugferd(); }

@@ -642,6 +642,8 @@ namespace TXTextControl
         internal static void Save(TxDoc d, string path, StreamType type, SaveSettings ss)
         {
             if (type == StreamType.AdobePDF) { TxPdf.Write(d, path); return; }
+            // XMLFormat: the text as XHTML paragraphs.
+            if (type == StreamType.XMLFormat) { new XDocument(new XElement("html", new XElement("body", d.T.ToString().TrimEnd('\n').Split('\n').Select(l => new XElement("p", l))))).Save(path); return; }
             StringStreamType t = Str(type);
             string s = Save(d, 0, d.T.Length, t);
             File.WriteAllText(path, s, t == StringStreamType.RichTextFormat ? Encoding.ASCII : Encoding.UTF8);

@@ -687,8 +687,7 @@ namespace Enterprise.Tests
                     Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
                 }, () =>
                 {
-                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
-                    var frm = Application.OpenForms.OfType<frmDocsMerchandise>().Last();
+                    var frm = DocumentsScreenTests.OpenDocs(settings, 45);
                     Ctl<Control>(frm, "txtSuchfeld").Text = "Max";
                     Dialogs.Call(frm, "txtSuchfeld_KeyPress", frm, new KeyPressEventArgs((char)Keys.Enter));
                     shown = ZallaFen.DataHandler.CString(frm.DocsMerchandise.IdDoc);

@@ -172,7 +172,7 @@ namespace Enterprise.Tests
             }
         }
 
-        // "Positionen aus Dokument": the offer's positions A1, A2 found by its customer's name, taken into an order with A1.
+        // "Positionen aus Dokument": the offer's positions A1, A2 found by its customer's name, taken into an order with A1, at their prices.
         [Fact]
         public void GetPositions_FromAnOffer_ArriveInTheOrder()
         {
@@ -191,6 +191,8 @@ namespace Enterprise.Tests
                 }, () => Dialogs.Call(order, "mnuInsert_CopyFromDoc_ItemClick", order, null));
                 Assert.Equal("Vorgang starten \n Den gewünschten Vorgang starten?", string.Join("|", texts));
                 Assert.Equal("A1,A1,A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=15 AND IdDoc=1"));
+                // The copies keep their sales price (the copy recalculates the price from it).
+                Assert.Equal("100,100,25.5", Scalar(con, "SELECT GROUP_CONCAT(0+PiecePrice ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=15 AND IdDoc=1"));
                 Assert.Equal(3, order.DocsMerchandise.Details.Count2());
                 order.Dispose();
                 settings.CloseConnection();
@@ -425,6 +427,70 @@ namespace Enterprise.Tests
                 Assert.StartsWith("Fertigmeldung 01-000001", frm.Text);
                 Assert.Equal("man_mes", frm.DocsMerchandise.TemplateType);
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs_Details WHERE IdDocType=23 AND IdDoc=1")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Auftrag, Dokument > Exportieren > EDI Export: the EDI export screen opens with the order as its source and writes it as an EDI order confirmation (231).
+        [Fact]
+        public void ExportEDI_OpensTheEdiExportOfTheDocument()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("UPDATE tblCompanies SET IdAdress='4712' WHERE ID=1", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 15, "4711", "A1");
+                string file = AppSettings.AppPath + "order.edi";
+                var texts = DocumentsScreenTests.WithModal<frmExchangeEDI>(f =>
+                {
+                    Dialogs.Field<Control>(f, "ptxtExportFileId").Text = file;
+                    Dialogs.Call(f, "StartExport");
+                    f.Close();
+                }, () => Dialogs.Call(frm, "mnuDoc_ExportEDI_ItemClick", frm, null), DialogResult.OK);
+                Assert.Contains("Datei wurde erfolgreich generiert !", texts);
+                string[] segments = System.IO.File.ReadAllText(file, System.Text.Encoding.Default).Split('\'');
+                Assert.Contains("BGM+231+1", segments);
+                Assert.Contains(segments, x => x.StartsWith("LIN+1+1+A1"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Dokument > Exportieren > Dokument (XML): the document through its template as XML (the text control's XMLFormat).
+        [Fact]
+        public void ExportXML_WritesTheDocumentAsXml()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                frmDocsMerchandise frm = NewDoc(settings, 10, "4711", "A1");
+                string file = AppSettings.AppPath + "offer.xml";
+                var texts = Dialogs.Answer(DialogResult.OK, () => Assert.True(AppRoutines.ExportDocument(frm.DocsMerchandise, "Standard", file, settings)));
+                Assert.Empty(texts);
+                Assert.Contains(System.Xml.Linq.XDocument.Load(file).Descendants("p"), p => p.Value.Contains("Pumpe"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A position's rebate of 10 % shows negative in the position row; changing its quantity to 2 previews 180, not 220.
+        [Fact]
+        public void PositionRow_StoredRebate_PreviewsTheDiscountedPrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 10, "4711", "A1");
+                frm.RecordEdit();
+                Dialogs.Field<Control>(frm, "txtRebat").Text = "-10";
+                Dialogs.Field<Control>(frm, "txtQuantity").Text = "2";
+                Assert.Equal(180.0.ToString("#,##0.00"), Dialogs.Field<Control>(frm, "txtPosPrice").Text);
                 frm.Dispose();
                 settings.CloseConnection();
             }

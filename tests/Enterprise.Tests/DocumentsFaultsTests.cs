@@ -237,5 +237,38 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Buchhaltung > Journaldruck, preview: the shipped journal prints the period, each voucher's name and VAT and the
+        // sums the screen works out (two invoices 120.00 and 24.00 gross at 20 %).
+        [Fact]
+        public void JournalPreview_PrintsNamesAndSums()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH');" +
+                    "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAdress, DateOfVoucher, GrossAmount, VAT1) VALUES (1, 30, 8, '4711', NOW(), 120, 20), (1, 30, 9, '4711', NOW(), 24, 20);" +
+                    "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 30, 8, NOW()), (1, 30, 9, NOW())", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                string text = null;
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var journal = AppRoutines.GetFormByName("frmPrintJournal", settings);
+                    Click(journal, "frmPrintJournal_Load");
+                    Dialogs.Field<DevExpress.XtraEditors.RadioGroup>(journal, "radioGroupMonth").SelectedIndex = DateTime.Today.Month - 1;
+                    Set(journal, "txtYear", DateTime.Today.Year);
+                    Click(journal, "btnPreview_Click");
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    text = preview.SDTextControl.TextControl.Text.Replace(",", ".");
+                    preview.Dispose();
+                    journal.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Contains("Huber GmbH", text);
+                Assert.Contains("Summe Netto 120.00. MwSt. 24.00. Brutto 144.00", text);
+                settings.CloseConnection();
+            }
+        }
     }
 }
