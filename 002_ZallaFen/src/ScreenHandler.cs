@@ -1243,6 +1243,8 @@ namespace ZallaFen
       }
       else if (IsEditableControl(ctlX))
       {
+        // Editing starts with the stored values: what was typed before (say, before the last save) is no change now.
+        if (bAllowEdit) ClearModifiedFlag(ctlX);
         switch (ctlX.GetType().Name)
         {
           // In this mode a control is both read only and disabled when editing is not allowed, so
@@ -1369,6 +1371,7 @@ namespace ZallaFen
       }
       else if (IsEditableControl(ctlX))
       {
+        if (bAllowEdit) ClearModifiedFlag(ctlX);
         // In this mode editors stay enabled and only become read only, so the user can still
         // select and copy text. Input types without a case are still disabled below.
         switch (ctlX.GetType().Name)

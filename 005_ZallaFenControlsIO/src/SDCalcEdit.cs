@@ -41,12 +41,6 @@ namespace ZallaFen.Controls.IO
       set { Properties.MaxLength = value; }
     }
 
-    protected override void OnTextChanged(EventArgs e)
-    {
-      IsModified = true;
-      base.OnTextChanged(e);
-    }
-
     protected override void InitLayout()
     {
       base.InitLayout();

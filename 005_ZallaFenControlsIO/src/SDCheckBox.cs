@@ -12,11 +12,6 @@ namespace ZallaFen.Controls.IO
     private string msDataField = "";
     private bool mbUseParentFont = true;
 
-    public SDCheckBox()
-    {
-      CheckedChanged += delegate { IsModified = true; };
-    }
-
     [Description("get/set Referenziertes Datenbankfeld")]
     public string DataField
     {

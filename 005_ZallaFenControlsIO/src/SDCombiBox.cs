@@ -15,7 +15,6 @@ namespace ZallaFen.Controls.IO
     private readonly TextEdit mTextBox = new TextEdit();
     private readonly LookUpEdit mLookUpEdit = new LookUpEdit();
     private string msDataField = "";
-    private bool mbModified;
     private bool mbReadOnly;
     private bool mbUseParentFont = true;
     private ushort miSizeCombo = 80;
@@ -60,8 +59,8 @@ namespace ZallaFen.Controls.IO
 
     public bool Modified
     {
-      get { return mbModified; }
-      set { mbModified = value; }
+      get { return mTextBox.IsModified || mLookUpEdit.IsModified; }
+      set { mTextBox.IsModified = mLookUpEdit.IsModified = value; }
     }
 
     public bool ReadOnly
@@ -215,7 +214,6 @@ namespace ZallaFen.Controls.IO
 
     private void TextBox_TextChanged(object sender, EventArgs e)
     {
-      mbModified = true;
       SyncLookUp();
       OnTextChanged(EventArgs.Empty);
       if (Text_Changed != null)

@@ -225,12 +225,6 @@ namespace ZallaFen.Controls.IO
       }
     }
 
-    protected override void OnTextChanged(EventArgs e)
-    {
-      IsModified = true;
-      base.OnTextChanged(e);
-    }
-
     protected override void InitLayout()
     {
       base.InitLayout();

@@ -13,13 +13,7 @@ namespace ZallaFen.Controls
   public partial class SDDateTimePicker : DateEdit
   {
     private string msDataField = "";
-    private bool mbModified;
     private bool mbUseParentFont = true;
-
-    public SDDateTimePicker()
-    {
-      EditValueChanged += delegate { mbModified = true; };
-    }
 
     [Description("get/set Referenziertes Datenbankfeld")]
     public string DataField
@@ -28,10 +22,13 @@ namespace ZallaFen.Controls
       set { msDataField = value ?? ""; }
     }
 
+    /// <summary>
+    /// True once the user changed the date; the forms' designer code sets true, its design-time state, which is no change
+    /// </summary>
     public bool Modified
     {
-      get { return mbModified; }
-      set { mbModified = value; }
+      get { return IsModified; }
+      set { if (!value) IsModified = false; }
     }
 
     [Description("get/set ReadOnly Eigenschaft")]

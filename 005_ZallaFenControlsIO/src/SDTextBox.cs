@@ -112,12 +112,6 @@ namespace ZallaFen.Controls.IO
       set { Properties.MaxLength = value; }
     }
 
-    protected override void OnTextChanged(EventArgs e)
-    {
-      IsModified = true;
-      base.OnTextChanged(e);
-    }
-
     protected override void InitLayout()
     {
       base.InitLayout();
@@ -213,7 +207,6 @@ namespace ZallaFen.Controls.IO
 
     protected override void OnTextChanged(EventArgs e)
     {
-      IsModified = true;
       UpdateScrollBar();
       base.OnTextChanged(e);
     }

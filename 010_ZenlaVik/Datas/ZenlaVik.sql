@@ -492,6 +492,20 @@ CREATE TABLE `tblArticles_Types` (
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+DROP TABLE IF EXISTS `tblArticles_Weights`;
+CREATE TABLE `tblArticles_Weights` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DROP TABLE IF EXISTS `tblArticles_Datanorm_Z`;
+CREATE TABLE `tblArticles_Datanorm_Z` (
+  `IdAuto` INT NOT NULL AUTO_INCREMENT,
+  `IdArticle` VARCHAR(50) NULL,
+  PRIMARY KEY (`IdAuto`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 DROP TABLE IF EXISTS `tblCalculations`;
 CREATE TABLE `tblCalculations` (
   `IdCompany` INT NOT NULL DEFAULT 0,
@@ -2064,7 +2078,7 @@ INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'),
 INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `Country`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 'Deutschland', 1);
 INSERT INTO `tblCompanies` (`ID`, `Nr`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '1', '', 'Firma 1', '40', 'F1');
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `FormType`) VALUES
- (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftragsbestätigung', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
+ (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftrag', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
  (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
  (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, 'dunning'), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
  (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');

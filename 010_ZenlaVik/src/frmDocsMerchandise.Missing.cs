@@ -28,7 +28,7 @@ namespace ZenlaVik
         private int miIdDocType;
         private ParamString mpsDefaults;
         private DataTable mdtblPos;
-        private bool mbEditFlag, mbShowNetPrice = true, mbInlineLoading;
+        private bool mbEditFlag, mbShowNetPrice = true, mbInlineLoading, mbInlinePending;
         private frmDocsInfos mfrmDocInfos;
         private int miDragRow = -1, miDropRow = -1;
         private System.Drawing.Point mptDragStart;
@@ -49,6 +49,8 @@ namespace ZenlaVik
             mclsAppSettings = clsX;
             mclsAppSettings.SetFormValues(this);
             InitializeComponent();
+            // A quantity, price or rebate typed into the position row is taken into its position when the row is left.
+            pnlGridPos.Leave += new EventHandler(pnlGridPos_Leave);
             mclsAppSettings.SetupForm(this);
             mclsAppSettings.AssigneImageToContextMenuStrip(cmnuPosition);
             SDTextControl1.TemplatesPath = AppSettings.TemplatesPath;
@@ -86,7 +88,7 @@ namespace ZenlaVik
 
         private bool IsModified
         {
-            get { return mclsDocs.IsModified || mbEditFlag; }
+            get { return mclsDocs.IsModified || mbEditFlag || mbInlinePending; }
             set { mbEditFlag = value; mclsDocs.IsModified = value; }
         }
 
@@ -255,6 +257,7 @@ namespace ZenlaVik
                     mclsAppSettings.ExHandler.ShowException("Bitte eine Adresse angeben.");
                     return false;
                 }
+                if (mbInlinePending) InlineAccept();
                 PosReNumber();
                 double dNet = DocNetSum(), dVat = DocVatSum();
                 SetDocField("SumNet", Math.Round(dNet, 2));
@@ -530,6 +533,8 @@ namespace ZenlaVik
             btnEdit.Enabled = boDoc && !edit;
             btnDelete.Enabled = boDoc && !edit;
             btnCheck.Enabled = edit;
+            // Speichern is enabled here too, so that its shortcut Ctrl+S saves without the Dokument menu opened first.
+            mnuDoc_Save.Enabled = edit;
             btnCancel.Enabled = edit;
             btnNew.Enabled = !edit;
             btnSearch.Enabled = !edit;
@@ -1292,6 +1297,7 @@ namespace ZenlaVik
         private void InlineAccept()
         {
             if (mbInlineLoading || !IsEditing) return;
+            mbInlinePending = false;
             txtArticleNr_Leave(txtArticleNr, EventArgs.Empty);
             if (CurrentRowIndex < 0) return;
             DataRow dr = mdtblPos.Rows[CurrentRowIndex];
@@ -1939,6 +1945,7 @@ namespace ZenlaVik
         {
             int i = CurrentRowIndex;
             mbInlineLoading = true;
+            mbInlinePending = false;
             try
             {
                 DataRow dr = i >= 0 ? mdtblPos.Rows[i] : null;
@@ -2085,9 +2092,10 @@ namespace ZenlaVik
             }
         }
 
-        private void txtEditControl_TextChanged(object sender, EventArgs e) { InlineRecalc(); }
+        private void txtEditControl_TextChanged(object sender, EventArgs e) { mbInlinePending |= !mbInlineLoading; InlineRecalc(); }
         private void txtQuantity_Enter(object sender, EventArgs e) { txtQuantity.SelectAll(); }
         private void txtAdditionalCosts_Leave(object sender, EventArgs e) { InlineAccept(); }
+        private void pnlGridPos_Leave(object sender, EventArgs e) { if (mbInlinePending) { InlineAccept(); PosDisplay(); } }
 
         private void Alternate_KeyDown(object sender, KeyEventArgs e)
         {

@@ -207,7 +207,7 @@ namespace ZenlaVik
                     if (cmbDocTypes.SelectedValue.ToString() != "")
                     {
                         dsTmp = new DataSet("tblSums");
-                        adapter = SDDBConnection.GetAdapter(this.mclsAppSettings.Connection, clsSum.GetDocsExtendedQuery(strWhere, "", false, this.mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
+                        adapter = SDDBConnection.GetAdapter(this.mclsAppSettings.Connection, clsSum.GetDocsExtendedQuery(strWhere, psr.OrderByClause, false, this.mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
                         adapter.Fill(dsTmp);
                         // With MySQL an empty first fill is tried once more before Tables[0] is
                         // read.
@@ -226,7 +226,7 @@ namespace ZenlaVik
                         // The spaced " < > " in the parsed where clause is joined to " <> " before
                         // it is used in the extended query. If no table comes back, the original
                         // dt is kept.
-                        dtTmp = this.TryGetExtendedQuery(clsSum, strWhere.Replace(" < > ", " <> "));
+                        dtTmp = this.TryGetExtendedQuery(clsSum, strWhere.Replace(" < > ", " <> "), psr.OrderByClause);
                         if (dtTmp != null)
                         {
                             dt = dtTmp;

@@ -22,13 +22,14 @@ namespace ZenlaVik
 		/// </summary>
 		/// <param name="clsDocs">Objekt ZenlaVik.Tables.DocsMerchandise</param>
 		/// <param name="sSqlWhere">SQL String welcher für die WHERE Klausel angehängt wird</param>
+		/// <param name="sSqlOrderBy">Sortierung der Auswahl (ORDER BY Klausel)</param>
 		/// <returns>
 		/// Daten im DataTable Format. 
 		/// </returns>
 		/// <remarks>
 		/// Ist das Ergebnis NOTHING so ist ein Fehler aufgetreten.
 		/// </remarks>
-		private System.Data.DataTable TryGetExtendedQuery(DocsMerchandise clsDocs, string sSqlWhere)
+		private System.Data.DataTable TryGetExtendedQuery(DocsMerchandise clsDocs, string sSqlWhere, string sSqlOrderBy)
 		{
 			System.Data.DataTable dtRet = null;
 			try
@@ -36,7 +37,7 @@ namespace ZenlaVik
 				DataSet ds = new DataSet("tblSums");
 				// The last argument, Docs_CalculateDistinctSums from the ini values, controls how
 				// sums are computed in the extended query.
-				IDataAdapter adapter = SDDBConnection.GetAdapter(mclsAppSettings.Connection, clsDocs.GetDocsExtendedQuery(sSqlWhere, "", false, mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
+				IDataAdapter adapter = SDDBConnection.GetAdapter(mclsAppSettings.Connection, clsDocs.GetDocsExtendedQuery(sSqlWhere, sSqlOrderBy, false, mclsAppSettings.IniValues.Docs_CalculateDistinctSums));
 				//Abfrage ausführen 
 				adapter.Fill(ds);
 				// For PostgreSql and Odbc connections, a first Fill may produce no table, so the

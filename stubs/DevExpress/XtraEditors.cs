@@ -418,7 +418,8 @@ namespace DevExpress.XtraEditors
             Box.CharacterCasing = Properties.CharacterCasing;
             Box.PasswordChar = Properties.PasswordChar;
         }
-        public override string Text { get => Box.Text; set => Box.Text = value ?? ""; }
+        // Text set by code is no change by the user: the modified flag stays as it was.
+        public override string Text { get => Box.Text; set { bool modified = IsModified; Box.Text = value ?? ""; IsModified = modified; } }
         public override Color BackColor { get => base.BackColor; set { base.BackColor = value; Box.BackColor = value; } }
         public int SelectionStart { get => Box.SelectionStart; set => Box.SelectionStart = value; }
         public int SelectionLength { get => Box.SelectionLength; set => Box.SelectionLength = value; }

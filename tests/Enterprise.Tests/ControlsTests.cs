@@ -37,6 +37,8 @@ namespace Enterprise.Tests
                 name.Text = "Neu KG";
                 active.Checked = false;
                 remark.Text = "neu";
+                Assert.False(ScreenHandler.IsModified(form)); // values set by code are no user change
+                remark.IsModified = true;
                 Assert.True(ScreenHandler.IsModified(form));
                 ScreenHandler.AcceptDataRowFromForm(form, dr);
                 Assert.Equal("Neu KG", dr["Name1"]);

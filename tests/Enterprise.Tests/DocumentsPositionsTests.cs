@@ -137,6 +137,48 @@ namespace Enterprise.Tests
             }
         }
 
+        // A1 typed into the offer's position row (Tab), then 2 typed into Menge and Dokument > Speichern: the position is stored with quantity 2.
+        [Fact]
+        public void Offer_QuantityTypedIntoPositionRow_IsSaved()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                Dialogs.Field<Control>(frm, "txtArticleNr").Text = "A1";
+                Dialogs.Call(frm, "txtArticleNr_Leave", frm, EventArgs.Empty);
+                Dialogs.Field<Control>(frm, "txtQuantity").Text = "2";
+                Dialogs.Call(frm, "mnuDoc_Save_Click", frm, EventArgs.Empty);
+                Assert.Equal(2.0, ZallaFen.DataHandler.CDouble(Scalar(con, "SELECT Quantity FROM tblDocs_Details WHERE IdDocType=10 AND IdArticle='A1'")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Einfügen > Kopieren aus Beleg opened from an order: the type box holds the order's type, so the list shows the orders only, with their sums (2 x 100.00).
+        [Fact]
+        public void Order_CopyFromDoc_ListsTheOrdersWithTheirSums()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                DocumentsExtrasTests.SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                DocumentsExtrasTests.NewDoc(settings, 10, "4711", "A2").Dispose();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "A1");
+                string[] rows = null;
+                DocumentsScreenTests.WithModal<frmDocs_GetPositions>(g =>
+                {
+                    rows = Dialogs.Field<DataTable>(g, "mdtblRecords").Rows.Cast<DataRow>().Select(r => r["IdDocType"] + ":" + ZallaFen.DataHandler.CDouble(r["SumNet"])).ToArray();
+                    g.Close();
+                }, () => Dialogs.Call(order, "mnuInsert_CopyFromDoc_ItemClick", order, null));
+                Assert.Equal(new[] { "15:200" }, rows);
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // The stock room picked in the position editor's Details tab is the position's room (issue 45: the schema's column name).
         [Fact]
         public void PurchaseOrder_PositionsStockRoom_IsKept()

@@ -593,5 +593,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Auswertungen sorted by "Belegdatum": the export lists the documents by
+        // their date, not by their number.
+        [Fact]
+        public void DocumentList_SortedByDateExportsTheEarlierDocumentFirst()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, '2026-12-11', '1'), (1, 30, 2, '2026-01-05', '2')");
+                string file = ZenlaVik.AppSettings.AppPath + "BelegeDatum.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "analysis");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDListBox>(form, "lstSort").SelectedIndex = 1; // Belegdatum
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                string csv = File.ReadAllText(file);
+                Assert.True(csv.IndexOf("05.01.2026") < csv.IndexOf("11.12.2026"), csv);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -363,6 +363,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // Bearbeiten, then Abbrechen asks nothing while nothing was changed (not even after a typed change saved before); after a typed change it asks.
+        [Fact]
+        public void Employee_EditCancelAsksOnlyAfterATypedChange()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Sql(con, "INSERT INTO tblEmployees (ID, Forename, Surname) VALUES ('1', 'Maria', 'Huber')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var employees = Open<ZenlaVik.frmEmployees>(main, "mnuDatas_Employees");
+                    var box = (TextBox)typeof(DevExpress.XtraEditors.TextEdit).GetField("Box", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Dialogs.Field<Control>(employees, "ptxtSurname"));
+                    Click(employees, "btnNext");
+                    Click(employees, "btnEdit");
+                    box.Focus();
+                    box.SelectedText = "x";
+                    Click(employees, "btnCheck");
+                    Click(employees, "btnEdit");
+                    Click(employees, "btnCancel");
+                    Click(employees, "btnEdit");
+                    box.Focus();
+                    box.SelectedText = "y";
+                    Click(employees, "btnCancel");
+                    employees.Close();
+                    main.Dispose();
+                });
+                Assert.Equal(new[] { "Änderungen speichern \n Zuerst aktuelle Änderungen speichern?" }, texts);
+                settings.CloseConnection();
+            }
+        }
+
         // One entry through the working time dialog that the screen's New opens.
         static void EnterTime(Form times, DateTime begin, DateTime end, string pauses)
         {

@@ -47,6 +47,41 @@ namespace Enterprise.Tests
             foreach (string tool in new[] { "FormGenerator.exe", "FormDesigner.exe", "DbTools.exe", "ZenlaVikUpdater.exe" })
                 Assert.True(File.Exists(Path.Combine(dir, tool)), tool);
         }
+
+        // DbTools' SQL Vorlagen > Sonstiges > "Länge der Artikelnummer ändern" alters every article number
+        // column, the article weights' and Datanorm tables' too.
+        [Fact]
+        public void DbTools_ArticleNumberLength_IsChanged()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                string appPath = Programs.AppPath();
+                var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.Yes, () =>
+                {
+                    using (var db = new MySqlConnection(Programs.ConnectionString))
+                    {
+                        db.Open();
+                        var ini = new ZallaFen.IniFileHandler();
+                        ini.Read(appPath + "ZenlaVik.ini", ZallaFen.IniFileHandler.enuExHandling.ExThrow);
+                        var form = new DbTools.frmSQLStatements(db, false, ini);
+                        System.EventHandler length = null;
+                        length = (s, e) =>
+                        {
+                            var box = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<ZallaFen.frmInputBox>(System.Windows.Forms.Application.OpenForms), f => f.Modal && f.IsHandleCreated);
+                            if (box == null) return;
+                            System.Windows.Forms.Application.Idle -= length;
+                            Dialogs.Field<System.Windows.Forms.Control>(box, "textBoxText").Text = "30";
+                            Dialogs.Field<System.Windows.Forms.Button>(box, "buttonOK").PerformClick();
+                        };
+                        System.Windows.Forms.Application.Idle += length;
+                        Dialogs.Call(form, "btnChangeArticleLenght_Click", form, System.EventArgs.Empty);
+                        form.Dispose();
+                    }
+                });
+                Assert.Contains("Änderungen wurden erfolgreich durchgeführt.", texts);
+                Assert.Equal(30L, System.Convert.ToInt64(new MySqlCommand("SELECT CHARACTER_MAXIMUM_LENGTH FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 'tblArticles' AND COLUMN_NAME = 'ID'", con).ExecuteScalar()));
+            }
+        }
     }
 }
 

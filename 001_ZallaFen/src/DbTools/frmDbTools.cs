@@ -263,7 +263,7 @@ namespace DbTools
         /// <param name="sAppPath"></param>
         /// <param name="clsIniFileHandler"></param>
         /// <returns></returns>
-        private static bool InitIniFile(string sAppPath, ref IniFileHandler clsIniFileHandler)
+        private static bool InitIniFile(ref string sAppPath, ref IniFileHandler clsIniFileHandler)
         {
             bool bRet = false;
             try
@@ -414,7 +414,7 @@ namespace DbTools
                 IniFileHandler clsIniFileHandler = null;
                 // InitIniFile leaves clsIniFileHandler null when ZenlaVik.ini is missing, and then
                 // the form is never started.
-                if (InitIniFile(sAppPath, ref clsIniFileHandler))
+                if (InitIniFile(ref sAppPath, ref clsIniFileHandler))
                 {
                     SetUICulture(clsIniFileHandler);
                 }
