@@ -27,47 +27,17 @@ namespace Enterprise.Tests
             AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
         }
 
-        // An offer to an address, made in the offer screen on the fresh database: its number range
-        // names the shipped template "Standard"; Seitenvorschau shows the offer filled in.
+        // An offer to an address with payment terms, made in the offer screen on the fresh database: its
+        // number range names the shipped template "Standard"; Seitenvorschau shows the offer filled in,
+        // with each VAT rate's amount (20 % and 10 %; the empty third rate prints nothing) and the payment terms.
         [Fact]
         public void Offer_IsPreviewedThroughTheShippedTemplate()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT) VALUES ('1', '20%', 20)");
-                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40')");
-                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100)");
-                AppSettings settings = Programs.StartMain();
-                ShippedTemplates();
-                string preview = null;
-                List<string> texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
-                {
-                    frmDocsMerchandise offer = DocumentsScreenTests.OpenDocs(settings, 10);
-                    offer.RecordAdd("4711");
-                    Dialogs.Call(offer, "AddArticle", 0, "A1", 2.0, "A");
-                    Assert.True(offer.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
-                    Dialogs.Call(offer, "mnuDoc_Preview_Click", offer, EventArgs.Empty);
-                    var editor = Application.OpenForms.OfType<frmReportsEditor>().Single(f => f.Visible);
-                    preview = editor.SDTextControl.TextControl.Text;
-                    editor.Dispose();
-                    offer.Dispose();
-                });
-                Assert.Empty(texts);
-                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Angebot Nr. 1 vom " + DateTime.Today.ToShortDateString() + "\n", "A1", "Pumpe" }) Assert.Contains(s, preview);
-                settings.CloseConnection();
-            }
-        }
-
-        // An offer with a 20 % and a 10 % position to an address with payment terms: Seitenvorschau shows
-        // each rate's VAT (the empty third rate prints nothing) and the filled payment terms.
-        [Fact]
-        public void Offer_WithTwoVatRates_PreviewsEachVatAndThePaymentTerms()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
                 Exec(con, "INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 0, 0), ('2', '10%', 10, 0, 0), ('10', 'Inland', 0, 1, 2)");
                 Exec(con, "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40");
-                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Zip, City, IdCountry, IdVAT, PaymentDays, TermsOfPayment) VALUES ('4711', 'HUBER', 'Huber GmbH', '1010', 'Wien', '40', '10', 30, 'Zahlbar innerhalb {Nettotage} Tagen')");
+                Exec(con, "INSERT INTO tblAdress (ID, Matchcode, CompanyName1, Street, Zip, City, IdCountry, IdVAT, PaymentDays, TermsOfPayment) VALUES ('4711', 'HUBER', 'Huber GmbH', 'Hauptstraße 1', '1010', 'Wien', '40', '10', 30, 'Zahlbar innerhalb {Nettotage} Tagen')");
                 Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceFixed) VALUES ('A1', 'Pumpe', 1, 'Stk', 100), ('A2', 'Ventil', 2, 'Stk', 25.5)");
                 AppSettings settings = Programs.StartMain();
                 ShippedTemplates();
@@ -86,6 +56,7 @@ namespace Enterprise.Tests
                     offer.Dispose();
                 });
                 Assert.Empty(texts);
+                foreach (string s in new[] { "Huber GmbH", "Hauptstraße 1", "1010 Wien", "Angebot Nr. 1 vom " + DateTime.Today.ToShortDateString() + "\n", "A1", "Pumpe" }) Assert.Contains(s, preview);
                 Func<double, string> m = d => d.ToString("#,0.00");
                 Assert.Contains("MwSt. " + m(20) + "% " + m(40) + "\n" + m(10) + "% " + m(10.2) + "\n \nBrutto " + m(352.2) + "\n\nZahlbar innerhalb 30 Tagen", preview);
                 settings.CloseConnection();
