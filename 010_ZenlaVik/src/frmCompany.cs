@@ -181,6 +181,8 @@ namespace ZenlaVik
         private void frmCompany_Closing(object sender, CancelEventArgs e)
         {
             e.Cancel = !CancelEdit();
+            // Firma wechseln: the company chosen in the list is the program's company from now on.
+            if (!e.Cancel && lstItems.SelectedValue != null) mclsAppSettings.IdCompany = DataHandler.CInt(lstItems.SelectedValue);
         }
 
         private void lstItems_SelectedValueChanged(object sender, EventArgs e)

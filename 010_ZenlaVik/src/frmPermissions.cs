@@ -393,6 +393,7 @@ namespace ZenlaVik
                     mclsAppSettings.Employees.Permissions.DeleteX(this.SelectedEmployee, "APPOINTMENTS");
 					mclsAppSettings.Employees.Permissions.DeleteX(this.SelectedEmployee, "WORKINGTIMES");
 					mclsAppSettings.Employees.Permissions.DeleteX(this.SelectedEmployee, "LAYOUT");
+                    mclsAppSettings.Employees.Permissions.DeleteX(this.SelectedEmployee, "DOCS");
 
                     foreach (DataRow drCurrent in mdtMenu.Rows)
                     {

@@ -85,9 +85,9 @@ namespace ZenlaVik
             this.lblDocType.Name = "lblDocType"; this.lblDocType.Text = "Belegart"; this.lblDocType.SetBounds(556, 252, 80, 18);
             this.cmbDocTypes.Name = "cmbDocTypes"; this.cmbDocTypes.SetBounds(640, 250, 240, 22);
             this.groupControlCategories.Name = "groupControlCategories"; this.groupControlCategories.Text = "Kategorien"; this.groupControlCategories.SetBounds(216, 278, 560, 56);
-            this.cmbTypes.Name = "cmbTypes"; this.cmbTypes.SetBounds(8, 24, 176, 22);
-            this.cmbFreeTypes.Name = "cmbFreeTypes"; this.cmbFreeTypes.SetBounds(192, 24, 176, 22);
-            this.cmbContactTypes.Name = "cmbContactTypes"; this.cmbContactTypes.SetBounds(376, 24, 176, 22);
+            this.cmbTypes.Name = "cmbTypes"; this.cmbTypes.SetBounds(8, 24, 176, 22); this.cmbTypes.DisplayMember = "Description"; this.cmbTypes.ValueMember = "Nr"; this.cmbTypes.DataField = "R.TargetId";
+            this.cmbFreeTypes.Name = "cmbFreeTypes"; this.cmbFreeTypes.SetBounds(192, 24, 176, 22); this.cmbFreeTypes.DisplayMember = "Description"; this.cmbFreeTypes.ValueMember = "Nr"; this.cmbFreeTypes.DataField = "R1.TargetId";
+            this.cmbContactTypes.Name = "cmbContactTypes"; this.cmbContactTypes.SetBounds(376, 24, 176, 22); this.cmbContactTypes.DisplayMember = "Description"; this.cmbContactTypes.ValueMember = "Nr"; this.cmbContactTypes.DataField = "TargetId";
             this.groupControlCategories.Controls.AddRange(new System.Windows.Forms.Control[] { this.cmbTypes, this.cmbFreeTypes, this.cmbContactTypes });
             this.lblPrivacy.Name = "lblPrivacy"; this.lblPrivacy.Text = "Datenschutz"; this.lblPrivacy.SetBounds(216, 344, 80, 18);
             this.cmbPrivacy.Name = "cmbPrivacy"; this.cmbPrivacy.SetBounds(300, 342, 240, 22);

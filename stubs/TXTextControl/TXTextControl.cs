@@ -806,6 +806,33 @@ namespace TXTextControl
             InputPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        // The box shows a table's cells only as tabs and line ends: its grid lines are drawn over
+        // them (rows at their lines, an empty last cell as wide as its column), so empty cells show.
+        // A table's right edge spans rows that a keystroke does not repaint: when it moves, all is.
+        string gridRights = "";
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg != 0x000F) return;
+            Func<int, Point> at = GetPositionFromCharIndex;
+            string rights = "";
+            using (Graphics g = CreateGraphics())
+                foreach (Table t in D.Tables)
+                {
+                    int right = t.R.Max(r => Math.Max(at(r[r.Count - 1].E).X, at(r[r.Count - 1].S).X + t.Columns[r.Count].Width * zoom / 1500) + 2);
+                    rights += right + " ";
+                    foreach (List<TableCell> r in t.R)
+                    {
+                        Point p = at(r[0].S);
+                        int h = at(r[r.Count - 1].E + 1).Y - p.Y;
+                        if (h <= 0) h = Font.Height;
+                        g.DrawRectangle(Pens.Silver, p.X - 2, p.Y, right - p.X + 2, h);
+                        foreach (TableCell c in r.Skip(1)) g.DrawLine(Pens.Silver, at(c.S).X - 2, p.Y, at(c.S).X - 2, p.Y + h);
+                    }
+                }
+            if (rights != gridRights) { gridRights = rights; Invalidate(); }
+        }
+
         public override string Text { get { return showing ? base.Text : D.Text; } set { TxIO.Load(D, value, StringStreamType.PlainText); } }
         public Selection Selection { get { return new Selection { Doc = D }; } set { value.Attach(D); } }
         public InputPosition InputPosition { get { return D.Pos(D.SelS); } set { D.Select(D.PosOf(value), 0); } }

@@ -492,6 +492,46 @@ namespace Enterprise.Tests
             }
         }
 
+        // An order saved with an article position (2 x 50, purchase 10) and a Lohnposition (90 minutes at 40/h):
+        // Bearbeiten > Kalkulation shows the material purchase and sales and the wage; the order keeps the wage totals.
+        [Fact]
+        public void Calculation_OrderSaved_KalkulationShowsMaterialAndWage()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "UPDATE tblArticles SET SalesPriceFixed=50 WHERE ID='A1'");
+                var shown = new List<string>();
+                var dialogs = new Dictionary<string, Action<Form>>
+                {
+                    ["frmDocsMerchandise_Datas"] = Ok,
+                    ["frmOrderDetails"] = f =>
+                    {
+                        foreach (string c in new[] { "sdtxtSum", "lblPurchaseArticleIndeed2", "lblSalesArticleIndeed2", "lblPurchaseSalaryIndeed2" })
+                            shown.Add(Dialogs.Field<Control>(f, c).Text);
+                        Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty);
+                    },
+                };
+                Drive(() =>
+                {
+                    var order = new ZenlaVik.frmDocsMerchandise(settings, 15) { Tag = "IdDocType=15" };
+                    order.InitializeDatas();
+                    order.RecordAdd("K100");
+                    Dialogs.Call(order, "AddArticle", 0, "A1", 2.0, "A");
+                    var wage = (System.Data.DataRow)Dialogs.Call(order, "NewPosRow", "M", 1);
+                    wage["Minutes"] = 90; wage["SalaryPerHour"] = "40"; wage["PiecePrice"] = 60;
+                    Dialogs.Field<System.Data.DataTable>(order, "mdtblPos").Rows.Add(wage);
+                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                Assert.Equal(new[] { "160.00", "20.00", "100.00", "60.00" }, shown);
+                Assert.Equal("60/37.5", Scalar(con, "SELECT CONCAT(SalesPriceSalary, '/', PurchasePriceSalary) FROM tblDocs WHERE IdDocType=15"));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void Calculation_Rules_BlockedAddressAndConvertWithoutPositions()
         {

@@ -495,5 +495,43 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Gutschrift with A1 (2 pieces), "Als erledigt kennzeichnen" (serial number dialog OK): the goods come back into stock.
+        [Fact]
+        public void CreditNote_MarkedDone_BooksItsStockBackIn()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 35, "4711", "A1");
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(frm, "mnuDoc_BookOut_Click", frm, EventArgs.Empty));
+                Assert.Equal(2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Rechnung with its voucher (Dokument > Buchung erstellen), then Dokument > Löschen (confirmed): its voucher and recipient row go too.
+        [Fact]
+        public void Delete_OfInvoice_RemovesItsVoucherAndRecipient()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 30, "4711", "A1");
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Dialogs.Call(frm, "mnuDoc_GenerateVoucher_ItemClick", frm, null);
+                    Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchers WHERE IdDocType=30")));
+                    Dialogs.Call(frm, "mnuDoc_Delete_Click", frm, EventArgs.Empty);
+                });
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT (SELECT COUNT(*) FROM tblVouchers) + (SELECT COUNT(*) FROM tblDocs_Recipients) + (SELECT COUNT(*) FROM tblDocs)")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

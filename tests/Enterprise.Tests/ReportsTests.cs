@@ -621,5 +621,98 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A record of processing with two data categories, one passed to the tax adviser and one
+        // to the tax office (the recipients as Einstellungen > Konstanten keeps them).
+        static void SeedPrivacy(MySqlConnection con)
+        {
+            Exec(con, "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('PRIVDATARCP_0001', 'PRIVDATARCP', 1, 'Steuerberater'), ('PRIVDATARCP_0002', 'PRIVDATARCP', 2, 'Finanzamt')");
+            Exec(con, "INSERT INTO tblPrivacy_Relations (IdAuto, ID, IdCompany, DescriptionLine1, IdAdress) VALUES (1, 1, 1, 'Lohnverrechnung', '1'), (2, 2, 1, 'Buchhaltung', '3')");
+            Exec(con, "INSERT INTO tblPrivacy_DataTypes (IdAuto, IdAutoPrivacy, Fieldname, Description) VALUES (1, 1, 'Bankverbindung', 'IBAN'), (2, 2, 'Umsatz', 'Belege')");
+            Exec(con, "INSERT INTO tblRelations (SourceTable, SourceField, SourceId, TargetTable, TargetField, TargetId) VALUES ('tblPrivacy_DataTypes', 'class', '1', 'tblConstants', 'IdAuto', 'PRIVDATARCP_0001'), ('tblPrivacy_DataTypes', 'class', '2', 'tblConstants', 'IdAuto', 'PRIVDATARCP_0002')");
+        }
+
+        // Verfahrensverzeichnis > Drucken: a data category's recipients are printed by their names.
+        [Fact]
+        public void PrivacyRelation_PrintNamesTheDataCategorysRecipient()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                SeedPrivacy(con);
+                string text = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    Click(form, "btnPrint_Click");
+                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
+                    text = editor.SDTextControl.TextControl.Text;
+                    editor.Dispose();
+                    form.Close();
+                });
+                Assert.Contains("Steuerberater", text);
+                Assert.DoesNotContain("PRIVDATARCP", text);
+                settings.CloseConnection();
+            }
+        }
+
+        // Listendruck > Verfahrensabfrage: the recipient box lists the recipients by name, and the
+        // export holds only the records whose data go to the recipient ticked there.
+        [Fact]
+        public void PrivacyQuery_RecipientFilterExportsItsRecords()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                SeedPrivacy(con);
+                string file = ZenlaVik.AppSettings.AppPath + "Verfahren.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "priv_type");
+                    form.Show();
+                    var recipients = Dialogs.Field<ZallaFen.Controls.IO.SDCheckedComboBox>(form, "cmbTypes");
+                    recipients.Properties.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().First(i => i.Description == "Steuerberater").CheckState = CheckState.Checked;
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                string csv = File.ReadAllText(file);
+                Assert.Contains("Lohnverrechnung", csv);
+                Assert.DoesNotContain("Buchhaltung", csv);
+                settings.CloseConnection();
+            }
+        }
+
+        // Verfahrensverzeichnis > Kopieren: the copy's data category keeps its recipient.
+        [Fact]
+        public void PrivacyRelation_CopyKeepsTheDataCategorysRecipient()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                SeedPrivacy(con);
+                DataTable dataTypes = null;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    Click(form, "btnCopy_Click");
+                    dataTypes = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdDataTypes").DataSource;
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Wollen Sie das aktuelle Verfahren [Lohnverrechnung] kopieren ?" }, texts);
+                Assert.Equal("3:Steuerberater", dataTypes.Rows[0]["IdAutoPrivacy"] + ":" + dataTypes.Rows[0]["DataRecipients"]);
+                settings.CloseConnection();
+            }
+        }
     }
 }

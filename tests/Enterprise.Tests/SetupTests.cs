@@ -833,5 +833,59 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An employee's rights saved twice in the permissions screen: the second save, which takes
+        // the address screen's "Neu" restriction away, stores without a duplicate-key message.
+        [Fact]
+        public void Permissions_SavedAgain_TakeARestrictionAway()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                File.Copy(Shipped("ZenlaVik.mnu"), ZenlaVik.AppSettings.AppPath + "ZenlaVik.mnu");
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPermissions", settings);
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbClerkShortcuts").SelectedValue = "1";
+                    Dialogs.Call(form, "DetailsDisplay");
+                    Click(form, "btnEdit_Click");
+                    Click(form, "btnSelectUnselect_Click");
+                    Click(form, "btnSelectUnselect_Click");
+                    Click(form, "btnCheck_Click");
+                    Click(form, "btnEdit_Click");
+                    Dialogs.Field<DataTable>(form, "mdtMenu").Select("Item='mnuDatas_Adress'")[0]["Restriction1"] = false;
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblEmployees_Permissions WHERE IdEmployee = '1' AND Category = 'MENU_A1' AND ID = 'mnuDatas_Adress'")));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblEmployees_Permissions WHERE IdEmployee = '1' AND Category = 'DOCS'")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Firma wechseln: the company chosen in the company screen's list is the program's company
+        // once the screen is closed.
+        [Fact]
+        public void Company_ChosenInTheList_IsTheProgramsCompany()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblCompanies (ID, Nr, CompanyName1, Lettering) VALUES ('2', '2', 'Zweigstelle Graz', 'F2')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmCompany", settings);
+                    form.Show();
+                    ZallaFen.ScreenHandler.ListBoxLocate(Dialogs.Field<ZallaFen.Controls.IO.SDListBox>(form, "lstItems"), "2");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(2, settings.IdCompany);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -294,6 +294,8 @@ namespace ZenlaVik.Tables
 			object c = IdCompany, t = IdDocType, d = IdDoc;
 			if (!base.Delete(dialog)) return false;
 			Details.DeleteAll(c, t, d);
+			// The doc's recipient row and its vouchers (open items) go with it.
+			foreach (string table in new[] { "tblDocs_Recipients", "tblVouchers" }) Exec("DELETE FROM " + table + " WHERE " + cKey, DataHandler.CInt(c), DataHandler.CInt(t), DataHandler.CInt(d));
 			return true;
 		}
 
@@ -632,7 +634,7 @@ namespace ZenlaVik.Tables
 
 		public double CalcSalesPriceSalaryAssemblies(bool onlyOpen)
 		{
-			return DataHandler.CDouble(Scalar(DetailSum("Quantity * SalesPriceSalary / PriceUnit"), Key()));
+			return DataHandler.CDouble(Scalar(DetailSum("Quantity * SalesPriceSalary / PriceUnit") + " AND PosType='A'", Key()));
 		}
 
 		public ParamString GetSumCalculation()
@@ -747,7 +749,8 @@ namespace ZenlaVik.Tables
 		/// <summary>Books the positions' articles out of the stock (purchase docs in) as article movements.</summary>
 		public void BookOut()
 		{
-			int sign = IsPurchaseDoc() ? 1 : -1;
+			// Purchase docs and credit advices (goods taken back) book stock in, the other sales docs out.
+			int sign = IsPurchaseDoc() || DataHandler.CInt(IdDocType) == 35 ? 1 : -1;
 			foreach (DataRow r in GetTable("SELECT IdArticle, Quantity, IdStockroom, DescriptionLine1, DescriptionLine2, Measure, PiecePrice, PlusMinusPercent, PlusMinusPercent2, PriceUnit FROM tblDocs_Details WHERE " + cKey + " AND IdArticle IS NOT NULL AND IdArticle<>''", Key()).Rows)
 			{
 				// The stock rooms' stock (tblArticles_Stock) is what the stock screens show: the position's room, else the article's.

@@ -63,6 +63,10 @@ namespace ZenlaVik.Tables
 					string p = "";
 					for (int i = 0; i < vals.Count; i++) p += (i > 0 ? "," : "") + "@p" + i;
 					this.Exec("INSERT INTO " + t + " (" + string.Join(",", cols) + ") VALUES (" + p + ")", vals.ToArray());
+					// A data type's recipients (tblRelations, as the data types screen links them) go with its copy.
+					if (t == "tblPrivacy_DataTypes")
+						this.Exec("INSERT INTO tblRelations (SourceTable, SourceField, SourceId, TargetTable, TargetField, TargetId) SELECT SourceTable, SourceField, @p0, TargetTable, TargetField, TargetId FROM tblRelations WHERE SourceTable=@p1 AND SourceField='class' AND SourceId=@p2",
+							DataHandler.CString(Scalar("SELECT MAX(IdAuto) FROM tblPrivacy_DataTypes")), t, DataHandler.CString(r["IdAuto"]));
 				}
 			}
 			Read(id.ToString(), ExHandler.enuExHandling.MsgOut);

@@ -17,10 +17,11 @@ namespace ZenlaVik.Tables
 			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0", idEmployee);
 		}
 
-		// category may be a LIKE pattern (e.g. "ADRESS%": the category and its _ADD/_EDIT/_DELETE rights).
+		// category may be a LIKE pattern (e.g. "ADRESS%": the category and its _ADD/_EDIT/_DELETE rights);
+		// its restriction rights (category_A1 .. _A3, as frmPermissions saves them) go with it.
 		public void DeleteX(string idEmployee, string category)
 		{
-			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0 AND Category LIKE @p1", idEmployee, category);
+			Exec("DELETE FROM tblEmployees_Permissions WHERE IdEmployee=@p0 AND (Category LIKE @p1 OR Category LIKE @p2)", idEmployee, category, category + "_A%");
 		}
 
 		public void DeleteX(string idEmployee, string category, string id)
