@@ -887,5 +887,32 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Two processing activities saved one after the other by the administrator: each is its own
+        // row and names its last user.
+        [Fact]
+        public void PrivacyRelation_SavedTwice_AreTwoRowsWithTheLastUser()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
+                    form.Show();
+                    foreach (string name in new[] { "Lohnverrechnung", "Kundenverwaltung" })
+                    {
+                        Click(form, "btnNew_Click");
+                        Set(form, "ptxtDescriptionLine1", name);
+                        Click(form, "btnCheck_Click");
+                    }
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Lohnverrechnung|ADMIN;Kundenverwaltung|ADMIN", Scalar(con, "SELECT GROUP_CONCAT(CONCAT_WS('|', DescriptionLine1, LastUser) ORDER BY IdAuto SEPARATOR ';') FROM tblPrivacy_Relations"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -79,7 +79,7 @@ namespace ZenlaVik.Tables
 		{
 			if (EditMode != enuEditModes.EditModeNone)
 			{
-				if (UserId != null && FieldExists("LastUser")) FieldValSet("LastUser", UserId);
+				if (DataHandler.CString(UserId) != "" && FieldExists("LastUser")) FieldValSet("LastUser", UserId);
 				if (FieldExists("LastUpdated")) FieldValSet("LastUpdated", DateTime.Now);
 			}
 			bool bInsert = EditMode == enuEditModes.EditModeAdd;
