@@ -632,34 +632,6 @@ namespace Enterprise.Tests
             Exec(con, "INSERT INTO tblRelations (SourceTable, SourceField, SourceId, TargetTable, TargetField, TargetId) VALUES ('tblPrivacy_DataTypes', 'class', '1', 'tblConstants', 'IdAuto', 'PRIVDATARCP_0001'), ('tblPrivacy_DataTypes', 'class', '2', 'tblConstants', 'IdAuto', 'PRIVDATARCP_0002')");
         }
 
-        // Verfahrensverzeichnis > Drucken: a data category's recipients are printed by their names.
-        [Fact]
-        public void PrivacyRelation_PrintNamesTheDataCategorysRecipient()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                Seed(con);
-                SeedPrivacy(con);
-                string text = null;
-                Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    new ZenlaVik.frmMain(settings);
-                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Relations", settings);
-                    form.Show();
-                    Click(form, "btnNext_Click");
-                    Click(form, "btnPrint_Click");
-                    var editor = Application.OpenForms.OfType<ZenlaVik.frmReportsEditor>().Single();
-                    text = editor.SDTextControl.TextControl.Text;
-                    editor.Dispose();
-                    form.Close();
-                });
-                Assert.Contains("Steuerberater", text);
-                Assert.DoesNotContain("PRIVDATARCP", text);
-                settings.CloseConnection();
-            }
-        }
-
         // Listendruck > Verfahrensabfrage: the recipient box lists the recipients by name, and the
         // export holds only the records whose data go to the recipient ticked there.
         [Fact]

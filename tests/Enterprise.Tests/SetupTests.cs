@@ -608,13 +608,15 @@ namespace Enterprise.Tests
             }
         }
 
-        // The record of processing prints the description of each documentation entry and the name of each recipient.
+        // The record of processing prints the description of each documentation entry, the name of each recipient and the data categories' recipients by name.
         [Fact]
         public void PrivacyRelation_PrintShowsTheDocumentationTextAndRecipientName()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("INSERT INTO tblPrivacy_Relations (IdAuto, IdCompany, DescriptionLine1) VALUES (1, 1, 'Lohnverrechnung'); INSERT INTO tblPrivacy_Documentation (IdAutoPrivacy, WorkingDate, IdEmployee, WorkingDescription) VALUES (1, '2026-03-02', 'ADMIN', 'Anfrage beantwortet'); INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K200', 'Huber Steuerberatung'); INSERT INTO tblPrivacy_Recipients (IdAutoPrivacy, IdAdress) VALUES (1, 'K200')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblPrivacy_Relations (IdAuto, IdCompany, DescriptionLine1) VALUES (1, 1, 'Lohnverrechnung'); INSERT INTO tblPrivacy_Documentation (IdAutoPrivacy, WorkingDate, IdEmployee, WorkingDescription) VALUES (1, '2026-03-02', 'ADMIN', 'Anfrage beantwortet'); INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K200', 'Huber Steuerberatung'); INSERT INTO tblPrivacy_Recipients (IdAutoPrivacy, IdAdress) VALUES (1, 'K200');" +
+                    "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('PRIVDATARCP_0001', 'PRIVDATARCP', 1, 'Steuerberater'); INSERT INTO tblPrivacy_DataTypes (IdAuto, IdAutoPrivacy, Fieldname, Description) VALUES (1, 1, 'Bankverbindung', 'IBAN');" +
+                    "INSERT INTO tblRelations (SourceTable, SourceField, SourceId, TargetTable, TargetField, TargetId) VALUES ('tblPrivacy_DataTypes', 'class', '1', 'tblConstants', 'IdAuto', 'PRIVDATARCP_0001')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
                 ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
@@ -633,6 +635,8 @@ namespace Enterprise.Tests
                 });
                 Assert.Contains("Anfrage beantwortet", text);
                 Assert.Contains("Huber Steuerberatung", text);
+                Assert.Contains("Steuerberater", text.Replace("Huber Steuerberatung", "")); // the data category's recipient by its name
+                Assert.DoesNotContain("PRIVDATARCP", text);
                 settings.CloseConnection();
             }
         }

@@ -167,7 +167,8 @@ namespace Enterprise.Tests
         }
 
         // Brief > Seitenvorschau without a printer (as under Mono): the letter's pages are shown,
-        // with no "No printers are installed." box.
+        // with no "No printers are installed." box; the Betreff given in its head data (Bearbeiten >
+        // Kopfdaten) stands in the letter.
         [Fact]
         public void LetterPreview_ShowsThePagesWithoutAPrinter()
         {
@@ -177,31 +178,8 @@ namespace Enterprise.Tests
                 new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
                 new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings.TemplatesPath = Shipped;
-                var texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    var form = NewLetterTo4711(settings);
-                    Dialogs.Call(form, "mnuDoc_Preview_Click", form, EventArgs.Empty);
-                    form.Close();
-                }, 60, "Form"); // the preview window is closed
-                Assert.DoesNotContain(texts, t => t.Contains("No printers"));
-                Assert.Contains("Brief 01-000001", texts);
-                settings.CloseConnection();
-            }
-        }
-
-        // A letter's Betreff, given in its head data (Bearbeiten > Kopfdaten), stands in the letter that
-        // Seitenvorschau shows.
-        [Fact]
-        public void LetterPreview_ShowsTheSubject()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
-                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
-                ZenlaVik.AppSettings.TemplatesPath = Shipped;
                 string shown = null;
-                Dialogs.Answer(DialogResult.OK, () =>
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var form = NewLetterTo4711(settings);
                     EventHandler datas = null;
@@ -219,6 +197,8 @@ namespace Enterprise.Tests
                     shown = Shown(form.SDTextControl.TextControl);
                     form.Close();
                 }, 60, "Form"); // the preview window is closed
+                Assert.DoesNotContain(texts, t => t.Contains("No printers"));
+                Assert.Contains("Brief 01-000001", texts);
                 Assert.Contains(DateTime.Today.ToShortDateString() + "\n\nIhre Anfrage vom Montag\n", shown);
                 settings.CloseConnection();
             }
