@@ -785,14 +785,14 @@ namespace ZenlaVik
 				
                 			if (mbIsForBooks == true)
                 			{
-                    				if (mclsDetails.EditMode == ZallaFen.TableHandler.enuEditModes.Changing)
+                    				if (mclsDetails.EditMode != ZallaFen.TableHandler.enuEditModes.NoEdit)
                         				DetailsSwitchEditMode(true);
 						else
                         				DetailsSwitchEditMode(false);
 				}
 				else
 				{
-                    				if (mclsPosDetails.EditMode == ZallaFen.TableHandler.enuEditModes.Changing)
+                    				if (mclsPosDetails.EditMode != ZallaFen.TableHandler.enuEditModes.NoEdit)
                         				DetailsSwitchEditMode(true);
 						else
                         				DetailsSwitchEditMode(false);
@@ -1121,7 +1121,7 @@ namespace ZenlaVik
 								mbIsLoanArticle = false;
 								
 								// Materialpreis
-								ptxtMaterialPrice.Text = DataHandler.FormatValue(DataHandler.CDouble(mclsArticles.PurchasePrice) / dblPriceUnit, DataTypes.enuSDTypeCodes.Curr
+								ptxtMaterialPrice.Text = DataHandler.FormatValue(DataHandler.CDouble(mclsArticles.PurchasePrice), DataTypes.enuSDTypeCodes.Curr
 );
                             						ptxtQuantity.Text = "1";
 								

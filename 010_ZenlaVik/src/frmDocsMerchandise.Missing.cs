@@ -263,13 +263,13 @@ namespace ZenlaVik
                 SetDocField("SumNet", Math.Round(dNet, 2));
                 SetDocField("SumVAT", Math.Round(dVat, 2));
                 SetDocField("SumInclVAT", Math.Round(dNet + dVat, 2));
-                // The calculation's totals (Bearbeiten > Kalkulation, the reports): the article positions' net and purchase
+                // The calculation's totals (Bearbeiten > Kalkulation, the reports): the article and service positions' net and purchase
                 // (quantity x PurchasePriceMisc), the wage minutes at SalaryPerHour and at the purchase rate, as frmOrderDetails reads them.
                 double dMat = 0, dMatPurchase = 0, dWage = 0, dMinutes = 0;
                 foreach (DataRow dr in mdtblPos.Rows)
                 {
                     string sType = DataHandler.CString(dr["PosType"]);
-                    if (sType == "A") { dMat += PosNet(dr); dMatPurchase += DataHandler.CDouble(dr["Quantity"]) * DataHandler.CDouble(dr["PurchasePriceMisc"]); }
+                    if (sType == "A" || sType == "X") { dMat += PosNet(dr); dMatPurchase += DataHandler.CDouble(dr["Quantity"]) * DataHandler.CDouble(dr["PurchasePriceMisc"]); }
                     if (sType == "A" || sType == "M" || sType == "G") { dWage += DataHandler.CDouble(dr["Minutes"]) * DataHandler.CDouble(dr["SalaryPerHour"]) / 60; dMinutes += DataHandler.CDouble(dr["Minutes"]); }
                 }
                 SetDocField("SalesPriceArticle", Math.Round(dMat * RebatFactor(), 2));

@@ -2115,6 +2115,8 @@ namespace ZenlaVik
 				clsTargetDoc.VoucherGenerated = false;
 				clsTargetDoc.SentAsMail = false;
 				clsTargetDoc.IdDocSpecification = miParamTargetSpecification;
+				// A credit note books its goods back in itself: the source's booked stock is not its own.
+				if (DataHandler.CInt(clsTargetDoc.IdDocType) == 35) clsTargetDoc.StockUpdated = false;
 
                 //b)Verkaufsdokument in Eingangsbeleg überführen
 				if (!mclsDocs.IsPurchaseDoc() && clsTargetDoc.IsPurchaseDoc())

@@ -1862,10 +1862,10 @@ namespace ZenlaVik
                     bChanges = f.mbRecordUpdated;
                     f.Dispose();
 
-                    // Only the grid is refreshed, from the table already loaded, so an edited
-                    // activity shows its new state only after the next full refresh.
+                    // The activities are read again, so the grid shows the edited state.
                     if (bChanges == true)
                     {
+                        this.FillTables(false);
                         this.FillGridHistory();
                     }
                 }

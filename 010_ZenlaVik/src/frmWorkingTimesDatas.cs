@@ -18,7 +18,7 @@ namespace ZenlaVik
         public bool mbRecordUpdated;
         private AppSettings mclsAppSettings;
         private Tables.Employees_WorkingTimes mclsWorkingTimes;
-        private SDComboBox pcmbIdEmployee;
+        private SDComboBox pcmbIdEmployee, pcmbIdKindOfWork, pcmbIdWageType;
         private SDDateTimePicker pdtpWorkday, pdtpBeginningTime, pdtpEndingTime;
         private SDTextBox ptxtIdAdress, ptxtPausesInHours, ptxtDurationInHours;
         private SDMultiLineTextBox ptxtWorkingDescription, ptxtRemark;
@@ -73,6 +73,11 @@ namespace ZenlaVik
                     pdtpEndingTime.Focus();
                     return false;
                 }
+                // The list and the print read the end as a time on the day of the start, an earlier one as past midnight.
+                if (pdtpBeginningTime.EditValue is DateTime dStart && pdtpEndingTime.EditValue is DateTime dStop)
+                {
+                    mclsWorkingTimes.EndingTime = DateTimeUtilities.AddTimeToDate(dStart, dStop);
+                }
                 mclsWorkingTimes.Update();
                 mbRecordUpdated = true;
                 return true;
@@ -102,8 +107,15 @@ namespace ZenlaVik
             try
             {
                 mclsAppSettings.Employees.FillListControl(pcmbIdEmployee, "Employee", "");
+                mclsAppSettings.Constants.FillListControl(mclsAppSettings.Constants.TypeKindOfWork, pcmbIdKindOfWork, "");
+                mclsAppSettings.Constants.FillListControl(mclsAppSettings.Constants.TypeWage, pcmbIdWageType, "");
                 mclsWorkingTimes.SetupForm(this);
                 mclsWorkingTimes.DisplayAtForm(this);
+                // A stored end earlier than the start lies on the next morning.
+                if (pdtpBeginningTime.EditValue is DateTime dBegin && pdtpEndingTime.EditValue is DateTime dEnd && dEnd < dBegin)
+                {
+                    pdtpEndingTime.EditValue = dEnd.AddDays(1);
+                }
                 ScreenHandler.SetEditMode(ptxtDurationInHours, false);
                 mclsAppSettings.IndivAfterOpen(this, true);
             }
@@ -123,14 +135,16 @@ namespace ZenlaVik
             ptxtPausesInHours = new SDTextBox { DataField = "PausesInHours", Name = "ptxtPausesInHours" };
             ptxtDurationInHours = new SDTextBox { DataField = "DurationInHours", Name = "ptxtDurationInHours" };
             ptxtIdAdress = new SDTextBox { DataField = "IdAdress", Name = "ptxtIdAdress" };
+            pcmbIdKindOfWork = new SDComboBox { DataField = "IdKindOfWork", Name = "pcmbIdKindOfWork" };
+            pcmbIdWageType = new SDComboBox { DataField = "IdWageType", Name = "pcmbIdWageType" };
             ptxtWorkingDescription = new SDMultiLineTextBox { DataField = "WorkingDescription", Name = "ptxtWorkingDescription" };
             ptxtRemark = new SDMultiLineTextBox { DataField = "Remark", Name = "ptxtRemark" };
             pchkIsChargeHour = new SDCheckBox { DataField = "IsChargeHour", Name = "pchkIsChargeHour", Text = "verrechenbare Stunden" };
             pchkIsForInvoice = new SDCheckBox { DataField = "IsForInvoice", Name = "pchkIsForInvoice", Text = "für Rechnung" };
             pchkIsCompletelyProcessed = new SDCheckBox { DataField = "IsCompletelyProcessed", Name = "pchkIsCompletelyProcessed", Text = "erledigt" };
             pchkIsApproved = new SDCheckBox { DataField = "IsApproved", Name = "pchkIsApproved", Text = "genehmigt" };
-            string[] labels = { "Mitarbeiter", "Arbeitstag", "Beginn", "Ende", "Pausen (Std.)", "Dauer (Std.)", "Adresse Nr", "Tätigkeit", "Bemerkung" };
-            Control[] fields = { pcmbIdEmployee, pdtpWorkday, pdtpBeginningTime, pdtpEndingTime, ptxtPausesInHours, ptxtDurationInHours, ptxtIdAdress, ptxtWorkingDescription, ptxtRemark };
+            string[] labels = { "Mitarbeiter", "Arbeitstag", "Beginn", "Ende", "Pausen (Std.)", "Dauer (Std.)", "Adresse Nr", "Arbeitsart", "Lohnart", "Tätigkeit", "Bemerkung" };
+            Control[] fields = { pcmbIdEmployee, pdtpWorkday, pdtpBeginningTime, pdtpEndingTime, ptxtPausesInHours, ptxtDurationInHours, ptxtIdAdress, pcmbIdKindOfWork, pcmbIdWageType, ptxtWorkingDescription, ptxtRemark };
             int y = 12;
             for (int i = 0; i < fields.Length; i++)
             {

@@ -532,6 +532,67 @@ namespace Enterprise.Tests
             }
         }
 
+        // An order saved with a Leistungsposition (5 x 40, purchase 30): Bearbeiten > Kalkulation counts it in the material.
+        [Fact]
+        public void Calculation_OrderSavedWithService_KalkulationShowsItsPurchaseAndSales()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                var shown = new List<string>();
+                var dialogs = new Dictionary<string, Action<Form>>
+                {
+                    ["frmDocsMerchandise_Datas"] = Ok,
+                    ["frmOrderDetails"] = f =>
+                    {
+                        foreach (string c in new[] { "lblPurchaseArticleIndeed2", "lblSalesArticleIndeed2" })
+                            shown.Add(Dialogs.Field<Control>(f, c).Text);
+                        Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty);
+                    },
+                };
+                Drive(() =>
+                {
+                    var order = new ZenlaVik.frmDocsMerchandise(settings, 15) { Tag = "IdDocType=15" };
+                    order.InitializeDatas();
+                    order.RecordAdd("K100");
+                    var service = (System.Data.DataRow)Dialogs.Call(order, "NewPosRow", "X", 0);
+                    service["IdArticle"] = "01 01 001"; service["DescriptionLine1"] = "Aushub Baugrube";
+                    service["Quantity"] = 5; service["PiecePrice"] = 40; service["PurchasePriceMisc"] = 30;
+                    Dialogs.Field<System.Data.DataTable>(order, "mdtblPos").Rows.Add(service);
+                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                Assert.Equal(new[] { "150.00", "200.00" }, shown);
+                settings.CloseConnection();
+            }
+        }
+
+        // Stammdaten > Leistungen: a group deleted takes its sub groups and services with it, so a new group of
+        // that number starts empty and the Leistungen search finds none of them.
+        [Fact]
+        public void Specifications_GroupDeleted_TakesItsSubGroupsAndPositions()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblSpecification_Books (ID, DescriptionLine1) VALUES ('LB1', 'Hochbau')");
+                Exec(con, "INSERT INTO tblSpecification_Groups (IdBook, GroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', 'LB1 01', 'Erdarbeiten')");
+                Exec(con, "INSERT INTO tblSpecification_SubGroups (IdBook, GroupNumber, SubGroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', '01', 'LB1 01 01', 'Aushub')");
+                Exec(con, "INSERT INTO tblSpecification_Positions (IdBook, GroupNumber, SubGroupNumber, PositionNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', '01', '001', '01 01 001', 'Aushub Baugrube')");
+                Drive(() =>
+                {
+                    var screen = new ZenlaVik.frmSpecifications(settings);
+                    screen.Show();
+                    Dialogs.Call(screen, "cmnuGroups_Delete_Click", screen, EventArgs.Empty);
+                    screen.Dispose();
+                }, new Dictionary<string, Action<Form>>());
+                Assert.Equal("0/0/0", Scalar(con, "SELECT CONCAT((SELECT COUNT(*) FROM tblSpecification_Groups), '/', (SELECT COUNT(*) FROM tblSpecification_SubGroups), '/', (SELECT COUNT(*) FROM tblSpecification_Positions))"));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void Calculation_Rules_BlockedAddressAndConvertWithoutPositions()
         {

@@ -106,4 +106,53 @@ namespace Enterprise.Tests
             }
         }
     }
+
+    // The office jobs of the main program (Verkauf menu: CRM and its activities).
+    [Collection("Database")]
+    public class OfficeJobsTests
+    {
+        // CRM (Verkauf, CRM): the open activity, opened by a double click and ticked "komplett erledigt",
+        // leaves the list of open activities.
+        [Fact]
+        public void Crm_ActivityMarkedDoneLeavesTheOpenActivities()
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1) VALUES ('4711', 'HUBER', 'Huber GmbH');" +
+                    "INSERT INTO tblAdress_History (ID, IdAdress, Subject, DateOfReport, DateOfReportEnd, ReferToIdCompany) VALUES ('1', '4711', 'Rückruf', NOW(), NOW(), '1')", con).ExecuteNonQuery();
+                string before = null, after = null;
+                Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    System.EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var crm = System.Windows.Forms.Application.OpenForms.OfType<ZenlaVik.frmSalesInfo>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                        if (crm == null) return;
+                        System.Windows.Forms.Application.Idle -= idle;
+                        before = Dialogs.Field<System.Windows.Forms.Label>(crm, "lblHistoryCount").Text;
+                        System.EventHandler edit = null;
+                        edit = (s2, e2) =>
+                        {
+                            var h = System.Windows.Forms.Application.OpenForms.OfType<ZenlaVik.frmAdressHistory>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                            if (h == null || new System.Diagnostics.StackTrace().GetFrames().Any(fr => fr.GetMethod().Name == "OnLoad")) return;
+                            System.Windows.Forms.Application.Idle -= edit;
+                            Dialogs.Field<ZallaFen.Controls.IO.SDCheckBox>(h, "pchkIsCompletelyProcessed").Checked = true;
+                            Dialogs.Call(h, "btnOk_Click", h, EventArgs.Empty);
+                        };
+                        System.Windows.Forms.Application.Idle += edit;
+                        Dialogs.Call(crm, "grdHistory_DoubleClick", crm, EventArgs.Empty);
+                        after = Dialogs.Field<System.Windows.Forms.Label>(crm, "lblHistoryCount").Text;
+                        crm.Close();
+                    };
+                    System.Windows.Forms.Application.Idle += idle;
+                    Dialogs.Call(main, "mnuSale_CRM_ItemClick", main, null);
+                });
+                Assert.Equal("Anzahl: 1", before);
+                Assert.Equal("Anzahl: 0", after);
+                settings.CloseConnection();
+            }
+        }
+    }
 }

@@ -513,6 +513,31 @@ namespace Enterprise.Tests
             }
         }
 
+        // Rechnung with A1 (2 pieces) marked done (stock -2), Übernehmen > Gutschrift, the credit note marked done: its
+        // goods come back into stock once (the invoice's booked flag is not the credit note's).
+        [Fact]
+        public void CreditNote_ConvertedFromAnInvoice_BooksItsStockBackIn()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise invoice = NewDoc(settings, 30, "4711", "A1");
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(invoice, "mnuDoc_BookOut_Click", invoice, EventArgs.Empty));
+                Assert.Equal(-2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                Dialogs.Answer(DialogResult.No, () => DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => Assert.True(invoice.RecordConvertTo(35))));
+                invoice.Dispose();
+                frmDocsMerchandise credit = DocumentsScreenTests.OpenDocs(settings, 35);
+                Assert.True(credit.ReadAndDisplayRecord(1, Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType=35").ToString()));
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(credit, "mnuDoc_BookOut_Click", credit, EventArgs.Empty));
+                Assert.Equal(0.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                credit.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Rechnung with its voucher (Dokument > Buchung erstellen), then Dokument > Löschen (confirmed): its voucher and recipient row go too.
         [Fact]
         public void Delete_OfInvoice_RemovesItsVoucherAndRecipient()

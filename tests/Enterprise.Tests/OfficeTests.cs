@@ -538,5 +538,88 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Arbeitszeiten, Neu: the entry dialog offers the Arbeitsart and Lohnart constants and stores the chosen
+        // ones, so the list shows both and the Arbeitsart filter finds the entry.
+        [Fact]
+        public void WorkingTimes_NewEntryTakesTheKindOfWorkAndWageTypeTheFilterFinds()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('MM', 'MM', 'Max', 'Maier');" +
+                    "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('WORK_0001', 'WORK', 1, 'Montage'), ('WORK_0002', 'WORK', 2, 'Wartung'), ('WAGETYPE_0001', 'WAGETYPE', 1, 'Facharbeiter')");
+                System.Data.DataTable rows = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_WorkingTimes").PerformClick();
+                    var times = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimes>().Last();
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var d = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimesDatas>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                        if (d == null) return;
+                        Application.Idle -= idle;
+                        foreach (var pick in new[] { new[] { "pcmbIdEmployee", "Maier" }, new[] { "pcmbIdKindOfWork", "Wartung" }, new[] { "pcmbIdWageType", "Facharbeiter" } })
+                        {
+                            var cmb = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(d, pick[0]);
+                            cmb.SelectedIndex = cmb.FindString(pick[1]);
+                        }
+                        Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOk").PerformClick();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(times, "btnNew_Click", times, EventArgs.Empty);
+                    var filter = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(times, "pcmbKindOfWork");
+                    filter.SelectedIndex = filter.FindString("Wartung");
+                    Dialogs.Call(times, "btnFilter_Click", times, EventArgs.Empty);
+                    rows = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(times, "grdRecords").DataSource).Copy();
+                    times.Close();
+                    main.Dispose();
+                });
+                Assert.Equal(new[] { "MM|Wartung|Facharbeiter" }, rows.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r["Shortcut"], r["KindOfWork"], r["WageType"])));
+                settings.CloseConnection();
+            }
+        }
+
+        // Verkauf > Arbeitszeiten, Neu: a night shift entered in the dialog from 20:00 to 03:00 the next morning with a
+        // 0,5 h pause is listed with 6,5 hours, 1,5 of them from 22 to 24 and 4,5 from 22 to 5.
+        [Fact]
+        public void WorkingTimes_NightShiftFromTheDialogListsItsNightHours()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.WorkingTimes_GridAdditionalColumns = true;
+                Exec(con, "INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('MM', 'MM', 'Max', 'Maier')");
+                System.Data.DataTable rows = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_WorkingTimes").PerformClick();
+                    var times = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimes>().Last();
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        var d = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimesDatas>().FirstOrDefault(f => f.Modal && f.IsHandleCreated);
+                        if (d == null) return;
+                        Application.Idle -= idle;
+                        var cmb = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(d, "pcmbIdEmployee");
+                        cmb.SelectedIndex = cmb.FindString("Maier");
+                        Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(d, "pdtpBeginningTime").EditValue = DateTime.Today.AddHours(20);
+                        Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(d, "pdtpEndingTime").EditValue = DateTime.Today.AddDays(1).AddHours(3);
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(d, "ptxtPausesInHours").Text = (0.5).ToString();
+                        Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, "btnOk").PerformClick();
+                    };
+                    Application.Idle += idle;
+                    Dialogs.Call(times, "btnNew_Click", times, EventArgs.Empty);
+                    rows = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(times, "grdRecords").DataSource).Copy();
+                    times.Close();
+                    main.Dispose();
+                });
+                Assert.Equal(new[] { "6.5|1.5|4.5" }, rows.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", new[] { r["DurationInHours"], r["Hours22To24"], r["Hours22To05"] }.Select(v => Convert.ToDouble(v).ToString(System.Globalization.CultureInfo.InvariantCulture)))));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -542,5 +542,81 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The Leistungen screen with service 01 01 A (Einkauf 50, Verkauf 70) and article A3 (40 per
+        // 100) opened through Positionen > Bearbeiten; the action runs on the service's window.
+        static void OnService(MySqlConnection con, ZenlaVik.AppSettings settings, Action<Form> action)
+        {
+            Sql(con, "INSERT INTO tblSpecification_Books (ID, DescriptionLine1) VALUES ('LB1', 'Hochbau'); INSERT INTO tblSpecification_Groups (IdBook, GroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', 'LB1 01', 'Erdarbeiten'); INSERT INTO tblSpecification_SubGroups (IdBook, GroupNumber, SubGroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', '01', '01 01', 'Aushub'); INSERT INTO tblSpecification_Positions (IdBook, GroupNumber, SubGroupNumber, PositionNumber, PosNr, DescriptionLine1, MaterialPricePurchase, MaterialPrice) VALUES ('LB1', '01', '01', 'A', '01 01 A', 'Graben', 50, 70); INSERT INTO tblArticles (ID, DescriptionLine1, PurchasePrice, PurchasePriceUnit) VALUES ('A3', 'Rohr', 40, 100)");
+            var main = new ZenlaVik.frmMain(settings);
+            var form = Open<ZenlaVik.frmSpecifications>(main, "mnuDatas_Specifications");
+            OnDialog<ZenlaVik.frmSpecification_Positions>(position =>
+            {
+                Click(position, "btnEdit");
+                action(position);
+            });
+            Dialogs.Call(form, "cmnuPositions_Edit_Click", null, EventArgs.Empty);
+            form.Close();
+            main.Dispose();
+        }
+
+        // Positionen > Neu: the new line opens ready for input (Übernehmen enabled) and is stored,
+        // listed in the grid, and the service's material prices become the line's totals.
+        [Fact]
+        public void SpecificationPosition_NewLineIsStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int listed = -1;
+                string purchase = null;
+                Dialogs.Answer(DialogResult.OK, () => OnService(con, settings, position =>
+                {
+                    OnDialog<ZenlaVik.frmSpecification_PositionsDetails>(line =>
+                    {
+                        Type(line, "ptxtDescriptionLine1", "Montage");
+                        Type(line, "ptxtQuantity", "2");
+                        Type(line, "ptxtMaterialPrice", "10");
+                        Dialogs.Field<Button>(line, "btnCheck").PerformClick();
+                    });
+                    Click(position, "btnNew1");
+                    listed = ((DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(position, "grdPositions").DataSource).Rows.Count;
+                    purchase = Dialogs.Field<Control>(position, "ptxtMaterialPricePurchase").Text;
+                    Click(position, "btnCheck");
+                }));
+                Assert.Equal("Montage|2|10|1", Scalar(con, "SELECT CONCAT_WS('|', DescriptionLine1, Quantity, MaterialPrice, PriceUnit) FROM tblSpecification_PositionsDetails WHERE IdBook = 'LB1' AND PositionNumber = 'A' AND Line = 1"));
+                Assert.Equal(1, listed);
+                Assert.Equal(20.0, ZallaFen.DataHandler.CDouble(purchase));
+                settings.CloseConnection();
+            }
+        }
+
+        // An article priced 40 per 100: 20 pieces with 25 % surcharge sum to 20 x 0,40 x 1,25 = 10,00,
+        // the price unit divided once.
+        [Fact]
+        public void SpecificationPosition_ArticlePriceUnitDividedOnce()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string sum = null;
+                Dialogs.Answer(DialogResult.OK, () => OnService(con, settings, position =>
+                {
+                    OnDialog<ZenlaVik.frmSpecification_PositionsDetails>(line =>
+                    {
+                        Type(line, "ptxtArticleNr", "A3");
+                        Dialogs.Call(line, "ReadAndDisplayArticle", ZallaFen.ExHandler.enuExHandling.None);
+                        Type(line, "ptxtSurchargeMaterial", "25");
+                        Type(line, "ptxtQuantity", "20");
+                        Dialogs.Call(line, "SetSums");
+                        sum = Dialogs.Field<Control>(line, "ptxtSumMaterial").Text;
+                        Click(line, "btnCancel");
+                    });
+                    Click(position, "btnNew1");
+                }));
+                Assert.Equal(10.0, ZallaFen.DataHandler.CDouble(sum));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -812,13 +812,13 @@ namespace Enterprise.Tests
         }
 
         // Heute, Umsatzvergleich, "Hitliste Kunden lfd. Jahr": the grid lists the customer with his
-        // name and this year's net sales.
+        // name (the recipient's CompanyName1, as the document screens store it) and this year's net sales less its credit note.
         [Fact]
         public void Today_CustomerRanking_ShowsNameAndSales()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 30, 1001, CURDATE()); INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Quantity, PiecePrice, PriceUnit) VALUES (1, 30, 1001, 2, 50, 1); INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName) VALUES (1, 30, 1001, '4711', 'Muster GmbH')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 30, 1001, CURDATE()); INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Quantity, PiecePrice, PriceUnit) VALUES (1, 30, 1001, 2, 50, 1); INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1, 30, 1001, '4711', 'Muster GmbH'); INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 35, 1002, CURDATE()); INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Quantity, PiecePrice, PriceUnit) VALUES (1, 35, 1002, 1, 30, 1); INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1, 35, 1002, '4711', 'Muster GmbH')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 DataTable listed = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
@@ -833,7 +833,7 @@ namespace Enterprise.Tests
                 });
                 Assert.Empty(texts);
                 DataRow row = Assert.Single(listed.Rows.Cast<DataRow>());
-                Assert.Equal("Muster GmbH|100", row["FullName"] + "|" + Convert.ToDouble(row["SumNet"]));
+                Assert.Equal("Muster GmbH|70", row["FullName"] + "|" + Convert.ToDouble(row["SumNet"]));
                 settings.CloseConnection();
             }
         }

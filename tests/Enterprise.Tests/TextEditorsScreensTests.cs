@@ -166,6 +166,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // Aktivität in a newly opened, empty letter window: the activity screen opens without an error box,
+        // its Beginn the default days after today.
+        [Fact]
+        public void LetterActivity_InAnEmptyLetterWindow_ShowsNoErrorBox()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                object begin = null;
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmLetters)ZenlaVik.AppRoutines.GetFormByName("frmLetters", settings, "90");
+                    form.Show();
+                    Dialogs.Call(form, "btnActivity_Click", form, EventArgs.Empty);
+                    Form history = Application.OpenForms.Cast<Form>().First(f => f is ZenlaVik.frmAdressHistory);
+                    begin = Dialogs.Field<ZallaFen.Controls.SDDateTimePicker>(history, "pteDatBegin").EditValue;
+                    history.Dispose();
+                    form.Close();
+                });
+                Assert.All(texts, t => Assert.StartsWith("Keine gültige Lizenz", t));
+                Assert.Equal(DateTime.Today.AddDays(ZallaFen.DataHandler.CDouble(settings.IniValues.AppointmentDefaultDays)).Date, Convert.ToDateTime(begin).Date);
+                settings.CloseConnection();
+            }
+        }
+
         // Brief > Seitenvorschau without a printer (as under Mono): the letter's pages are shown,
         // with no "No printers are installed." box; the Betreff given in its head data (Bearbeiten >
         // Kopfdaten) stands in the letter.

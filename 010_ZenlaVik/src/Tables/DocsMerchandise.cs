@@ -230,7 +230,12 @@ namespace ZenlaVik.Tables
 
 		public bool Read(object idDoc, object idDocType, object idCompany, ExHandler.enuExHandling onEx)
 		{
-			return ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc)) && (Recipient.ReadDoc(this) || true) && (!IsServiceOrder || ServiceOrder.ReadDoc(this) || true);
+			if (ReadWhere(onEx, "IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(idCompany), DataHandler.CInt(idDocType), DataHandler.CInt(idDoc))) return (Recipient.ReadDoc(this) || true) && (!IsServiceOrder || ServiceOrder.ReadDoc(this) || true);
+			// A doc that is not found leaves a usable record (an empty letter window shows it and its Aktivität goes on with it):
+			// a field never filled takes its default, the date today (as ZallaFen reads an empty date).
+			for (int i = 0; i < _arrFields.Length; i++)
+				if (_arrFields[i].Val == null) _arrFields[i].Val = _arrFields[i].Fieldname == "DocDate" ? DataHandler.CDate(null) : _arrFields[i].DefaultVal;
+			return false;
 		}
 
 		public override void Add()
@@ -659,15 +664,15 @@ namespace ZenlaVik.Tables
 			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
 		}
 
-		/// <summary>Ranking of the year's invoices, credit notes and cash sales as the Today screen's grid reads it: ID, FullName, SumNet.</summary>
+		/// <summary>Ranking of the year's invoices and cash sales less its credit notes as the Today screen's grid reads it: ID, FullName, SumNet.</summary>
 		private static string SumsByYear(string groupCol, string nameCol, string join, int year, string extra)
 		{
-			return "SELECT " + groupCol + " AS ID, MAX(" + nameCol + ") AS FullName, SUM(" + cPosPriceFormula + ") AS SumNet FROM (tblDocs H INNER JOIN tblDocs_Details D ON D.IdCompany=H.IdCompany AND D.IdDocType=H.IdDocType AND D.IdDoc=H.IdDoc)" + join + " WHERE H.IdDocType IN (30,35,45) AND YEAR(H.DocDate)=" + year + extra + " GROUP BY " + groupCol + " ORDER BY SumNet DESC";
+			return "SELECT " + groupCol + " AS ID, MAX(" + nameCol + ") AS FullName, SUM(IF(H.IdDocType=35,-1,1)*" + cPosPriceFormula + ") AS SumNet FROM (tblDocs H INNER JOIN tblDocs_Details D ON D.IdCompany=H.IdCompany AND D.IdDocType=H.IdDocType AND D.IdDoc=H.IdDoc)" + join + " WHERE H.IdDocType IN (30,35,45) AND YEAR(H.DocDate)=" + year + extra + " GROUP BY " + groupCol + " ORDER BY SumNet DESC";
 		}
 
 		public static string GetSqlSumsByAdressAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)
 		{
-			return SumsByYear("R.IdAdress", "R.CompanyName", " INNER JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc", year, "");
+			return SumsByYear("R.IdAdress", "R.CompanyName1", " INNER JOIN tblDocs_Recipients R ON R.IdCompany=H.IdCompany AND R.IdDocType=H.IdDocType AND R.IdDoc=H.IdDoc", year, "");
 		}
 
 		public static string GetSqlSumsByClerkAndYear(int year, DataHandler.SupportedDatabases db, bool distinct)

@@ -17,6 +17,13 @@ namespace ZenlaVik.Tables
 			Init("tblDocs_Details_Specifications");
 		}
 
+		// A new line counts per piece, as a new article does (the sums divide by its price unit).
+		public override void Add()
+		{
+			base.Add();
+			FieldValSet("PriceUnit", 1);
+		}
+
 		public object IdAuto { get { return G(); } set { S(value); } }
 		public object SpecificationGuid { get { return G(); } set { S(value); } }
 		public object Line { get { return G(); } set { S(value); } }

@@ -13,5 +13,14 @@ namespace ZenlaVik.Tables
 			if (b) Groups.mIdBook = DataHandler.CString(ID);
 			return b;
 		}
+
+		// The book's groups, sub groups, positions and their details go with it.
+		public override bool Delete(bool dialog)
+		{
+			string b = DataHandler.CString(ID);
+			if (!base.Delete(dialog)) return false;
+			foreach (string table in new[] { "tblSpecification_Groups", "tblSpecification_SubGroups", "tblSpecification_Positions", "tblSpecification_PositionsDetails" }) Exec("DELETE FROM " + table + " WHERE IdBook=@p0", b);
+			return true;
+		}
 	}
 }

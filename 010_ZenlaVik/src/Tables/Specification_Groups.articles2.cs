@@ -28,5 +28,14 @@ namespace ZenlaVik.Tables
 			SubGroups.mGroup = group;
 			return true;
 		}
+
+		// The group's sub groups, positions and their details go with it.
+		public override bool Delete(bool dialog)
+		{
+			string b = DataHandler.CString(IdBook), g = DataHandler.CString(GroupNumber);
+			if (!base.Delete(dialog)) return false;
+			foreach (string table in new[] { "tblSpecification_SubGroups", "tblSpecification_Positions", "tblSpecification_PositionsDetails" }) Exec("DELETE FROM " + table + " WHERE IdBook=@p0 AND GroupNumber=@p1", b, g);
+			return true;
+		}
 	}
 }

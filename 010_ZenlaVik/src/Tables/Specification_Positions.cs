@@ -94,6 +94,8 @@ namespace ZenlaVik.Tables
 			GroupNumber = key[1];
 			SubGroupNumber = key[2];
 			PositionNumber = key[3];
+			// A new line counts per piece, as a new article does (the sums divide by its price unit).
+			FieldValSet("PriceUnit", 1);
 		}
 
 		public override bool Read(string sLine, ExHandler.enuExHandling iOnEx)

@@ -37,5 +37,14 @@ namespace ZenlaVik.Tables
 		{
 			ScreenHandler.ListControlFill(ctl, GetTable("SELECT SubGroupNumber, DescriptionLine1 FROM tblSpecification_SubGroups WHERE IdBook=@p0 AND GroupNumber=@p1 ORDER BY SubGroupNumber", idBook, group), "DescriptionLine1", "SubGroupNumber");
 		}
+
+		// The sub group's positions and their details go with it.
+		public override bool Delete(bool dialog)
+		{
+			string b = DataHandler.CString(IdBook), g = DataHandler.CString(GroupNumber), s = DataHandler.CString(SubGroupNumber);
+			if (!base.Delete(dialog)) return false;
+			foreach (string table in new[] { "tblSpecification_Positions", "tblSpecification_PositionsDetails" }) Exec("DELETE FROM " + table + " WHERE IdBook=@p0 AND GroupNumber=@p1 AND SubGroupNumber=@p2", b, g, s);
+			return true;
+		}
 	}
 }
