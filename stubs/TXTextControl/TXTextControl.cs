@@ -754,14 +754,15 @@ namespace TXTextControl
             sync = true;
             try
             {
-                if (base.Text != D.Text)
+                // The spaces before the cells' tabs are measured in the text shown (twice at most), then shown.
+                for (int i = 0; base.Text != BoxText(); i++)
                 {
                     // Mono's TextBoxBase skips a text equal to the (overridden) Text: it reads the box's own while shown.
                     showing = true;
-                    try { base.Text = D.Text; } finally { showing = false; }
+                    try { base.Text = BoxText(); } finally { showing = false; }
                     foreach (Fmt f in D.Fmts)
                     {
-                        base.Select(f.S, f.L);
+                        base.Select(Box(f.S), Box(f.E) - Box(f.S));
                         FontStyle st = SelectionFont != null ? SelectionFont.Style : FontStyle.Regular;
                         if (f.B.HasValue) st = f.B.Value ? st | FontStyle.Bold : st & ~FontStyle.Bold;
                         if (f.I.HasValue) st = f.I.Value ? st | FontStyle.Italic : st & ~FontStyle.Italic;
@@ -770,8 +771,9 @@ namespace TXTextControl
                         if (f.Fore.HasValue) SelectionColor = f.Fore.Value;
                         if (f.Back.HasValue) SelectionBackColor = f.Back.Value;
                     }
+                    if (i < 2) pads = Fit();
                 }
-                base.Select(D.SelS, D.SelL);
+                base.Select(Box(D.SelS), Box(D.SelS + D.SelL) - Box(D.SelS));
                 ShowFrames();
             }
             catch { }
@@ -780,57 +782,129 @@ namespace TXTextControl
 
         protected override void OnTextChanged(EventArgs e)
         {
-            if (!sync && base.Text != D.Text)
+            string o = sync ? null : BoxText();
+            if (!sync && base.Text != o)
             {
                 sync = true;
                 try
                 {
                     // Only the changed middle is replaced, so fields and cells around a keystroke stay.
-                    string n = base.Text.Replace("\r\n", "\n"), o = D.Text;
-                    int a = 0, b = 0;
-                    while (a < n.Length && a < o.Length && n[a] == o[a]) a++;
+                    // A typed space beside a cell's spaces is taken where the caret says, not behind them.
+                    string n = base.Text.Replace("\r\n", "\n");
+                    int a = 0, b = 0, cap = D.Tables.Count > 0 ? SelectionStart - Math.Max(0, n.Length - o.Length) : n.Length;
+                    while (a < n.Length && a < o.Length && a < cap && n[a] == o[a]) a++;
                     while (b < n.Length - a && b < o.Length - a && n[n.Length - 1 - b] == o[o.Length - 1 - b]) b++;
-                    D.Replace(a, o.Length - a - b, n.Substring(a, n.Length - a - b));
+                    int da = Doc(a), db = Math.Max(da, Doc(o.Length - b));
+                    D.Replace(da, db - da, n.Substring(a, n.Length - a - b));
                     // Mono moves the caret before the text changes, so the typed end was not yet in D then.
-                    D.Select(SelectionStart, SelectionLength);
+                    D.Select(Doc(SelectionStart), Doc(SelectionStart + SelectionLength) - Doc(SelectionStart));
+                    // The cells' spaces follow the typed text; what the box cannot follow in place is shown anew.
+                    if (D.Tables.Count > 0 && base.Text == BoxText())
+                    {
+                        Dictionary<TableCell, int> np = Fit();
+                        int s = D.SelS, l = D.SelL;
+                        foreach (TableCell c in PadCells().Where(x => np[x] != Pad(x)).OrderByDescending(x => x.E).ToList())
+                        {
+                            base.Select(Box(c.E), Pad(c));
+                            SelectedText = new string(' ', np[c]);
+                            pads[c] = np[c];
+                        }
+                        base.Select(Box(s), Box(s + l) - Box(s));
+                        D.Select(s, l);
+                    }
                 }
                 finally { sync = false; }
+                if (base.Text != BoxText()) Show();
+                if (D.Tables.Count > 0) Invalidate(); // Mono repaints too little of a table row after a keystroke
             }
             base.OnTextChanged(e);
         }
 
         protected override void OnSelectionChanged(EventArgs e)
         {
-            if (!sync) { D.SelS = Math.Min(SelectionStart, D.T.Length); D.SelL = Math.Min(SelectionLength, D.T.Length - D.SelS); ShowFrames(); }
+            if (!sync) { int s = Doc(SelectionStart); D.SelS = Math.Min(s, D.T.Length); D.SelL = Math.Min(Doc(SelectionStart + SelectionLength) - s, D.T.Length - D.SelS); ShowFrames(); }
             base.OnSelectionChanged(e);
             InputPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        // Mono draws a tab 8 spaces wide, whatever the tab stops: so that each cell starts at its
+        // column (\cellx), the box shows a cell's closing tab as a space, after as many spaces (pads,
+        // not in the document) as fill the column. Box and Doc turn a document position into the box's and back.
+        Dictionary<TableCell, int> pads = new Dictionary<TableCell, int>();
+        IEnumerable<TableCell> PadCells() { return D.Tables.SelectMany(t => t.R.SelectMany(r => r.Take(r.Count - 1))); }
+        int Pad(TableCell c) { int n; return pads.TryGetValue(c, out n) ? n : 0; }
+        int Box(int p) { return p + PadCells().Where(c => c.E < p).Sum(c => Pad(c)); }
+        int Doc(int q)
+        {
+            int acc = 0;
+            foreach (TableCell c in PadCells().OrderBy(x => x.E))
+            {
+                if (q <= c.E + acc) break;
+                if (q < c.E + acc + Pad(c)) return c.E;
+                acc += Pad(c);
+            }
+            return q - acc;
+        }
+        string BoxText()
+        {
+            StringBuilder s = new StringBuilder(D.Text);
+            foreach (TableCell c in PadCells().OrderByDescending(x => x.E))
+            {
+                if (c.E < s.Length && s[c.E] == '\t') s[c.E] = ' ';
+                s.Insert(c.E, " ", Pad(c));
+            }
+            return s.ToString();
+        }
+
+        // The pads that put each cell's next one 3 pixels behind the column's right line, measured
+        // in the text shown without line wrapping (a change of a pad moves the rest of its row by as many spaces).
+        Dictionary<TableCell, int> Fit()
+        {
+            Dictionary<TableCell, int> np = new Dictionary<TableCell, int>();
+            Func<int, Point> at = GetPositionFromCharIndex;
+            bool wrap = WordWrap;
+            if (D.Tables.Count > 0) WordWrap = false;
+            try
+            {
+                foreach (Table t in D.Tables)
+                    foreach (List<TableCell> r in t.R)
+                    {
+                        Point row = at(Box(r[0].S));
+                        float x = row.X, shift = 0;
+                        for (int i = 0; i < r.Count - 1; i++)
+                        {
+                            TableCell c = r[i];
+                            int n = np[c] = Pad(c), e = Box(c.E);
+                            Point a = at(e), next = at(e + n + 1);
+                            float sp = (next.X - a.X) / (n + 1f);
+                            x += t.Columns[i + 1].Width * zoom / 1500;
+                            if (a.Y != row.Y || next.Y != row.Y || sp <= 0) continue;
+                            np[c] = Math.Max(0, (int)Math.Round((x + 3 - a.X - shift) / sp) - 1);
+                            shift += (np[c] - n) * sp;
+                        }
+                    }
+            }
+            finally { WordWrap = wrap; }
+            return np;
+        }
+
         // The box shows a table's cells only as tabs and line ends: its grid lines are drawn over
-        // them (rows at their lines, an empty last cell as wide as its column), so empty cells show.
-        // A table's right edge spans rows that a keystroke does not repaint: when it moves, all is.
-        string gridRights = "";
+        // them (rows at their lines, each column as wide as its \cellx), so empty cells show.
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
             if (m.Msg != 0x000F) return;
             Func<int, Point> at = GetPositionFromCharIndex;
-            string rights = "";
             using (Graphics g = CreateGraphics())
                 foreach (Table t in D.Tables)
-                {
-                    int right = t.R.Max(r => Math.Max(at(r[r.Count - 1].E).X, at(r[r.Count - 1].S).X + t.Columns[r.Count].Width * zoom / 1500) + 2);
-                    rights += right + " ";
                     foreach (List<TableCell> r in t.R)
                     {
-                        Point p = at(r[0].S);
-                        int h = at(r[r.Count - 1].E + 1).Y - p.Y;
+                        Point p = at(Box(r[0].S));
+                        int h = at(Box(r[r.Count - 1].E) + 1).Y - p.Y, x = p.X - 2;
                         if (h <= 0) h = Font.Height;
-                        g.DrawRectangle(Pens.Silver, p.X - 2, p.Y, right - p.X + 2, h);
-                        foreach (TableCell c in r.Skip(1)) g.DrawLine(Pens.Silver, at(c.S).X - 2, p.Y, at(c.S).X - 2, p.Y + h);
+                        for (int c = 1; c <= r.Count; c++) g.DrawLine(Pens.Silver, x += t.Columns[c].Width * zoom / 1500, p.Y, x, p.Y + h);
+                        g.DrawRectangle(Pens.Silver, p.X - 2, p.Y, x - p.X + 2, h);
                     }
-                }
-            if (rights != gridRights) { gridRights = rights; Invalidate(); }
         }
 
         public override string Text { get { return showing ? base.Text : D.Text; } set { TxIO.Load(D, value, StringStreamType.PlainText); } }
@@ -848,12 +922,12 @@ namespace TXTextControl
         public Point ScrollLocation { get; set; }
         public MeasuringUnit PageUnit { get; set; }
         int zoom = 100;
-        public new int ZoomFactor { get { return zoom; } set { zoom = Math.Max(10, Math.Min(400, value)); try { base.ZoomFactor = zoom / 100f; } catch { } ShowFrames(); } }
+        public new int ZoomFactor { get { return zoom; } set { zoom = Math.Max(10, Math.Min(400, value)); try { base.ZoomFactor = zoom / 100f; } catch { } pads.Clear(); Show(); } }
         public new void SelectAll() { D.Select(0, D.T.Length); }
         public new void Clear() { Selection.Text = ""; }
         // Cut and copy keep the selection with its fields; paste puts them back while the clipboard holds its text.
         string clip, clipText;
-        public new void Copy() { clipText = Selection.Text; Selection.Save(out clip, StringStreamType.RichTextFormat, null); base.Copy(); }
+        public new void Copy() { clipText = SelectedText; Selection.Save(out clip, StringStreamType.RichTextFormat, null); base.Copy(); }
         public new void Cut() { Copy(); Clear(); }
         public new void Paste() { if (clip != null && Clipboard.GetText() == clipText) Selection.Load(clip, StringStreamType.RichTextFormat); else base.Paste(); }
         // Ctrl+X/C/V typed in the text use these too, not the text box's plain-text ones.
