@@ -422,6 +422,7 @@ namespace ZenlaVik
 				clsDocsMerchTmp.City = clsClientTmp.City.ToString();
 				clsDocsMerchTmp.Street = clsClientTmp.Street.ToString();
 				clsDocsMerchTmp.Zip = clsClientTmp.Zip.ToString();
+				clsDocsMerchTmp.IdCountry = clsClientTmp.IdCountry;
 
 				//Freie Textfelder übernehmen
 				clsDocsMerchTmp.FieldValSet("FreeTextField1",clsClientTmp.FieldValGet("FreeTextField1"));

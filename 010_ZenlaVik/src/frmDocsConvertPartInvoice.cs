@@ -769,6 +769,7 @@ namespace ZenlaVik
                 obj.PrintoutOk = false;
                 obj.CompletelyProcessed = false;
                 obj.VoucherGenerated = false;
+                obj.NoOfPartInvoices = 0;
                 // The header must be saved before the details are added, because the detail line
                 // belongs to the document saved here.
                 obj.Update();
@@ -795,6 +796,8 @@ namespace ZenlaVik
                 // The sales price is set directly, because it is not computed from the details.
                 obj.Details.SalesPriceMisc = obj.Details.PiecePrice; // Verkaufspreis wird nicht aus den Details errechnet
                 obj.Details.Update();
+                // The source document counts its part invoices, so that the next one is numbered on.
+                obj.Exec("UPDATE tblDocs SET NoOfPartInvoices=NoOfPartInvoices+1 WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", this.mclsDocs.IdCompany, this.mclsDocs.IdDocType, this.mclsDocs.IdDoc);
                 // no products
                 transaction.Commit();
 

@@ -887,6 +887,7 @@ namespace ZenlaVik
             try
             {
                 if (!CanEditPositions()) return;
+                if (mbInlinePending) InlineAccept();
                 DataRow dr = NewPosRow(posType, row);
                 int iNew = row < 0 || row >= mdtblPos.Rows.Count ? mdtblPos.Rows.Count : row;
                 mdtblPos.Rows.InsertAt(dr, iNew);

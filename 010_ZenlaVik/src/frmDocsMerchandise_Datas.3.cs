@@ -178,7 +178,7 @@ namespace ZenlaVik
                     // a bare value, so its Value is read to get the previous specification.
                     if (pcmbDocSpecification.OldEditValue != null)
                     {
-                        locOldDocSpec = DataHandler.CInt(((SDComboBoxItem)pcmbDocSpecification.OldEditValue).Value);
+                        locOldDocSpec = DataHandler.CInt(pcmbDocSpecification.OldEditValue is SDComboBoxItem ? ((SDComboBoxItem)pcmbDocSpecification.OldEditValue).Value : pcmbDocSpecification.OldEditValue);
                     }
 
                     // Leaving part-invoice mode is refused once part invoices are already in the

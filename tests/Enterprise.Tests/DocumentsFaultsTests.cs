@@ -270,5 +270,67 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Lager > Mindestbestand, Dispo Detail: the open purchase order's row shows the order's delivery date (Termin, the
+        // date the head data dialog stores), and the rows run in its order.
+        [Fact]
+        public void DispoDetail_ShowsTheOrdersDeliveryDate()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, MinimumStock, MustHaveStock) VALUES ('A1', 'Pumpe', 5, 1);" +
+                    "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, CompanyName1, DeliveryDate) VALUES (1, 50, 1, 'Lieferant', '2026-03-20');" +
+                    "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, IdArticle, Quantity) VALUES (1, 50, 1, 1, 'A1', 4)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                object date = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var dispo = new frmArticleDispo_Details(settings, "A1");
+                    dispo.Show();
+                    date = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(dispo, "grdRecords").DataSource).Rows[0]["UsedDate"];
+                    dispo.Close();
+                });
+                Assert.Equal(new DateTime(2026, 3, 20), Convert.ToDateTime(date));
+                settings.CloseConnection();
+            }
+        }
+
+        // Dispo Detail > "Artikel bestellen": the purchase order made for the article's supplier carries the supplier's
+        // country, so its position gets the article's 20 % VAT (2 x 80.00 net, 192.00 gross) as on the order screen.
+        [Fact]
+        public void DispoPurchaseOrder_HasTheSuppliersVat()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblVAT_Settings (ID, ShortText, VAT, VATSetting1, VATSetting2) VALUES ('1', '20%', 20, 0, 0), ('10', 'Inland', 0, 1, 2);" +
+                    "UPDATE tblCountries SET VAT1=20, VAT2=10 WHERE Nr=40;" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IdVAT, IsSupplier) VALUES ('L1', 'Lieferant GmbH', '40', '10', 1);" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, PurchasePrice, PurchasePriceUnit, MinimumStock, MustHaveStock, IdSupplier1) VALUES ('A1', 'Pumpe', 1, 80, 1, 5, 1, 'L1')", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    EventHandler idle = (s, e) =>
+                    {
+                        foreach (var q in Application.OpenForms.OfType<frmArticleDispo_Quantity>().Where(f => f.Modal && f.Visible).ToArray())
+                        {
+                            Set(q, "ptxtQuantity", 2);
+                            Click(q, "btnCheck_Click");
+                        }
+                    };
+                    Application.Idle += idle;
+                    var dispo = new frmArticleDispo_Details(settings, "A1");
+                    dispo.Show();
+                    Click(dispo, "btnPurchase_Click");
+                    Application.Idle -= idle;
+                    dispo.Close();
+                }, 90, "frmDocsMerchandise");
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 50, false);
+                Assert.True(order.Read(1, 50, 1));
+                double[] sums = order.Sums(2);
+                Assert.Equal(160.0, sums[0]);
+                Assert.Equal(192.0, sums[1]);
+                settings.CloseConnection();
+            }
+        }
     }
 }

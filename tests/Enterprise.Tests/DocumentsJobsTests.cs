@@ -151,6 +151,58 @@ namespace Enterprise.Tests
             }
         }
 
+        // Auftrag, double click on its part invoice grid twice, 60 net each: the second part invoice is offered as "2. Teilrechnung".
+        [Fact]
+        public void PartInvoice_SecondFromOrder_IsNumberedOn()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 15, "4711", "A1");
+                var titles = new System.Collections.Generic.List<string>();
+                for (int i = 0; i < 2; i++)
+                    DocumentsScreenTests.WithModal<frmDocsConvertPartInvoice>(c =>
+                    {
+                        titles.Add(Dialogs.Field<Control>(c, "ptxtDescriptionLine1").Text);
+                        Dialogs.Field<Control>(c, "ptxtNetAmount").Text = "60";
+                        Dialogs.Call(c, "btnOk_Click", c, EventArgs.Empty);
+                    }, () => Dialogs.Call(order, "grdPartInvoices_DoubleClick", order, EventArgs.Empty));
+                Assert.Equal("1. Teilrechnung|2. Teilrechnung", string.Join("|", titles));
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Rechnung > Neu, head data page Intern: Spezifizierung (showing 0) set to Stornorechnung from its list: no error box, saved with the invoice.
+        [Fact]
+        public void Invoice_HeadDataCancellationPicked_IsSaved()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 30);
+                var texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d =>
+                {
+                    Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(d, "xtraTabControl1").SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(d, "TabPageInternal");
+                    var spec = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(d, "pcmbDocSpecification");
+                    spec.Focus();
+                    spec.SelectedValue = 3014;
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () =>
+                {
+                    frm.RecordAdd("4711");
+                    Dialogs.Call(frm, "AddArticle", 0, "A1", 1.0, "A");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                Assert.Empty(texts);
+                Assert.Equal("3014", DocumentsScreenTests.Scalar(con, "SELECT IdDocSpecification FROM tblDocs WHERE IdDocType=30").ToString());
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Verkauf > Auftrag with A1 x 2 and A2 x 2, Dokument > Übernehmen > Lieferschein with 1 of A1 and 2 of A2:
         // "nicht komplett erledigt" answered Yes marks the order done, the new delivery note is not done yet;
         // the order keeps 1 of A1 open, and its second conversion offers just that.

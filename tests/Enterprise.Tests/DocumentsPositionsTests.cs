@@ -157,6 +157,27 @@ namespace Enterprise.Tests
             }
         }
 
+        // A1 typed into the position row, Menge 2, then Einfügen > Zeile > Artikel and Speichern: the first position keeps quantity 2.
+        [Fact]
+        public void Offer_QuantityTypedThenLineInserted_IsSaved()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                Dialogs.Field<Control>(frm, "txtArticleNr").Text = "A1";
+                Dialogs.Call(frm, "txtArticleNr_Leave", frm, EventArgs.Empty);
+                Dialogs.Field<Control>(frm, "txtQuantity").Text = "2";
+                WithModal(d => d.Close(), () => Dialogs.Call(frm, "mnuInsert_AddLine_Article_Click", frm, EventArgs.Empty));
+                Dialogs.Call(frm, "mnuDoc_Save_Click", frm, EventArgs.Empty);
+                Assert.Equal(2.0, ZallaFen.DataHandler.CDouble(Scalar(con, "SELECT Quantity FROM tblDocs_Details WHERE IdDocType=10 AND IdArticle='A1'")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Einfügen > Kopieren aus Beleg opened from an order: the type box holds the order's type, so the list shows the orders only, with their sums (2 x 100.00).
         [Fact]
         public void Order_CopyFromDoc_ListsTheOrdersWithTheirSums()

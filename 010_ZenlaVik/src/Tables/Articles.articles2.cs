@@ -52,7 +52,7 @@ namespace ZenlaVik.Tables
 		public DataTable DispoDetailTable(string idArticle, string idCompany)
 		{
 			string sCo = string.IsNullOrEmpty(idCompany) ? "" : " AND D.IdCompany=@p1";
-			string sHead = "SELECT D.IdCompany, D.IdDocType, D.IdDoc, D.PosNr, D.Line, D.DescriptionLine1, D.DescriptionLine2, H.CompanyName1, H.DateOfDelivery AS UsedDate, ";
+			string sHead = "SELECT D.IdCompany, D.IdDocType, D.IdDoc, D.PosNr, D.Line, D.DescriptionLine1, D.DescriptionLine2, H.CompanyName1, H.DeliveryDate AS UsedDate, ";
 			string sJoin = " FROM tblDocs_Details D INNER JOIN tblDocs H ON H.IdCompany=D.IdCompany AND H.IdDocType=D.IdDocType AND H.IdDoc=D.IdDoc";
 			DataTable dt = GetTable(sHead + "0 AS IsPart, (" + OpenQty("D") + ") AS Quantity" + sJoin + " WHERE D.IdArticle=@p0 AND D.IdDocType IN (" + cOrder + "," + cPurchaseOrder + "," + cManufacturing + ") AND D.Quantity > D.QuantityDelivered" + sCo
 				+ " UNION ALL " + sHead + "1 AS IsPart, (" + OpenQty("D") + ") * P.Quantity AS Quantity" + sJoin + " INNER JOIN tblArticles_Assemblies P ON P.IdArticle=D.IdArticle"
