@@ -779,5 +779,58 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An appointment from the address with the meeting room chosen from the list Besprechungsräume:
+        // the room's name is stored as the place.
+        [Fact]
+        public void Appointment_MeetingRoomChosenFromTheList_IsStoredByItsName()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('MEETINGROOMS_0001', 'MEETINGROOMS', 1, 'Besprechungsraum Linz')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZenlaVik.frmAppointment>(appointment =>
+                    {
+                        Set(appointment, "ptxtSubject", "Baubesprechung");
+                        var rooms = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(appointment, "pcmbLocations");
+                        rooms.SelectedIndex = rooms.ItemCount - 1;
+                        Click(appointment, "btnCheck_Click");
+                    });
+                    Dialogs.Call(form, "barItemAddAppointment_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Besprechungsraum Linz", Scalar(con, "SELECT Location FROM tblAppointments WHERE Subject = 'Baubesprechung'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Zahlungsbedingung 1 (list Zahlungsbedingungen) chosen on the address screen: an offer for the
+        // address takes its text as the document's payment terms.
+        [Fact]
+        public void PaymentTerms_ChosenOnTheAddress_AreTakenIntoTheOffer()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedArticle(con);
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('PAYMENT_0001', 'PAYMENT', 1, 'Zahlbar innerhalb {Nettotage} Tagen ohne Abzug')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    Click(form, "btnEdit_Click");
+                    Set(form, "pcmbIdTermsOfPayment", "1");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                    NewOffer(settings, "1");
+                });
+                Assert.Equal(1, Convert.ToInt32(Scalar(con, "SELECT IdTermsOfPayment FROM tblAdress WHERE ID = '1'")));
+                Assert.Equal("Zahlbar innerhalb {Nettotage} Tagen ohne Abzug", Scalar(con, "SELECT TermsOfPayment FROM tblDocs WHERE IdAdress = '1'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -52,8 +52,10 @@ namespace ZenlaVik.Tables
 		public object IdTermsOfDelivery { get { return G(); } set { S(value); } }
 		public object IdTermsOfPayment { get { return G(); } set { S(value); } }
 		public object IdTermsOfPaymentInvoice { get { return G(); } set { S(value); } }
-		public object TermsOfDelivery { get { return G(); } set { S(value); } }
-		public object TermsOfPayment { get { return G(); } set { S(value); } }
+		// The address screen stores the number of the chosen terms (IdTermsOf...): without a text of its
+		// own, the address gives the text of those terms from their list (Lieferbedingungen, Zahlungsbedingungen).
+		public object TermsOfDelivery { get { return DataHandler.CString(G()) != "" ? G() : Scalar("SELECT Lettering FROM tblConstants WHERE Grouping=@p0 AND Nr=@p1", "DELIVERY", IdTermsOfDelivery); } set { S(value); } }
+		public object TermsOfPayment { get { return DataHandler.CString(G()) != "" ? G() : Scalar("SELECT Lettering FROM tblConstants WHERE Grouping=@p0 AND Nr=@p1", "PAYMENT", IdTermsOfPayment); } set { S(value); } }
 		public object IdVAT { get { return G(); } set { S(value); } }
 		public object IsClient { get { return G(); } set { S(value); } }
 		public object IsSupplier { get { return G(); } set { S(value); } }

@@ -10,9 +10,11 @@ namespace ZenlaVik.Tables
 			None = 0, PartInvoice = 3010, AdvanceInvoice = 3011, CancellationInvoice = 3014
 		}
 
+		// The lists of free-text fields (terms of payment and delivery, meeting rooms): the chosen
+		// entry's text is the value stored, as the documents print it.
 		public void FillListControl(string type, Control ctl, bool withEmptyItem)
 		{
-			FillListControl(type, ctl, withEmptyItem ? "" : null);
+			ZallaFen.ScreenHandler.ListControlFill(ctl, GetDataTable(type), "Lettering", "Lettering", false, withEmptyItem ? "" : null);
 		}
 	}
 }
