@@ -1196,7 +1196,7 @@ namespace ZenlaVik
 					psel1.DefaultItem = "";
 
 					arrSel2.Add(new SelectItem("", ""));
-					arrSel2.Add(new SelectItem("C.IdArticles", "Artikel ID"));
+					arrSel2.Add(new SelectItem("C.IdArticle", "Artikel ID"));
 					arrSel2.Add(new SelectItem("C.InspectionNumber", "Inspektionsnummer", CSDType2Int(enuSDTypeCodes.Boolean)));
 					arrSel2.Add(new SelectItem("AR.DescriptionLine1", "Artikel Kurztext 1"));
 					arrSel2.Add(new SelectItem("AR.DescriptionLine2", "Artikel Kurztext 2"));

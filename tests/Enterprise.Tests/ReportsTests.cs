@@ -686,5 +686,36 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Reklamationen filtered by "Artikel ID": the export holds the complaints
+        // about that article only.
+        [Fact]
+        public void ComplaintReport_ArticleFilterExportsItsComplaints()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A100', 'Pumpe'), ('A200', 'Rohr')");
+                Exec(con, "INSERT INTO tblComplaint (IdComplaint, IdCompany, IdAdress, IdArticle, ComplaintNumber) VALUES (1, 1, '1', 'A100', 'RK-1'), (2, 1, '3', 'A200', 'RK-2')");
+                string file = ZenlaVik.AppSettings.AppPath + "Reklamationen.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "complaint_analysis");
+                    form.Show();
+                    var filter = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel2");
+                    filter.DefaultItem = "C.IdArticle";
+                    filter.DefaultValue = "A100";
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                string csv = File.ReadAllText(file);
+                Assert.Contains("RK-1", csv);
+                Assert.DoesNotContain("RK-2", csv);
+                settings.CloseConnection();
+            }
+        }
     }
 }
