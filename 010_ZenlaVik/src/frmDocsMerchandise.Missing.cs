@@ -1149,8 +1149,10 @@ namespace ZenlaVik
             double dPrice = DataHandler.CDouble(clsArticle.PurchasePrice);
             if (!boPurchase)
             {
-                int iFormula = DataHandler.CInt(mclsDocs.PriceFormula);
-                dPrice = iFormula >= 1 && iFormula <= 4 ? DataHandler.CDouble(clsArticle.FieldValGet("SalesPriceAlternate" + iFormula)) : 0;
+                // The address's alternative sales price (UseAlternateSalesPrice n: SalesPriceAlternate n, when above 0), as AppRoutines.LoadArticle takes it.
+                Adress clsAdress = new Adress(mclsAppSettings.Connection);
+                int iAlternate = clsAdress.Read(DataHandler.CString(mclsDocs.IdAdress), ExHandler.enuExHandling.DoNotWarn) ? DataHandler.CInt(clsAdress.UseAlternateSalesPrice) : 0;
+                dPrice = iAlternate > 0 ? DataHandler.CDouble(clsArticle.FieldValGet("SalesPriceAlternate" + iAlternate)) : 0;
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceFixed);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.SalesPriceCalculated);
                 if (dPrice <= 0) dPrice = DataHandler.CDouble(clsArticle.PurchasePrice) * Math.Max(DataHandler.CDouble(clsArticle.SalesPriceMulti1), 1);
@@ -2062,7 +2064,8 @@ namespace ZenlaVik
 
         private void cmbPostype_TextChanged(object sender, EventArgs e)
         {
-            bool boPriced = cmbPostype.Text == "A" || cmbPostype.Text == "M" || cmbPostype.Text == "L" || cmbPostype.Text == "G";
+            // The empty row's type is empty: a typed article becomes an "A" position (txtArticleNr_Leave), so its fields stay open.
+            bool boPriced = cmbPostype.Text == "" || cmbPostype.Text == "A" || cmbPostype.Text == "M" || cmbPostype.Text == "L" || cmbPostype.Text == "G";
             txtQuantity.Enabled = boPriced;
             txtPiecePrice.Enabled = boPriced;
             cmbMeasure.Enabled = boPriced;

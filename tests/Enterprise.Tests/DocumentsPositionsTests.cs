@@ -157,6 +157,57 @@ namespace Enterprise.Tests
             }
         }
 
+        // A person types only into an open field of the position row.
+        static void Type(frmDocsMerchandise frm, string control, string text)
+        {
+            Control c = Dialogs.Field<Control>(frm, control);
+            Assert.True(c.Enabled, control + " is disabled");
+            c.Text = text;
+        }
+
+        // Invoice 1 with A2 x 3 saved, then Dokument > Neu in the same window: the second invoice's position row takes A1 x 2.
+        [Fact]
+        public void Invoice_SecondNewDocumentInTheWindow_TakesTypedArticle()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 30);
+                foreach (var (article, quantity) in new[] { ("A2", "3"), ("A1", "2") })
+                {
+                    WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                    Type(frm, "txtArticleNr", article);
+                    Dialogs.Call(frm, "txtArticleNr_Leave", frm, EventArgs.Empty);
+                    Type(frm, "txtQuantity", quantity);
+                    Dialogs.Call(frm, "mnuDoc_Save_Click", frm, EventArgs.Empty);
+                }
+                Assert.Equal(2.0, ZallaFen.DataHandler.CDouble(Scalar(con, "SELECT Quantity FROM tblDocs_Details WHERE IdDocType=30 AND IdDoc=2 AND IdArticle='A1'")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Address 4711 set to "alternativer Verkaufspreis 1": A4 (VK 12,50, alternative price 1 10,00) typed into an invoice's position row costs 10,00.
+        [Fact]
+        public void Invoice_AddressWithAlternateSalesPrice_TakesTheArticlesAlternatePrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("UPDATE tblAdress SET UseAlternateSalesPrice=1 WHERE ID='4711';" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, IdVAT, SalesMeasure, SalesPriceUnit, PurchasePrice, SalesPriceFixed, SalesPriceAlternate1) VALUES ('A4', 'Hahn', 1, 'Stk', 1, 8, 12.5, 10)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 30);
+                WithModal(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () => frm.RecordAdd("4711"));
+                Dialogs.Field<Control>(frm, "txtArticleNr").Text = "A4";
+                Dialogs.Call(frm, "txtArticleNr_Leave", frm, EventArgs.Empty);
+                Assert.Equal(10.0, ZallaFen.DataHandler.CDouble(Dialogs.Field<DataTable>(frm, "mdtblPos").Rows[0]["PiecePrice"]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // A1 typed into the position row, Menge 2, then Einfügen > Zeile > Artikel and Speichern: the first position keeps quantity 2.
         [Fact]
         public void Offer_QuantityTypedThenLineInserted_IsSaved()
