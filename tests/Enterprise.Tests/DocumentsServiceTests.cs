@@ -73,6 +73,59 @@ namespace Enterprise.Tests
             }
         }
 
+        // A stored order's "Anlage" edited again: the part (Teilobjekt, IdLine) chosen later is stored with the order.
+        [Fact]
+        public void ServiceOrder_HeadScreen_StoresAPartChosenLater()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                Exec(con, "INSERT INTO tblObjects (IdCompany, IdDocType, IdDoc, IdAdress, ObjectNumber, ObjectName) VALUES (1, 70, 1, '4711', 'OBJ-1', 'Heizung');" +
+                    "INSERT INTO tblObjects_Details (IdCompany, IdDocType, IdDoc, Line, Description) VALUES (1, 70, 1, 1, 'Brenner'), (1, 70, 1, 2, 'Kessel')");
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc<frmDocsMerchandise_Service>(settings, 20, d => Dialogs.Field<Control>(d, "ptxtIdObject").Text = "1");
+                Assert.True(frm.RecordUpdate(Throw));
+                var texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Service>(d =>
+                {
+                    DocumentsScreenTests.WithModal<frmObjectsDetailsSearching>(s =>
+                    {
+                        Dialogs.Field<Control>(s, "txtSuchfeld").Text = "Kessel";
+                        Dialogs.Call(s, "btnSearch_Click", s, EventArgs.Empty);
+                        Dialogs.Call(s, "btnCheck_Click", s, EventArgs.Empty);
+                    }, () => Dialogs.Call(d, "btnSearchObjectDetails_Click", d, EventArgs.Empty));
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () => Dialogs.Call(frm, "cmnuEdit_Object_Click", frm, EventArgs.Empty));
+                Assert.Empty(texts);
+                Assert.True(frm.RecordUpdate(Throw));
+                Assert.Equal("1:2", Scalar(con, "SELECT CONCAT(IdObject, ':', IdLine) FROM tblDocs_Service WHERE IdDocType=20 AND IdDoc=1"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // A stored order's head opened again shows its term time as the time field takes it (08:00) and OK takes it without a box.
+        [Fact]
+        public void ServiceOrder_HeadScreen_ShowsTheStoredTermTimeAndTakesOk()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc<frmDocsMerchandise_Service>(settings, 20, d => Dialogs.Field<Control>(d, "ptxtTermTime").Text = "08:00");
+                Assert.True(frm.RecordUpdate(Throw));
+                string shown = null;
+                var texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Service>(d =>
+                {
+                    shown = Dialogs.Field<Control>(d, "ptxtTermTime").Text;
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () => Dialogs.Call(frm, "cmnuEdit_Object_Click", frm, EventArgs.Empty));
+                Assert.Equal("08:00", shown);
+                Assert.Empty(texts);
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // The "Anlage" tab's part search finds the customer's object (its query joins tblAdress and tblObjects).
         [Fact]
         public void ServiceOrder_HeadScreen_ObjectPartSearchFindsTheObject()

@@ -432,6 +432,8 @@ namespace ZenlaVik.Tables
 			ParamString psService = ServiceOrder.ParamString;
 			foreach (string f in psService.Fieldnames)
 				if (f != "IdCompany" && f != "IdDocType" && f != "IdDoc") ps.SetValue(f, psService.GetValue(f));
+			// The term time is stored as a date and time; the screen's time field takes it as hours and minutes.
+			if (DataHandler.IsDate(ServiceOrder.TermTime)) ps.SetValue("TermTime", DataHandler.CDate(ServiceOrder.TermTime).ToString("HH:mm"));
 			return ps;
 		}
 

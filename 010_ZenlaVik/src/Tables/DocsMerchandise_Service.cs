@@ -13,7 +13,7 @@ namespace ZenlaVik.Tables
 		{
 			mDoc = doc;
 			Init("tblDocs_Service");
-			this.Keys("IdCompany", "IdDocType", "IdDoc", "IdLine");
+			this.Keys("IdCompany", "IdDocType", "IdDoc");
 		}
 
 		public object IdCompany { get { return G(); } set { S(value); } }
