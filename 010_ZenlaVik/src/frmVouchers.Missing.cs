@@ -7,9 +7,9 @@ namespace ZenlaVik
         {
             public enum sdReportsFieldNumbers
             {
-                gintRepCreatDate = 501, gintRepDatVonMonth = 502, gintRepDatBisMonth = 503, gintRepDatVonYear = 504, gintRepDatBisYear = 505, 
-                gintRepCashBookDateOfClose = 506, gintRepStartBestand = 507, gintRepCompleteNetSum = 508, gintRepCompleteVatSum = 509, gintRepCompleteGrossSum = 510, 
-                gintRepPaymentSum = 511, gintRepDeductionDiscount = 512, gintRepDeductionGeneral = 513, gintRepDeductionRetention = 514, 
+                gintRepCreatDate = 100, gintRepDatVonMonth = 150, gintRepDatBisMonth = 151, gintRepDatVonYear = 152, gintRepDatBisYear = 153, 
+                gintRepCashBookDateOfClose = 506, gintRepStartBestand = 507, gintRepCompleteNetSum = 200, gintRepCompleteVatSum = 202, gintRepCompleteGrossSum = 204, 
+                gintRepPaymentSum = 205, gintRepDeductionDiscount = 512, gintRepDeductionGeneral = 513, gintRepDeductionRetention = 514, 
                 gintRepCashBookNewDateOfClose = 515, gintRepCashBookNewValueManual = 516, gintRepCashBookNewDifferenceReal = 517, gintRepCashBookVat1 = 518, 
                 gintRepCashBookVat1Value = 519, gintRepCashBookVat1NetValue = 520, gintRepCashBookVat1GrossValue = 521, gintRepCashBookVat2 = 522, 
                 gintRepCashBookVat2Value = 523, gintRepCashBookVat2NetValue = 524, gintRepCashBookVat2GrossValue = 525, gintRepCashBookVat3 = 526, 

@@ -718,6 +718,7 @@ namespace ZenlaVik
                     if (blNewCashBook)
                     {
                         this.sCashBookOldId = this.mclsCashBook.MaxIdAuto((int)mclsAppSettings.IdCompany).ToString();
+                        this.sCashBookNewId = "";
                         if (this.mclsCashBook.Read(this.sCashBookOldId, enuExHandling.ignore))
                         {
                             this.psCashBookSaldo = this.mclsCashBook.ParamString;
@@ -1487,7 +1488,7 @@ namespace ZenlaVik
                 this.PrintDetails(bPreview, false, "", "");
                 return;
             }
-            if (!string.IsNullOrEmpty(this.sCashBookNewId))
+            if (!string.IsNullOrEmpty(this.sCashBookNewId) && this.sCashBookOldId != "0")
 			{
                 this.PrintDetails(bPreview, true, this.sCashBookOldId, this.sCashBookNewId);
                 return;

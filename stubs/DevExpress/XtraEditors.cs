@@ -963,6 +963,8 @@ namespace DevExpress.XtraEditors
         public CheckedComboBoxEdit()
         {
             Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            // The library's list closed by a click beside it keeps the ticks as the editor's value.
+            Closed += (s, e) => RefreshEditValue();
         }
         protected override object ParseEditText(string s) => EditValue;
         protected override string FormatEditValue(object v)

@@ -286,6 +286,73 @@ namespace Enterprise.Tests
             }
         }
 
+        // The cash book's first opening takes the start balance; "Vorschau" right after it previews the listed bookings
+        // (there is no earlier closing to print from), with no error box.
+        [Fact]
+        public void CashBook_PreviewAfterTheStartBalance_PreviewsTheList()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                int previews = 0;
+                List<string> texts = DocumentsScreenTests.WithModal<frmVouchersCashBook>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () =>
+                {
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "btnPreview_Click", book, EventArgs.Empty);
+                    previews = Application.OpenForms.OfType<frmReportsEditor>().Count();
+                    foreach (var f in Application.OpenForms.OfType<frmReportsEditor>().ToArray()) f.Dispose();
+                    book.Dispose();
+                }, DialogResult.OK);
+                Assert.Equal("Bitte tragen Sie einen Kassaanfangsbestand ein.", string.Join(" | ", texts));
+                Assert.Equal(1, previews);
+                settings.CloseConnection();
+            }
+        }
+
+        // "Kassaabschluß", then the new closing deleted under "alte Abschlüsse": "Vorschau" previews the listed bookings
+        // with no error box (the deleted closing is not read).
+        [Fact]
+        public void CashBook_PreviewAfterTheClosingWasDeleted_PreviewsTheList()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                CashBookStart(con);
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                int previews = 0;
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var done = new HashSet<Form>();
+                    EventHandler idle = (s, e) =>
+                    {
+                        if (Environment.StackTrace.Contains("MessageBox.Show")) return;
+                        foreach (var c in Application.OpenForms.OfType<frmVouchersCashBook>().Where(f => f.Modal && f.Visible && done.Add(f)).ToArray())
+                            Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
+                        foreach (var d in Application.OpenForms.OfType<frmDocsInfos>().Where(f => f.Modal && f.Visible && done.Add(f)).ToArray())
+                            Dialogs.Call(d, "itemDeleteCashBook_Click", d, EventArgs.Empty);
+                    };
+                    Application.Idle += idle;
+                    var book = new frmVouchers(settings) { mbIsCashBook = true };
+                    Dialogs.Call(book, "frmVouchers_Load", book, EventArgs.Empty);
+                    Dialogs.Call(book, "BtnEuro_Click", book, EventArgs.Empty);
+                    foreach (var f in Application.OpenForms.OfType<frmReportsEditor>().ToArray()) f.Dispose();
+                    Dialogs.Call(book, "btnOldCashBooks_Click", book, EventArgs.Empty);
+                    Application.Idle -= idle;
+                    Dialogs.Call(book, "btnPreview_Click", book, EventArgs.Empty);
+                    previews = Application.OpenForms.OfType<frmReportsEditor>().Count();
+                    foreach (var f in Application.OpenForms.OfType<frmReportsEditor>().ToArray()) f.Dispose();
+                    book.Dispose();
+                });
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblVouchersCashBook")));
+                Assert.DoesNotContain(texts, t => t.StartsWith("Datensatz nicht gefunden"));
+                Assert.Equal(1, previews);
+                settings.CloseConnection();
+            }
+        }
+
         // Buchungen on a fresh database: an invoice's voucher shows its document type as "Belegtext".
         [Fact]
         public void Vouchers_InvoiceVoucher_ShowsItsBookingText()
@@ -588,6 +655,71 @@ namespace Enterprise.Tests
                 Assert.Contains("GrossAmount=24", rows[0]);
                 Assert.Contains("GrossAmount=120", rows[1]);
                 Assert.All(rows, r => Assert.Contains("IdDoc=DEMO", r));
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen, "Vorschau": the listed vouchers are previewed from the shipped journal template with the period and the sums filled.
+        [Fact]
+        public void VouchersPreview_FillsThePeriodAndTheSums()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount, VAT1) VALUES (1, 30, 'R-5', CURDATE(), 120, 100, 20)");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                string text = null, month = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var vouchers = new frmVouchers(settings);
+                    Dialogs.Call(vouchers, "frmVouchers_Load", vouchers, EventArgs.Empty);
+                    month = ZallaFen.DateTimeUtilities.Monthname(Ctl<DevExpress.XtraEditors.DateEdit>(vouchers, "datBeginsDate").DateTime);
+                    Dialogs.Call(vouchers, "btnPreview_Click", vouchers, EventArgs.Empty);
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    text = preview.SDTextControl.TextControl.Text;
+                    preview.Dispose();
+                    vouchers.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Contains("Journal " + month + " - ", text);
+                Assert.Contains("Summe Netto " + 100.ToString("#,0.00") + ", MwSt. " + 20.ToString("#,0.00") + ", Brutto " + 120.ToString("#,0.00"), text);
+                settings.CloseConnection();
+            }
+        }
+
+        // Journaldruck, "Gegenkonto": Kassa ticked in its list and the list closed by a click beside it; the journal lists only the booking on Kassa.
+        [Fact]
+        public void JournalPreview_CounterAccountTickedInItsList_ListsItsBookingsOnly()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1), ('4000', 'Erlöse', 0)");
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAccountVAT2, DateOfVoucher, GrossAmount, VAT1) VALUES " +
+                    "(1, 45, 7, '2700', NOW(), 24, 20), (1, 30, 8, '4000', NOW(), 120, 20)");
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate) VALUES (1, 45, 7, NOW()), (1, 30, 8, NOW())");
+                AppSettings settings = Programs.StartMain();
+                ShippedTemplates();
+                List<string> rows = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var journal = AppRoutines.GetFormByName("frmPrintJournal", settings);
+                    journal.Show();
+                    Ctl<DevExpress.XtraEditors.RadioGroup>(journal, "radioGroupMonth").SelectedIndex = DateTime.Today.Month - 1;
+                    Ctl<Control>(journal, "txtYear").Text = DateTime.Today.Year.ToString();
+                    var account = Ctl<DevExpress.XtraEditors.CheckedComboBoxEdit>(journal, "pcbAccount2");
+                    account.ShowPopup();
+                    var list = (CheckedListBox)typeof(DevExpress.XtraEditors.CheckedComboBoxEdit).GetField("list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(account);
+                    list.SetItemChecked(Enumerable.Range(0, list.Items.Count).First(i => list.Items[i].ToString() == "Kassa"), true);
+                    var drop = (ToolStripDropDown)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetField("drop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(account);
+                    drop.Close(ToolStripDropDownCloseReason.AppClicked);
+                    Dialogs.Call(journal, "btnPreview_Click", journal, EventArgs.Empty);
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    rows = preview.SDTextControl.PosDatas.Cast<string>().ToList();
+                    preview.Dispose();
+                    journal.Dispose();
+                });
+                Assert.Equal("", string.Join(" | ", texts));
+                Assert.Contains("GrossAmount=24", Assert.Single(rows));
                 settings.CloseConnection();
             }
         }
