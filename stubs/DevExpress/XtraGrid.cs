@@ -61,6 +61,15 @@ namespace DevExpress.XtraGrid
 				}
 			};
 			grid.CellContentClick += (s, e) => post();
+			// A click on a check box of a column that allows editing but is read-only focuses the cell and still shows its (read-only) editor: ShowingEditor is raised.
+			grid.CellClick += (s, e) =>
+			{
+				if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && !grid.ReadOnly && Col(e.ColumnIndex).OptionsColumn.AllowEdit && Col(e.ColumnIndex).OptionsColumn.ReadOnly)
+				{
+					View.FocusedColumn = Col(e.ColumnIndex);
+					View.CancelEditor();
+				}
+			};
 			grid.KeyUp += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Space)

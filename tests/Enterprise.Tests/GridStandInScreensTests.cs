@@ -187,6 +187,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // Rechnung with A1 and A2, Übernehmen > Gutschrift: a click on A1's Auswahl box unticks it, two clicks on
+        // A2's untick and tick it again; the credit note takes A2 alone.
+        [Fact]
+        public void DocsConvert_PositionUntickedByClick_IsLeftOut()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                DocumentsExtrasTests.SeedData(con);
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.frmDocsMerchandise invoice = DocumentsExtrasTests.NewDoc(settings, 30, "4711", "A1", "A2");
+                Dialogs.Answer(DialogResult.No, () => DocumentsScreenTests.WithModal<ZenlaVik.frmDocs_Convert>(c =>
+                {
+                    DataGridView grid = Grid(c, "grdRecords");
+                    foreach (int row in new[] { 0, 1, 1 })
+                    {
+                        System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(Column(grid, "Auswahl"), row, false);
+                        foreach (string on in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                            Mouse(grid, on, MouseButtons.Left, r.X + r.Width / 2, r.Y + r.Height / 2);
+                    }
+                    Click(c, "btnCheck_Click");
+                }, () => Assert.True(invoice.RecordConvertTo(35))));
+                invoice.Dispose();
+                Assert.Equal("A2", Scalar(con, "SELECT GROUP_CONCAT(IdArticle ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=35"));
+                settings.CloseConnection();
+            }
+        }
+
         // Complaint: New (no reader left open behind its messages), two actions typed into the new item
         // row, saved, found again.
         [Fact]
