@@ -329,6 +329,7 @@ namespace ZenlaVik {
                 mclsDocs.IdCashBox = mclsAppSettings.CurrentIDCashBox;
                 mclsDocs.CurrencyRate = DataHandler.CDouble(mclsAppSettings.IniValues.CurrencyDivisor);
                 mdtblPos.Rows.Clear();
+                iLine = 1;
                 RefreshData();
                 this.Text = sCaption;
             } catch (Exception ex) {

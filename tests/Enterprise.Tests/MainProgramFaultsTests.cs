@@ -231,5 +231,42 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Kassa (frmCashBox): a receipt closed with "Total", then the next one: its first position is
+        // numbered 1 again (line and position number), not on from the receipt before.
+        [Fact]
+        public void CashSale_NextReceipt_NumbersItsPositionsFromOne()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit) VALUES ('A1', 'Schraube', 10, 1), ('A2', 'Mutter', 2.5, 1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                string shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    ZenlaVik.AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<ZenlaVik.frmCashBox>().Last();
+                    foreach (string article in new[] { "A1", "A2" })
+                    {
+                        Dialogs.Field<Control>(box, "ptxtInput").Text = article;
+                        Dialogs.Call(box, "HandleEnter");
+                    }
+                    Click(box, "btnNumbersTotal_Click");
+                    Dialogs.Field<Control>(box, "ptxtInput").Text = "A1";
+                    Dialogs.Call(box, "HandleEnter");
+                    shown = Convert.ToString(Dialogs.Field<DataTable>(box, "mdtblPos").Rows[0]["Line"]);
+                    Click(box, "btnNumbersTotal_Click");
+                    box.Dispose();
+                });
+                Assert.Equal("1", shown);
+                Assert.Equal("1|1.", Scalar(con, "SELECT CONCAT_WS('|', Line, PosNr) FROM tblDocs_Details WHERE IdDocType = 45 AND IdDoc = 2"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
