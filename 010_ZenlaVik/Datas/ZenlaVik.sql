@@ -737,12 +737,12 @@ CREATE TABLE `tblDocs_Ids` (
   `IdDocType` INT NOT NULL DEFAULT 0,
   `NextDocId` INT NOT NULL DEFAULT 0,
   `Increment` INT NOT NULL DEFAULT 0,
-  `UseNextDocIdFrom` TINYINT(1) NOT NULL DEFAULT 0,
+  `UseNextDocIdFrom` INT NOT NULL DEFAULT 0,
   `DocPath` TEXT NULL,
   `Template` TEXT NULL,
   `TemplateForMail` TEXT NULL,
   `AdditionalFiles` TEXT NULL,
-  `AllowWYSIWYGMode` TINYINT(1) NOT NULL DEFAULT 0,
+  `AllowWYSIWYGMode` BIT(1) NOT NULL DEFAULT 0,
   PRIMARY KEY (`IdCompany`, `IdDocType`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -2063,6 +2063,10 @@ CREATE TABLE `tblAppointments_Contacts` (
   `IdEmployee` VARCHAR(255) NULL,
   `Forename` VARCHAR(255) NULL,
   `Surname` VARCHAR(255) NULL,
+  `CompanyName1` VARCHAR(80) NULL,
+  `CompanyName2` VARCHAR(80) NULL,
+  `Phone` VARCHAR(255) NULL,
+  `Email` VARCHAR(255) NULL,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

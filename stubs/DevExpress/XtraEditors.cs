@@ -597,7 +597,13 @@ namespace DevExpress.XtraEditors
             c.Font = Properties.AppearanceDropDown.Font ?? Font;
             drop = new ToolStripDropDown { Padding = Padding.Empty };
             drop.Items.Add(new ToolStripControlHost(c) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = c.Size });
-            drop.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            // Mono's Close leaves the keyboard with the hidden drop-down until a click outside the place where it stood;
+            // the library's popup lets go of the keyboard when it closes (also by a click beside it), so the keys reach the field below.
+            drop.Closed += (s, e) =>
+            {
+                typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(s, false);
+                Closed?.Invoke(this, EventArgs.Empty);
+            };
             Popup?.Invoke(this, EventArgs.Empty);
             drop.Show(this, new Point(0, Height));
             closedDrop?.Dispose();
@@ -616,9 +622,6 @@ namespace DevExpress.XtraEditors
             ToolStripDropDown d = drop;
             drop = null;
             d.Close();
-            // Mono's Close leaves the keyboard with the hidden drop-down until a click outside the place where it stood;
-            // the library's popup lets go of the keyboard when it closes, so the keys reach the field below.
-            typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(d, false);
             if (accept)
             {
                 IsModified = true;

@@ -918,5 +918,106 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The credit notes' "Nummernkreis von" entered in the number ranges as the invoices' type
+        // 30 is shown and saved as that number; a new credit note then takes the invoices' next
+        // number 1000.
+        [Fact]
+        public void NumberRanges_CreditNotesInTheInvoicesRange_TakeTheInvoicesNextNumber()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH'); UPDATE tblDocs_Ids SET NextDocId = 1000 WHERE IdDocType = 30", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string shown = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupDocs", settings);
+                    form.Show();
+                    Click(form, "btnEdit_Click");
+                    var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "GridView1");
+                    int row = Dialogs.Field<DataTable>(form, "mdtblRecords").Rows.Cast<DataRow>().ToList().FindIndex(r => Convert.ToString(r["ID"]) == "35");
+                    view.SetRowCellValue(row, view.Columns["UseNextDocIdFrom"], "30");
+                    shown = view.GetRowCellDisplayText(row, view.Columns["UseNextDocIdFrom"]);
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("30", shown);
+                Assert.Equal("30", Convert.ToString(Scalar(con, "SELECT UseNextDocIdFrom FROM tblDocs_Ids WHERE IdCompany = 1 AND IdDocType = 35")));
+                var frm = DocumentsScreenTests.OpenDocs(settings, 35);
+                DocumentsScreenTests.WithModal<ZenlaVik.frmDocsMerchandise_Datas>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty), () =>
+                {
+                    frm.RecordAdd("4711");
+                    Assert.True(frm.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                });
+                Assert.Equal("1000", Convert.ToString(Scalar(con, "SELECT MAX(IdDoc) FROM tblDocs WHERE IdDocType = 35")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // The invoices' Direkteditor ticked in the number ranges and saved shows ticked when the
+        // screen is opened again.
+        [Fact]
+        public void NumberRanges_DirectEditorTicked_ShowsTickedAgain()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                bool ticked = false;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    for (int pass = 0; pass < 2; pass++)
+                    {
+                        var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupDocs", settings);
+                        form.Show();
+                        var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "GridView1");
+                        var column = view.Columns["AllowWYSIWYGMode"];
+                        var edit = (DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit)column.ColumnEdit;
+                        int row = Dialogs.Field<DataTable>(form, "mdtblRecords").Rows.Cast<DataRow>().ToList().FindIndex(r => Convert.ToString(r["ID"]) == "30");
+                        if (pass == 0)
+                        {
+                            Click(form, "btnEdit_Click");
+                            view.SetRowCellValue(row, column, edit.ValueChecked);
+                            Click(form, "btnCheck_Click");
+                        }
+                        else
+                        {
+                            ticked = Equals(view.GetRowCellValue(row, column), edit.ValueChecked);
+                        }
+                        form.Close();
+                    }
+                });
+                Assert.Empty(texts);
+                Assert.True(ticked);
+                Assert.Equal("1", Convert.ToString(Scalar(con, "SELECT AllowWYSIWYGMode + 0 FROM tblDocs_Ids WHERE IdCompany = 1 AND IdDocType = 30")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Adressen > Anonymisieren of an address that takes part in an appointment: the address
+        // and the appointment's participant are anonymised.
+        [Fact]
+        public void Address_Anonymised_AlsoAsAnAppointmentsParticipant()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH'); INSERT INTO tblAppointments (ID, Subject, Begins, Ends) VALUES ('A1', 'Besuch', '2026-12-15 09:00', '2026-12-15 10:00'); INSERT INTO tblAppointments_Contacts (IdAppointment, IdAdress, Forename, Surname) VALUES ('A1', '4711', 'Huber GmbH', '')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmAdress)ZenlaVik.AppRoutines.GetFormByName("frmAdress", settings);
+                    form.mbDefaultIdAdress = "4711";
+                    form.Show();
+                    Click(form, "btnAnonymize_Click");
+                    form.Close();
+                });
+                Assert.DoesNotContain(texts, t => t.StartsWith("Unknown column"));
+                Assert.Equal("Max Muster|1", Scalar(con, "SELECT CONCAT_WS('|', CompanyName1, IsEncrypted) FROM tblAdress"));
+                Assert.Equal("Max Muster", Scalar(con, "SELECT CONCAT_WS(' ', Forename, Surname) FROM tblAppointments_Contacts"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -251,11 +251,14 @@ namespace ZenlaVik.Tables
 		}
 
 		// A new doc takes the next number of its number range (tblDocs_Ids.NextDocId, Einstellungen >
-		// Dokumente) or, when the type has numbers beyond it, the one after its last.
+		// Dokumente) or, when the type has numbers beyond it, the one after its last. A type whose
+		// "Nummernkreis von" names another type numbers on in that type's range, shared by all its types.
 		private int NextIdDoc(int idCompany, int idDocType)
 		{
-			return Math.Max(DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, idDocType)) + 1,
-				DataHandler.CInt(Scalar("SELECT NextDocId FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, idDocType)));
+			int range = DataHandler.CInt(Scalar("SELECT UseNextDocIdFrom FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, idDocType));
+			if (range <= 0) range = idDocType;
+			return Math.Max(DataHandler.CInt(Scalar("SELECT MAX(IdDoc) FROM tblDocs WHERE IdCompany=@p0 AND (IdDocType=@p1 OR IdDocType IN (SELECT IdDocType FROM tblDocs_Ids WHERE IdCompany=@p0 AND UseNextDocIdFrom=@p1))", idCompany, range)) + 1,
+				DataHandler.CInt(Scalar("SELECT NextDocId FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", idCompany, range)));
 		}
 
 		// The recipient row (the head's address, as search, lists, conversion and vouchers read it
