@@ -265,7 +265,7 @@ CREATE TABLE `tblArticles` (
   `IdPurchaseSurcharge` INT NOT NULL DEFAULT 0,
   `IdStockRoom` VARCHAR(50) NULL,
   `IdSupplier1` VARCHAR(50) NULL,
-  `IdMaterial` VARCHAR(50) NULL,
+  `IdMaterial` INT NOT NULL DEFAULT 0,
   `IdCountryOfOrigin` VARCHAR(50) NULL,
   `IdAdress` VARCHAR(50) NULL,
   `SalesMeasure` VARCHAR(255) NULL,
@@ -1571,6 +1571,7 @@ CREATE TABLE `tblRebatGroups` (
   `Groupname` VARCHAR(15) NOT NULL,
   `Description` TEXT NULL,
   `Amount` DOUBLE DEFAULT 0,
+  `KindOfRebat` INT DEFAULT 0,
   PRIMARY KEY (Type, Groupname)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

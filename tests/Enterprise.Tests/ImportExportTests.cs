@@ -756,6 +756,74 @@ namespace Enterprise.Tests
             }
         }
 
+        // An order file written by the EDI export is read back by EDI Import as a sales order
+        // (Auftrag): its line of a known article keeps the article, text and quantity.
+        [Fact]
+        public void Edi_OrderFileImportedAsOrderKeepsItsArticleLine()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedOrder(con);
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Pumpe')", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "orders_7.edi");
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = new frmExchangeEDI(settings, false))
+                    {
+                        form.Show();
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "cmbDocTypes").ComboLocate(50);
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbExportAs").ComboLocate("220");
+                        Ctl<Control>(form, "ptxtSourceIdDoc").Text = "7";
+                        Ctl<Control>(form, "ptxtExportFileId").Text = file;
+                        Dialogs.Call(form, "StartExport");
+                    }
+                });
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets them
+                    using (var form = new frmExchangeEDI(settings, true))
+                    {
+                        form.Show();
+                        Ctl<Control>(form, "ptxtImportFileId").Text = file;
+                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbImportAs").ComboLocate(15);
+                        Ctl<Control>(form, "ptxtIdAdress").Text = "4711";
+                        Dialogs.Call(form, "StartImport");
+                    }
+                }, 120, "frmDocsMerchandise");
+                int asked = texts.FindIndex(t => t.StartsWith("Wollen Sie dieses Dokument als Auftrag importieren"));
+                Assert.StartsWith("Auftrag 1/000001 wurde erstellt.", texts[asked + 1]); // no error box between
+                Assert.Equal("A1|Pumpe|2", Scalar(con, "SELECT CONCAT_WS('|', IdArticle, DescriptionLine1, ROUND(Quantity)) FROM tblDocs_Details WHERE IdDocType = 15"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Artikel Export (Datanorm) with purchase prices writes the purchase rebate groups into
+        // DATANORM.RAB beside the article file.
+        [Fact]
+        public void Datanorm_ExportWritesTheRebateGroups()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblArticles (ID, DescriptionLine1, ListPrice, PurchaseRebatGroup) VALUES ('A1', 'Pumpe', 12.5, 'RG1');" +
+                    "INSERT INTO tblRebatGroups (Type, Groupname, Description, Amount) VALUES ('P', 'RG1', 'Pumpen', 15)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                string dir = TempDir();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var form = new frmExchangeArticles(settings, true))
+                    {
+                        form.Show();
+                        Ctl<Control>(form, "txtExportFileId").Text = Path.Combine(dir, "DATANORM.001");
+                        Dialogs.Call(form, "StartProcess");
+                    }
+                });
+                Assert.Contains(texts, t => t.StartsWith("Ausgabe beendet"));
+                Assert.Contains(File.ReadAllLines(Path.Combine(dir, "DATANORM.RAB"), Encoding.Default), l => l.StartsWith("R;A;RG1;1;1500;Pumpen"));
+                settings.CloseConnection();
+            }
+        }
+
         // The online currency screen reads the reference rates from the address in the settings
         // (here a server of the test on 127.0.0.1).
         [Fact]

@@ -136,7 +136,11 @@ namespace ZallaFen
 				
 				foreach (DataColumn dColumn in dtTable.Columns)
 				{
-					dRow[dColumn] = FieldValGet(dColumn.ColumnName);
+					object val = FieldValGet(dColumn.ColumnName);
+					// MySQL's date columns (Allow Zero Datetime) take a date set by code as MySqlDateTime.
+					if (val is DateTime && dColumn.DataType == typeof(MySql.Data.Types.MySqlDateTime))
+						val = new MySql.Data.Types.MySqlDateTime((DateTime)val);
+					dRow[dColumn] = val;
 				}
 				
 				dtTable.Rows.Add(dRow);
