@@ -508,6 +508,50 @@ namespace Enterprise.Tests
             }
         }
 
+        // A receipt with a position rebate (A2 3,00 - 10 % = 2,70, kept in the piece price) and a total rebate of 10 %
+        // (kept in the head): its voucher books the screen's total, (36,00 + 2,70 + 25,00 without VAT) - 10 % = 57,33,
+        // with the net and the VAT of the articles' rate.
+        [Fact]
+        public void CashSale_PositionAndTotalRebate_VoucherBooksTheScreensTotal()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1);" +
+                    "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1) VALUES (10, 'I', 1); UPDATE tblCountries SET VAT1 = 20 WHERE Nr = 40;" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IdVAT) VALUES ('99999', 'Barverkauf', 40, 10);" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit, IdVAT) VALUES ('A1', 'Schraube', 10, 1, 1), ('A2', 'Mutter', 2.5, 1, 1), ('A3', 'Gutschein', 25, 1, 0)");
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_DefaultAccount = 2700;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                string total = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<frmCashBox>().Single();
+                    Action<string, string> enter = (button, input) =>
+                    {
+                        if (button != null) Dialogs.Call(box, button, box, EventArgs.Empty);
+                        Ctl<Control>(box, "ptxtInput").Text = input;
+                        Dialogs.Call(box, "HandleEnter");
+                    };
+                    enter(null, "A1");
+                    enter("btnQuantity_Click", "3");
+                    enter(null, "A2");
+                    enter("btnRebatPosition_Click", "10");
+                    enter("btnRebat_Click", "10");
+                    enter(null, "A3");
+                    total = Ctl<Control>(box, "lblTotalSum").Text;
+                    Dialogs.Call(box, "btnNumbersTotal_Click", box, EventArgs.Empty);
+                    box.Dispose();
+                });
+                Assert.Equal(57.33, ZallaFen.DataHandler.CDouble(total));
+                Assert.Equal("57.33|51.52|20", Scalar(con, "SELECT CONCAT_WS('|', GrossAmount, NetAmount, VAT1) FROM tblVouchers WHERE IdDocType = 45 AND IdDoc = 1"));
+                settings.CloseConnection();
+            }
+        }
+
         // RKSV (setup menu "Kassa RKSV", frmCashBox_Datas) in the demo version, as the program runs: "RKSV Kassa
         // aktivieren" is refused for want of the RKSV licence and nothing is signed (the signing on the
         // card: DevicesTests, through the library and the PC/SC stand-in).

@@ -356,7 +356,7 @@ namespace ZenlaVik.Tables
 		/// <summary>Sum of the positions' net prices (pieces, price unit, discounts).</summary>
 		public double CalcNetSum()
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(" + cSumNetFormulaSimple + ") FROM tblDocs_Details WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc)));
+			return DataHandler.CDouble(Scalar("SELECT SUM(" + cNetFormula + ") FROM tblDocs_Details P WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", DataHandler.CInt(IdCompany), DataHandler.CInt(IdDocType), DataHandler.CInt(IdDoc)));
 		}
 
 		public double SumNet()
@@ -623,6 +623,13 @@ namespace ZenlaVik.Tables
 			" AND NOT EXISTS (SELECT 1 FROM tblCompanies F WHERE F.ID=H.IdCompany AND COALESCE(F.IdCountry, '')+0=COALESCE(H.IdCountry, '')+0) THEN H.IdDeliveryCountry ELSE R.IdCountry END" +
 			" WHERE H.IdCompany=P.IdCompany AND H.IdDocType=P.IdDocType AND H.IdDoc=P.IdDoc), 0)";
 
+		/// <summary>The net of the position P as the screens sum it (cSumNetFormulaSimple): with DocsShowRebatInPiecePrice the cash register
+		/// keeps the position's rebate positive on a piece price that already includes it (the document screens keep theirs negative, off the
+		/// piece price), and the total rebate in the head only (the document screen copies it into the positions); it is taken off as
+		/// Routines.CalcRebat does.</summary>
+		private const string cNetFormula = "(SELECT Round(P.Quantity * Round(P.PiecePrice * (100 + CASE WHEN P.PlusMinusPercent > 0 AND H.DocsShowRebatInPiecePrice <> 0 THEN 0 ELSE P.PlusMinusPercent END) / 100, 3) / P.PriceUnit" +
+			" * (100 + CASE WHEN P.AdditionalRebat = 0 THEN -ABS(H.AdditionalRebat) ELSE P.AdditionalRebat END) / 100, 3) FROM tblDocs H WHERE H.IdCompany=P.IdCompany AND H.IdDocType=P.IdDocType AND H.IdDoc=P.IdDoc)";
+
 		private string DetailSum(string formula)
 		{
 			return "SELECT SUM(" + formula + ") FROM tblDocs_Details WHERE " + cKey;
@@ -631,14 +638,14 @@ namespace ZenlaVik.Tables
 		/// <summary>Net sum, gross sum and VAT sum of the positions, rounded to the decimals (the callers read [1] as the gross, [2] as the VAT).</summary>
 		public double[] Sums(int decimals)
 		{
-			double net = Math.Round(CalcNetSum(), decimals), vat = Math.Round(CalcVATSum(0, 0), decimals);
-			return new[] { net, net + vat, vat };
+			double n = CalcNetSum(), net = Math.Round(n, decimals), gross = Math.Round(n + CalcVATSum(0, 0), decimals);
+			return new[] { net, gross, Math.Round(gross - net, decimals) };
 		}
 
 		/// <summary>VAT of the positions with the VAT code (0: all).</summary>
 		public double CalcVATSum(int digits, int idVat)
 		{
-			double d = DataHandler.CDouble(Scalar("SELECT SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100) FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND (@p3=0 OR P.IdVAT=@p3)", Key(idVat)));
+			double d = DataHandler.CDouble(Scalar("SELECT SUM((" + cNetFormula + ") * " + cVatRateFormula + " / 100) FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2 AND (@p3=0 OR P.IdVAT=@p3)", Key(idVat)));
 			return digits > 0 ? Math.Round(d, digits) : d;
 		}
 
@@ -808,9 +815,9 @@ namespace ZenlaVik.Tables
 		{
 			Exec("DELETE FROM tblVouchers WHERE " + cKey, Key());
 			const string cParts = "(P.IdCompany, P.IdDocType, P.IdDoc) IN (SELECT IdCompany, IdDocType, IdDoc FROM tblDocs WHERE SourceIdCompany=@p0 AND SourceIdDocType=@p1 AND SourceIdDoc=@p2 AND IdDocType=30)";
-			DataTable dt = GetTable("SELECT Rate, SUM(Net) AS Net FROM (SELECT " + cVatRateFormula + " AS Rate, " + cSumNetFormulaSimple + " AS Net FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2" +
-				" UNION ALL SELECT " + cVatRateFormula + ", -(" + cSumNetFormulaSimple + ") FROM tblDocs_Details P WHERE " + cParts + ") X GROUP BY Rate ORDER BY 1 DESC", Key());
-			DataRow part = GetTable("SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) AS Net, COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) AS VAT FROM tblDocs_Details P WHERE " + cParts, Key()).Rows[0];
+			DataTable dt = GetTable("SELECT Rate, SUM(Net) AS Net FROM (SELECT " + cVatRateFormula + " AS Rate, " + cNetFormula + " AS Net FROM tblDocs_Details P WHERE P.IdCompany=@p0 AND P.IdDocType=@p1 AND P.IdDoc=@p2" +
+				" UNION ALL SELECT " + cVatRateFormula + ", -(" + cNetFormula + ") FROM tblDocs_Details P WHERE " + cParts + ") X GROUP BY Rate ORDER BY 1 DESC", Key());
+			DataRow part = GetTable("SELECT COALESCE(SUM(" + cNetFormula + "), 0) AS Net, COALESCE(SUM((" + cNetFormula + ") * " + cVatRateFormula + " / 100), 0) AS VAT FROM tblDocs_Details P WHERE " + cParts, Key()).Rows[0];
 			double[] d = Sums(2);
 			double partNet = Math.Round(DataHandler.CDouble(part["Net"]), 2), partGross = partNet + Math.Round(DataHandler.CDouble(part["VAT"]), 2);
 			double rate = dt.Rows.Count > 0 ? DataHandler.CDouble(dt.Rows[0]["Rate"]) : 0;
