@@ -1,7 +1,8 @@
 // Stand-in for TX Text Control (not served by any registry here): its PDF export (StreamType.AdobePDF).
 // Writes the document's text with PDFsharp in the standard font Helvetica: one line of text for each
 // paragraph, a table row as one line with its cells at the columns' positions, the header on top and
-// the footer at the bottom of each page, a new page at a page break or when the page is full;
+// the footer at the bottom of each page, a new page at a page break or when the page is full, the
+// text frames (labels) at their place on their page;
 // page size and margins are the document's (twips).
 using System;
 using System.Collections.Generic;
@@ -43,8 +44,18 @@ namespace TXTextControl
                     double fy = bottom + Leading * footer.Count;
                     foreach (string l in footer) Line(page, left, fy -= Leading, l, null);
                 };
+                // The text frames (labels) of a page at their place on it (twips from the page's corner).
+                Action<int> frames = n =>
+                {
+                    foreach (TextFrame f in d.Frames.Where(x => x.Page == n))
+                    {
+                        double fy = h - f.Location.Y / 20.0;
+                        foreach (string l in f.Text.Split('\n')) Line(page, f.Location.X / 20.0, fy -= Leading, l, null);
+                    }
+                };
                 newPage();
-                int p = 0;
+                frames(1);
+                int p = 0, fp = 1;
                 foreach (string para in d.Text.Split('\n'))
                 {
                     Table t = d.Tables.FirstOrDefault(x => x.R.Count > 0 && x.First <= p && p < x.End);
@@ -52,6 +63,7 @@ namespace TXTextControl
                     for (int i = 0; i < pages.Length; i++)
                     {
                         if (i > 0 || y - Leading < bottom + Leading * footer.Count) newPage();
+                        if (i > 0) frames(++fp);
                         Line(page, left, y -= Leading, pages[i], t);
                     }
                     p += para.Length + 1;

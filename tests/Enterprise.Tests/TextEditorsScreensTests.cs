@@ -166,6 +166,27 @@ namespace Enterprise.Tests
             }
         }
 
+        // Brief > Als erledigt kennzeichnen, answered Yes: the letter is stored as done (completely processed).
+        [Fact]
+        public void Letter_MarkedAsDone_IsStoredAsDone()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewLetterTo4711(settings);
+                    Dialogs.Call(form, "mnuDoc_BookOut_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.True(Convert.ToBoolean(new MySqlCommand("SELECT CompletelyProcessed FROM tblDocs WHERE IdDocType=90 AND IdDoc=1", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
         // Aktivität in a newly opened, empty letter window: the activity screen opens without an error box,
         // its Beginn the default days after today.
         [Fact]
@@ -302,6 +323,36 @@ namespace Enterprise.Tests
             }
         }
 
+        // The labels printed into the label editor, Dokument > Speichern unter as PDF: the file holds
+        // the addresses of the labels.
+        [Fact]
+        public void LabelEditor_SavedAsPdf_HoldsTheAddresses()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                var rows = new System.Data.DataTable();
+                rows.Columns.Add("CompanyName1"); rows.Columns.Add("Street");
+                rows.Rows.Add("Huber Bau GmbH", "Hauptstrasse 1"); rows.Rows.Add("Hubert Elektro", "Ringstrasse 5");
+                string file = ZenlaVik.AppSettings.AppPath + "Etiketten.pdf";
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var editor = new ZenlaVik.frmReportsEditor(settings, "label", "Default") { Loading = true };
+                    editor.Show();
+                    editor.TemplateLoad();
+                    ZenlaVik.AppRoutines.PrintLabels(editor, rows, new ZallaFen.ParamString("Line1Text={CompanyName1}|Line2Text={Street}|Line3Text=|Line4Text=|Line5Text="),
+                        new ZallaFen.ParamString("NoOfRows=5|NoOfColumns=2|LabelWidth=90|LabelHeight=50|PageMarginLeft=10|PageMarginTop=10|SpaceHorizontal=5|SpaceVertical=5"), true, "", settings);
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(editor, "mnuDoc_Export_Click", null, null);
+                    editor.Dispose();
+                });
+                string text = PdfText(file);
+                foreach (string s in new[] { "Huber Bau GmbH", "Hauptstrasse 1", "Hubert Elektro", "Ringstrasse 5" }) Assert.Contains(s, text);
+                settings.CloseConnection();
+            }
+        }
+
         // A new outgoing mail (menu: correspondence, outgoing mail): its body editor shows the
         // shipped mail template.
         [Fact]
@@ -321,6 +372,46 @@ namespace Enterprise.Tests
                     form.Close();
                 });
                 Assert.Contains("Sehr geehrte Damen und Herren,\n\n\n\nMit freundlichen Grüßen", shown);
+                settings.CloseConnection();
+            }
+        }
+
+        // A mail with a typed line and a file attached is saved and deleted (E-Mail > Löschen); the
+        // next new mail takes its number again and shows the template without the deleted mail's
+        // line or attachment.
+        [Fact]
+        public void Mail_NewAfterTheLastIsDeleted_ShowsNothingOfTheDeletedMail()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string plan = ZenlaVik.AppSettings.AppPath + "plan.txt";
+                File.WriteAllText(plan, "Plan");
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                string shown = null;
+                int attached = -1;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text = "4711";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text = "Termin";
+                    var tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(form, "SDTextControl1").TextControl;
+                    Type(tx, "Wir kommen am Montag.");
+                    form.ListViewAttachmentsAddItem(plan, "");
+                    Dialogs.Call(form, "mnuDoc_Save_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "mnuDoc_Delete_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    shown = Shown(tx);
+                    attached = Dialogs.Field<ListView>(form, "lvwAttachments").Items.Count;
+                    form.Close();
+                });
+                Assert.Contains("Sehr geehrte Damen und Herren,", shown);
+                Assert.DoesNotContain("Wir kommen am Montag.", shown);
+                Assert.Equal(0, attached);
                 settings.CloseConnection();
             }
         }

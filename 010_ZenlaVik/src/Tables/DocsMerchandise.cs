@@ -300,10 +300,14 @@ namespace ZenlaVik.Tables
 		public override bool Delete(bool dialog)
 		{
 			object c = IdCompany, t = IdDocType, d = IdDoc;
+			string file = DataHandler.CString(DocPath) + DataHandler.CString(Filename);
 			if (!base.Delete(dialog)) return false;
 			Details.DeleteAll(c, t, d);
 			// The doc's recipient row and its vouchers (open items) go with it.
 			foreach (string table in new[] { "tblDocs_Recipients", "tblVouchers" }) Exec("DELETE FROM " + table + " WHERE " + cKey, DataHandler.CInt(c), DataHandler.CInt(t), DataHandler.CInt(d));
+			// So do its file (a letter's, a mail's text) and a mail's attachment rows: a new doc that takes its number again starts from its template.
+			if (System.IO.File.Exists(file)) System.IO.File.Delete(file);
+			Exec("DELETE FROM tblFileAttachments WHERE SourceTable=@p0 AND SourceField='ID' AND SourceId=@p1", Tablename, c + "|" + t + "|" + d);
 			return true;
 		}
 
@@ -735,7 +739,7 @@ namespace ZenlaVik.Tables
 			foreach (string tb in new[] { "tblDocs_Details", "tblDocs_Recipients" })
 				CopyRows(tb, c, t, d, targetIdDocType, n);
 			if (!Read(n, targetIdDocType, c, ExHandler.enuExHandling.ExIgnore)) return 0;
-			if (bookOut) BookOut();
+			if (bookOut) BookStock();
 			return n;
 		}
 
@@ -763,8 +767,15 @@ namespace ZenlaVik.Tables
 			}
 		}
 
-		/// <summary>Books the positions' articles out of the stock (purchase docs in) as article movements.</summary>
+		/// <summary>Als erledigt kennzeichnen (letters) and a sent mail: the doc is done (completely processed), its articles booked.</summary>
 		public void BookOut()
+		{
+			BookStock();
+			UpdateStatus(true);
+		}
+
+		/// <summary>Books the positions' articles out of the stock (purchase docs in) as article movements.</summary>
+		private void BookStock()
 		{
 			// Purchase docs and credit advices (goods taken back) book stock in, the other sales docs out.
 			int sign = IsPurchaseDoc() || DataHandler.CInt(IdDocType) == 35 ? 1 : -1;
@@ -793,7 +804,7 @@ namespace ZenlaVik.Tables
 			try
 			{
 				// Stock moves with delivery notes, invoices, credit advices, cash sales, goods receipts and purchase invoices, when the first flag asks (credit advices: Docs_CorrectStockOnCreditAdvice).
-				if (blnAddToJournal && !DataHandler.CBoolean(StockUpdated) && Array.IndexOf(new[] { 25, 30, 35, 45, 57, 59 }, DataHandler.CInt(IdDocType)) >= 0) BookOut();
+				if (blnAddToJournal && !DataHandler.CBoolean(StockUpdated) && Array.IndexOf(new[] { 25, 30, 35, 45, 57, 59 }, DataHandler.CInt(IdDocType)) >= 0) BookStock();
 				// Booked doc types (sales and purchase invoices, credit advices, cash sales) get their voucher.
 				if (Array.IndexOf(new[] { 30, 35, 45, 50, 55, 59 }, DataHandler.CInt(IdDocType)) >= 0) GenerateVoucher(sngSplitVouchers);
 				return true;
