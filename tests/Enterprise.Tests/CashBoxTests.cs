@@ -510,7 +510,7 @@ namespace Enterprise.Tests
 
         // A receipt with a position rebate (A2 3,00 - 10 % = 2,70, kept in the piece price) and a total rebate of 10 %
         // (kept in the head): its voucher books the screen's total, (36,00 + 2,70 + 25,00 without VAT) - 10 % = 57,33,
-        // with the net and the VAT of the articles' rate.
+        // with the net and the VAT of the articles' rate; the document list sums the receipt's net the same.
         [Fact]
         public void CashSale_PositionAndTotalRebate_VoucherBooksTheScreensTotal()
         {
@@ -548,6 +548,9 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal(57.33, ZallaFen.DataHandler.CDouble(total));
                 Assert.Equal("57.33|51.52|20", Scalar(con, "SELECT CONCAT_WS('|', GrossAmount, NetAmount, VAT1) FROM tblVouchers WHERE IdDocType = 45 AND IdDoc = 1"));
+                var list = new System.Data.DataTable();
+                new MySqlDataAdapter(new ZenlaVik.Tables.DocsMerchandise(settings.Connection).GetDocsExtendedQuery("D.IdDocType=45", "", false, false), con).Fill(list);
+                Assert.Equal(51.52, Math.Round(Convert.ToDouble(list.Rows[0]["SumPos_Final"]), 2));
                 settings.CloseConnection();
             }
         }

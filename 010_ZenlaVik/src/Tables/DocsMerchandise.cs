@@ -467,8 +467,8 @@ namespace ZenlaVik.Tables
 		{
 			try
 			{
-				string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
-				string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+				string net = "(SELECT COALESCE(SUM(" + cNetFormula + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+				string vat = "(SELECT COALESCE(SUM((" + cNetFormula + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
 				return GetTable("SELECT D.*, " + net + " AS SumNet, " + net + " AS SumInclRebatExclVat, " + vat + " AS VatAmount, " + net + " + " + vat + " AS SumInclRebatInclVat, (SELECT MAX(" + cVatRateFormula + ") FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc) AS VatPercent FROM tblDocs D WHERE D.SourceIdCompany=@p0 AND D.SourceIdDocType=@p1 AND D.SourceIdDoc=@p2 AND D.IdDocType=30 ORDER BY D.IdDoc", Key());
 			}
 			catch (Exception ex)
@@ -673,8 +673,8 @@ namespace ZenlaVik.Tables
 		/// SQL of the caller on D (tblDocs) and R (tblDocs_Recipients).</summary>
 		public string GetDocsExtendedQuery(string where, string orderBy, bool withAdress, bool useDistinctSums)
 		{
-			string net = "(SELECT COALESCE(SUM(" + cSumNetFormulaSimple + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
-			string vat = "(SELECT COALESCE(SUM((" + cSumNetFormulaSimple + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+			string net = "(SELECT COALESCE(SUM(" + cNetFormula + "), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
+			string vat = "(SELECT COALESCE(SUM((" + cNetFormula + ") * " + cVatRateFormula + " / 100), 0) FROM tblDocs_Details P WHERE P.IdCompany=D.IdCompany AND P.IdDocType=D.IdDocType AND P.IdDoc=D.IdDoc)";
 			string sql = "SELECT D.*, R.CompanyName, R.Street AS RStreet, R.Zip AS RZip, R.City AS RCity, T.DocText, " + net + " AS SumNet, " + net + " AS SumPos_Final, " + vat + " AS SumVat_Final, " + net + " + " + vat + " AS SumPosInclVat_FinalTTB, YEAR(D.DocDate) AS DocDate_Year, MONTH(D.DocDate) AS DocDate_Month FROM (tblDocs D LEFT JOIN tblDocs_Recipients R ON R.IdCompany=D.IdCompany AND R.IdDocType=D.IdDocType AND R.IdDoc=D.IdDoc) LEFT JOIN tblDocs_Types T ON T.ID=D.IdDocType";
 			if (!string.IsNullOrEmpty(where)) sql += " WHERE " + where;
 			return sql + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "D.IdDoc" : orderBy);
