@@ -1651,6 +1651,7 @@ namespace ZenlaVik
                     }
 
                     psLines = ZallaFen.ParamString.FromDataRow(drw);
+                    psLines.SetValue("DocText", psLines.GetValue("DocTextAccountancy"));
                     if (this.mclsAppSettings.IsDemoversion)
                     {
                         psLines.SetValue("IdDoc", "DEMO");

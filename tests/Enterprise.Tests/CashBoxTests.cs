@@ -547,10 +547,10 @@ namespace Enterprise.Tests
                     box.Dispose();
                 });
                 Assert.Equal(57.33, ZallaFen.DataHandler.CDouble(total));
-                Assert.Equal("57.33|51.52|20", Scalar(con, "SELECT CONCAT_WS('|', GrossAmount, NetAmount, VAT1) FROM tblVouchers WHERE IdDocType = 45 AND IdDoc = 1"));
+                Assert.Equal("57.33|51.53|20", Scalar(con, "SELECT CONCAT_WS('|', GrossAmount, NetAmount, VAT1) FROM tblVouchers WHERE IdDocType = 45 AND IdDoc = 1"));
                 var list = new System.Data.DataTable();
                 new MySqlDataAdapter(new ZenlaVik.Tables.DocsMerchandise(settings.Connection).GetDocsExtendedQuery("D.IdDocType=45", "", false, false), con).Fill(list);
-                Assert.Equal(51.52, Math.Round(Convert.ToDouble(list.Rows[0]["SumPos_Final"]), 2));
+                Assert.Equal(51.53m, Math.Round(Convert.ToDecimal(list.Rows[0]["SumPos_Final"]), 2, MidpointRounding.AwayFromZero));
                 settings.CloseConnection();
             }
         }
@@ -706,7 +706,7 @@ namespace Enterprise.Tests
             }
         }
 
-        // Buchungen, "Vorschau": the listed vouchers are previewed from the shipped journal template with the period and the sums filled.
+        // Buchungen, "Vorschau": the listed vouchers are previewed from the shipped journal template with the period, the sums and each voucher's Belegtext filled.
         [Fact]
         public void VouchersPreview_FillsThePeriodAndTheSums()
         {
@@ -730,6 +730,7 @@ namespace Enterprise.Tests
                 Assert.Equal("", string.Join(" | ", texts));
                 Assert.Contains("Journal " + month + " - ", text);
                 Assert.Contains("Summe Netto " + 100.ToString("#,0.00") + ", MwSt. " + 20.ToString("#,0.00") + ", Brutto " + 120.ToString("#,0.00"), text);
+                Assert.Contains("Rechnung", text);
                 settings.CloseConnection();
             }
         }

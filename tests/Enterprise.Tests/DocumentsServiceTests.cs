@@ -126,6 +126,27 @@ namespace Enterprise.Tests
             }
         }
 
+        // A time the head's Uhrzeit can't hold (25:99) is refused with the invalid-time message, not "No error description available".
+        [Fact]
+        public void ServiceOrder_HeadScreen_InvalidTermTimeNamesTheTime()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc<frmDocsMerchandise_Service>(settings, 20, d => Dialogs.Field<Control>(d, "ptxtTermTime").Text = "08:00");
+                var texts = DocumentsScreenTests.WithModal<frmDocsMerchandise_Service>(d =>
+                {
+                    Dialogs.Field<Control>(d, "ptxtTermTime").Text = "25:99";
+                    Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                    d.Close();
+                }, () => Dialogs.Call(frm, "cmnuEdit_Object_Click", frm, EventArgs.Empty));
+                Assert.Contains(texts, t => t.Contains("keine gültige Uhrzeit"));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // The "Anlage" tab's part search finds the customer's object (its query joins tblAdress and tblObjects).
         [Fact]
         public void ServiceOrder_HeadScreen_ObjectPartSearchFindsTheObject()

@@ -268,5 +268,39 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Kassa: 3 x A1 (120,00 gross, 20 %) and A2 (28,05 gross, 10 %) less 10 % on the position, then 10 % on
+        // the receipt: net 270 + 20,655; the voucher books 290,66 as Verwaltung VK > Barverkauf lists it, not a cent below.
+        [Fact]
+        public void CashSale_VoucherNetRoundsHalfUpAsTheList()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1);" +
+                    "INSERT INTO tblVAT_Settings (ID, ShortText, VATSetting1, VATSetting2) VALUES (10, 'I', 1, 2); UPDATE tblCountries SET VAT1 = 20, VAT2 = 10 WHERE Nr = 40;" +
+                    "INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IdVAT) VALUES ('99999', 'Barverkauf', 40, 10);" +
+                    "INSERT INTO tblArticles (ID, DescriptionLine1, SalesPriceFixed, SalesPriceUnit, IdVAT) VALUES ('A1', 'Schraube', 100, 1, 1), ('A2', 'Mutter', 25.5, 1, 2)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.CashSale_DefaultUserForm = true;
+                settings.IniValues.CashSale_DefaultAccount = 2700;
+                settings.IniValues.CashSale_UsePaymentForm = false;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    ZenlaVik.AppRoutines.WindowHandler(new KeyEventArgs(Keys.F7), settings);
+                    Application.DoEvents();
+                    var box = Application.OpenForms.OfType<ZenlaVik.frmCashBox>().Last();
+                    foreach (var input in new[] { new[] { null, "A1" }, new[] { "btnQuantity_Click", "3" }, new[] { null, "A2" }, new[] { "btnRebatPosition_Click", "10" }, new[] { "btnRebat_Click", "10" } })
+                    {
+                        if (input[0] != null) Click(box, input[0]);
+                        Dialogs.Field<Control>(box, "ptxtInput").Text = input[1];
+                        Dialogs.Call(box, "HandleEnter");
+                    }
+                    Click(box, "btnNumbersTotal_Click");
+                    box.Dispose();
+                });
+                Assert.Equal("346.72|290.66", Scalar(con, "SELECT CONCAT_WS('|', GrossAmount, NetAmount) FROM tblVouchers WHERE IdDocType = 45 AND IdDoc = 1"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

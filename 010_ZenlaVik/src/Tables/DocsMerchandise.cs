@@ -642,7 +642,7 @@ namespace ZenlaVik.Tables
 		/// <summary>Net sum, gross sum and VAT sum of the positions, rounded to the decimals (the callers read [1] as the gross, [2] as the VAT).</summary>
 		public double[] Sums(int decimals)
 		{
-			double n = CalcNetSum(), net = Math.Round(n, decimals), gross = Math.Round(n + CalcVATSum(0, 0), decimals);
+			double n = CalcNetSum(), net = (double)Math.Round((decimal)n, decimals, MidpointRounding.AwayFromZero), gross = (double)Math.Round((decimal)(n + CalcVATSum(0, 0)), decimals, MidpointRounding.AwayFromZero);
 			return new[] { net, gross, Math.Round(gross - net, decimals) };
 		}
 
