@@ -51,6 +51,11 @@ namespace ZenlaVik
         {
             try
             {
+                // A screen that asks with its reader still open on the shared connection (the
+                // article import's similar-number question) keeps it busy: the reminder waits for a later tick.
+                if (mclsAppSettings.Connection.GetType().GetProperty("Reader", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(mclsAppSettings.Connection) != null)
+                    return;
+
                 // The user's earliest appointment whose reminder time has come; one per tick.
                 object oId = mclsNextReminder.Scalar("SELECT ID FROM tblAppointments WHERE Remind<=@p0 AND IdEmployee=@p1 ORDER BY Remind LIMIT 1",
                                                      DateTime.Now, mclsAppSettings.UserId);

@@ -74,6 +74,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // A tick while a screen asks with its reader open on the shared connection (the article
+        // import's similar-number question) shows nothing; the next tick shows the reminder.
+        [Fact]
+        public void ReminderTimer_WaitsWhileTheSharedConnectionHasAnOpenReader()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var cmd = new MySqlCommand("INSERT INTO tblAppointments (ID, IdEmployee, Subject, Begins, Ends, Remind) VALUES ('A1', @e, 'Baustelle Huber', @b, @b, @r)", con);
+                cmd.Parameters.AddWithValue("@e", settings.UserId);
+                cmd.Parameters.AddWithValue("@b", DateTime.Now.AddMinutes(4));
+                cmd.Parameters.AddWithValue("@r", DateTime.Now.AddMinutes(-1));
+                cmd.ExecuteNonQuery();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    IDbCommand similar = settings.Connection.CreateCommand();
+                    similar.CommandText = "SELECT ID FROM tblAppointments";
+                    using (similar.ExecuteReader())
+                        Tick(main, "timerReminder");
+                    Tick(main, "timerReminder");
+                });
+                Assert.Contains("Baustelle Huber", Assert.Single(texts));
+                settings.CloseConnection();
+            }
+        }
+
         // The currency timer reads the reference rates from the feed once and sets the divisor of
         // the second currency from its rate.
         [Fact]
