@@ -916,12 +916,12 @@ namespace ZenlaVik
                 {
                     // The selection column holds 1 or 0. Any value other than 1, including an
                     // empty cell, counts as unselected and is set to 1, so the first toggle always
-                    // selects. Rows are indexed by the focused row handle, which only matches the
-                    // DataTable row when the view is neither sorted nor filtered.
-                    if (DataHandler.CInt(((DataTable)grdRecords.DataSource).Rows[this.gridViewRecords.FocusedRowHandle]["Status"]) == 1)
-                        ((DataTable)grdRecords.DataSource).Rows[this.gridViewRecords.FocusedRowHandle]["Status"] = 0;
+                    // selects. The focused row's data row is toggled, also in a sorted or
+                    // filtered view.
+                    if (DataHandler.CInt(this.gridViewRecords.GetFocusedDataRow()["Status"]) == 1)
+                        this.gridViewRecords.GetFocusedDataRow()["Status"] = 0;
                     else
-                        ((DataTable)grdRecords.DataSource).Rows[this.gridViewRecords.FocusedRowHandle]["Status"] = 1;
+                        this.gridViewRecords.GetFocusedDataRow()["Status"] = 1;
                 }
             }
             catch (System.Exception ex)

@@ -586,7 +586,7 @@ namespace ZenlaVik
 
                         int iIdCompany = ZallaFen.DataHandler.CInt(oParamString.GetValue("IdCompany"));
                         int iIdDocType = ZallaFen.DataHandler.CInt(oParamString.GetValue("IdDocType"));
-                        int iIdDoc = ZallaFen.DataHandler.CInt(oParamString.GetValue("IdDoc"));
+                        string sIdDoc = ZallaFen.DataHandler.CString(oParamString.GetValue("IdDoc"));
                         
                         // Mahnungen und sonstige
                         string sSql = "UPDATE tblVouchers SET NoOfOverdueNotices=NoOfOverdueNotices+1";
@@ -616,7 +616,7 @@ namespace ZenlaVik
 
                         sSql = sSql + " WHERE IdCompany=" + iIdCompany.ToString() + 
                                       " AND IdDocType=" + iIdDocType.ToString() + 
-                                      " AND IdDoc='" + iIdDoc.ToString() + "'";
+                                      " AND IdDoc='" + sIdDoc.Replace("'", "''") + "'";
 
                         clsDbCmd.CommandText = sSql;
                         clsDbCmd.ExecuteNonQuery();

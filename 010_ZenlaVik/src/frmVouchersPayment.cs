@@ -801,6 +801,10 @@ namespace ZenlaVik
 
                     mclsVouchers.DateOfPayment = System.TypeCode.DBNull;
                     mclsVouchers.AmountOfPayment = 0;
+                    mclsVouchers.DeductionDiscount = 0;
+                    mclsVouchers.DeductionGeneral = 0;
+                    mclsVouchers.DeductionRetention = 0;
+                    mclsVouchers.PaymentDiscount = 0;
                     mclsVouchers.LedgerSheet = "";
                     mclsVouchers.Update();
                     mbVoucherGenerated = true;

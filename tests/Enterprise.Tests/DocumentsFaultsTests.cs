@@ -271,6 +271,108 @@ namespace Enterprise.Tests
             }
         }
 
+        // Mahnwesen, preview saved ("Sollen die Mahnstufen erhöht werden?" Yes): a voucher booked by hand with the number R-100
+        // gets its first dunning level and date, as a numbered invoice does.
+        [Fact]
+        public void DunningLevel_OfAVoucherNumberedWithLetters_IsRaised()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4713', 'Bauer OG');" +
+                    "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAdress, DateOfVoucher, DateForPayment, GrossAmount) VALUES (1, 30, 'R-100', '4713', NOW() - INTERVAL 30 DAY, NOW() - INTERVAL 16 DAY, 120)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                AppSettings.TemplatesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                AppSettings.FieldsPath = AppSettings.TemplatesPath + "Fields/";
+                DocumentsScreenTests.WithModal<ZallaFen.frmInputBox>(b => Dialogs.Field<Button>(b, "buttonOK").PerformClick(), () =>
+                {
+                    var dunnings = new frmDunnings(settings);
+                    Click(dunnings, "frmDunnings_Load");
+                    Click(dunnings, "btnPreview_Click");
+                    var preview = Application.OpenForms.OfType<frmReportsEditor>().Single();
+                    preview.DunningUpdateLevel();
+                    preview.Dispose();
+                    dunnings.Dispose();
+                });
+                Assert.Equal("1|1", Scalar(con, "SELECT CONCAT(NoOfOverdueNotices, '|', DateOfOverdueNotice1 IS NOT NULL) FROM tblVouchers"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Mahnwesen, the client's vouchers sorted by Bruttobetrag: a click on the first row's box (60.00) leaves that voucher
+        // out of the dunning, not the one first in the data (480.00).
+        [Fact]
+        public void DunningRecords_Sorted_TheClickedRowIsLeftOut()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH');" +
+                    "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAdress, DateOfVoucher, DateForPayment, GrossAmount) VALUES " +
+                    "(1, 30, '5', '4711', NOW() - INTERVAL 50 DAY, NOW() - INTERVAL 20 DAY, 480), (1, 30, '6', '4711', NOW() - INTERVAL 45 DAY, NOW() - INTERVAL 15 DAY, 60)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                var dunnings = new frmDunnings(settings);
+                Click(dunnings, "frmDunnings_Load");
+                var view = Dialogs.Field<DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView>(dunnings, "gridViewRecords");
+                view.Columns["GrossAmount"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                view.FocusedRowHandle = 0;
+                Dialogs.Call(dunnings, "ToggleRow");
+                var rows = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(dunnings, "grdRecords").DataSource).Rows.Cast<System.Data.DataRow>();
+                Assert.Equal("5:1,6:0", string.Join(",", rows.Select(r => r["IdDoc"] + ":" + r["Status"])));
+                dunnings.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Adressen > Info > CRM Info, Zahlungsmoral: "Ø Mahnungen" averages the dunnings of the address's vouchers (one of
+        // two invoices dunned once: 0.5), not its late payments (both paid late).
+        [Fact]
+        public void PaymentEthics_AveragesTheDunnings()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH');" +
+                    "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAdress, DateOfVoucher, PaymentDays, DateOfPayment, GrossAmount, AmountOfPayment, NoOfOverdueNotices) VALUES " +
+                    "(1, 30, '1', '4711', NOW() - INTERVAL 60 DAY, 30, NOW(), 120, 120, 1), (1, 30, '2', '4711', NOW() - INTERVAL 40 DAY, 30, NOW(), 240, 240, 0)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                var adress = new ZenlaVik.Tables.Adress(settings.Connection);
+                Assert.True(adress.Read("4711"));
+                string text = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var info = new frmAdressSalesInfo(settings, adress);
+                    info.Show();
+                    text = Dialogs.Field<Label>(info, "lblOverdueNotices").Text;
+                    info.Close();
+                });
+                Assert.Equal("Ø Mahnungen: 0.5", text.Replace(",", "."));
+                settings.CloseConnection();
+            }
+        }
+
+        // Buchungen, Zahlung within the Skonto days: 50.00 paid of 120.00 less 3 % (116.40); the voucher made for the rest
+        // holds 66.40 without the first payment's Skonto and gives no second one.
+        [Fact]
+        public void VoucherPayment_RestVoucher_GivesNoSecondSkonto()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount, VAT1, PaymentDiscount, PaymentDiscountDays) VALUES (1, 30, '3', CURDATE(), 120, 100, 20, 3, 10)", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                var vouchers = new frmVouchers(settings);
+                DocumentsScreenTests.WithModal<frmVouchersPayment>(p =>
+                {
+                    Set(p, "ptxtAmountOfPayment", 50);
+                    Click(p, "btnOk_Click");
+                }, () =>
+                {
+                    Click(vouchers, "frmVouchers_Load");
+                    Click(vouchers, "BtnEuro_Click");
+                });
+                Assert.Equal("66.4|0.00|0", Scalar(con, "SELECT CONCAT(GrossAmount, '|', DeductionDiscount, '|', PaymentDiscount) FROM tblVouchers WHERE Remark = 'Restbetrag'"));
+                vouchers.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Lager > Mindestbestand, Dispo Detail: the open purchase order's row shows the order's delivery date (Termin, the
         // date the head data dialog stores), and the rows run in its order.
         [Fact]

@@ -107,7 +107,7 @@ namespace ZenlaVik.Tables
 			return GetTable("SELECT * FROM tblVouchers WHERE IdAdress=@p0 ORDER BY DateOfVoucher", idAdress);
 		}
 
-		// Summary of an address's paying: records, late payments, days late, unpaid difference.
+		// Summary of an address's paying: records, dunnings, days late, unpaid difference.
 		public ParamString GetPaymentEthics(DataTable dt)
 		{
 			int n = 0, late = 0, days = 0;
@@ -118,10 +118,11 @@ namespace ZenlaVik.Tables
 				{
 					n++;
 					diff += DataHandler.CDouble(r["GrossAmount"]) - DataHandler.CDouble(r["AmountOfPayment"]);
+					late += DataHandler.CInt(r["NoOfOverdueNotices"]);
 					if (r["DateOfVoucher"] is DateTime v && r["DateOfPayment"] is DateTime p)
 					{
 						int d = (int)(p - v.AddDays(DataHandler.CInt(r["PaymentDays"]))).TotalDays;
-						if (d > 0) { late++; days += d; }
+						if (d > 0) days += d;
 					}
 				}
 			}
