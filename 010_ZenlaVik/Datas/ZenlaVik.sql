@@ -467,6 +467,7 @@ CREATE TABLE `tblArticles_Movements` (
   `DescriptionLine2` VARCHAR(255) NULL,
   `Remark` VARCHAR(255) NULL,
   `Line` INT NOT NULL DEFAULT 0,
+  `Surcharge` DOUBLE NOT NULL DEFAULT 0,
   PRIMARY KEY (`IdAuto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1077,7 +1078,6 @@ CREATE TABLE `tblDocs_Types` (
   `Description` VARCHAR(255) NULL,
   `DocText` VARCHAR(255) NULL,
   `DocTextAccountancy` VARCHAR(255) NULL,
-  `IsPurchase` TINYINT(1) NOT NULL DEFAULT 0,
   `IsVisible` TINYINT(1) NOT NULL DEFAULT 0,
   `FormType` TEXT NULL,
   `TemplateType` VARCHAR(50) NULL,
@@ -2082,13 +2082,13 @@ CREATE TABLE `tblDocs_Specifications` (
 INSERT INTO `tblApplication` (`ID`, `Val`) VALUES ('DATABASE_VERSION', '6.3.0'), ('SKIN_STYLE', ''), ('TAB_SALE', '0'), ('TAB_PURCHASE', '0');
 INSERT INTO `tblCountries` (`ID`, `Nr`, `Shortcut`, `Description`, `Country`, `IsMemberOfEU`) VALUES (40, 40, 'AT', 'Österreich', 'Österreich', 1), (276, 276, 'DE', 'Deutschland', 'Deutschland', 1);
 INSERT INTO `tblCompanies` (`ID`, `Nr`, `IdAdress`, `CompanyName1`, `IdCountry`, `Lettering`) VALUES (1, '1', '', 'Firma 1', '40', 'F1');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `FormType`) VALUES
- (10, 'Angebot', 'Angebot', 0, 1, 'offer'), (15, 'Auftrag', 'Auftrag', 0, 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 0, 1, 'srv_order'),
- (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 0, 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 0, 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 0, 1, 'dlv_note'),
- (30, 'Rechnung', 'Rechnung', 0, 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 0, 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 0, 1, 'dunning'), (45, 'Barverkauf', 'Barverkauf', 0, 1, 'cashsale'),
- (52, 'Preisanfrage', 'Preisanfrage', 1, 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 1, 'sup_invoice');
-INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsPurchase`, `IsVisible`, `FormType`) VALUES (90, 'Brief', 'Brief', 0, 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 0, 'email'),
- (3, 'Fertigungsstückliste', 'Fertigungsstückliste', 0, 0, NULL), (5, 'Aufmass', 'Aufmass', 0, 0, NULL);
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsVisible`, `FormType`) VALUES
+ (10, 'Angebot', 'Angebot', 1, 'offer'), (15, 'Auftrag', 'Auftrag', 1, 'order'), (20, 'Serviceauftrag', 'Serviceauftrag', 1, 'srv_order'),
+ (21, 'Fertigungsauftrag', 'Fertigungsauftrag', 1, 'man_order'), (23, 'Fertigmeldung', 'Fertigmeldung', 1, 'man_mes'), (25, 'Lieferschein', 'Lieferschein', 1, 'dlv_note'),
+ (30, 'Rechnung', 'Rechnung', 1, 'invoice'), (35, 'Gutschrift', 'Gutschrift', 1, 'cr_advice'), (40, 'Regiebericht', 'Regiebericht', 1, 'dunning'), (45, 'Barverkauf', 'Barverkauf', 1, 'cashsale'),
+ (52, 'Preisanfrage', 'Preisanfrage', 1, 'sup_pricerequest'), (50, 'Bestellung', 'Bestellung', 1, 'sup_order'), (57, 'Wareneingang', 'Wareneingang', 1, 'sup_note'), (59, 'Eingangsrechnung', 'Eingangsrechnung', 1, 'sup_invoice');
+INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `IsVisible`, `FormType`) VALUES (90, 'Brief', 'Brief', 0, 'letter'), (95, 'E-Mail', 'E-Mail', 0, 'email'), (96, 'E-Mail Eingang', 'E-Mail Eingang', 0, 'email'),
+ (3, 'Fertigungsstückliste', 'Fertigungsstückliste', 0, NULL), (5, 'Aufmass', 'Aufmass', 0, NULL);
 INSERT INTO `tblDocs_Types` (`ID`, `Description`, `DocText`, `TemplateType`, `ShowInDocsIds`) VALUES (85, 'Vorlage Auftrag', 'Vorlage Auftrag', 'order', 1), (86, 'Vorlage Kundendienstauftrag', 'Vorlage Kundendienstauftrag', 'srv_order', 1), (87, 'Vorlage Rechnung', 'Vorlage Rechnung', 'invoice', 1);
 UPDATE `tblDocs_Types` SET `ShowInDocsIds` = 1 WHERE `FormType` IS NOT NULL;
 UPDATE `tblDocs_Types` SET `DocTextAccountancy` = `DocText`;

@@ -205,6 +205,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PriceUpdate_CalculatedSalesPrice_IsThePurchasePriceWithTheSurcharge()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchasePrice, SalesPriceMulti1) VALUES ('A1','Rohr',10,50)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var frm = new frmArticlePriceUpdate(settings);
+                    frm.Show();
+                    C<Control>(frm, "txtSuchfeld").Text = "Rohr";
+                    Click(frm, "btnSearch_Click");
+                    C<DevExpress.XtraEditors.RadioGroup>(frm, "radioGroupPriceUpdate").SelectedIndex = 1;
+                    C<DevExpress.XtraEditors.RadioGroup>(frm, "radioGroupSalesPriceKind").SelectedIndex = 2;
+                    Click(frm, "btnStartProcess_Click");
+                    frm.Close();
+                });
+                Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT SalesPriceFixed FROM tblArticles WHERE ID='A1'")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
         public void PriceList_LineSavedOnTheScreen_AppliesToTheAddressOfTheList()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
@@ -398,6 +421,52 @@ namespace Enterprise.Tests
                 });
                 Assert.Equal(3.0, Convert.ToDouble(Scalar(con, "SELECT Quantity FROM tblArticles_Assemblies WHERE IdArticle='S1' AND ArticleId='T1'")));
                 Assert.Equal(1.5, Convert.ToDouble(Scalar(con, "SELECT Price FROM tblArticles_BulkPrices WHERE IdArticle='S1' AND QuantityFrom=10")));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ArticleScreen_AssemblyPurchasePrice_TakesThePartsPriceUnit()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchasePrice, PurchasePriceUnit) VALUES ('S1','Set',0,1), ('T1','Schraube',11.25,100)");
+                Exec(con, "INSERT INTO tblArticles_Assemblies (IdArticle, Line, ArticleId, Quantity) VALUES ('S1',1,'T1',4)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string text = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    art.ReadAndDisplayRecord("S1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    text = C<Label>(art, "lblPurchasePriceCalculated").Text;
+                    art.Close();
+                });
+                Assert.Equal(0.45, ZallaFen.DataHandler.CDouble(text));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ArticleInfoCenter_ListsTheSalesMovements()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','Rohr')");
+                Exec(con, "INSERT INTO tblArticles_Movements (IdCompany, IdArticle, DateOfMovement, IsPurchase, Quantity, PriceUnit) VALUES (1,'A1',NOW(),0,3,1)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                int rows = -1;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var clsArticles = new ZenlaVik.Tables.Articles(settings.Connection);
+                    clsArticles.Read("A1");
+                    var frm = new frmArticlesDetails(settings, clsArticles);
+                    frm.Show();
+                    rows = ((DataTable)C<DevExpress.XtraGrid.GridControl>(frm, "grdDatas").DataSource).Rows.Count;
+                    frm.Close();
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("Unknown column") || t.Contains("ambiguous"));
+                Assert.Equal(1, rows);
                 settings.CloseConnection();
             }
         }

@@ -53,7 +53,7 @@ namespace ZenlaVik.Tables
 		{
 			if (!path.Add(idArticle)) return 0;
 			double d = 0;
-			foreach (DataRow r in GetTable("SELECT S.ArticleId, S.Quantity, A." + col + " AS Price, EXISTS(SELECT 1 FROM tblArticles_Assemblies X WHERE X.IdArticle=A.ID) AS HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0", idArticle).Rows)
+			foreach (DataRow r in GetTable("SELECT S.ArticleId, S.Quantity, A." + col + " / A.PurchasePriceUnit AS Price, EXISTS(SELECT 1 FROM tblArticles_Assemblies X WHERE X.IdArticle=A.ID) AS HasAssembly FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0", idArticle).Rows)
 				d += DataHandler.CDouble(r["Quantity"]) * (DataHandler.CBoolean(r["HasAssembly"]) ? PartsPrice(DataHandler.CString(r["ArticleId"]), col, path) : DataHandler.CDouble(r["Price"]));
 			path.Remove(idArticle);
 			return d;

@@ -40,7 +40,7 @@ namespace ZenlaVik.Tables
 
 		private double Sum(string idArticle, string col)
 		{
-			return DataHandler.CDouble(Scalar("SELECT SUM(S.Quantity * A." + col + ") FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0", idArticle));
+			return DataHandler.CDouble(Scalar("SELECT SUM(S.Quantity * A." + col + " / A.PurchasePriceUnit) FROM tblArticles_Assemblies S INNER JOIN tblArticles A ON A.ID=S.ArticleId WHERE S.IdArticle=@p0", idArticle));
 		}
 
 		public double PurchasePriceAssembly(string idArticle) { return Sum(idArticle, "PurchasePrice"); }

@@ -21,7 +21,6 @@ namespace ZenlaVik.Tables
 		public object Description { get { return G(); } set { S(value); } }
 		public object DocText { get { return G(); } set { S(value); } }
 		public object DocTextAccountancy { get { return G(); } set { S(value); } }
-		public object IsPurchase { get { return G(); } set { S(value); } }
 		public object IsVisible { get { return G(); } set { S(value); } }
 		public object FormType { get { return G(); } set { S(value); } }
 
