@@ -521,7 +521,7 @@ namespace ZenlaVik
 
         private void DisplayBulkPrices()
         {
-            grdBulkPrices.DataSource = mclsArticles.BulkPrices.GetTable("SELECT * FROM tblArticles_BulkPrices WHERE IdArticle=@p0 ORDER BY IsSales, IdAdress, QuantityFrom", IdArticle);
+            grdBulkPrices.DataSource = mclsArticles.BulkPrices.GetTable("SELECT * FROM tblArticles_BulkPrices WHERE IdArticle=@p0 ORDER BY UseForSale, IdAdress, QuantityFrom", IdArticle);
         }
 
         private void DisplayAssembly()
@@ -787,7 +787,6 @@ namespace ZenlaVik
             {
                 clsB.Add();
                 clsB.IdArticle = IdArticle;
-                clsB.IsSales = true;
                 clsB.QuantityFrom = 1;
             }
             else

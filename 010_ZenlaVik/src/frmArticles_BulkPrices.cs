@@ -637,7 +637,7 @@ namespace ZenlaVik {
                 lblCurrencySym2_4.Visible = bSecond;
                 DisplayPriceSecond();
 
-                AdressReadAndDisplay(ExHandler.enuExHandling.Display);
+                AdressReadAndDisplay(ExHandler.enuExHandling.IgnoreNoRecord);
 
                 lblCaption.Text = mclsArticles.ID.ToString() + " - " + mclsArticles.DescriptionLine1.ToString();
                 // Reset last, because the display steps above may have changed field values.

@@ -425,6 +425,56 @@ namespace Enterprise.Tests
             }
         }
 
+        // A new bulk price has no address yet: its dialog opens without "Datensatz nicht gefunden".
+        [Fact]
+        public void BulkPriceNew_WithoutAddress_ShowsNoRecordNotFound()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('S1','Set')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    art.ReadAndDisplayRecord("S1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    WhenShown<frmArticles_BulkPrices>(d => Click(d, "btnCancel_Click"));
+                    Click(art, "btnNew2_Click");
+                    art.Close();
+                });
+                Assert.DoesNotContain(texts, t => t.Contains("nicht gefunden"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The sales price of a quantity comes from the steps saved "für Verkauf" in the Staffelpreise
+        // dialog, not from a step saved "für Einkauf" only.
+        [Fact]
+        public void BulkPrice_ForSales_TakesTheSalesStepNotThePurchaseOnlyStep()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('S1','Set')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var art = (frmArticles)AppRoutines.GetFormByName("frmArticles", settings);
+                    art.Show();
+                    art.ReadAndDisplayRecord("S1", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    foreach (string step in new[] { "5|8|pchkForSale", "10|5|pchkForPurchase" })
+                    {
+                        string[] v = step.Split('|');
+                        WhenShown<frmArticles_BulkPrices>(d => { C<Control>(d, "ptxtQuantityFrom").Text = v[0]; C<Control>(d, "ptxtPrice").Text = v[1]; C<ZallaFen.Controls.IO.SDCheckBox>(d, v[2]).Checked = true; Click(d, "btnCheck_Click"); });
+                        Click(art, "btnNew2_Click");
+                    }
+                    art.Close();
+                });
+                var bulks = new ZenlaVik.Tables.Articles_BulkPrices(settings.Connection) { ArticleId = "S1" };
+                Assert.Equal(8.0, bulks.GetBulkPrice(true, 10, "", DateTime.Today));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void ArticleScreen_AssemblyPurchasePrice_TakesThePartsPriceUnit()
         {

@@ -22,16 +22,13 @@ namespace ZenlaVik.Tables
 		public object IdAdress { get { return G(); } set { S(value); } }
 		public object QuantityFrom { get { return G(); } set { S(value); } }
 		public object Price { get { return G(); } set { S(value); } }
-		public object ValidFrom { get { return G(); } set { S(value); } }
-		public object ValidTo { get { return G(); } set { S(value); } }
-		public object IsSales { get { return G(); } set { S(value); } }
 
 		public object ArticleId { get; set; }
 
 		/// <summary>Price of the highest quantity step up to the quantity, valid at the date, for the adress or for all; 0 when none.</summary>
 		public double GetBulkPrice(bool sales, double quantity, string idAdress, DateTime date)
 		{
-			return DataHandler.CDouble(Scalar("SELECT Price FROM tblArticles_BulkPrices WHERE IdArticle=@p0 AND IsSales=@p1 AND QuantityFrom<=@p2 AND (IdAdress IS NULL OR IdAdress='' OR IdAdress=@p3) AND (ValidFrom IS NULL OR ValidFrom<=@p4) AND (ValidTo IS NULL OR ValidTo>=@p4) ORDER BY QuantityFrom DESC LIMIT 1", DataHandler.CString(ArticleId ?? IdArticle), sales, quantity, idAdress, date));
+			return DataHandler.CDouble(Scalar("SELECT Price FROM tblArticles_BulkPrices WHERE IdArticle=@p0 AND " + (sales ? "UseForSale" : "UseForPurchase") + "<>0 AND QuantityFrom<=@p1 AND (QuantityTo=0 OR QuantityTo>=@p1) AND (IdAdress IS NULL OR IdAdress='' OR IdAdress=@p2) AND (FromDate IS NULL OR FromDate<=@p3) AND (ToDate IS NULL OR ToDate>=@p3) ORDER BY QuantityFrom DESC LIMIT 1", DataHandler.CString(ArticleId ?? IdArticle), quantity, idAdress, date));
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace ZenlaVik.Tables
 		public double GetBulkPrice(bool purchase, double quantity, string idAdress, DateTime date, ref string message)
 		{
 			double d = GetBulkPrice(!purchase, quantity, idAdress, date);
-			message = d > 0 ? "Staffelpreis " + d.ToString("#,##0.00") + " ab Menge " + DataHandler.CString(Scalar("SELECT MAX(QuantityFrom) FROM tblArticles_BulkPrices WHERE IdArticle=@p0 AND IsSales=@p1 AND QuantityFrom<=@p2", DataHandler.CString(ArticleId ?? IdArticle), !purchase, quantity)) : "";
+			message = d > 0 ? "Staffelpreis " + d.ToString("#,##0.00") + " ab Menge " + DataHandler.CString(Scalar("SELECT MAX(QuantityFrom) FROM tblArticles_BulkPrices WHERE IdArticle=@p0 AND " + (purchase ? "UseForPurchase" : "UseForSale") + "<>0 AND QuantityFrom<=@p1", DataHandler.CString(ArticleId ?? IdArticle), quantity)) : "";
 			return d;
 		}
 	}
