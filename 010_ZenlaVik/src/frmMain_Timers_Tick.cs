@@ -56,8 +56,9 @@ namespace ZenlaVik
                 if (mclsAppSettings.Connection.GetType().GetProperty("Reader", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(mclsAppSettings.Connection) != null)
                     return;
 
-                // The user's earliest appointment whose reminder time has come; one per tick.
-                object oId = mclsNextReminder.Scalar("SELECT ID FROM tblAppointments WHERE Remind<=@p0 AND IdEmployee=@p1 ORDER BY Remind LIMIT 1",
+                // The user's earliest appointment whose reminder time has come (an admin's own, "Wer" ADMIN, are
+                // stored without employee); one per tick.
+                object oId = mclsNextReminder.Scalar("SELECT ID FROM tblAppointments WHERE Remind<=@p0 AND IFNULL(IdEmployee,'')=@p1 ORDER BY Remind LIMIT 1",
                                                      DateTime.Now, mclsAppSettings.UserId);
                 if (oId == null || oId == DBNull.Value)
                     return;

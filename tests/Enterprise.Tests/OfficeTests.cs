@@ -256,6 +256,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // Termine, Neu as ADMIN ("Wer" ADMIN) with the reminder "1 h" before its start: once that time has come, the
+        // main window's reminder timer shows the appointment.
+        [Fact]
+        public void Appointment_SavedByTheAdminWithAReminderIsShownByTheReminderTimer()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = new ZenlaVik.frmAppointment(settings, settings.UserId);
+                    form.Show();
+                    form.RecordAdd(""); // starts today at 00:00, so its reminder an hour before is due
+                    Dialogs.Field<Control>(form, "ptxtSubject").Text = "Baubesprechung";
+                    var remind = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "pcmdRemind");
+                    remind.SelectedIndex = remind.FindString("1 h");
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    form.Close();
+                    Dialogs.Call(main, "timerReminder_Tick", main, EventArgs.Empty);
+                    main.Dispose();
+                });
+                Assert.Contains("Baubesprechung", Assert.Single(texts));
+                settings.CloseConnection();
+            }
+        }
+
         // Kontakte as the first office page opened (no demo licence yet for appointments and mails):
         // the office shows the contacts page, so Neu has a page to work on.
         [Fact]
