@@ -1017,10 +1017,10 @@ namespace ZenlaVik
 									}
 								}
 								((TableHandlerDb)docsMerchandise.Details).Update();
-								// Only source types 15, 20, 25 and 30 track delivered quantities;
+								// Only source types 15, 20, 25, 30 and 57 track delivered quantities;
 								// the added amount is the quantity actually written, so a clamped
 								// negative adds 0.
-								if (DataHandler.CInt(mclsDocs.IdDocType) == 15 || DataHandler.CInt(mclsDocs.IdDocType) == 20 || DataHandler.CInt(mclsDocs.IdDocType) == 25 || DataHandler.CInt(mclsDocs.IdDocType) == 30)
+								if (DataHandler.CInt(mclsDocs.IdDocType) == 15 || DataHandler.CInt(mclsDocs.IdDocType) == 20 || DataHandler.CInt(mclsDocs.IdDocType) == 25 || DataHandler.CInt(mclsDocs.IdDocType) == 30 || DataHandler.CInt(mclsDocs.IdDocType) == 57)
 								{
 									string commandText = "UPDATE " + ((ZallaFen.TableHandler)(object)mclsDocs.Details).Tablename + " SET QuantityDelivered=QuantityDelivered + " + DataHandler.CSqlVal(value, ZallaFen.DataTypes.enuSDTypeCodes.Float, mclsAppSettings.mDatabaseType)?.ToString() + " WHERE IdCompany=" + mclsDocs.IdCompany + " AND IdDocType=" + mclsDocs.IdDocType?.ToString() + " AND IdDoc=" + row2["IdDoc"]?.ToString() + " AND Line=" + row2["Line"];
 									IDbCommand dbCommand = mclsAppSettings.Connection.CreateCommand();
@@ -1193,7 +1193,7 @@ namespace ZenlaVik
 						((TableHandlerDb)mclsDocs).Transaction = dbTransaction;
 						((TableHandlerDb)mclsDocs).Read(row2["IdDoc"].ToString(), enuExHandling.Throw);
 						// Type 20 is not updated here, unlike the grouped modes.
-						if (DataHandler.CInt(mclsDocs.IdDocType) == 15 || DataHandler.CInt(mclsDocs.IdDocType) == 25 || DataHandler.CInt(mclsDocs.IdDocType) == 30)
+						if (DataHandler.CInt(mclsDocs.IdDocType) == 15 || DataHandler.CInt(mclsDocs.IdDocType) == 25 || DataHandler.CInt(mclsDocs.IdDocType) == 30 || DataHandler.CInt(mclsDocs.IdDocType) == 57)
 						{
 							string commandText2 = "UPDATE " + ((ZallaFen.TableHandler)(object)mclsDocs.Details).Tablename + " SET QuantityDelivered=QuantityDelivered + " + DataHandler.CSqlVal(row2["Delivery"], ZallaFen.DataTypes.enuSDTypeCodes.Float, mclsAppSettings.mDatabaseType)?.ToString() + " WHERE IdCompany=" + mclsDocs.IdCompany + " AND IdDocType=" + mclsDocs.IdDocType?.ToString() + " AND IdDoc=" + mclsDocs.IdDoc?.ToString() + " AND Line=" + row2["Line"];
 							IDbCommand dbCommand2 = mclsAppSettings.Connection.CreateCommand();

@@ -383,5 +383,53 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+            // Bestellung (A1) > Übernehmen > Wareneingang books it in; Verwaltung EK > EK-Lieferschein > Lieferscheinabrechnung
+        // makes the Eingangsrechnung, which is marked done: the receipt is closed and the goods are booked in once.
+        [Fact]
+        public void GoodsReceiptsBilled_PurchaseInvoiceDone_BooksTheStockOnce()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = DocumentsExtrasTests.NewDoc(settings, 50, "4711", "A1");
+                DocumentsScreenTests.WithModal<frmDocs_Convert>(c => Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty), () => order.RecordConvertTo(57));
+                var frm = new frmDocs_CollectPositions(settings) { mbDefaultIdAdress = "4711", mbDefaultDocType = 57, mbTargetDocType = 59 };
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Dialogs.Call(frm, "frmDocs_GetPositions_Load", frm, EventArgs.Empty);
+                    Dialogs.Call(frm, "btnCheck_Click", frm, EventArgs.Empty);
+                });
+                var invoice = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 59, false);
+                Assert.True(invoice.Read(frm.mbGeneratedIdDoc.ToString(), ZallaFen.ExHandler.enuExHandling.ThrowException));
+                Assert.True(invoice.Process());
+                Assert.Equal("1", DocumentsScreenTests.Scalar(con, "SELECT CompletelyProcessed+0 FROM tblDocs WHERE IdDocType=57").ToString());
+                Assert.Equal("57:A1:2", DocumentsScreenTests.Scalar(con, "SELECT GROUP_CONCAT(IdDocType, ':', IdArticle, ':', Quantity ORDER BY IdAuto) FROM tblArticles_Movements"));
+                frm.Dispose();
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
+            // Bestellung, Wareneingang and Eingangsrechnung of 2 x A1, Lagerkorrektur > Verbrauchsmatrix "Einkauf / Bedarf"
+        // (nach Dokumenten): this month shows the 2 bought, not each document's 2 again.
+        [Fact]
+        public void ConsumptionMatrix_PurchaseFromDocs_CountsTheGoodsOnce()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                foreach (int type in new[] { 50, 57, 59 }) NewDoc(settings, type, "A1");
+                var article = new ZenlaVik.Tables.Articles(settings.Connection);
+                Assert.True(article.Read("A1", ZallaFen.ExHandler.enuExHandling.ThrowException));
+                var frm = new frmArticles_Matrix(settings, article);
+                Dialogs.Field<DevExpress.XtraEditors.RadioGroup>(frm, "radioGroupKind").EditValue = 1;
+                Dialogs.Call(frm, "LoadDatas");
+                var rows = Dialogs.Field<System.Data.DataTable>(frm, "dtRecords");
+                Assert.Equal(2.0, Convert.ToDouble(rows.Rows[DateTime.Today.Month - 1]["Year" + DateTime.Today.Year]));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }

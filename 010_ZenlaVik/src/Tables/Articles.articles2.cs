@@ -135,7 +135,7 @@ namespace ZenlaVik.Tables
 			int iYear = DateTime.Now.Year;
 			for (int y = iYear - 4; y <= iYear; y++) dt.Columns.Add("Year" + y, typeof(double));
 			string sId = DataHandler.CString(ID);
-			string sDocTypes = demand ? "50,57,59" : "25,30,35";
+			string sDocTypes = demand ? "59" : "30,35";
 			for (int m = 1; m <= 13; m++)
 			{
 				DataRow r = dt.NewRow();
