@@ -174,6 +174,8 @@ namespace DevExpress.XtraGrid
 		}
 
 		ColumnView View => main as ColumnView;
+		// The grid has the focus while its rows do.
+		public override bool Focused => grid.Focused || base.Focused;
 
 		ToolTipController tips;
 		public ToolTipController ToolTipController

@@ -528,7 +528,7 @@ namespace TXTextControl
         public int VerticalScaling { get; set; } = 100;
         public int HorizontalScaling { get; set; } = 100;
         string file;
-        public string FileName { get { return file; } set { file = value; if (File.Exists(value)) { Picture = System.Drawing.Image.FromFile(value); Size = Picture.Size; } } }
+        public string FileName { get { return file; } set { file = value; if (File.Exists(value)) { Picture = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(value))); Size = Picture.Size; } } }
     }
 
     public class FrameBaseCollection : IEnumerable

@@ -35,6 +35,32 @@ namespace Enterprise.Tests
             Assert.Contains("Fehler beim Öffnen der Access Verbindung", output);
         }
 
+        // FormGenerator's logo is copied to msAppPath + @"\Templates\Logo.<ext>" and placed from there
+        // into the templates' header.
+        [Fact]
+        public void FormGenerator_Logo_IsPlacedFromItsTemplatesPath()
+        {
+            string appPath = Programs.AppPath();
+            Directory.CreateDirectory(appPath + "Templates");
+            using (var logo = new System.Drawing.Bitmap(40, 20))
+                logo.Save(appPath + "Templates/Logo.png", System.Drawing.Imaging.ImageFormat.Png);
+            string target = appPath + "Logo.offer";
+            bool placed = false;
+            var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+            {
+                using (var generator = new FormGenerator.frmTemplateGenerate())
+                {
+                    generator.Show();
+                    generator.LoadTemplate(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Templates", "Prototype.offer"));
+                    placed = generator.ReplaceLogo(appPath + @"\Templates\Logo.png", true);
+                    generator.SaveTemplate(target);
+                }
+            });
+            Assert.Empty(texts);
+            Assert.True(placed);
+            Assert.Contains("\\pngblip\\picw40\\pich20", File.ReadAllText(target));
+        }
+
         // The menus start FormGenerator.exe, FormDesigner.exe, DbTools.exe and ZenlaVikUpdater.exe from
         // AppSettings.AppPath, the main program's folder: the build puts them beside ZenlaVik.exe.
         [Fact]
@@ -166,6 +192,42 @@ namespace Enterprise.Tests
                     });
                     Assert.Empty(texts);
                     Assert.Equal("", selected);
+                }
+                finally
+                {
+                    form.Settings.CloseConnection();
+                }
+            }
+        }
+
+        // Return on the found documents' grid takes the focused document.
+        [Fact]
+        public void DocsSearch_ReturnInTheGrid_TakesTheDocument()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1, IsClient) VALUES ('10001', 'MUELLER', 'Müller Bau GmbH', 1);"
+                    + "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, Subject, CompletelyProcessed) VALUES (1, 20, 500, 'Dach', 0);"
+                    + "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 20, 500, '10001');", con).ExecuteNonQuery();
+                var form = new IxneVex.frmMain(Programs.AppPath());
+                try
+                {
+                    string selected = null;
+                    var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+                    {
+                        using (var search = new IxneVex.frmDocsSearchingTime(form.Settings, false))
+                        {
+                            search.mdtblRecords = form.LoadDocs(0, false);
+                            search.Show();
+                            Dialogs.Field<System.Windows.Forms.Control>(search, "txtSuchfeld").Text = "Bau";
+                            Dialogs.Call(search, "btnSearch_Click", null, System.EventArgs.Empty);
+                            System.Windows.Forms.Application.DoEvents();
+                            Dialogs.Call(search, "frmDocsSearching_KeyDown", search, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return));
+                            selected = search.SelectedID;
+                        }
+                    });
+                    Assert.Empty(texts);
+                    Assert.Equal("500", selected);
                 }
                 finally
                 {
