@@ -226,6 +226,7 @@ namespace ZenlaVik
 					case "detail_analysis":
 					case "analysis":
 					case "doc_printing":
+					case "priv_type":
 					case "objects":
 						sSql = "SELECT A.ID, A.Matchcode, A.CompanyName1, A.CompanyName2, A.City, A.Zip, A.Street, A.LastUpdated, A.FreeTextField1,A.FreeTextField2,A.FreeTextField3,A.FreeTextField4,A.FreeTextField5,A.IsClient, A.IsSupplier, A.Phone, A.Phone2,A.CellPhone, A.Email, A.IdAccounting FROM tblAdress AS A WHERE ID IN (" + sCollectedIds + ")";
 						break;
@@ -271,6 +272,7 @@ namespace ZenlaVik
 					case "detail_analysis":
 					case "analysis":
 					case "doc_printing":
+					case "priv_type":
 					case "objects":
 						frmAdress frmAd = new frmAdress(this.mclsAppSettings);
 						frmAd.mbDefaultIdAdress = sId;

@@ -989,8 +989,8 @@ namespace ZenlaVik
 								break;
 
 							case SDSelect.enuComparators.less_once_or_equal:
-								monthFrom = CInt(psel2.Text) + 1;
-								monthTo = 12;
+								monthFrom = 1;
+								monthTo = CInt(psel2.Text);
 								break;
 
 							case SDSelect.enuComparators.greater_once_or_equal:
@@ -1004,8 +1004,8 @@ namespace ZenlaVik
 								break;
 
 							case SDSelect.enuComparators.greater:
-								monthTo = 1;
-								monthFrom = CInt(psel2.Text);
+								monthTo = 12;
+								monthFrom = CInt(psel2.Text) + 1;
 								break;
 
 							case SDSelect.enuComparators.range:

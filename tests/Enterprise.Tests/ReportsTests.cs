@@ -717,5 +717,100 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Heute > Umsatzvergleich "anhand Angebote": this month's bar is the offer's net, not the
+        // service order's.
+        [Fact]
+        public void TodaySalesChart_ByOffers_ShowsTheOffersNet()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 10, 1, CURDATE(), '1'), (1, 20, 1, CURDATE(), '2')");
+                Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Quantity, PriceUnit, PiecePrice) VALUES (1, 10, 1, 1, 'A', 2, 1, 250), (1, 20, 1, 1, 'A', 5, 1, 12.5)");
+                double value = 0;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmToday(settings);
+                    form.Show();
+                    var charts = Dialogs.Field<ComboBoxEdit>(form, "cmbCharts");
+                    charts.SelectedIndex = charts.Properties.Items.IndexOf("Umsatzvergleich Vorjahr - lfd. Jahr (anhand Angebote)");
+                    Dialogs.Call(form, "DisplayChartOrGrid");
+                    value = Dialogs.Field<DevExpress.XtraCharts.ChartControl>(form, "chartMain").Series[1].Points[DateTime.Today.Month - 1].Value;
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(500, value);
+                settings.CloseConnection();
+            }
+        }
+
+        // Listendruck > Objekte/Anlagen filtered by "Wartungsmonat" <= 6 and > 6: each export
+        // holds the object serviced in those months (January, July) only.
+        [Fact]
+        public void ObjectReport_MaintenanceMonthFilterExportsItsObjects()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblObjects (IdCompany, IdDocType, IdDoc, IdAdress, ObjectNumber) VALUES (1, 0, 1, '1', 'OBJ-1'), (1, 0, 2, '2', 'OBJ-2')");
+                Exec(con, "INSERT INTO tblObjects_Details (IdCompany, IdDocType, IdDoc, Line, MonthsOfMaintenance) VALUES (1, 0, 1, 1, 'Y___________'), (1, 0, 2, 1, '______Y_____')");
+                var csv = new List<string>();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    foreach (var comparator in new[] { ZallaFen.Controls.SDSelect.enuComparators.LessOrEqual, ZallaFen.Controls.SDSelect.enuComparators.Greater })
+                    {
+                        var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "objects");
+                        form.Show();
+                        var filter = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel2");
+                        filter.DefaultItem = "MaintenanceMonth";
+                        filter.DefaultComparator = comparator;
+                        filter.DefaultValue = "6";
+                        string file = ZenlaVik.AppSettings.AppPath + "Objekte" + comparator + ".csv";
+                        WhenFileDialog(file);
+                        Click(form, "btnExport_Click");
+                        form.Close();
+                        csv.Add(File.ReadAllText(file));
+                    }
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!", "Export abgeschlossen!" }, texts);
+                Assert.True(csv[0].Contains("OBJ-1") && !csv[0].Contains("OBJ-2"), csv[0]);
+                Assert.True(csv[1].Contains("OBJ-2") && !csv[1].Contains("OBJ-1"), csv[1]);
+                settings.CloseConnection();
+            }
+        }
+
+        // Listendruck > Verfahrensabfrage: the addresses taken with "Auswahl" are listed by
+        // "Datensätze".
+        [Fact]
+        public void PrivacyQuery_ShowRecordsListsTheChosenAddresses()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                SeedPrivacy(con);
+                DataTable listed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "priv_type");
+                    form.Show();
+                    WhenShown<ZenlaVik.frmAdressSearching>(search =>
+                    {
+                        Dialogs.Field<DataTable>(search, "mdtBasket").Rows.Add("1", "Huber Bau GmbH");
+                        Click(search, "btnCheck_Click");
+                    });
+                    Click(form, "btnSelection_Click");
+                    WhenShown<ZallaFen.frmSelectResult>(result => listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(result, "gridRecords").DataSource);
+                    Click(form, "btnShowRecords_Click");
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("Huber Bau GmbH", Assert.Single(listed.Rows.Cast<DataRow>())["CompanyName1"]);
+                settings.CloseConnection();
+            }
+        }
     }
 }
