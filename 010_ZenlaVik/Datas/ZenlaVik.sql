@@ -181,6 +181,7 @@ CREATE TABLE `tblAdress_History` (
   `Ends` DATETIME NULL,
   `Subject` VARCHAR(255) NULL,
   `Report` TEXT NULL,
+  `ReportPlain` TEXT NULL,
   `IsPlanned` TINYINT(1) NOT NULL DEFAULT 0,
   `IsProcessed` TINYINT(1) NOT NULL DEFAULT 0,
   `IsApproved` TINYINT(1) NOT NULL DEFAULT 0,

@@ -199,6 +199,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // An activity's report is stored as RTF and, for lists and searching, as plain text.
+        [Fact]
+        public void HistoryEntry_StoresItsReportAsPlainText()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('ADDHISTTYPE_0001', 'ADDHISTTYPE', '1', 'Besuch')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    WhenShown<ZenlaVik.frmAdressHistory>(history =>
+                    {
+                        Set(history, "pcbiHistoryTypes", "1");
+                        Set(history, "ptxtSubject", "Baustelle");
+                        Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(history, "sdTextControl1").TextControl.Text = "Heizung besichtigt";
+                        Click(history, "btnOk_Click");
+                    });
+                    Dialogs.Call(form, "barItemAddHistory_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.Equal("Heizung besichtigt", Scalar(con, "SELECT ReportPlain FROM tblAdress_History").ToString().Trim());
+                settings.CloseConnection();
+            }
+        }
+
         // The address screens' own checks: a search term is required, the IBAN is checked, an
         // activity needs a type; nothing is saved.
         [Fact]
