@@ -124,7 +124,7 @@ namespace ZenlaVik
                         lDAdresses.Add(new ZallaFen.VCard.DeliveryAddress()
                         {
                             Street = mclsTableObject.FieldValGet("Street").ToString(),
-                            PostalCode = mclsTableObject.FieldValGet("ZIP").ToString(),
+                            PostalCode = mclsTableObject.FieldValGet("Zip").ToString(),
                             Locality = mclsTableObject.FieldValGet("City").ToString(),
                             Country = mdtCountries.Select("Nr=" + mclsTableObject.FieldValGet("IdCountry").ToString())[0]["Country"].ToString(),
                             DeliveryAddressType = ZallaFen.VCard.AddressType.Work
@@ -464,10 +464,10 @@ namespace ZenlaVik
                                         case "Adress":
                                         case "Employees":
                                             mclsTableObject.FieldValSet("Street", clsVCard.Addresses[i].Street);
-                                            // Address records name the column "Zip", while
-                                            // employee records use "ZIP".
+                                            // Address records name the column "Zip", and
+                                            // employee records too.
                                             if (sType == "Adress") { mclsTableObject.FieldValSet("Zip", clsVCard.Addresses[i].PostalCode); }
-                                            else { mclsTableObject.FieldValSet("ZIP", clsVCard.Addresses[i].PostalCode); } 
+                                            else { mclsTableObject.FieldValSet("Zip", clsVCard.Addresses[i].PostalCode); } 
                                             mclsTableObject.FieldValSet("City", clsVCard.Addresses[i].Locality);
                                             if (!String.IsNullOrEmpty(clsVCard.Addresses[i].Country))
                                             {

@@ -1019,5 +1019,74 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Mitarbeiter, Export > VCard Export of an employee with his address: the card is written
+        // with his zip, with no message of a missing field.
+        [Fact]
+        public void Employee_VCardExport_WritesTheZip()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City, IdCountry) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz', '40')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("4020", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // Mitarbeiter, Import > VCard Import of a card (from the employees screen with no employee shown).
+        static List<string> ImportEmployeeCard(ZenlaVik.AppSettings settings, string card)
+        {
+            string file = ZenlaVik.AppSettings.AppPath + "Karte.vcf";
+            File.WriteAllText(file, card);
+            return Dialogs.Answer(DialogResult.OK, () =>
+            {
+                new ZenlaVik.frmMain(settings);
+                var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
+                form.Show();
+                CashBoxTests.WhenFileDialog(file);
+                Dialogs.Call(form, "barItemVCardImport_ItemClick", form, null);
+                form.Close();
+            });
+        }
+
+        // A card with no mail address is imported as a new employee, with no error box.
+        [Fact]
+        public void Employee_VCardImportWithoutMail_IsStored()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nEND:VCARD\r\n");
+                Assert.Empty(texts);
+                Assert.Equal("Josef|Berger", Scalar(con, "SELECT CONCAT_WS('|', Forename, Surname) FROM tblEmployees WHERE ID <> 'ADMIN'"));
+                settings.CloseConnection();
+            }
+        }
+
+        // The card's address is the employee's street, zip and city.
+        [Fact]
+        public void Employee_VCardImport_TakesTheZip()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nEMAIL:jb@example.com\r\nADR;TYPE=WORK:;;Getreidegasse 2;Salzburg;;5020;\r\nEND:VCARD\r\n");
+                Assert.Equal("Getreidegasse 2|5020|Salzburg", Scalar(con, "SELECT CONCAT_WS('|', Street, Zip, City) FROM tblEmployees WHERE ID <> 'ADMIN'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -178,6 +178,7 @@ namespace ZallaFen
                         break;
                 }
             }
+            if (EmailAddresses.Count == 0) EmailAddresses = null;
         }
     }
 }
