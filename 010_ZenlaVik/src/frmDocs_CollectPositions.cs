@@ -832,6 +832,8 @@ namespace ZenlaVik
 									docsMerchandise.PrintoutOk = false;
 									docsMerchandise.CompletelyProcessed = false;
 									docsMerchandise.VoucherGenerated = false;
+									// Delivery notes book their goods themselves (done here once completely billed, or by hand): the invoice books none again.
+									if (DataHandler.CInt(mclsDocs.IdDocType) == 25) docsMerchandise.StockUpdated = true;
 									// DocDate is stored as a short date string; the block below
 									// parses it back with the current culture, so both sides must
 									// keep the same format.
@@ -1131,6 +1133,7 @@ namespace ZenlaVik
 							docsMerchandise.PrintoutOk = false;
 							docsMerchandise.CompletelyProcessed = false;
 							docsMerchandise.VoucherGenerated = false;
+							if (DataHandler.CInt(mclsDocs.IdDocType) == 25) docsMerchandise.StockUpdated = true;
 							docsMerchandise.DocDate = DateTime.Now.ToShortDateString();
 							docsMerchandise.IndividualLineNumbers = true;
 							if ((int)docsMerchandise.IdDocType == 15)

@@ -598,8 +598,9 @@ namespace ZenlaVik
 									clsDeliveryNote.Process(true, false,
 										mclsAppSettings.IniValues.DocsGenerateVouchersSplit, mclsAppSettings.IniValues.Docs_BookingsAssembly);
 									clsDeliveryNote.UpdateStatus("CompletelyProcessed", true);
-									// The order's stock went out with its delivery note: the invoice takes the flag from the order and books none again.
-									mclsDocs.UpdateStatus("StockUpdated", true);
+									// The order's stock went out with its delivery note: the invoice takes the flag from the order and books none again
+									// (only in memory: the order's next delivery note books its own goods).
+									mclsDocs.StockUpdated = true;
 								}
 							}
 

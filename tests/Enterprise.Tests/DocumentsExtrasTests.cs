@@ -538,6 +538,55 @@ namespace Enterprise.Tests
             }
         }
 
+        // Lieferschein with A1 (2 pieces), Lieferscheinabrechnung (the note books -2 and is done), the invoice marked done:
+        // the stock stays -2 (the delivery note booked it).
+        [Fact]
+        public void CollectedInvoice_MarkedDone_BooksNoStockAgain()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                NewDoc(settings, 25, "4711", "A1").Dispose();
+                var collect = new frmDocs_CollectPositions(settings) { mbDefaultIdAdress = "4711" };
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Dialogs.Call(collect, "frmDocs_GetPositions_Load", collect, EventArgs.Empty);
+                    Dialogs.Call(collect, "btnCheck_Click", collect, EventArgs.Empty);
+                });
+                frmDocsMerchandise invoice = DocumentsScreenTests.OpenDocs(settings, 30);
+                Assert.True(invoice.ReadAndDisplayRecord(1, collect.mbGeneratedIdDoc.ToString()));
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(invoice, "mnuDoc_BookOut_Click", invoice, EventArgs.Empty));
+                Assert.Equal(-2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                invoice.Dispose();
+                collect.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Auftrag with A1 (2 pieces), Übernehmen > Rechnung twice with 1 piece each (each makes its delivery note first):
+        // the second delivery note books its piece too.
+        [Fact]
+        public void OrderInvoicedInTwoParts_BooksBothDeliveries()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise order = NewDoc(settings, 15, "4711", "A1");
+                for (int i = 0; i < 2; i++)
+                    Dialogs.Answer(DialogResult.No, () => DocumentsScreenTests.WithModal<frmDocs_Convert>(c =>
+                    {
+                        Dialogs.Field<System.Data.DataTable>(c, "mdtblRecords").Rows[0]["Delivery"] = 1.0;
+                        Dialogs.Call(c, "btnCheck_Click", c, EventArgs.Empty);
+                    }, () => order.RecordConvertTo(30)));
+                Assert.Equal(-2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                order.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Rechnung with its voucher (Dokument > Buchung erstellen), then Dokument > Löschen (confirmed): its voucher and recipient row go too.
         [Fact]
         public void Delete_OfInvoice_RemovesItsVoucherAndRecipient()
