@@ -187,6 +187,63 @@ namespace Enterprise.Tests
             }
         }
 
+        // Brief > Kopieren, answered Yes twice: the copy (letter 2) keeps the text typed into the letter.
+        [Fact]
+        public void LetterCopy_KeepsTheLettersText()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Eva Bau')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewLetterTo4711(settings);
+                    Dialogs.Call(form, "mnuDoc_Edit_Click", form, EventArgs.Empty);
+                    Type(form.SDTextControl.TextControl, "Wir danken fuer Ihre Anfrage.");
+                    Dialogs.Call(form, "btnCheck_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "mnuDoc_Copy_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Contains("Wir danken fuer Ihre Anfrage.", File.ReadAllText(ZenlaVik.AppSettings.AppPath + "Docs/01_90_00000002.rtf"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Bearbeiten > Kopfdaten on a saved letter being edited: the head data dialog shows the letter's address.
+        [Fact]
+        public void LetterHeadData_WhileEditing_ShowsTheAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Street) VALUES ('4711', 'Eva Bau', 'Ringstrasse 5')", con).ExecuteNonQuery();
+                new MySqlCommand("UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings.TemplatesPath = Shipped;
+                string shown = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewLetterTo4711(settings);
+                    Dialogs.Call(form, "mnuDoc_Edit_Click", form, EventArgs.Empty);
+                    EventHandler datas = null;
+                    datas = (s, e) =>
+                    {
+                        Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZenlaVik.frmLetters_Datas && f.Visible);
+                        if (dlg == null) return;
+                        Application.Idle -= datas;
+                        shown = Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtCompanyName1").Text + "|" + Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(dlg, "ptxtStreet").Text;
+                        Dialogs.Call(dlg, "btnCancel_Click", dlg, EventArgs.Empty);
+                    };
+                    Application.Idle += datas;
+                    Dialogs.Call(form, "mnuEdit_DocDatas_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.Equal("Eva Bau|Ringstrasse 5", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // Aktivität in a newly opened, empty letter window: the activity screen opens without an error box,
         // its Beginn the default days after today.
         [Fact]

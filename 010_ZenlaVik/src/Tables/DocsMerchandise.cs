@@ -745,7 +745,11 @@ namespace ZenlaVik.Tables
 
 		public int Copy()
 		{
-			return ConvertTo(DataHandler.CInt(IdDocType), false, false, false);
+			// A letter's (a mail's) text is its file: the copy gets one of its own.
+			string file = DataHandler.CString(DocPath) + DataHandler.CString(Filename);
+			int n = ConvertTo(DataHandler.CInt(IdDocType), false, false, false);
+			if (n != 0 && System.IO.File.Exists(file)) System.IO.File.Copy(file, DataHandler.CString(DocPath) + DataHandler.CString(Filename), true);
+			return n;
 		}
 
 		private void CopyRows(string table, int c, int t, int d, int newType, int newDoc)
