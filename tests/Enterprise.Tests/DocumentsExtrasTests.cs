@@ -565,6 +565,28 @@ namespace Enterprise.Tests
             }
         }
 
+        // An invoice marked done (A1 -2) paid in cash in its open item (Barzahlung) becomes a cash sale as frmVouchersDatas
+        // converts it (ConvertTo 45, booking out): the goods are not booked a second time.
+        [Fact]
+        public void BookedInvoice_ConvertedToCashSale_BooksNoStockAgain()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise invoice = NewDoc(settings, 30, "4711", "A1");
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Serialnumbers>(d => Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty),
+                    () => Dialogs.Call(invoice, "mnuDoc_BookOut_Click", invoice, EventArgs.Empty));
+                double booked = Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'"));
+                var doc = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, 1, 30, false);
+                doc.Read("1", ZallaFen.ExHandler.enuExHandling.Throw);
+                Assert.True(doc.ConvertTo(45, true, true, false) > 0);
+                Assert.Equal(booked, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
+                invoice.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Auftrag with A1 (2 pieces), Übernehmen > Rechnung twice with 1 piece each (each makes its delivery note first):
         // the second delivery note books its piece too.
         [Fact]

@@ -739,7 +739,8 @@ namespace ZenlaVik.Tables
 			foreach (string tb in new[] { "tblDocs_Details", "tblDocs_Recipients" })
 				CopyRows(tb, c, t, d, targetIdDocType, n);
 			if (!Read(n, targetIdDocType, c, ExHandler.enuExHandling.ExIgnore)) return 0;
-			if (bookOut) BookStock();
+			// A document whose goods are booked already (the paid invoice) hands its flag on and books them not again.
+			if (bookOut && !DataHandler.CBoolean(StockUpdated)) BookStock();
 			return n;
 		}
 
