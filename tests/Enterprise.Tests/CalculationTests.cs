@@ -532,6 +532,38 @@ namespace Enterprise.Tests
             }
         }
 
+        // An order's article line carrying its wage (2 x 80: 50 material, 90 minutes at 40 = 60 for the line): Bearbeiten >
+        // Kalkulation shows the material sales as the line less its wage once, 100.00.
+        [Fact]
+        public void Calculation_OrderArticleWithWage_KalkulationTakesTheLinesWageOnce()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string shown = null;
+                var dialogs = new Dictionary<string, Action<Form>>
+                {
+                    ["frmDocsMerchandise_Datas"] = Ok,
+                    ["frmOrderDetails"] = f => { shown = Dialogs.Field<Control>(f, "lblSalesArticleIndeed2").Text; Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty); },
+                };
+                Drive(() =>
+                {
+                    var order = new ZenlaVik.frmDocsMerchandise(settings, 15) { Tag = "IdDocType=15" };
+                    order.InitializeDatas();
+                    order.RecordAdd("K100");
+                    Dialogs.Call(order, "AddArticle", 0, "A1", 2.0, "A");
+                    System.Data.DataRow line = Dialogs.Field<System.Data.DataTable>(order, "mdtblPos").Rows[0];
+                    line["PiecePrice"] = 80; line["Minutes"] = 90; line["SalaryPerHour"] = "40"; line["SalesPriceSalary"] = 60;
+                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                Assert.Equal("100.00", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // An order saved with a Leistungsposition (5 x 40, purchase 30): Bearbeiten > Kalkulation counts it in the material.
         [Fact]
         public void Calculation_OrderSavedWithService_KalkulationShowsItsPurchaseAndSales()
@@ -627,6 +659,30 @@ namespace Enterprise.Tests
                 Assert.Contains(texts, t => t.StartsWith("Datensatz gesperrt"));
                 Assert.Equal("K100", Scalar(con, "SELECT IdAdress FROM tblCalculations WHERE IdDocType=5 AND IdDoc=1"));
                 Assert.Equal(0L, Scalar(con, "SELECT COUNT(*) FROM tblDocs"));
+                settings.CloseConnection();
+            }
+        }
+
+        // Fertigung > Stücklistenkalkulation of A3 (own purchase 300; parts 10 x A1 at 1.20, 2 x A2 at 7): Bearbeiten > Kalkulation
+        // starts from the parts' purchase sum 26.00, as the screen's Summe EK shows, not from 326.00.
+        [Fact]
+        public void AssemblyCalculation_MaterialIsThePartsPurchaseSum()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1, PurchasePrice, PurchasePriceUnit, HasAssembly) VALUES ('A3', 'Fenster', 300, 1, 1), ('A1', 'Ziegel', 1.2, 1, 0), ('A2', 'Zement', 7, 1, 0)");
+                Exec(con, "INSERT INTO tblArticles_Assemblies (IdArticle, Line, ArticleId, Pieces, Quantity) VALUES ('A3', 1, 'A1', 1, 10), ('A3', 2, 'A2', 1, 2)");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string sum = null;
+                Drive(() =>
+                {
+                    var asm = (ZenlaVik.frmArticlesAssemblies)ZenlaVik.AppRoutines.GetFormByName("frmArticlesAssemblies", settings, "true");
+                    asm.Show();
+                    asm.ReadAndDisplayRecord("A3", ZallaFen.ExHandler.enuExHandling.Ignore);
+                    Dialogs.Call(asm, "mnuEdit_Calculation_Click", asm, null);
+                    asm.Dispose();
+                }, new Dictionary<string, Action<Form>> { ["frmCalc_Sum"] = f => { sum = Dialogs.Field<Control>(f, "lblSum").Text; f.Close(); } });
+                Assert.Equal("26.00", sum);
                 settings.CloseConnection();
             }
         }

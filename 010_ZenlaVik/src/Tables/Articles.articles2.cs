@@ -223,12 +223,12 @@ namespace ZenlaVik.Tables
 			return round ? Math.Round(d, 2) : d;
 		}
 
-		/// <summary>Purchase price plus the assembly parts at purchase (bPurchase) or sales prices.</summary>
+		/// <summary>The assembly parts at purchase (bPurchase) or sales prices; an article without assembly: its own price.</summary>
 		public double PurchasePriceIncludingAssemblies(bool bPurchase)
 		{
 			if (!DataHandler.CBoolean(HasAssembly)) return D(bPurchase ? "PurchasePrice" : "SalesPriceFixed");
 			string sId = DataHandler.CString(ID);
-			return D(bPurchase ? "PurchasePrice" : "SalesPriceFixed") + (bPurchase ? Assembly.PurchasePriceAssembly(sId) : Assembly.SalesPriceAssembly(sId));
+			return bPurchase ? Assembly.PurchasePriceAssembly(sId) : Assembly.SalesPriceAssembly(sId);
 		}
 	}
 }

@@ -655,7 +655,8 @@ namespace ZenlaVik.Tables
 
 		public double CalcSalesPriceSalaryAssemblies(bool onlyOpen)
 		{
-			return DataHandler.CDouble(Scalar(DetailSum("Quantity * SalesPriceSalary / PriceUnit") + " AND PosType='A'", Key()));
+			// SalesPriceSalary is the line's wage (Minutes * SalaryPerHour / 60), not a price per piece.
+			return DataHandler.CDouble(Scalar(DetailSum("SalesPriceSalary") + " AND PosType='A'", Key()));
 		}
 
 		public ParamString GetSumCalculation()
