@@ -28,9 +28,11 @@ namespace DevExpress.XtraEditors
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DevExpress.Skins.XtraForm.FormPainter FormPainter { get; private set; }
-        // While the form loads it is not on the screen yet: under Windows an editor's Focus() there does nothing.
+        // While the form loads it is not on the screen yet: an editor's Focus() there takes effect once Load is through,
+        // so the values Load puts into the editor are not taken for typing.
         internal bool Loading;
-        protected override void OnLoad(EventArgs e) { Loading = true; try { base.OnLoad(e); } finally { Loading = false; } }
+        internal TextEdit PendingFocus;
+        protected override void OnLoad(EventArgs e) { Loading = true; try { base.OnLoad(e); } finally { Loading = false; } PendingFocus?.Focus(); PendingFocus = null; }
         protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -430,7 +432,12 @@ namespace DevExpress.XtraEditors
         public void SelectAll() => Box.SelectAll();
         public void DeselectAll() => Box.DeselectAll();
         public void Select(int start, int length) => Box.Select(start, length);
-        public new bool Focus() => !(FindForm() is XtraForm f && f.Loading) && Box.Focus();
+        public new bool Focus()
+        {
+            if (!(FindForm() is XtraForm f && f.Loading)) return Box.Focus();
+            f.PendingFocus = this;
+            return false;
+        }
         public void Copy() => Box.Copy();
         public void Paste() => Box.Paste();
         public void Cut() => Box.Cut();
