@@ -142,5 +142,27 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Dokumente, Export: the run reads each document into one table object of
+        // no doc type; the invoice read is exported through its own number range's template.
+        [Fact]
+        public void DocsExport_WritesTheInvoiceReadIntoTheRunsTableObject()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('1', 'Huber Bau GmbH'); INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, NOW(), '1');"
+                    + "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1, 30, 1, '1', 'Huber Bau GmbH')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.AppSettings.TemplatesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates") + "/";
+                ZenlaVik.AppSettings.FieldsPath = ZenlaVik.AppSettings.TemplatesPath + "Fields/";
+                var docs = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 0, false);
+                docs.Read("1", "30", ZallaFen.ExHandler.enuExHandling.Throw);
+                string file = ZenlaVik.AppSettings.AppPath + "export.txt";
+                var texts = Dialogs.Answer(DialogResult.OK, () => Assert.True(ZenlaVik.AppRoutines.ExportDocument(docs, docs.TemplateName.ToString(), file, settings)));
+                Assert.Empty(texts);
+                Assert.Contains("Rechnung Nr. 1", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
     }
 }

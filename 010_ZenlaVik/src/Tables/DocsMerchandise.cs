@@ -155,14 +155,16 @@ namespace ZenlaVik.Tables
 		// the program folder, without a row {AppPath}\Docs\, as frmLetters reads it; no template:
 		// "?", the user picks one), the form type of its doc type (tblDocs_Types.FormType, e.g.
 		// "letter") and a name from its keys.
-		public object TemplateName { get { string t = DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType)); return t == "" ? "?" : t; } }
-		public object TemplateType { get { return DataHandler.CString(Scalar("SELECT FormType FROM tblDocs_Types WHERE ID=@p0", miIdDocType)); } }
+		public object TemplateName { get { string t = DataHandler.CString(Scalar("SELECT Template FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, ReadDocType)); return t == "" ? "?" : t; } }
+		public object TemplateType { get { return DataHandler.CString(Scalar("SELECT FormType FROM tblDocs_Types WHERE ID=@p0", ReadDocType)); } }
+		// the read doc's type; the object's own before a doc is read
+		int ReadDocType { get { return DataHandler.CInt(IdDocType) == 0 ? miIdDocType : DataHandler.CInt(IdDocType); } }
 		public object Filename { get { return DataHandler.FormatValue(DataHandler.CInt(IdCompany), "00") + "_" + DataHandler.CInt(IdDocType) + "_" + DataHandler.FormatValue(DataHandler.CInt(IdDoc), "00000000") + ".rtf"; } }
 		public object DocPath
 		{
 			get
 			{
-				DataTable dt = GetTable("SELECT DocPath FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, miIdDocType);
+				DataTable dt = GetTable("SELECT DocPath FROM tblDocs_Ids WHERE IdCompany=@p0 AND IdDocType=@p1", miIdCompany, ReadDocType);
 				string p = dt.Rows.Count > 0 ? DataHandler.CString(dt.Rows[0][0]) : "{AppPath}\\Docs\\";
 				return Routines.AddSlashToPath(p.Replace("{AppPath}", AppPath), true);
 			}
