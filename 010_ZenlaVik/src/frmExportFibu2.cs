@@ -280,10 +280,10 @@ namespace ZenlaVik
 				if(mbRepeat==false) strSQL+=" AND (V.ExportedToAccounting=0 OR V.ExportedToAccounting IS NULL)";
 				string strSQLDoc=" AND (IdDocType IN (";
 				string strTmp="";
-                // When none of the four voucher flags is set, the list gets only -1, so IN (-1)
-                // matches no document type unless one has that id. The cash sale flag is only read
-                // in the else branch, so on its own it selects nothing.
-                if (!mbVouchersClients && !mbVouchersSuppliers && !mbVouchersClientsAdvice && !mbVouchersSuppliersAdvice) strTmp += "-1,";
+                // When none of the voucher flags is set, the list gets only -1, so IN (-1)
+                // matches no document type unless one has that id. The cash sale flag on its own
+                // selects the cash sales.
+                if (!mbVouchersClients && !mbCashSaleClients && !mbVouchersSuppliers && !mbVouchersClientsAdvice && !mbVouchersSuppliersAdvice) strTmp += "-1,";
 				else
 				{
 					if(mbVouchersClients) strTmp+=((int)SDDocument.enuDocumentTypes.Invoice).ToString() + ",";

@@ -374,6 +374,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // Buchungen, Filter "Konto": its list names the accounts, and Kassa ticked filters the bookings on it.
+        [Fact]
+        public void Vouchers_FilterByAccount_ListsTheAccountsAndFiltersByTheTickedOne()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblAccounts (ID, Lettering, IsCashAccount) VALUES ('2700', 'Kassa', 1), ('4000', 'Erlöse', 0)");
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, IdAccountVAT1, DateOfVoucher, GrossAmount) VALUES (1, 45, '7', '2700', CURDATE(), 24), (1, 30, '8', '4000', CURDATE(), 120)");
+                AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var vouchers = new frmVouchers(settings);
+                    vouchers.Show();
+                    var filter = Ctl<ZallaFen.Controls.SDSelect>(vouchers, "psel1");
+                    filter.DefaultItem = "IdAccountVAT1";
+                    var items = Ctl<ZallaFen.Controls.IO.SDCheckedComboBox>(filter, "cmbContent2").Properties.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>();
+                    items.Single(i => i.Description == "Kassa").CheckState = CheckState.Checked;
+                    Dialogs.Call(vouchers, "FillGridRecords", "");
+                    var rows = Dialogs.Field<System.Data.DataTable>(vouchers, "mdtblRecords").Rows;
+                    Assert.Equal("7", Convert.ToString(Assert.Single(rows.Cast<System.Data.DataRow>())["IdDoc"]));
+                    vouchers.Dispose();
+                });
+                settings.CloseConnection();
+            }
+        }
+
         // "alte Abschlüsse": a closing chosen from the list is previewed from the shipped cash book template, one row per booking
         // with its amount and running balance, and the closing's sums below.
         [Fact]
@@ -642,6 +668,33 @@ namespace Enterprise.Tests
                     step1.Dispose();
                 });
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT ExportedToAccounting FROM tblVouchers")));
+                settings.CloseConnection();
+            }
+        }
+
+        // Export Fibu with only "Barverkauf" ticked lists the cash sale's voucher.
+        [Fact]
+        public void FibuExport_CashSalesAlone_ListsTheCashSale()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount) VALUES (1, 45, '11', CURDATE(), 36, 30)");
+                AppSettings settings = Programs.StartMain();
+                System.Data.DataTable vouchers = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var step1 = AppRoutines.GetFormByName("frmExportFibu1", settings);
+                    Dialogs.Call(step1, "frmExportFibu1_Load", step1, EventArgs.Empty);
+                    foreach (string box in new[] { "chkVouchersClient", "chkVouchersClientAdvice", "chkVouchersSuppliers", "chkVouchersSuppliersAdvice", "chkCheckVouchers" })
+                        Ctl<DevExpress.XtraEditors.CheckEdit>(step1, box).Checked = false;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(step1, "chkCashSales").Checked = true;
+                    Dialogs.Call(step1, "btnStart_Click", step1, EventArgs.Empty);
+                    var step2 = Application.OpenForms.OfType<frmExportFibu2>().Single();
+                    vouchers = Dialogs.Field<System.Data.DataTable>(step2, "mdtblVouchers");
+                    step2.Dispose();
+                    step1.Dispose();
+                });
+                Assert.Equal("11", Convert.ToString(Assert.Single(vouchers.Rows.Cast<System.Data.DataRow>())["IdDoc"]));
                 settings.CloseConnection();
             }
         }

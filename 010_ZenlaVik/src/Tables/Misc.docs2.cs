@@ -13,10 +13,10 @@ namespace ZenlaVik.Tables
 			return GetTable("SELECT ID, Lettering FROM tblAccounts ORDER BY ID");
 		}
 
-		/// <summary>The accounts as the values (Value, Description) of a filter field.</summary>
+		/// <summary>The accounts as the values of a filter field: the ID under the field's name, the lettering under the caption (SDSelect shows the caption's column).</summary>
 		public DataTable GetTable(string caption, string fieldname)
 		{
-			DataTable dt = GetTable("SELECT ID AS Value, Lettering AS Description FROM tblAccounts ORDER BY ID");
+			DataTable dt = GetTable("SELECT ID AS `" + fieldname + "`, Lettering AS `" + caption + "` FROM tblAccounts ORDER BY ID");
 			dt.TableName = fieldname;
 			return dt;
 		}
