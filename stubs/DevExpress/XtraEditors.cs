@@ -886,6 +886,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             calendar = new MonthCalendar { MaxSelectionCount = 1, ShowWeekNumbers = Properties.ShowWeekNumbers, ShowToday = Properties.ShowToday };
+            // Mono's calendar draws its days with LineLimit into cells of the font's height, which the text overfills by a pixel, so no day showed.
+            ((System.Drawing.StringFormat)typeof(MonthCalendar).GetField("centered_format", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(calendar)).FormatFlags &= ~System.Drawing.StringFormatFlags.LineLimit;
             if (EditValue is DateTime d && d >= calendar.MinDate && d <= calendar.MaxDate)
             {
                 calendar.SetDate(d);

@@ -75,6 +75,61 @@ namespace Enterprise.Tests
             return book;
         }
 
+        // Cash book "Neu": the date's drop-down shows the month's days (Mono's calendar drew none), and a click on one sets the date.
+        [Fact]
+        public void CashBookEntry_DateDropDownShowsItsDaysAndTakesTheClickedOne()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                DateEdit date = null;
+                int dark = 0;
+                object chosen = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    frmVouchers book = CashBook(con, settings);
+                    frmVouchersDatas datas = null;
+                    MonthCalendar calendar = null;
+                    OnIdle(
+                        () => (datas = Open<frmVouchersDatas>()) != null,
+                        () =>
+                        {
+                            date = Dialogs.Field<DateEdit>(datas, "pteDateOfVoucher");
+                            date.EditValue = DateTime.Today;
+                            date.ShowPopup();
+                            return true;
+                        },
+                        () =>
+                        {
+                            calendar = (MonthCalendar)typeof(DateEdit).GetField("calendar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(date);
+                            using (var bmp = new System.Drawing.Bitmap(calendar.Width, calendar.Height))
+                            {
+                                calendar.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+                                for (int x = 0; x < bmp.Width; x++)
+                                    for (int y = 0; y < bmp.Height - 20; y++)
+                                        if (bmp.GetPixel(x, y).GetBrightness() < 0.3f) dark++;
+                            }
+                            var at = Enumerable.Range(0, calendar.Width * calendar.Height).Select(i => new System.Drawing.Point(i % calendar.Width, i / calendar.Width))
+                                .First(pt => { var h = calendar.HitTest(pt); return h.HitArea == MonthCalendar.HitArea.Date && h.Time.Date == DateTime.Today.AddDays(DateTime.Today.Day == 10 ? 1 : 10 - DateTime.Today.Day); });
+                            Click(calendar, at.X + 3, at.Y + 3);
+                            return true;
+                        },
+                        () =>
+                        {
+                            chosen = date.EditValue;
+                            datas.Close();
+                            return true;
+                        });
+                    Dialogs.Call(book, "btnNew_Click", book, EventArgs.Empty);
+                    book.Dispose();
+                });
+                Assert.Equal(DateTime.Today.AddDays(DateTime.Today.Day == 10 ? 1 : 10 - DateTime.Today.Day), ((DateTime)chosen).Date);
+                Assert.True(dark > 300, "dark pixels of the days: " + dark);
+                Assert.False(date.IsPopupOpen);
+                settings.CloseConnection();
+            }
+        }
+
         // Cash book "Neu": the "Art" chosen in its drop-down with the mouse, then a click elsewhere on the dialog
         // (which ended the program when the closed drop-down had been disposed); the booking keeps its Art.
         [Fact]
