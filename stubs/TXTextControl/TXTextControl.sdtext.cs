@@ -104,12 +104,15 @@ namespace TXTextControl
             }
         }
 
+        ContextMenuStrip lastTextContextMenu;
         // Right click: a menu with cut, copy and paste that the callers extend in TextContextMenuOpening.
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Right) return;
-            ContextMenuStrip m = new ContextMenuStrip();
+            // Mono keeps a shared item (the callers' Textbausteine) tied to the last menu: free it first.
+            lastTextContextMenu?.Items.Clear();
+            ContextMenuStrip m = lastTextContextMenu = new ContextMenuStrip();
             m.Items.Add("Ausschneiden", null, (s, a) => Cut());
             m.Items.Add("Kopieren", null, (s, a) => Copy());
             m.Items.Add("Einfügen", null, (s, a) => Paste());

@@ -433,6 +433,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // A new mail's editor right-clicked twice: the shared "Textbausteine" entry belongs to the
+        // second menu (under Mono it stayed with the first and showed blank).
+        [Fact]
+        public void Mail_SecondRightClick_ShowsTheTextBlocksEntry()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ToolStripItem item = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    var tx = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(form, "SDTextControl1").TextControl;
+                    var up = typeof(TXTextControl.TextControl).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        up.Invoke(tx, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+                        item = settings.mContextTextblocksMainItem2;
+                        ((ContextMenuStrip)item.Owner).Close();
+                    }
+                    form.Close();
+                });
+                Assert.Same(item.Owner, item.GetCurrentParent());
+                settings.CloseConnection();
+            }
+        }
+
         // A mail with a typed line and a file attached is saved and deleted (E-Mail > Löschen); the
         // next new mail takes its number again and shows the template without the deleted mail's
         // line or attachment.
