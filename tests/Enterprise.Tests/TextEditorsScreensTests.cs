@@ -454,6 +454,8 @@ namespace Enterprise.Tests
                         up.Invoke(tx, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
                         item = settings.mContextTextblocksMainItem2;
                         ((ContextMenuStrip)item.Owner).Close();
+                        // Closed by code, Mono's menu keeps the keyboard: give it back as a click beside it would.
+                        typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(item.Owner, false);
                     }
                     form.Close();
                 });
