@@ -216,10 +216,7 @@ namespace ZenlaVik.Tables
 		/// <summary>The calculated sales price as the article screen works it out (purchase price with the surcharge % and multiplier, the sales surcharge, freight and costs), rounded to cents when round is set.</summary>
 		public double CalcSalesPrice(bool round)
 		{
-			double d = D("PurchasePrice") * (100 + D("SalesPriceMulti1")) / 100 * (D("SalesPriceMulti2") == 0 ? 1 : D("SalesPriceMulti2")) + D("SalesFreight") + D("AdditionalSalesCosts");
-			Constants clsC = new Constants(_conDb, mTransaction);
-			if (clsC.Read("ARTSURCHARGE", DataHandler.CInt(IdSalesSurcharge), ExHandler.enuExHandling.None))
-				d += Surcharge(DataHandler.CString(clsC.Details), 1f, D("ListPrice"), D("PurchasePrice"), D("SalesPriceFixed"), (uint)Math.Max(1, DataHandler.CInt(SalesPriceUnit)), (float)D("MaterialWeightKg"), SurchargeIncludingAssemblies, D("LengthMM"), D("WidthMM"), D("HeightMM"), DataHandler.CInt(IdMaterial));
+			double d = CalcSalesPrice();
 			return round ? Math.Round(d, 2) : d;
 		}
 

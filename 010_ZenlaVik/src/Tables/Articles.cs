@@ -166,9 +166,14 @@ namespace ZenlaVik.Tables
 			return d + D("ExtraExpense4");
 		}
 
+		/// <summary>The calculated sales price as the article screen works it out (purchase price with the surcharge % and multiplier, the sales surcharge, freight and costs).</summary>
 		public double CalcSalesPrice()
 		{
-			return CalcSalesPrice(CalcManufacturingCosting(), MerchandiseArticles);
+			double d = D("PurchasePrice") * (100 + D("SalesPriceMulti1")) / 100 * (D("SalesPriceMulti2") == 0 ? 1 : D("SalesPriceMulti2")) + D("SalesFreight") + D("AdditionalSalesCosts");
+			Constants clsC = new Constants(_conDb, mTransaction);
+			if (clsC.Read("ARTSURCHARGE", DataHandler.CInt(IdSalesSurcharge), ExHandler.enuExHandling.None))
+				d += Surcharge(DataHandler.CString(clsC.Details), 1f, D("ListPrice"), D("PurchasePrice"), D("SalesPriceFixed"), (uint)Math.Max(1, DataHandler.CInt(SalesPriceUnit)), (float)D("MaterialWeightKg"), SurchargeIncludingAssemblies, D("LengthMM"), D("WidthMM"), D("HeightMM"), DataHandler.CInt(IdMaterial));
+			return d;
 		}
 
 		// "0" is no article: the assembly screen starts its last shown key at "0" and takes the next free number then.
