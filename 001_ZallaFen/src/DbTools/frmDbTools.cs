@@ -952,18 +952,23 @@ namespace DbTools
                             cmCommand.CommandText = sSQL;
                             cmCommand.ExecuteNonQuery();
                         
-                            //Datenbank wiederherstellen.
-                            sSQL = "RESTORE DATABASE [" + sDbNameQuoted + " ] FROM DISK = N'" + this.openFileDialog1.FileName.Replace("'", "''") + "'";
-                            System.Data.IDbCommand comSqlCommand = this.mconDb.CreateCommand();
-                            comSqlCommand.CommandText = sSQL;
-                            comSqlCommand.CommandTimeout = 600;
-                            comSqlCommand.ExecuteNonQuery();
-                        
-                            //Verbindung wieder auf SQL Datenbank stellen.                            
-                            sSQL = "USE [" + sDbNameQuoted + "]";
-                            IDbCommand cmCommand2 = this.mconDb.CreateCommand();
-                            cmCommand2.CommandText = sSQL;
-                            cmCommand2.ExecuteNonQuery();
+                            try
+                            {
+                                //Datenbank wiederherstellen.
+                                sSQL = "RESTORE DATABASE [" + sDbNameQuoted + " ] FROM DISK = N'" + this.openFileDialog1.FileName.Replace("'", "''") + "'";
+                                System.Data.IDbCommand comSqlCommand = this.mconDb.CreateCommand();
+                                comSqlCommand.CommandText = sSQL;
+                                comSqlCommand.CommandTimeout = 600;
+                                comSqlCommand.ExecuteNonQuery();
+                            }
+                            finally
+                            {
+                                //Verbindung wieder auf SQL Datenbank stellen.                            
+                                sSQL = "USE [" + sDbNameQuoted + "]";
+                                IDbCommand cmCommand2 = this.mconDb.CreateCommand();
+                                cmCommand2.CommandText = sSQL;
+                                cmCommand2.ExecuteNonQuery();
+                            }
                         
                             XtraMessageBox.Show("SQL Datenbank wurde wiederhergestellt ...", "DB Tools");
                         }
