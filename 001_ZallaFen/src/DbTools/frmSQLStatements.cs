@@ -1218,6 +1218,10 @@ namespace DbTools
                 {
                     this.SQLStatement = "UPDATE tblArticles INNER JOIN tblDocs_Details ON tblArticles.ID = tblDocs_Details.IdArticle SET tblDocs_Details.IdVAT = tblArticles.IdVAT";
                 }
+                else if (SDDBConnection.GetDatabaseFromConnection(this.mconDb) == DataHandler.SupportedDatabases.MySql)
+                {
+                    this.SQLStatement = "UPDATE tblDocs_Details INNER JOIN tblArticles ON tblDocs_Details.IdArticle = tblArticles.ID SET tblDocs_Details.IdVAT = tblArticles.IdVAT";
+                }
                 else
                 {
                     this.SQLStatement = "UPDATE tblDocs_Details SET tblDocs_Details.IdVAT = tblArticles.IdVAT FROM tblDocs_Details INNER JOIN tblArticles ON tblDocs_Details.IdArticle = tblArticles.ID";
@@ -1236,15 +1240,15 @@ namespace DbTools
         {
             try
             {
-                // date() and getdate() both give the current date and time, so only rows before it
+                // date() and CURRENT_TIMESTAMP both give the current date and time, so only rows before it
                 // are marked. Access uses -1 for true.
                 if (this.IsAccessDatabase)
                 {
-                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsCompletelyProcessed = -1, WHERE tblEmployees_WorkingTimes.Workday < date()";
+                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsCompletelyProcessed = -1 WHERE tblEmployees_WorkingTimes.Workday < date()";
                 }
                 else
                 {
-                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsCompletelyProcessed = 1 WHERE tblEmployees_WorkingTimes.Workday < getdate()";
+                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsCompletelyProcessed = 1 WHERE tblEmployees_WorkingTimes.Workday < CURRENT_TIMESTAMP";
                 }
                 this.Close();
 
@@ -1266,7 +1270,7 @@ namespace DbTools
                 }
                 else
                 {
-                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsPlanned = 0 WHERE tblEmployees_WorkingTimes.Workday < getdate()";
+                    this.SQLStatement = "UPDATE tblEmployees_WorkingTimes SET tblEmployees_WorkingTimes.IsPlanned = 0 WHERE tblEmployees_WorkingTimes.Workday < CURRENT_TIMESTAMP";
                 }
                 this.Close();
 
@@ -1288,7 +1292,7 @@ namespace DbTools
                 }
                 else
                 {
-                    this.SQLStatement = "UPDATE tblInstruments_Movements SET tblInstruments_Movements.IsPlanned = 0 WHERE tblInstruments_Movements.DateOfBookingEnd < getdate()";
+                    this.SQLStatement = "UPDATE tblInstruments_Movements SET tblInstruments_Movements.IsPlanned = 0 WHERE tblInstruments_Movements.DateOfBookingEnd < CURRENT_TIMESTAMP";
                 }
                 this.Close();
 
@@ -1382,7 +1386,7 @@ namespace DbTools
                 }
                 else
                 {
-                    this.SQLStatement = "UPDATE tblInstruments_Movements SET tblInstruments_Movements.IsCompletelyProcessed = 1 WHERE tblInstruments_Movements.DateOfBookingEnd < getdate()";
+                    this.SQLStatement = "UPDATE tblInstruments_Movements SET tblInstruments_Movements.IsCompletelyProcessed = 1 WHERE tblInstruments_Movements.DateOfBookingEnd < CURRENT_TIMESTAMP";
                 }
                 this.Close();
 
@@ -1587,7 +1591,7 @@ namespace DbTools
                 }
                 else
                 {
-                    this.SQLStatement = "UPDATE tblAppointments SET tblAppointments.IsProcessed = 1 WHERE tblAppointments.Begins < getdate()";
+                    this.SQLStatement = "UPDATE tblAppointments SET tblAppointments.IsProcessed = 1 WHERE tblAppointments.Begins < CURRENT_TIMESTAMP";
                 }
                 this.Close();
 
@@ -1920,6 +1924,7 @@ namespace DbTools
                     {
                         sLenght = result.Text;
                         string strSql = "";
+                        bool boSpecTableExists = this.TableExist("tblSpecification_Datas_Details");
 
                         translocal = mconDb.BeginTransaction();
                         // Every dependent IdArticle column is altered before tblArticles.ID
@@ -1953,7 +1958,7 @@ namespace DbTools
                             // tblSpecification_Datas_Details is altered only if it exists, because
                             // it is the one table in this list that is checked before being
                             // altered.
-                            if (this.TableExist("tblSpecification_Datas_Details"))
+                            if (boSpecTableExists)
                             {
                                 strSql = "ALTER TABLE tblSpecification_Datas_Details ALTER COLUMN IdArticle VARCHAR(" + sLenght + ")";
                                 ExecuteCommand(strSql, translocal, 600);
