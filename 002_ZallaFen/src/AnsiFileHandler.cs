@@ -107,15 +107,14 @@ namespace ZallaFen
                 {
                     Byte iValue;
                     bool lbExitDoLoop;
-                    // Each line is limited to 4096 bytes. A longer line overflows the buffer, the
-                    // catch below swallows the error, and the call returns null.
+                    // The buffer starts at 4096 bytes and grows for longer lines.
                     Byte[] lbRecord = new Byte[4096];
                     int iBytesContent;
                     iBytesContent = 0;
 
-                    // At end of file the loop is skipped and the method returns null.
+                    // At end of file the method returns null.
                     if (miBytesRead >= mlFileLength)
-                        lbExitDoLoop = true;
+                        return null;
                     else
                         lbExitDoLoop = false;
                     while (!lbExitDoLoop)
@@ -134,16 +133,17 @@ namespace ZallaFen
                             }
                             else
                             {
+                                if (iBytesContent == lbRecord.Length)
+                                    Array.Resize(ref lbRecord, lbRecord.Length * 2);
                                 lbRecord[iBytesContent] = iValue;
                                 miBytesRead += 1;
                                 iBytesContent += 1;
                             }
                         }
                     }
-                    // An empty line between two CR/LF pairs also gives null, so callers cannot
-                    // tell a blank line from end of file.
+                    // An empty line between two CR/LF pairs gives an empty string; null only means end of file.
                     if (iBytesContent == 0)
-                        return null;
+                        return String.Empty;
                     else
                         return System.Text.Encoding.GetEncoding((Int32)this.Codepage).GetString(lbRecord, 0, iBytesContent);
                 }

@@ -90,6 +90,7 @@ namespace ZallaFen
                     // This counts the bytes stored for the current record only. The CR LF
                     // terminator is never stored.
                     int lReturn = 0;  // number of bytes in record
+                    int lStart = miBytesRead;
                     bool Ready;
                     // Once every byte has been consumed, the loop is skipped and the method
                     // returns null.
@@ -122,15 +123,17 @@ namespace ZallaFen
                             }
                             else
                             {
+                                if (lReturn == bytesBuffer.Length)
+                                    Array.Resize(ref bytesBuffer, bytesBuffer.Length * 2);
                                 bytesBuffer[lReturn] = bStream;
                                 miBytesRead += 1;
                                 lReturn += 1;
                             }
                         }
                     }
-                    // An empty record and the end of the file both come back as null, so a caller
-                    // cannot tell them apart.
-                    if (lReturn == 0)
+                    // Only the end of the file comes back as null; an empty record gives an empty
+                    // string.
+                    if (lReturn == 0 && miBytesRead == lStart)
                     {
                         return null;
                     }

@@ -70,21 +70,20 @@ namespace ZallaFen
 
 			/// <summary>
 			/// Returns one line without its CR LF, decoded with Codepage. Returns null at end of
-			/// file, for an empty line, and on any read error, so callers cannot tell these apart.
+			/// file and on any read error; an empty line returns an empty string.
 			/// </summary>
 			public string ReadLine()
 			{
 				try
 				{
 					Byte bData;
-					// A line can hold at most 4096 bytes; a longer line overruns the buffer, the
-					// catch turns that into null and the caller sees end of file.
+					// The buffer starts at 4096 bytes and grows for longer lines.
 					Byte[] arrBufferField= new Byte[4096]; 
 					int iPos = 0;
 					bool bReady;
 					if (this.miBytesRead >= this.mlFileLength)
 					{
-						bReady = true;
+						return(null);
 					}
 					else
 					{
@@ -109,6 +108,10 @@ namespace ZallaFen
 							}
 							else
 							{
+								if (iPos == arrBufferField.Length)
+								{
+									Array.Resize(ref arrBufferField, arrBufferField.Length * 2);
+								}
 								arrBufferField[iPos] = bData;
 								miBytesRead ++;
 								iPos ++;
@@ -117,9 +120,8 @@ namespace ZallaFen
 					}
 					if (iPos == 0)
 					{
-						// An empty line also returns null, so a reader looping until null stops at
-						// the first blank line.
-						return(null);
+						// An empty line returns an empty string; null only means end of file.
+						return(String.Empty);
 					}
 					else
 					{

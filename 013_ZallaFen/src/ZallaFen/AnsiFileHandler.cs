@@ -64,8 +64,8 @@ namespace ZallaFen
 
 			/// <summary>
 			/// Reads bytes up to CR LF or end of file and decodes them with Codepage; a lone CR or
-			/// LF stays in the text. Returns null at end of file, for an empty line too, or on any
-			/// error, including a line over 4096 bytes.
+			/// LF stays in the text. Returns null at end of file or on any error; an empty line
+			/// returns an empty string.
 			/// </summary>
 			public string ReadLine()
 			{
@@ -74,7 +74,11 @@ namespace ZallaFen
 					byte b;
 					byte[] buffer = new byte[4096];
 					int count = 0;
-					bool bEndOfLine = (this.miBytesRead >= this.mlFileLength);
+					if (this.miBytesRead >= this.mlFileLength)
+					{
+						return null;
+					}
+					bool bEndOfLine = false;
 
 					while (!bEndOfLine)
 					{
@@ -95,6 +99,10 @@ namespace ZallaFen
 							}
 							else
 							{
+								if (count == buffer.Length)
+								{
+									Array.Resize(ref buffer, buffer.Length * 2);
+								}
 								buffer[count] = b;
 								this.miBytesRead++;
 								count++;
@@ -104,7 +112,7 @@ namespace ZallaFen
 
 					if (count == 0)
 					{
-						return null;
+						return String.Empty;
 					}
 					return Encoding.GetEncoding((int)this.Codepage).GetString(buffer, 0, count);
 				}

@@ -74,6 +74,7 @@ namespace ZallaFen
           byte b;
           byte[] line = new byte[4096];
           int i = 0;
+          int start = miBytesRead;
 
           while (miBytesRead < mlFileLength)
           {
@@ -91,6 +92,8 @@ namespace ZallaFen
               break;
             }
 
+            if (i == line.Length)
+              Array.Resize(ref line, line.Length * 2);
             line[i] = b;
             miBytesRead++;
 
@@ -98,7 +101,7 @@ namespace ZallaFen
 
           }
 
-          if (i == 0)
+          if (i == 0 && miBytesRead == start)
           {
             return null;
           }
