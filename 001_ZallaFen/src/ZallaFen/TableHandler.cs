@@ -529,8 +529,10 @@ namespace ZallaFen
 		{
 			get
 			{
-				// With no key field SqlWhere is empty, so this statement deletes the whole table.
-				return "DELETE FROM " + Tablename + SqlWhere;
+				// With no key field SqlWhere is empty, so no statement is returned.
+				string sSqlWhere = SqlWhere;
+				if (sSqlWhere == "") return "";
+				return "DELETE FROM " + Tablename + sSqlWhere;
 			}
 		}
         #endregion SqlDelete
