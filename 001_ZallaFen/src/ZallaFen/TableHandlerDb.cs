@@ -224,6 +224,7 @@ namespace ZallaFen
 					string sSqlSelect = "SELECT MAX(IdAuto) FROM " + Tablename;
 					
 					myCommand = _conDb.CreateCommand();
+					myCommand.Transaction = mTransaction;
 					myCommand.CommandText = sSqlSelect;
 					
 					int iLastIdAuto = Convert.ToInt32(myCommand.ExecuteScalar());
