@@ -174,11 +174,11 @@ namespace ZallaFen
             // "SCT". The sFunction field is not used here.
             string retval = "BCD" + Environment.NewLine + this.Version + Environment.NewLine;
             retval = retval + this.iCoding.ToString() + Environment.NewLine + "SCT" + Environment.NewLine;
-            // With version "001" the BIC is cut to 8 characters, and with "002" to 11. In the
+            // With either version the BIC is cut to 11 characters. In the
             // "002" case the BIC is empty anyway, so that line comes out blank.
             if (this.Version == "001")
             {
-                retval = retval + StringUtilities.Truncate(this.sBIC, 8);
+                retval = retval + StringUtilities.Truncate(this.sBIC, 11);
             }
             else
             {
