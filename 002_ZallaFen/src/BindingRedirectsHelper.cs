@@ -62,6 +62,10 @@ namespace ZallaFen
                     {
                         failedCount += 1;
                     }
+                    catch (FileNotFoundException)
+                    {
+                        failedCount += 1;
+                    }
                 }
             }
 
