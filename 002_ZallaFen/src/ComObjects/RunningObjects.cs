@@ -116,10 +116,23 @@ namespace ZallaFen.ComObjects
 
                     // Pull an object out of the ROT
                     object curObject = null;
-                    rot.GetObject(curMoniker[0], out curObject);
+                    string objClassName;
+                    string objComponentName;
+                    try
+                    {
+                        rot.GetObject(curMoniker[0], out curObject);
 
-                    string objClassName = System.ComponentModel.TypeDescriptor.GetClassName(curObject);
-                    string objComponentName = System.ComponentModel.TypeDescriptor.GetComponentName(curObject, false);
+                        objClassName = System.ComponentModel.TypeDescriptor.GetClassName(curObject);
+                        objComponentName = System.ComponentModel.TypeDescriptor.GetComponentName(curObject, false);
+                    }
+                    catch (Exception)
+                    {
+                        // Skip entries whose server cannot be reached or queried
+                        if (curObject != null && Marshal.IsComObject(curObject))
+                            Marshal.ReleaseComObject(curObject);
+                        Marshal.ReleaseComObject(bindCtx);
+                        continue;
+                    }
 
 
                     if (objComponentName == componentName && objClassName == className)
