@@ -134,12 +134,12 @@ namespace ZallaFen
 				{
 					try
 					{
-						// This takes the last location element in the document, while
+						// This takes the first location element in the document, as
 						// AdressFormated takes the first formatted_address.
 						XmlNodeList nodes = NodeList("location");
 						if (ListCount(nodes) > 0)
 						{
-							foreach (XmlNode node in nodes.Item(nodes.Count-1).ChildNodes)
+							foreach (XmlNode node in nodes.Item(0).ChildNodes)
 							{
 								if (node.Name == "lng")
 								{
@@ -178,7 +178,7 @@ namespace ZallaFen
 						XmlNodeList nodes = NodeList("location");
 						if (ListCount(nodes) > 0)
 						{
-							foreach (XmlNode node in nodes.Item(nodes.Count - 1).ChildNodes)
+							foreach (XmlNode node in nodes.Item(0).ChildNodes)
 							{
 								if (node.Name == "lat")
 								{
