@@ -1047,6 +1047,7 @@ namespace ZallaFen
                       }
                   }
               }
+              if (dFolder == null) break;
               Items = Items + dFolder.Items.Count;
               for (int i = 1; i < Items; i++)
               {
@@ -1280,7 +1281,7 @@ namespace ZallaFen
             {
               // Subkey names that don't parse as numbers throw here. They are left at 0, so they
               // never beat MaxVersion.
-              VersionNumber = Convert.ToDouble(KeyList[i], CultureInfo.CreateSpecificCulture("ge").NumberFormat);
+              VersionNumber = Convert.ToDouble(KeyList[i], CultureInfo.InvariantCulture.NumberFormat);
             }
             catch { }
 
