@@ -84,7 +84,7 @@ namespace ZallaFen.Reflection
 
             int lastError32 = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
 
-            if (libFile.ToInt32() == 0 && (lastError32 != 0))
+            if (libFile == IntPtr.Zero && (lastError32 != 0))
             {
                 //throw exception
                 string excTxt = String.Format(CultureInfo.InvariantCulture, "Error loading dll '{0}'.", path);
@@ -99,7 +99,7 @@ namespace ZallaFen.Reflection
             }
             IntPtr zProcAddr = GetProcAddress(libFile, strDLLServerFunction);
             lastError32 = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
-            if (zProcAddr.ToInt32() == 0 || (lastError32 != 0))
+            if (zProcAddr == IntPtr.Zero)
             {
                 string excTxt = String.Format(CultureInfo.InvariantCulture, "Error " + errTxt
                         + "ing dll. '{0}' has no " + strDLLServerFunction + " function.", path);
@@ -109,7 +109,12 @@ namespace ZallaFen.Reflection
 
             try
             {
-                DynamicDllFuncInvoke(path, strDLLServerFunction);
+                object result = DynamicDllFuncInvoke(path, strDLLServerFunction);
+                if (result is int && (int)result < 0)
+                {
+                    string excTxt = String.Format(CultureInfo.InvariantCulture, "Error while " + errTxt + "ing '{0}' (0x{1:X8})", path, (int)result);
+                    throw new DLLRegisterException(excTxt);
+                }
             }
             catch (System.Reflection.TargetInvocationException tiex)
             {
@@ -118,12 +123,11 @@ namespace ZallaFen.Reflection
             }
             finally
             {
-                if (libFile.ToInt32() != 0)
+                if (libFile != IntPtr.Zero)
                 {
                     FreeLibrary(libFile);
                 }
             }
-            FreeLibrary(libFile);
             SetErrorMode(oldErrorMode);
         }
 
