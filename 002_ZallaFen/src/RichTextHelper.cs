@@ -40,10 +40,11 @@ namespace ZallaFen
           /// configuration for selected text
           foreach (KeyValuePair<string, Color> pair in keywords)
           {
-              // Find returns only the first match, so each keyword is coloured once, and a keyword
-              // inside a longer word also matches.
-              int index = richTextBox1.Find(pair.Key);
-              if (index >= 0)
+              // Every match is coloured; keywords starting with a letter or digit must match a
+              // whole word.
+              RichTextBoxFinds options = char.IsLetterOrDigit(pair.Key[0]) ? RichTextBoxFinds.WholeWord : RichTextBoxFinds.None;
+              int index = richTextBox1.Find(pair.Key, 0, options);
+              while (index >= 0)
               {
                   /// select the selected word from text area for configure
                   richTextBox1.SelectionStart = index;
@@ -53,6 +54,8 @@ namespace ZallaFen
 
                   /// set the color for the selected word
                   richTextBox1.SelectionColor = pair.Value;
+
+                  index = richTextBox1.Find(pair.Key, index + pair.Key.Length, options);
               }
           }
       }
