@@ -435,7 +435,12 @@ namespace ZallaFen
 				if (boCreateData) {
 					//Now fill Excel
 					string tmpExcelSheet = "";
-					tmpExcelSheet = ExcelSheet;
+					if (useTranslation) {
+						//translate Worksheet name
+						tmpExcelSheet = Translate (ExcelSheet);
+					} else {
+						tmpExcelSheet = ExcelSheet;
+					}
 					string insertstring = "";
 					//Build select string suitable for Access and Excel
 					if (tmpExcelSheet.EndsWith ("$")) {
