@@ -159,7 +159,7 @@ namespace ZallaFen
                     {
                         this.msFilePath = sDir + msControlName + "_" + this.msGridType + "_" + this.msControlIndex + "_" + this.msFormName + "_" + this.msUserId + ".xml";
                     }
-                    this.msSearchPattern = this.msControlName + "_" + this.msGridType + "_" + this.msControlIndex + "_" + this.msFormName + "*.xml";
+                    this.msSearchPattern = this.msControlName + "_" + (string.IsNullOrEmpty(this.msGridType) ? "" : this.msGridType + "_") + this.msControlIndex + "_" + this.msFormName + "*.xml";
                 }
             }
             else if (sControlType.Contains("layoutcontrol"))
