@@ -82,7 +82,7 @@ namespace ZallaFen
             // bound list therefore moves the selection through every item until a match is found,
             // which can raise selection events along the way.
             cmbX.SelectedIndex = i;
-            if (cmbX.SelectedValue.ToString() == DataHandler.CString(val))
+            if (DataHandler.CString(cmbX.SelectedValue) == DataHandler.CString(val))
             {
               return;
             }
@@ -189,9 +189,9 @@ namespace ZallaFen
         frmFront.StartPosition = FormStartPosition.Manual;
         frmFront.Left = frmBack.Left;
         // The front form starts 40 pixels below the back form's top edge. Its height is the back
-        // form's height minus its own new Top, which is a screen coordinate.
+        // form's height minus those 40 pixels.
         frmFront.Top = frmBack.Top + 40;
-        frmFront.Height = frmBack.Height - frmFront.Top;
+        frmFront.Height = frmBack.Height - 40;
         frmFront.Width = frmBack.Width;
       }
       catch
@@ -2832,8 +2832,8 @@ namespace ZallaFen
           SDCheckBox checkBox = ctlX as SDCheckBox;
           if (checkBox.DataField.Length > 0)
           {
-            // Check box and combo values are converted to the column's data type. Text-based
-            // controls assign their Text directly and rely on the DataRow to convert it.
+            // Check box, combo and calc edit values are converted to the column's data type. Other
+            // text-based controls assign their Text directly and rely on the DataRow to convert it.
             dr[checkBox.DataField] = DataHandler.CVal(checkBox.Checked, DataHandler.CSystem2SDType(dr.Table.Columns[checkBox.DataField].DataType));
           }
           break;
@@ -2862,7 +2862,7 @@ namespace ZallaFen
           SDCalcEdit calcEdit = ctlX as SDCalcEdit;
           if (calcEdit.DataField.Length > 0)
           {
-            dr[calcEdit.DataField] = calcEdit.Text;
+            dr[calcEdit.DataField] = DataHandler.CVal(calcEdit.EditValue, DataHandler.CSystem2SDType(dr.Table.Columns[calcEdit.DataField].DataType));
           }
           break;
         case "SDMultiLineTextBox":
@@ -2876,7 +2876,7 @@ namespace ZallaFen
           SDDateTimePicker dateTimePicker = ctlX as SDDateTimePicker;
           if (dateTimePicker.DataField.Length > 0)
           {
-            dr[dateTimePicker.DataField] = dateTimePicker.EditValue;
+            dr[dateTimePicker.DataField] = dateTimePicker.EditValue ?? DBNull.Value;
           }
           break;
       }
