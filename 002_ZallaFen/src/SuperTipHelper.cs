@@ -82,7 +82,10 @@ namespace ZallaFen
                 // This also covers an empty tooltip, which then receives exactly one title item.
                 if (!TitleBelegt)
                 {
-                    tip.Items.AddTitle(sTitle);
+                    ToolTipTitleItem titleItem = new ToolTipTitleItem();
+                    titleItem.Text = sTitle;
+
+                    tip.Items.Insert(0, titleItem);
                 }
             }
         }
