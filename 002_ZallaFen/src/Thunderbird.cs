@@ -173,7 +173,7 @@ namespace ZallaFen
 
                 // Each field is single-quoted inside one double-quoted argument. Embedded double
                 // quotes are escaped so the field cannot end the argument early.
-                strParam += @" -compose " + sep + "to='" + EscapeQuotes(To) + "',cc='" + EscapeQuotes(CC) + "',bcc='" + EscapeQuotes(BCC) + "',subject='" + EscapeQuotes(Subject) + "'," + strDefFormat + ",body='" + EscapeQuotes(Body) + "',attachment='" + EscapeQuotes(strAttach) + "'";
+                strParam += @" -compose " + sep + "to='" + EscapeQuotes(To) + "',cc='" + EscapeQuotes(CC) + "',bcc='" + EscapeQuotes(BCC) + "',subject='" + EscapeQuotes(Subject).Replace("'", "\u2019") + "'," + strDefFormat + ",body='" + EscapeQuotes(Body).Replace("'", "\u2019") + "',attachment='" + EscapeQuotes(strAttach) + "'";
 
                 // Disposing only releases the process handle. Thunderbird keeps running, and the
                 // call does not wait for it.
