@@ -928,9 +928,12 @@ namespace ZallaFen.XML
                     if (reader.LineNumber == Line)
                     {
                         // Returns the type of the first node found on that line.
-                        return reader.NodeType;
+                        nt = reader.NodeType;
+                        reader.Close();
+                        return nt;
                     }
                 }
+                reader.Close();
                 return nt;
             }
             catch (Exception ex)
@@ -957,6 +960,7 @@ namespace ZallaFen.XML
                         sValue = reader.Value;
                     }
                 }
+                reader.Close();
 
                 // When the value is only a line break, the node was most likely whitespace, so the
                 // text is taken from the raw line instead.
@@ -1097,6 +1101,7 @@ namespace ZallaFen.XML
                             break;
                     }
                 }
+                reader.Close();
 
                 ps.SetValue("Version", this.GetVersion());
                 // Encoding is only added when a declaration names one, so callers cannot rely on
