@@ -190,9 +190,9 @@ namespace FENTEVO
                 string sKey = "";
                 if (dtLockedGuids == null)
                 {
-                    clsFiles.UsedLockGuids(ZallaFen.ExHandler.enuExHandling.Log);
+                    dtLockedGuids = clsFiles.UsedLockGuidsTable(ZallaFen.ExHandler.enuExHandling.Log);
                 }
-                else
+                if (dtLockedGuids != null)
                 {
                     lockKeys = new List<string>();
                     sKey = "";
@@ -289,10 +289,15 @@ namespace FENTEVO
                     else
                     {
                         sMessage += Environment.NewLine + "Wollen Sie die Sperre nun aufheben ?" + Environment.NewLine + "Ja   --> Datei wird freigegeben und übernommen." + Environment.NewLine + "Nein --> Sperrdatei weiterbearbeiten.";
-                        // Yes releases the lock in the database without copying the working file
-                        // back.
+                        // Yes copies the working file back, deletes it and releases the lock in
+                        // the database.
                         if (clsSettings.DisplayDialog(sMessage) == DialogResult.Yes)
                         {
+                            if (File.Exists(sNewPath))
+                            {
+                                File.Copy(sNewPath, sSavedPath, true);
+                                File.Delete(sNewPath);
+                            }
                             FreeAttachment(clsFiles);
                         }
                         else
@@ -389,7 +394,7 @@ namespace FENTEVO
                     // 5|12|1 with a non-ID field gives IdDoc 5, IdDocType 12 and IdCompany 1.
                     strSQL = "SELECT DISTINCT F.IdAuto, F.SourceId, " +
                         "CASE WHEN SourceField = 'ID' THEN RIGHT(F.SourceId, CHARINDEX('|', REVERSE(F.SourceId)) - 1) ELSE SUBSTRING(F.SourceId, 1, CHARINDEX('|', F.SourceId)-1) END AS IdDoc," +
-                        "SUBSTRING(F.SourceId, CHARINDEX('|', F.SourceId) + 1, 2) AS IdDocType," +
+                        "SUBSTRING(F.SourceId, CHARINDEX('|', F.SourceId) + 1, CHARINDEX('|', F.SourceId, CHARINDEX('|', F.SourceId) + 1) - CHARINDEX('|', F.SourceId) - 1) AS IdDocType," +
                         "CASE WHEN SourceField = 'ID' THEN SUBSTRING(F.SourceId, 1, CHARINDEX('|', F.SourceId)-1) ELSE RIGHT(F.SourceId, CHARINDEX('|', REVERSE(F.SourceId)) - 1) END AS IdCompany " +
                         "FROM tblFileAttachments AS F WHERE ISNULL(F.SourceId,'') <> '' ";
                     break;
