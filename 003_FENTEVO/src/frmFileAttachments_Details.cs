@@ -922,6 +922,7 @@ namespace FENTEVO
             this.Load += new System.EventHandler(this.frmFileAttachments_Details_Load);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmFileAttachments_Details_HelpRequested);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmFileAttachments_Details_KeyDown);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmFileAttachments_Details_Closing);
             this.pnlDatas.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)this.groupControlAdditional).EndInit();
             this.groupControlAdditional.ResumeLayout(false);
@@ -1192,9 +1193,14 @@ namespace FENTEVO
         {
             if (mclsFiles.IsUpdateable)
             {
-                // If CancelEdit refuses, edit mode is switched back on before the close is
-                // attempted.
-                SwitchEditMode(!CancelEdit());
+                // If CancelEdit refuses, edit mode is switched back on and the form stays
+                // open.
+                bool bLeave = CancelEdit();
+                SwitchEditMode(!bLeave);
+                if (!bLeave)
+                {
+                    return;
+                }
             }
             this.Close();
         }
