@@ -515,7 +515,7 @@ namespace ZallaFen
                     {
                         if (DataHandler.CBoolean(this.mclsDocs.DocsShowRebatInPiecePrice))
                         {
-                            dPPriceGross = (dPPrice * dPlusMinus) / 9.0;
+                            dPPriceGross = dPlusMinus < 100 ? (dPPrice * 100.0) / (100.0 - dPlusMinus) : dPPrice;
                             dPlusMinusValue = dPPriceGross - dPPrice;
 
                             dDiscountValuePerUnit = dPPriceGross * dQuantity;
@@ -707,8 +707,8 @@ namespace ZallaFen
 
                         //UnitPrice
                         elemGrandChild2 = mXmlDoc.CreateElement("UnitPrice");
-                        // The part-invoice net is passed through NegateValue for price and line
-                        // amount, while the taxable amount below keeps the value as computed.
+                        // The part-invoice net is passed through NegateValue for price, line
+                        // amount and the tax item below.
                         elemGrandChild2.InnerText = this.FormatDoubleValue(DataHandler.NegateValue(dNetSum));
                         elemGrandChild.AppendChild(elemGrandChild2);
 
@@ -719,7 +719,7 @@ namespace ZallaFen
 
                         //TaxableAmount (netto)
                         elemGrandChild3 = mXmlDoc.CreateElement("TaxableAmount");
-                        elemGrandChild3.InnerText = this.FormatDoubleValue(dNetSum);
+                        elemGrandChild3.InnerText = this.FormatDoubleValue(DataHandler.NegateValue(dNetSum));
                         elemGrandChild2.AppendChild(elemGrandChild3);
 
                         //TaxPercent
@@ -733,7 +733,7 @@ namespace ZallaFen
 
                         //TaxAmount (ust)
                         elemGrandChild3 = mXmlDoc.CreateElement("TaxAmount");
-                        elemGrandChild3.InnerText = this.FormatDoubleValue(dVAT * dNetSum / 100);
+                        elemGrandChild3.InnerText = this.FormatDoubleValue(dVAT * DataHandler.NegateValue(dNetSum) / 100);
                         elemGrandChild2.AppendChild(elemGrandChild3);
 
                         //LineItemAmount
@@ -746,7 +746,11 @@ namespace ZallaFen
                         int iSumIndex = this.GetVatIndex(dVAT);
                         // The deduction goes into the net sum of its VAT class, so the additional
                         // rebate below is based on amounts after deductions.
-                        dSumNetPerVAT[this.GetVatIndex(iIdVATSPerInvoice, iSumIndex)] += DataHandler.NegateValue( dNetSum );
+                        int iVatPos = this.GetVatIndex(iIdVATSPerInvoice, iSumIndex);
+                        if (iVatPos >= 0)
+                        {
+                            dSumNetPerVAT[iVatPos] += DataHandler.NegateValue( dNetSum );
+                        }
                     }
                 }
 
@@ -832,8 +836,9 @@ namespace ZallaFen
                     //mwst value netto
                     double dVAT = DataHandler.CDouble(this.GetVat(iIdVATSPerInvoice[i]));
                     // Derives the net base from the stored VAT sum and the rate, e.g. a VAT sum of
-                    // 20.00 at 20 percent gives 100.00.
-                    double dNetValue = dVATValue / (dVAT / 100);
+                    // 20.00 at 20 percent gives 100.00. A 0 percent class uses its collected net
+                    // after the additional rebate.
+                    double dNetValue = dVAT != 0 ? dVATValue / (dVAT / 100) : dSumNetPerVAT[i] * (100 - dAddictionalDiscount) / 100;
                     
 
 
@@ -1384,7 +1389,7 @@ namespace ZallaFen
                     {
                         if (DataHandler.CBoolean(this.mclsDocs.DocsShowRebatInPiecePrice))
                         {
-                            dPPriceGross = (dPPrice * dPlusMinus) / 9.0;
+                            dPPriceGross = dPlusMinus < 100 ? (dPPrice * 100.0) / (100.0 - dPlusMinus) : dPPrice;
                             dPlusMinusValue = dPPriceGross - dPPrice;
 
                             dDiscountValuePerUnit = dPPriceGross * dQuantity;
@@ -1566,7 +1571,11 @@ namespace ZallaFen
                         int iSumIndex = this.GetVatIndex(dVAT);
                         // As in version 6.0, the slot number from the rate doubles as the VAT id
                         // here.
-                        dSumNetPerVAT[this.GetVatIndex( iIdVATSPerInvoice, iSumIndex )] += DataHandler.NegateValue( dNetSum );
+                        int iVatPos = this.GetVatIndex( iIdVATSPerInvoice, iSumIndex );
+                        if (iVatPos >= 0)
+                        {
+                            dSumNetPerVAT[iVatPos] += DataHandler.NegateValue( dNetSum );
+                        }
                     }
                 }
 
@@ -1633,8 +1642,8 @@ namespace ZallaFen
                     //mwst value netto
                     double dVAT = DataHandler.CDouble(this.GetVat(iIdVATSPerInvoice[i]));
                     // Net base from the VAT sum and rate, e.g. 20.00 VAT at 20 percent gives
-                    // 100.00.
-                    double dNetValue = dVATValue / (dVAT / 100);
+                    // 100.00. A 0 percent class uses its collected net after the additional rebate.
+                    double dNetValue = dVAT != 0 ? dVATValue / (dVAT / 100) : dSumNetPerVAT[i] * (100 - dAddictionalDiscount) / 100;
                     
 
 
