@@ -112,11 +112,12 @@ namespace ZallaFen.Controls.IO
         }
         /// <summary>
         /// Loads plain text and saves it in streamType. If no control is passed, a new
-        /// ServerTextControl is created and is never disposed here. Any failure is swallowed and
-        /// gives an empty string.
+        /// ServerTextControl is created and disposed again before returning. Any failure is
+        /// swallowed and gives an empty string.
         /// </summary>
         public static string ConvertTextTo(string text, TXTextControl.ServerTextControl serverTextControl = null, StringStreamType streamType = StringStreamType.RichTextFormat) {
 
+            bool bOwnControl = serverTextControl == null;
             if(serverTextControl == null) {
                 serverTextControl = new TXTextControl.ServerTextControl();
                 serverTextControl.Create();
@@ -147,6 +148,10 @@ namespace ZallaFen.Controls.IO
             catch (System.Exception ex)
             {
             }
+            finally
+            {
+                if (bOwnControl) { serverTextControl.Dispose(); }
+            }
             
             return strText;
         }
@@ -155,6 +160,7 @@ namespace ZallaFen.Controls.IO
         }
         public static string ConvertHTMLTo(string htmlText, TXTextControl.ServerTextControl serverTextControl = null, StringStreamType streamType = StringStreamType.RichTextFormat) {
 
+            bool bOwnControl = serverTextControl == null;
             if (serverTextControl == null) {
                 serverTextControl = new TXTextControl.ServerTextControl();
                 serverTextControl.Create();
@@ -173,6 +179,10 @@ namespace ZallaFen.Controls.IO
             catch (System.Exception ex)
             {
             }
+            finally
+            {
+                if (bOwnControl) { serverTextControl.Dispose(); }
+            }
 
             return strText;
         }
@@ -182,6 +192,7 @@ namespace ZallaFen.Controls.IO
         }
         public static string ConvertRTFTo(string rtfText, TXTextControl.ServerTextControl serverTextControl = null, StringStreamType streamType = StringStreamType.HTMLFormat) {
 
+            bool bOwnControl = serverTextControl == null;
             if (serverTextControl == null) {
                 serverTextControl = new TXTextControl.ServerTextControl();
                 serverTextControl.Create();
@@ -199,6 +210,10 @@ namespace ZallaFen.Controls.IO
             }
             catch (System.Exception ex)
             {
+            }
+            finally
+            {
+                if (bOwnControl) { serverTextControl.Dispose(); }
             }
 
             return strText;
@@ -839,13 +854,16 @@ namespace ZallaFen.Controls.IO
             {
                 sPosType = PosDatas.GetValue("PosType").ToString();
 
-                // In the parallel path, several columns write to the same control at the same
-                // time.
+                // In the parallel path, columns are handled on several threads, but only one at a
+                // time writes to the control.
                 if (bUseParallel == true)
                 {
                     Parallel.ForEach(arrFieldsInColumns, item =>
                     {
-                        DetailRowSetField(textControl, Row, PosDatas, detailTableId, sPosType, arrDataFields, arrPosDatas, lstSkipFields, item, Formated);
+                        lock (textControl)
+                        {
+                            DetailRowSetField(textControl, Row, PosDatas, detailTableId, sPosType, arrDataFields, arrPosDatas, lstSkipFields, item, Formated);
+                        }
                     });
                 }
                 else
@@ -2743,7 +2761,7 @@ namespace ZallaFen.Controls.IO
                 while (txFieldEnum.MoveNext())
                 {
                     ApplicationField appField = (ApplicationField)txFieldEnum.Current;
-                    txFieldCollection.Remove(appField);
+                    appFieldCollection.Remove(appField);
                 }
 
             }
@@ -3080,9 +3098,9 @@ namespace ZallaFen.Controls.IO
                     {
                         for (int fields = 0; fields < headfoot.TextFields.Count; fields++)
                         {
-                            // These header and footer loops use zero-based indices, unlike
+                            // These header and footer loops use one-based indices, as in
                             // FieldTextSet.
-                            txtField = headfoot.TextFields[fields];
+                            txtField = headfoot.TextFields[fields + 1];
                             if (Fieldnames.Contains(txtField.Name))
                             {
                                 sFormat = arrDataFields[txtField.Name].Format;
@@ -3096,7 +3114,7 @@ namespace ZallaFen.Controls.IO
                     {
                         for (int fields = 0; fields < headfoot.TextFields.Count; fields++)
                         {
-                            txtField = headfoot.TextFields[fields];
+                            txtField = headfoot.TextFields[fields + 1];
                             if (txtField != null && Fieldnames.Contains(txtField.Name))
                             {
                                 sFormat = arrDataFields[txtField.Name].Format;
@@ -3110,7 +3128,7 @@ namespace ZallaFen.Controls.IO
                     {
                         for (int fields = 0; fields < headfoot.TextFields.Count; fields++)
                         {
-                            txtField = headfoot.TextFields[fields];
+                            txtField = headfoot.TextFields[fields + 1];
                             if (Fieldnames.Contains(txtField.Name))
                             {
                                 sFormat = arrDataFields[txtField.Name].Format;
@@ -3124,7 +3142,7 @@ namespace ZallaFen.Controls.IO
                     {
                         for (int fields = 0; fields < headfoot.TextFields.Count; fields++)
                         {
-                            txtField = headfoot.TextFields[fields];
+                            txtField = headfoot.TextFields[fields + 1];
                             if (Fieldnames.Contains(txtField.Name))
                             {
                                 sFormat = arrDataFields[txtField.Name].Format;
