@@ -279,6 +279,10 @@ namespace FormGenerator
 			// bx and by are width and height, so the end corner is the start plus the size.
 			StartPoint = new System.Drawing.Point(x, y);
 			EndPoint = new System.Drawing.Point(x + bx, y + by);
+			// Drawing the previous frame again erases it before the new one is shown.
+			if (mp1 != mp2) MyDrawReversibleRectangle(mp1, mp2);
+			mp1 = StartPoint;
+			mp2 = EndPoint;
 			MyDrawReversibleRectangle(StartPoint, EndPoint);
 		}
 
