@@ -90,6 +90,7 @@ namespace PelleTro
                             case "docx":
                             case "docm":
                             case "dotx":
+                            case "dotm":
                                 this.textControl1.Load(msFilePath, TXTextControl.StreamType.WordprocessingML, oenLoadSettings);
                                 this.textControl1.Zoom(ZoomOption.KeepRatioFitWholePage);
                                 break;
@@ -136,6 +137,7 @@ namespace PelleTro
                                 oTxImage.VerticalScaling = scale;
                                 oTxImage.HorizontalScaling = scale;
                                 textControl1.Images.Add(oTxImage, 0);
+                                oImage.Dispose();
                                 textControl1.Zoom(ZoomOption.FitPageWidth);
                                 break;
                             case "msg":
