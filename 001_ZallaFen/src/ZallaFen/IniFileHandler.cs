@@ -133,7 +133,6 @@ namespace ZallaFen
                 IniItem iniItem;
 				// The first line is read and discarded; it is the header that Write produces.
 				sRecord = arf.ReadLine();
-				// Reading stops at the first empty line, because Reader returns null for it.
 				while ((sRecord = arf.ReadLine()) != null)
 				{
 					// Lines starting with ";" are comments and are skipped.
@@ -142,9 +141,12 @@ namespace ZallaFen
 						ParamString ps = new ParamString(sRecord);
 						iniItem = new IniItem();
 						// Each data line is a ParamString, for example
-						// "ParamId=Port|Type=0|Val=8080"; only ParamId and Val are used.
+						// "ParamId=Port|Type=0|Val=8080".
 						iniItem.Fieldname = ps.GetValue("ParamId").ToString();
 						iniItem.Value = ps.GetValue("Val");
+						int iTypeCode;
+						if (int.TryParse(Convert.ToString(ps.GetValue("Type")), out iTypeCode))
+							iniItem.TypeCode = iTypeCode;
 						marrIniValues.Add(iniItem);
 					}
 				}
@@ -174,8 +176,7 @@ namespace ZallaFen
 			try
 			{
 				afw = new AnsiFileHandler.Writer(msIniFilePath);
-				// This header line is what Read skips. Each item's TypeCode is written out but
-				// never restored when reading.
+				// This header line is what Read skips.
 				afw.WriteLine("FileType=INI" + "|" + "FileVersion=2.00");
 				
 				string sRecord;

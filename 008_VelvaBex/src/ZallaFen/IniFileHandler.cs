@@ -153,6 +153,9 @@ namespace ZallaFen
 						IniItem clsIniItem = new IniItem();
 						clsIniItem.Fieldname = clsParam.GetValue("ParamId").ToString();
 						clsIniItem.Value = clsParam.GetValue("Val");
+						int iTypeCode;
+						if (int.TryParse(Convert.ToString(clsParam.GetValue("Type")), out iTypeCode))
+							clsIniItem.TypeCode = iTypeCode;
 						marrIniValues.Add(clsIniItem);
 					}
 				}

@@ -146,6 +146,9 @@ namespace ZallaFen
 						// returns "" by default.
 						oNewItem.Fieldname = oParamToken.GetValue( "ParamId" ).ToString();
 						oNewItem.Value     = oParamToken.GetValue( "Val" );
+						int iTypeCode;
+						if( int.TryParse( Convert.ToString( oParamToken.GetValue( "Type" ) ), out iTypeCode ) )
+							oNewItem.TypeCode = iTypeCode;
 						marrIniValues.Add( oNewItem );
 			   } // If sReadLine.Length > 0 And Left(sReadLine, 1) <> ';' Then
 			}
@@ -166,8 +169,7 @@ namespace ZallaFen
 			try
 			{
 				objWriter = new AnsiFileHandler.Writer( msIniFilePath );
-				// TypeCode is never set by Read, so every item is written with Type=0. A value
-				// that contains "|" will split its line when the file is read back.
+				// A value that contains "|" will split its line when the file is read back.
 				objWriter.WriteLine( "FileType=INI|FileVersion=2.00" );
 
 				foreach( IniItem oItem in marrIniValues )

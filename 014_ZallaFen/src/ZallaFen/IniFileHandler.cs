@@ -211,6 +211,9 @@ namespace ZallaFen
             IniItem objItem = new IniItem();
             objItem.Fieldname = objParams.GetValue("ParamId").ToString();
             objItem.Value = objParams.GetValue("Val");
+            int iTypeCode;
+            if (int.TryParse(Convert.ToString(objParams.GetValue("Type")), out iTypeCode))
+              objItem.TypeCode = iTypeCode;
 
             this.marrIniValues.Add(objItem);
             }
