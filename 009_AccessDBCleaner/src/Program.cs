@@ -68,10 +68,6 @@ namespace AccessDBCleaner
 															{
 																if (myClsAccessConection.ChangeColumnToNull(@"tblArticles", @"AdditionalExpense3Text", @"VARCHAR(20)"))
 																{
-																	// Set before the last column, so the article table
-																	// is reported as reorganized even if the
-																	// AdditionalExpense4Text conversion fails.
-																	bIsRepaired = true;
 																	if (myClsAccessConection.ChangeColumnToNull(@"tblArticles", @"AdditionalExpense4Text", @"VARCHAR(20)"))
 																	{
 																		bIsRepaired = true;
@@ -117,9 +113,6 @@ namespace AccessDBCleaner
 														{
 															if (myClsAccessConection.ChangeColumnToNull(@"tblDocs_Details_AssembliesHeader", @"AdditionalExpense3Text", @"VARCHAR(20)"))
 															{
-																// Same as for the articles: success is reported even
-																// when only the last column fails.
-																bIsRepaired = true;
 																if (myClsAccessConection.ChangeColumnToNull(@"tblDocs_Details_AssembliesHeader", @"AdditionalExpense4Text", @"VARCHAR(20)"))
 																{
 																	bIsRepaired = true;
@@ -141,7 +134,8 @@ namespace AccessDBCleaner
 					}
 
 					//Service
-					if (bIsRepaired && myClsAccessConection.ChangeColumnToNull(@"tblDocs_Service", @"Notice", @"MEMO"))
+					bIsRepaired = false;
+					if (myClsAccessConection.ChangeColumnToNull(@"tblDocs_Service", @"Notice", @"MEMO"))
 					{
 						bIsRepaired = true;
 					}
