@@ -63,6 +63,7 @@ namespace ZenlaVik
 		/// </summary>
 		public static void RestoreSchedulerTimeScales(DevExpress.XtraScheduler.SDSchedulerControl ctlX, string Path, bool UseDialog)
 		{
+			bool boUpdating = false;
 			try
 			{
 				DevExpress.XtraScheduler.TimeScaleCollection timeScale = new DevExpress.XtraScheduler.TimeScaleCollection();
@@ -86,9 +87,10 @@ namespace ZenlaVik
 							double dbTemp = 0;
 							// The control is hidden and the collection held in BeginUpdate while
 							// it is emptied and refilled. If an exception is thrown before
-							// EndUpdate, the catch does not restore visibility or end the update.
+							// EndUpdate, the catch restores visibility and ends the update.
 							ctlX.Visible = false;
 							timeScale.BeginUpdate();
+							boUpdating = true;
 							// Existing scales are removed before reading, so a file with no
 							// TimeScales node leaves the view with no scales at all.
 							timeScale.Clear();
@@ -105,7 +107,7 @@ namespace ZenlaVik
 									// stored ScaleType strings must keep those exact forms.
 									if (param.GetValue("ScaleType").ToString() == "TimeScaleFixedInterval")
 									{
-										using (DevExpress.XtraScheduler.TimeScaleFixedInterval timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleFixedInterval())
+										DevExpress.XtraScheduler.TimeScaleFixedInterval timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleFixedInterval();
 										{
 											// Value is stored as a number of minutes and rounded
 											// to an int. For example, "90" becomes a TimeSpan of 1
@@ -126,8 +128,8 @@ namespace ZenlaVik
 										switch (param.GetValue("ScaleType").ToString())
 										{
 											case "DevExpress.XtraScheduler.TimeScaleYear":
-												using (DevExpress.XtraScheduler.TimeScaleYear timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleYear())
 												{
+													DevExpress.XtraScheduler.TimeScaleYear timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleYear();
 													timeScaleTemp.DisplayName = param.GetValue("DisplayName").ToString();
 													timeScaleTemp.DisplayFormat = param.GetValue("DisplayFormat").ToString();
 													timeScaleTemp.MenuCaption = param.GetValue("MenuCaption").ToString();
@@ -137,8 +139,8 @@ namespace ZenlaVik
 												}
 												break;
 											case "DevExpress.XtraScheduler.TimeScaleQuarter":
-												using (DevExpress.XtraScheduler.TimeScaleQuarter timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleQuarter())
 												{
+													DevExpress.XtraScheduler.TimeScaleQuarter timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleQuarter();
 													timeScaleTemp.DisplayName = param.GetValue("DisplayName").ToString();
 													timeScaleTemp.DisplayFormat = param.GetValue("DisplayFormat").ToString();
 													timeScaleTemp.MenuCaption = param.GetValue("MenuCaption").ToString();
@@ -148,8 +150,8 @@ namespace ZenlaVik
 												}
 												break;
 											case "DevExpress.XtraScheduler.TimeScaleMonth":
-												using (DevExpress.XtraScheduler.TimeScaleMonth timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleMonth())
 												{
+													DevExpress.XtraScheduler.TimeScaleMonth timeScaleTemp = new DevExpress.XtraScheduler.TimeScaleMonth();
 													timeScaleTemp.DisplayName = param.GetValue("DisplayName").ToString();
 													timeScaleTemp.DisplayFormat = param.GetValue("DisplayFormat").ToString();
 													timeScaleTemp.MenuCaption = param.GetValue("MenuCaption").ToString();
@@ -166,6 +168,7 @@ namespace ZenlaVik
 									}
 								}
 							}
+							boUpdating = false;
 							timeScale.EndUpdate();
 							ctlX.Visible = true;
 						}
@@ -181,6 +184,11 @@ namespace ZenlaVik
 			}
 			catch (Exception excep)
 			{
+				if (boUpdating)
+				{
+					ctlX.TimelineView.Scales.EndUpdate();
+					ctlX.Visible = true;
+				}
 				SDMessageBox.Show(excep.Message);
 			}
 		}
