@@ -369,6 +369,8 @@ namespace ZenlaVik
                                     dblTempSum = Routines.RoundCommercial(dblPiecePrice * DataHandler.CDouble(sglAmount), iRoundPieceprice);
                                 else
                                     dblTempSum = Routines.RoundCommercial(Routines.CalcLinePrice(sglAmount, dblPiecePrice, sglPlusMinusPercent, sglPlusMinusPercent2), iRoundPieceprice);
+                                if (sPosType == "G")
+                                    dblTempSum = DataHandler.NegateValue(dblTempSum);
                             }
 
                             // The table gets the raw double, while the control gets a string
@@ -469,10 +471,10 @@ namespace ZenlaVik
                                     psPosData.SetValue("PosVatAmount", "");
 
                                 // The piece price including VAT is always rounded to 2 places,
-                                // unlike the line values, which use iRoundPieceprice. From here
-                                // on, dblTempInclVATSum holds this piece value.
-                                dblTempInclVATSum = Math.Round(dblPiecePrice * (1 + dblVAT / 100), 2);
-                                psPosData.SetValue("PiecePriceInclVat", dblTempInclVATSum);
+                                // unlike the line values, which use iRoundPieceprice.
+                                // dblTempInclVATSum keeps the gross line amount.
+                                double dblPieceInclVAT = Math.Round(dblPiecePrice * (1 + dblVAT / 100), 2);
+                                psPosData.SetValue("PiecePriceInclVat", dblPieceInclVAT);
 
                                 // Serial numbers are looked up by the new line number set at the
                                 // top of the loop.
@@ -798,8 +800,8 @@ namespace ZenlaVik
                                   if(dblPosVATAmount2 == 0)
                                     psPosData.SetValue("PosVatAmount", "");
 
-                                dblTempInclVATSum = Math.Round(dblPiecePrice2 * (1 + dblVAT2 / 100), 2);
-                                psPosData.SetValue("PiecePriceInclVat", dblTempInclVATSum);
+                                double dblPieceInclVAT2 = Math.Round(dblPiecePrice2 * (1 + dblVAT2 / 100), 2);
+                                psPosData.SetValue("PiecePriceInclVat", dblPieceInclVAT2);
 
                                 if (mclsAppSettings.IniValues.Docs_DisplayTypeOfPositionRebat)
                                 {
