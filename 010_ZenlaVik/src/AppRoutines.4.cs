@@ -220,9 +220,9 @@ namespace ZenlaVik
                     TotalVat = VatSumForPayment1 + VatSumForPayment2 + VatSumForPayment3;
 
                     // The same balancing is done for the amount still to pay, with the difference
-                    // again put on the first rate. The test compares against the remaining gross
-                    // of the invoice, while the new value is taken from the gross still to pay.
-                    if (TotalVat != 0 && Math.Round(SumNetForPayment2, 2) + Math.Round(TotalVat, 2) != Math.Round(NetInvoice, 2))
+                    // again put on the first rate. The test and the new value both use the gross
+                    // still to pay.
+                    if (TotalVat != 0 && Math.Round(SumNetForPayment2, 2) + Math.Round(TotalVat, 2) != Math.Round(SumNetForPayment, 2))
                     {
                         VatSumForPayment1 = Math.Round(SumNetForPayment, 2) - Math.Round(SumNetForPayment2, 2);
                     }
@@ -333,13 +333,13 @@ namespace ZenlaVik
             {
                 var strFileExt = "fin_inv";
                 var strTemplate = "";
-                // With exactly one template file, Default.fin_inv is used, regardless of the
-                // file's actual name. With several files the user chooses one, and a cancelled
+                // With exactly one template file, that file is used, whatever its name.
+                // With several files the user chooses one, and a cancelled
                 // dialog falls back to the first file found.
                 var strFiles = Directory.GetFiles(AppSettings.TemplatesPath, "*." + strFileExt, SearchOption.TopDirectoryOnly);
                 if(strFiles.Length == 1)
                 {
-                    strTemplate = AppSettings.TemplatesPath + "Default." + strFileExt;
+                    strTemplate = strFiles[0];
                 }
                 else
                 {
