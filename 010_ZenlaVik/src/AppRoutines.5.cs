@@ -92,7 +92,8 @@ namespace ZenlaVik
         {
             // The control is hidden while it is filled. It is made visible again after the catch,
             // so an exception does not leave it hidden.
-            ctlX.Visible = false;
+            if (ctlX != null)
+                ctlX.Visible = false;
             try
             {
                 if (ctlX == null)
@@ -277,6 +278,7 @@ namespace ZenlaVik
                 // All named merge values are pushed in this single call. Every numbered field set
                 // after this point overrides what the merge wrote.
                 SDTextControlFunctions.FieldTextSet(txCtl, CParamString2TxParamString(psMerger));
+                ParamString psDocMerger = psMerger;
 
                 // Service documents fill the object, details and work history from their own
                 // service order. Other document types go through the else branch.
@@ -647,7 +649,7 @@ namespace ZenlaVik
 
                 // Barcodes and the signature image are drawn after all text fields are set, so the
                 // later field writes cannot replace them.
-                DisplayBarcodes(txCtl, psMerger);
+                DisplayBarcodes(txCtl, psDocMerger);
                 RefreshRKSVImage(txCtl, mclsDocs, mclsAppSettings.IniValues.CashSale_RKSVSizeRatio);
 
                 // The edits were made on the server control. They only show in ctlX after this
