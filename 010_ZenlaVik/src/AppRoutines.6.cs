@@ -37,9 +37,10 @@ namespace ZenlaVik
                     // The details query is copied so the grouping works on a private table and
                     // does not change the document's own details.
                     DataTable dtFill = clsDocs.Details.Query().Copy();
-                    string[] sColumns = { "Quantity", "TPiecePrice", "TCount" };
-                    string[] sColStatements = { "sum(Quantity)", "sum(PiecePrice)", "count(IdArticle)" };
-                    Type[] types = { typeof(decimal), typeof(decimal), typeof(int) };
+                    dtFill.Columns.Add("QuantityPrice", typeof(decimal), "Quantity * PiecePrice");
+                    string[] sColumns = { "Quantity", "TPiecePrice", "TCount", "TLinePrice" };
+                    string[] sColStatements = { "sum(Quantity)", "sum(PiecePrice)", "count(IdArticle)", "sum(QuantityPrice)" };
+                    Type[] types = { typeof(decimal), typeof(decimal), typeof(int), typeof(decimal) };
                     // Lines are grouped by article, first description line and VAT id, so the same
                     // article with two VAT ids or two descriptions gives two rows.
                     string[] sGroupBy = { "IdArticle", "DescriptionLine1", "IdVAT" };
@@ -122,11 +123,16 @@ namespace ZenlaVik
                 psReturn.SetValue("A" + dr.Table.Columns[x].ColumnName, dr[x]);
             }
 
-            // Per-piece price is the average over the grouped lines: sum of PiecePrice divided by
-            // the line count, e.g. 30 / 3 = 10. Quantity in the group is a sum, so the line price
-            // below is total quantity times this average. A group whose TCount is 0 would divide
-            // by zero, but count(IdArticle) is at least 1 for any grouped row.
-            psReturn.SetValue("APiecePrice", DataHandler.CDouble(dr["TPiecePrice"]) / DataHandler.CDouble(dr["TCount"]));
+            // Per-piece price is the quantity-weighted average over the grouped lines: sum of
+            // quantity times PiecePrice divided by the summed quantity. Quantity in the group is a
+            // sum, so the line price below is total quantity times this average. Without that sum
+            // or with a total quantity of 0, the plain average over the line count is used;
+            // count(IdArticle) is at least 1 for any grouped row.
+            double dGroupQuantity = DataHandler.CDouble(dr["Quantity"]);
+            if (dr.Table.Columns.Contains("TLinePrice") && dGroupQuantity != 0)
+                psReturn.SetValue("APiecePrice", DataHandler.CDouble(dr["TLinePrice"]) / dGroupQuantity);
+            else
+                psReturn.SetValue("APiecePrice", DataHandler.CDouble(dr["TPiecePrice"]) / DataHandler.CDouble(dr["TCount"]));
 
             /* Article Details fillen */
             if (clsDocs.Details.Articles.Read(psReturn.GetValue("AIdArticle").ToString(), ZallaFen.ExHandler.enuExHandling.Ignore))
