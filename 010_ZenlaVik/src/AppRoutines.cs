@@ -258,7 +258,14 @@ namespace ZenlaVik
                 frmY.Loading = false;
                 if (!bPreview)
                 {
-                    frmY.DocumentPrint(false);
+                    if (string.IsNullOrEmpty(sPrintername))
+                    {
+                        frmY.DocumentPrint(false);
+                    }
+                    else
+                    {
+                        frmY.SDTextControl.DocumentPrintInBackground(sPrintername);
+                    }
                     // After printing, the form is disposed here, so the caller must not use frmY
                     // again.
                     frmY.Dispose();
@@ -611,6 +618,12 @@ namespace ZenlaVik
             catch (Exception ex)
             {
                 mclsAppSettings.ExHandler.HandleException(ex);
+                if (fRest != null && !fRest.IsDisposed)
+                {
+                    fRest.Close();
+                    fRest.Dispose();
+                }
+                fRest = null;
             }
 
             return fRest;
