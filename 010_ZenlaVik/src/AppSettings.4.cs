@@ -471,9 +471,9 @@ namespace ZenlaVik
 								((DXSubMenuItem)e.Menu.Items[i]).Enabled = true;
 						}
 
-						// Once both entries are found, only their enabled state needs to change.
+						// Once every existing entry is found, only their enabled state needs to change.
 						// The early return stops them from being added a second time.
-						if (iCount == 2)
+						if (iCount > 0 && iCount == (mContextTextblocksMainItem != null ? 1 : 0) + (mContextOpenAIMainItem != null ? 1 : 0))
 							return;
 					}
 
@@ -485,16 +485,23 @@ namespace ZenlaVik
                     // Wiederaufbau des DX-Menüs
                     e.Menu.Items.BeginUpdate();
 
-					if (bReadonly)
-						mContextTextblocksMainItem.Enabled = false;
+					if (mContextTextblocksMainItem != null)
+					{
+						if (bReadonly)
+							mContextTextblocksMainItem.Enabled = false;
+						else
+							mContextTextblocksMainItem.Enabled = true;
 
-                    e.Menu.Items.Add(mContextTextblocksMainItem);
+						e.Menu.Items.Add(mContextTextblocksMainItem);
+					}
 
 
 					if (mContextOpenAIMainItem != null)
 					{
 						if (bReadonly)
 							mContextOpenAIMainItem.Enabled = false;
+						else
+							mContextOpenAIMainItem.Enabled = true;
 
                         e.Menu.Items.Add(mContextOpenAIMainItem);
                     }
@@ -540,7 +547,8 @@ namespace ZenlaVik
 				BuildTextContextMenue(sender, false);
                 BuildAIContextMenue(sender, false);
 
-                result.Items.Add(mContextTextblocksMainItem2);
+                if (mContextTextblocksMainItem2 != null)
+                    result.Items.Add(mContextTextblocksMainItem2);
 
 
 				// The AI root stays null when the module is not installed, so it is only added
