@@ -661,8 +661,8 @@ namespace ZenlaVik
 			}
 			catch (Exception e)
 			{
-				// After an exception the result stays at its last value, which may be true or
-				// false.
+				// After an exception the result is false.
+				pRes = false;
 				mclsExHandler.HandleException(e, enuExHandling.Ask);
 			}
 
