@@ -237,11 +237,16 @@ namespace ZenlaVik
                         // at all.
                         transaction.Commit();
                     }
+                    else
+                    {
+                        transaction.Rollback();
+                    }
                 }
                 else
                 {
-                    // On a failed signature the transaction is neither committed nor rolled back
-                    // here, and the method returns 0.
+                    // On a failed signature the transaction is rolled back here, and the method
+                    // returns 0.
+                    transaction.Rollback();
                     DisplayMessage(_rksvDoc.ExceptionMessage);
                 }
             }
