@@ -210,8 +210,8 @@ namespace ZenlaVik
         private double GetVat(int IdVAT)
         {
             // Reads the column "VAT" + id from the record of the company's country, e.g. id 2
-            // reads VAT2. Returns 0 when the company or country can't be read or the lookup
-            // throws.
+            // reads VAT2. Returns 0 when the company or country can't be read. An exception
+            // from the lookup is passed on to the caller.
             double retVal = 0;
             try
             {
@@ -233,6 +233,7 @@ namespace ZenlaVik
             }
             catch
             {
+                throw;
             }
 
             return retVal;
