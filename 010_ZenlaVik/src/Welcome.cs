@@ -176,7 +176,7 @@ namespace ZenlaVik
                     // Only applied for Access when more than one network license is configured; it
                     // runs before the password substitution and the MySQL suffix, so those still
                     // see the final string.
-                    sInIConnectString += ";Mode=Share Exclusive";
+                    sInIConnectString += ";Mode=Share Deny None";
                 }
                 // set password from Ini File
                 sInIConnectString = sInIConnectString.Replace("{PWD}", DbPwd).Replace("{Pwd}", DbPwd);
