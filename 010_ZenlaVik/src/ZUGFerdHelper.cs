@@ -237,7 +237,7 @@ namespace ZenlaVik
                                 clsBankAccount.Bankleitzahl = DataHandler.CString(mclsInvoice.Recipient.Adress.BankNumber);
                                 clsBankAccount.IBAN = DataHandler.CString(mclsInvoice.Recipient.Adress.IBAN);
                                 clsBankAccount.BIC = DataHandler.CString(mclsInvoice.Recipient.Adress.BIC);
-                                clsBankAccount.Name = DataHandler.CString(mclsInvoice.Recipient.CompanyName1);
+                                clsBankAccount.Name = DataHandler.CString(mclsInvoice.Recipient.Adress.CompanyName1);
                                 clsReturn.CreditorBankAccounts.Add(clsBankAccount);
                             }
                             else
@@ -392,6 +392,10 @@ namespace ZenlaVik
                                         {
                                             dblPosPriceP = Routines.RoundCommercial(Routines.CalcLinePrice(sngQuantity, dblPiecePriceP, sngPlusMinusPercent, sngPlusMinusPercent2), iDecimalPlaces);
                                         }
+                                    }
+                                    if (sPosType == "G")
+                                    {
+                                        dblPosPriceP = DataHandler.NegateValue(dblPosPriceP);
                                     }
                                 }
 
