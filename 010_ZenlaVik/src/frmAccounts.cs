@@ -522,6 +522,7 @@ namespace ZenlaVik
 			this.Name = "frmAccounts";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Load += new System.EventHandler(this.frmAccounts_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmAccounts_Closing);
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmAccounts_HelpRequested);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmAccounts_KeyDown);
 			this.pnlList.ResumeLayout(false);
