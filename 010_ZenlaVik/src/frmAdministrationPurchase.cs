@@ -2268,6 +2268,7 @@ namespace ZenlaVik
                 {
                     //CompanyID hinzu...
                     string sIdDoc = GridView1.GetFocusedRowCellValue("IdDoc").ToString();
+                    string sIdCompany = GridView1.GetFocusedRowCellValue("IdCompany").ToString();
                     int iIdDocType = CurrentDocType;
 
                     // The export appends to procorner.txt, so earlier exports stay in the file.
@@ -2276,7 +2277,7 @@ namespace ZenlaVik
                     if (Directory.Exists(mclsAppSettings.IniValues.PathForProcornerExport))
                     {
                         StreamWriter sw = new StreamWriter(sPath, true);
-                        Tables.DocsMerchandise docsMerchandise = new Tables.DocsMerchandise(mclsAppSettings.Connection, mclsAppSettings.IdCompany, iIdDocType, mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
+                        Tables.DocsMerchandise docsMerchandise = new Tables.DocsMerchandise(mclsAppSettings.Connection, DataHandler.CInt(sIdCompany), iIdDocType, mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
                         if (docsMerchandise.Read(sIdDoc, enuExHandling.LogOnly))
                         {
                             for (int i = 0; i < docsMerchandise.Details.Count2(); i++)
@@ -2379,8 +2380,9 @@ namespace ZenlaVik
                 {
                     //CompanyID hinzu...
                     string sId = GridView1.GetFocusedRowCellValue("IdDoc").ToString();
+                    string sIdCompany = GridView1.GetFocusedRowCellValue("IdCompany").ToString();
                     //Daten
-                    using (WaitForm WaitForm = new WaitForm(new Action<string>(FillTableHistory), "IdDoc=" + sId + "|IdDocType=" + CurrentDocType.ToString(), "Lade Daten ...", LookAndFeel.ActiveSkinName))
+                    using (WaitForm WaitForm = new WaitForm(new Action<string>(FillTableHistory), "IdDoc=" + sId + "|IdDocType=" + CurrentDocType.ToString() + "|IdCompany=" + sIdCompany, "Lade Daten ...", LookAndFeel.ActiveSkinName))
                     {
                         WaitForm.ShowDialog(this);
                     }
@@ -2400,7 +2402,7 @@ namespace ZenlaVik
         private void FillTableHistory(string psValues)
         {
             ParamString objParams = new ParamString(psValues);
-            Tables.DocsMerchandise objDocs = new Tables.DocsMerchandise(mclsAppSettings.Connection, mclsAppSettings.IdCompany, DataHandler.CInt(objParams.GetValue("IdDocType")), mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
+            Tables.DocsMerchandise objDocs = new Tables.DocsMerchandise(mclsAppSettings.Connection, DataHandler.CInt(objParams.GetValue("IdCompany")), DataHandler.CInt(objParams.GetValue("IdDocType")), mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
             objDocs.Read(DataHandler.CString(objParams.GetValue("IdDoc")), enuExHandling.EchoOnly);
             mdtblTmpHistory = objDocs.DocsHistoryTable(enuExHandling.Show);
         }
