@@ -154,6 +154,7 @@ namespace ZenlaVik
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            DevExpress.XtraEditors.Controls.Localizer.ActiveChanged -= new EventHandler(Localizer_ActiveChanged);
             mclsAppSettings.SetIniFormValues(this);
             if (disposing && (components != null))
             {
@@ -2648,9 +2649,10 @@ namespace ZenlaVik
                 if (iRow != -1)
                 {
                     string sDocId = GridView1.GetFocusedRowCellValue("IdDoc").ToString();
+                    string sIdCompany = GridView1.GetFocusedRowCellValue("IdCompany").ToString();
 
                     //mdtblTmpHistory erstellen
-                    using (ZallaFen.WaitForm Waiting = new ZallaFen.WaitForm(FillTableHistory, "IdDoc=" + sDocId + "|IdDocType=" + CurrentDocType.ToString(), "Lade Daten ...", LookAndFeel.ActiveSkinName))
+                    using (ZallaFen.WaitForm Waiting = new ZallaFen.WaitForm(FillTableHistory, "IdDoc=" + sDocId + "|IdDocType=" + CurrentDocType.ToString() + "|IdCompany=" + sIdCompany, "Lade Daten ...", LookAndFeel.ActiveSkinName))
                     {
                         Waiting.ShowDialog(this);
                     }
@@ -2668,13 +2670,13 @@ namespace ZenlaVik
         }
 
         /// <summary>
-        /// psValues has the form "IdDoc=..|IdDocType=..". The document is read with the current
-        /// company, not the row's own company.
+        /// psValues has the form "IdDoc=..|IdDocType=..|IdCompany=..". The document is read with
+        /// the row's own company.
         /// </summary>
         private void FillTableHistory(string psValues)
         {
             ZallaFen.ParamString dParams = new ZallaFen.ParamString(psValues);
-            DocsMerchandise ms = new DocsMerchandise(mclsAppSettings.Connection, mclsAppSettings.IdCompany, ZallaFen.DataHandler.CInt(dParams.GetValue("IdDocType")), mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
+            DocsMerchandise ms = new DocsMerchandise(mclsAppSettings.Connection, ZallaFen.DataHandler.CInt(dParams.GetValue("IdCompany")), ZallaFen.DataHandler.CInt(dParams.GetValue("IdDocType")), mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
             ms.Read(ZallaFen.DataHandler.CString(dParams.GetValue("IdDoc")), ZallaFen.ExHandler.enuExHandling.MsgOnly);
             this.mdtblTmpHistory = ms.DocsHistoryTable(ZallaFen.ExHandler.enuExHandling.None);
         }
