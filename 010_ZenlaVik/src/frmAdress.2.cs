@@ -495,6 +495,8 @@ namespace ZenlaVik {
 
 				mtrans.Commit();
 				mtrans = null;
+				mclsAdress.Transaction = null;
+				mclsRelations.Transaction = null;
 				FormDisplayTitle();
 
 				// Alle anderen Controls ordnungsgemäß zurücksetzen
@@ -553,6 +555,8 @@ namespace ZenlaVik {
 			}
 			catch(System.Exception ex) {
 				if(mtrans != null) { mtrans.Rollback(); }
+				mclsAdress.Transaction = null;
+				mclsRelations.Transaction = null;
 				mclsAdress.EditMode = iOldEditMode;
 
 				mclsAppSettings.ExHandler.ShowException(ex);
