@@ -358,7 +358,10 @@ namespace ZenlaVik
 		private void btnCheck_Click(object eventSender, EventArgs eventArgs)
 		{
 			// Update
-			RecordUpdate();
+			if (!RecordUpdate())
+			{
+				return;
+			}
 
 			// When opened from a search, the form returns the saved ID and closes; with the
 			// split-string setting the result is the ID, a space and the first company name, for
