@@ -48,6 +48,7 @@ namespace ZenlaVik
 			// that query the database.
 			IDbCommand	cmdToBeClosed = null;
 			IDataReader	drToBeClosed = null;
+			bool	bTreeLocked = false;
 			
 			try
 			{
@@ -73,6 +74,7 @@ namespace ZenlaVik
 				// update mode.
 				tvwDetails.BeginUpdate();
 				tvwDetails.BeginUnboundLoad();
+				bTreeLocked = true;
 				tvwDetails.Nodes.Clear();
 
 				TreeListNode	tvwNode;
@@ -88,6 +90,7 @@ namespace ZenlaVik
 				// stay disabled.
 				if (cmbSelection.SelectedValue == null)
 				{
+					bTreeLocked = false;
 					tvwDetails.EndUnboundLoad();
 					tvwDetails.EndUpdate();
                     return;
@@ -455,18 +458,17 @@ namespace ZenlaVik
 							
 						while (drToBeClosed.Read())
 						{
-							// A new parent node starts only when ReferToIdDoc changes from the
-							// previous row. Only IdDoc is compared, so two documents of different
-							// types or companies that share an IdDoc number and come one after the
-							// other end up under one parent.
-							if (strLastRef != drToBeClosed["ReferToIdDoc"].ToString())
+							// A new parent node starts when company, document type or IdDoc
+							// changes from the previous row.
+							string strRef = drToBeClosed["ReferToIdCompany"].ToString() + "|" + drToBeClosed["ReferToIdDocType"].ToString() + "|" + drToBeClosed["ReferToIdDoc"].ToString();
+							if (strLastRef != strRef)
 							{
 								string strNodeText = drToBeClosed["DocText"].ToString() + " " + drToBeClosed["ReferToIdDoc"];
 								
 								if (!string.IsNullOrEmpty(drToBeClosed["Subject"].CString()))
 									strNodeText += " - " + drToBeClosed["Subject"].ToString().Replace("\r\n", " ").Truncate(50);
 
-								strLastRef = drToBeClosed["ReferToIdDoc"].ToString();
+								strLastRef = strRef;
 							
 								tvwNode = tvwDetails.AddNode(((short)EnumAddressViewNodeTypes.Reference).ToString(), strNodeText);
 								tvwNode.Tag = "NodeType=" + (short)EnumAddressViewNodeTypes.Reference + "|IdDocType=" + drToBeClosed["ReferToIdDocType"].ToString() + "|IdDoc=" + drToBeClosed["ReferToIdDoc"].ToString() + "|IdCompany=" + drToBeClosed["ReferToIdCompany"].ToString();
@@ -819,8 +821,9 @@ namespace ZenlaVik
 						break;
 				}
 				
-				// Ends the unbound load and the update opened before the switch. This runs only on
-				// the normal path, since the catch block does not end them.
+				// Ends the unbound load and the update opened before the switch. On an error the
+				// finally block ends them instead.
+				bTreeLocked = false;
 				tvwDetails.EndUnboundLoad();
 				tvwDetails.EndUpdate();
 
@@ -839,6 +842,12 @@ namespace ZenlaVik
 			{
                 // Always enable AfterSelect event for treeview
                 mbIgnoreAfterSelect = false;
+
+				if (bTreeLocked)
+				{
+					tvwDetails.EndUnboundLoad();
+					tvwDetails.EndUpdate();
+				}
 
 				// The reader is closed in every case, because an open reader would block further
 				// commands on the shared connection. Only the last reader opened is tracked, and
