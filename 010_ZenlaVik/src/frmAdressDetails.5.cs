@@ -276,11 +276,12 @@ namespace ZenlaVik
                             else
                             {
                                 string sValue = GridView1.GetFocusedRowCellValue("ID") + ""; // INT
-                                // If the appointment can't be read the form is closed, but
-                                // ShowDialog and Dispose below still run on that closed form.
+                                // If the appointment can't be read the form is closed and the
+                                // method returns before ShowDialog.
                                 if (!calendar.RecordReadAndDisplay(sValue))
                                 {
                                     calendar.Close();
+                                    return;
                                 }
                                 else
                                 {
@@ -707,10 +708,11 @@ namespace ZenlaVik
                 {
                     string sIdAuto = GridView1.GetFocusedRowCellValue("IdAuto") + ""; // INT
 
-                    mclsFileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
+                    Tables.FileAttachments oFileAttachments = new Tables.FileAttachments(mclsAppSettings.Connection);
+                    oFileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.Show);
 
                     bool bOkClicked = false;
-                    FENTEVO.frmFileAttachments_Details frmDetails = new FENTEVO.frmFileAttachments_Details(GetDMSSettings(mclsAppSettings), mclsFileAttachments);
+                    FENTEVO.frmFileAttachments_Details frmDetails = new FENTEVO.frmFileAttachments_Details(GetDMSSettings(mclsAppSettings), oFileAttachments);
                     frmDetails.ShowDialog();
                     bOkClicked = frmDetails.mbOkClicked;
                     frmDetails.Dispose();
@@ -774,6 +776,11 @@ namespace ZenlaVik
                                 // node stays selected.
                                 tvwDetails.SelectedNode = null;
                                 DetailsDisplay(null);
+                            }
+                            else
+                            {
+                                tmpTransaction.Rollback();
+                                tmpTransaction = null;
                             }
                         }
 
