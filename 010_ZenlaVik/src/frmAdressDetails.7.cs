@@ -190,9 +190,10 @@ namespace ZenlaVik
                             }
 
                             // The photo and the Outlook sync run after Commit, so a failure there
-                            // leaves the saved contact in place, while the rollback in the catch
-                            // block then acts on a transaction that is already committed.
+                            // leaves the saved contact in place, and the catch block skips the
+                            // rollback of the committed transaction.
                             dbTrans.Commit();
+                            dbTrans = null;
                             mclsContacts.CancelUpdate();
 
                             if (mbHasUnsavedPicture)
