@@ -299,7 +299,10 @@ namespace ZenlaVik
 					{
 						pstDummy.SetValue("AdressContact", mclsAdress.Contacts.Surname.ToString() + ", " + mclsAdress.Contacts.Forename.ToString());
 					}
-					pstDummy.SetValue("AdressContact", "");
+					else
+					{
+						pstDummy.SetValue("AdressContact", "");
+					}
 				}
 				else
 				{
@@ -1748,7 +1751,7 @@ namespace ZenlaVik
 				appAppointment.Add();
 				appAppointment.IdEmployee = mIdEmployee;
 				appAppointment.ReferToIdCompany = ptxtReferToIdCompany.Text;
-				appAppointment.ReferToIdDocType = pcmbReferToIdDocType.Text;
+				appAppointment.ReferToIdDocType = ZallaFen.DataHandler.CString(pcmbReferToIdDocType.SelectedValue);
 				appAppointment.ReferToIdDoc = ptxtReferToIdDoc.Text;
 				appAppointment.Subject = mclsHistory.Subject;
 				appAppointment.Begins = mclsHistory.DateOfReport;
