@@ -908,9 +908,9 @@ namespace ZenlaVik
 						cmdText += "(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT1=tblAccounts.ID) AS AccountVAT1,(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT2=tblAccounts.ID) AS AccountVAT2,(Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CLng(V.IdDoc)) AS IdRepresentative,(Select Ordertext FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CLng(V.IdDoc)) AS Ordertext,(Select Subject FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CLng(V.IdDoc)) AS Subject,(SELECT Lettering FROM tblConstants WHERE tblConstants.Grouping='REPRES' AND tblConstants.Nr = (Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CLng(V.IdDoc))) AS Representative FROM ((tblVouchers AS V LEFT JOIN tblAdress AS A ON V.IdAdress = A.ID) LEFT JOIN tblDocs_Types AS T ON V.IdDocType = T.ID) ";
 						break;
 					case DataHandler.SupportedDatabases.Sql:
-					case DataHandler.SupportedDatabases.MariaDB:
 						cmdText += "(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT1=tblAccounts.ID) AS AccountVAT1,(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT2=tblAccounts.ID) AS AccountVAT2,(Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CONVERT(int, V.IdDoc)) AS  IdRepresentative,(Select Ordertext FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CONVERT(int, V.IdDoc)) AS  Ordertext,(Select Subject FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CONVERT(int, V.IdDoc)) AS  Subject,(SELECT Lettering FROM tblConstants WHERE tblConstants.Grouping='REPRES' AND tblConstants.Nr = (Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CONVERT(int, V.IdDoc))) AS Representative FROM ((tblVouchers AS V LEFT JOIN tblAdress AS A ON V.IdAdress = A.ID) LEFT JOIN tblDocs_Types AS T ON V.IdDocType = T.ID) ";
 						break;
+					case DataHandler.SupportedDatabases.MariaDB:
 					default:
 						cmdText += "(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT1=tblAccounts.ID) AS AccountVAT1,(SELECT Lettering From tblAccounts WHERE V.IdAccountVAT2=tblAccounts.ID) AS AccountVAT2,(Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CAST(V.IdDoc as unsigned)) AS IdRepresentative,(Select Ordertext FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CAST(V.IdDoc as unsigned)) AS Ordertext,(Select Subject FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CAST(V.IdDoc as unsigned)) AS Subject,(SELECT Lettering FROM tblConstants WHERE tblConstants.Grouping='REPRES' AND tblConstants.Nr = (Select IdRepresentative FROM tblDocs Where IdCompany = V.IdCompany AND IdDocType = V.IdDocType AND IdDoc = CAST(V.IdDoc as unsigned))) AS Representative FROM ((tblVouchers AS V LEFT JOIN tblAdress AS A ON V.IdAdress = A.ID) LEFT JOIN tblDocs_Types AS T ON V.IdDocType = T.ID) ";
 						break;
@@ -922,8 +922,8 @@ namespace ZenlaVik
 					{
 					default:
 						// In the default branch MariaDB is tested again because that case is not
-						// listed among the case labels of this switch. It gets IsNumeric, while
-						// other databases get a REGEXP check for digits only.
+						// listed among the case labels of this switch. It gets the same REGEXP
+						// check for digits only as the other databases here.
 						if (mclsAppSettings.mDatabaseType != DataHandler.SupportedDatabases.MariaDB)
 						{
 							// IdDoc is limited to purely numeric values so that the numeric
@@ -933,7 +933,7 @@ namespace ZenlaVik
 						}
 						else
 						{
-							cmdText += " AND IsNumeric(V.IdDoc) = 1 ";
+							cmdText += " AND V.IdDoc REGEXP('(^[0-9]+$)')";
 						}
 						break;
 					case DataHandler.SupportedDatabases.Sql:
