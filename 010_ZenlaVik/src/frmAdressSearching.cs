@@ -561,7 +561,7 @@ namespace ZenlaVik
 
                 if (mclsAppSettings.IniValues.AdressSearch_UseSplitString == false)
                 {
-                    strQuerrySuffix = strQuerrySuffix + "(A.ID LIKE '%" + strSearchFieldValue + "%')";
+                    strQuerrySuffix = strQuerrySuffix + "((A.ID LIKE '%" + strSearchFieldValue + "%')";
                     strQuerrySuffix = strQuerrySuffix + " OR (A.CompanyName1 LIKE '%" + strSearchFieldValue + "%')";
                     strQuerrySuffix = strQuerrySuffix + " OR (A.CompanyName2 LIKE '%" + strSearchFieldValue + "%')";
                     strQuerrySuffix = strQuerrySuffix + " OR (A.Matchcode LIKE '%" + strSearchFieldValue + "%')";
@@ -580,7 +580,7 @@ namespace ZenlaVik
                     strQuerrySuffix = strQuerrySuffix + " OR (A.FreeTextField2 LIKE '%" + strSearchFieldValue + "%')";
                     strQuerrySuffix = strQuerrySuffix + " OR (A.FreeTextField3 LIKE '%" + strSearchFieldValue + "%')";
                     strQuerrySuffix = strQuerrySuffix + " OR (A.FreeTextField4 LIKE '%" + strSearchFieldValue + "%')";
-                    strQuerrySuffix = strQuerrySuffix + " OR (A.FreeTextField5 LIKE '%" + strSearchFieldValue + "%')";
+                    strQuerrySuffix = strQuerrySuffix + " OR (A.FreeTextField5 LIKE '%" + strSearchFieldValue + "%'))";
                 }
                 else
                 {
