@@ -711,6 +711,7 @@ namespace ZenlaVik
 
                 // Saving left view mode, so edit mode is switched on again. This keeps the
                 // appointment editable while the activity form is open.
+                mclsAppointments.Edit();
                 SwitchEditMode(true);
 
                 string idAssignedEmployee;
