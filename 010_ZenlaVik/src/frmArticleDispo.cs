@@ -656,6 +656,7 @@ namespace ZenlaVik
                                 break;
 
                             case DataHandler.SupportedDatabases.PostgreSQL:
+                                sWhere = sWhere + " AND COALESCE(" + cSQL + ", 0) = 0";
                                 break;
 
                             case DataHandler.SupportedDatabases.MSSQL:
