@@ -604,6 +604,7 @@ namespace ZenlaVik
 				//An dieser Stelle wird die Stückliste in die Bestell-Positionen eingefügt
 				this.mclsArticles.Transaction = transTemp;
 				DataTable dtblRecords = this.mclsArticles.Assembly.Query("", enuExHandling.SuppressAll);
+				this.mclsArticles.Transaction = null;
 				Articles clsArticlesTmp = new Articles(this.mclsAppSettings.Connection, transTemp);
 				int iCntr = 1;
 				foreach (DataRow dtrArticle in dtblRecords.Rows)
@@ -665,6 +666,7 @@ namespace ZenlaVik
 			}
 			catch (System.Exception exc)
 			{
+				this.mclsArticles.Transaction = null;
 				if (transTemp != null)
 				{
 					transTemp.Rollback();
