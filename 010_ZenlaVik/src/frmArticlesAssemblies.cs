@@ -2687,8 +2687,8 @@ namespace ZenlaVik
 							sb.Append("TotalQuantity=" + TotalQuantity.ToString("#,##0.00") + "|");
 
 
-							// Each Read moves mclsArticles to the component being printed. After
-							// this loop the object no longer holds the parent article.
+							// Each Read moves mclsArticles to the component being printed. The
+							// parent article is read again after the loops.
 							if (mclsArticles.Read(mdtblPos.Rows[i]["ArticleId"].ToString(), ExHandler.enuExHandling.Ignore))
 							{
 								sb.Append("LengthMM=" + mclsArticles.LengthMM.ToString() + "|");
@@ -2730,6 +2730,9 @@ namespace ZenlaVik
 							frmEditor.SDTextControl.DetailRowInsert(sc, i, AppRoutines.CParamString2TxParamString(ps), false, ZallaFen.Controls.IO.SDTextControl.enuExHandling.Continue);
 						}
 					}
+
+					// Datensatz wieder auf den Stücklistenartikel setzen
+					mclsArticles.Read(sAssemblyID, ExHandler.enuExHandling.UserEscape);
 
 					frmEditor.SDTextControl.AcceptFromServerControl();
                     frmEditor.IsModified = false;
