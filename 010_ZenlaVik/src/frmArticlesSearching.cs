@@ -1748,7 +1748,7 @@ namespace ZenlaVik
                         {
                             if (SDTableHelper.Select(mdtBasket, "ID='" + sIdArticle.Replace("'", "''") + "'").Rows.Count > 0)
                             {
-                                return;
+                                continue;
                             }
                         }
                     }
