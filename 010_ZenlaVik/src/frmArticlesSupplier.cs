@@ -426,6 +426,7 @@ namespace ZenlaVik
                 if (iRow != -1)
                 {
                     mdtblSuppliers.Rows.RemoveAt(iRow);
+                    mbIsModified = true;
                     this.grdSuppliers.DataSource = mdtblSuppliers;
                 }
             }
@@ -658,10 +659,12 @@ namespace ZenlaVik
                 {
                     if (e.KeyCode == Keys.Delete)
                     {
+                        e.Handled = true;
                         PosDelete(-1);
                     }
                     if (e.KeyCode == Keys.Return)
                     {
+                        e.Handled = true;
                         PosEdit(-1, false);
                     }
                 }
