@@ -916,9 +916,17 @@ namespace ZenlaVik
             {
                 if (String.Compare(ptxtIdSupplier.Text, "", false) != 0)
                 {
-                    // This read reports its own errors through Show whatever iOnEx says; iOnEx
-                    // only applies to exceptions that reach the catch below.
-                    mclsAdress.Read(ptxtIdSupplier.Text, ExHandler.enuExHandling.Show);
+                    // This read reports its own errors as iOnEx says; an unknown number clears
+                    // the info labels and returns false.
+                    if (!mclsAdress.Read(ptxtIdSupplier.Text, iOnEx))
+                    {
+                        lblCompanyName1.Text = "";
+                        lblCompanyName2.Text = "";
+                        lblZip.Text = "";
+                        lblCity.Text = "";
+                        lblCountry.Text = "";
+                        return false;
+                    }
                     lblCompanyName1.Text = mclsAdress.CompanyName1.ToString();
                     lblCompanyName2.Text = mclsAdress.CompanyName2.ToString();
                     lblZip.Text = mclsAdress.Zip.ToString();
