@@ -178,6 +178,7 @@ namespace ZenlaVik
             this.pcmbMeasure.TabIndex = 924;
             this.pcmbMeasure.TypeCode = 0;
             this.pcmbMeasure.ValueMember = "";
+            this.pcmbMeasure.SelectedIndexChanged += new System.EventHandler(this.pcmbMeasure_SelectedIndexChanged);
             // 
             // frmArticles_Measures
             // 
@@ -377,17 +378,19 @@ namespace ZenlaVik
         }
 
         /// <summary>
-        /// This handler is not attached in InitializeComponent, so the combo box's selection alone
-        /// does not refresh lblResult.
+        /// This handler is attached in InitializeComponent, so the combo box's selection
+        /// refreshes lblResult.
         /// </summary>
         private void pcmbMeasure_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             ShowResult();
+            IsModified = true;
         }
 
         private void ptxtFactor_TextChanged(object sender, System.EventArgs e)
         {
             ShowResult();
+            IsModified = true;
         }
 
         private void frmArticles_Measures_Closing(object sender, CancelEventArgs e)
