@@ -156,7 +156,7 @@ namespace ZenlaVik
               // PerformClick runs btnOk_Click, which itself closes the form. The nested close
               // happens while this Closing handler is still running.
               btnOk.PerformClick();
-              return true;
+              return this.OkClicked;
 
             case DialogResult.No:
               return true;
