@@ -94,7 +94,7 @@ namespace ZenlaVik
 						// with 2 and a child with 3 give the child a total of 6.
 						for (int ii = 0; ii < fQuantities.Length; ii++) fTotalQuantity = fTotalQuantity * fQuantities[ii];
 						mdtblPos.Rows[i]["TotalQuantity"] = fTotalQuantity;
-						fQuantities[iRowIndent - 1] = DataHandler.CFloat(mdtblPos.Rows[i]["TotalQuantity"]);
+						fQuantities[iRowIndent - 1] = fSingleQuantity;
 
 						iPreviousRowIndent = iRowIndent;
 					}
@@ -211,9 +211,9 @@ namespace ZenlaVik
 								}
 								else
 								{
-									// Minutes still holds the stored per-unit value here. It is
+									// The children's summed minutes give the per-unit value here. It is
 									// used to turn the children's salary sum back into a rate.
-									fMinute = DataHandler.CFloat(mdtblPos.Rows[i]["Minutes"]);
+									fMinute = fMinutes[iRowIndent] / fTotalQuantity;
 
 									// Einkauf
 									mdtblPos.Rows[i]["PiecePrice"] =
