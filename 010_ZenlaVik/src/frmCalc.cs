@@ -399,7 +399,7 @@ namespace ZenlaVik
                     // The info panel is created once as a child control at the form's right edge
                     // and reused afterwards.
                     mfrmDocInfos.Left = this.Width - (mfrmDocInfos.Width + 10);
-                    mfrmDocInfos.Top = this.Top - 150;
+                    mfrmDocInfos.Top = 150;
                     mfrmDocInfos.Show();
                 }
                 mfrmDocInfos.Visible = true;
@@ -955,6 +955,7 @@ namespace ZenlaVik
                         // CurrentRow is still -1 if the read-only check returned early;
                         // RemoveAt(-1) then throws out of finally, outside the catch above.
                         mdtblPos.Rows.RemoveAt(CurrentRow);
+                        PosReNumber();
                     }
                 }
             }
