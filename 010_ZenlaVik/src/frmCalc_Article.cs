@@ -800,6 +800,8 @@ namespace ZenlaVik
                 {
                     result = ZallaFen.Evaluator.EvaluateToDouble(aString);
                     ptxtQuantity.Text = result.ToString();
+                    DisplayAmounts();
+                    DisplaySurcharge();
                 }
                 catch (Exception ex)
                 {
