@@ -444,7 +444,7 @@ namespace ZenlaVik
 						intCount += 1;
 						
 						//Last Position and option for Sums is set
-						if(intRowIndex == mdtblRecords.Rows.Count - 1 && chkBuildSums.Checked)
+						if(IsLastSelectedRow(intRowIndex) && chkBuildSums.Checked)
 						{
 							if(strPosType == "A")
 							{
@@ -493,6 +493,18 @@ namespace ZenlaVik
 				}
                 mclsAppSettings.ExHandler.ShowException(ex);
 			}
+		}
+		
+		private bool IsLastSelectedRow(int intRowIndex)
+		{
+			for(int i = intRowIndex + 1; i < mdtblRecords.Rows.Count; i++)
+			{
+				if(ZallaFen.DataHandler.CBoolean(mdtblRecords.Rows[i]["Status"]))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 		
 		private bool AddGroupSum(Tables.DocsMerchandise_Details clsPos, int Line, string Description, int Indent)
