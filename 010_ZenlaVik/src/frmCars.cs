@@ -2214,8 +2214,9 @@ namespace ZenlaVik
                     if (this.CurrentRowExternal != -1)
                     {
                         string szIdAuto = this.GridViewExternal.GetFocusedRowCellValue("IdAuto").ToString();
-                        this.mclsFileAttachments.Read(szIdAuto, ExHandler.enuExHandling.Ask);
-                        if (!string.IsNullOrEmpty(DataHandler.CString(mclsFileAttachments.LockID)))
+                        FileAttachments FA = new FileAttachments(this.mclsAppSettings.Connection);
+                        FA.Read(szIdAuto, ExHandler.enuExHandling.Ask);
+                        if (!string.IsNullOrEmpty(DataHandler.CString(FA.LockID)))
                         {
                             strip.Items["mnu_FreeAttachment"].Visible = true;
                         }
@@ -2364,7 +2365,7 @@ namespace ZenlaVik
         {
             try
             {
-                if (xtraTabControl1.SelectedTabPage == TabPagePictures)
+                if (xtraTabControl1.SelectedTabPage == TabPagePictures && mbRefreshPictureTab)
                     MoveToFirstPicture();
             }
             catch { }
