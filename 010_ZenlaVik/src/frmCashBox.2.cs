@@ -484,9 +484,9 @@ namespace ZenlaVik {
 
                 this.Text = "Drucke Beleg ...";
                 if (!RecordPrint(false)) {
-                    // When printing fails, bOK keeps its earlier value. After a successful
-                    // signing, that value is true even though the close stopped here.
-                    return bOK;
+                    // When printing fails, the close reports failure, even after a successful
+                    // signing, because it stopped here.
+                    return false;
                 }
                 mclsDocs.UpdateStatus("CompletelyProcessed", true);
 
