@@ -146,7 +146,7 @@ namespace ZenlaVik
                 functionReturnValue = AppRoutines.PrintDocument(mclsDocs, preview, templateName, sPrintername, mclsAppSettings);
 
                 // print single receipts
-                if (functionReturnValue && mclsAppSettings.IniValues.CashSale_AddSingleReceipts)
+                if (functionReturnValue && !preview && mclsAppSettings.IniValues.CashSale_AddSingleReceipts)
                 {
                     functionReturnValue = AppRoutines.PrintCashSaleReceipts(mclsDocs, mclsAppSettings.CurrentPrinter, mclsAppSettings);
                 }
@@ -423,10 +423,10 @@ namespace ZenlaVik
                 }
                 else
                 {
-                    // Needs a focused row. With lines present, the focused handle is used directly
-                    // as the index into the table.
+                    // Needs a focused row. With lines present, the focused handle is resolved
+                    // to its data row.
                     int iRow = GridView1.FocusedRowHandle;
-                    DataRow dr = mdtblPos.Rows[iRow];
+                    DataRow dr = GridView1.GetDataRow(iRow);
                     if (dr != null)
                     {
                         //Artikel/Menge
@@ -784,13 +784,15 @@ namespace ZenlaVik
 
         /// <summary>
         /// Copies address, terms, discount, account, VAT setting and representative into the
-        /// document. Returns false only when an exception is handled by the given mode.
+        /// document. Returns false when the address cannot be read or an exception is handled by
+        /// the given mode.
         /// </summary>
         public bool AdressReadAndDisplay(string sIdAdress, ZallaFen.ExHandler.enuExHandling iOnEx)
         {
             try
             {
-                mclsAdress.Read(sIdAdress, ZallaFen.ExHandler.enuExHandling.Yes);
+                if (!mclsAdress.Read(sIdAdress, ZallaFen.ExHandler.enuExHandling.Yes))
+                    return false;
 
                 mclsDocs.Recipient.IdAdress = sIdAdress;
                 mclsDocs.IdAdress = sIdAdress;
