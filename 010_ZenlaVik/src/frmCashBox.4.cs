@@ -336,6 +336,7 @@ namespace ZenlaVik
                     if (mclsAppSettings.DisplayDialog(sMsg) == DialogResult.Yes)
                     {
                         RecordAdd();
+                        bRelease = false;
                     }
                     else
                     {
