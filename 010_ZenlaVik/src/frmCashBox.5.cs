@@ -224,7 +224,7 @@ namespace ZenlaVik
             // Records which button was pressed and when, as a parameter string; MouseUp acts only
             // if the release happens on the same control, so dragging off a button and releasing
             // elsewhere does nothing.
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void btnArticle_MouseUp(object sender, MouseEventArgs e)
@@ -245,10 +245,10 @@ namespace ZenlaVik
                             if (mdtblPos.Rows.Count > 0)
                             {
                                 int iRow = this.GridView1.FocusedRowHandle;
-                                // The grid's focused row handle is used directly as an index into
-                                // mdtblPos.Rows, so this relies on the grid showing the rows in
-                                // table order.
-                                System.Data.DataRow drValue = mdtblPos.Rows[iRow];
+                                // The grid's focused row handle is resolved to its data row, so
+                                // sorting in the grid does not change which line is edited.
+                                System.Data.DataRow drValue = this.GridView1.GetDataRow(iRow);
+                                if (drValue == null) { return; }
 
                                 string enteredtext = drValue["DescriptionLine1"].ToString();
                                 InputBoxResult result = frmInputBox.Show("Geben Sie bitte die neue Bezeichnung ein:", "Bezeichnung", enteredtext, new InputBoxValidatingHandler(inputBox_Validating), false);
@@ -280,7 +280,7 @@ namespace ZenlaVik
 
         private void grdRecords_MouseDown(object sender, MouseEventArgs e)
         {
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void grdRecords_MouseUp(object sender, MouseEventArgs e)
@@ -298,7 +298,8 @@ namespace ZenlaVik
                                 if (mdtblPos.Rows.Count > 0)
                                 {
                                     int iRow = this.GridView1.FocusedRowHandle;
-                                    System.Data.DataRow drValue = mdtblPos.Rows[iRow];
+                                    System.Data.DataRow drValue = this.GridView1.GetDataRow(iRow);
+                                    if (drValue == null) { return; }
 
                                     string enteredtext = drValue["DescriptionLine1"].ToString();
                                     InputBoxResult result = frmInputBox.Show("Geben Sie bitte die neue Bezeichnung ein:", "Bezeichnung", enteredtext, new InputBoxValidatingHandler(inputBox_Validating), false);
@@ -331,7 +332,8 @@ namespace ZenlaVik
                         psTimer.String = "";
 
                         int iRow = this.GridView1.FocusedRowHandle;
-                        System.Data.DataRow drValue = mdtblPos.Rows[iRow];
+                        System.Data.DataRow drValue = this.GridView1.GetDataRow(iRow);
+                        if (drValue == null) { return; }
 
                         string enteredtext = drValue["DescriptionLine1"].ToString();
                         InputBoxResult result = frmInputBox.Show("Geben Sie bitte die neue Bezeichnung ein:", "Bezeichnung", enteredtext, new InputBoxValidatingHandler(inputBox_Validating), false);
@@ -352,7 +354,7 @@ namespace ZenlaVik
 
         private void btnAdress_MouseDown(object sender, MouseEventArgs e)
         {
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void btnAdress_MouseUp(object sender, MouseEventArgs e)
@@ -412,7 +414,7 @@ namespace ZenlaVik
 
         private void btnNumbersDelete_MouseDown(object sender, MouseEventArgs e)
         {
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void btnNumbersDelete_MouseUp(object sender, MouseEventArgs e)
@@ -743,7 +745,7 @@ namespace ZenlaVik
 
         private void btnArticleForward_MouseDown(object sender, MouseEventArgs e)
         {
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void btnArticleForward_MouseUp(object sender, MouseEventArgs e)
@@ -945,7 +947,7 @@ namespace ZenlaVik
 
         private void btnGroupForward_MouseDown(object sender, MouseEventArgs e)
         {
-            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void btnGroupForward_MouseUp(object sender, MouseEventArgs e)

@@ -598,7 +598,7 @@ namespace ZenlaVik
         {
             // Records which control was pressed and when, as "Control=<name>|StartTime=<now>".
             // MouseUp reads this back to measure the press length.
-            this.psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString();
+            this.psTimer.String = "Control=" + ((Control)sender).Name + "|StartTime=" + DateTime.Now.ToString("o");
         }
 
         private void grdRecords_MouseUp(object sender, MouseEventArgs e)
@@ -614,8 +614,8 @@ namespace ZenlaVik
                         // so that rearranging the grid slowly does not resume a sale.
                         if (this.GridViewRecords.IsDraggingState == false && this.GridViewRecords.IsSizingState == false)
                         {
-                            // StartTime was written with DateTime.ToString, so it is parsed back
-                            // with the same culture-dependent format.
+                            // StartTime was written in the round-trip format, so it is parsed
+                            // back with its milliseconds.
                             DateTime dtm = ZallaFen.DataHandler.CDate(psTimer.GetValue("StartTime"));
                             // A press held for at least 1300 ms on the records grid counts as a
                             // "long press" and resumes the sale. Pressing at 10:00:00.000 and
