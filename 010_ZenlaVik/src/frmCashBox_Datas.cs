@@ -547,6 +547,7 @@ namespace ZenlaVik
             this.Name = "frmCashBox_Datas";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Tag = "LoadDevExSpellChecker=False";
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmCashBox_Datas_Closing);
             this.Load += new System.EventHandler(this.frmCashBox_Datas_Load);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmCashBox_Datas_HelpRequested);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmCashBox_Datas_KeyDown);
