@@ -634,9 +634,9 @@ namespace ZenlaVik
                     strFileName = Routines.FileSaveDialog("JSON Datei (*.json)|*.json", strFileName);
                     if (strFileName != "")
                     {
-                        // The writer is opened in append mode, so picking an existing file adds
-                        // this export after its old content instead of replacing it.
-                        StreamWriter tw = new StreamWriter(strFileName, true, System.Text.Encoding.Default) { AutoFlush = true };
+                        // The writer is opened in overwrite mode, so picking an existing file
+                        // replaces its old content with this export.
+                        StreamWriter tw = new StreamWriter(strFileName, false, System.Text.Encoding.Default) { AutoFlush = true };
                         tw.Write(jwsResult);
                         tw.Dispose();
                     }
