@@ -175,6 +175,7 @@ namespace ZenlaVik
             }
             catch (Exception ex)
             {
+                bRetVal = false;
                 this.mclsAppSettings.ExHandler.ShowException(ex);
             }
 
@@ -297,12 +298,12 @@ namespace ZenlaVik
                     // Validate if pin is valid
                     //
                     string sPinCheckError = "";
-                    if (!this.CheckPin(this.ptxtCardPin.Text, ref sPinCheckError))
+                    if (this.ptxtCardPin.Text.Length == 6 && !this.CheckPin(this.ptxtCardPin.Text, ref sPinCheckError))
                     {
                         this.errorProviderText.SetError(this.ptxtCardPin, sPinCheckError);
                         bRetVal = false;
                     }
-                    else
+                    else if (this.ptxtCardPin.Text.Length == 6)
                     {
                         this.errorProviderText.SetError(this.ptxtCardPin, "");
                     }
@@ -1296,11 +1297,11 @@ namespace ZenlaVik
                 // Validate if pin is valid
                 //
                 string sPinCheckError = "";
-                if (!this.CheckPin(this.ptxtCardPin.Text, ref sPinCheckError))
+                if (this.ptxtCardPin.Text.Length == 6 && !this.CheckPin(this.ptxtCardPin.Text, ref sPinCheckError))
                 {
                     this.errorProviderText.SetError(this.ptxtCardPin, sPinCheckError);
                 }
-                else
+                else if (this.ptxtCardPin.Text.Length == 6)
                 {
                     this.errorProviderText.SetError(this.ptxtCardPin, "");
                 }
