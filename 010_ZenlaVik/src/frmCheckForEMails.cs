@@ -476,7 +476,7 @@ namespace ZenlaVik {
 							if (item != null) {
 								string fileName = "";
 								fileName = DataHandler.FormatValue(mclsDocs.IdCompany, "00") + "_" + mclsDocs.IdDocType.ToString() + "_" +
-									DataHandler.FormatValue(mclsDocs.IdDoc, "00000000") + "_" + item.FileName;
+									DataHandler.FormatValue(mclsDocs.IdDoc, "00000000") + "_" + Path.GetFileName(item.FileName);
 								savePath = AttachementPath + fileName;
 								item.SaveAsFile(savePath);
 								inlineContainer = item.ContentID;
@@ -598,7 +598,7 @@ namespace ZenlaVik {
 						if (part.IsAttachedFile && DataHandler.CString(part.Filename) != "") {
 							var fn = AttachementPath +
 								DataHandler.FormatValue(this.mclsDocs.IdCompany, "00") + "_" + this.mclsDocs.IdDocType.ToString() + "_" +
-								DataHandler.FormatValue(this.mclsDocs.IdDoc, "00000000") + "_" + part.Filename;
+								DataHandler.FormatValue(this.mclsDocs.IdDoc, "00000000") + "_" + Path.GetFileName(part.Filename);
 
 							part.DecodeToFile(fn);
 
@@ -616,7 +616,7 @@ namespace ZenlaVik {
 					if (this.mclsPOP3.HasInlineAttachment) {
 						var fn = AttachementPath +
 							DataHandler.FormatValue(this.mclsDocs.IdCompany, "00") + "_" + this.mclsDocs.IdDocType.ToString() + "_" +
-							DataHandler.FormatValue(this.mclsDocs.IdDoc, "00000000") + "_" + this.mclsPOP3.InlineAttachmentFilename;
+							DataHandler.FormatValue(this.mclsDocs.IdDoc, "00000000") + "_" + Path.GetFileName(this.mclsPOP3.InlineAttachmentFilename);
 
 						this.mclsPOP3.DecodeToFile(fn);
 
