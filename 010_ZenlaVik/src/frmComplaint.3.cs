@@ -408,13 +408,13 @@ namespace ZenlaVik
                 int i = 0;
                 int iRecordCount = dtRecords.Rows.Count;
                 Dictionary<int, List<TxControlDataField>> colOfHorzPageBreaks = null;
-                Dictionary<string, TxControlDataField> arrHeaderFields = null;
+                Dictionary<string, TxControlDataField> arrHeaderFields = new Dictionary<string, TxControlDataField>(arrDataFields);
                 IList arrRecords = new ArrayList();
 
                 if (SDTextControlFunctions.DetailTableExists( servercontrol, TableId))
                 {
                     // create array with header fields & page breaks
-                    SDTextControlFunctions.DetailTableGetInfos(servercontrol, TableId, true, ref arrDataFields, arrDataFields, ref colOfHorzPageBreaks);
+                    SDTextControlFunctions.DetailTableGetInfos(servercontrol, TableId, true, ref arrHeaderFields, arrDataFields, ref colOfHorzPageBreaks);
 
                     // get detail table
                     TXTextControl.Table tab = SDTextControlFunctions.DetailTable(servercontrol, TableId, ZallaFen.Controls.IO.SDTextControl.enuExHandling.Ignore);
