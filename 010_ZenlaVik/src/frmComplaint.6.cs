@@ -69,8 +69,8 @@ namespace ZenlaVik
                 if (this.mclsArticles.IsNothing)
                     return;
 
-                if (this.mclsComplaint.IsNothing ||
-                    this.mclsComplaint.EditMode == ZallaFen.TableHandler.enuEditModes.enuNew)
+                if (this.mclsComplaint.FileAttachments.IsNothing ||
+                    this.mclsComplaint.FileAttachments.EditMode == ZallaFen.TableHandler.enuEditModes.enuNew)
                 {
                     // With no usable starting point, stepping backwards wraps to the last picture.
                     this.mclsComplaint.FileAttachments.Locate(0, this.mclsComplaint.Tablename, "Picture",
