@@ -157,6 +157,7 @@ namespace ZenlaVik
                 // what differs from it. Example: when switching from materials, Details would
                 // otherwise keep its limit of 2 characters.
                 ptxtDetails.MaxLength = 32767;
+                ptxtText.MaxLength = 255;
                 ptxtDetails.Properties.ValidateOnEnterKey = true;
                 btnSearchDataSheet.Visible = false;
                 btnCreateDataSheet.Visible = false;
