@@ -699,7 +699,7 @@ namespace ZenlaVik
             {
                 // CancelEdit returns false when leaving is refused, so the form stays in edit
                 // mode.
-                this.SwitchEditMode(!this.CancelEdit());
+                this.CancelEdit();
             }
             else
             {
