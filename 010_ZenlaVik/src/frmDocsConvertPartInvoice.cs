@@ -892,9 +892,9 @@ namespace ZenlaVik
                     // wenn Steuerart ungültig ist wird hier ''
                     this.pcmbVAT.EditValue = this.mclsAppSettings.GetIdVATfromIDs(3, strVATSetting, null);
                     fVAT = this.mclsAppSettings.GetVATfromIDs(3, this.mclsDocs.Recipients.IdCountry.ToString(), strVATSetting);
-                    // Formatted without decimals here, while DisplayVAT uses "0.00". Both texts
+                    // Formatted with two decimals here, as DisplayVAT uses "0.00". Both texts
                     // are parsed with CFloat below.
-                    this.ptxtVAT1.Text = ZallaFen.DataHandler.FormatValue(fVAT, "0");
+                    this.ptxtVAT1.Text = ZallaFen.DataHandler.FormatValue(fVAT, "0.00");
                     // währungsabhängig 'Double1000' ausrechnen
                     double amountNet = ZallaFen.Routines.CalcBasePrice(ZallaFen.DataHandler.CDouble(this.ptxtGrossAmount.Text), ZallaFen.DataHandler.CFloat(this.ptxtVAT1.Text));
                     this.ptxtNetAmount.Text = ZallaFen.DataHandler.FormatValue(amountNet, ZallaFen.DataTypes.enuSDTypeCodes.SDDouble1000);
