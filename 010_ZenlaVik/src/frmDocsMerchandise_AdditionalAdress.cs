@@ -515,9 +515,9 @@ namespace ZenlaVik
                     {
                         case System.Windows.Forms.DialogResult.Yes:
                             // On Yes the OK path stores the data; if it fails, mbOkClicked stays
-                            // false but the close still goes ahead because true is returned.
+                            // false and the form stays open because false is returned.
                             btnOk.PerformClick();
-                            bReturnValue = true;
+                            bReturnValue = mbOkClicked;
                             break;
                         case System.Windows.Forms.DialogResult.No:
                             bReturnValue = true;
