@@ -269,12 +269,15 @@ namespace ZenlaVik
                 {
                     switch (mclsAppSettings.ExHandler.DlgSaveChanges())
                     {
-                        // If the save fails, result stays true and the form still closes, because
-                        // result starts as true.
+                        // If the save fails, result becomes false and the form stays open.
                         case DialogResult.Yes:
                             if (RecordUpdate())
                             {
                                 result = true;
+                            }
+                            else
+                            {
+                                result = false;
                             }
 
                             break;
