@@ -601,10 +601,6 @@ namespace ZenlaVik
 
 		private void ptxtSalaryPerHour_Leave(object sender, System.EventArgs e)
 		{
-			if (!(sender as Control).Focused)
-			{
-				return;
-			}
 			DisplaySalaryPerMinute();
 			RecalcPos();
 		}
@@ -640,20 +636,12 @@ namespace ZenlaVik
 
 		private void ptxtSalaryMinutes_Leave(object sender, System.EventArgs e)
 		{
-			if (!(sender as Control).Focused)
-			{
-				return;
-			}
 			DisplaySalaryPerHour();
 			RecalcPos();
 		}
 
 		private void txtLoanSum_Leave(object sender, System.EventArgs e)
 		{
-			if (!(sender as Control).Focused)
-			{
-				return;
-			}
 			// The loan sum is copied into the hourly rate before the per-minute rate is derived
 			// from it.
 			this.ptxtSalaryPerHour.Text = this.txtLoanSum.Text;
