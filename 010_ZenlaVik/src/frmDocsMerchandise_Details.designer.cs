@@ -356,7 +356,7 @@ namespace ZenlaVik
 
                 if (bUseBulkPrices)
                 {
-                    LoadBulkPrice(ZallaFen.ExHandler.enuExHandling.NoHandling);
+                    bRecalc |= LoadBulkPrice(ZallaFen.ExHandler.enuExHandling.NoHandling);
                 }
 
                 DisplayVAT();
