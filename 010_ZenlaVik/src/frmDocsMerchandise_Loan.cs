@@ -710,13 +710,8 @@ namespace ZenlaVik
 		}
 		private void ptxtSalaryPerHour_Leave(object sender, System.EventArgs e)
 		{
-			// Leave can fire while focus is moving elsewhere, and then the field is no longer
-			// focused. Only a focused field recomputes the minutes, so the rate the user typed
-			// drives the derivation.
-			if ((sender as Control).Focused == false)
-			{
-				return ;
-			}
+			// Leave fires after focus has already moved elsewhere, so the field is no longer
+			// focused here; the rate the user typed drives the derivation.
 			DisplaySalaryPerMinute();
 			RecalcPos();
 		}
