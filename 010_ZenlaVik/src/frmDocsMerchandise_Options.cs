@@ -467,6 +467,7 @@ namespace ZenlaVik
                 mclsDocs.VoucherGenerated = pchkVoucherGenerated.Checked;
                 mclsDocs.XMLExported = pchkXMLExported.Checked;
                 mclsDocs.DocsUseArticleDetails = pchkDocsUseArticleDetails.Checked;
+                mclsDocs.DocsUseGroups = pchkDocsUseGroups.Checked;
                 mclsDocs.SentAsMail = pchkSentAsMail.Checked;
                 // HasInvoice is written only for type 15 or 20. For other types the stored value
                 // is kept, whatever the hidden checkbox holds.

@@ -119,6 +119,7 @@ namespace ZenlaVik.Tables
 		public object DocSumsDigits { get { return G(); } set { S(value); } }
 		public object DocsShowRebatInPiecePrice { get { return G(); } set { S(value); } }
 		public object DocsUseArticleDetails { get { return G(); } set { S(value); } }
+		public object DocsUseGroups { get { return G(); } set { S(value); } }
 		public object IndividualLineNumbers { get { return G(); } set { S(value); } }
 		public object PositionAllowPageBreak { get { return G(); } set { S(value); } }
 		public object UseDistinctSums { get { return G(); } set { S(value); } }
