@@ -375,7 +375,11 @@ namespace ZenlaVik
 				// Default
 				this.pcmbVATSetting.Text = this.mclsAppSettings.GetVATSettingFromAdress(sAdress);
 				// Special
-				string sIdVATInAdress = ZallaFen.DataHandler.CString(this.mclsAdress.FieldValGet("IdVAT"));
+				string sIdVATInAdress = "";
+				if (this.mclsAdress.Read(sAdress, ZallaFen.ExHandler.enuExHandling.Ignore))
+				{
+					sIdVATInAdress = ZallaFen.DataHandler.CString(this.mclsAdress.FieldValGet("IdVAT"));
+				}
 				if (!string.IsNullOrEmpty(sIdVATInAdress) && sIdVATInAdress != "0")
 				{
 					this.pcmbVATSetting.Text = sIdVATInAdress;

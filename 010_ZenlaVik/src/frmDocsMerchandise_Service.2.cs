@@ -289,10 +289,13 @@ namespace ZenlaVik
 
                 this.pcmbVATSetting.Text = this.mclsAppSettings.GetVATSettingFromAdress(sIdAdress);
 
-                // Reads IdVAT from mclsAdress, the currently loaded address record, not from the
-                // address chosen by sIdAdress above, so this value comes from whichever address
-                // was read last.
-                string sIdVAT = ZallaFen.DataHandler.CString(this.mclsAdress.FieldValGet("IdVAT"));
+                // Loads the address chosen by sIdAdress above into mclsAdress and reads IdVAT from
+                // it, so this value belongs to the address in use for this document.
+                string sIdVAT = "";
+                if (this.mclsAdress.Read(sIdAdress, ZallaFen.ExHandler.enuExHandling.Ignore))
+                {
+                    sIdVAT = ZallaFen.DataHandler.CString(this.mclsAdress.FieldValGet("IdVAT"));
+                }
                 // An explicit IdVAT on the address overrides the value derived from the address.
                 // An empty value or "0" means none is set, and the derived value is kept.
                 if (!string.IsNullOrEmpty(sIdVAT) && sIdVAT != "0")
