@@ -1492,7 +1492,11 @@ namespace ZenlaVik
                     ZallaFen.WaitForm.ShowWaitForm(mclsAppSettings.OpticalStyle, "Dokumente", "Suche zusätzliche Dokumente ...", this.Handle);
 
                     // zusätzliche Dokumente suchen
-                    string boStrSearchAdd = " AND D.IdDoc NOT " + ZallaFen.SDTableHelper.SqlInString(mdtblTempGridData, "IdDoc");
+                    string boStrSearchAdd = "";
+                    foreach (DataRow loadedRow in mdtblTempGridData.Rows)
+                    {
+                        boStrSearchAdd += " AND NOT (D.IdDoc=" + loadedRow["IdDoc"] + " AND D.IdCompany=" + loadedRow["IdCompany"] + ")";
+                    }
                     // GetSQLString appends this clause after the status filter and before ORDER
                     // BY. The text must therefore start with " AND".
                     string sSqlString = GetSQLString(boStrSearchAdd);
