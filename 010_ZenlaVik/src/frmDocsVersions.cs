@@ -390,11 +390,17 @@ namespace ZenlaVik
 				{
 					// Alle Details entfernen
 					// Das Details-Trigger muß hier unbedingt gelöscht werden, sonst werden alle Details-Log-Einträge gelöscht
-					DisableTrigger();
-					// Removes every current line of the document before the picked version lines
-					// are inserted. The document therefore ends up with only the checked rows.
-					mclsDocs.Details.DeleteAll();
-					EnableTrigger();
+					try
+					{
+						DisableTrigger();
+						// Removes every current line of the document before the picked version lines
+						// are inserted. The document therefore ends up with only the checked rows.
+						mclsDocs.Details.DeleteAll();
+					}
+					finally
+					{
+						EnableTrigger();
+					}
 					// Ausgewählte Positionen neu anlegen.
 					for(int i = 0; i < GridView1.RowCount; i++)
 					{
@@ -482,6 +488,7 @@ namespace ZenlaVik
 			catch(Exception exc)
 			{
 				mclsAppSettings.ExHandler.HandleException(exc, ExHandler.enuExHandling.LogOnly);
+				throw;
 			}
 		}
 
