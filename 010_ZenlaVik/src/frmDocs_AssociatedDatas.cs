@@ -507,9 +507,8 @@ namespace ZenlaVik
         }
 
 				strSQLCmd = strSQLCmd + " FROM tblEmployees INNER JOIN tblEmployees_WorkingTimes ON tblEmployees.ID = tblEmployees_WorkingTimes.IdEmployee";
-				// Working times are linked by document type and document id only. The document's
-				// company is not part of this filter.
-				strSQLCmdWhere = " WHERE tblEmployees_WorkingTimes.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND tblEmployees_WorkingTimes.ReferToIdDoc=" + mclsDocs.IdDoc.ToString();
+				// Working times are linked by the document's company, type and id.
+				strSQLCmdWhere = " WHERE tblEmployees_WorkingTimes.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND tblEmployees_WorkingTimes.ReferToIdDoc=" + mclsDocs.IdDoc.ToString() + " AND tblEmployees_WorkingTimes.ReferToIdCompany=" + mclsDocs.IdCompany.ToString();
 
         if (strSQLCmd != "")
         {
@@ -554,7 +553,7 @@ namespace ZenlaVik
 											" CASE WHEN IsObject=0 Then (SELECT DescriptionLine1 FROM tblInstruments WHERE ID = M.IdInstrument) ELSE (SELECT ObjectName FROM tblObjects WHERE IdCompany = M.IdCompany AND IdDocType = M.IdDocType AND IdDoc = M.IdDoc) END AS DescriptionLine," +
 											" DateOfBookingStart AS Start," +
 											" DateOfBookingEnd AS Ende," +
-											" Round(DATEDIFF (MINUTE, DateOfBookingStart, DateOfBookingEnd) / 60, 2) AS Stunden";
+											" Round(DATEDIFF (MINUTE, DateOfBookingStart, DateOfBookingEnd) / 60.0, 2) AS Stunden";
 				}
 				else
 				{
@@ -617,7 +616,7 @@ namespace ZenlaVik
 											" DescriptionLine1 AS DescriptionLine," +
 											" DateOfBookingStart AS Start," +
 											" DateOfBookingEnd AS Ende," +
-											" Round(DATEDIFF (MINUTE, DateOfBookingStart, DateOfBookingEnd) / 60, 2) AS Stunden";
+											" Round(DATEDIFF (MINUTE, DateOfBookingStart, DateOfBookingEnd) / 60.0, 2) AS Stunden";
 				}
 				else
 				{
@@ -677,7 +676,7 @@ namespace ZenlaVik
 											" 'Termine' AS DescriptionLine," +
 											" Begins AS Start," +
 											" Ends AS Ende," +
-											" Round(DATEDIFF (MINUTE, Begins, Ends) / 60, 2) AS Stunden";
+											" Round(DATEDIFF (MINUTE, Begins, Ends) / 60.0, 2) AS Stunden";
 				}
 				else
 				{
@@ -736,7 +735,7 @@ namespace ZenlaVik
 											" 'Aktivitäten' AS DescriptionLine," +
 											" DateOfReport AS Start," +
 											" DateOfReportEnd AS Ende," +
-											" Round(DATEDIFF (MINUTE, DateOfReport, DateOfReportEnd) / 60, 2) AS Stunden";
+											" Round(DATEDIFF (MINUTE, DateOfReport, DateOfReportEnd) / 60.0, 2) AS Stunden";
 				}
 				else
 				{
@@ -864,6 +863,7 @@ namespace ZenlaVik
               break;
 
             case "Gerät":
+            case "Objekt":
               mclsInstrumentMovements.Read(strId, ExHandler.enuExHandling.Insert);
               blnDeleted = mclsInstrumentMovements.Delete(true);
 
