@@ -629,7 +629,12 @@ namespace ZenlaVik
 					}
 					if (!string.IsNullOrEmpty(text))
 					{
-						mdtblRecords = ZallaFen.SDTableHelper.OrderBy(mdtblRecords, text);
+						DataTable dataTable = ZallaFen.SDTableHelper.OrderBy(mdtblRecords, text);
+						mdtblRecords.Rows.Clear();
+						foreach (DataRow row in dataTable.Rows)
+						{
+							mdtblRecords.ImportRow(row);
+						}
 					}
 				}
 			}
@@ -969,7 +974,7 @@ namespace ZenlaVik
 								// the lookup, e.g. "7" becomes "0007".
 								if (((TableHandlerDb)mclsDocs.Employees).Read(((object)docsMerchandise.Details.IdEmployee).ToString().PadLeft(4, Convert.ToChar("0")), enuExHandling.WithoutMsg))
 								{
-									num5 = DataHandler.CDouble(((ZallaFen.TableHandler)(object)docsMerchandise.Employees).FieldValGet("CostingPerHour"));
+									num5 = DataHandler.CDouble(((ZallaFen.TableHandler)(object)mclsDocs.Employees).FieldValGet("CostingPerHour"));
 								}
 								// Without a per-employee hourly rate the global salary costing
 								// rate is used.
@@ -1154,12 +1159,13 @@ namespace ZenlaVik
 						docsMerchandise.Details.QuantityDelivered = 0;
 						docsMerchandise.Details.PosType = "A";
 						docsMerchandise.Details.PosNr = num2 + ".";
-						// Average piece price = summed position value / summed delivery, e.g.
-						// 100.00 over 4 units gives 25.00; a zero delivery sum divides by zero.
-						docsMerchandise.Details.PiecePrice = DataHandler.CFloat(row3["TPosPrice"]) / DataHandler.CFloat(row3["TDelivery"]);
+						// Average piece price = summed position value / summed quantity, e.g.
+						// 100.00 over 4 units gives 25.00; a zero quantity sum gives 0.
+						float num8 = DataHandler.CFloat(row3["TQuantity"]);
+						docsMerchandise.Details.PiecePrice = (num8 != 0f) ? (DataHandler.CFloat(row3["TPosPrice"]) / num8) : 0f;
 						// The plus/minus percent is weighted by quantity the same way:
-						// sum(Quantity * percent) / sum(Delivery).
-						docsMerchandise.Details.PlusMinusPercent = DataHandler.CFloat(row3["TQPlusMinusPercent"]) / DataHandler.CFloat(row3["TDelivery"]);
+						// sum(Quantity * percent) / sum(Quantity).
+						docsMerchandise.Details.PlusMinusPercent = (num8 != 0f) ? (DataHandler.CFloat(row3["TQPlusMinusPercent"]) / num8) : 0f;
 						docsMerchandise.Details.SalesPriceMisc = docsMerchandise.Details.PiecePrice;
 						docsMerchandise.Details.PurchasePriceMisc = docsMerchandise.Details.PiecePrice;
 						docsMerchandise.Details.IdVAT = mclsDocs.Articles.IdVAT;
@@ -1228,7 +1234,7 @@ namespace ZenlaVik
 				{
 					dbTransaction.Rollback();
 				}
-				mclsAppSettings.ExHandler.ShowException(ex);
+				throw;
 			}
 		}
 
@@ -1851,9 +1857,10 @@ namespace ZenlaVik
 					}
 					else if (((DevExpress.XtraEditors.BaseEdit)txtOrderId).EditorContainsFocus || txtOrderId.Focused)
 					{
-						if (mclsDocs.Exists(txtOrderId.Text, enuExHandling.WithoutMsg))
+						DocsMerchandise docsOrder = new DocsMerchandise(mclsAppSettings.Connection, mclsAppSettings.IdCompany, (mbDefaultDocType == 25) ? 15 : 50, mclsAppSettings.IniValues.Docs_CalculateDistinctSums);
+						if (docsOrder.Exists(txtOrderId.Text, enuExHandling.WithoutMsg))
 						{
-							StartProcess();
+							SearchRecords();
 						}
 						else
 						{
