@@ -1255,6 +1255,7 @@ namespace ZenlaVik
     // Check if positions contains extended columns, which would be lost on automatic relayout
     bool bEditors    = false;
     ArrayList alRepNames = new ArrayList();
+    ArrayList alRepItems = new ArrayList();
     if(grd.RepositoryItems.Count > 0)
     {
      bEditors     = true;
@@ -1264,6 +1265,7 @@ namespace ZenlaVik
       // "rep_Status" gives "Status". A name without "_" throws here and ends in the layout message
       // below.
       alRepNames.Add(grd.RepositoryItems[i].Name.Split(new char[] {'_',}) [1]);
+      alRepItems.Add(grd.RepositoryItems[i]);
      }
     }
 
@@ -1281,17 +1283,17 @@ namespace ZenlaVik
      // Check if editors (pictures, memos etc.) are used
      if(bEditors)
      {
-      for(int i = 0;i < grd.RepositoryItems.Count;i++)
+      for(int i = 0;i < alRepItems.Count;i++)
       {
        string sType;
 
-       // Always takes item [0], and a replacement is added to the end. Each pass therefore handles
-       // the next original editor, in the same order as alRepNames.
-       sType       = grd.RepositoryItems[0].GetType().Name;
+       // Takes the original editors in the order recorded before the restore, the same order as
+       // alRepNames. A replacement is added to the end.
+       sType       = alRepItems[i].GetType().Name;
        switch(sType)
        {
         case "RepositoryItemRichTextEdit":
-         DevExpress.XtraEditors.Repository.RepositoryItemRichTextEdit repR      = (DevExpress.XtraEditors.Repository.RepositoryItemRichTextEdit)grd.RepositoryItems[0];
+         DevExpress.XtraEditors.Repository.RepositoryItemRichTextEdit repR      = (DevExpress.XtraEditors.Repository.RepositoryItemRichTextEdit)alRepItems[i];
          grd.RepositoryItems.Remove(repR);
 
          DevExpress.XtraGrid.Columns.GridColumn gridC  =  ((AdvBandedGridView)grd.DefaultView).Columns[alRepNames[i].ToString()];
@@ -1309,7 +1311,7 @@ namespace ZenlaVik
          break;
 
         case "RepositoryItemCheckEdit":
-         DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repC         = (DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit)grd.RepositoryItems[0];
+         DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repC         = (DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit)alRepItems[i];
          grd.RepositoryItems.Remove(repC);
 
          gridC                                          =  ((AdvBandedGridView)grd.DefaultView).Columns[alRepNames[i].ToString()];
