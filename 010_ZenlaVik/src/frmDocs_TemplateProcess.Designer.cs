@@ -460,7 +460,15 @@ namespace ZenlaVik
 
                     if (!string.IsNullOrEmpty(psSort))
                     {
-                        mdtblRecords = ZallaFen.SDTableHelper.OrderBy(mdtblRecords, psSort);
+                        System.Data.DataTable pSorted = ZallaFen.SDTableHelper.OrderBy(mdtblRecords, psSort);
+                        if (!ReferenceEquals(pSorted, mdtblRecords))
+                        {
+                            mdtblRecords.Rows.Clear();
+                            foreach (System.Data.DataRow drSorted in pSorted.Rows)
+                            {
+                                mdtblRecords.ImportRow(drSorted);
+                            }
+                        }
                     }
                 }
 
@@ -662,6 +670,8 @@ namespace ZenlaVik
                     {
                         tr.Commit();
                         tr = null;
+                        clsDocs = null;
+                        clsDocsTarget = null;
                     }
 
                     iRow++;
@@ -935,6 +945,10 @@ namespace ZenlaVik
                 if (pbControlledTransaction)
                 {
                     tr.Rollback();
+                }
+                else
+                {
+                    throw;
                 }
 
                 mclsAppSettings.ExHandler.HandleException(ex, ZallaFen.ExHandler.enuExHandling.StandardExHandling);
