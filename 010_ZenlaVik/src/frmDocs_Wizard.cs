@@ -563,28 +563,27 @@ namespace ZenlaVik
                     {
                         case 2:
                             grdEmployees.BeginUpdate();
-                            // CurrentRowIndex is used both as the DataTable row index and as the
-                            // view row handle. These coincide only while the view is unsorted and
-                            // unfiltered.
-                            mdtEmployees.Rows[CurrentRowIndex]["Status"] = strValue;
+                            // CurrentRowIndex is a view row handle. The DataTable row is taken
+                            // from the view, so sorting or filtering does not shift it.
+                            GridViewEmployees.GetDataRow(CurrentRowIndex)["Status"] = strValue;
                             GridViewEmployees.SetRowCellValue(CurrentRowIndex, "Status", strValue);
                             grdEmployees.EndUpdate();
                             break;
                         case 3:
                             grdInstruments.BeginUpdate();
-                            mdtInstruments.Rows[CurrentRowIndex]["Status"] = strValue;
+                            GridViewInstruments.GetDataRow(CurrentRowIndex)["Status"] = strValue;
                             GridViewInstruments.SetRowCellValue(CurrentRowIndex, "Status", strValue);
                             grdInstruments.EndUpdate();
                             break;
                         case 4:
                             grdRooms.BeginUpdate();
-                            mdtRooms.Rows[CurrentRowIndex]["Status"] = strValue;
+                            GridViewRooms.GetDataRow(CurrentRowIndex)["Status"] = strValue;
                             GridViewRooms.SetRowCellValue(CurrentRowIndex, "Status", strValue);
                             grdRooms.EndUpdate();
                             break;
                         case 5:
                             grdConclusion.BeginUpdate();
-                            mdtConclusion.Rows[CurrentRowIndex]["Status"] = strValue;
+                            GridViewConclusion.GetDataRow(CurrentRowIndex)["Status"] = strValue;
                             GridViewConclusion.SetRowCellValue(CurrentRowIndex, "Status", strValue);
                             grdConclusion.EndUpdate();
                             break;
@@ -850,7 +849,7 @@ namespace ZenlaVik
                                 // Mode 1 joins the working times and keeps only those referring to
                                 // this document. An employee planned several times appears several
                                 // times until the GroupBy below.
-                                sqlCondition = " WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc;
+                                sqlCondition = " WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc + " AND T.ReferToIdCompany=" + mclsDocs.IdCompany;
                                 break;
                             case 0:
                             case 2:
