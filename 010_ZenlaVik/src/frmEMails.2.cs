@@ -502,6 +502,7 @@ namespace ZenlaVik
                     mclsDocs.Recipient.Email = pcmbRecipient.Text;
                     mclsDocs.Recipient.EmailFrom = mclsAppSettings.UserEmail;
                     mclsDocs.Recipient.EmailCC = ptxtCC.Text;
+                    mclsDocs.Recipient.EmailBC = ptxtBCC.Text;
                     mclsDocs.Subject = this.ptxtSubject.Text;
                     mclsDocs.Update();
 
