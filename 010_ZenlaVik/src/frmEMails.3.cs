@@ -131,10 +131,10 @@ namespace ZenlaVik
         if (iIndex != -1)
         {
           sFullpath = ((ParamString)this.lvwAttachments.Items[iIndex].Tag).GetValue("Path").ToString();
-          // aus Sicherheitsgründen Execute für .exe und .bat ausschalten
-          if (Routines.FileExtension(sFullpath) == "exe" || Routines.FileExtension(sFullpath) == "bat")
+          // aus Sicherheitsgründen Execute für ausführbare Dateitypen ausschalten
+          if (IsExecutableFile(sFullpath))
             mclsAppSettings.DisplayMessage("Aus Sicherheitsgründen dürfen keine Anwendungen ausgeführt werden!");
-          if (!String.IsNullOrEmpty(sFullpath) && Routines.FileExtension(sFullpath) != "exe" && Routines.FileExtension(sFullpath) != "bat")
+          if (!String.IsNullOrEmpty(sFullpath) && !IsExecutableFile(sFullpath))
             RoutinesWin32.ExecProgram(sFullpath, "", false);
         }
       }
@@ -142,6 +142,13 @@ namespace ZenlaVik
       {
         mclsAppSettings.ExHandler.ShowException(Ex);
       }
+    }
+
+    private static bool IsExecutableFile(string sPath)
+    {
+      string sExt = Path.GetExtension((sPath ?? "").TrimEnd('.', ' ')).TrimStart('.').ToLowerInvariant();
+      string[] asExecutable = { "exe", "bat", "cmd", "com", "scr", "pif", "vbs", "vbe", "js", "jse", "wsf", "wsh", "msi", "msp", "hta", "cpl", "ps1", "lnk", "reg", "jar", "msc", "scf", "inf", "application", "gadget", "url" };
+      return Array.IndexOf(asExecutable, sExt) >= 0;
     }
     #endregion
 
