@@ -633,9 +633,12 @@ namespace ZenlaVik
                 {
                     return;
                 }
-                // Called for its side effect: a new document is saved so that IdDoc below is a
-                // real key, not zero.
-                GetCurrentIdDoc();
+                // A new document is saved first so that IdDoc below is a real key; if that save
+                // fails, no file is linked.
+                if (GetCurrentIdDoc() == "0")
+                {
+                    return;
+                }
                 openFileDialog1.Title = "Dateianhang";
                 openFileDialog1.Filter = "Alle Dateien (*.*)|*.*";
                 openFileDialog1.CheckFileExists = true;
