@@ -434,7 +434,8 @@ namespace ZenlaVik
                             // lost.
                             if (mclsAppSettings.Employees.IsUpdateable)
                             {
-                                RecordUpdate();
+                                if (!RecordUpdate())
+                                    return;
                             }
 
                             mclsAppSettings.Employees.Add();
