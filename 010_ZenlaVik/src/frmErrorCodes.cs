@@ -124,6 +124,9 @@ namespace ZenlaVik
 				    if (boReturn)
 				    {
 					    SwitchEditMode(false);
+					    boEditModeMainGroup = false;
+					    boEditModeSubGroup = false;
+					    boEditModeDamageGroup = false;
 				    }
                 }
 
@@ -519,10 +522,10 @@ namespace ZenlaVik
                 ScreenHandler.SetEditMode(pnlDamageGroup, false);
             }
 
-            // The lists stay usable in both modes.
-            lstItems.Enabled = true;
-            listSubItems.Enabled = true;
-            lstDamages.Enabled = true;
+            // The lists are usable only outside edit mode.
+            lstItems.Enabled = !bAllowEdit;
+            listSubItems.Enabled = !bAllowEdit;
+            lstDamages.Enabled = !bAllowEdit;
         }
 
         #region WindowsForms-Designer (generated code)
