@@ -285,15 +285,16 @@ public partial class frmExchangeAll
                     string sColumn = Values[j];
                     if (i == 0)
                     {
-                        // The column names come from the first line's values. A repeated value
-                        // makes Columns.Add throw, and the catch reports it with the current line
-                        // number.
-                        dc = new DataColumn(sColumn, Type.GetType("System.String"));
+                        // With a header line the column names come from the first line's values,
+                        // otherwise they are "Feld n". A repeated header value makes Columns.Add
+                        // throw, and the catch reports it with the current line number.
+                        string sColumnName = chkFirstLine.Checked ? sColumn : "Feld " + j.ToString();
+                        dc = new DataColumn(sColumnName, Type.GetType("System.String"));
                         dtPreview.Columns.Add(dc);
 
                         string ColumnTitle = "Feld " + j.ToString();
                         if (chkFirstLine.Checked) ColumnTitle = sColumn.ToString();
-                        var grdcol = AppRoutines.GetDefaultColumn(sColumn, ColumnTitle, true, 50);
+                        var grdcol = AppRoutines.GetDefaultColumn(sColumnName, ColumnTitle, true, 50);
                         SDGridHelper.AddGridColumn(GridView1, grdBandMaster, grdcol);
 
                     }
@@ -1417,6 +1418,8 @@ public partial class frmExchangeAll
                     frmex.msOutlookFolderName = txtExcelSheet.Text;
                     frmex.ShowDialog();
                     frmex.Dispose();
+
+                    if (Text == "Universalimport") mclsTarget = null;
                     
                 }
                 else
