@@ -131,13 +131,14 @@ namespace ZenlaVik
                     this.progressBar1.PerformStep();
                     this.progressBar1.Update();
 
-                    // Each cell was joined with a trailing ';', so a row with n columns splits
-                    // into n + 1 elements and the last one is always empty. A mapping's
-                    // SourceIndex refers to these split positions. For example, the cells "A", "B"
-                    // become "A;B;", which splits to {"A", "B", ""}, so SourceIndex 1 reads "B". A
-                    // cell value that itself contains ';' splits into more elements, and every
-                    // later index moves along.
-                    string[] arrInfo = strTempLine.Split(strSplitChar.ToCharArray());
+                    // Each cell is taken as one element, so a row with n columns gives n + 1
+                    // elements and the last one is always empty, matching the joined text with its
+                    // trailing ';'. A mapping's SourceIndex refers to these positions. For example,
+                    // the cells "A", "B" give {"A", "B", ""}, so SourceIndex 1 reads "B". A cell
+                    // value that itself contains ';' stays in one element.
+                    string[] arrInfo = new string[dtExcel.Columns.Count + 1];
+                    for (int k = 0; k < dtExcel.Columns.Count; k++) { arrInfo[k] = dtExcel.Rows[intRow].ItemArray.GetValue(k).ToString(); }
+                    arrInfo[dtExcel.Columns.Count] = "";
                     
                     // The target table is chosen by the runtime class name of mclsTarget, not by
                     // its declared type. A target type with no case here is read and counted as
