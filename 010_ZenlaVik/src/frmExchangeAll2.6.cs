@@ -68,9 +68,8 @@ namespace ZenlaVik
 					sLine="";
 					for (int iColumn=0;iColumn<dt.Columns.Count;iColumn++)
 					{	
-						// Every cell is joined with ";" and split again below, so a cell that
-						// itself contains ";" moves all later values to higher indexes and
-						// SourceIndex then points at the wrong value.
+						// Every cell is joined with ";" for the info label; the values used for
+						// SourceIndex are taken from the row cells directly below.
 						sLine=sLine + dt.Rows[iLoop].ItemArray.GetValue(iColumn).ToString() + ";";
 					}
 
@@ -83,7 +82,10 @@ namespace ZenlaVik
 					
 					progressBar1.Update();
 					string[] sLineArray;
-					sLineArray= sLine.Split(sSEPARATOR.ToCharArray());
+					sLineArray= new string[dt.Columns.Count + 1];
+					sLineArray[dt.Columns.Count]="";
+					for (int iColumn=0;iColumn<dt.Columns.Count;iColumn++)
+						sLineArray[iColumn]=dt.Rows[iLoop].ItemArray.GetValue(iColumn).ToString();
 					
 					// First field: IdOutlook
 					sIdOutlook=sLineArray[0];
@@ -131,7 +133,7 @@ namespace ZenlaVik
 							string sValue;
 							iSourceIndex = Convert.ToInt32(row["SourceIndex"]);
 							sTarget = row["TargetColumnName"].ToString();
-							// SourceIndex must be smaller than the number of split parts, or the
+							// SourceIndex must be smaller than the number of parts, or the
 							// indexer throws and the catch below ends the whole run.
 							sValue = sLineArray[iSourceIndex];
 
