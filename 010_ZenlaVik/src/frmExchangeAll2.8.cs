@@ -253,9 +253,9 @@ namespace ZenlaVik
         }
 
         /// <summary>
-        /// With the form's own key handling, Escape cancels and Return starts the text file import
-        /// for real, whatever the source type is. Ctrl+F searches whichever of the three lists has
-        /// focus. Exceptions here are swallowed silently.
+        /// With the form's own key handling, Escape cancels and Return starts the import for real,
+        /// as btnCheck_Click does. Ctrl+F searches whichever of the three lists has focus. Import
+        /// exceptions are shown; other exceptions here are swallowed silently.
         /// </summary>
         private void frmExchangeAll2_KeyDown(object sender, KeyEventArgs e)
         {
@@ -270,9 +270,9 @@ namespace ZenlaVik
 
                 if (e.KeyCode == Keys.Return)
                 {
-                    // Return always calls StartProcess, not the Excel, Access or Outlook variant
-                    // that btnCheck_Click would choose.
-                    StartProcess(false);
+                    // Return chooses the text, Excel, Access or Outlook variant as btnCheck_Click
+                    // does, which also shows the import's exceptions.
+                    btnCheck_Click(sender, e);
                     e.Handled = true;
                     return;
                 }
