@@ -121,11 +121,10 @@ namespace ZenlaVik
                     {
                       stpI = clsXML.GetAttributes(xmlnList[i].ChildNodes[k]);
                       // Both indexes must fall within the current source fields and target rows,
-                      // so saved positions that no longer fit are skipped. The bound is Length +
-                      // 1, so an index equal to the count still passes here and is resolved by the
-                      // array and row lookups below.
-                      if (SourceFields.Length + 1 > DataHandler.CInt(stpI.GetValue("SourceIndex")) &&
-                          dtTarget.Rows.Count + 1 > DataHandler.CInt(stpI.GetValue("TargetIndex")))
+                      // so saved positions that no longer fit are skipped. An index equal to the
+                      // count is out of range and is skipped as well.
+                      if (SourceFields.Length > DataHandler.CInt(stpI.GetValue("SourceIndex")) &&
+                          dtTarget.Rows.Count > DataHandler.CInt(stpI.GetValue("TargetIndex")))
                       {      // SourceColumn is in SourceFields and TargetField is in Target foms/dependencies !!
                         // Looks up the caption saved for this SourceIndex; when several entries
                         // share the index, the last one wins. If none matches, s keeps the caption
