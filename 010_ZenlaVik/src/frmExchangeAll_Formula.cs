@@ -381,7 +381,7 @@ namespace ZenlaVik
                         var conditionResult = new ZallaFen.ConditionalFormula(strFormula).Evaluation;
                         break;
                     case 2:          //Formula
-                        strFormula.Replace(",", ".");
+                        strFormula = strFormula.Replace(",", ".");
                         switch (psSelectedItem.GetValue("TargetColumnType").ToString())
                         {
                             case "System.Boolean":
