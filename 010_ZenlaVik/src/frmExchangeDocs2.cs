@@ -272,7 +272,7 @@ namespace ZenlaVik
 							break;
 						case (int)ZallaFen.ParamString.enuScreenObjectTypes.tFormula:
 							// Formel
-							frm.ToUpper().Replace("X", val);
+							frm = frm.ToUpper().Replace("X", val);
 							// The evaluator is chosen by the target column's type name. Types not
 							// listed here give "".
 							switch (dr["TargetColumnType"].ToString())
@@ -1359,11 +1359,11 @@ namespace ZenlaVik
 					CancelProcess();
 					e.Handled = true;
 				}
-				// KeyPreview is on, so Return starts a real text import even while a list has
+				// KeyPreview is on, so Return starts a real import even while a list has
 				// focus.
 				if (e.KeyCode == System.Windows.Forms.Keys.Return) 
 				{
-					StartProcess (false);
+					btnCheck_Click (sender, e);
 					e.Handled = true;
 				}
 				if (e.Control && e.KeyCode == System.Windows.Forms.Keys.F)
