@@ -206,7 +206,8 @@ namespace ZenlaVik {
 					document.CompanyId = mclsAppSettings.IdCompany.ToString();
 
 					document.DocNumber = this.Docs.IdDoc.ToString();
-					document.CurrencyOrder = pcmbCurrency.Text;
+					string sCurrencyCode = DataHandler.CString(pcmbCurrency.SelectedValue);
+					document.CurrencyOrder = string.IsNullOrEmpty(sCurrencyCode) ? pcmbCurrency.Text : sCurrencyCode;
 					document.OrderDate = ZallaFen.DataHandler.CDate(this.Docs.DocDate);
 					document.Note = this.Docs.EndText.ToString();
 					document.Title = this.Docs.StartText.ToString();
@@ -787,6 +788,7 @@ namespace ZenlaVik {
 					if(clsWriter.WriteFile()) {
 						mclsAppSettings.DisplayMessage("Datei wurde erfolgreich generiert !");
 					}
+					ediExportDoc = null;
 				}
 			} catch(Exception ex) {
 				mclsAppSettings.ExHandler.ShowException(ex);
