@@ -282,8 +282,8 @@ namespace ZenlaVik
                             // columns show at once while the loop is still running.
                             grdFTPFiles.Rows[i]["ErrorMessage"] = message;
                             grdFTPFiles.Rows[i]["StatusImported"] = flag ? "1" : "0";
-                            this.GridView1.SetRowCellValue(i, "ErrorMessage", message);
-                            this.GridView1.SetRowCellValue(i, "StatusImported", grdFTPFiles.Rows[i]["StatusImported"]);
+                            this.GridView1.SetRowCellValue(this.GridView1.GetRowHandle(i), "ErrorMessage", message);
+                            this.GridView1.SetRowCellValue(this.GridView1.GetRowHandle(i), "StatusImported", grdFTPFiles.Rows[i]["StatusImported"]);
                             if (flag)
                             {
                                 num++;
@@ -303,7 +303,10 @@ namespace ZenlaVik
                             // The local copy is moved whether the import succeeded or failed, so
                             // FtpImport itself is left empty. The name from AddFileTime uses the
                             // helper's FileExtension, not this form's mFileExtension.
-                            File.Move(str3, ZallaFen.Routines.AddSlashToPath(str, true) + ZallaFen.FTPDocsHelper.AddFileTime(str3, this.mclsFTPHelper.FileExtension));
+                            if (File.Exists(str3))
+                            {
+                                File.Move(str3, ZallaFen.Routines.AddSlashToPath(str, true) + ZallaFen.FTPDocsHelper.AddFileTime(str3, this.mclsFTPHelper.FileExtension));
+                            }
                         }
                     }
                     // num3 counts all rows, ticked or not, so the form closes on its own only when

@@ -1251,6 +1251,12 @@ namespace DevExpress.XtraGrid.Views.Base
 			return (GetRow(rowHandle) as DataRowView)?.Row ?? GetRow(rowHandle) as DataRow;
 		}
 
+		public int GetRowHandle(int dataSourceIndex)
+		{
+			int h = rows.FindIndex(r => ListIndex(r) == dataSourceIndex);
+			return h < 0 ? GridControl.InvalidRowHandle : h;
+		}
+
 		public DataRow GetFocusedDataRow()
 		{
 			return GetDataRow(focused);
