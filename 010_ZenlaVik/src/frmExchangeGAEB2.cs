@@ -306,6 +306,8 @@ namespace ZenlaVik
         private void AddRecord(ref int ix, bool test)
         {
             Section clsSection;
+            int ixStart = ix;
+            int iLineStart = miLine;
             try
             {
 
@@ -361,18 +363,23 @@ namespace ZenlaVik
 
                         cTmp = Rtf2PlainText(clsSection.Fieldvalue("BezTx"));
                         // If the area has no "Bez" text, "BezTx" fills the description lines
-                        // instead; otherwise it goes to line 2 and the rest into the details.
+                        // instead; otherwise it goes to line 2 (or into the details when line 2
+                        // already holds the title continuation) and the rest into the details.
                         if (DataHandler.CString(Row["DescriptionLine1"]) == "")
                         {
                             Row["DescriptionLine1"] = StringUtilities.Truncate(cTmp, 40);
                             if (cTmp.Length > 40)
                                 Row["DescriptionLine2"] = StringUtilities.Truncate(cTmp.Substring(40), 40);
                         }
-                        else
+                        else if (DataHandler.CString(Row["DescriptionLine2"]) == "")
                         {
                             Row["DescriptionLine2"] = StringUtilities.Truncate(cTmp, 40);
                             if (cTmp.Length > 40)
                                 Row["DescriptionDetails"] = cTmp.Substring(40);
+                        }
+                        else
+                        {
+                            Row["DescriptionDetails"] = cTmp;
                         } // if
 
                     }
@@ -523,6 +530,8 @@ namespace ZenlaVik
                 {
                     // Retry runs the same section again with the same ix; if the error repeats,
                     // the user is asked again each time.
+                    ix = ixStart;
+                    miLine = iLineStart;
                     AddRecord(ref ix,test);
                 }
 
