@@ -580,6 +580,7 @@ namespace ZenlaVik
 
                                     clsSubGroup.Update();
                                 }
+                                clsSubGroup = clsGroup.SubGroups;
 
                             }
                             AddSpecificationPosition(dr, clsSubGroup);
@@ -878,6 +879,7 @@ namespace ZenlaVik
                 // values can have gaps.
                 miLine = mdtPos.Rows.Count;
                 bool bInsert = true;
+                int iInserted = 0;
 
                 string sPosTypeDetail = "";
                 string sPosTypeDetailLast = "";
@@ -1131,11 +1133,10 @@ namespace ZenlaVik
                                 }
                                 else
                                 {
-                                    // Rows go in at miInsertAt plus the index of the last inserted
-                                    // source row, which keeps the imported block in source order
-                                    // starting at miInsertAt. Skipped rows still advance the
-                                    // index, so gaps can put later rows past earlier ones.
-                                    mdtPos.Rows.InsertAt(dr, miInsertAt + miRecordsProcessed);
+                                    // Rows go in at miInsertAt plus the number of rows already
+                                    // inserted, which keeps the imported block in source order
+                                    // starting at miInsertAt.
+                                    mdtPos.Rows.InsertAt(dr, miInsertAt + iInserted);
                                 }
                             }
                             else
@@ -1155,13 +1156,14 @@ namespace ZenlaVik
                                 {
                                     // Same offset rule as the DataTable branch, so both targets
                                     // receive the block in the same order.
-                                    mTextControl.DetailRowInsert((int)miInsertAt + miRecordsProcessed, AppRoutines.CParamString2TxParamString(clsParams), ZallaFen.Controls.IO.SDTextControl.enuExHandling.ShowMessage);
+                                    mTextControl.DetailRowInsert((int)miInsertAt + iInserted, AppRoutines.CParamString2TxParamString(clsParams), ZallaFen.Controls.IO.SDTextControl.enuExHandling.ShowMessage);
                                 }
                             }
 
                             // This is updated only after an insert, so a skipped position does not
                             // count as separating two sum rows.
                             sPosTypeDetailLast = sPosTypeDetail;
+                            iInserted++;
                         }
                        
                         miRecordsProcessed = i;
