@@ -1241,7 +1241,7 @@ namespace ZenlaVik
 								break;
 							case "tblArticles_Serialnumbers":
 								ZenlaVik.Tables.Articles clsArticles = new ZenlaVik.Tables.Articles(mclsAppSettings.Connection);
-								string strIdArticle = ZallaFen.SDGridHelper.GetFocusedRowCellValue(this.grdRecords, "SourceField");
+								string strIdArticle = ZallaFen.SDGridHelper.GetFocusedRowCellValue(this.grdRecords, "SourceId");
 								if (clsArticles.Read(strIdArticle, ZallaFen.ExHandler.enuExHandling.Show))
 								{
 									using (frmArticlesDetails frmArticlesDetails = new frmArticlesDetails(mclsAppSettings, clsArticles))
