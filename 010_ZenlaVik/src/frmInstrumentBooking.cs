@@ -117,6 +117,7 @@ namespace ZenlaVik
                         value2 = ",IIF((SELECT COUNT(IdAuto) FROM tblFileAttachments WHERE SourceTable='tblInstruments_Movements' AND SourceField='IdAuto' AND SourceId=" + value1 + ")=0,0,1) AS AttachmentCount";
                         break;
 
+                    case ZallaFen.DataHandler.SupportedDatabases.MariaDB:
                     case ZallaFen.DataHandler.SupportedDatabases.MySQL:
                         value1 = "CAST(M.IdAuto AS char)";
                         value2 = ",CAST(CASE WHEN (SELECT COUNT(IdAuto) FROM tblFileAttachments WHERE SourceTable='tblInstruments_Movements' AND SourceField='IdAuto' AND SourceId=" + value1 + ")=0 THEN 0 ELSE 1 END AS signed integer) AS AttachmentCount";
@@ -170,15 +171,14 @@ namespace ZenlaVik
                 }
 
 
-                // Duration is taken in minutes and then divided by 60. On SQL Server, minutes and
-                // 60 are both integers, so 90 minutes gives 1 hour. MySQL's "/" and Access give
-                // 1.5 for the same value.
+                // Duration is taken in minutes and then divided by 60. On SQL Server, 60.0 is used
+                // so the division is not done on integers. Every dialect gives 1.5 for 90 minutes.
                 if (mclsAppSettings.DatabaseType == ZallaFen.DataHandler.SupportedDatabases.MySQL || mclsAppSettings.DatabaseType == ZallaFen.DataHandler.SupportedDatabases.MariaDB) {
                     retStr += "TIMESTAMPDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
                 } else if (mclsAppSettings.DatabaseType == ZallaFen.DataHandler.SupportedDatabases.Access) {
                     retStr += "DATEDIFF('n', DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
                 } else {
-                    retStr += "DATEDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
+                    retStr += "DATEDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60.0 AS DurationInHours,";
                 }
 
                 

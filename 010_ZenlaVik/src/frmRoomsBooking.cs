@@ -99,16 +99,16 @@ namespace ZenlaVik
                 else
                     sSql += " (SELECT tblConstants.Lettering FROM tblConstants WHERE tblConstants.Grouping='ROOMSTATUS'" +
                         " AND tblConstants.Nr=B.IdStatus) AS StatusKind,";
-                // Minutes are divided by 60 to give hours for the group summary; 90 minutes give
-                // 1.5 where the database divides decimally, 1 where it divides integers.
+                // Minutes are divided by 60 to give hours for the group summary; SQL Server divides
+                // by 60.0 so that 90 minutes give 1.5 there too, not 1.
                 if (mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.MySql || //handle mysql and np-mysql different
-                    mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.MySqlNonNative) //to get a hour value
+                    mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.MariaDB) //to get a hour value
                     sSql += "TIMESTAMPDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
                 else
                     if (mclsAppSettings.DatabaseType == DataHandler.SupportedDatabases.Jet)
                         sSql += "DATEDIFF('n', DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
                     else
-                        sSql += "DATEDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60 AS DurationInHours,";
+                        sSql += "DATEDIFF(Minute, DateOfBookingStart, DateOfBookingEnd) / 60.0 AS DurationInHours,";
                 // The attachment subquery compares the text column SourceId, so the numeric IdAuto
                 // is cast to a string in each database dialect. The result is 0 or 1, matching the
                 // checked and unchecked values of the attachment column.
@@ -126,6 +126,7 @@ namespace ZenlaVik
                             " AND SourceField='IdAuto'" +
                             " AND SourceId=" + sTable + ")=0 THEN 0 ELSE 1 END";
                         break;
+                    case DataHandler.SupportedDatabases.MariaDB:
                     case DataHandler.SupportedDatabases.MySql: //MySql Native -> CStr is not permitted, then we use CAST(... as char)
                         sTable = "CAST(B.IdAuto AS char)";
                         sSubquery = "CAST(CASE WHEN (SELECT COUNT(IdAuto) FROM tblFileAttachments WHERE SourceTable='tblRooms_Booking'" +
