@@ -629,8 +629,7 @@ namespace ZenlaVik
                     switch (mclsAppSettings.ExHandler.DlgSaveChanges())
                     {
                         case DialogResult.Yes:
-                            if (this.RecordUpdate())
-                                bReturn = true;
+                            bReturn = this.RecordUpdate();
                             break;
                         case DialogResult.No:
                             bReturn = true;
