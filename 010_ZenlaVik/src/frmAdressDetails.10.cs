@@ -144,11 +144,12 @@ namespace ZenlaVik
                                 string idAuto = GridView1.GetFocusedRowCellValue("IdAuto").ToString();
                                 // The focused row is read again so the lock state is current when
                                 // the menu opens, not from an earlier load.
-                                mclsFileAttachments.Read(idAuto, ExHandler.enuExHandling.DlgError);
+                                Tables.FileAttachments clsFileAttachments = new Tables.FileAttachments(mclsAppSettings.Connection);
+                                clsFileAttachments.Read(idAuto, ExHandler.enuExHandling.DlgError);
 
                                 // The release entry is shown only while the attachment carries a
                                 // lock id.
-                                if (!string.IsNullOrEmpty(DataHandler.CString(mclsFileAttachments.LockID)))
+                                if (!string.IsNullOrEmpty(DataHandler.CString(clsFileAttachments.LockID)))
                                 {
                                     menu.Items["mnu_FreeAttachment"].Visible = true;
                                 }
@@ -184,9 +185,10 @@ namespace ZenlaVik
             if (this.CurrentRowIndex != -1)
             {
                 string idAuto = GridView1.GetFocusedRowCellValue("IdAuto").ToString();
-                mclsFileAttachments.Read(idAuto, ExHandler.enuExHandling.DlgError);
+                Tables.FileAttachments clsFileAttachments = new Tables.FileAttachments(mclsAppSettings.Connection);
+                clsFileAttachments.Read(idAuto, ExHandler.enuExHandling.DlgError);
 
-                DMSFunctions.FreeExternalFile(AppRoutines.GetDMSSettings(mclsAppSettings), mclsFileAttachments,mclsAppSettings.IsDMSModulInstalled);
+                DMSFunctions.FreeExternalFile(AppRoutines.GetDMSSettings(mclsAppSettings), clsFileAttachments,mclsAppSettings.IsDMSModulInstalled);
 
                 DetailsDisplay(null);
             }

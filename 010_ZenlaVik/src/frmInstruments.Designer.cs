@@ -361,8 +361,9 @@ namespace ZenlaVik
             if (CurrentRowExternal != -1)
             {
                 string sFileID = GridViewExternal.GetFocusedRowCellValue("IdAuto").ToString();
-                mclsFileAttachments.Read(sFileID, ExHandler.enuExHandling.DatabaseException);
-                FENTEVO.DMSFunctions.FreeExternalFile(AppRoutines.GetDMSSettings(mclsAppSettings), mclsFileAttachments, mclsAppSettings.IsDMSModulInstalled);
+                ZenlaVik.Tables.FileAttachments clsFileAttachments = new ZenlaVik.Tables.FileAttachments(mclsAppSettings.Connection);
+                clsFileAttachments.Read(sFileID, ExHandler.enuExHandling.DatabaseException);
+                FENTEVO.DMSFunctions.FreeExternalFile(AppRoutines.GetDMSSettings(mclsAppSettings), clsFileAttachments, mclsAppSettings.IsDMSModulInstalled);
                 FillGrid(mclsInstruments.ParamString);
             }
         }
@@ -379,10 +380,11 @@ namespace ZenlaVik
 
                     if (CurrentRowExternal != -1)
                     {
+                        ZenlaVik.Tables.FileAttachments clsFileAttachments = new ZenlaVik.Tables.FileAttachments(mclsAppSettings.Connection);
                         string sFileID = GridViewExternal.GetFocusedRowCellValue("IdAuto").ToString();
-                        mclsFileAttachments.Read(sFileID, ExHandler.enuExHandling.DatabaseException);
+                        clsFileAttachments.Read(sFileID, ExHandler.enuExHandling.DatabaseException);
 
-                        if (!string.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsFileAttachments.LockID)))
+                        if (!string.IsNullOrEmpty(ZallaFen.DataHandler.CString(clsFileAttachments.LockID)))
                         {
                             strip.Items["mnu_FreeAttachment"].Visible = true;
                         }
@@ -429,7 +431,7 @@ namespace ZenlaVik
         {
             try
             {
-                if (this.xtraTabControl1.SelectedTabPage == this.TabPagePictures)
+                if (this.xtraTabControl1.SelectedTabPage == this.TabPagePictures && this.mbRefreshPictureTab)
                 {
                     this.MoveToFirstPicture();
                 }
