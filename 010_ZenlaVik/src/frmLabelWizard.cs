@@ -1417,11 +1417,11 @@ namespace ZenlaVik
 						try
 						{
 								// Test auf Verwendbarkeit
-								Convert.ToDouble(txtPageMarginLeft.Text);
+								Convert.ToInt32(txtPageMarginLeft.Text);
 								Convert.ToDouble(updownNoOfColumns.EditValue);
-								Convert.ToDouble(txtLabelHeight.Text);
+								Convert.ToInt32(txtLabelHeight.Text);
 								Convert.ToDouble(updownNoOfColumns.EditValue);
-								Convert.ToDouble(txtSpaceHorizontal.Text);
+								Convert.ToInt32(txtSpaceHorizontal.Text);
 								Convert.ToInt32(txtPageMarginTop.Text);
 								Convert.ToInt32(updownNoOfRows.EditValue);
 								Convert.ToInt32(txtLabelWidth.Text);
@@ -1861,11 +1861,11 @@ namespace ZenlaVik
 								sText += txtLine4.Text + Environment.NewLine;
 								sText += txtLine5.Text;
 								// Every {ColumnName} token is replaced with the value from the
-								// first loaded record. This needs mdtRecords to hold at least one
-								// row; with zero rows, Rows[0] throws.
+								// first loaded record. With zero rows, the tokens are left as
+								// they are.
 								foreach (DataColumn dc in mdtRecords.Columns)
 								{
-										if (sText.Contains("{" + dc.ColumnName + "}") == true)
+										if (mdtRecords.Rows.Count > 0 && sText.Contains("{" + dc.ColumnName + "}") == true)
 										{
 												sText = sText.Replace("{" + dc.ColumnName + "}", mdtRecords.Rows[0][dc.ColumnName].ToString());
 										}
