@@ -208,18 +208,23 @@ namespace ZenlaVik
 							case "frmAdressDetails" :
 								row["DetailsId"] = fl.ControlIndex;
 								// ControlIndex goes into the filter without quotes, so it has to
-								// be a value the ID column can compare as a number. Indexing [0]
-								// throws when no tree entry matches, and the catch in this method
-								// then stops the whole listing.
-								row["DetailsName"] = mdtAdressTreeTable.Select("ID=" + fl.ControlIndex)[0]["Description"];
+								// be a value the ID column can compare as a number. When no tree
+								// entry matches, DetailsName stays empty and the row is still listed.
+								DataRow[] adrRows = mdtAdressTreeTable.Select("ID=" + fl.ControlIndex);
+								if (adrRows.Length > 0)
+									row["DetailsName"] = adrRows[0]["Description"];
 								break;
 							case "frmArticlesDetails" :
 								row["DetailsId"] = fl.ControlIndex;
-								row["DetailsName"] = mdtArticleTreeTable.Select("ID=" + fl.ControlIndex)[0]["Description"];
+								DataRow[] artRows = mdtArticleTreeTable.Select("ID=" + fl.ControlIndex);
+								if (artRows.Length > 0)
+									row["DetailsName"] = artRows[0]["Description"];
 								break;
 							case "frmDocsSearching" :
 								row["DetailsId"] = fl.ControlIndex;
-								row["DetailsName"] = mdtDocTypes.Select("ID=" + fl.ControlIndex)[0]["DocText"];
+								DataRow[] docRows = mdtDocTypes.Select("ID=" + fl.ControlIndex);
+								if (docRows.Length > 0)
+									row["DetailsName"] = docRows[0]["DocText"];
 								break;
 						}
 					}
@@ -299,6 +304,9 @@ namespace ZenlaVik
 									fl.ControlIndex,
 									fl.GridType
 									);
+
+								if (String.Equals(Path.GetFullPath(flNew.FilePath), Path.GetFullPath(fl.FilePath), StringComparison.OrdinalIgnoreCase))
+									continue;
 
 								// The target file is deleted first because File.Copy without the
 								// overwrite flag throws when the target already exists.
