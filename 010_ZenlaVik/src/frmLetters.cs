@@ -1025,6 +1025,7 @@ namespace ZenlaVik
 					this.msDocPath = null;
 					this.msTemplateName = null;
                     this.txtControlID.Text = iIdSource.ToString();
+                    this.ReadAndDisplayRecord(Convert.ToInt32(this.mclsDocs.IdCompany), iIdSource.ToString(), ZallaFen.ExHandler.enuExHandling.Write);
 					this.RecordEdit();
 				}
 			}
