@@ -95,11 +95,15 @@ namespace ZenlaVik
                     {
                         case DialogResult.Yes: // Button1 = SAVE
                             {
-                                // bOk keeps its initial true, so a failed save still lets the form
-                                // close; the error has already been shown by RecordUpdate.
+                                // A failed save keeps the form open; the error has already been
+                                // shown by RecordUpdate.
                                 if (RecordUpdate())
                                 {
                                     bOk = true;
+                                }
+                                else
+                                {
+                                    bOk = false;
                                 }
 
                                 break;
