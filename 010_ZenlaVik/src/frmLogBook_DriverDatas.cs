@@ -200,8 +200,9 @@ namespace ZenlaVik
                switch (mclsAppSettings.ExHandler.DlgSaveChanges())
                {
                   case DialogResult.Yes:
-                     // bValue is already true, so a failed save still lets the form close without
-                     // the changes.
+                     // bValue is true only when the save succeeds, so a failed save keeps the form
+                     // open.
+                     bValue = false;
                      if (RecordUpdate())
                      {
                         bValue = true;
