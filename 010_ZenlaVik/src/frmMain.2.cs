@@ -71,11 +71,19 @@ namespace ZenlaVik
                         // mnuSetup_SetupDatas, so the user never opens an empty menu.
                         SetBarItemVisible(mnuSetup_SetupDatas, mnuSetup_SetupArticles.Caption, false);
                     }
+                    else
+                    {
+                        SetBarItemVisible(mnuSetup_SetupDatas, mnuSetup_SetupArticles.Caption, true);
+                    }
                     // Same rule for the address submenu; all of its entries are set above,
                     // including the country entries.
                     if (AppRoutines.XtraBar_VisibleItemLinks(this.mnuSetup_SetupAdress) == 0)
                     {
                         SetBarItemVisible(mnuSetup_SetupDatas, mnuSetup_SetupAdress.Caption, false);
+                    }
+                    else
+                    {
+                        SetBarItemVisible(mnuSetup_SetupDatas, mnuSetup_SetupAdress.Caption, true);
                     }
 
 
@@ -114,6 +122,10 @@ namespace ZenlaVik
                     if (AppRoutines.XtraBar_VisibleItemLinks(this.mnuSale_Templates) == 0)
                     {
                         SetBarItemVisible(mnuSale, mnuSale_Templates.Caption, false);
+                    }
+                    else
+                    {
+                        SetBarItemVisible(mnuSale, mnuSale_Templates.Caption, true);
                     }
 
                     SetBarItemVisible(mnuSale, mnuSale_PrivacyRequest.Caption, mclsAppSettings.UserHasPermission("MENU", "mnuSale_PrivacyRequest"));
