@@ -123,13 +123,13 @@ namespace ZenlaVik
             {
                 // AdjustForm
                 frmX.StartPosition = FormStartPosition.Manual;
-                // The width is derived from the child's own new Left. Example: main Left 100,
-                // Width 1200 gives child Left 101 and Width 1200 - 202 = 998, with Height reduced
-                // by 60 and Top offset by 40.
+                // The width is derived from the child's offset to the main window's Left. Example:
+                // main Left 100, Width 1200 gives child Left 101 and Width 1200 - 2 = 1198, with
+                // Height reduced by 60 and Top offset by 40.
                 frmX.Left          = (this.Left + 1);
                 frmX.Top           = (this.Top + 40);
                 frmX.Height        = (this.Height - 60);
-                frmX.Width         = (this.Width - frmX.Left * 2);
+                frmX.Width         = (this.Width - (frmX.Left - this.Left) * 2);
             }
             catch { }
         }
