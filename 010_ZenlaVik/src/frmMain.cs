@@ -520,6 +520,8 @@ namespace ZenlaVik
             // The progress form is declared outside the try block so the catch block can close it
             // when building the menu fails.
             ZallaFen.ProgressForm frmProgressBar = null;
+            bool bBarUpdate = false;
+            bool bMenuUpdate = false;
 
             try
             {
@@ -534,6 +536,7 @@ namespace ZenlaVik
                     // BeginUpdate holds back bar redrawing while items are added. EndUpdate must
                     // run on the success path, or the bars keep waiting for it.
                     barManager1.BeginUpdate();
+                    bBarUpdate = true;
 
                     var clsIniRead = new ZallaFen.IniFileHandler();
                     // Read errors are thrown instead of handled inside the reader, so a malformed
@@ -549,6 +552,7 @@ namespace ZenlaVik
                     int iMaxValue = lstValues.Count;
 
                     mnuExternalSoftware.BeginUpdate();
+                    bMenuUpdate = true;
                     // Existing links are cleared first, so calling this again rebuilds the menu
                     // instead of adding duplicate entries.
                     mnuExternalSoftware.ItemLinks.Clear();
@@ -593,7 +597,9 @@ namespace ZenlaVik
                     }
 
                     mnuExternalSoftware.EndUpdate();
+                    bMenuUpdate = false;
                     barManager1.EndUpdate();
+                    bBarUpdate = false;
 
                     if (frmProgressBar != null)
                     {
@@ -605,6 +611,14 @@ namespace ZenlaVik
             {
                 // Here the progress form is closed and disposed separately, the counterpart of
                 // CloseAndDispose on the success path.
+                if (bMenuUpdate)
+                {
+                    mnuExternalSoftware.EndUpdate();
+                }
+                if (bBarUpdate)
+                {
+                    barManager1.EndUpdate();
+                }
                 if (frmProgressBar != null)
                 {
                     frmProgressBar.Close();
