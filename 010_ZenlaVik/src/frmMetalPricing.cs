@@ -738,7 +738,7 @@ namespace ZenlaVik
             this.dtBeginsDate.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.dtBeginsDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph)});
-            this.dtBeginsDate.Properties.DisplayFormat.FormatString = "dd.mm.yyyy HH:mm:ss";
+            this.dtBeginsDate.Properties.DisplayFormat.FormatString = "dd.MM.yyyy HH:mm:ss";
             this.dtBeginsDate.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.dtBeginsDate.Properties.ShowToday = false;
             this.dtBeginsDate.Properties.VistaDisplayMode = DevExpress.Utils.DefaultBoolean.False;
@@ -988,6 +988,7 @@ namespace ZenlaVik
                 // 250 per 100 kg and 2500 per 1000 kg. Those feed back 2.5 and 250, so the loop
                 // settles once the values agree. A zero or unparseable entry leaves the other two
                 // fields as they were.
+                if (this.mbEditmode) this.IsModified = true;
                 double dErgebn = ZallaFen.DataHandler.CDouble(this.ptxtPriceper1.EditValue);
                 if (dErgebn != 0)
                 {
@@ -1009,6 +1010,7 @@ namespace ZenlaVik
                 // A price per 100 kg is divided by 100 for the per-kg field and multiplied by 10
                 // for the per-1000-kg field. For example, 340 gives 3.4 per kg and 3400 per 1000
                 // kg.
+                if (this.mbEditmode) this.IsModified = true;
                 double dErgebn = ZallaFen.DataHandler.CDouble(this.ptxtPriceper100.EditValue);
                 if (dErgebn != 0)
                 {
@@ -1028,6 +1030,7 @@ namespace ZenlaVik
             {
                 // A price per 1000 kg is divided by 1000 for the per-kg field and by 10 for the
                 // per-100-kg field. For example, 5000 gives 5 per kg and 500 per 100 kg.
+                if (this.mbEditmode) this.IsModified = true;
                 double dErgebn = ZallaFen.DataHandler.CDouble(this.ptxtPriceper1000.EditValue);
                 if (dErgebn != 0)
                 {
