@@ -1004,7 +1004,10 @@ namespace ZenlaVik
                 switch ((int)cmbSelection.SelectedValue)
                 {
                     case cTrvTypeAppointments: //Termine
-                        CheckPermission("MYAPPOINTMENTS_DELETE", ExHandler.enuExHandling.Ask);
+                        if (!CheckPermission("MYAPPOINTMENTS_DELETE", ExHandler.enuExHandling.Ask))
+                        {
+                            return false;
+                        }
 
                         // On the calendar page the record id comes from the appointment's ID
                         // custom field. On the list page it comes from the focused grid row.
@@ -1041,13 +1044,9 @@ namespace ZenlaVik
                         {
                             return false;
                         }
-                        if (DataHandler.CInt(cmbSelection.SelectedValue) == cTrvTypeEmailsOut)
+                        if (!CheckPermission(DataHandler.CInt(cmbSelection.SelectedValue) == cTrvTypeEmailsOut ? "MYMAILOUTBOX_DELETE" : "MYMAILINBOX_DELETE", ExHandler.enuExHandling.Ask))
                         {
-                            CheckPermission("MYMAILOUTBOX_DELETE", ExHandler.enuExHandling.Ask);
-                        }
-                        else
-                        {
-                            CheckPermission("MYMAILINBOX_DELETE", ExHandler.enuExHandling.Ask);
+                            return false;
                         }
 
                         int iIdCompany = DataHandler.CInt(this.GridView1.GetFocusedRowCellValue("IdDocType"));
@@ -1072,7 +1071,10 @@ namespace ZenlaVik
                         {
                             return false;
                         }
-                        CheckPermission("MYCONTACTS_DELETE", ExHandler.enuExHandling.Ask);
+                        if (!CheckPermission("MYCONTACTS_DELETE", ExHandler.enuExHandling.Ask))
+                        {
+                            return false;
+                        }
                         sID = this.GridView1.GetFocusedRowCellValue("IdAuto").ToString();
                         mclsContacts.Read(sID, ExHandler.enuExHandling.Ask);
                         if (mclsContacts.Delete(true))
@@ -2064,11 +2066,11 @@ namespace ZenlaVik
                         SDGridHelper.AddGridColumn(this.GridView1, this.gridBand1, AppRoutines.GetDefaultColumn("Location", "Ort", true, 20, false));
                         SDGridHelper.AddGridColumn(this.GridView1, this.gridBand1, AppRoutines.GetDefaultColumn("Subject", "Betreff", true, 160, false));
                         gcX = AppRoutines.GetDefaultColumn("Ends", "Ende", true, 60, false);
-                        gcX.DisplayFormat.FormatString = "hh:mm";
+                        gcX.DisplayFormat.FormatString = "HH:mm";
                         gcX.DisplayFormat.FormatType = FormatType.DateTime;
                         SDGridHelper.AddGridColumn(this.GridView1, this.gridBand1, gcX);
                         gcX = AppRoutines.GetDefaultColumn("Begins", "Beginn", true, 60, false);
-                        gcX.DisplayFormat.FormatString = "hh:mm";
+                        gcX.DisplayFormat.FormatString = "HH:mm";
                         gcX.DisplayFormat.FormatType = FormatType.DateTime;
                         SDGridHelper.AddGridColumn(this.GridView1, this.gridBand1, gcX);
                         SDGridHelper.AddGridColumn(this.GridView1, this.gridBand1, AppRoutines.GetDefaultColumn("ID", "ID", false, 20, false));
