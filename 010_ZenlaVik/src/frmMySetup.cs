@@ -122,6 +122,7 @@ namespace ZenlaVik
 							break;
 						case DialogResult.No:
 							bRet = true;
+							this.DetailsDisplay();
 							break;
 						default:
 							bRet = false;
@@ -148,6 +149,11 @@ namespace ZenlaVik
 				this.pgrdPermissions.Visible = false;
 				this.pnlMails.Visible = false;
 				this.mfraDetails = null;
+				if (this.tvwMenu.SelectedNode == null)
+				{
+					this.DetailsSwitchEditMode(false);
+					return;
+				}
 				ParamString prsNodeInfo = new ParamString(this.tvwMenu.SelectedNode.Tag.ToString());
 				int iNodeType = Convert.ToInt32(prsNodeInfo.GetValue("NodeType"));
 				switch (iNodeType)
@@ -683,6 +689,7 @@ namespace ZenlaVik
 				}
 
 				this.DetailsDisplay();
+				this.tvwMenu.AfterFocusNode += new DevExpress.XtraTreeList.NodeEventHandler(this.treelist_AfterSelectNode);
 
 				this.mclsAppSettings.IndivAfterOpen(this, true);
 			}
@@ -746,8 +753,8 @@ namespace ZenlaVik
 					if (this.mbEditmode)
 					{
 						// CancelEdit leaves edit mode itself when it succeeds. If the user cancels
-						// the save prompt, it returns false, so edit mode is switched on again.
-						this.DetailsSwitchEditMode(!this.CancelEdit());
+						// the save prompt, it returns false and edit mode stays on.
+						this.CancelEdit();
 					}
 					else
 					{
@@ -795,7 +802,7 @@ namespace ZenlaVik
 			{
 				// Same handling as Escape: edit mode stays on only if the save prompt is cancelled
 				// or saving fails.
-				this.DetailsSwitchEditMode(!this.CancelEdit());
+				this.CancelEdit();
 			}
 			else
 			{
