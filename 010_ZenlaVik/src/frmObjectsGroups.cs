@@ -128,6 +128,8 @@ namespace ZenlaVik
 					if(boRet)
 					{
 						((ZallaFen.TableHandler)this.mclsGroups).CancelUpdate();
+						this.boEditModeMainGroup	= false;
+						this.boEditModeSubGroup		= false;
 						SwitchEditMode(false);
 					}
 				}
@@ -416,9 +418,9 @@ namespace ZenlaVik
 				ScreenHandler.SetEditMode(pnlSubGroup, false);
 			}
 
-			// The lists stay enabled in every mode.
-			this.lstItems.Enabled	= true;			
-			this.listSubItems.Enabled	= true;			
+			// The lists are disabled while a record is being added or edited.
+			this.lstItems.Enabled	= !bAllowEdit;			
+			this.listSubItems.Enabled	= !bAllowEdit;			
 		}
 		#endregion "Private Functions"
 
