@@ -359,12 +359,14 @@ namespace ZenlaVik
 					mclsAppSettings.mDatabaseType == DataHandler.SupportedDatabases.MariaDB)
 				{
 					strSql = "SELECT T.*, E.Shortcut, E.Forename, E.Surname,CONCAT(E.Surname, ' ', E.Forename) AS Employee," + strSelectColumnCosts +
-						" WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc.ToString();
+						" WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc.ToString() +
+						" AND T.ReferToIdCompany = " + mclsDocs.IdCompany.ToString();
 				}
 				else
 				{
 					strSql = "SELECT T.*, E.Shortcut, E.Forename, E.Surname,(E.Surname + ' ' + E.Forename) AS Employee," + strSelectColumnCosts +
-						" WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc.ToString();
+						" WHERE T.ReferToIdDocType=" + mclsDocs.IdDocType.ToString() + " AND T.ReferToIdDoc=" + mclsDocs.IdDoc.ToString() +
+						" AND T.ReferToIdCompany = " + mclsDocs.IdCompany.ToString();
 				}
 				DataSet dstRecords = new DataSet();
 				SDDBConnection.GetAdapter(mclsAppSettings.Connection, strSql).Fill(dstRecords);
