@@ -137,7 +137,7 @@ namespace ZenlaVik
 					{
 						case System.Windows.Forms.DialogResult.Yes:
 						{
-							if (RecordUpdate()) {bCancel = true;}
+							bCancel = RecordUpdate();
 							break;
 						}
 						case System.Windows.Forms.DialogResult.No:

@@ -260,6 +260,10 @@ namespace ZenlaVik
 							{
 								bResult = true;
 							}
+							else
+							{
+								bResult = false;
+							}
 							break;
 						case DialogResult.No:
 							bResult = true;

@@ -137,9 +137,8 @@ namespace ZenlaVik
     }
     /// <summary>
     /// Decides whether the form may close and returns true to allow it. If the record was already
-    /// saved, or cannot be updated, it closes without asking. On Yes the form closes even when
-    /// saving fails, because bCancel is already true. Only Cancel or another answer keeps the form
-    /// open.
+    /// saved, or cannot be updated, it closes without asking. On Yes the form closes only when
+    /// saving succeeds. Cancel or another answer keeps the form open.
     /// </summary>
     private bool CancelEdit()
     {
@@ -157,6 +156,10 @@ namespace ZenlaVik
                 if (this.RecordUpdate())
                 {
                   bCancel = true;
+                }
+                else
+                {
+                  bCancel = false;
                 }
                 break;
               case DialogResult.No:
