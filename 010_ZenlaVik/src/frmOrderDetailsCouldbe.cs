@@ -175,9 +175,11 @@ namespace ZenlaVik {
 					switch (this.mclsAppSettings.ExHandler.DlgSaveChanges())	{
 						// user wants to save changes
 						case System.Windows.Forms.DialogResult.Yes:
-							// If saving fails, bRetValue keeps its starting value of true.
+							// If saving fails, editing is not cancelled.
 							if (this.RecordUpdate() == true) {
 								bRetValue = true;
+							} else {
+								bRetValue = false;
 							}
 							break;
 
@@ -398,16 +400,16 @@ namespace ZenlaVik {
 
 				// With zero surcharged hours, the divisions above give Infinity or NaN in double
 				// arithmetic rather than throwing. That is why this branch writes fixed texts
-				// instead of formatting those results.
+				// for the per-hour margin and computes the percentage directly from DB and SUM.
 				if (dlbHoursSourchargeSum == 0) {
 					// Fehlermeldung verhindern
 					this.sdDBperHour1.Text = "?";
 					this.sdDBperHour2.Text = "?";
 					this.sdDBperHour3.Text = "?";
 
-                    this.sdDBPercent1.Text = "100,00";
-                    this.sdDBPercent2.Text = "100,00";
-                    this.sdDBPercent3.Text = "100,00";
+                    this.sdDBPercent1.Text = (100 * dlbDataBaseSum1 / dlbSUM1).ToString("#,##0.00");
+                    this.sdDBPercent2.Text = (100 * dlbDataBaseSum2 / dlbSUM2).ToString("#,##0.00");
+                    this.sdDBPercent3.Text = (100 * dlbDataBaseSum3 / dlbSUM3).ToString("#,##0.00");
 				} else {
 					// Normal
 					this.sdDBperHour1.Text = dlbDataBasePerHour1.ToString("#,##0.00");
