@@ -238,9 +238,11 @@ namespace ZenlaVik
                             // Deletion runs before any copy row is written and nothing wraps the
                             // two in one transaction, so an exception in the loop leaves the
                             // target with only the rows written so far.
+                            var dtSource = clsEmployees.Permissions.Query(clsEmployees.ID.ToString());
+
                             mclsEmployee.Permissions.DeleteX(mclsEmployee.ID.ToString());
 
-                            foreach (DataRow dr in clsEmployees.Permissions.Query(clsEmployees.ID.ToString()).Rows)
+                            foreach (DataRow dr in dtSource.Rows)
                             {
                                 mclsEmployee.Permissions.Add();
                                 mclsEmployee.Permissions.IdEmployee = mclsEmployee.ID;
