@@ -612,7 +612,7 @@ namespace ZenlaVik {
           else
             this.RecordEdit();
         }
-        if (e.KeyCode == Keys.Delete) {
+        if (e.KeyCode == Keys.Delete && !mclsRebatGroups.IsUpdateable) {
           e.Handled = true;
           this.RecordDelete();
         }
