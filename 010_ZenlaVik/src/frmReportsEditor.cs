@@ -279,8 +279,11 @@ namespace ZenlaVik
 					}
 				}
 
-                SDTextControl1.IsModified = false;
-				boReturn = true;
+                if (!String.IsNullOrEmpty(sFilePath))
+                {
+                    SDTextControl1.IsModified = false;
+                    boReturn = true;
+                }
                 
                 // 12.06.2012
                 // And wenn gültige Mahnungsdaten vorhanden sind 
