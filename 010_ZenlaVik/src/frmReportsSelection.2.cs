@@ -1004,7 +1004,7 @@ namespace ZenlaVik
 					arrSel1.Add(new SelectItem("D.IdProducer", "Produzent ID"));
 					arrSel1.Add(new SelectItem("D.Producer", "Produzent"));
 					arrSel1.Add(new SelectItem("D.IdSupplier", "Lieferant ID"));
-					arrSel1.Add(new SelectItem("D.Producer", "Lieferant"));
+					arrSel1.Add(new SelectItem("D.Supplier", "Lieferant"));
 					psel1.DataSource = arrSel1;
 					psel1.DefaultItem = "";
 					psel1.DefaultValue = "";
@@ -1197,7 +1197,7 @@ namespace ZenlaVik
 
 					arrSel2.Add(new SelectItem("", ""));
 					arrSel2.Add(new SelectItem("C.IdArticle", "Artikel ID"));
-					arrSel2.Add(new SelectItem("C.InspectionNumber", "Inspektionsnummer", CSDType2Int(enuSDTypeCodes.Boolean)));
+					arrSel2.Add(new SelectItem("C.InspectionNumber", "Inspektionsnummer", CSDType2Int(enuSDTypeCodes.VarChar)));
 					arrSel2.Add(new SelectItem("AR.DescriptionLine1", "Artikel Kurztext 1"));
 					arrSel2.Add(new SelectItem("AR.DescriptionLine2", "Artikel Kurztext 2"));
 					psel2.DataSource = arrSel2;
