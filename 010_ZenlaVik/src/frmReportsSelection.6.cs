@@ -589,7 +589,7 @@ namespace ZenlaVik
                         #region Rooms
 
                         case "rooms":
-                            if (bExport || bLabels || bCube)
+                            if (!bExport && !bLabels && !bCube)
                             {
                                 sngTotalSquareMeters = sngTotalSquareMeters + ZallaFen.DataHandler.CFloat(row["SquareMeters"]);
                                 dblTotalWallSquareMeters = dblTotalWallSquareMeters + ZallaFen.DataHandler.CFloat(row["WallSquareMeters"]);
@@ -1699,7 +1699,7 @@ namespace ZenlaVik
                                             // end.
                                             dtmFrom = ZallaFen.DataHandler.CDate(strFrom);
                                             dtmTo = ZallaFen.DataHandler.CDate(strFrom);
-                                            dtmPaymentsTo = ZallaFen.DateTimeUtilities.EndOfDay(ZallaFen.DataHandler.CDateOnly(strTo));
+                                            dtmPaymentsTo = ZallaFen.DateTimeUtilities.EndOfDay(ZallaFen.DataHandler.CDateOnly(strFrom));
                                             break;
                                         case ZallaFen.Controls.SDSelect.enuComparators.Between:
                                             dtmFrom = ZallaFen.DataHandler.CDate(strFrom);
