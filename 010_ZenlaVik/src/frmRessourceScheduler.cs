@@ -1135,7 +1135,7 @@ namespace ZenlaVik
                                         return;
                                     }
                                     tblRooms.Edit();
-                                    tblRooms.IdRoom = ap.ResourceId;
+                                    tblRooms.IdRoom = ap.ResourceId.ToString().Substring(1);
                                     tblRooms.DateOfBookingStart = ap.Start;
                                     tblRooms.DateOfBookingEnd = ap.End;
                                     tblRooms.Update();
@@ -2027,8 +2027,8 @@ namespace ZenlaVik
                                     case AppRoutines.RessourceTemplateType.TypeAppointments:
                                         // For plain appointments LabelId is only the row position.
                                         // The real key is the ID custom field. The first row gets
-                                        // LabelId 0.
-                                        appointment.LabelId = t;
+                                        // LabelId 1.
+                                        appointment.LabelId = t + 1;
                                         appointment.CustomFields["ID"] = DataHandler.CString(mdtRecords.Rows[t]["ID"]);
                                         appointment.Start = DataHandler.CDate(mdtRecords.Rows[t]["Begins"]);
                                         appointment.End = DataHandler.CDate(mdtRecords.Rows[t]["Ends"]);
