@@ -127,12 +127,12 @@ namespace ZenlaVik
 			// -1 means nothing ran because of a validation error or an exception. Only then is the
 			// result message suppressed in the finally block.
 			int iRsRows=-1;
+			if (mbIsRunning)
+			{
+				return;
+			}
 			try
 			{
-				if (mbIsRunning)
-				{
-					return;
-					}
 
 
 				// Prüfen, ob Werte ausgewählt
@@ -437,7 +437,7 @@ namespace ZenlaVik
 				progressBar1.Properties.Maximum = sdDoubleListBox1.dataTableSelectedItems.Rows.Count;
 
 				// Wie Email versenden
-				bool bInternalMail = mclsAppSettings.UseInternalEmailClient;
+				bool bInternalMail = mclsAppSettings.UseInternalEmailClient && !mclsAppSettings.IniValues.Email_UseOutlook;
 
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -460,8 +460,7 @@ namespace ZenlaVik
 
 
 				// Outlook takes priority over the internal SMTP client. With Outlook set, mclsSMTP
-				// is never connected, but the loop below still tests bInternalMail first. When
-				// both are enabled, that branch uses mclsSMTP without this setup.
+				// is never connected, and bInternalMail is false, so the loop below uses Outlook.
 				if (mclsAppSettings.IniValues.Email_UseOutlook)
 				{
                     oRedemption = new ZallaFen.RedemptionHelper();
@@ -1297,7 +1296,7 @@ namespace ZenlaVik
 				}
 				
 				// Wenn Kategorien, dann Kontaktkategorien
-				if (!string.IsNullOrEmpty(cmbContactTypes.GetSqlString))
+				if (!string.IsNullOrEmpty(cmbContactTypes.GetSqlString) && radioGroupAdresstyp.SelectedIndex != 3)
 				{
 					// The contact-category filter refers to C.IdAuto, a column that exists only in
 					// the address query.
