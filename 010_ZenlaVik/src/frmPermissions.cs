@@ -467,8 +467,8 @@ namespace ZenlaVik
             }
 			finally
 			{
-				// Only the Permissions transaction is cleared here, while Employees.Transaction
-				// keeps the committed or rolled-back transaction.
+				// Both table objects are detached from the committed or rolled-back transaction.
+				mclsAppSettings.Employees.Transaction = null;
 				mclsAppSettings.Employees.Permissions.Transaction = null;
 			}
 

@@ -1241,8 +1241,8 @@ namespace ZenlaVik
 			}
 			finally
 			{
-				// Only the DocsIds transaction is cleared here. Companies keeps its reference to
-				// the committed or rolled back transaction.
+				// Both table objects are detached from the committed or rolled back transaction.
+				mclsAppSettings.Companies.Transaction = null;
 				mclsDocsIds.Transaction = null;
 			}
 		}
