@@ -458,6 +458,15 @@ namespace ZenlaVik
             this.RecordDisplay();
             this.ptxtComment.Properties.BeforeShowMenu += new BeforeShowMenuEventHandler(this.mclsAppSettings.ExtendDefaultDevExpressPopup);
             this.ptxtDescription.Properties.BeforeShowMenu += new BeforeShowMenuEventHandler(this.mclsAppSettings.ExtendDefaultDevExpressPopup);
+            this.ptxtID.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtDescriptionLine1.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtDescriptionLine2.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtVersion.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtSpecificationID.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtVersionDate.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtIdentifier.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtDescription.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
+            this.ptxtComment.EditValueChanged += new EventHandler(this.Field_EditValueChanged);
             // The dialog opens in edit mode only when the caller set mbCanEdit before showing it.
             this.DetailsSwitchEditMode(this.mbCanEdit);
             if (this.mbCanEdit)
@@ -466,6 +475,11 @@ namespace ZenlaVik
             }
             // Cleared last so that loading and displaying the record does not count as a change.
             this.IsModified = false;
+        }
+
+        private void Field_EditValueChanged(object sender, EventArgs e)
+        {
+            this.IsModified = true;
         }
 
         private void frmSpecification_Book_Closing(object sender, CancelEventArgs e)
