@@ -82,6 +82,17 @@ namespace ZenlaVik
             }
         }
 
+        /// <summary>
+        /// Marks the form as modified when a field changes in edit mode.
+        /// </summary>
+        private void Field_TextChanged(object sender, EventArgs e)
+        {
+            if (mbEditmode)
+            {
+                IsModified = true;
+            }
+        }
+
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -365,6 +376,14 @@ namespace ZenlaVik
             ptxtDescription.Properties.BeforeShowMenu +=
                 mclsAppSettings.ExtendDefaultDevExpressPopup;
 #endif
+
+            // Änderungen an den Feldern verfolgen
+            ptxtID.TextChanged += Field_TextChanged;
+            ptxtDescriptionLine1.TextChanged += Field_TextChanged;
+            ptxtDescriptionLine2.TextChanged += Field_TextChanged;
+            ptxtVersion.TextChanged += Field_TextChanged;
+            ptxtDescription.TextChanged += Field_TextChanged;
+            ptxtComment.TextChanged += Field_TextChanged;
 
             // Editiermodusanzeige
             DetailsSwitchEditMode(this.mbCanEdit);
