@@ -385,7 +385,7 @@ namespace ZenlaVik
 
                     // IsNullCondition builds the null replacement for the current database type,
                     // treating a missing CompletelyProcessed value as 0.
-                    sSqlWhere += " (CA.EndDate IS NULL OR " + DataHandler.IsNullCondition("CA.CompletelyProcessed", "0", mclsAppSettings.mDatabaseType) + "<>0)";
+                    sSqlWhere += " (CA.EndDate IS NULL OR " + DataHandler.IsNullCondition("CA.CompletelyProcessed", "0", mclsAppSettings.mDatabaseType) + "=0)";
                 }
 
 
