@@ -1872,6 +1872,7 @@ namespace ZenlaVik
                     }
                     this.FillGridRecords("");
                     this.sCashBookNewId = this.mclsCashBook.MaxIdAuto((int)mclsAppSettings.IdCompany).ToString();
+                    this.sCashBookOldId = this.mclsCashBook.PreviousIdAuto((int)mclsAppSettings.IdCompany, DataHandler.CInt(this.sCashBookNewId)).ToString();
 
                     if (this.mclsCashBook.Read(this.sCashBookNewId, enuExHandling.ignore))
                     {
