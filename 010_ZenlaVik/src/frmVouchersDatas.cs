@@ -346,6 +346,7 @@ namespace ZenlaVik
 						else
 						{
 							bConvert = true;
+							bCashSaleChecked = false;
 						}
 					}
 				}
@@ -2084,8 +2085,8 @@ namespace ZenlaVik
 					}
 					else
 					{
-						// Unticking clears all payment data on the record, but bCashSaleChecked
-						// stays as it was.
+						// Unticking clears all payment data on the record and the cash sale flag.
+						bCashSaleChecked = false;
 						mclsVouchers.DateOfPayment = "";
 						mclsVouchers.AmountOfPayment = 0;
 						mclsVouchers.LedgerSheet = "";
