@@ -310,6 +310,7 @@ namespace ZenlaVik
             this.mclsAppSettings.SetIniFormValues(this);
             if (disposing)
             {
+                DevExpress.XtraEditors.Controls.Localizer.ActiveChanged -= new EventHandler(Localizer_ActiveChanged);
                 if (this.components != null)
                 {
                     this.components.Dispose();
@@ -388,7 +389,7 @@ namespace ZenlaVik
                         // Each night part already had the pause subtracted once. When both parts
                         // are non-zero, adding the pause back once leaves one deduction in total.
                         // Example: 20:00–03:00 with a 0.5 h pause gives 1.5 + 2.5 + 0.5 = 4.5 h.
-                        if (dHours22To24 + dHours24To05 > 0)
+                        if (dHours22To24 != 0 && dHours24To05 != 0)
                         {
                             // When neither part has hours, the pause is not added, so a day shift
                             // shows 0 rather than the pause length.
@@ -398,7 +399,7 @@ namespace ZenlaVik
                         {
                             dr["Hours22To05"] = dHours22To24 + dHours24To05;
                         }
-                        if (dHours23To24 + dHours24To06 > 0)
+                        if (dHours23To24 != 0 && dHours24To06 != 0)
                         {
                             dr["Hours23To06"] = dHours23To24 + dHours24To06 + dPausesInHours;
                         }
@@ -590,10 +591,10 @@ namespace ZenlaVik
                     fHours0To5 += DataHandler.CFloat(ps.GetValue("Hours24To05"));
 
                     // The rule is the same as in FillGridRecords: the pause is added back once
-                    // only when a night part is non-zero.
+                    // only when both night parts are non-zero.
                     if (!dt.Columns.Contains("Hours22To05"))
                     {
-                        if (dHours22To24 + dHours24To05 > 0)
+                        if (dHours22To24 != 0 && dHours24To05 != 0)
                         {
                             ps.SetValue("Hours22To05", dHours22To24 + dHours24To05 + dPauseInHours);
                         }
@@ -606,7 +607,7 @@ namespace ZenlaVik
 
                     if (!dt.Columns.Contains("Hours23To06"))
                     {
-                        if (dHours23To24 + dHours24To06 > 0)
+                        if (dHours23To24 != 0 && dHours24To06 != 0)
                         {
                             ps.SetValue("Hours23To06", dHours23To24 + dHours24To06 + dPauseInHours);
                         }
@@ -2010,10 +2011,10 @@ namespace ZenlaVik
                     row["Hours23To24"]      = CalcHours23To24(row);
                     row["Hours24To05"]      = CalcHours24To05(row);
                     row["Hours24To06"]      = CalcHours24To06(row);
-                    // Here the combined night hours are plain sums of the parts, with no pause
-                    // added back.
-                    row["Hours22To05"]      = DataHandler.CDouble(row["Hours22To24"]) + DataHandler.CDouble(row["Hours24To05"]);
-                    row["Hours23To06"]      = DataHandler.CDouble(row["Hours23To24"]) + DataHandler.CDouble(row["Hours24To06"]);
+                    // The combined night hours are sums of the parts; the pause is added back once
+                    // when both parts are non-zero, as in the grid.
+                    row["Hours22To05"]      = DataHandler.CDouble(row["Hours22To24"]) + DataHandler.CDouble(row["Hours24To05"]) + ((DataHandler.CDouble(row["Hours22To24"]) != 0 && DataHandler.CDouble(row["Hours24To05"]) != 0) ? DataHandler.CDouble(row["PausesInHours"]) : 0);
+                    row["Hours23To06"]      = DataHandler.CDouble(row["Hours23To24"]) + DataHandler.CDouble(row["Hours24To06"]) + ((DataHandler.CDouble(row["Hours23To24"]) != 0 && DataHandler.CDouble(row["Hours24To06"]) != 0) ? DataHandler.CDouble(row["PausesInHours"]) : 0);
                     row["HoursFree"]        = CalcFreeHours(row);
                 }
                 i++;
