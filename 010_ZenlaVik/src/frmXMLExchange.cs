@@ -1826,6 +1826,7 @@ namespace ZenlaVik
                             }
                         }
 
+                        table.ParamString = clsFields;
                         table.Update();
 
                         string sQuery = "";
