@@ -176,6 +176,7 @@ namespace ZenlaVik
                 if (e.KeyCode == Keys.Delete && CurrentRowIndex != -1)
                 {
                     mdtDatas.Rows.RemoveAt(CurrentRowIndex);
+                    IsModified = true;
                 }
             }
             catch (Exception ex)
@@ -250,8 +251,7 @@ namespace ZenlaVik
                     switch (mclsAppSettings.ExHandler.DlgSaveChanges())
                     {
                         case DialogResult.Yes:
-                            // Saving can still return true if the user cancels the file dialog, so
-                            // the form closes anyway.
+                            // The form closes only if the sheet was actually written.
                             bResult = CreateDataSheet();
                             break;
                         case DialogResult.No:
@@ -344,13 +344,14 @@ namespace ZenlaVik
         }
 
         /// <summary>
-        /// Returns false only when an exception occurs; a cancelled or empty save dialog also
-        /// returns true, with nothing written.
+        /// Returns true only when the sheet was written; a cancelled or empty save dialog or an
+        /// exception returns false.
         /// </summary>
         private bool CreateDataSheet()
         {
             try
             {
+                bool bSaved = false;
                 SaveFileDialog dlgSave = new SaveFileDialog();
                 dlgSave.Title = "XML Datenblatt speichern";
                 dlgSave.Filter = "XML (*.xml)|*.xml";
@@ -416,11 +417,13 @@ namespace ZenlaVik
                     // Overwrites an existing file at that path without asking; the save dialog's
                     // own prompt is the only confirmation.
                     XMLDoc.Save(XML.XMLPath);
+                    bSaved = true;
+                    IsModified = false;
                     mclsAppSettings.DisplayMessage("Datenblattvorlage erstellt!\r\n" + this.txtFileName.Text);
                 }
                 dlgSave.Dispose();
                 
-                return true;
+                return bSaved;
             }
             catch (Exception ex)
             {
@@ -603,6 +606,7 @@ namespace ZenlaVik
             newRow["ID"] = this.txtId.Text;
             newRow["Description"] = this.txtDescription.Text;
             mdtDatas.Rows.Add(newRow);
+            IsModified = true;
             }
             catch (Exception ex)
             {
