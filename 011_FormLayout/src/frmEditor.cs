@@ -2827,6 +2827,7 @@ namespace FormLayout
                 if (psTextControl1.ActiveHeaderFooter == null)
                 {
                     mnuInsert_Datafield.Enabled = !psTextControl1.CursorPosIsDataField;
+                    mnuInsert_Detailfield.Enabled = true;
 
                     switch (Routines.FileExtension(psTextControl1.DocumentName))
                     {
@@ -3449,11 +3450,16 @@ namespace FormLayout
                         {
                             // Each text field is removed and reinserted under the same ID. The
                             // extra true argument makes it an application field.
+                            List<int> fieldIds = new List<int>();
                             foreach (TextField datafield in psTextControl1.TextControl.TextFields)
                             {
-                                psTextControl1.GotoDataField(datafield.ID);
-                                psTextControl1.FieldRemove(datafield.ID);
-                                psTextControl1.FieldInsert(datafield.ID, true);
+                                fieldIds.Add(datafield.ID);
+                            }
+                            foreach (int fieldId in fieldIds)
+                            {
+                                psTextControl1.GotoDataField(fieldId);
+                                psTextControl1.FieldRemove(fieldId);
+                                psTextControl1.FieldInsert(fieldId, true);
                             }
                         }
                     }
@@ -3479,11 +3485,16 @@ namespace FormLayout
                         {
                             // Each application field is reinserted with the plain FieldInsert
                             // overload, which makes it a text field.
+                            List<int> fieldIds = new List<int>();
                             foreach (ApplicationField datafield in psTextControl1.TextControl.ApplicationFields)
                             {
-                                psTextControl1.GotoDataField(datafield.ID);
-                                psTextControl1.FieldRemove(datafield.ID);
-                                psTextControl1.FieldInsert(datafield.ID);
+                                fieldIds.Add(datafield.ID);
+                            }
+                            foreach (int fieldId in fieldIds)
+                            {
+                                psTextControl1.GotoDataField(fieldId);
+                                psTextControl1.FieldRemove(fieldId);
+                                psTextControl1.FieldInsert(fieldId);
                             }
                         }
                     }
