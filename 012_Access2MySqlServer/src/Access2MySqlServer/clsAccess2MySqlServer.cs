@@ -538,7 +538,7 @@ public class clsAccess2MySqlServer
         // Create Sqlcommand to select from a table - which is actually a query saved in the database
         sqlTableCopy = new OleDbCommand();
         sqlTableCopy.Connection = mconAccess;
-        sqlTableCopy.CommandText = "SELECT * FROM " + sTableName + " WHERE 1=2";
+        sqlTableCopy.CommandText = "SELECT * FROM [" + sTableName + "] WHERE 1=2";
         // Create DataAdapter used to create a 'template' to create sql statements to create MySQL tables.
         OleDbDataAdapter adapter = new OleDbDataAdapter(sqlTableCopy);
         DataSet dsTableNameDefinition = new DataSet(sTableName);
@@ -549,6 +549,7 @@ public class clsAccess2MySqlServer
         bRetry = false;
         do
         {
+          bRetry = false;
           // On failure the user chooses between repeating the statement and cancelling the step.
           if (!(MySqlServerExecuteNonQuery(sFieldDefinition)))
           {
@@ -577,6 +578,20 @@ public class clsAccess2MySqlServer
         if (sTableName == "tblObjects_Details_History")
         {
           sFieldDefinition = "ALTER TABLE " + this.msDatabaseName + "." + sTableName + " ADD UNIQUE INDEX (`IdCompany`, `IdDocType`, `IdDoc`, `Line`, `DateOfReport`)";
+        }
+
+        if (sFieldDefinition != "")
+        {
+          do
+          {
+            bRetry = false;
+            if (!(MySqlServerExecuteNonQuery(sFieldDefinition)))
+            {
+              bRetry = CancelOrRetry;
+            }
+          }
+          while (bRetry);               // repeat
+          sFieldDefinition = "";
         }
 
         if (!(bHasPrimaryKey))
@@ -610,6 +625,7 @@ public class clsAccess2MySqlServer
             bRetry = false;
             do
             {
+              bRetry = false;
               if (!(MySqlServerExecuteNonQuery(sFieldDefinition)))
 							{
                 bRetry = CancelOrRetry;
@@ -663,6 +679,7 @@ public class clsAccess2MySqlServer
             bRetry = false;
             do
             {
+              bRetry = false;
               if (!(MySqlServerExecuteNonQuery(sSQL)))
               {
                 bRetry = CancelRetryOrIgnore;
@@ -699,6 +716,7 @@ public class clsAccess2MySqlServer
         bRetry = false;
         do
         {
+          bRetry = false;
           if (!(this.MySqlServerExecuteNonQuery(sSQL)))
           {
             bRetry = CancelRetryOrIgnore;
@@ -749,7 +767,7 @@ public class clsAccess2MySqlServer
         System.Console.WriteLine("Tabelle " + tableName + " wird übernommen ...");
         sqlTableCopy = new OleDbCommand();
         sqlTableCopy.Connection = mconAccess;
-        sqlTableCopy.CommandText = "SELECT * FROM " + tableName;
+        sqlTableCopy.CommandText = "SELECT * FROM [" + tableName + "]";
         
         OleDbDataReader dr2 = sqlTableCopy.ExecuteReader();
         while ((dr2.Read()))
@@ -796,6 +814,7 @@ public class clsAccess2MySqlServer
           bool bRetry = false;
           do
           {
+            bRetry = false;
             if (!(MySqlServerExecuteNonQuery(sSQL)))
             {
               // Ignore skips only this row, and copying goes on with the next one.

@@ -575,7 +575,7 @@ namespace Access2SqlServer
 						//Read Table-Structure
 						cmd = new OleDbCommand();
 						cmd.Connection = this.mconAccess;
-						cmd.CommandText = "SELECT * FROM " + tableName + " WHERE 1=2";
+						cmd.CommandText = "SELECT * FROM [" + tableName + "] WHERE 1=2";
 						OleDbDataAdapter myAdapter = new OleDbDataAdapter(cmd);
 						DataSet myDataSet = new DataSet(tableName);
 						myAdapter.FillSchema(myDataSet, SchemaType.Source, tableName);
@@ -588,6 +588,7 @@ namespace Access2SqlServer
 						// false and ends the loop.
 						do
 						{
+							bCreate = false;
 							if (!this.SqlServerExecuteNonQuery(sqlCreateTbl))
 							{
 								bCreate = this.CancelOrRetry;
@@ -632,6 +633,8 @@ namespace Access2SqlServer
 						// Key columns are placed by their ordinal (1-based, column 6 of the schema
 						// row), so at most five key columns fit; a sixth throws out of range.
 						string[] keys = new string[5];
+						// A table with its own unique index above takes no key columns from Access.
+						if (sqlCreateTbl == "")
 						foreach (DataRow rowPKey in pKeys.DefaultView.Table.Rows)
 						{
 							//IndexName
@@ -661,6 +664,7 @@ namespace Access2SqlServer
 							bCreate = false;
 							do
 							{
+								bCreate = false;
 								if (!this.SqlServerExecuteNonQuery(sqlCreateTbl))
 								{
 									bCreate = this.CancelOrRetry;
@@ -744,6 +748,7 @@ namespace Access2SqlServer
 							bCreate = false;
 							do
 							{
+								bCreate = false;
 								if (!this.SqlServerExecuteNonQuery(sql))
 								{
 									bCreate = this.CancelRetryOrIgnore;
@@ -791,6 +796,7 @@ namespace Access2SqlServer
 					bCreate = false;
 					do
 					{
+						bCreate = false;
 						if (!this.SqlServerExecuteNonQuery(sql))
 						{
 							bCreate = this.CancelRetryOrIgnore;
@@ -871,7 +877,7 @@ namespace Access2SqlServer
 						System.Console.WriteLine("Tabelle " + tableName + " wird übernommen ...");
 						cmd = new OleDbCommand();
 						cmd.Connection = this.mconAccess;
-						cmd.CommandText = "SELECT * FROM " + tableName;
+						cmd.CommandText = "SELECT * FROM [" + tableName + "]";
 						myReader = cmd.ExecuteReader();
 						bAutoIncrementEnabled = false;
 						// Only a column named IdAuto turns on IDENTITY_INSERT, so other identity
@@ -931,6 +937,7 @@ namespace Access2SqlServer
 							bool bInsert = false;
 							do
 							{
+								bInsert = false;
 								if (!this.SqlServerExecuteNonQuery(sql))
 								{
 									bInsert = this.CancelRetryOrIgnore;
