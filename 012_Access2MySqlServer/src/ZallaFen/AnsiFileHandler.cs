@@ -61,6 +61,7 @@ public class AnsiFileHandler
       // A line holds at most 4096 bytes; longer lines raise, and ReadLine then returns null.
       byte[] bytRecord = new byte[4096];
       int lngCharCounter = 0;
+      long lngStartBytes = miBytesRead;
       try
       {
         do
@@ -90,8 +91,8 @@ public class AnsiFileHandler
 				}
         while (true);
 
-        // An empty line and the end of the file both return null.
-        if (lngCharCounter == 0) return null;
+        // Only the end of the file returns null; an empty line returns an empty string.
+        if (lngCharCounter == 0 && miBytesRead == lngStartBytes) return null;
 
         // Decode string with codepage
         return Encoding.GetEncoding((int)Codepage).GetString(bytRecord, 0, lngCharCounter);
