@@ -103,6 +103,30 @@ namespace Enterprise.Tests
         }
     
 
+        // The search with "gesperrt" off: a blocked address whose name matches is not listed.
+        [Fact]
+        public void Address_Blocked_IsNotFoundByItsName()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, IsObstructed) VALUES ('1', 'Huber Bau GmbH', 0), ('2', 'Huber Holz KG', 1)", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.AdressSearch_UseSplitString = false;
+                DataTable found = null;
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var search = (ZenlaVik.frmAdressSearching)ZenlaVik.AppRoutines.GetFormByName("frmAdressSearching", settings, "true");
+                    search.msSearchValue = "Huber";
+                    search.Show();
+                    Click(search, "btnSearch_Click");
+                    found = Dialogs.Field<DataTable>(search, "mdtblRecords").Copy();
+                    search.Close();
+                });
+                Assert.Equal("Huber Bau GmbH", ((DataRow)Assert.Single(found.Rows))["CompanyName1"]);
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void Address_ChangedAndDeleted()
         {
@@ -123,6 +147,32 @@ namespace Enterprise.Tests
                 Assert.Equal("Huber Holzbau GmbH", changed);
                 Assert.Single(texts); // the question before deleting
                 Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAdress")));
+                settings.CloseConnection();
+            }
+        }
+
+        // A new address opened from the search (as its "new" opens it) that can't be saved (no search term):
+        // the screen stays open and returns no ID.
+        [Fact]
+        public void Address_FromTheSearch_NotSaved_StaysOpenAndReturnsNoId()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ZenlaVik.frmAdress form = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    form = new ZenlaVik.frmAdress(settings) { boDefaultAddFromSearching = true };
+                    form.Show();
+                    Click(form, "btnNew_Click");
+                    Set(form, "ptxtCompanyName1", "Huber Bau GmbH");
+                    Click(form, "btnCheck_Click");
+                });
+                Assert.NotEmpty(texts); // the missing search term
+                Assert.False(form.IsDisposed);
+                Assert.Equal("", form.sSelectedIdAdress);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAdress")));
+                form.Dispose();
                 settings.CloseConnection();
             }
         }

@@ -108,6 +108,34 @@ namespace Enterprise.Tests
             }
         }
 
+        // Alle hinzufügen with the found articles marked and one of them already in the basket: the others are all added.
+        [Fact]
+        public void ArticleSearch_AddAllWithOneInTheBasket_AddsTheOthers()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1','Schraube M6'), ('A2','Schraube M8'), ('A3','Schraube M10')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable basket = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var search = (frmArticlesSearching)AppRoutines.GetFormByName("frmArticlesSearching", settings, "true");
+                    search.msDefaultValue = "Schraube";
+                    search.Show();
+                    Assert.Equal(3, ((DataTable)C<DevExpress.XtraGrid.GridControl>(search, "grdRecords").DataSource).Rows.Count);
+                    basket = Dialogs.Field<DataTable>(search, "mdtBasket");
+                    basket.Rows.Add("A2", "Schraube M8", 1.0);
+                    var view = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(search, "GridView1");
+                    for (int i = 0; i < 3; i++) view.SelectRow(i); // all three found rows marked
+                    Click(search, "btnAddAll_Click");
+                    basket = basket.Copy();
+                    search.Close();
+                });
+                Assert.Equal(new[] { "A1", "A2", "A3" }, basket.Rows.Cast<DataRow>().Select(r => (string)r["ID"]).OrderBy(id => id));
+                settings.CloseConnection();
+            }
+        }
+
         [Fact]
         public void StockBooking_OutflowLowersTheStockAndRecordsTheMovement()
         {

@@ -313,6 +313,28 @@ namespace Enterprise.Tests
             }
         }
 
+        // A title of quantity 2 inside a title of quantity 2: the article below counts each title once (2 x 2 x 6).
+        [Fact]
+        public void Calculation_ArticleTwoTitlesDeep_TotalQuantityTakesEachTitleOnce()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Title"] = f => { SetText(f, "ptxtDescriptionLine1", "Rohbau"); SetText(f, "ptxtQuantity", "2"); Ok(f); },
+                };
+                OnNewCalculation(con, calc =>
+                {
+                    Dialogs.Call(calc, "btnEdit_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuEdit_AddLine_Title_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "mnuEdit_AddLine_Article_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnCheck_Click", calc, EventArgs.Empty);
+                }, dialogs: dialogs);
+                Assert.Equal(3, Scalar(con, "SELECT Indent FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=4"));
+                Assert.Equal(24.0, Scalar(con, "SELECT TotalQuantity FROM tblCalculations_Details WHERE IdDocType=5 AND IdDoc=1 AND Line=4"));
+            }
+        }
+
         // Abbrechen, changes not saved: the screen shows the stored calculation again, not the discarded line.
         [Fact]
         public void Calculation_CancelledWithoutSaving_ShowsTheStoredPositions()

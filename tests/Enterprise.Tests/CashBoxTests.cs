@@ -216,6 +216,30 @@ namespace Enterprise.Tests
             }
         }
 
+        // Konten: the window closed while a new account is typed asks to save it; Yes stores it.
+        [Fact]
+        public void Accounts_ClosedWhileEditing_AsksToSaveTheAccount()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var accounts = AppRoutines.GetFormByName("frmAccounts", settings);
+                    accounts.Show();
+                    Dialogs.Call(accounts, "btnNew_Click", accounts, EventArgs.Empty);
+                    Ctl<Control>(accounts, "ptxtID").Text = "2900";
+                    Ctl<Control>(accounts, "ptxtLettering").Text = "Bank";
+                    Ctl<ZallaFen.Controls.IO.SDTextBox>(accounts, "ptxtLettering").IsModified = true; // as typing marks it
+                    accounts.Close();
+                    accounts.Dispose();
+                });
+                Assert.Single(texts); // the question to save the changes
+                Assert.Equal("Bank", Scalar(con, "SELECT Lettering FROM tblAccounts WHERE ID = '2900'"));
+                settings.CloseConnection();
+            }
+        }
+
         // An invoice paid by bank (its account is no cash account) leaves the cash book's balance as it was.
         [Fact]
         public void CashBook_InvoicePaidByBank_LeavesTheBalance()

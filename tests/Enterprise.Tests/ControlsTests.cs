@@ -49,6 +49,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // An empty date and an amount are written into the row, and the walk goes on to the fields after them.
+        [Fact]
+        public void ScreenHandler_AcceptsAnEmptyDateAndAnAmount()
+        {
+            var dt = new DataTable("tblAdress");
+            dt.Columns.Add("Birthday", typeof(System.DateTime));
+            dt.Columns.Add("Amount", typeof(double));
+            dt.Columns.Add("Name1", typeof(string));
+            DataRow dr = dt.Rows.Add(new System.DateTime(2020, 1, 1), 0.0, "alt");
+            var texts = Dialogs.Answer(System.Windows.Forms.DialogResult.OK, () =>
+            {
+                using (var form = new XtraForm())
+                {
+                    var birthday = new SDDateTimePicker { DataField = "Birthday" };
+                    var amount = new SDCalcEdit { DataField = "Amount" };
+                    var name = new SDTextBox { DataField = "Name1" };
+                    form.Controls.AddRange(new System.Windows.Forms.Control[] { birthday, amount, name });
+                    birthday.EditValue = null;
+                    amount.EditValue = 12.5;
+                    name.Text = "Neu KG";
+                    ScreenHandler.AcceptDataRowFromForm(form, dr);
+                }
+            });
+            Assert.Empty(texts);
+            Assert.Equal(System.DBNull.Value, dr["Birthday"]);
+            Assert.Equal(12.5, dr["Amount"]);
+            Assert.Equal("Neu KG", dr["Name1"]);
+        }
+
         [Fact]
         public void CheckedComboBox_BuildsTheInListOfTheCheckedValues()
         {

@@ -40,5 +40,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Edit a country, change it, Cancel, and cancel the save question: the screen stays in edit
+        // mode with the number (the key) still locked.
+        [Fact]
+        public void EditCancelRefused_KeepsTheNumberLocked()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                bool editing = false, nrEnabled = true;
+                Dialogs.Answer(DialogResult.Cancel, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Call(main, "mnuSetup_Countries_Click", main, EventArgs.Empty);
+                    var form = Application.OpenForms.OfType<ZenlaVik.frmCountries>().Single();
+                    Dialogs.Call(form, "btnEdit_Click", form, EventArgs.Empty);
+                    var shortcut = Dialogs.Field<DevExpress.XtraEditors.TextEdit>(form, "ptxtShortcut");
+                    shortcut.Text = "XX";
+                    shortcut.IsModified = true; // as typing does
+                    Dialogs.Call(form, "btnCancel_Click", form, EventArgs.Empty);
+                    editing = Dialogs.Field<Control>(form, "btnCheck").Enabled;
+                    nrEnabled = Dialogs.Field<Control>(form, "ptxtNr").Enabled;
+                    form.Dispose();
+                    main.Dispose();
+                });
+                Assert.True(editing);
+                Assert.False(nrEnabled);
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -93,6 +93,54 @@ namespace Enterprise.Tests
             }
         }
 
+        // "Optionen": Edit, tick "Gruppenzusammenst.", OK: the flag is saved with the document.
+        [Fact]
+        public void Options_TickedGroups_AreSavedWithTheDocument()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 10, "4711", "A1");
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Options>(o =>
+                {
+                    Dialogs.Call(o, "btnEdit_Click", o, EventArgs.Empty);
+                    Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(o, "pchkDocsUseGroups").Checked = true;
+                    Dialogs.Call(o, "btnCheck_Click", o, EventArgs.Empty);
+                }, () => Dialogs.Call(frm, "mnuOptions_DocOptions_ItemClick", frm, null));
+                Assert.Equal(1, Convert.ToInt32(Scalar(con, "SELECT DocsUseGroups FROM tblDocs WHERE IdDocType=10 AND IdDoc=1")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Head data closed with the save question answered Yes while the save fails (the address is blocked): the
+        // dialog stays open with what was typed, and OK once the address is free saves it.
+        [Fact]
+        public void HeadData_ClosedWhileItsSaveFails_StaysOpen()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = DocumentsScreenTests.OpenDocs(settings, 10);
+                bool open = false;
+                DocumentsScreenTests.WithModal<frmDocsMerchandise_Datas>(d =>
+                {
+                    Dialogs.Field<Control>(d, "ptxtSubject").Text = "Pumpentausch";
+                    new MySqlCommand("UPDATE tblAdress SET IsObstructed=1 WHERE ID='4711'", con).ExecuteNonQuery();
+                    Dialogs.Call(d, "btnCancel_Click", d, EventArgs.Empty);
+                    open = d.Visible;
+                    new MySqlCommand("UPDATE tblAdress SET IsObstructed=0 WHERE ID='4711'", con).ExecuteNonQuery();
+                    if (open) Dialogs.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                }, () => frm.RecordAdd("4711"));
+                Assert.True(open);
+                Assert.Equal("Pumpentausch", ZallaFen.DataHandler.CString(frm.DocsMerchandise.Subject));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // Options for a user without the right DOCS/Document_Options_Edit: the program's message, and the dialog closes.
         [Fact]
         public void Options_WithoutPermission_AreRefused()
@@ -253,6 +301,33 @@ namespace Enterprise.Tests
                 Assert.Single(texts);
                 Assert.Equal("Raum", after.Rows.Cast<System.Data.DataRow>().Single()["Type"]);
                 Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblAppointments")));
+                frm.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // "Verknüpfte Daten": an object's booking for the offer is deleted there (confirmed) like a device's.
+        [Fact]
+        public void AssociatedDatas_DeleteAnObjectBooking()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblObjects (IdCompany, IdDocType, IdDoc, ObjectName) VALUES (1, 70, 5, 'Halle');" +
+                    "INSERT INTO tblInstruments_Movements (IdCompany, IdDocType, IdDoc, IsObject, ReferToIdCompany, ReferToIdDocType, ReferToIdDoc, DateOfBookingStart, DateOfBookingEnd) VALUES (1, 70, 5, 1, 1, 10, 1, '2026-03-02 08:00', '2026-03-02 12:00')", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                frmDocsMerchandise frm = NewDoc(settings, 10, "4711", "A1");
+                string type = null;
+                var texts = DocumentsScreenTests.WithModal<frmDocs_AssociatedDatas>(a =>
+                {
+                    Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(a, "GridView1").FocusedRowHandle = 0;
+                    type = Dialogs.Field<DevExpress.XtraGrid.Views.Grid.GridView>(a, "GridView1").GetFocusedRowCellValue("Type").ToString();
+                    Dialogs.Call(a, "btnDelete_Click", a, EventArgs.Empty);
+                    a.Close();
+                }, () => Dialogs.Call(frm, "mnuEdit_AssociatedDatas_ItemClick", frm, null));
+                Assert.Equal("Objekt", type);
+                Assert.Single(texts);
+                Assert.Equal(0L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblInstruments_Movements")));
                 frm.Dispose();
                 settings.CloseConnection();
             }
@@ -560,6 +635,30 @@ namespace Enterprise.Tests
                     () => Dialogs.Call(invoice, "mnuDoc_BookOut_Click", invoice, EventArgs.Empty));
                 Assert.Equal(-2.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles WHERE ID='A1'")));
                 invoice.Dispose();
+                collect.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
+        // Lieferschein with A1 (2 pieces at 100, 1 already delivered), Lieferscheinabrechnung summed per article: the
+        // invoice line bills the open piece at the piece price 100.
+        [Fact]
+        public void CollectedInvoice_SummedPerArticle_KeepsThePiecePrice()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                AppSettings settings = Programs.StartMain();
+                NewDoc(settings, 25, "4711", "A1").Dispose();
+                new MySqlCommand("UPDATE tblDocs_Details SET QuantityDelivered = 1 WHERE IdDocType = 25", con).ExecuteNonQuery();
+                var collect = new frmDocs_CollectPositions(settings) { mbDefaultIdAdress = "4711" };
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    Dialogs.Call(collect, "frmDocs_GetPositions_Load", collect, EventArgs.Empty);
+                    Dialogs.Field<DevExpress.XtraEditors.RadioGroup>(collect, "radioGroupKind").SelectedIndex = 2;
+                    Dialogs.Call(collect, "btnCheck_Click", collect, EventArgs.Empty);
+                });
+                Assert.Equal("1 100", Scalar(con, "SELECT CONCAT(ROUND(Quantity), ' ', ROUND(PiecePrice)) FROM tblDocs_Details WHERE IdDocType = 30 AND PosType = 'A'"));
                 collect.Dispose();
                 settings.CloseConnection();
             }

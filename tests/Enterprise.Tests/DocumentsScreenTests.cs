@@ -255,6 +255,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // A credit line (type G) with the line price taken from the piece price (Docs_RecalcPiecePriceOnLinePrice) lowers the totals.
+        [Fact]
+        public void Invoice_WithCreditLine_AsZugferd_ReducesTheTotals()
+        {
+            using (var con = Programs.FreshDatabase())
+            {
+                SeedData(con);
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, IdCountry, IBAN) VALUES ('F1', 'Verkäufer GmbH', '40', 'AT611904300234573201');" +
+                    "INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname) VALUES ('F1', 'Eva', 'Berger'); UPDATE tblCompanies SET IdAdress='F1' WHERE ID=1", con).ExecuteNonQuery();
+                AppSettings settings = Programs.StartMain();
+                settings.IniValues.Docs_RecalcPiecePriceOnLinePrice = true;
+                frmDocsMerchandise invoice = NewInvoice(settings);
+                new MySqlCommand("INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosNr, PosType, IdArticle, DescriptionLine1, Quantity, PiecePrice, PriceUnit, IdVAT) VALUES (1, 30, 1, 3, '3.', 'G', 'A1', 'Gutschrift', 1, 100, 1, 1)", con).ExecuteNonQuery();
+                string xml = AppSettings.AppPath + "invoice.xml";
+                var texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    using (var fs = System.IO.File.Create(xml))
+                        ZUGFerdHelper.GenerateInvoice(invoice.DocsMerchandise, settings, ZallaFen.ExHandler.enuExHandling.ThrowException).Save(fs);
+                });
+                Assert.Empty(texts);
+                string zugferd = System.IO.File.ReadAllText(xml);
+                foreach (string s in new[] { "<ram:TaxBasisTotalAmount>202.00<", "<ram:GrandTotalAmount>232.20<" }) Assert.Contains(s, zugferd);
+                invoice.Dispose();
+                settings.CloseConnection();
+            }
+        }
+
         // The invoice printed through the shipped template "Standard" (the fresh database's number range names it) to a file: address and positions.
         [Fact]
         public void Invoice_ExportedThroughItsTemplate_HoldsAddressAndPositions()

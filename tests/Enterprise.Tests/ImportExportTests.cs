@@ -207,6 +207,34 @@ namespace Enterprise.Tests
             }
         }
 
+        // The preview of a text file without a header line: two equal values in its first line
+        // still give two columns ("Feld n"), and both lines are shown.
+        [Fact]
+        public void TextFile_PreviewWithoutHeaderLine_ShowsEqualValues()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string path = Path.Combine(TempDir(), "gruppen.txt");
+                File.WriteAllLines(path, new[] { "S;15;15", "S;RG2;10" });
+                DataTable shown = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var import = new frmExchangeAll(settings);
+                    import.Show();
+                    Ctl<DevExpress.XtraEditors.ComboBoxEdit>(import, "pcmbTable").SelectedItem = "Rabattgruppen";
+                    Ctl<Control>(import, "txtTextfileId").Text = path;
+                    Ctl<DevExpress.XtraEditors.CheckEdit>(import, "chkFirstLine").Checked = false;
+                    Dialogs.Call(import, "PreviewTextfile");
+                    shown = Ctl<DevExpress.XtraGrid.GridControl>(import, "grdPreview").DataSource as DataTable;
+                    import.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("15|RG2", string.Join("|", shown.Rows.Cast<DataRow>().Select(r => r[2])));
+                settings.CloseConnection();
+            }
+        }
+
         // Adressen Import with the table Artikel: a text file of articles becomes articles with
         // their German prices.
         [Fact]
@@ -371,6 +399,36 @@ namespace Enterprise.Tests
             }
         }
 
+        // An area whose title runs past 40 characters and that has a description text: the title's
+        // continuation stays in line 2 and the description goes to the details.
+        [Fact]
+        public void Gaeb_LongAreaTitleKeepsItsSecondLine()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "lv.p83");
+                File.WriteAllText(file, "#begin[GAEB]\r\n[Version]2000[end]\r\n#begin[LVInfo]\r\n[Bezeichnung]Rohbau[end]\r\n#begin[LVGlied]\r\n[Typ]Los[end]\r\n[Laenge]2[end]\r\n#end[LVGlied]\r\n#end[LVInfo]\r\n#begin[LVBereich]\r\n[OZ]01[end]\r\n[Bez]Erdarbeiten und Aushub der Baugrube bis 2 m Tiefe[end]\r\n[BezTx]Boden lagern[end]\r\n#end[LVBereich]\r\n#end[GAEB]\r\n", Encoding.Default);
+                DataTable pos = new DataTable("Pos");
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    foreach (DataColumn column in new ZenlaVik.Tables.Calculations(settings.Connection, settings.IdCompany, 5).Details.DataSchema.Columns)
+                        pos.Columns.Add(new DataColumn(column.ColumnName, column.DataType) { DefaultValue = column.DefaultValue });
+                    using (var step1 = new frmExchangeGAEB1(settings, 5, pos))
+                    {
+                        step1.Show();
+                        Ctl<Control>(step1, "txtGaebFile").Text = file;
+                        WhenOpen<frmExchangeGAEB2>(step2 => Dialogs.Call(step2, "btnCheck_Click", null, EventArgs.Empty));
+                        Dialogs.Call(step1, "btnCheck_Click", null, EventArgs.Empty);
+                    }
+                });
+                Assert.Equal("Erdarbeiten und Aushub der Baugrube bis", pos.Rows[0]["DescriptionLine1"].ToString().Trim());
+                Assert.Equal("2 m Tiefe", pos.Rows[0]["DescriptionLine2"].ToString().Trim());
+                Assert.Contains("Boden lagern", pos.Rows[0]["DescriptionDetails"].ToString());
+                settings.CloseConnection();
+            }
+        }
+
         // An ÖNORM tender file (.onlv) taken into an order's positions by the wizard the document
         // screen opens: the file chosen in the reader's dialog, its positions loaded, converted and inserted.
         [Fact]
@@ -412,6 +470,46 @@ namespace Enterprise.Tests
                 Assert.Equal(new[] { "A", "H", "T", "R", "S" }, pos.Rows.Cast<DataRow>().Select(r => (string)r["PosType"]));
                 Assert.Equal("m3", pos.Rows[3]["Measure"]);
                 Assert.Equal(12.0, Convert.ToDouble(pos.Rows[3]["Quantity"]));
+                settings.CloseConnection();
+            }
+        }
+
+        // The same file inserted before the order's first position (the document screen's insert
+        // position): the imported block keeps the file's order, ahead of the existing position.
+        [Fact]
+        public void Oenorm_FileInsertedAtAPositionKeepsItsOrder()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                SeedOrder(con);
+                AppSettings settings = Programs.StartMain();
+                string file = Path.Combine(TempDir(), "lv.onlv");
+                DataTable lv = ZallaFen.Oenorm.Conversions.SchemaTableONLV();
+                lv.Rows.Add(null, "LG", "", "", "01", "", "", "", "Erdarbeiten", "", "", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                lv.Rows.Add(null, "ULG", "", "", "01", "0101", "", "", "Aushub", "", "Z", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                lv.Rows.Add(null, "POS", "", "", "01", "0101", "01A", "", "", "", "Z", "Baugrube ausheben", "", "m3", "", 1, 0, 0, 0, 0, 12);
+                Assert.True(new ZallaFen.Oenorm.Oenorm_A2063_Writer(file, lv) { Bezeichnung = "LV", Firma = "Muster GmbH", Vorhaben = "Neubau", Code = "LV1" }.CreateOenorm());
+                Directory.CreateDirectory(Path.Combine(AppSettings.AppPath, "Layout"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout", "onlv.xsd"), Path.Combine(AppSettings.AppPath, "Layout", "onlv.xsd"), true);
+                var order = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, 50, false);
+                Assert.True(order.Read("7"));
+                DataTable pos = order.Details.Query(order.IdCompany, order.IdDocType, order.IdDoc);
+                pos.Columns.Add("LinePrice", typeof(double));
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-AT");
+                    using (var wizard = new frmExchangeOenorm(settings, 50, pos) { mclsDocs = order, miInsertAt = 0 })
+                    {
+                        wizard.Show();
+                        WhenFileDialog(file);
+                        Dialogs.Call(wizard, "btnLoadFile_Click", null, EventArgs.Empty);
+                        Dialogs.Call(wizard, "btnLoadPos_Click", null, EventArgs.Empty);
+                        Dialogs.Call(wizard, "wizardControl1_NextClick", null, new DevExpress.XtraWizard.WizardCommandButtonClickEventArgs(Ctl<DevExpress.XtraWizard.WizardPage>(wizard, "wizardPage3")));
+                        Dialogs.Call(wizard, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+                        Assert.True(wizard.mbOkClicked);
+                    }
+                });
+                Assert.Equal(new[] { "Erdarbeiten", "Aushub", "Baugrube ausheben", "Summe 0101", "Pumpe" }, pos.Rows.Cast<DataRow>().Select(r => r["DescriptionLine1"].ToString()));
                 settings.CloseConnection();
             }
         }

@@ -27,6 +27,20 @@ namespace Enterprise.Tests
             File.Delete(path);
         }
 
+        // A blank line in the ini does not end the reading, and a rewritten line keeps its type.
+        [Fact]
+        public void IniFile_BlankLineAndTypesAreKept()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".INI");
+            File.WriteAllText(path, "FileType=INI|FileVersion=2.00\r\nParamId=Port|Type=3|Val=8080\r\n\r\nParamId=DatabaseType|Type=0|Val=MySQL\r\n");
+            var ini = new IniFileHandler();
+            ini.Read(path, IniFileHandler.enuExHandling.ExThrow);
+            Assert.Equal("MySQL", ini.GetValue("DatabaseType", ""));
+            ini.Write(IniFileHandler.enuExHandling.ExThrow);
+            Assert.Contains("ParamId=Port|Type=3|Val=8080", File.ReadAllText(path));
+            File.Delete(path);
+        }
+
         [Fact]
         public void ParamString_ReplacesOnlyTheNamedValue()
         {

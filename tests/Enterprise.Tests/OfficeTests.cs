@@ -648,5 +648,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Verkauf > Arbeitszeiten: an evening shift from 18:00 to 23:00 with a 0,5 h pause has 0,5 hours from 22 to 24,
+        // and so 0,5 from 22 to 5 (the pause is deducted once, not added back).
+        [Fact]
+        public void WorkingTimes_EveningShiftListsItsNightHoursLessThePause()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.WorkingTimes_GridAdditionalColumns = true;
+                Exec(con, "INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('MM', 'MM', 'Max', 'Maier')");
+                Exec(con, "INSERT INTO tblEmployees_WorkingTimes (IdCompany, IdEmployee, Workday, BeginningTime, EndingTime, PausesInHours, DurationInHours) VALUES (1, 'MM', CURDATE(), CURDATE() + INTERVAL 18 HOUR, CURDATE() + INTERVAL 23 HOUR, 0.5, 4.5)");
+                System.Data.DataTable rows = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    Dialogs.Field<DevExpress.XtraBars.BarItem>(main, "mnuSale_WorkingTimes").PerformClick();
+                    var times = Application.OpenForms.OfType<ZenlaVik.frmWorkingTimes>().Last();
+                    rows = ((System.Data.DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(times, "grdRecords").DataSource).Copy();
+                    times.Close();
+                    main.Dispose();
+                });
+                Assert.Equal(new[] { "0.5|0.5" }, rows.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", new[] { r["Hours22To24"], r["Hours22To05"] }.Select(v => Convert.ToDouble(v).ToString(System.Globalization.CultureInfo.InvariantCulture)))));
+                settings.CloseConnection();
+            }
+        }
     }
 }

@@ -279,6 +279,31 @@ namespace Enterprise.Tests
             }
         }
 
+        // A serial number found by the search opens, on a double click, the details of its article.
+        [Fact]
+        public void FreeTextSearch_SerialNumberOpensItsArticle()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Solarmodul 400 W')");
+                Exec(con, "INSERT INTO tblArticles_Serialnumbers (IdArticle, Serialnumber) VALUES ('A1', 'SN4711')");
+                string shown = null;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmFreeTextSearch)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    form.Show();
+                    Dialogs.Field<Control>(form, "txtSuchfeld").Text = "SN4711";
+                    Click(form, "btnSearch_Click");
+                    WhenShown<ZenlaVik.frmArticlesDetails>(details => shown = Convert.ToString(Dialogs.Field<ZenlaVik.Tables.Articles>(details, "mclsArticles").ID));
+                    Click(form, "grdRecords_DoubleClick");
+                    form.Close();
+                });
+                Assert.Equal("A1", shown);
+                settings.CloseConnection();
+            }
+        }
+
         // The data analysis (Datas menu) over a table of the database: the pivot sums a field by
         // another field the user drags into the row area; without a chosen table the screen says so.
         [Fact]

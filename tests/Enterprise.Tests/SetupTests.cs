@@ -179,6 +179,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // An employee's rights copied from himself (the copy dialog lists him too) stay as they were.
+        [Fact]
+        public void Permissions_CopiedFromTheSameEmployee_AreKept()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname) VALUES ('1', 'MH', 'Maria', 'Huber'); INSERT INTO tblEmployees_Permissions (IdEmployee, Category, ID, `Check`) VALUES ('1', 'MENU', 'mnuSetup_Permissions', 1)", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                File.Copy(Shipped("ZenlaVik.mnu"), ZenlaVik.AppSettings.AppPath + "ZenlaVik.mnu");
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPermissions", settings);
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbClerkShortcuts").SelectedValue = "1";
+                    Dialogs.Call(form, "DetailsDisplay");
+                    WhenShown<ZenlaVik.frmPermissions_Copy>(copy =>
+                    {
+                        Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(copy, "cmbEmployees").SelectedValue = "1";
+                        Click(copy, "btnCheck_Click");
+                    });
+                    Click(form, "btnCopy_Click");
+                    form.Close();
+                });
+                Assert.Contains("Wollen Sie die Berechtigungen von Maria Huber kopieren ?", texts);
+                Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblEmployees_Permissions WHERE IdEmployee = '1' AND ID = 'mnuSetup_Permissions'")));
+                settings.CloseConnection();
+            }
+        }
+
         // An employee changes his password: a wrong old one and two differing new ones are
         // refused with the screen's messages; then the new one is the one the login takes.
         [Fact]
@@ -834,6 +863,30 @@ namespace Enterprise.Tests
                 Assert.Empty(texts);
                 DataRow row = Assert.Single(listed.Rows.Cast<DataRow>());
                 Assert.Equal("Muster GmbH|70", row["FullName"] + "|" + Convert.ToDouble(row["SumNet"]));
+                settings.CloseConnection();
+            }
+        }
+
+        // Heute, tab Reklamationen, "nur offene Maßnahmen": the action not yet completely processed
+        // is listed, the completely processed one (both with an end date) is not.
+        [Fact]
+        public void Today_OpenActions_ListOnlyTheUnprocessedAction()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblComplaint (IdComplaint, IdCompany, IdAdress, ComplaintNumber) VALUES (1, 1, '1', 'RK-1'); INSERT INTO tblComplaint_Action (IdComplaint, Description, EndDate, CompletelyProcessed) VALUES (1, 'offen', CURDATE(), 0), (1, 'erledigt', CURDATE(), 1)", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                DataTable listed = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = new ZenlaVik.frmToday(settings);
+                    form.Show();
+                    Dialogs.Call(form, "FillGridOpenActions");
+                    listed = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdOpenActions").DataSource;
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal("offen", Assert.Single(listed.Rows.Cast<DataRow>())["Description"]);
                 settings.CloseConnection();
             }
         }

@@ -140,6 +140,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // SQL Vorlagen "MwSt der Positionen aus den Artikeln": the statement runs on MySQL from the SQL box.
+        [Fact]
+        public void Templates_DocPositionsTakeTheArticlesVAT()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblArticles (ID, IdVAT) VALUES ('A1', 2); INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, IdArticle, IdVAT) VALUES (1, 30, 1, 1, 'A1', 1)", con).ExecuteNonQuery();
+                string appPath = Programs.AppPath();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = new DbTools.frmDbTools(appPath, false, Ini(appPath));
+                    using (var db = new MySqlConnection(Programs.ConnectionString))
+                    {
+                        db.Open();
+                        var templates = new DbTools.frmSQLStatements(db, false, Ini(appPath));
+                        Dialogs.Call(templates, "btnUpdateDocsPosVAT_Click", templates, EventArgs.Empty);
+                        Dialogs.Field<TextBox>(form, "txtCommand").Text = templates.SQLStatement;
+                        templates.Dispose();
+                    }
+                    Dialogs.Call(form, "btnExecute_Click", form, EventArgs.Empty);
+                    form.Dispose();
+                });
+                Assert.Contains("1 Zeilen waren von der Abfrage betroffen ...", texts);
+                Assert.Equal(2, Convert.ToInt32(new MySqlCommand("SELECT IdVAT FROM tblDocs_Details WHERE IdArticle = 'A1'", con).ExecuteScalar()));
+            }
+        }
+
         [Fact]
         public void Templates_ImportACsvFileIntoTheChosenTable()
         {
