@@ -415,7 +415,7 @@ public class clsAccess2MySqlServer
     }
   }
 
-  // The CREATE TABLE statement of one table from its FillSchema columns; a unique column sets bHasPrimaryKey.
+  // The CREATE TABLE statement of one table from its FillSchema columns; a unique column made primary key sets bHasPrimaryKey.
   public string MySqlServerCreateTableSql(string sTableName, DataTable schemaTable, ref bool bHasPrimaryKey)
   {
     string sFieldDefinition;
@@ -489,9 +489,10 @@ public class clsAccess2MySqlServer
           if (c.Unique)
           {
             // The unique column becomes the primary key, and the flag skips the Access key lookup
-            // below.
-            sFieldDefinition = sFieldDefinition + " PRIMARY KEY";
-            bHasPrimaryKey = true;
+            // below; beside another primary key it becomes UNIQUE.
+            bool bKey = schemaTable.PrimaryKey.Length == 0 || Array.IndexOf(schemaTable.PrimaryKey, c) >= 0;
+            sFieldDefinition = sFieldDefinition + (bKey ? " PRIMARY KEY" : " UNIQUE");
+            bHasPrimaryKey |= bKey;
           }
 
 					// insert the default value if it is not DBNull

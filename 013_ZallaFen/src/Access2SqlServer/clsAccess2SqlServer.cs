@@ -535,10 +535,9 @@ namespace Access2SqlServer
 							}
 							if (myColumn.Unique)
 							{
-								// Any unique column becomes PRIMARY KEY, so a table with two
-								// unique columns fails here and the user is asked to cancel or
-								// retry.
-								sqlCreateTbl += " PRIMARY KEY";
+								// A unique column becomes PRIMARY KEY, unless the table has
+								// another primary key; then it becomes UNIQUE.
+								sqlCreateTbl += schemaTable.PrimaryKey.Length == 0 || Array.IndexOf(schemaTable.PrimaryKey, myColumn) >= 0 ? " PRIMARY KEY" : " UNIQUE";
 							}
 
 							if (!Convert.IsDBNull(myColumn.DefaultValue))
