@@ -455,7 +455,7 @@ namespace ZallaFen
 		}
 
 		/// <summary>
-		/// Adds character codes rather than digit values: "12" gives 49+50 = 99.
+		/// Adds the digit values: "12" gives 1+2 = 3.
 		/// </summary>
 		public static int SumOfDigits(string s)
 		{
@@ -465,7 +465,7 @@ namespace ZallaFen
 				for(int i=0;i<s.Length;i++)
 				{
 					char c = System.Convert.ToChar(s.Substring(i,1));
-					sum += (int)c;
+					sum += c - '0';
 				}
 			}
 			catch {};

@@ -535,7 +535,7 @@ namespace ZallaFen
                 for (int i = 0; i < s.Length; i++)
                 {
                     Char letter = Convert.ToChar(s.Substring(i, 1));
-                    liSum += letter;
+                    liSum += letter - '0';
                 }
             }
             catch { }
