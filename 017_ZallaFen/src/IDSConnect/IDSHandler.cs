@@ -156,8 +156,9 @@ namespace ZallaFen.IDSConnect
                     if (sOrder != null)
                     {
                         // An order failing verification is rebuilt from its own XML so the data
-                        // can still be inspected; VerifiedOrder is not updated here.
-                        if (!sOrder.VerifyOrder())
+                        // can still be inspected; VerifiedOrder records the verification result.
+                        bVerifiedOrder = sOrder.VerifyOrder();
+                        if (!bVerifiedOrder)
                         {
                             XmlDocument xmlDoc = sOrder.OrderAsXml;
                             if (xmlDoc != null)
