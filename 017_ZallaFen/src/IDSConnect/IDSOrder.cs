@@ -488,7 +488,7 @@ namespace ZallaFen.IDSConnect
 
             //1. Mindestens 1 Position
             // Optional: Menge > 0 Pflicht, wird aber häufig nicht gemacht.
-            Boolean bValidOrder = true;
+            Boolean bValidOrder = lstItems.Count > 0;
             if (lstItems.Count > 0)
             {
                 Int32 iAmountOrderPositions = lstItems.Count;
