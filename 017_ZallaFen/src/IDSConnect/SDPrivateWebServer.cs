@@ -142,6 +142,7 @@ namespace ZallaFen.IDSConnect
                 if (context.Request.HttpMethod.ToUpper() == "GET" || context.Request.HttpMethod.ToUpper() == "POST")
                 {
                    caller.MainHandler.WebResponse = GetStreamFromRequest(request);
+                   context.Response.Close();
                    caller.MainHandler.RaiseRequest_Completed();
                 }
             }
