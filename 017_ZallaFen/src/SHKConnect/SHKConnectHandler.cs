@@ -190,9 +190,8 @@ namespace ZallaFen.SHKConnect
                 if (Servername == "" || Servername == "Alle" || Servername == System.Enum.GetName(typeof(SHKServers), SHKServers.ARGE))
                 {
                     GetAllgemeineAuskunftResponse resARGE = GetAllgemeineAuskunft(SHKServers.ARGE, Postleitzahl, Entfernung);
-                    // A non-null response is indexed straight through Unternehmen; the loop
-                    // expects that array to be present.
-                    if (resARGE != null)
+                    // A response without an Unternehmen array adds no rows.
+                    if (resARGE != null && resARGE.Unternehmen != null)
                     {
                         for (int i = 0; i < resARGE.Unternehmen.Length; i++)
                         {
@@ -204,7 +203,7 @@ namespace ZallaFen.SHKConnect
                 if (Servername == "" || Servername == "Alle" || Servername == System.Enum.GetName(typeof(SHKServers), SHKServers.Handel))
                 {
                     GetAllgemeineAuskunftResponse resHandel = GetAllgemeineAuskunft(SHKServers.Handel, Postleitzahl, Entfernung);
-                    if (resHandel != null)
+                    if (resHandel != null && resHandel.Unternehmen != null)
                     {
                         for (int i = 0; i < resHandel.Unternehmen.Length; i++)
                         {
@@ -216,7 +215,7 @@ namespace ZallaFen.SHKConnect
                 if (Servername == "" || Servername == "Alle" || Servername == System.Enum.GetName(typeof(SHKServers), SHKServers.OpenConnect))
                 {
                     GetAllgemeineAuskunftResponse resOpen = GetAllgemeineAuskunft(SHKServers.OpenConnect, Postleitzahl, Entfernung);
-                    if (resOpen != null)
+                    if (resOpen != null && resOpen.Unternehmen != null)
                     {
                         for (int i = 0; i < resOpen.Unternehmen.Length; i++)
                         {
