@@ -83,7 +83,7 @@ namespace CalreZa {
       {
         byte[] arData = ContentDecoded;
         FileInfo loFile = new FileInfo (Path);
-        FileStream loOut = loFile.OpenWrite();
+        FileStream loOut = loFile.Create();
         loOut.Write (arData , 0 , arData.Length);
         loOut.Close();
       }
