@@ -64,7 +64,8 @@ namespace CalreZa {
 
     /// <summary>
     /// Sends one command line and collects the reply. The end of the reply is decided by silence:
-    /// reading stops when no data is available after one WaitForAnswerMsec pause.
+    /// reading stops when no data is available after one WaitForAnswerMsec pause. A TOP or RETR
+    /// reply also reads on until its terminating dot line has arrived.
     /// </summary>
     private string Command(string sCommand)  
     {
@@ -100,6 +101,9 @@ namespace CalreZa {
           BytesReceived(this, TotalReceivedBytes); 
         Thread.Sleep(WaitForAnswerMsec);
         bIsFinished = !mobjStream.DataAvailable;
+        if (bIsFinished && ReceivedBytes > 0 && (sCommand.StartsWith("TOP") || sCommand.StartsWith("RETR"))
+            && sOutput.StartsWith("+OK") && !sOutput.EndsWith("\r\n.\r\n"))
+          bIsFinished = false;
         if (mbCancel)
           bIsFinished = true;
       }
@@ -302,9 +306,9 @@ namespace CalreZa {
       if (mbIsDemoVersion && (!HeadersOnly) && (MessageNumber != 1))
         throw (new Exception("In the DEMOVERSION only message 1 can be retrieved !"));
 
-      // A message already loaded is not fetched again, even if HeadersOnly differs from the
-      // earlier call.
-      if (miMessageNumber != MessageNumber)
+      // A message already loaded is not fetched again, unless only its headers were loaded and
+      // the body is now requested.
+      if (miMessageNumber != MessageNumber || (mbNoBodyRetrieved && !HeadersOnly))
       {
         string sMsg = "";
         if (!HeadersOnly)
@@ -369,7 +373,8 @@ namespace CalreZa {
     }
 
     /// <summary>
-    /// Finds the first case-insensitive 'name:' or 'name :' in Content and returns the rest of that
+    /// Finds the first case-insensitive 'name:' or 'name :' starting a line in Content (other
+    /// delimiters match anywhere) and returns the rest of that
     /// line, trimmed and with quotes blanked. Folded continuation lines are not joined. A name that
     /// is not found returns an empty string.
     /// </summary>
@@ -383,12 +388,19 @@ namespace CalreZa {
         else
           sParam = ParamName;
 	
+        string sLower = Content.ToLower();
+        string sPrefix = "";
+        if (ParamDelimiter == ":")
+        {
+          sLower = "\r\n" + sLower;
+          sPrefix = "\r\n";
+        }
         string sSearch = sParam.ToLower() + ParamDelimiter;
-        int iBeginIndex = Content.ToLower().IndexOf(sSearch);
+        int iBeginIndex = sLower.IndexOf(sPrefix + sSearch);
         if (iBeginIndex == -1)
         {
           sSearch = sParam.ToLower() + " " + ParamDelimiter;
-          iBeginIndex = Content.ToLower().IndexOf(sSearch);
+          iBeginIndex = sLower.IndexOf(sPrefix + sSearch);
         }
         if (iBeginIndex == -1)
           return "";
@@ -411,7 +423,7 @@ namespace CalreZa {
     {
       CheckForMessageAvailable();
       FileInfo loFile=new FileInfo (Path);
-      FileStream loOut=loFile.OpenWrite();
+      FileStream loOut=loFile.Open(FileMode.Create, FileAccess.Write);
       byte[] arData = null;
       if (IncludeHeaders)
         arData = System.Text.Encoding.Default.GetBytes(msMessage);
@@ -429,7 +441,7 @@ namespace CalreZa {
       {
         CheckForMessageAvailable();
         loFile  = new FileInfo (Path);
-        loOut = loFile.OpenWrite();
+        loOut = loFile.Open(FileMode.Create, FileAccess.Write);
         byte[] arData = BodyDecoded;
         loOut.Write (arData , 0 , arData.Length);
       }
@@ -625,6 +637,8 @@ namespace CalreZa {
             {
               iBeginIndex += sSearch.Length;
               int iEndIndex = this.Header.IndexOf("\r\n", iBeginIndex);
+              if (iEndIndex == -1)
+                iEndIndex = this.Header.Length;
               string sReturn = RemoveQuotes(this.Header.Substring(iBeginIndex, iEndIndex-iBeginIndex));
               return DecodeString(sReturn);
             }
