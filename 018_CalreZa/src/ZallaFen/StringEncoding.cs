@@ -46,6 +46,12 @@ namespace ZallaFen
 						if (sQP[i] == '=')
 						{
 							//convert
+							if (sQP[i+1] == '\n')
+							{
+								// soft line break with a bare LF
+								i++;
+								continue;
+							}
 							if (sQP[i+1] == '\r' && sQP[i+2] == '\n')
 							{
 								count--;
@@ -69,6 +75,7 @@ namespace ZallaFen
 
 						count++;
 					}
+					Array.Resize(ref buf, count);
 				}
 				else
 				{
@@ -173,7 +180,7 @@ namespace ZallaFen
 				Regex.Replace(result, @"<( )*td([^>])*>", "\t",
 				RegexOptions.IgnoreCase);
 				result = System.Text.RegularExpressions.
-				Regex.Replace(result, @"<( )*br( )*>", "\r",
+				Regex.Replace(result, @"<( )*br( )*(/)?( )*>", "\r",
 				RegexOptions.IgnoreCase);
 				result = System.Text.RegularExpressions.
 				Regex.Replace(result, @"<( )*li( )*>", "\r",
@@ -194,7 +201,7 @@ namespace ZallaFen
 				RegexOptions.IgnoreCase);
 //---------
 				result = System.Text.RegularExpressions.
-				Regex.Replace(result, @" ", " ",
+				Regex.Replace(result, @"&nbsp;", " ",
 				RegexOptions.IgnoreCase);
 
 				result = System.Text.RegularExpressions.
