@@ -257,10 +257,10 @@ namespace ZallaFen.Oenorm
                         // Pospreis is the total line price including the percentage surcharge, not
                         // a unit price.
                         dr["Pospreis"] = CalcPosPriceFromDataRow(dtRecords.Rows[i]);
-                        // Preisanteil1 is the total minus the labour share, and Preisanteil2 is
+                        // Preisanteil1 is the labour share, and Preisanteil2 is the total minus
                         // the labour share.
-                        dr["Preisanteil1"] = CalcMaterialFromDataRow(dtRecords.Rows[i]);
-                        dr["Preisanteil2"] = CalcLoanFromDataRow(dtRecords.Rows[i]);
+                        dr["Preisanteil1"] = CalcLoanFromDataRow(dtRecords.Rows[i]);
+                        dr["Preisanteil2"] = CalcMaterialFromDataRow(dtRecords.Rows[i]);
 
                         
 
@@ -375,11 +375,11 @@ namespace ZallaFen.Oenorm
             DataRow lastDR = null;
             for (int i = 0; i < dtOnlbRecords.Rows.Count; i++)
             {
-                // Inserts a subtotal row before each incoming row that is not a subgroup, provided
+                // Inserts a subtotal row before each incoming row that is a subgroup (ULG), provided
                 // the previous kept row was a plain position. The label uses the previous input
                 // row's subgroup, so i is at least 1 here because lastDR is only set after the
                 // first pass.
-                if (buildSums && lastDR != null && dtOnlbRecords.Rows[i]["Kennung"].ToString() != "ULG" && lastPosType == "A")
+                if (buildSums && lastDR != null && dtOnlbRecords.Rows[i]["Kennung"].ToString() == "ULG" && lastPosType == "A")
                 {
                     lastDR = dtRecords.NewRow();
 
