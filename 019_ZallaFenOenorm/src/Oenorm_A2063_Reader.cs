@@ -852,14 +852,14 @@ namespace ZallaFen.Oenorm
             try
             {
                 mclsXmlDoc = new FENBEVO(mXmlDoc);
-                // The file type is taken from the "dateiname" metadata, because an XmlDocument
-                // passed in has no path. mExtension drives the LV/LB choice everywhere else.
-                mExtension = Routines.FileExtension(this.Orginalname).ToLower();
                 psMetaValues = mclsXmlDoc.CheckXMLFile();
                 // The namespace found in the document replaces the default one, and every later
                 // NodeList call uses it. The XmlNamespaceManager property reads the field only
                 // once, the first time it is used.
                 cOenormNameSpace = mclsXmlDoc.XmlNamespace;
+                // The file type is taken from the "dateiname" metadata, because an XmlDocument
+                // passed in has no path. mExtension drives the LV/LB choice everywhere else.
+                mExtension = Routines.FileExtension(this.Orginalname).ToLower();
                 mbCanLoadDocument = true;
                 
             }
@@ -1094,6 +1094,9 @@ namespace ZallaFen.Oenorm
                 string sPosition = "";
                 for (int i = 0; i < node.ChildNodes.Count; i++)
                 {
+                    // Grundtext entries under this list were already handled at level 4.
+                    if (Ebene == 5 && node.ChildNodes[i].Name == "on:grundtextnr" && node.Name == "on:positionen" && node.ParentNode != null && node.ParentNode.LastChild == node)
+                        continue;
                     sKennung = "";
                     dr = dtRecords.NewRow();
                     dr["RowIndex"] = iCounter;
@@ -1113,6 +1116,7 @@ namespace ZallaFen.Oenorm
                         // This assumes every child at this level carries at least one attribute.
                         // The first attribute is taken as the group number.
                         sTemp = node.ChildNodes[i].Attributes[0].Value;
+                        Obergruppennr = sTemp;
                         dr["Kennung"] = "OG";
                     }
                     else
@@ -1129,6 +1133,7 @@ namespace ZallaFen.Oenorm
                     if (Ebene == 3)
                     {
                         sTemp = node.ChildNodes[i].Attributes[0].Value;
+                        Gruppennr = sTemp;
                         dr["Kennung"] = "LG";
                     }
                     else
@@ -1187,7 +1192,7 @@ namespace ZallaFen.Oenorm
                                                     if (!string.IsNullOrEmpty(sTemp))
                                                     {
                                                         sTempFolge += " " + sTemp;
-                                                        dr["Positionstyp"] = sTemp;
+                                                        dr["Positionsnummer"] = xChild.Attributes[0].Value + sTemp;
                                                     }
                                                 }
                                                 dr["Position"] = sTempFolge;
@@ -1350,12 +1355,13 @@ namespace ZallaFen.Oenorm
                         dr["Gesamtpreis"] = DataHandler.CDouble(GetValueFromChildNode(xN, "gesamt").Replace(".", ","));
                         dr["Pospreis"] = DataHandler.CDouble(GetValueFromChildNode(xN, "pospreis").Replace(".", ","));
 
-                        // When only one of Pospreis and Gesamtpreis is non-zero, it is copied into
-                        // the other. When both are zero, Pospreis is rebuilt from the two parts
+                        // When only Gesamtpreis is non-zero, Pospreis is Gesamtpreis divided by a
+                        // Menge above 1. When only Pospreis is non-zero, it is copied into
+                        // Gesamtpreis. When both are zero, Pospreis is rebuilt from the two parts
                         // and Gesamtpreis is Pospreis times Menge. Example: Preisanteil1 = 12,5,
                         // Preisanteil2 = 7,5 and Menge = 4 give Pospreis 20 and Gesamtpreis 80.
                         if (DataHandler.CDouble(dr["Pospreis"]) == 0 && DataHandler.CDouble(dr["Gesamtpreis"]) != 0)
-                            dr["Pospreis"] = dr["Gesamtpreis"];
+                            dr["Pospreis"] = DataHandler.CDouble(dr["Gesamtpreis"]) / Math.Max(1d, DataHandler.CDouble(dr["Menge"]));
                         if (DataHandler.CDouble(dr["Pospreis"]) != 0 && DataHandler.CDouble(dr["Gesamtpreis"]) == 0)
                             dr["Gesamtpreis"] = dr["Pospreis"];
                         if (DataHandler.CDouble(dr["Pospreis"]) == 0 && DataHandler.CDouble(dr["Gesamtpreis"]) == 0)
