@@ -436,7 +436,7 @@ namespace ZallaFen.Oenorm
                             nodeLg.AppendChild(nodeA);
 
                             nodeB = CreateBlankElement("ueberschrift");
-                            nodeB.InnerXml = drCurrent["Ueberschrift"].ToString();
+                            nodeB.InnerText = drCurrent["Ueberschrift"].ToString();
                             nodeA.AppendChild(nodeB);
 
                             nodeB = CreateBlankElement("vorbemerkung");
@@ -449,7 +449,7 @@ namespace ZallaFen.Oenorm
                                 {
                                     // Absätze
                                     nodeC = CreateBlankElement("p");
-                                    nodeC.InnerXml = tokensLg[j];
+                                    nodeC.InnerText = tokensLg[j];
                                     nodeB.AppendChild(nodeC);
                                 }
                             }
@@ -477,7 +477,7 @@ namespace ZallaFen.Oenorm
                                 ulgKurztext = drCurrent["Kurztext"].ToString();
                             }
 
-                            nodeD.InnerXml = ulgKurztext;
+                            nodeD.InnerText = ulgKurztext;
                             nodeC.AppendChild(nodeD);
                             // herkunftskennzeichen
                             nodeD = CreateBlankElement("herkunftskennzeichen");
@@ -507,16 +507,22 @@ namespace ZallaFen.Oenorm
                             }
                             else
                             {
-                                if (drCurrent["Unterleistungsgruppe"].ToString() != drBack["Unterleistungsgruppe"].ToString())
+                                if (drCurrent["Unterleistungsgruppe"].ToString() != drBack["Unterleistungsgruppe"].ToString()
+                                    || drCurrent["Positionsnummer"].ToString().Substring(0, 2) != drBack["Positionsnummer"].ToString().Substring(0, 2))
                                 {
                                     //wenn ich schon eine erste POS pro GLKZ bzw. pro ULG geschrieben habe
-                                    nodeTemp2 = AddFirstPosition(drCurrent, nodeTemp);
+                                    nodeTemp2 = AddFirstPosition(drCurrent, nodeC);
+                                    nodeTemp = nodeTemp2;
                                     if (drCurrent["Kennung"].ToString().Length > 2)
                                     {
                                         AddFolgePosition(drCurrent, nodeTemp2);
                                     }
 
 
+                                }
+                                else
+                                {
+                                    AddFolgePosition(drCurrent, nodeTemp);
                                 }
 
                             }
@@ -581,7 +587,7 @@ namespace ZallaFen.Oenorm
                     {
                         // Absätze
                         nodeD = CreateBlankElement("p");
-                        nodeD.InnerXml = tokensLt[j].Replace("<", "").Replace(">", ""); ;
+                        nodeD.InnerText = tokensLt[j].Replace("<", "").Replace(">", ""); ;
                         nodeC.AppendChild(nodeD);
                     }
                 }
@@ -685,7 +691,7 @@ namespace ZallaFen.Oenorm
 
                 //stichwort
                 nodeC = CreateBlankElement("stichwort");
-                nodeC.InnerXml = dr["Kurztext"].ToString();
+                nodeC.InnerText = dr["Kurztext"].ToString();
                 nodeB.AppendChild(nodeC);
 
                 //node langtext
@@ -698,7 +704,7 @@ namespace ZallaFen.Oenorm
                     if (tokensLt[j].Trim() != "")
                     {
                         nodeD = CreateBlankElement("p");
-                        nodeD.InnerXml = StringUtilities.Truncate(tokensLt[j], 30);
+                        nodeD.InnerText = tokensLt[j];
                         nodeC.AppendChild(nodeD);
 
                     }
@@ -711,7 +717,7 @@ namespace ZallaFen.Oenorm
 
                 //einheit
                 nodeC = CreateBlankElement("einheit");
-                nodeC.InnerXml = dr["Einheit"].ToString();
+                nodeC.InnerText = dr["Einheit"].ToString();
                 nodeB.AppendChild(nodeC);
 
                 //pzzv
@@ -798,7 +804,7 @@ namespace ZallaFen.Oenorm
 
                 //2.1.2 dateiname
                 node = CreateBlankNode("dateiname");
-                node.InnerXml = FileName;
+                node.InnerText = FileName;
                 nodeMetadaten.AppendChild(node);
 
                 //2.1.3 programmsystem
@@ -875,15 +881,15 @@ namespace ZallaFen.Oenorm
                 nodeMetadaten.AppendChild(nodeTemp);
                 //lvcode
                 nodeTemp2 = CreateBlankElement("lvcode");
-                nodeTemp2.InnerXml = msLvCode;
+                nodeTemp2.InnerText = msLvCode;
                 nodeTemp.AppendChild(nodeTemp2);
                 //vorhaben
                 nodeTemp2 = CreateBlankElement("vorhaben");
-                nodeTemp2.InnerXml = msVorhaben;
+                nodeTemp2.InnerText = msVorhaben;
                 nodeTemp.AppendChild(nodeTemp2);
                 //lvbezeichnung
                 nodeTemp2 = CreateBlankElement("lvbezeichnung");
-                nodeTemp2.InnerXml = msBezeichnung;
+                nodeTemp2.InnerText = msBezeichnung;
                 nodeTemp.AppendChild(nodeTemp2);
                 //auftraggeber
                 nodeTemp2 = CreateBlankElement("auftraggeber");
@@ -893,7 +899,7 @@ namespace ZallaFen.Oenorm
                 nodeTemp2.AppendChild(nodeTemp33);
                 //name
                 nodeTemp4 = CreateBlankElement("name");
-                nodeTemp4.InnerXml = msFirma;
+                nodeTemp4.InnerText = msFirma;
                 nodeTemp33.AppendChild(nodeTemp4);
                 //preisanteilmodell
                 nodeTemp2 = CreateBlankElement("preisanteilmodell");
@@ -919,7 +925,7 @@ namespace ZallaFen.Oenorm
                 nodeTemp.AppendChild(nodeTemp2);
                 //bezeichnung
                 nodeTemp33 = CreateBlankElement("bezeichnung");
-                nodeTemp33.InnerXml = msBezeichnung;
+                nodeTemp33.InnerText = msBezeichnung;
                 nodeTemp2.AppendChild(nodeTemp33);
                 //herausgeber
                 nodeTemp33 = CreateBlankElement("herausgeber");
@@ -929,7 +935,7 @@ namespace ZallaFen.Oenorm
                 nodeTemp33.AppendChild(nodeTemp4);
                 //name
                 nodeTemp5 = CreateBlankElement("name");
-                nodeTemp5.InnerXml = msFirma;
+                nodeTemp5.InnerText = msFirma;
                 nodeTemp4.AppendChild(nodeTemp5);
                 //kommunikation
                 nodeTemp5 = CreateBlankElement("kommunikation");
@@ -939,38 +945,38 @@ namespace ZallaFen.Oenorm
                 nodeTemp5.AppendChild(nodeTemp6);
                 //strasse
                 nodeTemp33 = CreateBlankElement("strasse");
-                nodeTemp33.InnerXml = AdressenStrasse;
+                nodeTemp33.InnerText = AdressenStrasse;
                 nodeTemp6.AppendChild(nodeTemp33);
                 //ort
                 nodeTemp33 = CreateBlankElement("ort");
-                nodeTemp33.InnerXml = AdressenOrt;
+                nodeTemp33.InnerText = AdressenOrt;
                 nodeTemp6.AppendChild(nodeTemp33);
                 //plz
                 nodeTemp33 = CreateBlankElement("plz");
-                nodeTemp33.InnerXml = AdressenPLZ;
+                nodeTemp33.InnerText = AdressenPLZ;
                 nodeTemp6.AppendChild(nodeTemp33);
                 //land
                 nodeTemp33 = CreateBlankElement("land");
-                nodeTemp33.InnerXml = AdressenLand;
+                nodeTemp33.InnerText = AdressenLand;
                 nodeTemp6.AppendChild(nodeTemp33);
                 //telefon
                 nodeTemp6 = CreateBlankElement("telefon");
-                nodeTemp6.InnerXml = AdressenTelefon;
+                nodeTemp6.InnerText = AdressenTelefon;
                 nodeTemp5.AppendChild(nodeTemp6);
                 //www
                 nodeTemp6 = CreateBlankElement("www");
-                nodeTemp6.InnerXml = AdressenWWW;
+                nodeTemp6.InnerText = AdressenWWW;
                 nodeTemp5.AppendChild(nodeTemp6);
                 //Kontaktperson
                 nodeTemp5 = CreateBlankElement("kontaktperson");
                 nodeTemp4.AppendChild(nodeTemp5);
                 //nachname
                 nodeTemp6 = CreateBlankElement("nachname");
-                nodeTemp6.InnerXml = KontaktpersonNachname;
+                nodeTemp6.InnerText = KontaktpersonNachname;
                 nodeTemp5.AppendChild(nodeTemp6);
                 //vorname
                 nodeTemp6 = CreateBlankElement("vorname");
-                nodeTemp6.InnerXml = KontaktpersonVorname;
+                nodeTemp6.InnerText = KontaktpersonVorname;
                 nodeTemp5.AppendChild(nodeTemp6);
                 //kommunikation
                 nodeTemp6 = CreateBlankElement("kommunikation");
@@ -980,37 +986,37 @@ namespace ZallaFen.Oenorm
                 nodeTemp6.AppendChild(nodeTemp33);
                 //strasse
                 nodeTemp4 = CreateBlankElement("strasse");
-                nodeTemp4.InnerXml = AdressenStrasse;
+                nodeTemp4.InnerText = AdressenStrasse;
                 nodeTemp33.AppendChild(nodeTemp4);
                 //ort
                 nodeTemp4 = CreateBlankElement("ort");
-                nodeTemp4.InnerXml = AdressenOrt;
+                nodeTemp4.InnerText = AdressenOrt;
                 nodeTemp33.AppendChild(nodeTemp4);
                 //plz
                 nodeTemp4 = CreateBlankElement("plz");
-                nodeTemp4.InnerXml = AdressenPLZ;
+                nodeTemp4.InnerText = AdressenPLZ;
                 nodeTemp33.AppendChild(nodeTemp4);
                 //land
                 nodeTemp4 = CreateBlankElement("land");
-                nodeTemp4.InnerXml = AdressenLand;
+                nodeTemp4.InnerText = AdressenLand;
                 nodeTemp33.AppendChild(nodeTemp4);
                 //telefon
                 nodeTemp33 = CreateBlankElement("telefon");
-                nodeTemp33.InnerXml = AdressenTelefon;
+                nodeTemp33.InnerText = AdressenTelefon;
                 nodeTemp6.AppendChild(nodeTemp33);
                //email
                 nodeTemp33 = CreateBlankElement("email");
-                nodeTemp33.InnerXml = AdressenEmail;
+                nodeTemp33.InnerText = AdressenEmail;
                 nodeTemp6.AppendChild(nodeTemp33);
 
                 //www
                 nodeTemp33 = CreateBlankElement("www");
-                nodeTemp33.InnerXml = AdressenWWW;
+                nodeTemp33.InnerText = AdressenWWW;
                 nodeTemp6.AppendChild(nodeTemp33);
                 
                 //lbkennung
                 nodeTemp33 = CreateBlankElement("lbkennung");
-                nodeTemp33.InnerXml = msKennung;
+                nodeTemp33.InnerText = msKennung;
                 nodeTemp2.AppendChild(nodeTemp33);
                 //versionsnummer
                 nodeTemp33 = CreateBlankElement("versionsnummer");
@@ -1026,7 +1032,7 @@ namespace ZallaFen.Oenorm
                 nodeTemp2.AppendChild(nodeTemp33);
                 //downloadurl
                 nodeTemp33 = CreateBlankElement("downloadurl");
-                nodeTemp33.InnerXml = msDownloadUrl;
+                nodeTemp33.InnerText = msDownloadUrl;
                 nodeTemp2.AppendChild(nodeTemp33);
                 //svb
                 nodeTemp2 = CreateBlankElement("svb");
@@ -1041,7 +1047,7 @@ namespace ZallaFen.Oenorm
                     if (tokensLi[i] != "")
                     {
                         nodeTemp4 = CreateBlankElement("p");
-                        nodeTemp4.InnerXml = tokensLi[i];
+                        nodeTemp4.InnerText = tokensLi[i];
                         nodeTemp33.AppendChild(nodeTemp4);
 
                     }
@@ -1095,7 +1101,7 @@ namespace ZallaFen.Oenorm
 
                 //2.1.2 dateiname
                 node = CreateBlankNode("dateiname");
-                node.InnerXml = FileName;
+                node.InnerText = FileName;
                 nodeMetadaten.AppendChild(node);
 
                 //2.1.3 programmsystem
