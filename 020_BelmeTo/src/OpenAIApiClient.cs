@@ -435,14 +435,17 @@ namespace BelmeTo
                 {
                     byte[] buffer = new byte[1024];
                     int bytesRead;
+                    Decoder decoder = Encoding.UTF8.GetDecoder();
+                    char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
 
                     OpenAIStreamProcessor processor = new OpenAIStreamProcessor(_engine);
 
                     while ((bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0 && !processor.CancelStream)
                     {
-                        // A 1024-byte read can split a multibyte UTF-8 character, which then
-                        // decodes to a replacement character.
-                        string responseChunk = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+                        // A 1024-byte read can split a multibyte UTF-8 character; the decoder
+                        // keeps the partial bytes until the rest arrives.
+                        int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                        string responseChunk = new string(chars, 0, charCount);
 
                         processor.AddChunk(responseChunk);
 
@@ -451,10 +454,11 @@ namespace BelmeTo
                         eChunk.Processor = processor;
                         OnOpenAIChunk_Recieved(eChunk);
                     }
-                    this._prompts.Add(prompt);
                     // Throws if no chunk could be parsed. The catch then records the error and
                     // sets the reason to "stop".
-                    this._answers.Add( processor.Answers[0] );
+                    string answer = processor.Answers[0];
+                    this._prompts.Add(prompt);
+                    this._answers.Add( answer );
                     this._responses.Add(processor.Answers[0]);
                     if (processor.FinishedReasons.Count > 0)
                     {
@@ -464,6 +468,11 @@ namespace BelmeTo
                     eAll.ID = sId;
                     eAll.Processor = processor;
                     OnOpenAIStreamingFinished(eAll);
+                }
+                else
+                {
+                    this._sLastFinisedReason = "stop";
+                    this._errors.Add(sError);
                 }
             }
             catch (Exception ex)
@@ -479,6 +488,13 @@ namespace BelmeTo
                 this._sLastFinisedReason = "stop";
                 this._errors.Add(sError);
 
+            }
+            finally
+            {
+                if (responseStream != null)
+                {
+                    responseStream.Close();
+                }
             }
         }
         #endregion
@@ -585,11 +601,11 @@ namespace BelmeTo
 
         /// <summary>
         /// Turns line feed, vertical tab, 0x0E and carriage return into Environment.NewLine, drops
-        /// empty lines, then escapes quotes, \n and \r for JSON. Backslashes are not escaped.
+        /// empty lines, then escapes backslashes, quotes, \n and \r for JSON.
         /// </summary>
         private string PurifyPrompt(string prompt)
         {
-            return Regex.Replace(prompt, @"[\u000A\u000B\u000E\u000D]", Environment.NewLine).RemoveEmptyLines(false).Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r");
+            return Regex.Replace(prompt, @"[\u000A\u000B\u000E\u000D]", Environment.NewLine).RemoveEmptyLines(false).Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r");
         }
 
         /// <summary>
@@ -686,9 +702,9 @@ namespace BelmeTo
                                 }
                             }
                         }
-                        // Only the new prompt is purified. The history entries are serialized by
+                        // The new prompt and the history entries are serialized by
                         // Json.NET, which escapes them itself.
-                        messages[messageCount] = new OpenAIRequestMessage() { role = "user", content = PurifyPrompt(prompt) };
+                        messages[messageCount] = new OpenAIRequestMessage() { role = "user", content = prompt };
 
                         request.messages = messages;
 
