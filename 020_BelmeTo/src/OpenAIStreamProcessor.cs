@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace BelmeTo
 {
@@ -97,7 +98,7 @@ namespace BelmeTo
 
         private void ProcessChunk(OpenAIResponseChunk resChunk)
         {
-            if (resChunk != null)
+            if (resChunk != null && resChunk.choices != null && resChunk.choices.Any())
             {
                 // Only the first choice of each chunk is read. The first chunk for an index adds
                 // an entry, and later chunks append to it. An index that skips ahead is added at
@@ -127,7 +128,7 @@ namespace BelmeTo
 
         private void ProcessChunk(OpenAIResponseCompletionChunk resChunk)
         {
-            if (resChunk != null)
+            if (resChunk != null && resChunk.choices != null && resChunk.choices.Any())
             {
                 int index = resChunk.choices[0].index;
                 if (index > this._answers.Count - 1)
