@@ -204,8 +204,11 @@ namespace BelmeTo
 
                 // Both streaming handlers are attached once here. They do nothing while no
                 // streaming bubble exists.
-                _client.OpenAIChunk_Recieved += _client_OpenAIChunk_Recieved;
-                _client.OpenAIStreaming_Finished += _client_OpenAIStreaming_Finished;
+                if (Client != null)
+                {
+                    _client.OpenAIChunk_Recieved += _client_OpenAIChunk_Recieved;
+                    _client.OpenAIStreaming_Finished += _client_OpenAIStreaming_Finished;
+                }
 
             }
             catch (Exception ex) { _clsExHandler.ShowException(ex); }
@@ -874,7 +877,10 @@ namespace BelmeTo
             if (dTempVal >= 0.7) this.lblTemperature.Text = "Kreativ";
             // The temperature is sent to the client on every change, so the next request uses the
             // value currently shown.
-            Client.Temperature = dTempVal;
+            if (CheckClient())
+            {
+                Client.Temperature = dTempVal;
+            }
         }
 
 
