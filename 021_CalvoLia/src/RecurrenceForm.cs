@@ -117,7 +117,8 @@ namespace CalvoLia {
         private void radioGroupTyps_SelectedIndexChanged(object sender, EventArgs e) {
             ShowCorrespondingControl();
 
-            SetRecurrenceEndDate();
+            if (dateEditEndsOn.EditValue == null)
+                SetRecurrenceEndDate();
         }
 
         /// <summary>
@@ -167,7 +168,8 @@ namespace CalvoLia {
         }
 
         private void txtOccurentCount_EditValueChanged(object sender, EventArgs e) {
-            SetRecurrenceEndDate();
+            if (dateEditEndsOn.EditValue == null)
+                SetRecurrenceEndDate();
         }
         private void btnCancel_Click(object sender, EventArgs e) {
             Close();
