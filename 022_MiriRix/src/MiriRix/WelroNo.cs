@@ -187,7 +187,10 @@ namespace MiriRix
             }
             catch (Exception ex)
             {
-                
+                if (throwExeption)
+                {
+                    throw;
+                }
             }
             
             // Nonzero codes are ignored entirely when throwExeption is false.
@@ -269,8 +272,8 @@ namespace MiriRix
             }
             catch (Exception ex)
             {
-                // Unlike RegisterDll, startup errors are rethrown here; throw ex resets the stack
-                // trace.
+                // Unlike RegisterDll, startup errors are rethrown here even when throwExeption is
+                // false; throw ex resets the stack trace.
                 throw ex;
             }
             
@@ -382,7 +385,7 @@ namespace MiriRix
         public static void UnRegisterDll(string Path, string WorkingDir, bool throwExeption)
         {
 
-            // As with registering, a start failure is swallowed and reads as success.
+            // As with registering, a start failure is only rethrown when throwExeption is true.
             int iExitCode = 0;
             try
             {
@@ -410,7 +413,10 @@ namespace MiriRix
             }
             catch (Exception ex)
             {
-               
+                if (throwExeption)
+                {
+                    throw;
+                }
             }
 
             if (iExitCode != 0)
