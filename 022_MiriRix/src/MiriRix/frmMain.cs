@@ -72,6 +72,10 @@ namespace MiriRix
                 // Erstelle Details-Text wenn Assembly erfolgreich geladen wurde
                 if (helper.IsAssemblyLoaded)
                 {
+                    // Set as soon as the assembly is loaded, so a failure while building details
+                    // still keeps it marked as managed.
+                    bIsNetdll = true;
+
                     ReflectionHelper RefHelper = new ReflectionHelper(helper.Assembly);
 
                      sassdetails = AddNewLine("Name: " + helper.Assembly.FullName, 2);
@@ -87,16 +91,13 @@ namespace MiriRix
                         
                         sassdetails += AddNewLine(helper.AssemblyTypes[i].Name + " - GUID {" + helper.AssemblyTypes[i].GUID.ToString() + "}",1);
                     }
-
-                    // Set only after all details are built, so a failure partway through leaves it
-                    // false.
-                    bIsNetdll = true;
                 }
 
             }
             catch (Exception ex)
             {
-                bIsNetdll = false;
+                if (bIsNetdll)
+                    sassdetails += AddNewLine("Fehler: " + ex.Message, 1);
             }
 
             this.txtDetails.Text = sassdetails;
@@ -126,7 +127,13 @@ namespace MiriRix
                 if (this.chkForCOM.Checked || bIsNetdll)
                 {
                     if (!bHasTlbFile)
-                        WelroNo.RegisterDllForCOM(this.txtPath.Text, true);
+                    {
+                        if (!WelroNo.RegisterDllForCOM(this.txtPath.Text, true))
+                        {
+                            MessageBox.Show("Registrierung fehlgeschlagen!", "Fehler bei der Registrierung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            return;
+                        }
+                    }
                     else
                         WelroNo.RegisterDllTlb(this.txtPath.Text, true);
                 }
@@ -135,8 +142,8 @@ namespace MiriRix
                     WelroNo.RegisterDll(this.txtPath.Text, true);
                 }
 
-                // RegisterDllForCOM returns false without throwing when registration fails, so
-                // this message appears in that case too.
+                // RegisterDllForCOM returns false without throwing when registration fails, which
+                // is reported above.
                 MessageBox.Show("Registrierung erfolgreich!", "Registrierung", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
