@@ -382,7 +382,7 @@ namespace ZallaFen.Reflection
                     int _cnt = 0;
                     foreach (ParameterInfo pi in _params)
                     {
-                        if (pi.ParameterType.Name == "EventHandler")
+                        if (pi.ParameterType.Name == "EventHandler" || typeof(EventArgs).IsAssignableFrom(pi.ParameterType))
                         {
                             _parameters[_cnt] = null;
                         }

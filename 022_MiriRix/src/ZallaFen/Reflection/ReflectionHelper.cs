@@ -236,10 +236,10 @@ namespace ZallaFen.Reflection
                     int iparaStep = 0;
                     foreach (ParameterInfo infopara in infoParameters)
                     {
-                        // EventHandler parameters get null; every other parameter gets its Type
+                        // EventHandler and EventArgs parameters get null; every other parameter gets its Type
                         // object as the argument value, which fails unless the parameter accepts a
                         // Type.
-                        if (infopara.ParameterType.Name == "EventHandler")
+                        if (infopara.ParameterType.Name == "EventHandler" || typeof(EventArgs).IsAssignableFrom(infopara.ParameterType))
                         {
                             paraObject[iparaStep] = null;
                         }
