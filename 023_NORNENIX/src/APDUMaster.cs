@@ -99,6 +99,7 @@ namespace NORNENIX
                 {
                     if (readerNames[i].ToUpper().Contains(readernName.ToUpper()))
                     {
+                        var previous = m_Reader;
                         m_Reader = new SCardReader(context);
                         // Shared mode lets other applications use the reader at the same time. Any
                         // protocol is accepted, and the matching PCI is taken from the protocol
@@ -106,9 +107,15 @@ namespace NORNENIX
                         m_Reader.Connect(readerNames[i], SCardShareMode.Shared,
                                               SCardProtocol.Any);
                         m_Pci = SCardPCI.GetPci(m_Reader.ActiveProtocol);
+                        if (previous != null)
+                        {
+                            previous.Disconnect(SCardReaderDisposition.Leave);
+                            ((IDisposable)previous.CurrentContext).Dispose();
+                        }
                         return true;
                     }
                 }
+                context.Dispose();
                 return false;
             }
             catch (Exception e)
@@ -214,7 +221,12 @@ namespace NORNENIX
                 {
                     // The offset is split into P1 (high byte) and P2 (low byte) of READ BINARY.
                     // Each call opens a new context through GetIsoReader.
-                    var apdu = sendCase2APDU(GetIsoReader(readerName), 0x00, INS, (byte)(offset >> 8), (byte)offset, 0xFF);
+                    Response apdu;
+                    using (var isoReader = GetIsoReader(readerName))
+                    {
+                        apdu = sendCase2APDU(isoReader, 0x00, INS, (byte)(offset >> 8), (byte)offset, 0xFF);
+                        isoReader.Disconnect(SCardReaderDisposition.Leave);
+                    }
                     if (apdu.StatusWord != 0x9000)
                         break;
                     var fd = apdu.GetData();
@@ -223,7 +235,7 @@ namespace NORNENIX
                     {
                         break;
                     }
-                    offset += 0x100;
+                    offset += fd.Length;
                 }
 
                 buf = ms.ToArray();
@@ -387,14 +399,14 @@ namespace NORNENIX
                 ExecuteCommand(readerName, "00A4000C02C000".ToByteArray(), out response);
 
                 ExecuteCommand(readerName, ("00B00000FF").ToByteArray(), out b0);
-                ExecuteCommand(readerName, ("00B000FFFF").ToByteArray(), out b1);
-                ExecuteCommand(readerName, ("00B001FFFF").ToByteArray(), out b2);
-                ExecuteCommand(readerName, ("00B002FFFF").ToByteArray(), out b3);
-                ExecuteCommand(readerName, ("00B003FFFF").ToByteArray(), out b4);
-                ExecuteCommand(readerName, ("00B004FFFF").ToByteArray(), out b5);
-                ExecuteCommand(readerName, ("00B005FFFF").ToByteArray(), out b6);
-                ExecuteCommand(readerName, ("00B006FFFF").ToByteArray(), out b7);
-                ExecuteCommand(readerName, ("00B007FFFF").ToByteArray(), out response);
+                ExecuteCommand(readerName, ("00B000FF00").ToByteArray(), out b1);
+                ExecuteCommand(readerName, ("00B001FF00").ToByteArray(), out b2);
+                ExecuteCommand(readerName, ("00B002FF00").ToByteArray(), out b3);
+                ExecuteCommand(readerName, ("00B003FF00").ToByteArray(), out b4);
+                ExecuteCommand(readerName, ("00B004FF00").ToByteArray(), out b5);
+                ExecuteCommand(readerName, ("00B005FF00").ToByteArray(), out b6);
+                ExecuteCommand(readerName, ("00B006FF00").ToByteArray(), out b7);
+                ExecuteCommand(readerName, ("00B007FF00").ToByteArray(), out response);
 
                 Buffer.BlockCopy(b0, 0, buffer, 0, b0.Length);
                 Buffer.BlockCopy(b1, 0, buffer, 255, b1.Length);
@@ -746,7 +758,7 @@ namespace NORNENIX
         {
             var context = new SCardContext();
             context.Establish(SCardScope.System);
-            return new IsoReader(context, readerName, SCardShareMode.Shared, SCardProtocol.Any, false);
+            return new IsoReader(context, readerName, SCardShareMode.Shared, SCardProtocol.Any, true);
         }
 
         /// <summary>
@@ -765,11 +777,11 @@ namespace NORNENIX
                     byte[] OSCommand = null;
                     if (os == CardOSVersion.GT_OS_5_0)
                     {
-                        OSCommand = ("002000810c" + Convert.ToString("000000").ToPIN() + "FFFFFFFFFFFF").ToByteArray();                        
+                        OSCommand = ("002000810c" + Convert.ToString(new string(CardPIN)).ToPIN() + "FFFFFFFFFFFF").ToByteArray();
                     }
                     else if (os == CardOSVersion.GT_OS_5_3)
                     {
-                        OSCommand = ("002000810826" + "000000" + "FFFFFFFF").ToByteArray();
+                        OSCommand = ("002000810826" + new string(CardPIN) + "FFFFFFFF").ToByteArray();
                     }
 
                     ExecuteCommand(readerName, "00A4040007A0000001184543".ToByteArray(), out response);
@@ -830,7 +842,7 @@ namespace NORNENIX
             {
                 if (Connect(readerName))
                 {                    
-                    byte[] OSCommand = ("0020008108" + Convert.ToString("123456").ToPIN() + "0000").ToByteArray();                    
+                    byte[] OSCommand = ("0020008108" + Convert.ToString(new string(CardPIN)).ToPIN() + "0000").ToByteArray();
 
                     ExecuteCommand(readerName, "00A4040007A0000001184543".ToByteArray(), out response);
                     ExecuteCommand("002241b606840188800144".ToByteArray(), out response);
@@ -1141,7 +1153,7 @@ namespace NORNENIX
             }
             
             // verify with PIN
-            if (!TransmitApduBytes("00200081083132333435360000".ToByteArray(), out output, out retVal))
+            if (!TransmitApduBytes(("0020008108" + new string(CardPIN).ToPIN() + "0000").ToByteArray(), out output, out retVal))
             {
                 return false;
             }
@@ -1209,9 +1221,12 @@ namespace NORNENIX
                 }
 
                 ExecuteCommand(readerName, "0022F304".ToByteArray(), out recResponse);                
-                ExecuteCommand(readerName, cdsData, out recResponse);                                
-                // The reply to the PSO command is returned whether or not it succeeded. On
-                // failure, ExecuteCommand has filled it with status bytes or error text.
+                if (!ExecuteCommand(readerName, cdsData, out recResponse))
+                {
+                    signature = null;
+                    return false;
+                }
+                // The reply to the PSO command is returned only when it succeeded.
                 signature = recResponse;
                 return true;
 
@@ -1241,7 +1256,11 @@ namespace NORNENIX
                     return false;
                 }
 
-                ExecuteCommand(readerName, cdsData, out recResponse);
+                if (!ExecuteCommand(readerName, cdsData, out recResponse))
+                {
+                    signature = null;
+                    return false;
+                }
                 signature = recResponse;
                 return true;
 

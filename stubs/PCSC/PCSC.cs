@@ -290,6 +290,8 @@ namespace PCSC.Iso7816
             return new Response(rec);
         }
 
+        public SCardError Disconnect(SCardReaderDisposition disposition) { return reader.Disconnect(disposition); }
+
         public void Dispose() { reader.Dispose(); }
     }
 
