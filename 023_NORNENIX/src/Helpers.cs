@@ -25,7 +25,7 @@ namespace NORNENIX
         {
             BigInteger bc  = default(BigInteger);
             // Convert the number expressed in base-16 to a BigInteger.
-            bc = BigInteger.Parse(hexstring, NumberStyles.AllowHexSpecifier);
+            bc = BigInteger.Parse("0" + hexstring, NumberStyles.AllowHexSpecifier);
             return bc.ToString();
         }
 
