@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO.Compression;
+using System.Globalization;
 
 
 namespace NORNENIX
@@ -113,15 +114,15 @@ namespace NORNENIX
             result = result + rkv.Belegnummer + "_";
             result = result + Helpers.ConvertDateTimeToISOTime(rkv.BelegDatumUhrzeit) + "_";
             Decimal z = rkv.BetragSatzNormal;
-            result = result + z.ToString("N2") + "_";
+            result = result + z.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal a = rkv.BetragSatzErmaessigt1;
-            result = result + a.ToString("N2") + "_";
+            result = result + a.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal b = rkv.BetragSatzErmaessigt2;
-            result = result + b.ToString("N2") + "_";
+            result = result + b.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal c = rkv.BetragSatzNull;
-            result = result + c.ToString("N2") + "_";
+            result = result + c.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal d = rkv.BetragSatzBesonders;
-            result = result + d.ToString("N2") + "_";
+            result = result + d.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             result = result + Convert.ToBase64String(aesBytes) + "_";
             result = result + rkv.ZertifikatSeriennummer + "_";
             result = result + signature;
@@ -166,15 +167,15 @@ namespace NORNENIX
             result = result + rkv.Belegnummer + "_";
             result = result + Helpers.ConvertDateTimeToISOTime(rkv.BelegDatumUhrzeit) + "_";
             Decimal z = rkv.BetragSatzNormal;
-            result = result + z.ToString("N2") + "_";
+            result = result + z.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal a = rkv.BetragSatzErmaessigt1;
-            result = result + a.ToString("N2") + "_";
+            result = result + a.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal b = rkv.BetragSatzErmaessigt2;
-            result = result + b.ToString("N2") + "_";
+            result = result + b.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal c = rkv.BetragSatzNull;
-            result = result + c.ToString("N2") + "_";
+            result = result + c.ToString("0.00", CultureInfo.InvariantCulture) + "_";
             Decimal d = rkv.BetragSatzBesonders;
-            result = result + d.ToString("N2") + "_";
+            result = result + d.ToString("0.00", CultureInfo.InvariantCulture) + "_";
 
             result = result + Convert.ToBase64String(Encoding.UTF8.GetBytes(specialMarker)) + "_";
             result = result + rkv.ZertifikatSeriennummer + "_";
