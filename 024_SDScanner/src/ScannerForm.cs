@@ -469,7 +469,7 @@ namespace SDScanner
             // all texts are appended.
             if (!useAdfCheckBox.Checked)
             {
-                if (pictureBox1.Image != null && useOCR.Checked)
+                if (pictureBox1.Image != null && useOCR.Checked && mlstScanImages.Count > 0)
                 {
 
                     ScanImage image = mlstScanImages[mlstScanImages.Count - 1];
@@ -541,6 +541,15 @@ namespace SDScanner
                 float hper = DataHandler.CFloat(DataHandler.CFloat(imageHeight) / DataHandler.CFloat(pictureBoxHeight));
                 float wper = DataHandler.CFloat(DataHandler.CFloat(imageWidth) / DataHandler.CFloat(pictureBoxWidth));
 
+                if (pictureBox1.SizeMode == PictureBoxSizeMode.Zoom)
+                {
+                    float fScale = Math.Max(wper, hper);
+                    rectCrop.X -= (int)((pictureBoxWidth - imageWidth / fScale) / 2);
+                    rectCrop.Y -= (int)((pictureBoxHeight - imageHeight / fScale) / 2);
+                    wper = fScale;
+                    hper = fScale;
+                }
+
                 System.Drawing.Rectangle newRect = new System.Drawing.Rectangle();
 
                 newRect.X = DataHandler.CInt(rectCrop.X * wper);
@@ -610,8 +619,11 @@ namespace SDScanner
 
                         ScanImage image = null;
 
-                        switch (fileExt)
+                        switch (fileExt.ToLowerInvariant())
                         {
+                            default:
+                                ShowMessage("Dateiendung wird nicht unterstützt.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
                             case "jpg":
                             case "bmp":
 
@@ -698,7 +710,7 @@ namespace SDScanner
                                 // own.
                                 if (lst.Count == 0) lst.Add(pictureBox1.Image);
 
-                                if (System.IO.File.Exists(dlg.FileName))
+                                if (_pdfType != PDFGenerationType.Text && System.IO.File.Exists(dlg.FileName))
                                 {
                                     System.IO.File.Delete(dlg.FileName);
                                 }
@@ -736,13 +748,14 @@ namespace SDScanner
 
 
                                 // Pages are recorded only when the export reported success. They
-                                // all share the PDF path, so SavedFiles merges them into one entry
+                                // all share the written file's path, so SavedFiles merges them into one entry
                                 // with the combined text.
                                 if (bExported)
                                 {
+                                    string sSavedPath = _pdfType == PDFGenerationType.Text ? dlg.FileName.Substring(0, dlg.FileName.Length - 4) + ".txt" : dlg.FileName;
                                     for (int i = 0; i < mlstScanImages.Count; i++)
                                     {
-                                        image = new ScanImage((Image)mlstScanImages[i].Image.Clone(), dlg.FileName, mlstScanImages[i].InnerText);
+                                        image = new ScanImage((Image)mlstScanImages[i].Image.Clone(), sSavedPath, mlstScanImages[i].InnerText);
 
                                         mlstSavedPages.Add(image);
                                     }
