@@ -177,8 +177,8 @@ namespace IxneVex
 
                 string sqlWinPath = clsIniFileHandler.GetValue("DbConnect", "").ToString();
                 // With no DbConnect value in the ini file, the code falls back to an Access file
-                // under sAppPath plus "Datas\\ZenlaVik.mdb". sAppPath is concatenated here without
-                // AddSlashToPath, so it must already end in a backslash. For example, "C:\\App\\"
+                // under sAppPath plus "Datas\\ZenlaVik.mdb". sAppPath is passed through
+                // AddSlashToPath first, so a trailing backslash is optional. For example, "C:\\App\\"
                 // gives "C:\\App\\Datas\\ZenlaVik.mdb".
                 if (string.IsNullOrEmpty(sqlWinPath))
                 {
@@ -187,11 +187,11 @@ namespace IxneVex
 
                     if (useACE == false)
                     {
-                        sqlWinPath = "Provider=Microsoft.Jet.OLEDB.4.0;Persist Security Info=False;User ID=Admin;Data Source=" + sAppPath + "Datas\\ZenlaVik.mdb";
+                        sqlWinPath = "Provider=Microsoft.Jet.OLEDB.4.0;Persist Security Info=False;User ID=Admin;Data Source=" + Routines.AddSlashToPath(sAppPath, true) + "Datas\\ZenlaVik.mdb";
                     }
                     else
                     {
-                        sqlWinPath = "Provider=Microsoft.ACE.OLEDB.12.0;Persist Security Info=False;User ID=Admin;Data Source=" + sAppPath + "Datas\\ZenlaVik.mdb";
+                        sqlWinPath = "Provider=Microsoft.ACE.OLEDB.12.0;Persist Security Info=False;User ID=Admin;Data Source=" + Routines.AddSlashToPath(sAppPath, true) + "Datas\\ZenlaVik.mdb";
                     }
                 }
                 // Any connection string that names SQLOLEDB is treated as SQL Server and routed
