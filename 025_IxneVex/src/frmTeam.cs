@@ -121,6 +121,7 @@ namespace IxneVex
             else
             {
                 // New IDs start at 1, so 0 normally matches no team and clears the selection.
+                miTeamId = 0;
                 sdDoubleListBox1.dataTableSelectedItems = SelectedEmployees(0);
             }
         }
@@ -184,6 +185,8 @@ namespace IxneVex
                         // Also drops the team's member rows, so the team is not rebuilt from
                         // mdtTeam on the next load.
                         this.mdtTeam = ZallaFen.SDTableHelper.Select(mdtTeam, "TeamID <> " + strTeamId);
+                        miTeamId = 0;
+                        sdDoubleListBox1.dataTableSelectedItems = SelectedEmployees(0);
                         ZallaFen.ScreenHandler.ListControlFill(this.pcbiTeam, dtSource, "TeamName", "TeamID", false, null);
                     }
                 }
@@ -250,25 +253,15 @@ namespace IxneVex
             try
             {
                 string strTeamIDSelected = pcbiTeam.Text;
-                // The list box still shows the members of the previously selected team, so they
-                // are saved under that ID.
                 string strTeamIDOld = ZallaFen.DataHandler.CString(pcbiTeam.LookUpEdit.OldEditValue);
                 DataTable dt ;
 
-                string strTeamIDX;
-                if (String.IsNullOrEmpty(strTeamIDOld) || bDoMessage)
-                {
-                    // bei einem neuen Team ist die OldID leer !
-                    // At OK the list box shows the members of the selected team.
-                    strTeamIDX = strTeamIDSelected;
-                }
-                else
-                {
-                    strTeamIDX = strTeamIDOld;
-                }
+                // The list box shows the members of the team in miTeamId (none after a delete),
+                // so they are saved under that ID.
+                string strTeamIDX = miTeamId > 0 ? miTeamId.ToString() : "";
 
 
-                if (!strTeamIDSelected.Equals(strTeamIDOld))
+                if (!String.IsNullOrEmpty(strTeamIDX))
                 {
                     string strTeamName="";
 
