@@ -243,12 +243,12 @@ namespace ZallaFen
 			double Gross = 0;
 
 			Price = CalcPosPrice(Quantity, PurchasePrice, ListPrice, SalesPrice, PriceUnit, Surcharge, SalaryPerHour, Minutes, AdditionalCosts, Rebat, Rebat2, CalcType, DocsShowRebatInPiecePrice);
-			// This branch divides by Quantity without a zero guard, so a quantity of 0 yields NaN
-			// or infinity. The other branch goes through the guarded overload, which takes out the
+			// This branch divides by Quantity and treats a quantity of 0 as 1, so the division
+			// stays defined. The other branch goes through the guarded overload, which takes out the
 			// discount again and passes PriceUnit 1.
 			if (DocsShowRebatInPiecePrice)
 			{
-				Gross = (Price / Quantity);
+				Gross = (Quantity == 0) ? Price : (Price / Quantity);
 			}
 			else
 			{
@@ -268,7 +268,7 @@ namespace ZallaFen
 			Price = CalcPosPriceP(Quantity, PurchasePrice, ListPrice, SalesPrice, PriceUnit, SurchargePercent, SalaryPerHour, Minutes, AdditionalCosts, Rebat, Rebat2, CalcType, DocsShowRebatInPiecePrice);
 			if (DocsShowRebatInPiecePrice)
 			{
-				Gross = (Price / Quantity);
+				Gross = (Quantity == 0) ? Price : (Price / Quantity);
 			}
 			else
 			{
@@ -768,7 +768,7 @@ namespace ZallaFen
 				// exists. Other exceptions, such as access denied, are not caught and reach the
 				// caller.
 				stream = file.Open(FileMode.Open, FileAccess.Read, FileShare.None);
-				if (!stream.CanWrite)
+				if (!stream.CanRead)
 					bLocked = true;
 			}
 			catch (IOException)

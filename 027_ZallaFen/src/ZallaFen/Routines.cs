@@ -241,7 +241,7 @@ namespace ZallaFen
             net = CalcPosPrice(Quantity, PurchasePrice, ListPrice, SalesPrice, PriceUnit, Surcharge, SalaryPerHour, Minutes, AdditionalCosts, Rebat, Rebat2, CalcType, DocsShowRebatInPiecePrice);
             if (DocsShowRebatInPiecePrice)
             {
-                ret = net / Quantity * (PriceUnit == 0 ? 1 : PriceUnit);
+                ret = net / (Quantity == 0 ? 1 : Quantity) * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             else
             {
@@ -259,7 +259,7 @@ namespace ZallaFen
             // Per PriceUnit pieces, as CalcPiecePrice above.
             if (DocsShowRebatInPiecePrice)
             {
-                ret = net / Quantity * (PriceUnit == 0 ? 1 : PriceUnit);
+                ret = net / (Quantity == 0 ? 1 : Quantity) * (PriceUnit == 0 ? 1 : PriceUnit);
             }
             else
             {
