@@ -904,6 +904,8 @@ namespace ZallaFen
 				case "UINT16":
 				case "INT32":
 				case "SINGLE":
+				case "DOUBLE":
+				case "INT64":
 					return true;
 
 				default:

@@ -977,6 +977,7 @@ namespace ZallaFen {
         public static bool IsInteger(object vVal) {
             try {
                 vVal.ToString().Replace("€", "");
+                if (!IsNumeric(vVal)) { return false; }
                 DataHandler.CInt(vVal);
                 return true;
             } catch {
@@ -988,6 +989,7 @@ namespace ZallaFen {
             try
             {
                 vVal.ToString().Replace("€", "");
+                if (!IsNumeric(vVal)) { return false; }
                 DataHandler.CLong(vVal);
                 return true;
             }
@@ -1018,7 +1020,7 @@ namespace ZallaFen {
         public static bool IsNumericType(System.Type type)
         {
             string typeName = type.Name.ToUpper();
-            if (typeName == "DECIMAL" || typeName == "INT16" || typeName == "UINT16" || typeName == "UINT64" || typeName == "INT32" || typeName == "SINGLE")
+            if (typeName == "DECIMAL" || typeName == "INT16" || typeName == "UINT16" || typeName == "UINT64" || typeName == "INT32" || typeName == "SINGLE" || typeName == "DOUBLE" || typeName == "INT64")
             {
                 return true;
             }
@@ -1079,7 +1081,7 @@ namespace ZallaFen {
         }
 
         public static DataTypes.enuSDTypeCodes CSystem2SDType(DevExpress.Utils.FormatType iType) {
-            switch (iType.ToString()) {
+            switch (iType.ToString().ToUpper()) {
                 case "NONE": return DataTypes.enuSDTypeCodes.TypeBoolean;
                 case "DATETIME": return DataTypes.enuSDTypeCodes.TypeDate;
                 case "NUMERIC": return DataTypes.enuSDTypeCodes.TypeDecimal;
