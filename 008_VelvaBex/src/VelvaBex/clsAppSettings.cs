@@ -889,7 +889,16 @@ namespace VelvaBex
                 System.ServiceProcess.ServiceController Service = ObsaVex.SearchService(sServiceName);
                 if (Service != null)
                 {
-                    ObsaVex.SetStartMode(Service, System.ServiceProcess.ServiceStartMode.Automatic);
+                    // A start mode that cannot be changed is written to the console, and a stopped
+                    // service is started all the same.
+                    try
+                    {
+                        ObsaVex.SetStartMode(Service, System.ServiceProcess.ServiceStartMode.Automatic);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Fehler beim Starten des Volltext Service :\n" + ex.Message);
+                    }
                     if (Service.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
                     {
                         // 500 is passed to ObsaVex.StartService as given.

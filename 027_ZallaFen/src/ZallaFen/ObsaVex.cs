@@ -130,7 +130,7 @@ namespace ZallaFen
             wmiService = new ManagementObject(new ManagementPath("Win32_Service.Name='" + service.ServiceName + "'"));
             switch (wmiService["StartMode"].ToString())
             {
-                case "Automatic":
+                case "Auto":
                     return System.ServiceProcess.ServiceStartMode.Automatic;
                 case "Manual":
                     return System.ServiceProcess.ServiceStartMode.Manual;
@@ -160,7 +160,9 @@ namespace ZallaFen
             }
             // A mode other than the three handled ones passes an empty string to ChangeStartMode.
             args[0] = wmiMode;
-            wmiService.InvokeMethod("ChangeStartMode", args);
+            object result = wmiService.InvokeMethod("ChangeStartMode", args);
+            if (Convert.ToUInt32(result) != 0)
+                throw new Exception("ChangeStartMode returned " + result);
         }
 
     }
