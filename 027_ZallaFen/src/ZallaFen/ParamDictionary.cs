@@ -57,13 +57,14 @@ namespace ZallaFen
 
             msDictionary.Clear();
 
-            // Any part without "=" makes IndexOf return -1 and Substring throw. That includes the
+            // Any part without "=" makes IndexOf return -1 and is skipped. That includes the
             // empty string, or an empty part from "a=1||b=2". A repeated key throws
             // ArgumentException from Add. The dictionary is cleared first, so it is left half
             // filled.
             foreach (String s in sParams.Split(msParamDelimiter.ToCharArray()))
             {
                 position = s.IndexOf(msFieldDelimiter);
+                if (position < 0) continue;
 
                 msDictionary.Add(s.Substring(0, position), s.Substring(position + 1));
             }
