@@ -405,7 +405,8 @@ namespace ZallaFen
             return dtEastern;
         }
         /// <summary>
-        /// Nearest earlier day that is neither a weekend day nor in the holiday list of date.Year.
+        /// Nearest earlier day that is neither a weekend day nor in the holiday lists of date.Year
+        /// and the year before.
         /// The result is at midnight.
         /// </summary>
         public static DateTime PreviousWorkDay(DateTime date)
@@ -419,6 +420,7 @@ namespace ZallaFen
             // dtLocal carries no time of day, so the exact-match lookup in lstHolidays can hit.
             // The list is built once and reused for every step back.
             List<DateTime> lstHolidays = GetHolidays(date.Year);
+            lstHolidays.AddRange(GetHolidays(date.Year - 1));
             do
             {
                 // The loop steps back before testing, so date itself is never returned, even when
