@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using System.ComponentModel;
+using System.Globalization;
 using MySql.Data;
 using MySql.Data.Types;
 using MySql.Data.Common;
@@ -188,9 +189,9 @@ namespace ZallaFen
                 string rowFilter;
                 for (int i = 0; i < group_by_columns.Length; i++)
                 {
-                    // Grouping values are compared as quoted strings, with embedded single quotes
-                    // doubled for the filter expression. For example, O'Neil becomes 'O''Neil'.
-                    filterValues.Add($"[{group_by_columns[i]}] = '{row[group_by_columns[i]].ToString().Replace("'", "''")}'");
+                    // Nulls use IS NULL, numbers and dates are written culture-independently, and other
+                    // values are quoted with embedded single quotes doubled. For example, O'Neil becomes 'O''Neil'.
+                    filterValues.Add(GroupFilterTerm(group_by_columns[i], row[group_by_columns[i]]));
                 }
                 rowFilter = string.Join(" AND ", filterValues.ToArray());
                 for (int j = 0; j < aggregate_columns.Length; j++)
@@ -202,6 +203,33 @@ namespace ZallaFen
                 }
             }
             return groupTable;
+        }
+
+        private static string GroupFilterTerm(string column, object value)
+        {
+            string name = "[" + column + "]";
+            if (value == null || value == DBNull.Value)
+                return name + " IS NULL";
+            switch (Type.GetTypeCode(value.GetType()))
+            {
+                case TypeCode.DateTime:
+                    return name + " = #" + ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fffffff", CultureInfo.InvariantCulture) + "#";
+                case TypeCode.Single:
+                case TypeCode.Double:
+                    return name + " = " + Convert.ToDouble(value).ToString("R", CultureInfo.InvariantCulture);
+                case TypeCode.Byte:
+                case TypeCode.SByte:
+                case TypeCode.Int16:
+                case TypeCode.UInt16:
+                case TypeCode.Int32:
+                case TypeCode.UInt32:
+                case TypeCode.Int64:
+                case TypeCode.UInt64:
+                case TypeCode.Decimal:
+                    return name + " = " + Convert.ToString(value, CultureInfo.InvariantCulture);
+                default:
+                    return name + " = '" + Convert.ToString(value, CultureInfo.InvariantCulture).Replace("'", "''") + "'";
+            }
         }
         #endregion
 
