@@ -439,7 +439,7 @@ namespace ZallaFen
 				int iLeft, iRight;
 				iLeft = org.IndexOf(delimiterLeft);
 				iRight = org.IndexOf(delimiterRight,iLeft);
-				if (iRight > iLeft) sRet = org.Substring(0,iLeft) + org.Substring(iRight+1 );
+				if (iRight > iLeft) sRet = org.Substring(0,iLeft) + org.Substring(iRight+delimiterRight.Length);
 				return sRet;
 			}
 			catch 

@@ -508,7 +508,7 @@ namespace ZallaFen
                 var end = org.IndexOf(delimiterRight, start);
                 if (end > start)
                 {
-                    retString = org.Substring(0, start) + org.Substring(end + 1);
+                    retString = org.Substring(0, start) + org.Substring(end + delimiterRight.Length);
                 }
                 return retString;
             }

@@ -21,9 +21,8 @@ namespace ZallaFen
     /// <returns>changed string</returns>
     public static string CaseInsenstiveReplace(string val, char charToReplace, char replacement)
     {
-      // The char is used as a regex pattern, so a metacharacter such as '.' or '*' matches by
-      // regex rules rather than literally.
-      var r = new Regex(charToReplace.ToString(), RegexOptions.IgnoreCase | RegexOptions.Multiline);
+      // The char is escaped, so a metacharacter such as '.' or '*' matches literally.
+      var r = new Regex(Regex.Escape(charToReplace.ToString()), RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
       return r.Replace(val, replacement.ToString());
     }
@@ -68,7 +67,7 @@ namespace ZallaFen
     /// <returns>String with first occurrence replaced e.g. “bnanas”.</returns>
     public static string ReplaceFirst(string val, char charToReplace, char replacement)
     {
-      var r = new Regex(charToReplace.ToString(), RegexOptions.Multiline);
+      var r = new Regex(Regex.Escape(charToReplace.ToString()), RegexOptions.Multiline);
       return r.Replace(val, replacement.ToString(), 1);
     }
 
@@ -87,7 +86,7 @@ namespace ZallaFen
 
       // The capacity is only a hint; StringBuilder grows past it, so the size passed here does not
       // limit the result.
-      var sb = new StringBuilder(val.Length - 2);
+      var sb = new StringBuilder(val.Length);
       sb.Append(val.Substring(0, pos));
       sb.Append(replacement);
       sb.Append(val.Substring(pos + 1, val.Length - pos - 1));
@@ -235,9 +234,9 @@ namespace ZallaFen
         int iPosR = org.IndexOf(delimiterRight, iPosL);
         if (iPosR>iPosL)
         {
-          // Drops the char before delimiterLeft and the whole right delimiter's first char; a left
-          // delimiter at position 0 throws and org is returned.
-          sRes = org.Substring(0, iPosL - 1) + org.Substring(iPosR + 1);
+          // Removes the text from delimiterLeft through the end of delimiterRight, and the spaces
+          // before delimiterLeft, e.g. "Wien (Zentrum)" gives "Wien".
+          sRes = org.Substring(0, iPosL).TrimEnd() + org.Substring(iPosR + delimiterRight.Length);
         }
         return sRes;
       }
@@ -327,16 +326,14 @@ namespace ZallaFen
     public static string AddDoubleQuotes(string sText)
     {
       string sRes = sText;
-      // Throws on an empty string. The check compares against a typographic quote while a straight
-      // quote is added.
-      if (sRes.Substring(0, 1) != "“")
+      // Adds a straight quote unless the text already starts with one.
+      if (!sRes.StartsWith("\"", StringComparison.Ordinal))
       {
         sRes = "\"" + sRes;
       }
 
-      // Inspects the second-to-last char, and throws for a one-char input once the leading quote
-      // is not added.
-      if (sRes.Substring(sRes.Length - 2, 1) != "“")
+      // Checks the last char; a lone quote (also from empty text) gets its closing quote.
+      if (sRes.Length == 1 || !sRes.EndsWith("\"", StringComparison.Ordinal))
       {
         sRes = sRes + "\"";
       }
@@ -571,9 +568,8 @@ namespace ZallaFen
           if (iWrk != 0 && iCpl > charCount)
           {
             sb.Append(breakText);
-            // After a break the counter restarts at zero, not at the current word's length, so the
-            // next line can run one word longer.
-            iCpl = 0;
+            // After a break the counter restarts at the current word's length plus its space.
+            iCpl = vals[iWrk].Length + 1;
           }
 
           sb.Append(vals[iWrk] + " ");
@@ -890,7 +886,7 @@ namespace ZallaFen
     public static string[] CharacterSplitter(string text, int chunkSize, int overlap)
     {
       // Calculate the number of chunks
-      int numChunks = (text.Length - overlap) / (chunkSize - overlap);
+      int numChunks = text.Length == 0 ? 0 : Math.Max(1, (text.Length - overlap + (chunkSize - overlap) - 1) / (chunkSize - overlap));
 
       // Initialize the array to store chunks
       string[] chunks = new string[numChunks];
@@ -898,7 +894,7 @@ namespace ZallaFen
       // Loop to fill the array with chunks
       for (int i = 0; i < numChunks; i++)
       {
-        chunks[i] = text.Substring(i * (chunkSize - overlap), chunkSize);
+        chunks[i] = text.Substring(i * (chunkSize - overlap), Math.Min(chunkSize, text.Length - i * (chunkSize - overlap)));
       }
 
       // Return the array of chunks
