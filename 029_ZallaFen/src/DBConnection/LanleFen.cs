@@ -104,6 +104,16 @@ namespace ZallaFen.DBConnection
 			return(builder);
 		}
 
+		private static string QuoteConnectionValue( string value, bool useOdbcRules )
+		{
+			if( string.IsNullOrEmpty( value ) )
+				return( value );
+
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			DbConnectionStringBuilder.AppendKeyValuePair( sb, "k", value, useOdbcRules );
+			return( sb.ToString().Substring( 2 ) );
+		}
+
 		#endregion
 
 		#region Connections
@@ -1141,8 +1151,9 @@ namespace ZallaFen.DBConnection
 				}
 
 				// Defaults are read with GetSchema on the connection, which takes no transaction.
-				// For that reason this step is skipped whenever a transaction is given.
-				if( assignDefaultValues && transaction == null )
+				// For that reason this step is skipped whenever a transaction is given, and on
+				// Oracle, whose column schema holds no default values.
+				if( assignDefaultValues && transaction == null && conType != DBConnectionType.ConnectionTypeOracle )
 					defaultsTable = GetTableSchema( connection, Tablename );
 				
 				// Die Defaultwerte aus der Defaultspalte in die Spalten mit übernehmen.
@@ -1151,9 +1162,12 @@ namespace ZallaFen.DBConnection
 					for( int i=0; i<defaultsTable.Rows.Count; i++ )  
 					{
 						string ColumnName = DataHandler.CString(defaultsTable.Rows[i]["COLUMN_NAME"]);
+						string defaultColumn = conType == DBConnectionType.ConnectionTypeODBC ? "COLUMN_DEF" : "COLUMN_DEFAULT";
 						// Needs a column with the same name in the FillSchema result; the lookup
 						// by name returns null if the name is missing.
 						DataColumn returnCol = returnObj.Columns[ColumnName];
+						if( returnCol == null )
+							continue;
 						
 						if( DataHandler.IsNumericType( returnCol.DataType ) ||
 							returnCol.DataType == typeof( bool ) )
@@ -1162,7 +1176,7 @@ namespace ZallaFen.DBConnection
 							{ 
 								// Numeric and bool defaults only take positive numbers. A stored
 								// default of "-1" or a non-numeric expression becomes 0.
-								object defaultVal = LanleFen.StripValue( (object)defaultsTable.Rows[i]["COLUMN_DEFAULT"] );
+								object defaultVal = LanleFen.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
 								if( DataHandler.CDouble( defaultVal ) > 0 )
 									returnCol.DefaultValue = DataHandler.CDouble( defaultVal );
 								else
@@ -1172,7 +1186,7 @@ namespace ZallaFen.DBConnection
 						else if( returnCol.DataType == typeof( string ) &&
 								!returnCol.Unique )
 						{
-							returnCol.DefaultValue = LanleFen.StripValue( (object)defaultsTable.Rows[i]["COLUMN_DEFAULT"] );
+							returnCol.DefaultValue = LanleFen.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
 							// On MySQL the max length is taken from the column schema, but only
 							// when FillSchema already reported a limit other than -1.
 							if( conType == DBConnectionType.ConnectionTypeMySQL &&
@@ -1211,7 +1225,8 @@ namespace ZallaFen.DBConnection
 		}
 
 		/// <summary>
-		/// The restrictions are catalog, schema, table and column. Only the table is set, so
+		/// The restrictions are catalog, schema, table and column (owner, table and column on
+		/// Oracle). Only the table is set, so
 		/// equally named tables in several schemas all appear. Returns null for ConnectionTypeNone.
 		/// </summary>
 		public static DataTable GetTableSchema( IDbConnection connection, string Tablename )
@@ -1236,7 +1251,7 @@ namespace ZallaFen.DBConnection
 					returnObj = ((MySqlConnection)connection).GetSchema( "Columns", restrictions );
 					break;
 				case DBConnectionType.ConnectionTypeOracle:
-					returnObj = ((OracleConnection)connection).GetSchema( "Columns", restrictions );
+					returnObj = ((OracleConnection)connection).GetSchema( "Columns", new string[]{null, Tablename, null} );
 					break;
 			}
 			
@@ -1723,9 +1738,9 @@ namespace ZallaFen.DBConnection
 
 		/// <summary>
 		/// The driver and engine pair must be supported, because the template from
-		/// GetDefaultConnectionStringBuilder is used without a null check. Values are inserted as
-		/// raw text and are not quoted by the builder, so a value containing ';' changes the
-		/// meaning of the string.
+		/// GetDefaultConnectionStringBuilder is used without a null check. User and password are
+		/// quoted by the connection string rules; other values are inserted as raw text, so a
+		/// value containing ';' changes the meaning of the string.
 		/// </summary>
 		static public string GetConnectionString( DBConnectionType conType, DataHandler.SupportedDatabases database, string sDataSource, string sDataBase="", string sUser="", string sPassword="", string sPort="", string sDriverOrProvider="" )
 		{
@@ -1746,6 +1761,10 @@ namespace ZallaFen.DBConnection
 			// engines.
 			if( database == DataHandler.SupportedDatabases.MSSQL && !string.IsNullOrEmpty( sPort ) )
 				sDataSource = sDataSource + "," + sPort;
+
+			bool useOdbcRules = conType == DBConnectionType.ConnectionTypeODBC;
+			sUser = QuoteConnectionValue( sUser, useOdbcRules );
+			sPassword = QuoteConnectionValue( sPassword, useOdbcRules );
 
 			return( connectionstring.Replace( "#Data Source#", sDataSource ).Replace( "#Server#", sDataSource ).Replace( "#Initial Catalog#", sDataBase ).Replace( "#Database#", sDataBase ).Replace( "#Dbq#", sDataBase ).Replace( "#Uid#", sUser ).Replace( "#User Id#", sUser ).Replace( "#Pwd#", sPassword ).Replace( "#Password#", sPassword ).Replace( "#Port#", sPort ).Replace( "#Driver#", sDriverOrProvider ).Replace( "#Provider#", sDriverOrProvider ) );
 		}
@@ -1915,7 +1934,9 @@ namespace ZallaFen.DBConnection
 			iStart = cs.IndexOf("USER ID=");
 			if(iStart == -1) //if I didn't find one
 			{
-				iStart = cs.IndexOf("UID=") + 4;
+				iStart = cs.IndexOf("UID=");
+				if(iStart == -1) return(s);
+				iStart = iStart + 4;
 				// The search for ';' starts at the key itself, which is before the value, so the
 				// first ';' after the key ends the value.
 				iFinish = cs.IndexOf(";", iStart-4);
