@@ -17,7 +17,7 @@ namespace ZallaFen.FTP
         private string _Password = "";
         private string _FtpPath = "";
         /// <summary>
-        /// -1 means no port was given. The stored port is never added to request URLs, so the URL
+        /// -1 means no port was given. A positive port is added to request URLs; otherwise the URL
         /// default port applies.
         /// </summary>
         private int _Port = -1;
@@ -145,12 +145,9 @@ namespace ZallaFen.FTP
                     using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                     {
                         // 250 is the FTP "requested file action completed" reply.
-                        ret = DataHandler.CInt(response.StatusCode) == 250;
+                        ret = (int)response.StatusCode == 250;
                     }
                 }
-                // This overwrites the status check above, so a result that returns without
-                // throwing is always true, even when disconnected.
-                ret = true;
             }
             catch (Exception ex)
             {
@@ -178,10 +175,9 @@ namespace ZallaFen.FTP
                     reqFTP.RenameTo = "/" + CorrectServerPath(newPath);
                     using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                     {
-                        ret = DataHandler.CInt(response.StatusCode) == 250;
+                        ret = (int)response.StatusCode == 250;
                     }
                 }
-                ret = true;
             }
             catch (Exception ex)
             {
@@ -268,6 +264,12 @@ namespace ZallaFen.FTP
         /// </summary>
         private FtpWebRequest GetRequest(string fullPath, bool usePassive = true)
         {
+            if (_Port > 0)
+            {
+                UriBuilder builder = new UriBuilder(fullPath);
+                builder.Port = _Port;
+                fullPath = builder.Uri.AbsoluteUri;
+            }
             FtpWebRequest reqFTP = (FtpWebRequest)FtpWebRequest.Create(fullPath);
             reqFTP.UseBinary = true;
             reqFTP.UsePassive = usePassive;
