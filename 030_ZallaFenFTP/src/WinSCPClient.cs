@@ -27,7 +27,7 @@ namespace ZallaFen.FTP
         private string _FtpPath = "";
         private string _TLSFingerprint = "";
         /// <summary>
-        /// -1 is passed as PortNumber when no port was given.
+        /// -1 means no port was given; the protocol's default port is then used.
         /// </summary>
         private int _Port = -1;
         WinSCP.Protocol protocol = WinSCP.Protocol.Ftp;
@@ -161,7 +161,7 @@ namespace ZallaFen.FTP
             SessionOptions ret = new SessionOptions
             {
                 HostName = this._FtpPath,
-                PortNumber = this._Port,
+                PortNumber = this._Port < 0 ? 0 : this._Port,
                 UserName = this._Username,
                 Password = this._Password,
                 Protocol = this.protocol
@@ -303,8 +303,8 @@ namespace ZallaFen.FTP
                 
                 string fileName = System.IO.Path.GetFileName(serverfilePath);
                 // The upload goes to "dir/name.tmp" first, so a partly written file never carries
-                // the final name. GetDirectoryName may return backslashes on Windows.
-                string serviceTempFileName = System.IO.Path.GetDirectoryName(serverfilePath) + "/" + fileName + ".tmp";
+                // the final name.
+                string serviceTempFileName = serverfilePath + ".tmp";
 
                 localfilePath = System.IO.Path.GetFullPath(localfilePath);
 
@@ -331,7 +331,7 @@ namespace ZallaFen.FTP
                             // The name is built from the local file name, and only its file part
                             // is placed in the server directory.
                             string serverAbsPathExtra = localfilePath.Replace("." + sExt, additionalString);
-                            serverAbsPathExtra = System.IO.Path.GetDirectoryName(serverfilePath) + "/" +  System.IO.Path.GetFileName(serverAbsPathExtra);
+                            serverAbsPathExtra = serverfilePath.Substring(0, serverfilePath.Length - fileName.Length) +  System.IO.Path.GetFileName(serverAbsPathExtra);
                             session.MoveFile(serviceTempFileName, serverAbsPathExtra);
                         }
                         ret = true;
@@ -379,15 +379,16 @@ namespace ZallaFen.FTP
                 {
                     // Downloads to "local.tmp" and then renames, so a partial file never takes the
                     // final name.
-                    if (session.GetFiles(pathRemoteFile, serviceTempFileName, deleteRemote
+                    if (session.GetFiles(pathRemoteFile, serviceTempFileName, false
                             , GetDefaultTransferOptions(overwrite)).IsSuccess)
                     {
                         // Without overwrite, File.Move throws if the target exists. The error is
-                        // only recorded and false is returned, after the remote may already be
-                        // deleted.
+                        // only recorded and false is returned, and the remote file is kept.
                         if (overwrite)
                             System.IO.File.Delete(pathLocalFile);
                         System.IO.File.Move(serviceTempFileName, pathLocalFile);
+                        if (deleteRemote)
+                            session.RemoveFile(pathRemoteFile);
                         ret = true;
                     }
                 }
