@@ -164,6 +164,7 @@ namespace ZallaFen {
 
 					// Unbound-Columns prüfen
 					ArrayList ar = new ArrayList();
+					ArrayList arItems = new ArrayList();
 					// The column-to-editor links are gathered before the restore, because
 					// RestoreGridLayout clears the columns and the links are lost with them.
 					if (grd.RepositoryItems.Count > 0) {
@@ -179,6 +180,7 @@ namespace ZallaFen {
 								pSet.SetValue("FieldName", grd.RepositoryItems[i].Name.Split('_')[1]);
 								pSet.SetValue("ColumnTag", DataHandler.CString(grd.RepositoryItems[i].Tag));
 								ar.Add(pSet);
+								arItems.Add(grd.RepositoryItems[i]);
 							}
 						}
 					}
@@ -189,20 +191,18 @@ namespace ZallaFen {
 					// Unbound wieder an Spalten hängen
 					if (bHasUnboundControll) {
 
-						for (int i = 0; i < grd.RepositoryItems.Count; i++) {
-							// Always reads the first item. Each branch removes that item and
-							// appends a replacement at the end, so index 0 moves on to the next
-							// original item on each pass.
-							string sItemName = grd.RepositoryItems[0].GetType().Name;
+						for (int i = 0; i < ar.Count; i++) {
+							// Reads the named items gathered before the restore, in the same
+							// order as their field names.
+							string sItemName = ((RepositoryItem)arItems[i]).GetType().Name;
 							pSet = (ParamString)ar[i];
 							sFieldname = pSet.GetValue("FieldName").ToString();
 
 							switch (sItemName) {
 								case "RepositoryItemRichTextEdit":
 									RepositoryItemRichTextEdit rtxt =
-										(RepositoryItemRichTextEdit)grd.RepositoryItems[0];
-									// Removing the old item before creating the new one keeps the
-									// collection length unchanged for the loop bound.
+										(RepositoryItemRichTextEdit)arItems[i];
+									// The old item is removed before the new one is created.
 									grd.RepositoryItems.Remove(rtxt);
 									col = SDGridHelper.GetGridColumn(grd, sFieldname);
 									if (col != null) {
@@ -223,7 +223,7 @@ namespace ZallaFen {
 									break;
 								case "RepositoryItemMemoEdit":
 									RepositoryItemMemoEdit mEd =
-										(RepositoryItemMemoEdit)grd.RepositoryItems[0];
+										(RepositoryItemMemoEdit)arItems[i];
 									grd.RepositoryItems.Remove(mEd);
 									col = SDGridHelper.GetGridColumn(grd, sFieldname);
 									if (col != null) {
@@ -237,7 +237,7 @@ namespace ZallaFen {
 									break;
 								case "RepositoryItemCheckEdit":
 									RepositoryItemCheckEdit chk =
-										(RepositoryItemCheckEdit)grd.RepositoryItems[0];
+										(RepositoryItemCheckEdit)arItems[i];
 									grd.RepositoryItems.Remove(chk);
 									col = SDGridHelper.GetGridColumn(grd, sFieldname);
 									if (col != null) {
@@ -252,7 +252,7 @@ namespace ZallaFen {
 									break;
 								case "RepositoryItemProgressBar":
 									RepositoryItemProgressBar progressBar =
-										(RepositoryItemProgressBar)grd.RepositoryItems[0];
+										(RepositoryItemProgressBar)arItems[i];
 									grd.RepositoryItems.Remove(progressBar);
 									col = SDGridHelper.GetGridColumn(grd, sFieldname);
 									if (col != null) {
@@ -293,6 +293,7 @@ namespace ZallaFen {
 		/// <param name="Path">Das vollständige Pfad zur Speicherdatei</param>
 		/// <param name="UseDialog">Zeigt einen Dialog an, wenn sinnvoll</param>
 		public static void RestoreGridLayout(GridControl ctlX, string Path, bool UseDialog) {
+			bool bUpdateStarted = false;
 
 			try {
 
@@ -324,6 +325,7 @@ namespace ZallaFen {
 							ctlX.BeginUpdate();
 
 							// 1. Teil : Alle Bands iterieren
+							bUpdateStarted = true;
 							for (i = 0; i < advGridX.Bands.Count; i++) {
 								// Wenn das Band hidden wird, ist es nicht möglich, Spalten zu löschen
 								if (advGridX.Bands[i].Visible) advGridX.Bands[i].Columns.Clear();
@@ -353,6 +355,7 @@ namespace ZallaFen {
 							ctlX.BeginUpdate();
 
 							BandedGridView BgridX = (BandedGridView)ctlX.DefaultView;
+							bUpdateStarted = true;
 
 							// 1. Teil : Alle Bands iterieren
 							for (i = 0; i < BgridX.Bands.Count; i++) {
@@ -389,6 +392,7 @@ namespace ZallaFen {
 							ctlX.BeginUpdate();
  
 							// Die Spalten
+							bUpdateStarted = true;
 							gridX.Columns.Clear();
  
 							// Layout aktualisieren
@@ -417,6 +421,7 @@ namespace ZallaFen {
 							ctlX.BeginUpdate();
  
 							// Die Spalten
+							bUpdateStarted = true;
 							cardX.Columns.Clear();
  
 							// Layout aktualisieren
@@ -444,6 +449,7 @@ namespace ZallaFen {
 							ctlX.BeginUpdate();
 
 							// Die Spalten
+							bUpdateStarted = true;
 							layoutX.Columns.Clear();
 
 							// Layout aktualisieren
@@ -462,6 +468,10 @@ namespace ZallaFen {
 				} 
 
 			} catch(Exception ex) {
+				if (bUpdateStarted) {
+					ctlX.EndUpdate();
+					ctlX.Visible = true;
+				}
 				SDMessageBox.Show(ctlX.FindForm(), ex.Message);
 			}
 
@@ -2203,7 +2213,7 @@ namespace ZallaFen {
 		public static BandedGridColumn GetBandedGridColumn(string caption, string fieldname, string fontname) {
 			// The short overloads default to: not editable, read-only, no grouping, sortable,
 			// visible, width 0 (which keeps the default width).
-			return GetBandedGridColumn(caption, fieldname, "GridColumn" + fieldname, false, true, false, true, true, 0, fontname);
+			return GetBandedGridColumn(fieldname, caption, "GridColumn" + fieldname, false, true, false, true, true, 0, fontname);
 		}
 
 		public static BandedGridColumn GetBandedGridColumn(string fieldname, string fontname) {
@@ -2376,7 +2386,7 @@ namespace ZallaFen {
 		/// <param name="fontname">Schriftart der Spalte</param>
 		/// <returns>neue GridColumn</returns>
 		public static GridColumn GetGridColumn(string caption, string fieldname, string fontname) {
-			return GetGridColumn(caption, fieldname, "GridColumn" + fieldname, false, true, false, true, true, 0, fontname);
+			return GetGridColumn(fieldname, caption, "GridColumn" + fieldname, false, true, false, true, true, 0, fontname);
 		}
  
 		public static GridColumn GetGridColumn(string fieldname, string fontname) {
