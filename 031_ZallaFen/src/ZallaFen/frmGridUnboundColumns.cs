@@ -370,7 +370,7 @@ namespace ZallaFen
 				if (this.grdX != null) {
 					for (int i = 0; i <= this.colUnboundGridColumns.Count - 1; i++) {
 						if (DataHandler.CString(this.colUnboundGridColumns[i].Tag) == "New") {
-							this.AcceptUnboundColumns(this.grdX.DefaultView.FormatConditions[i]);
+							this.AcceptUnboundColumns(this.colUnboundGridColumns[i]);
 						}
 					}
 				}
@@ -378,7 +378,7 @@ namespace ZallaFen
 				if (this.pvtX != null) {
 					for (int i = 0; i <= this.colUnboundPivotFields.Count - 1; i++) {
 						if (DataHandler.CString(this.colUnboundPivotFields[i].Tag) == "New") {
-							this.AcceptUnboundColumns(this.pvtX.FormatConditions[i]);
+							this.AcceptUnboundColumns(this.colUnboundPivotFields[i]);
 						}
 					}
 				}
