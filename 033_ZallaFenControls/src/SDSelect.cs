@@ -124,7 +124,7 @@ namespace ZallaFen.Controls
                             else
                             {
                                 cmbContent2.Visible = false;
-                                cmbContent.Visible = false;
+                                cmbContent.Visible = (cmbContent.DataSource != null);
                                 cmbCompare.Properties.Items.Add(this.Comparetext(enuComparators.Equal));
                                 cmbCompare.Properties.Items.Add(this.Comparetext(enuComparators.NotEqual));
                                 cmbCompare.Properties.Items.Add(this.Comparetext(enuComparators.IsBigger));
@@ -794,7 +794,7 @@ namespace ZallaFen.Controls
                                 SetupControls();
                             }
                             break;
-                        case "Item":
+                        case "SelectItem":
                             SelectItem si2 = cmbFields.Properties.Items[n] as SelectItem;
                             if (si2.Fieldname == value)
                             {
