@@ -860,7 +860,7 @@ namespace ZallaFen.Controls
                 for (int n = 0; n < cmbContent.Properties.Items.Count; n++)
                 {
                     cmbContent.SelectedIndex = n;
-                    if (cmbContent.SelectedValue.ToString() == DataHandler.CString(val))
+                    if (DataHandler.CString(cmbContent.SelectedValue) == DataHandler.CString(val))
                     {
                         break;
                     }
@@ -1192,7 +1192,7 @@ namespace ZallaFen.Controls
                 {
                     if (cmbContent.DataSource != null && cmbContent.SelectedIndex != -1)
                     {
-                        return cmbContent.SelectedValue.ToString();
+                        return DataHandler.CString(cmbContent.SelectedValue);
                     }
                     else
                     {

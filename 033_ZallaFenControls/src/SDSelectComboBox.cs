@@ -179,7 +179,7 @@ namespace ZallaFen.Controls
 									// Items were added only for rows with a non-null display
 									// value, so this index matches the row only while no row was
 									// skipped.
-									if (OBJDataSource.Rows[SelectedIndex][ValueMember] != null)
+									if (!Convert.IsDBNull(OBJDataSource.Rows[SelectedIndex][ValueMember]))
 									{
 										obValue = OBJDataSource.Rows[SelectedIndex][ValueMember];
 									}
@@ -188,7 +188,7 @@ namespace ZallaFen.Controls
 								// no value.
 								if (OBJDataSource.Columns[this.DataField] != null && obValue == null)
 								{
-									if (OBJDataSource.Rows[SelectedIndex][this.DataField] != null)
+									if (!Convert.IsDBNull(OBJDataSource.Rows[SelectedIndex][this.DataField]))
 									{
 										obValue = OBJDataSource.Rows[SelectedIndex][this.DataField];
 									}
