@@ -653,15 +653,16 @@ namespace ZallaFen
                         }
                         else
                         {
-                            // j serves both as a view row handle and as an index into
-                            // dtResult.Rows, so the walk follows the table's own row order up to
-                            // its last row.
+                            // j is an index into dtResult.Rows, starting at the selected row's
+                            // own position there, so the walk follows the table's own row order up
+                            // to its last row.
+                            Int32 iStart = dtResult.Rows.IndexOf(gridView1.GetDataRow(iCurRow));
                             Int32 iMax = dtResult.Rows.Count;
-                            for (Int32 j = iCurRow; j < iMax; j++)
+                            for (Int32 j = iStart; j < iMax; j++)
                             {
-                                if (j == iCurRow)
+                                if (j == iStart)
                                 {
-                                    gridView1.SetRowCellValue(j, "Status", sStatus);
+                                    gridView1.SetRowCellValue(iCurRow, "Status", sStatus);
                                 }
                                 else
                                 {
@@ -682,12 +683,12 @@ namespace ZallaFen
                                         }
                                         else
                                         {
-                                            gridView1.SetRowCellValue(j, "Status", sStatus);
+                                            dtResult.Rows[j]["Status"] = sStatus;
                                         }
                                     }
                                     else
                                     {
-                                        gridView1.SetRowCellValue(j, "Status", sStatus);
+                                        dtResult.Rows[j]["Status"] = sStatus;
                                     }
                                 }
                             }
