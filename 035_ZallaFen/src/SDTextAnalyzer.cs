@@ -457,11 +457,12 @@ namespace ZallaFen
         /// </summary>
         void CheckText()
         {
-            // Only plain spaces are removed before the emptiness test. The text counts as empty
-            // only when nothing but spaces is left. OCR is tried only for PDFs, and only when
-            // museOCR is set. Other formats with no text get the German error message.
+            // Only plain spaces and line breaks are removed before the emptiness test. The text
+            // counts as empty only when nothing but spaces and line breaks is left. OCR is tried
+            // only for PDFs, and only when museOCR is set. Other formats with no text get the
+            // German error message.
             string sText = TextFromFile.Replace(" ", "");
-            sText = sText.Replace(Environment.NewLine, " ");
+            sText = sText.Replace("\r", "").Replace("\n", "");
             string sError = "";
 
             if (string.IsNullOrEmpty(sText))
