@@ -117,7 +117,12 @@ namespace DevExpress.XtraWizard
             Controls.Add(buttons);
             back.Click += (s, e) => Step(-1);
             next.Click += (s, e) => Step(1);
-            cancel.Click += (s, e) => CancelClick?.Invoke(this, new CancelEventArgs());
+            cancel.Click += (s, e) =>
+            {
+                CancelEventArgs args = new CancelEventArgs();
+                CancelClick?.Invoke(this, args);
+                CloseForm(args, DialogResult.Cancel);
+            };
         }
 
         public event WizardPageChangedEventHandler SelectedPageChanged;
@@ -225,7 +230,19 @@ namespace DevExpress.XtraWizard
             }
             else if (step > 0)
             {
-                FinishClick?.Invoke(this, new CancelEventArgs());
+                CancelEventArgs args = new CancelEventArgs();
+                FinishClick?.Invoke(this, args);
+                CloseForm(args, DialogResult.OK);
+            }
+        }
+
+        // Finish and Cancel close a modal form unless their handler cancels, as the library's wizard does.
+        void CloseForm(CancelEventArgs args, DialogResult result)
+        {
+            Form form = FindForm();
+            if (!args.Cancel && form != null && form.Modal && form.Visible)
+            {
+                form.DialogResult = result;
             }
         }
     }
