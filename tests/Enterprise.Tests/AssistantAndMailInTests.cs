@@ -70,6 +70,76 @@ namespace Enterprise.Tests
                 }
             }
         }
+        // With streaming set, each answer arrives in pieces as the server sends it and stands whole in
+        // the chat: a piece without choices (a filter result) is passed over, umlauts cut by a read stay
+        // intact, and each prompt after the first two is answered. A prompt with a line break and quotes
+        // reaches the server as typed.
+        [Fact]
+        public void Assistant_StreamsEachAnswerWholeIntoTheChat()
+        {
+            using (Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                settings.IniValues.OpenAI_ApiKey = "sk-test";
+                settings.IniValues.OpenAI_UseStreaming = true;
+                string text = new string('\u00fc', 600) + " " + new string('\u00e4', 600);
+                string first = null;
+                var listener = new HttpListener();
+                listener.Prefixes.Add("http://127.0.0.1:18933/");
+                listener.Start();
+                Task server = LocalServers.Run(() =>
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        HttpListenerContext ctx = listener.GetContext();
+                        string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                        if (i == 0) first = body;
+                        byte[] answer = Encoding.UTF8.GetBytes("data: {\"choices\":[],\"prompt_filter_results\":[]}\n\ndata: {\"choices\":[{\"index\":0,\"delta\":{\"content\":\"" + text + "\"},\"finish_reason\":null}]}\n\n"
+                            + "data: {\"choices\":[{\"index\":0,\"delta\":{},\"finish_reason\":\"stop\"}]}\n\ndata: [DONE]\n\n");
+                        ctx.Response.ContentType = "text/event-stream";
+                        ctx.Response.ContentLength64 = answer.Length;
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    }
+                });
+                string oldUrl = BelmeTo.OpenAIApiClient.DefaultBaseUrl;
+                BelmeTo.OpenAIApiClient.DefaultBaseUrl = "http://127.0.0.1:18933/";
+                try
+                {
+                    string[] answers = null;
+                    Dialogs.Answer(DialogResult.OK, () =>
+                    {
+                        var main = new ZenlaVik.frmMain(settings);
+                        EventHandler chat = null;
+                        chat = (s, e) =>
+                        {
+                            var ai = Application.OpenForms.OfType<BelmeTo.frmOpenAI>().FirstOrDefault();
+                            if (ai == null || !ai.IsHandleCreated) return;
+                            Application.Idle -= chat;
+                            foreach (string prompt in new[] { "Schreibe einen Gruss\nan \"Eva Bau\"", "Noch einen", "Und einen dritten" })
+                            {
+                                Dialogs.Field<RichTextBox>(ai, "txtInput").Text = prompt;
+                                Dialogs.Call(ai, "btnSend_Click", ai, EventArgs.Empty);
+                            }
+                            answers = ai.Client.Answers.Skip(1).ToArray();
+                            ai.Close();
+                        };
+                        Application.Idle += chat;
+                        Dialogs.Call(main, "mnuSetupDigitalAssistent_ItemClick", main, null);
+                    }, 120);
+                    Assert.True(server.Wait(5000), "not every prompt reached the server");
+                    Assert.Equal(new[] { text, text, text }, answers);
+                    Assert.Equal("Schreibe einen Gruss\nan \"Eva Bau\"", (string)Newtonsoft.Json.Linq.JObject.Parse(first)["messages"].Last["content"]);
+                }
+                finally
+                {
+                    BelmeTo.OpenAIApiClient.DefaultBaseUrl = oldUrl;
+                    listener.Stop();
+                    settings.CloseConnection();
+                }
+            }
+        }
+
             // Correspondence > incoming mail fetches the box over POP3: the list shows the waiting mail,
         // and the download files it, with its attachment, to the address whose e-mail is the
         // sender's (a sender given with a name as "Name <address>").

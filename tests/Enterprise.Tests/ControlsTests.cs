@@ -97,6 +97,28 @@ namespace Enterprise.Tests
             Assert.Equal(" IN ('A','C')", combo.SqlInString(false));
         }
 
+        // A number field with a list of values, as the cash book's "Mandant": the company chosen
+        // from the list is the filter's value.
+        [Fact]
+        public void Select_NumberChosenFromItsListIsTheFilterValue()
+        {
+            var values = new DataTable();
+            values.Columns.Add("ID", typeof(int));
+            values.Columns.Add("Caption", typeof(string));
+            values.Rows.Add(1, "Zentrale");
+            values.Rows.Add(2, "Filiale");
+            using (var form = new XtraForm())
+            {
+                var select = new SDSelect { DatabaseType = DataHandler.SupportedDatabases.MySQL };
+                form.Controls.Add(select);
+                form.Show();
+                select.DataSource = new ArrayList { new SelectItem("IdCompany", "Mandant", DataHandler.CSDType2Int(DataTypes.enuSDTypeCodes.strInt), values) };
+                select.DefaultItem = "IdCompany";
+                select.DefaultValue = "2";
+                Assert.Equal("IdCompany = 2", select.SqlWhere);
+            }
+        }
+
         [Theory]
         [InlineData(SDSelect.enuComparators.BeginsWith, "Mu", "", "Name1 LIKE 'Mu%'")]
         [InlineData(SDSelect.enuComparators.NotEqual, "Muster", "", "Name1 <> 'Muster'")]

@@ -46,6 +46,18 @@ namespace Enterprise.Tests
             Assert.Contains("Sicherheitseinrichtung ausgefallen", rksv.SignReceipt(receipt, out output, Key, null, "654321", reader).Status);
         }
 
+        // The training receipt's signed text carries its amounts with a point and without grouping.
+        [Fact]
+        public void Rksv_TrainingReceiptCarriesItsAmountsUngrouped()
+        {
+            string reader = new NORNENIXCom().GetCardReaders().Single();
+            var rksv = new NORNENIXLight("123456");
+            var receipt = new RKSVReceipt { KassenIdentifikation = "KASSE-01", Belegnummer = "3", BelegDatumUhrzeit = new DateTime(2024, 5, 1, 11, 0, 0), BetragSatzNormal = 1234.50m, SigVorrigerBeleg = "KASSE-01" };
+            RetVal signed = rksv.SignReceiptSpecial("TRA", receipt, out RKSVReceiptOutput output, Key, reader, "123456");
+            Assert.True(signed.Passed, signed.Status);
+            Assert.StartsWith("_R1-AT2_KASSE-01_3_2024-05-01T11:00:00_1234.50_0.00_", output.QRText);
+        }
+
         [Fact]
         public void OpenAI_PromptIsAnsweredByTheConfiguredServer()
         {

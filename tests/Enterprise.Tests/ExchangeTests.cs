@@ -15,6 +15,7 @@ using Xunit;
 using ZallaFen;
 using ZallaFen.Datanorm;
 using ZallaFen.FTP;
+using ZallaFen.IDSConnect;
 
 namespace Enterprise.Tests
 {
@@ -98,6 +99,36 @@ namespace Enterprise.Tests
             Assert.Contains("Anbei die Rechnung.", message);
             Assert.Contains("Content-Disposition: attachment; filename=rechnung.txt", message);
             Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Rechnung 4711: 12,50 EUR")), message);
+        }
+
+        // A mail read first by its head and then whole: the second call fetches its body, and the
+        // recipient is the To line's, not the Delivered-To line's above it.
+        [Fact]
+        public void Mail_HeadReadFirst_ThenWholeGetsTheBodyAndTheToRecipient()
+        {
+            string head = "From: eva@example.test\r\nDelivered-To: postfach@example.test\r\nTo: buero@example.test\r\nSubject: Plan\r\n";
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task<List<string>> server = LocalServers.Serve(listener, "+OK POP3 ready", line =>
+                line == "STAT" ? "+OK 1 100"
+                : line == "TOP 1 0" ? "+OK\r\n" + head + "\r\n."
+                : line == "RETR 1" ? "+OK\r\n" + head + "\r\nAnbei der Plan\r\n."
+                : "+OK");
+            try
+            {
+                var pop = new POP3 { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), Loginname = "eva", Password = "geheim", VerifyingCode = "x", TimeoutSec = 20 };
+                pop.Connect();
+                pop.Retrieve(1, true);
+                Assert.Equal("buero@example.test", pop.To);
+                pop.Retrieve(1, false);
+                Assert.Equal("Anbei der Plan", pop.Body);
+                pop.Disconnect();
+                Assert.True(server.Wait(30000), "POP3 dialogue did not end");
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Fact]
@@ -187,6 +218,40 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void Ftp_ClientWithAPortReachesTheServerOnIt()
+        {
+            using (var server = new FtpServer())
+            {
+                string local = Temp("beleg.txt");
+                File.WriteAllText(local, "Beleg 4711");
+                var ftp = new FTPWebClient("127.0.0.1", server.Port, "user", "pw");
+                Assert.True(ftp.UploadFile(local, "/beleg.txt"));
+                Assert.Equal("Beleg 4711", Encoding.ASCII.GetString(server.Files["beleg.txt"]));
+                ftp.Disconnect();
+                Assert.False(ftp.DeleteFile("/beleg.txt"));
+                Assert.True(server.Files.ContainsKey("beleg.txt"));
+            }
+        }
+
+        // The import's download (frmExchangeFTPFiles: no overwrite, the server's file removed) onto
+        // a local file of the same name left from before: it fails, and the server keeps its file.
+        [Fact]
+        public void Ftp_DownloadOntoAnExistingFileKeepsTheServersFile()
+        {
+            using (var server = new FtpServer())
+            {
+                server.Files["re_4711.xml"] = Encoding.ASCII.GetBytes("<re>4711</re>");
+                string local = Temp("re_4711.xml");
+                File.WriteAllText(local, "alt");
+                var helper = new FTPDocsHelper(new FtpConnectionParams { HostName = "127.0.0.1", Port = server.Port, Username = "u", Password = "p", HostDefaultPath = "/", Protocol = ConnectionProtocol.Ftp }, ".xml");
+                Assert.True(helper.IsConnected, helper.LastError?.Message);
+                Assert.False(helper.GetFile("re_4711.xml", local, false, true));
+                Assert.True(server.Files.ContainsKey("re_4711.xml"));
+                helper.Disconnect();
+            }
+        }
+
+        [Fact]
         public void Datanorm_RecordsWrittenAreReadBackWithTheCodePage()
         {
             string path = Temp("DATANORM.001");
@@ -245,6 +310,50 @@ namespace Enterprise.Tests
             });
             Assert.Contains(texts, t => t.Contains("no TWAIN data source found"));
             Assert.True(enabled);
+        }
+    }
+
+    // IDS Connect (frmExchangeIDS): the shop posts the cart to the hook URL, where the handler's own
+    // small web server takes it; the handler's browser opens as the program opens it.
+    [Collection("Windows")]
+    public class IdsConnectTests
+    {
+        [Fact]
+        public void CartPostedToTheHookIsAnsweredAndRead()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string hook = "http://127.0.0.1:" + LocalServers.Port(probe) + "/";
+            probe.Stop();
+            var handler = new IDSHandler(new IDSShop("http://127.0.0.1:1/ids", "http://127.0.0.1:1/", "Shop"), new IDSUser("kunde", "pw", "4711"), hook);
+            handler.ShowAsDialog = true;
+            IDSOrder order = null;
+            bool verified = false;
+            handler.Request_Completed += (s, e) => { order = handler.Order; verified = handler.VerifiedOrder; };
+            string cart = "<Warenkorb xmlns=\"http://www.itek.de/Shop-Anbindung/Warenkorb/\"><WarenkorbInfo><Version>2.5</Version></WarenkorbInfo><Order><OrderInfo><OfferNo>A-17</OfferNo></OrderInfo>"
+                + "<OrderItem><ArtNo>4711</ArtNo><Kurztext>Kupferrohr 15mm</Kurztext><Qty>12</Qty><QU>m</QU></OrderItem></Order></Warenkorb>";
+            // The shop's page, shown in the handler's browser, posts the cart to the hook.
+            Task<HttpStatusCode> shop = LocalServers.Run(() =>
+            {
+                for (int i = 0; i < 300 && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "frmBrowser" && f.Visible); i++)
+                    System.Threading.Thread.Sleep(100);
+                var req = (HttpWebRequest)WebRequest.Create(hook);
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                req.Timeout = 20000;
+                req.KeepAlive = false;
+                byte[] body = Encoding.UTF8.GetBytes("warenkorb=" + Uri.EscapeDataString(cart));
+                using (Stream s = req.GetRequestStream())
+                    s.Write(body, 0, body.Length);
+                using (var resp = (HttpWebResponse)req.GetResponse())
+                    return resp.StatusCode;
+            });
+            Dialogs.Answer(DialogResult.OK, handler.StartRequest);
+            Assert.True(shop.Wait(30000), "the hook did not answer");
+            Assert.Equal(HttpStatusCode.OK, shop.Result);
+            Assert.Equal("4711", order.Positions.Single().ArticleNumber);
+            Assert.Equal("A-17", order.OfferNumber);
+            Assert.True(verified);
         }
     }
 }

@@ -2,8 +2,10 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -79,6 +81,82 @@ namespace Enterprise.Tests
             {
                 Thread.CurrentThread.CurrentCulture = old;
             }
+        }
+
+        // A company, a group heading and a short text with an ampersand, and a subgroup of three
+        // positions under two basic texts: all of them are written and read back.
+        [Fact]
+        public void Oenorm_EveryPositionOfASubgroupIsWritten()
+        {
+            DataTable records = null;
+            // A failed export shows its error in a box: answered, so the test fails instead of waiting.
+            Dialogs.Answer(DialogResult.OK, () =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-AT");
+                DataTable dt = Conversions.SchemaTableONLV();
+                dt.Rows.Add(null, "LG", "", "", "01", "", "", "", "Erd- & Baumeisterarbeiten", "", "", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                dt.Rows.Add(null, "ULG", "", "", "01", "0101", "", "", "Einrichten", "", "Z", "", "", "", "", 0, 0, 0, 0, 0, 0);
+                dt.Rows.Add(null, "POS", "", "", "01", "0101", "01A", "", "", "", "Z", "Baustelle einrichten", "Baustelle einrichten", "PA", "", 1, 0, 0, 0, 0, 1);
+                dt.Rows.Add(null, "POS", "", "", "01", "0101", "01B", "", "", "", "Z", "Baustelle räumen & reinigen", "Baustelle räumen", "PA", "", 1, 0, 0, 0, 0, 1);
+                dt.Rows.Add(null, "POS", "", "", "01", "0101", "02A", "", "", "", "Z", "Bauzaun", "Bauzaun aufstellen", "m", "", 1, 0, 0, 0, 0, 40);
+                string path = Temp("t.onlv");
+                Assert.True(new Oenorm_A2063_Writer(path, dt) { Bezeichnung = "Testprojekt", Firma = "Muster GmbH & Co KG", Vorhaben = "Neubau", Code = "LV1" }.CreateOenorm());
+                var reader = new Oenorm_A2063_Reader(path);
+                Assert.Equal("Muster GmbH & Co KG", reader.GetKennung(Oenorm_A2063_Reader.enuKenndaten.firma));
+                records = reader.Records();
+            });
+            Assert.Equal("Erd- & Baumeisterarbeiten", records.Rows[0]["Ueberschrift"]);
+            Assert.Equal(new[] { "01A", "01B", "02A" }, records.Select("Kennung = 'POS'").Select(r => r["Positionsnummer"].ToString()));
+            Assert.Equal(new[] { "Baustelle einrichten", "Baustelle räumen & reinigen", "Bauzaun" }, records.Select("Kennung = 'POS'").Select(r => r["Kurztext"].ToString()));
+        }
+
+        // A list written with the "on:" prefix, whose position carries only its total price: the
+        // position is read once, with the unit price as the total divided by the quantity.
+        [Fact]
+        public void Oenorm_PrefixedPositionWithTotalPriceIsReadOnce()
+        {
+            string path = Temp("p.onlv");
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><on:onlv xmlns:on=\"http://www.oenorm.at/schema/A2063/2009-06-01\"><on:metadaten><on:dateiname>p</on:dateiname></on:metadaten>"
+                + "<on:entwurfs-lv><on:kenndaten><on:lvbezeichnung>LV</on:lvbezeichnung></on:kenndaten><on:gliederung-lg><on:lg-liste><on:lg nr=\"01\"><on:lg-eigenschaften><on:ueberschrift>Erdarbeiten</on:ueberschrift></on:lg-eigenschaften>"
+                + "<on:ulg-liste><on:ulg nr=\"0101\"><on:ulg-eigenschaften><on:ueberschrift>Aushub</on:ueberschrift></on:ulg-eigenschaften><on:positionen><on:grundtextnr nr=\"01\"><on:grundtext><on:langtext><on:p>Baugrube</on:p></on:langtext></on:grundtext>"
+                + "<on:folgeposition ftnr=\"A\"><on:pos-eigenschaften><on:stichwort>Baugrube ausheben</on:stichwort><on:einheit>m3</on:einheit><on:lvmenge>4.00</on:lvmenge><on:preis><on:gesamt>80.00</on:gesamt></on:preis></on:pos-eigenschaften></on:folgeposition>"
+                + "</on:grundtextnr></on:positionen></on:ulg></on:ulg-liste></on:lg></on:lg-liste></on:gliederung-lg></on:entwurfs-lv></on:onlv>");
+            DataTable records = null;
+            Dialogs.Answer(DialogResult.OK, () =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-AT");
+                records = new Oenorm_A2063_Reader(path).Records();
+            });
+            Assert.Equal(new[] { "LG", "ULG", "POS" }, records.Rows.Cast<DataRow>().Select(r => r["Kennung"].ToString()));
+            Assert.Equal("01A", records.Rows[2]["Positionsnummer"]);
+            Assert.Equal("Baugrube ausheben", records.Rows[2]["Kurztext"]);
+            Assert.Equal(20.0, Convert.ToDouble(records.Rows[2]["Pospreis"]));
+            Assert.Equal(80.0, Convert.ToDouble(records.Rows[2]["Gesamtpreis"]));
+        }
+
+        // A standard list (ONLB) with two subgroups taken into positions with sums: one sum closes
+        // each subgroup, none stands between its positions.
+        [Fact]
+        public void Oenorm_StandardListGetsOneSumPerSubgroup()
+        {
+            DataTable lb = Conversions.SchemaTableONLB();
+            foreach (var (kennung, ulg, text) in new[] { ("LG", "", "Erdarbeiten"), ("ULG", "0101", "Aushub"), ("POS", "0101", "Baugrube"), ("POS", "0101", "Graben"), ("ULG", "0102", "Verfuellen"), ("POS", "0102", "Baugrube verfuellen") })
+            {
+                DataRow row = lb.NewRow();
+                row["RowIndex"] = lb.Rows.Count + 1;
+                row["Kennung"] = kennung;
+                row["Unterleistungsgruppe"] = ulg;
+                row["Kurztext"] = text;
+                lb.Rows.Add(row);
+            }
+            DataTable pos = new DataTable();
+            foreach (var (name, type) in new[] { ("IdDoc", typeof(int)), ("IdDocType", typeof(int)), ("IdCompany", typeof(int)), ("Line", typeof(int)), ("PosType", typeof(string)), ("PosNr", typeof(string)),
+                ("DescriptionLine1", typeof(string)), ("DescriptionLine2", typeof(string)), ("DescriptionDetails", typeof(string)), ("Measure", typeof(string)), ("Quantity", typeof(double)), ("SpecificationGuid", typeof(Guid)) })
+                pos.Columns.Add(name, type);
+
+            DataTable result = new Conversions().ConvertONLBToZenlaVikTable(lb, pos, 1, 10, 1, true);
+            Assert.Equal(new[] { "H", "T", "A", "A", "S", "T", "A", "S" }, result.Rows.Cast<DataRow>().Select(r => r["PosType"].ToString()));
+            Assert.Equal("Summe 0101", result.Rows[4]["DescriptionLine1"]);
         }
 
         [Fact]

@@ -214,6 +214,67 @@ namespace Enterprise.Tests
             }
         }
 
+        // The grid menu's calculated columns: a column added, named and followed by a second one
+        // keeps the name typed for it.
+        [Fact]
+        public void UnboundColumns_AddedColumnKeepsItsTypedCaption()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Net", typeof(decimal));
+            dt.Rows.Add(10m);
+            using (var form = new DevExpress.XtraEditors.XtraForm())
+            {
+                var grd = new DevExpress.XtraGrid.GridControl();
+                grd.MainView = new DevExpress.XtraGrid.Views.Grid.GridView(grd);
+                grd.DataSource = dt;
+                form.Controls.Add(grd);
+                form.Show();
+                WhenShown<ZallaFen.frmGridUnboundColumns>(dlg =>
+                {
+                    Click(dlg, "btnAdd_Click");
+                    Dialogs.Field<Control>(dlg, "ptxtCaption").Text = "Brutto";
+                    Dialogs.Field<Control>(dlg, "ptxtExpression").Text = "[Net] * 1.2";
+                    Click(dlg, "btnAdd_Click");
+                    dlg.Close();
+                });
+                ZallaFen.SDGridHelper.ShowUnboundColumnsDialog(grd);
+                Assert.Equal(new[] { "Brutto", "berechnete Spalte" }, ZallaFen.SDGridHelper.GetAllUnboundColumns(grd).Select(c => c.Caption).ToArray());
+            }
+        }
+
+        // A saved layout loaded again: the check box editor goes back on its column, also when an
+        // unnamed editor stands before it, and no error is shown.
+        [Fact]
+        public void ReloadedLayout_PutsTheEditorsBackOnTheirColumns()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Active", typeof(bool));
+            dt.Columns.Add("Note", typeof(string));
+            dt.Rows.Add(true, "x");
+            string file = System.IO.Path.GetTempFileName();
+            List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+            {
+                using (var form = new DevExpress.XtraEditors.XtraForm())
+                {
+                    var grd = new DevExpress.XtraGrid.GridControl();
+                    var view = new DevExpress.XtraGrid.Views.Grid.GridView(grd);
+                    grd.MainView = view;
+                    grd.DataSource = dt;
+                    form.Controls.Add(grd);
+                    form.Show();
+                    grd.RepositoryItems.Add("TextEdit");
+                    var check = grd.RepositoryItems.Add("CheckEdit");
+                    check.Name = "rep_Active";
+                    view.Columns["Active"].ColumnEdit = check;
+                    ZallaFen.SDGridHelper.SaveGridLayout(grd, file, false);
+                    ZallaFen.SDGridHelper.ReloadGridLayout(grd, "1", file);
+                    Assert.Same(check, view.Columns["Active"].ColumnEdit);
+                }
+            });
+            Assert.Empty(texts);
+            System.IO.File.Delete(file);
+        }
+
         // Complaint: New (no reader left open behind its messages), two actions typed into the new item
         // row, saved, found again.
         [Fact]

@@ -83,6 +83,24 @@ namespace Enterprise.Tests
             Assert.Equal("null", DataHandler.CSqlDate("no date", DataHandler.SupportedDatabases.MySQL));
         }
 
+        // Positions grouped by article and unit keep their sums where the unit is empty (NULL).
+        [Fact]
+        public void GroupBy_SumsTheGroupWithAnEmptyValue()
+        {
+            var tbl = new System.Data.DataTable();
+            tbl.Columns.Add("IdArticle", typeof(string));
+            tbl.Columns.Add("Measure", typeof(string));
+            tbl.Columns.Add("Quantity", typeof(decimal));
+            tbl.Rows.Add("A1", "Stk", 2m);
+            tbl.Rows.Add("A1", "Stk", 3m);
+            tbl.Rows.Add("B2", DBNull.Value, 4m);
+            tbl.Rows.Add("B2", DBNull.Value, 1m);
+            var grouped = SDTableHelper.GroupBy(tbl, new[] { "TQuantity" }, new[] { "sum(Quantity)" }, new[] { typeof(decimal) }, new[] { "IdArticle", "Measure" });
+            Assert.Equal(2, grouped.Rows.Count);
+            Assert.Equal(5m, grouped.Rows[0]["TQuantity"]);
+            Assert.Equal(5m, grouped.Rows[1]["TQuantity"]);
+        }
+
         [Fact]
         public void ExHandler_ThrowsOnlyWhenAskedTo()
         {

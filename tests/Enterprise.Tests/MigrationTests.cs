@@ -30,6 +30,15 @@ namespace Enterprise.Tests
             return t;
         }
 
+        // FillSchema's table when IdAuto is the primary key and Matchcode has a unique index.
+        internal static DataTable AccessSchemaWithUniqueColumn()
+        {
+            DataTable t = AccessSchema();
+            t.PrimaryKey = new[] { t.Columns["IdAuto"] };
+            t.Columns["Matchcode"].Unique = true;
+            return t;
+        }
+
         [Fact]
         public void Access2MySqlServer_WritesTheMySqlConnectionIntoTheIni()
         {
@@ -52,6 +61,14 @@ namespace Enterprise.Tests
             Assert.Equal("CREATE TABLE ZenlaVik.dbo.tblMigrationTest ([IdAuto] INT IDENTITY PRIMARY KEY NOT NULL,[Matchcode] VARCHAR(50),[Amount] MONEY,"
                 + "[Created] DATETIME,[Repeat] SMALLINT,[Done] BIT,[Notes] VARCHAR(MAX),[Quantity] INT DEFAULT 0 NOT NULL)",
                 tool.SqlServerCreateTableSql("tblMigrationTest", AccessSchema()));
+        }
+
+        [Fact]
+        public void Access2SqlServer_MakesAUniqueColumnBesideThePrimaryKeyUnique()
+        {
+            var tool = new a2s::Access2SqlServer.clsAccess2SqlServer { msDatabaseName = "ZenlaVik" };
+            Assert.StartsWith("CREATE TABLE ZenlaVik.dbo.tblMigrationTest ([IdAuto] INT IDENTITY PRIMARY KEY NOT NULL,[Matchcode] VARCHAR(50) UNIQUE,[Amount] MONEY,",
+                tool.SqlServerCreateTableSql("tblMigrationTest", AccessSchemaWithUniqueColumn()));
         }
 
         [Fact]
@@ -110,6 +127,32 @@ namespace Enterprise.Tests
                     tool.SqlServerCloseConnection();
                 }
                 Assert.Equal("", Column(con, "tblMigrationTest", "IdAuto", "EXTRA"));
+            }
+        }
+
+        [Fact]
+        public void Access2MySqlServer_CreatesATableWithAUniqueColumnBesideThePrimaryKey()
+        {
+            var tool = new Access2MySqlServer.clsAccess2MySqlServer { msDatabaseName = Programs.Database };
+            bool hasPrimaryKey = false;
+            string sql = tool.MySqlServerCreateTableSql("tblMigrationTest", MigrationTests.AccessSchemaWithUniqueColumn(), ref hasPrimaryKey);
+            Assert.True(hasPrimaryKey);
+            tool.MySqlServerOpenConnection("127.0.0.1", Programs.Database, "zenlavik", "zenlavik", "3306");
+            using (var con = new MySqlConnection(Programs.ConnectionString))
+            {
+                con.Open();
+                try
+                {
+                    tool.MySqlServerDropTable("tblMigrationTest");
+                    Assert.True(tool.MySqlServerExecuteNonQuery(sql));
+                    Assert.Equal("PRI", Column(con, "tblMigrationTest", "IdAuto", "COLUMN_KEY"));
+                    Assert.Equal("UNI", Column(con, "tblMigrationTest", "Matchcode", "COLUMN_KEY"));
+                }
+                finally
+                {
+                    tool.MySqlServerDropTable("tblMigrationTest");
+                    tool.SqlServerCloseConnection();
+                }
             }
         }
 

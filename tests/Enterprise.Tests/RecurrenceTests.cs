@@ -79,5 +79,30 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A series that ends on a date: the end date the user picked stays when the pattern is
+        // switched afterwards, and the weekly series is built up to it.
+        [Fact]
+        public void Recurrence_PickedEndDateStaysWhenThePatternChanges()
+        {
+            DateTime end = new DateTime(2024, 1, 31);
+            CalvoLia.RecurrenceInfo info = null;
+            Dialogs.Answer(DialogResult.OK, () =>
+            {
+                using (var f = new CalvoLia.RecurrenceForm(""))
+                {
+                    f.Show();
+                    Dialogs.Field<DevExpress.XtraEditors.DateEdit>(f, "dateEditStart").DateTime = new DateTime(2024, 1, 1);
+                    Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "checkEditEndsOn").Checked = true;
+                    Dialogs.Field<DevExpress.XtraEditors.DateEdit>(f, "dateEditEndsOn").DateTime = end;
+                    Dialogs.Field<DevExpress.XtraEditors.RadioGroup>(f, "radioGroupTyps").SelectedIndex = 1;
+                    Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "chkMonday").Checked = true;
+                    Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty);
+                    info = f.RecurrenceInfo;
+                }
+            });
+            Assert.Equal(end, info.EndDate);
+            Assert.Equal(5, CalvoLia.RecurrenceHelper.GetRecurrenceValues(info.SeriesInfo).Values.Count);
+        }
     }
 }

@@ -96,6 +96,23 @@ namespace Enterprise.Tests
             }
         }
 
+        // The company search of frmSHKDialog over all servers: one server knows no company, the
+        // next servers are still asked.
+        [Fact]
+        public void ServerWithoutCompaniesLeavesTheNextServersAsked()
+        {
+            using (HttpListener listener = Serve((path, body) => Tuple.Create(200, path.StartsWith("/ARGE/")
+                ? "<GetAllgemeineAuskunftAntwort></GetAllgemeineAuskunftAntwort>"
+                : "<GetAllgemeineAuskunftAntwort><Unternehmen xmlns=\"http://service.shk-connect.de\"><ID>4711</ID><Name>Meyer-Bau GmbH</Name><PLZ>1010</PLZ><Ort>Wien</Ort></Unternehmen></GetAllgemeineAuskunftAntwort>")))
+            {
+                System.Data.DataTable companies = null;
+                var messages = Dialogs.Answer(DialogResult.OK, () => companies = new SHKConnectHandler().GetUnternehmen("Alle"));
+                Assert.Empty(messages);
+                Assert.Equal("Handel", companies.Rows.Cast<System.Data.DataRow>().Single()["Server"]);
+                listener.Stop();
+            }
+        }
+
         [Fact]
         public void RefusedLoginIsReportedAsCommunicationProblem()
         {

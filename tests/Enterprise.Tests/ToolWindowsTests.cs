@@ -250,5 +250,23 @@ namespace Enterprise.Tests
             Assert.Equal("ZallaFen", MiriRix.WelroNo.FileName(dll, false));
             Assert.Equal("dll", MiriRix.WelroNo.FileExtension(dll));
         }
+
+        // regsvr32 cannot be started here, so registering a native DLL must report an error.
+        [Fact]
+        public void MiriRix_ReportsARegistrationThatCouldNotStart()
+        {
+            string native = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll");
+            File.WriteAllText(native, "no assembly");
+            List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+            {
+                var form = new MiriRix.frmMain();
+                Dialogs.Field<TextBox>(form, "txtPath").Text = native;
+                Dialogs.Call(form, "ShowAssemblyDetails", native);
+                Dialogs.Call(form, "btnRegister_Click", form, EventArgs.Empty);
+                form.Dispose();
+            });
+            Assert.DoesNotContain("Registrierung erfolgreich!", texts);
+            Assert.Single(texts);
+        }
     }
 }
