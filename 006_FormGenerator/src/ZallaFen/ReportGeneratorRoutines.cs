@@ -38,20 +38,20 @@ namespace ZallaFen
 				{
 					if (url.Contains("#") == false )
 					{
-						Help.ShowHelp((System.Windows.Forms.Control) frmX, sHelpFileLocation, url );
+						Help.ShowHelp(frmX, sHelpFileLocation, url );
 					}
 					else
 					{
 						// With an anchor, the page part before '#' is opened first, then after 300
 						// ms the full address including the anchor is sent.
-						Help.ShowHelp((System.Windows.Forms.Control) frmX, sHelpFileLocation, HelpNavigator.Topic, url.Split(new char[] {'#'})[0]);
+						Help.ShowHelp(frmX, sHelpFileLocation, HelpNavigator.Topic, url.Split(new char[] {'#'})[0]);
                         System.Threading.Thread.Sleep(300);
-                        Help.ShowHelp((System.Windows.Forms.Control)frmX, sHelpFileLocation, HelpNavigator.Topic, url);
+                        Help.ShowHelp(frmX, sHelpFileLocation, HelpNavigator.Topic, url);
 					}
 				}
 				else
 				{
-					Help.ShowHelp((System.Windows.Forms.Control) frmX, sHelpFileLocation, HelpNavigator.Index);
+					Help.ShowHelp(frmX, sHelpFileLocation, HelpNavigator.Index);
 				}				
 			}
 			catch (Exception err) { XtraMessageBox.Show(err.Message.ToString(), System.Windows.Forms.Application.ProductName); }	
@@ -255,7 +255,7 @@ namespace ZallaFen
 			{
 				// Maps .NET Sunday=0..Saturday=6 to Monday=1..Sunday=7; Sunday gives (0+6)%7+1 =
 				// 7.
-				return (((int)date.DayOfWeek + +6) % 7 + 1);
+				return (((int)date.DayOfWeek + 6) % 7 + 1);
 			}
 			catch 
 			{
@@ -273,10 +273,10 @@ namespace ZallaFen
 			{
 				int sign = Math.Sign(Value);
 				Value = Math.Abs(Value);
-				double shift = Math.Pow(10, (int)Decimals);
+				double shift = Math.Pow(10, Decimals);
 				Value *= shift;
 				Value += 0.5;
-				Value = (double)sign * Math.Floor(Value) / shift;
+				Value = sign * Math.Floor(Value) / shift;
 				return Value;
 			}
 			catch
@@ -295,15 +295,15 @@ namespace ZallaFen
 			double rV = val;
 			try
 			{
-				double scale = (double)1;
+				double scale = 1;
 				switch (decimals) 
 				{
-					case 0: scale = (double)1; break;
-					case 1: scale = (double)0.5; break;
-					default: scale = (double)0.05; break;
+					case 0: scale = 1; break;
+					case 1: scale = 0.5; break;
+					default: scale = 0.05; break;
 				}
-				double nL = (double)System.Convert.ToDouble(Math.Floor((val - 0.001) / scale));
-				rV = scale * (double)(1 + nL);
+				double nL = System.Convert.ToDouble(Math.Floor((val - 0.001) / scale));
+				rV = scale * (1 + nL);
 			}
 			catch{};
 			return rV;
