@@ -1101,7 +1101,7 @@ namespace ZenlaVik
 		{
 			try
 			{
-				ServiceController scFilterDaemon = ZallaFen.ObsaVex.SearchService("SQL Full-text Filter Daemon");
+				ServiceController scFilterDaemon = ZallaFen.ServiceHelper.SearchService("SQL Full-text Filter Daemon");
 				if (scFilterDaemon != null && scFilterDaemon.Status == ServiceControllerStatus.Running)
 				{
 					boIsServiceRunning = true;

@@ -562,7 +562,7 @@ namespace VelvaBex
             {
                 string sSQLAgentServiceName = "SQL Server Agent";
                 bool boSQLAgentRunning = false;
-                System.ServiceProcess.ServiceController newService = ZallaFen.ObsaVex.SearchService(sSQLAgentServiceName);
+                System.ServiceProcess.ServiceController newService = ZallaFen.ServiceHelper.SearchService(sSQLAgentServiceName);
                 if (newService != null)
                 {
                     if (newService.Status == System.ServiceProcess.ServiceControllerStatus.Running)
@@ -886,14 +886,14 @@ namespace VelvaBex
             {
                 string sServiceName = "SQL Full-text Filter Daemon";
 
-                System.ServiceProcess.ServiceController Service = ObsaVex.SearchService(sServiceName);
+                System.ServiceProcess.ServiceController Service = ServiceHelper.SearchService(sServiceName);
                 if (Service != null)
                 {
                     // A start mode that cannot be changed is written to the console, and a stopped
                     // service is started all the same.
                     try
                     {
-                        ObsaVex.SetStartMode(Service, System.ServiceProcess.ServiceStartMode.Automatic);
+                        ServiceHelper.SetStartMode(Service, System.ServiceProcess.ServiceStartMode.Automatic);
                     }
                     catch (Exception ex)
                     {
@@ -901,8 +901,8 @@ namespace VelvaBex
                     }
                     if (Service.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
                     {
-                        // 500 is passed to ObsaVex.StartService as given.
-                        ObsaVex.StartService(Service.ServiceName, 500);
+                        // 500 is passed to ServiceHelper.StartService as given.
+                        ServiceHelper.StartService(Service.ServiceName, 500);
                     }
                 }
                 else

@@ -6,7 +6,7 @@ namespace ZallaFen
     using System.ComponentModel;
     using ZallaFen;
 
-    public class ObsaVex
+    public class ServiceHelper
     {
 
         public static void StartService(string serviceName, int timeoutMilliseconds)
