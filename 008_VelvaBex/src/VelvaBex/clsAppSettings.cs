@@ -12,7 +12,7 @@ namespace VelvaBex
         public DataHandler.SupportedDatabases mDatabaseType = DataHandler.SupportedDatabases.MehrzweckTable;
 
         public IDbConnection mconSqlServer;
-        public LanleFen.DBConnectionType mConType;
+        public SDDBConnection.DBConnectionType mConType;
 
         public string msPwd;
         public int miServerVersion;
@@ -117,11 +117,11 @@ namespace VelvaBex
                     msColumnName = sColumnName;
                     //Serverfähigkeit bestimmen...
                     miServerVersion = 0;
-                    if (mConType == LanleFen.DBConnectionType.OleDB)
+                    if (mConType == SDDBConnection.DBConnectionType.OleDB)
                     {
                         miServerVersion = DataHandler.CInt(((System.Data.OleDb.OleDbConnection)mconSqlServer).ServerVersion.Split('.').GetValue(0));
                     }
-                    else if (mConType == LanleFen.DBConnectionType.MSSQLDB)
+                    else if (mConType == SDDBConnection.DBConnectionType.MSSQLDB)
                     {
                         miServerVersion = DataHandler.CInt (((System.Data.SqlClient.SqlConnection)mconSqlServer).ServerVersion.Split('.').GetValue(0));
                     }
@@ -279,7 +279,7 @@ namespace VelvaBex
             try
             {
                 //Selektiert den Default Datenbanknamen aus ...
-                string sDBName = LanleFen.GetDatabase(this.mconSqlServer);
+                string sDBName = SDDBConnection.GetDatabase(this.mconSqlServer);
 
                 //ProzedurSQL zusammensetzen ...
                 string sDBPlanSQLQuery = "CREATE PROCEDURE prc_" + sProcedureName + " AS " +
@@ -350,7 +350,7 @@ namespace VelvaBex
                         sHour = PlanHour();
 
                         //Selektiert den Default Datenbanknamen aus ...
-                        string sDBName = LanleFen.GetDatabase(this.mconSqlServer);
+                        string sDBName = SDDBConnection.GetDatabase(this.mconSqlServer);
                         string sPlanNameSql = SqlLiteral(sPlanName);
 
 

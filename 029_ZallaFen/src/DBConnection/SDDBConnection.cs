@@ -772,7 +772,7 @@ namespace ZallaFen.DBConnection
 		{
 			string value = DataHandler.CString( name );
 
-			switch( LanleFen.GetDatabaseFromConnection( connection ) )
+			switch( SDDBConnection.GetDatabaseFromConnection( connection ) )
 			{
 				case DataHandler.SupportedDatabases.MySQL:
 					return( "`" + value.Replace( "`", "``" ) + "`" );
@@ -816,7 +816,7 @@ namespace ZallaFen.DBConnection
 			
 			try
 			{
-				DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+				DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 				switch( database )
 				{
 					case DataHandler.SupportedDatabases.MSSQL:
@@ -860,7 +860,7 @@ namespace ZallaFen.DBConnection
 			
 			try
 			{
-				DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+				DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 				switch( database )
 				{
 					case DataHandler.SupportedDatabases.MSSQL:
@@ -912,7 +912,7 @@ namespace ZallaFen.DBConnection
 			
 			try
 			{
-				DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+				DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 				switch( database )
 				{
 					case DataHandler.SupportedDatabases.MySQL:
@@ -964,7 +964,7 @@ namespace ZallaFen.DBConnection
 			
 			try
 			{
-				DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+				DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 				switch( database )
 				{
 					case DataHandler.SupportedDatabases.MySQL:
@@ -1025,7 +1025,7 @@ namespace ZallaFen.DBConnection
 			
 			try
 			{
-				DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+				DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 				switch( database )
 				{
 					case DataHandler.SupportedDatabases.MySQL:
@@ -1103,7 +1103,7 @@ namespace ZallaFen.DBConnection
 				cmd.Transaction = transaction;
 				cmd.CommandText = selectcommand;
 
-				DBConnectionType conType = LanleFen.GetConnectionType( connection );
+				DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
 				switch( conType )
 				{
 					case DBConnectionType.ConnectionTypeOLEDB:
@@ -1176,7 +1176,7 @@ namespace ZallaFen.DBConnection
 							{ 
 								// Numeric and bool defaults only take positive numbers. A stored
 								// default of "-1" or a non-numeric expression becomes 0.
-								object defaultVal = LanleFen.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
+								object defaultVal = SDDBConnection.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
 								if( DataHandler.CDouble( defaultVal ) > 0 )
 									returnCol.DefaultValue = DataHandler.CDouble( defaultVal );
 								else
@@ -1186,7 +1186,7 @@ namespace ZallaFen.DBConnection
 						else if( returnCol.DataType == typeof( string ) &&
 								!returnCol.Unique )
 						{
-							returnCol.DefaultValue = LanleFen.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
+							returnCol.DefaultValue = SDDBConnection.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
 							// On MySQL the max length is taken from the column schema, but only
 							// when FillSchema already reported a limit other than -1.
 							if( conType == DBConnectionType.ConnectionTypeMySQL &&
@@ -1231,7 +1231,7 @@ namespace ZallaFen.DBConnection
 		/// </summary>
 		public static DataTable GetTableSchema( IDbConnection connection, string Tablename )
 		{
-			LanleFen.DBConnectionType conType = LanleFen.GetConnectionType( connection );
+			SDDBConnection.DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
 			DataTable returnObj = null;
 
 			string[] restrictions = new string[]{null, null, Tablename, null};
@@ -1260,7 +1260,7 @@ namespace ZallaFen.DBConnection
 
 		public static DataTable GetAllTables( IDbConnection connection )
 		{
-			LanleFen.DBConnectionType conType = LanleFen.GetConnectionType( connection );
+			SDDBConnection.DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
 			DataTable returnObj = null;
 			
 			switch( conType )
@@ -1289,7 +1289,7 @@ namespace ZallaFen.DBConnection
 
 		public static DataTable GetAllViews( IDbConnection connection )
 		{
-			LanleFen.DBConnectionType conType = LanleFen.GetConnectionType( connection );
+			SDDBConnection.DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
 			DataTable returnObj = null;
 			
 			switch( conType )
@@ -1371,7 +1371,7 @@ namespace ZallaFen.DBConnection
 
 		static public void SetAdapterTimeout( IDataAdapter adapter, int timeout )
 		{
-			SetAdapterTimeout( adapter, timeout, LanleFen.GetConnectionType( adapter ) );
+			SetAdapterTimeout( adapter, timeout, SDDBConnection.GetConnectionType( adapter ) );
 		}
 
 		/// <summary>
@@ -1412,12 +1412,12 @@ namespace ZallaFen.DBConnection
 
 		static public IDataAdapter GetAdapter( IDbConnection connection, IDbTransaction transaction, string selectcommand )
 		{
-			return( GetAdapter( connection, transaction, selectcommand, LanleFen.GetConnectionType( connection ) ) );
+			return( GetAdapter( connection, transaction, selectcommand, SDDBConnection.GetConnectionType( connection ) ) );
 		}
 
 		static public IDataAdapter GetAdapter( IDbConnection connection, string selectcommand )
 		{
-			return( GetAdapter( connection, selectcommand, LanleFen.GetConnectionType( connection ) ) );
+			return( GetAdapter( connection, selectcommand, SDDBConnection.GetConnectionType( connection ) ) );
 		}
 
 		/// <summary>
@@ -1425,7 +1425,7 @@ namespace ZallaFen.DBConnection
 		/// </summary>
 		static public IDataAdapter GetAdapter( IDbCommand selectcommand )
 		{
-			return( GetAdapter( selectcommand, LanleFen.GetConnectionType( selectcommand.Connection ) ) );
+			return( GetAdapter( selectcommand, SDDBConnection.GetConnectionType( selectcommand.Connection ) ) );
 		}
 
 		/// <summary>
@@ -1450,8 +1450,8 @@ namespace ZallaFen.DBConnection
 		{
 			string returnObj = "";
 			
-			DBConnectionType conType = LanleFen.GetConnectionType( connection );
-			DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+			DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
+			DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 			switch( conType )
 			{
 				case DBConnectionType.ConnectionTypeOLEDB:
@@ -1495,8 +1495,8 @@ namespace ZallaFen.DBConnection
 		{
 			string returnObj = "";
 			
-			DBConnectionType conType = LanleFen.GetConnectionType( connection );
-			DataHandler.SupportedDatabases database = LanleFen.GetDatabaseFromConnection( connection );
+			DBConnectionType conType = SDDBConnection.GetConnectionType( connection );
+			DataHandler.SupportedDatabases database = SDDBConnection.GetDatabaseFromConnection( connection );
 			switch( conType )
 			{
 				case DBConnectionType.ConnectionTypeOLEDB:
