@@ -206,13 +206,13 @@ namespace ZallaFen
 			switch (iAnzahlKomma)
 			{
 				case 1:
-					sResult = DataHandler.CInt((object)(dblValue * 10)).ToString();
+					sResult = DataHandler.CInt(dblValue * 10).ToString();
 					break;
 				case 2:
-					sResult = DataHandler.CInt((object)(dblValue * 100)).ToString();
+					sResult = DataHandler.CInt(dblValue * 100).ToString();
 					break;
 				case 3:
-					sResult = DataHandler.CInt((object)(dblValue * 1000)).ToString();
+					sResult = DataHandler.CInt(dblValue * 1000).ToString();
 					break;
 			}
 			return sResult;

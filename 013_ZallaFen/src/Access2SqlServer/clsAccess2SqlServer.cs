@@ -922,7 +922,7 @@ namespace Access2SqlServer
 									{
 										//2007-08-28 cast to DateTime if Date-Only Type
 										dt = ZallaFen.DataTypes.enuPsTypeCodes.TypeDateTime;
-										sql += ZallaFen.DataHandler.CSqlVal((object)myReader.GetDateTime(i), dt, ZallaFen.DataHandler.enuDatabases.SQL_SERVER) + ",";
+										sql += ZallaFen.DataHandler.CSqlVal(myReader.GetDateTime(i), dt, ZallaFen.DataHandler.enuDatabases.SQL_SERVER) + ",";
 									}
 									else
 									{

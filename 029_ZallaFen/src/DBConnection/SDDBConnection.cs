@@ -1176,7 +1176,7 @@ namespace ZallaFen.DBConnection
 							{ 
 								// Numeric and bool defaults only take positive numbers. A stored
 								// default of "-1" or a non-numeric expression becomes 0.
-								object defaultVal = SDDBConnection.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
+								object defaultVal = SDDBConnection.StripValue( defaultsTable.Rows[i][defaultColumn] );
 								if( DataHandler.CDouble( defaultVal ) > 0 )
 									returnCol.DefaultValue = DataHandler.CDouble( defaultVal );
 								else
@@ -1186,7 +1186,7 @@ namespace ZallaFen.DBConnection
 						else if( returnCol.DataType == typeof( string ) &&
 								!returnCol.Unique )
 						{
-							returnCol.DefaultValue = SDDBConnection.StripValue( (object)defaultsTable.Rows[i][defaultColumn] );
+							returnCol.DefaultValue = SDDBConnection.StripValue( defaultsTable.Rows[i][defaultColumn] );
 							// On MySQL the max length is taken from the column schema, but only
 							// when FillSchema already reported a limit other than -1.
 							if( conType == DBConnectionType.ConnectionTypeMySQL &&
