@@ -1202,7 +1202,7 @@ namespace ZallaFen
     {
       if (ctlX != null)
       {
-        SetEditMode1(ctlX, bAllowEdit);
+        SetEditModeDisabling(ctlX, bAllowEdit);
       }
     }
 
@@ -1218,14 +1218,14 @@ namespace ZallaFen
       }
       if (bUseCopyInDisabled)
       {
-        SetEditMode2(ctlX, bAllowEdit);
+        SetEditModeCopyInDisabled(ctlX, bAllowEdit);
         return;
       }
-      SetEditMode1(ctlX, bAllowEdit);
+      SetEditModeDisabling(ctlX, bAllowEdit);
     }
 
 
-    private static void SetEditMode1(Control ctlX, bool bAllowEdit)
+    private static void SetEditModeDisabling(Control ctlX, bool bAllowEdit)
     {
       if (ctlX == null)
       {
@@ -1236,7 +1236,7 @@ namespace ZallaFen
       {
         foreach (Control child in ctlX.Controls)
         {
-          // Children are routed through the public SetEditMode, which goes back into SetEditMode1,
+          // Children are routed through the public SetEditMode, which goes back into SetEditModeDisabling,
           // so the non-copy mode is always used for nested controls.
           SetEditMode(child, bAllowEdit);
         }
@@ -1248,7 +1248,7 @@ namespace ZallaFen
         switch (ctlX.GetType().Name)
         {
           // In this mode a control is both read only and disabled when editing is not allowed, so
-          // its text cannot be selected or copied. SetEditMode2 keeps controls enabled for that.
+          // its text cannot be selected or copied. SetEditModeCopyInDisabled keeps controls enabled for that.
           case "SDCombiBox":
             (ctlX as SDCombiBox).ReadOnly = !bAllowEdit;
             (ctlX as SDCombiBox).Enabled = bAllowEdit;
@@ -1360,13 +1360,13 @@ namespace ZallaFen
     }
 
 
-    private static void SetEditMode2(Control ctlX, bool bAllowEdit)
+    private static void SetEditModeCopyInDisabled(Control ctlX, bool bAllowEdit)
     {
       if (IsContainerControl(ctlX))
       {
         foreach (Control child in ctlX.Controls)
         {
-          SetEditMode2(child, bAllowEdit);
+          SetEditModeCopyInDisabled(child, bAllowEdit);
         }
       }
       else if (IsEditableControl(ctlX))
