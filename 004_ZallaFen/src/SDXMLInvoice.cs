@@ -150,7 +150,7 @@ namespace ZallaFen
                 // Types 30 and 45 are invoices and 35 a credit note. Specification 0 is a plain
                 // invoice, 3012 a final settlement, and 3010 or 3011 a partial delivery. Any other
                 // specification leaves the document type empty.
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)//RGN, RGA
                 {
                     if (this.mclsDocs.IdDocSpecification.ToString() == "0" )
 				    {
@@ -168,7 +168,7 @@ namespace ZallaFen
 					    }			
 				    }                    
                 }
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35) //GS
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CreditNote) //GS
                 {
                     xAtt.Value = "CreditMemo";
                 }
@@ -183,11 +183,11 @@ namespace ZallaFen
                 xAtt = mXmlDoc.CreateAttribute("DocumentTitle");
                 // The title prefix follows the same document types: RE for invoices and GS for
                 // credit notes.
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)
                 {
                     xAtt.Value = "RE:" + this.mclsDocs.IdDoc;
                 }
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CreditNote)
                 {
                     xAtt.Value = "GS:" + this.mclsDocs.IdDoc;
                 }
@@ -879,7 +879,7 @@ namespace ZallaFen
 
 
                 //Payment
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)//RGN, RGA
                 {
                     elemChild = mXmlDoc.CreateElement("PaymentMethod");
                     elemRoot.AppendChild(elemChild);
@@ -1035,7 +1035,7 @@ namespace ZallaFen
                 //Art der Rechnung
                 xAtt = mXmlDoc.CreateAttribute("eb", "DocumentType", invoiceNamespaceUri);
                 
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)//RGN, RGA
                 {
                     if (this.mclsDocs.IdDocSpecification.ToString() == "0" )
 				    {
@@ -1055,7 +1055,7 @@ namespace ZallaFen
                     
                     
                 }
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35) //GS
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CreditNote) //GS
                 {
                     xAtt.Value = "CreditMemo";
                 }
@@ -1069,11 +1069,11 @@ namespace ZallaFen
 
                 //DocumentTitle on Message = 
                 xAtt = mXmlDoc.CreateAttribute("eb", "DocumentTitle", invoiceNamespaceUri);
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)
                 {
                     xAtt.Value = "RE:" + this.mclsDocs.IdDoc;
                 }
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 35)
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CreditNote)
                 {
                     xAtt.Value = "GS:" + this.mclsDocs.IdDoc;
                 }
@@ -1671,7 +1671,7 @@ namespace ZallaFen
                 elemRoot.AppendChild(elemChild);
 
                 //Payment
-                if (DataHandler.CInt(this.mclsDocs.IdDocType) == 30 || DataHandler.CInt(this.mclsDocs.IdDocType) == 45)//RGN, RGA
+                if (DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice || DataHandler.CInt(this.mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)//RGN, RGA
                 {
                     elemChild = mXmlDoc.CreateElement("eb:PaymentMethod", invoiceNamespaceUri);
                     elemRoot.AppendChild(elemChild);
