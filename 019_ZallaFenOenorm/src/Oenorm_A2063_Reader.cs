@@ -27,7 +27,7 @@ namespace ZallaFen.Oenorm
         #endregion
 
         #region Private-Fields
-        private FENBEVO mclsXmlDoc;
+        private SDXML mclsXmlDoc;
         private string mPath = "";
         private string mExtension = "";
         private ExHandler mclsExHandler = new ExHandler();
@@ -133,7 +133,7 @@ namespace ZallaFen.Oenorm
             }
         }
 
-        public FENBEVO XDocument
+        public SDXML XDocument
         {
             get { return mclsXmlDoc; }
         }
@@ -851,7 +851,7 @@ namespace ZallaFen.Oenorm
             mbCanLoadDocument = false;
             try
             {
-                mclsXmlDoc = new FENBEVO(mXmlDoc);
+                mclsXmlDoc = new SDXML(mXmlDoc);
                 psMetaValues = mclsXmlDoc.CheckXMLFile();
                 // The namespace found in the document replaces the default one, and every later
                 // NodeList call uses it. The XmlNamespaceManager property reads the field only
@@ -876,7 +876,7 @@ namespace ZallaFen.Oenorm
             mbCanLoadDocument = false;
             try
             {
-                mclsXmlDoc = new FENBEVO(mPath);
+                mclsXmlDoc = new SDXML(mPath);
                 // The extension is stored in lower case, so "ONLV" and "onlv" both select the LV
                 // branches.
                 mExtension = Routines.FileExtension(mPath).ToLower();
