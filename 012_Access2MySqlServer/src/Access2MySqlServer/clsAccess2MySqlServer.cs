@@ -283,7 +283,7 @@ public class clsAccess2MySqlServer
       prmSchemaName.Value = (sDatabaseName == null) ? "" : sDatabaseName;
       myCommand.Parameters.Add(prmSchemaName);
       string sResult = DataHandler.CString(myCommand.ExecuteScalar());
-      if (DataHandler.CInt((object)sResult) == 0)
+      if (DataHandler.CInt(sResult) == 0)
       {
         return false;
       }
