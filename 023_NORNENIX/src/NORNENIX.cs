@@ -43,7 +43,7 @@ namespace NORNENIX {
                 // The out parameter must be assigned on every path, so it is set to null before
                 // returning the error.
                 certificate = null;
-                return RetVal.Error(ex.Message, 1);
+                return RetVal.Error(ex.Message, RetVal.Err_codes.GENERAL_ERROR);
             }
         }
 
