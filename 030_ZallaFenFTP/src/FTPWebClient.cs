@@ -144,8 +144,7 @@ namespace ZallaFen.FTP
                     reqFTP.Credentials = GetCredentials();
                     using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                     {
-                        // 250 is the FTP "requested file action completed" reply.
-                        ret = (int)response.StatusCode == 250;
+                        ret = response.StatusCode == FtpStatusCode.FileActionOK;
                     }
                 }
             }
@@ -175,7 +174,7 @@ namespace ZallaFen.FTP
                     reqFTP.RenameTo = "/" + CorrectServerPath(newPath);
                     using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                     {
-                        ret = (int)response.StatusCode == 250;
+                        ret = response.StatusCode == FtpStatusCode.FileActionOK;
                     }
                 }
             }
