@@ -723,8 +723,8 @@ namespace BelmeTo
                         msgTextbox.Height = msgTextbox.CalcAutoHeight() + msgTextbox.Padding.Top + msgTextbox.Padding.Bottom;
                         break;
                     case "SDMessageBubble":
-                        SDMessageBubble piVorschau = (SDMessageBubble)this.panelMessages.Controls[iRow];
-                        piVorschau.Height = piVorschau.CalcBestHeight();
+                        SDMessageBubble sdMessageBubble = (SDMessageBubble)this.panelMessages.Controls[iRow];
+                        sdMessageBubble.Height = sdMessageBubble.CalcBestHeight();
                         break;
                     case "BelmeToMessageBubble":
                         BelmeToMessageBubble msgBubble = (BelmeToMessageBubble)this.panelMessages.Controls[iRow];
