@@ -432,7 +432,6 @@ public class clsAccess2MySqlServer
             sFieldDefinition = sFieldDefinition + "," + c.ColumnName;
 
           // append the datatype
-          string sAdd = c.DataType.FullName.ToString();
 					// Double is mapped to DECIMAL(19,4) like Decimal, so stored values keep four
 					// decimal places.
 					switch(c.DataType.FullName)
