@@ -1,6 +1,6 @@
 namespace ZenlaVik
 {
-    // Fields of the controls that InitializeComponent (frmDocsMerchandise.cs, .2-.4, .Designer.cs) creates.
+    // Fields of the controls that InitializeComponent (frmDocsMerchandise.cs, .ControlSetup.cs, .MenuLinks.cs, .MenuItems.cs, .Designer.cs) creates.
     public partial class frmDocsMerchandise
     {
         private DevExpress.XtraBars.Bar bar1;
