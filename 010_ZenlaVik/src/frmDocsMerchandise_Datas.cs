@@ -530,7 +530,7 @@ namespace ZenlaVik
 			{
 				if (this.CurrentRowExternal != -1)
 				{
-					string sIdAuto = ((object)this.GridViewExternal.GetFocusedRowCellValue("IdAuto")).ToString();
+					string sIdAuto = this.GridViewExternal.GetFocusedRowCellValue("IdAuto").ToString();
 					this.mclsDocs.FileAttachments.Read(sIdAuto, ZallaFen.ExHandler.enuExHandling.MessageAndException);
                     using (var frm = new FENTEVO.frmFileAttachments_Details(AppRoutines.GetDMSSettings(this.mclsAppSettings), this.mclsDocs.FileAttachments))
                     {

@@ -353,7 +353,7 @@ namespace ZenlaVik
 					fCurrencyRate = ZallaFen.DataHandler.CFloat(mclsAppSettings.IniValues.CurrencyDivisor);
 				}
 
-				this.txtPosPriceSecond.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency((double)douPosPrice, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
+				this.txtPosPriceSecond.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency(douPosPrice, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
 				this.txtPosPriceSecondInclVat.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency((double)douPosPriceInclVat, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
 				
 				if (double.IsNaN(dPiecePrice))
