@@ -44,7 +44,7 @@ namespace ZenlaVik
                 // accounts table. That read returns false rather than throwing, so an unknown
                 // account is skipped silently. Other types take any non-empty id. With an empty
                 // id, the account field keeps whatever it showed before.
-                if (DataHandler.CInt(mclsDocs.IdDocType) == 45)
+                if (DataHandler.CInt(mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.CashSales)
                 {
                     if (!string.IsNullOrEmpty(strAdressAccountId) && mclsAccounts.Read(strAdressAccountId, ZallaFen.ExHandler.enuExHandling.ReturnFalse))
                     {

@@ -169,7 +169,7 @@ namespace ZenlaVik
 
                 // This handler only runs for doc type 30, and it is skipped while the combo is
                 // being reset from code.
-                if (!mbIsComboRefreshing && DataHandler.CInt(mclsDocs.IdDocType) == 30)
+                if (!mbIsComboRefreshing && DataHandler.CInt(mclsDocs.IdDocType) == (int)DataHandler.enuTableDocTypes.Invoice)
                 {
                     int locDocSpec = DataHandler.CInt(pcmbDocSpecification.SelectedValue);
                     int locOldDocSpec = 0;
@@ -203,7 +203,7 @@ namespace ZenlaVik
 
                     // A completed flag is offered for reset only when the source is an order or
                     // doc type 20, and only when the new specification is 3010 or 3011.
-                    if (locIdSourceDocType == (int)DataHandler.enuTableDocTypes.Order || locIdSourceDocType == 20)
+                    if (locIdSourceDocType == (int)DataHandler.enuTableDocTypes.Order || locIdSourceDocType == (int)DataHandler.enuTableDocTypes.ServiceOrder)
                     {
                         // allow to reset completed part invoice documents
 

@@ -687,7 +687,7 @@ namespace ZenlaVik
 				}
 				// Document types 25 and 57 always take the document date as delivery date,
 				// overriding whatever AcceptFromForm stored from the date picker.
-				if ((int)this.mclsDocs.IdDocType == 25 ||
+				if ((int)this.mclsDocs.IdDocType == (int)DataHandler.enuTableDocTypes.DeliveryNote ||
 					(int)this.mclsDocs.IdDocType == 57)
 				{
 					this.mclsDocs.DeliveryDate = this.mclsDocs.DocDate;
