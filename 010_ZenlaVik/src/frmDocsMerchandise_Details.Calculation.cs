@@ -354,7 +354,7 @@ namespace ZenlaVik
 				}
 
 				this.txtPosPriceSecond.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency(douPosPrice, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
-				this.txtPosPriceSecondInclVat.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency((double)douPosPriceInclVat, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
+				this.txtPosPriceSecondInclVat.Text = ZallaFen.DataHandler.FormatPrice(ZallaFen.Routines.ConvertCurrency(douPosPriceInclVat, fCurrencyRate), mclsAppSettings.IniValues.DocsDefaultDecimalPlaces);
 				
 				if (double.IsNaN(dPiecePrice))
 				{

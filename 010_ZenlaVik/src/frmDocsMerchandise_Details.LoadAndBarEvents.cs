@@ -541,7 +541,7 @@ namespace ZenlaVik
 				int intSourceDocType = ZallaFen.DataHandler.CInt(this.pcmbSourceDocTypes.SelectedValue);
 
 				// A source doc type of 0 means no type is selected, so nothing is opened.
-				if (System.Convert.ToInt32(intSourceDocType) != 0)
+				if (intSourceDocType != 0)
 				{
 					string strIdDoc = this.ptxtSourceToIdDoc.Text;
 					string strIdCompany = this.mclsDocs.IdCompany.ToString();

@@ -369,7 +369,7 @@ namespace ZenlaVik
                     // get the data
                     par = ParamString.FromDataRow(mdtblCalcGroup.Rows[iIndex]);
                     // Only articles
-                    switch (par.GetValue("PosType").ToString().ToString()) // Select the property to change)
+                    switch (par.GetValue("PosType").ToString()) // Select the property to change)
                     {
                         case "T":
                             {
@@ -454,7 +454,7 @@ namespace ZenlaVik
                     // Get data row
                     par = ParamString.FromDataRow(mdtblPos.Rows[i]);
                     // Check the position-typ
-                    switch (par.GetValue("PosType").ToString().ToString()) // Select the property to change)
+                    switch (par.GetValue("PosType").ToString()) // Select the property to change)
                     {
                         // Add all title fields
                         case "T":
@@ -510,8 +510,8 @@ namespace ZenlaVik
                 {
                     //Get Data       
                     par = ParamString.FromDataRow(mdtblPos.Rows[i]);
-                    string sPosNr = par.GetValue("PosNr").ToString().ToString();
-                    string sDescriptionLine = par.GetValue("DescriptionLine1").ToString().ToString();
+                    string sPosNr = par.GetValue("PosNr").ToString();
+                    string sDescriptionLine = par.GetValue("DescriptionLine1").ToString();
 
                     //Get ID for the selected title
                     if (sSelectedText == sDescriptionLine)
