@@ -9,7 +9,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // Articles, stock, prices and the service catalogue (issue 14): the screens opened the way
+    // Articles, stock, prices and the service catalogue: the screens opened the way
     // frmMain opens them, driven through their own handlers on MariaDB.
     [Collection("Database")]
     public class ArticlesTests
@@ -764,7 +764,7 @@ namespace Enterprise.Tests
                 }, 90);
                 Assert.Equal(1L, Convert.ToInt64(Scalar(con, "SELECT COUNT(*) FROM tblDocs WHERE IdDocType=57 AND SourceIdDoc=1 AND SourceIdDocType=50")));
                 Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
-                // Its movement is a purchase with the position's price and the room (issue 45).
+                // Its movement is a purchase with the position's price and the room.
                 Assert.Equal("1 2.5 1 L1", Scalar(con, "SELECT CONCAT_WS(' ', IsPurchase, PiecePrice, IdStockRoom, IdAdress) FROM tblArticles_Movements"));
                 settings.CloseConnection();
             }

@@ -7,7 +7,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // The document screen's side windows (issue 15): options, additional addresses, positions from another
+    // The document screen's side windows: options, additional addresses, positions from another
     // document, associated data, the resource wizard, the info window and the payment dialog.
     [Collection("Database")]
     public class DocumentsExtrasTests

@@ -7,7 +7,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // Faults seen by hand in documents and records (issues 31 and 32): assemblies, the privacy register, the
+    // Faults seen by hand in documents and records: assemblies, the privacy register, the
     // delivered state, the position dialog's VAT rate, part invoices.
     [Collection("Database")]
     public class DocumentsFaultsTests

@@ -7,7 +7,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // Document jobs beside the document screen (issue 15): collecting delivery notes into an invoice.
+    // Document jobs beside the document screen: collecting delivery notes into an invoice.
     [Collection("Database")]
     public class DocumentsJobsTests
     {

@@ -8,7 +8,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // Document positions (issue 15): titles, articles, text lines and title sums added through the document screen's
+    // Document positions: titles, articles, text lines and title sums added through the document screen's
     // insert menu, each answered in its own position editor (frmDocsMerchandise_Title/_TitleSum/_Details).
     [Collection("Database")]
     public class DocumentsPositionsTests
@@ -251,7 +251,7 @@ namespace Enterprise.Tests
             }
         }
 
-        // The stock room picked in the position editor's Details tab is the position's room (issue 45: the schema's column name).
+        // The stock room picked in the position editor's Details tab is the position's room (the schema's column name).
         [Fact]
         public void PurchaseOrder_PositionsStockRoom_IsKept()
         {

@@ -7,7 +7,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // The document screens (issue 15): frmDocsMerchandise opened as frmMain opens it, driven through its own
+    // The document screens: frmDocsMerchandise opened as frmMain opens it, driven through its own
     // methods; its head data dialog (frmDocsMerchandise_Datas) confirmed through its own OK handler.
     [Collection("Database")]
     public class DocumentsScreenTests
@@ -334,7 +334,7 @@ namespace Enterprise.Tests
             }
         }
 
-        // Issue 38.1: the offer's position grid shows the columns a person reads, with the position row's captions, and none of
+        // The offer's position grid shows the columns a person reads, with the position row's captions, and none of
         // the other fields of the positions; the screen's own "Grid Layout speichern" and "laden" keep them.
         [Fact]
         public void Offer_PositionGrid_ShowsTheReadColumnsWithTheirCaptions()
@@ -359,7 +359,7 @@ namespace Enterprise.Tests
         }
 
         // The position row under the grid: the screen shown as the main window shows it, then made taller, keeps the grid above
-        // the row's "Artikelnr." and "Menge" and the part invoices' grid (issue 38.2); an article number and quantity typed there
+        // the row's "Artikelnr." and "Menge" and the part invoices' grid; an article number and quantity typed there
         // and taken with Return go into the position.
         [Fact]
         public void PositionRow_AndPartInvoices_StayBelowTheGridWhenTheScreenGrows_AndTakeArticleAndQuantity()
@@ -422,7 +422,7 @@ namespace Enterprise.Tests
             return final;
         }
 
-        // Issue 38.3: the final invoice's preview (Seitenvorschau) shows no error and fills the template "Standard" and the part
+        // The final invoice's preview (Seitenvorschau) shows no error and fills the template "Standard" and the part
         // invoices' table 2000, the part invoice deducted.
         [Fact]
         public void FinalInvoice_Preview_FillsTheTemplateWithItsPartInvoices()

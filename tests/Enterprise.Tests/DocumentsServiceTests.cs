@@ -9,7 +9,7 @@ using ZenlaVik;
 namespace Enterprise.Tests
 {
     // The service order's head screen (frmDocsMerchandise_Service, doc type 20) and the special position editors that the
-    // document screen opens (loan, specification, assembly parts, serial numbers), driven through their own handlers (issue 15).
+    // document screen opens (loan, specification, assembly parts, serial numbers), driven through their own handlers.
     [Collection("Database")]
     public class DocumentsServiceTests
     {

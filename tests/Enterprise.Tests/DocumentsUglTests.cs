@@ -9,7 +9,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // Issue 15: the document screen's UGL items (UGLFileHandler), behind the UGLImport/UGLExport module licences (DEMO).
+    // The document screen's UGL items (UGLFileHandler), behind the UGLImport/UGLExport module licences (DEMO).
     [Collection("Database")]
     public class DocumentsUglTests
     {

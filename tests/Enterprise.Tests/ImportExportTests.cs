@@ -17,7 +17,7 @@ using ZenlaVik;
 
 namespace Enterprise.Tests
 {
-    // The main program's import and export screens (issue 20), opened as frmMain opens them and
+    // The main program's import and export screens, opened as frmMain opens them and
     // driven through their own handlers on MariaDB; their message boxes are answered.
     [Collection("Database")]
     public class ImportExportTests

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // The main window's timers (issue 12): each tick handler run on frmMain as its timer runs it.
+    // The main window's timers: each tick handler run on frmMain as its timer runs it.
     [Collection("Database")]
     public class MainWindowTimersTests
     {

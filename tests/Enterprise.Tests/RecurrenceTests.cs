@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // Issue 15: recurring documents (template doc types 85/86/87).
+    // Recurring documents (template doc types 85/86/87).
     [Collection("Database")]
     public class RecurrenceTests
     {
