@@ -37,8 +37,8 @@ namespace ZenlaVik.Tables
 			ScreenHandler.ListControlFill(ctl, GarreVikTable(), display, "ID", useItemsAdd, emptyItem);
 		}
 
-		private Countries mclsCountriesCore2;
-		public Countries Countries { get { return mclsCountriesCore2 ?? (mclsCountriesCore2 = new Countries(_conDb, mTransaction)); } }
+		private Countries mCountries;
+		public Countries Countries { get { return mCountries ?? (mCountries = new Countries(_conDb, mTransaction)); } }
 	}
 
 	public partial class Constants
