@@ -5,8 +5,8 @@ using ZallaFen;
 
 namespace ZenlaVik.Tables
 {
-	// Key columns, reading a row by SQL and the booking overlap check the E-Z table classes share (SQL and field access come from TableBase).
-	internal static class TableFieldsB
+	// Key columns, reading a row by SQL and the booking overlap check the table classes share (SQL and field access come from TableBase).
+	internal static class TableExtensions
 	{
 		internal static void Keys(this TableHandler t, params string[] names)
 		{
