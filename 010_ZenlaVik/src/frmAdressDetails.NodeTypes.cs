@@ -3,7 +3,7 @@ using ZallaFen;
 namespace ZenlaVik
 {
     // Node kinds, filters and selections the info center's tree and grids switch on; the values
-    // are those the detail loader (frmAdressDetails.6.cs) compares the node tags with.
+    // are those the detail loader (frmAdressDetails.DetailsDisplay.cs) compares the node tags with.
     public partial class frmAdressDetails
     {
         private RedemptionHelper m_helper;
