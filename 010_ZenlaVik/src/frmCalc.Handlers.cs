@@ -5,7 +5,7 @@ using ZallaFen;
 
 namespace ZenlaVik
 {
-    // Handlers of the calculation editor that frmCalc.4.cs wires; they call the form's own record and position methods.
+    // Handlers of the calculation editor that frmCalc.Designer.cs wires; they call the form's own record and position methods.
     public partial class frmCalc
     {
         /// <summary>Row before which a dragged position is dropped (-1: none); setting it repaints the drop line.</summary>
