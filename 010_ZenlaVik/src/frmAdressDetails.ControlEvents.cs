@@ -132,7 +132,7 @@ namespace ZenlaVik
                     parameter.String = currentNode.Tag.ToString();
 
                     // Only NodeType 9 nodes get the attachment detail entries.
-                    if (Convert.ToInt32(parameter.GetValue("NodeType")) == 9)
+                    if (Convert.ToInt32(parameter.GetValue("NodeType")) == cNodeTypeLinksAll)
                     {
                         if (menu.Items.ContainsKey("mnu_ShowAttachment_Details"))
                         {

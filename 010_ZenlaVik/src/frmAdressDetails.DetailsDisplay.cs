@@ -189,7 +189,7 @@ namespace ZenlaVik
 
 						// Node type 3 lists purchase movements; every other node, including no
 						// selection, lists sales movements.
-						if ((intNodeType == 3)) {
+						if ((intNodeType == cNodeTypeMovementsPurchases)) {
 							mstrSql = mstrSql + " AND IsPurchase=" + DataHandler.CSqlBool(true, mclsAppSettings.mDatabaseType);
 						}
 						else {
@@ -226,7 +226,7 @@ namespace ZenlaVik
 
 						// Node type 11 means open entries in every category; here that means not
 						// completely processed.
-						if ((intNodeType == 11)) {
+						if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 							mstrSql = mstrSql + " AND CompletelyProcessed=0";
 						}
 						// sorting
@@ -277,7 +277,7 @@ namespace ZenlaVik
 						          " WHERE C.IdAdress='" + strAdressId + "'" + " AND IdCompany=" + mclsAppSettings.IdCompany;
 
 						// Complaints count as open while they have no end date.
-						if ((intNodeType == 11)) {
+						if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 							mstrSql = mstrSql + " AND C.EndDate IS NULL";
 						}
 
@@ -418,12 +418,12 @@ namespace ZenlaVik
 							          "WHERE R.IdAdress='" + strAdressId + "'" + " AND D.IdCompany=" + mclsAppSettings.IdCompany;
 						}
 						
-						if ((intNodeType == 11)) {
+						if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 							mstrSql = mstrSql + " AND D.CompletelyProcessed=" + DataHandler.CSqlBool(false, mclsAppSettings.mDatabaseType);
 						}
 
 						// Node type 99 keeps the column layout but always returns zero rows.
-						if ((intNodeType == 99)) {
+						if ((intNodeType == cNodeTypeNotAllowed)) {
 							mstrSql = mstrSql + " AND 1=2";
 						}
 						
@@ -599,7 +599,7 @@ namespace ZenlaVik
 
 						// These node types pass true to the payment and movement sales helpers,
 						// which receive it as boMoveMinusSign.
-						if (intNodeType == 6 || intNodeType == 7 || intNodeType == 13) {
+						if (intNodeType == cNodeTypeSalesPurchase || intNodeType == cNodeTypeSalesPurchaseReal || intNodeType == cNodeTypeSalesPurchaseSupplierOrder) {
 							boMoveMinusSign = true;
 						}
 						
@@ -692,11 +692,11 @@ namespace ZenlaVik
 								DateTime dtmEnds = DateTimeUtilities.EndOfDay(new DateTime(intYears - (intYearsMax - yearLoop - 1), monthLoop, DateTime.DaysInMonth(intYears - (intYearsMax - yearLoop - 1), monthLoop)));
 								// For node types 5, 6 and 7 a helper is called per month and year,
 								// which means one lookup for each cell.
-								if ((intNodeType == 5 || intNodeType == 7)) {
+								if ((intNodeType == cNodeTypeSalesReal || intNodeType == cNodeTypeSalesPurchaseReal)) {
 									newRow["Year" + yearLoop.ToString()] = mclsAdress.SalesFromPayments(mclsAppSettings.IdCompany.ToString(), dtmBegins, dtmEnds, boMoveMinusSign);
 								}
 								
-								if ((intNodeType == 4 || intNodeType == 6)) {
+								if ((intNodeType == cNodeTypeSales || intNodeType == cNodeTypeSalesPurchase)) {
 									newRow["Year" + yearLoop.ToString()] = mclsAdress.SalesFromMovements(mclsAdress.ID.ToString(), mclsAppSettings.IdCompany.ToString(), dtmBegins, dtmEnds, boMoveMinusSign);
 								}
 								
@@ -756,21 +756,21 @@ namespace ZenlaVik
 						
 						// Node types 20 and 21 limit the list to appointments linked to the
 						// document stored in the node; 21 also filters by appointment type.
-						if ((intNodeType == 20)) { // document
+						if ((intNodeType == cNodeTypeMainNode)) { // document
 							mstrSql = mstrSql + " AND T.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND T.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND T.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany"));
 						}
-						else if ((intNodeType == 21)) { // serie (special document matchcode)
+						else if ((intNodeType == cNodeTypeSubNode)) { // serie (special document matchcode)
 							mstrSql = mstrSql + " AND T.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND T.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND T.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany")) + " AND T.AppointmentType=" + SqlNumberValue(optString.GetValue("AppointmentType"));
 						}
-						else if ((intNodeType == 11)) { // open
+						else if ((intNodeType == cNodeTypeOnlyUndischarged)) { // open
 							// Open means the start or the reminder lies in the future, measured at
 							// the time of loading.
 							mstrSql = mstrSql + " AND (Begins > " + DataHandler.CSqlVal(System.DateTime.Now, DataTypes.enuSDTypeCodes.Date, mclsAppSettings.mDatabaseType) + " OR Remind > " + DataHandler.CSqlVal(System.DateTime.Now, DataTypes.enuSDTypeCodes.Date, mclsAppSettings.mDatabaseType) + ")";
 						}
-						else if ((intNodeType == 18)) { // approved
+						else if ((intNodeType == cNodeTypeOnlyApproved)) { // approved
 							mstrSql = mstrSql + " AND IsApproved=" + DataHandler.CSqlVal(true, DataTypes.enuSDTypeCodes.Logical, mclsAppSettings.mDatabaseType);
 						}
-						else if ((intNodeType == 17)) { // "unprocessed
+						else if ((intNodeType == cNodeTypeCompletelyProcessed)) { // "unprocessed
 							mstrSql = mstrSql + " AND IsProcessed=" + DataHandler.CSqlVal(false, DataTypes.enuSDTypeCodes.Logical, mclsAppSettings.mDatabaseType);
 						}
 						
@@ -820,11 +820,11 @@ namespace ZenlaVik
 
 						// Node type 17 lists contracts that have already ended; 11 lists contracts
 						// with no end date.
-						if ((intNodeType == 17)) {
+						if ((intNodeType == cNodeTypeCompletelyProcessed)) {
 							mstrSql = mstrSql + " AND P.EndDate<" + DataHandler.CSqlDate(System.DateTime.Today, mclsAppSettings.mDatabaseType);
 						}
 						// active only
-						if ((intNodeType == 11)) {
+						if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 							mstrSql = mstrSql + " AND P.EndDate IS NULL";
 						}
 						
@@ -853,7 +853,7 @@ namespace ZenlaVik
 						mstrSql = "SELECT * FROM (tblAdress A INNER JOIN tblObjects O ON A.ID = O.IdAdress) INNER JOIN tblObjects_Details D ON (O.IdDoc = D.IdDoc) AND (O.IdDocType = D.IdDocType) AND (O.IdCompany = D.IdCompany) WHERE A.ID ='" + strAdressId + "'";
 						// Only node type 15 narrows the list to a single object ID taken from the
 						// node.
-						if ((intNodeType == 15)) {
+						if ((intNodeType == cNodeTypeObject)) {
 							mstrSql = mstrSql + " AND O.IdDoc=" + SqlNumberValue(strSqlString);
 						}
 
@@ -976,17 +976,17 @@ namespace ZenlaVik
 							//rooms
 							mstrSql = "SELECT R.DescriptionLine1, B.*, (SELECT tblDocs_Types.DocText FROM  tblDocs_Types WHERE tblDocs_Types.ID=B.ReferToIdDocType) AS ReferToIdDocText FROM tblRooms AS R INNER JOIN tblRooms_Booking AS B ON R.ID = B.IdRoom " +
 							          "WHERE B.IdAdress ='" + strAdressId + "'";
-							if ((intNodeType == 20)) { // document
+							if ((intNodeType == cNodeTypeMainNode)) { // document
 								mstrSql = mstrSql + " AND B.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND B.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND B.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany"));
 							}
-							else if ((intNodeType == 21)) { // serie (special document matchcode)
+							else if ((intNodeType == cNodeTypeSubNode)) { // serie (special document matchcode)
 								mstrSql = mstrSql + " AND B.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND B.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND B.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany")) + " AND B.IdStatus='" + SqlTextValue(optString.GetValue("IdStatus")) + "'";
 							}
 							
-							if ((intNodeType == 11)) {
+							if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 								mstrSql = mstrSql + " AND B.IsCompletelyProcessed=0";
 							}
-							else if ((intNodeType == 16)) {
+							else if ((intNodeType == cNodeTypeOnlyPlanned)) {
 								mstrSql = mstrSql + " AND B.IsPlanned=" + DataHandler.CSqlBool(true, mclsAppSettings.mDatabaseType);
 							}
 						}
@@ -995,17 +995,17 @@ namespace ZenlaVik
 							mstrSql = "SELECT I.DescriptionLine1, M.*, (SELECT tblDocs_Types.DocText FROM tblDocs_Types WHERE tblDocs_Types.ID=M.ReferToIdDocType) AS ReferToIdDocText FROM tblInstruments AS I INNER JOIN tblInstruments_Movements AS M ON I.ID = M.IdInstrument " +
 							          "WHERE M.IdAdress ='" + strAdressId + "'";
 							
-							if ((intNodeType == 20)) { // document
+							if ((intNodeType == cNodeTypeMainNode)) { // document
 								mstrSql = mstrSql + " AND M.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND M.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND M.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany"));
 							}
-							else if ((intNodeType == 21)) { // serie (special document matchcode)
+							else if ((intNodeType == cNodeTypeSubNode)) { // serie (special document matchcode)
 								mstrSql = mstrSql + " AND M.ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND M.ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND M.ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany")) + " AND M.IdStatus='" + SqlTextValue(optString.GetValue("IdStatus")) + "'";
 							}
 							
-							if ((intNodeType == 11)) {
+							if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 								mstrSql = mstrSql + " AND M.IsCompletelyProcessed=0";
 							}
-							else if ((intNodeType == 16)) {
+							else if ((intNodeType == cNodeTypeOnlyPlanned)) {
 								mstrSql = mstrSql + " AND M.IsPlanned=" + DataHandler.CSqlBool(true, mclsAppSettings.mDatabaseType);
 							}
 						}
@@ -1041,19 +1041,19 @@ namespace ZenlaVik
 						mstrSql = mstrSql + "(SELECT tblDocs_Types.DocText FROM  tblDocs_Types WHERE tblDocs_Types.ID=T.ReferToIdDocType) AS ReferToIdDocText, (SELECT tblConstants.Lettering FROM tblConstants WHERE tblConstants.Grouping='WAGETYPE' AND tblConstants.Nr=T.IdWageType) AS WageType, (SELECT tblConstants.Lettering FROM  tblConstants WHERE tblConstants.Grouping='WORK' AND tblConstants.Nr=T.IdKindOfWork) AS KindOfWork FROM tblEmployees E LEFT JOIN tblEmployees_WorkingTimes T ON E.ID = T.IdEmployee WHERE T.IdAdress ='" + strAdressId + "'";
 						// Document nodes (20, 21) take precedence; the open (11) and planned (16)
 						// filters only apply to other nodes.
-						if ((intNodeType == 20 || intNodeType == 21)) {
-							if ((intNodeType == 20)) { // document
+						if ((intNodeType == cNodeTypeMainNode || intNodeType == cNodeTypeSubNode)) {
+							if ((intNodeType == cNodeTypeMainNode)) { // document
 								mstrSql = mstrSql + " AND ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany"));
 							}
-							else if ((intNodeType == 21)) { // serie (special document matchcode)
+							else if ((intNodeType == cNodeTypeSubNode)) { // serie (special document matchcode)
 								mstrSql = mstrSql + " AND ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany")) + " AND IdKindOfWork=" + SqlNumberValue(optString.GetValue("IdKindOfWork"));
 							}
 						}
 						else {
-							if ((intNodeType == 11)) {
+							if ((intNodeType == cNodeTypeOnlyUndischarged)) {
 								mstrSql = mstrSql + " AND T.IsCompletelyProcessed=0";
 							}
-							else if ((intNodeType == 16)) {
+							else if ((intNodeType == cNodeTypeOnlyPlanned)) {
 								mstrSql = mstrSql + " AND T.IsPlanned=" + DataHandler.CSqlBool(true, mclsAppSettings.mDatabaseType);
 							}
 						}
@@ -1125,17 +1125,17 @@ namespace ZenlaVik
 						mstrSql = mstrSql + strSqlExtend + " FROM tblAdress_History " +
 						          " WHERE IdAdress ='" + strAdressId + "'";
 
-						if ((intNodeType == 20 || intNodeType == 21)) {
-							if ((intNodeType == 20)) { // document
+						if ((intNodeType == cNodeTypeMainNode || intNodeType == cNodeTypeSubNode)) {
+							if ((intNodeType == cNodeTypeMainNode)) { // document
 								mstrSql = mstrSql + " AND ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany"));
 							}
-							else if ((intNodeType == 21)) { // serie (special document matchcode)
+							else if ((intNodeType == cNodeTypeSubNode)) { // serie (special document matchcode)
 								mstrSql = mstrSql + " AND ReferToIdDocType=" + SqlNumberValue(optString.GetValue("IdDocType")) + " AND ReferToIdDoc=" + SqlNumberValue(optString.GetValue("IdDoc")) + " AND ReferToIdCompany=" + SqlNumberValue(optString.GetValue("IdCompany")) + " AND IdHistoryType='" + SqlTextValue(optString.GetValue("IdHistoryType")) + "'";
 							}
 						}
 						else {
 							// special id (id 10 = account, it reaches all entries)
-							if ((intNodeType != 10)) {
+							if ((intNodeType != cNodeTypeAll)) {
 								mstrSql = mstrSql + " AND IdHistoryType='" + SqlTextValue(optString.GetValue("ID")) + "'";
 							}
 						}
