@@ -101,7 +101,7 @@ namespace ZenlaVik
 					mnuItem.Name = "mnu_FreeAttachment";
 					mnuItem.Text = "Datei freigeben";
 					mnuItem.Font = ContextMenu.Font;
-					mnuItem.Image = ImageLoader.GetImageFromList(mclsAppSettings.ImageList16, ENUMIMAGELIST16._37 );
+					mnuItem.Image = ImageLoader.GetImageFromList(mclsAppSettings.ImageList16, ENUMIMAGELIST16.FREEATTACHMENT );
 					mnuItem.Click += new System.EventHandler(this.mnu_FreeAttachment_Click);
 					ContextMenu.Items.Insert(1, mnuItem);
 					ToolStripSeparator mnu_Seperator = new ToolStripSeparator();

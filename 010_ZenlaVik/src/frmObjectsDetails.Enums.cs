@@ -12,7 +12,7 @@ namespace ZenlaVik
         // Numbers of the 16px image list.
         private static class ENUMIMAGELIST16
         {
-            public const int DOCUMENT = 128, _37 = 37;
+            public const int DOCUMENT = 128, FREEATTACHMENT = 37;
         }
     }
 }
