@@ -234,7 +234,7 @@ namespace ZenlaVik
 									mdtblPos.Rows[i]["SalesPriceMisc"] = dSalesPriceMisc[iRowIndent] / fTotalQuantity;
 
 									// Zuschläge / Einbehalte / Mehrkosten / Aufschlag
-									mdtblPos.Rows[i]["Minutes"] = (float)fMinutes[iRowIndent] / fTotalQuantity;
+									mdtblPos.Rows[i]["Minutes"] = fMinutes[iRowIndent] / fTotalQuantity;
 									mdtblPos.Rows[i]["Surcharge"] = dSurcharge[iRowIndent] / fTotalQuantity;
 								}
 								// Gesamtpreis berechnen

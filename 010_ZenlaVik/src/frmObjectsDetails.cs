@@ -496,7 +496,7 @@ namespace ZenlaVik
 											if (obj.GetType().Name == "Label") {
 												cstr = oXml.GetAttributes(NodeList[i].ChildNodes[j]);
 												if (NodeList[i].ChildNodes[j].Name == obj.Name) {
-													obj.Text = ((object)cstr.GetValue("Description")).ToString();
+													obj.Text = cstr.GetValue("Description").ToString();
 													obj.Visible = true;
 												}
 											}
@@ -514,7 +514,7 @@ namespace ZenlaVik
 											if (obj.GetType().Name == "LabelControl") {
 												cstr = oXml.GetAttributes(NodeList[i].ChildNodes[j]);
 												if (NodeList[i].ChildNodes[j].Name == obj.Name) {
-													obj.Text = ((object)cstr.GetValue("Description")).ToString();
+													obj.Text = cstr.GetValue("Description").ToString();
 													obj.Visible = true;
 												}
 											}
@@ -531,7 +531,7 @@ namespace ZenlaVik
 												if (obj.Name.IndexOf("TextField") > 0 | obj.Name.IndexOf("SingleField") > 0) {
 													cstr = oXml.GetAttributes(NodeList[i].ChildNodes[j]);
 													if (NodeList[i].ChildNodes[j].Name == obj.Name) {
-														obj.Text = ((object)cstr.GetValue("Description")).ToString();
+														obj.Text = cstr.GetValue("Description").ToString();
 														obj.Visible = true;
 													}
 												}
@@ -553,7 +553,7 @@ namespace ZenlaVik
 												if (obj.Name.IndexOf("TextField") > 0 | obj.Name.IndexOf("SingleField") > 0) {
 													cstr = oXml.GetAttributes(NodeList[i].ChildNodes[j]);
 													if (NodeList[i].ChildNodes[j].Name == obj.Name) {
-														obj.Text = ((object)cstr.GetValue("Description")).ToString();
+														obj.Text = cstr.GetValue("Description").ToString();
 														obj.Visible = true;
 													}
 												}
