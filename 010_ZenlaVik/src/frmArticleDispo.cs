@@ -470,7 +470,7 @@ namespace ZenlaVik
             {
                 if (!this.GridView1.IsGroupRow(this.GridView1.FocusedRowHandle)
                     && (this.grdRecords.DataSource != null)
-                    && String.Compare(((object)this.GridView1.GetFocusedRowCellValue("ID")).ToString(),
+                    && String.Compare(this.GridView1.GetFocusedRowCellValue("ID").ToString(),
                        "") != 0)
                 {
                     this.msSelectedID = ZallaFen.DataHandler.CString(

@@ -326,7 +326,7 @@ namespace ZenlaVik
                 TreeListNode selectedNode = tvwDetails.SelectedNode;
                 if (selectedNode != null)
                 {
-                    int iType = Convert.ToInt16(new ParamString(((object)selectedNode.Tag).ToString()).GetValue("NodeType"));
+                    int iType = Convert.ToInt16(new ParamString(selectedNode.Tag.ToString()).GetValue("NodeType"));
 
                     switch (iType)
                     {
@@ -451,7 +451,7 @@ namespace ZenlaVik
                 TreeListNode selectedNode = tvwDetails.SelectedNode;
                 if (selectedNode != null)
                 {
-                    int iType = Convert.ToInt16(new ParamString(((object)selectedNode.Tag).ToString()).GetValue("NodeType"));
+                    int iType = Convert.ToInt16(new ParamString(selectedNode.Tag.ToString()).GetValue("NodeType"));
 
                     switch (iType)
                     {
@@ -542,7 +542,7 @@ namespace ZenlaVik
                     // The node tag is a ParamString such as "NodeType=10" or "NodeType=23|ID=...".
                     // DisplayTreeview builds these tags, and every handler reads NodeType back
                     // from them.
-                    ParamString sParam = new ParamString(((object)selectedNode.Tag).ToString());
+                    ParamString sParam = new ParamString(selectedNode.Tag.ToString());
                     int iType = Convert.ToInt16(sParam.GetValue("NodeType"));
 
                     switch (iType)
@@ -1176,7 +1176,7 @@ namespace ZenlaVik
                 TreeListNode selectedNode = tvwDetails.SelectedNode;
                 if (selectedNode != null)
                 {
-                    int iType = Convert.ToInt16(new ParamString(((object)selectedNode.Tag).ToString()).GetValue("NodeType"));
+                    int iType = Convert.ToInt16(new ParamString(selectedNode.Tag.ToString()).GetValue("NodeType"));
                 }
             }
             catch (Exception exc)
@@ -3163,7 +3163,7 @@ namespace ZenlaVik
 
                 if (DataHandler.CInt(cmbSelection.SelectedValue) == cSelectionLinks && selectedNode != null)
                 {
-                    sTag.String = (((object)selectedNode.Tag).ToString());
+                    sTag.String = (selectedNode.Tag.ToString());
                     if (Convert.ToInt32(sTag.GetValue("NodeType")) == cNodeTypeLinksAll)
                     {
                         if (clsStrip.Items.ContainsKey("mnu_ShowAttachment_Details"))

@@ -134,9 +134,9 @@ namespace ZenlaVik
 			get
 			{
 				string text = "";
-				if (cmbDocType.SelectedItem != null && mclsDocsTypes.Read2(((object)cmbDocType.SelectedItem).ToString(), enuExHandling.WithoutMsg))
+				if (cmbDocType.SelectedItem != null && mclsDocsTypes.Read2(cmbDocType.SelectedItem.ToString(), enuExHandling.WithoutMsg))
 				{
-					text = ((object)((ZallaFen.TableHandler)(object)mclsDocsTypes).FieldValGet("ID")).ToString();
+					text = ((ZallaFen.TableHandler)(object)mclsDocsTypes).FieldValGet("ID").ToString();
 				}
 				return text;
 			}
@@ -651,8 +651,8 @@ namespace ZenlaVik
 				mdtblCurrentPositions.Clear();
 				if (CurrentRecRowIndex != -1)
 				{
-					string text = ((object)((ColumnView)GridViewRecords).GetFocusedRowCellValue("IdDoc")).ToString();
-					string text2 = ((object)((ColumnView)GridViewRecords).GetFocusedRowCellValue("IdDocType")).ToString();
+					string text = ((ColumnView)GridViewRecords).GetFocusedRowCellValue("IdDoc").ToString();
+					string text2 = ((ColumnView)GridViewRecords).GetFocusedRowCellValue("IdDocType").ToString();
 					string filterExpression = "IdCompany=" + mclsAppSettings.IdCompany + " AND IdDocType=" + text2 + " AND IdDoc=" + text;
 					DataRow[] array = mdtblPositions.Select(filterExpression);
 					DataRow[] array2 = array;
@@ -859,7 +859,7 @@ namespace ZenlaVik
 								// text holds the IdDoc of the previous source; a change of source
 								// document closes the previous group with a sum line ("S", indent
 								// 0) before the next header.
-								if (radioGroupKind.SelectedIndex == 1 && text != ((object)mclsDocs.IdDoc).ToString() && text != "")
+								if (radioGroupKind.SelectedIndex == 1 && text != mclsDocs.IdDoc.ToString() && text != "")
 								{
 									((ZallaFen.TableHandler)(object)docsMerchandise.Details).Add();
 									docsMerchandise.Details.PosType = "S";
@@ -871,7 +871,7 @@ namespace ZenlaVik
 								}
 								// A header line "H" starts each new group: on the very first
 								// position (text empty) and whenever the source IdDoc changes.
-								if (text != ((object)mclsDocs.IdDoc).ToString() && !string.IsNullOrEmpty(text) || string.IsNullOrEmpty(text))
+								if (text != mclsDocs.IdDoc.ToString() && !string.IsNullOrEmpty(text) || string.IsNullOrEmpty(text))
 								{
 									((ZallaFen.TableHandler)(object)docsMerchandise.Details).Add();
 									docsMerchandise.Details.PosType = "H";
@@ -880,7 +880,7 @@ namespace ZenlaVik
 									{
 										text2 = Environment.NewLine;
 									}
-									text2 = text2 + mclsDocs.DocText() + " " + ((object)mclsDocs.IdDoc).ToString() + " vom " + DataHandler.CDate(mclsDocs.DocDate).ToShortDateString();
+									text2 = text2 + mclsDocs.DocText() + " " + mclsDocs.IdDoc.ToString() + " vom " + DataHandler.CDate(mclsDocs.DocDate).ToShortDateString();
 									// With constant DOCSINGFLD set and a source of type 20, the
 									// header long text is built from the constant template,
 									// replacing "{Objekt - Field}" and "{Teilobjekt - Field}"
@@ -888,7 +888,7 @@ namespace ZenlaVik
 									// sub-object.
 									if (mclsDocs.Constants.Read("DOCSINGFLD", 1, enuExHandling.WithoutMsg) && DataHandler.CInt(mclsDocs.SourceIdDocType) == 20)
 									{
-										string text3 = ((object)mclsDocs.Constants.Details).ToString();
+										string text3 = mclsDocs.Constants.Details.ToString();
 										int num4 = DataHandler.CInt(mclsDocs.SourceIdDoc);
 										DocsMerchandise docsMerchandise2 = new DocsMerchandise(((TableHandlerDb)mclsDocs).Connection, ((TableHandlerDb)mclsDocs).Transaction, mclsAppSettings.IdCompany, DataHandler.CInt(mclsDocs.SourceIdDocType), ZallaFen.DataHandler.CBoolean(mclsDocs.UseDistinctSums));
 										if (((TableHandlerDb)docsMerchandise2).Read(num4.ToString(), enuExHandling.WithoutMsg))
@@ -957,7 +957,7 @@ namespace ZenlaVik
 								docsMerchandise.Details.SourceIdCompany = row2["IdCompany"].ToString();
 								// Type "L" positions are written as normal article lines "A" in
 								// the target.
-								if (((object)docsMerchandise.Details.PosType).ToString() == "L")
+								if (docsMerchandise.Details.PosType.ToString() == "L")
 								{
 									docsMerchandise.Details.PosType = "A";
 								}
@@ -965,14 +965,14 @@ namespace ZenlaVik
 								double num5 = default(double);
 								double num6 = default(double);
 								double cdbl2 = default(double);
-								if (((TableHandlerDb)mclsDocs.Articles).Read(((object)docsMerchandise.Details.IdArticle).ToString(), enuExHandling.WithoutMsg))
+								if (((TableHandlerDb)mclsDocs.Articles).Read(docsMerchandise.Details.IdArticle.ToString(), enuExHandling.WithoutMsg))
 								{
 									cdbl = DataHandler.CDouble(mclsDocs.Articles.ListPrice);
 								}
 								cdbl2 = DataHandler.CDouble(docsMerchandise.Details.Minutes);
 								// Employee ids are padded to four digits with leading zeros before
 								// the lookup, e.g. "7" becomes "0007".
-								if (((TableHandlerDb)mclsDocs.Employees).Read(((object)docsMerchandise.Details.IdEmployee).ToString().PadLeft(4, Convert.ToChar("0")), enuExHandling.WithoutMsg))
+								if (((TableHandlerDb)mclsDocs.Employees).Read(docsMerchandise.Details.IdEmployee.ToString().PadLeft(4, Convert.ToChar("0")), enuExHandling.WithoutMsg))
 								{
 									num5 = DataHandler.CDouble(((ZallaFen.TableHandler)(object)mclsDocs.Employees).FieldValGet("CostingPerHour"));
 								}
@@ -1047,7 +1047,7 @@ namespace ZenlaVik
 								row2["Processed"] = 1;
 								// Remembers the current source id and date for the next group
 								// change and the closing sum line.
-								text = ((object)mclsDocs.IdDoc).ToString();
+								text = mclsDocs.IdDoc.ToString();
 								empty2 = DataHandler.CDate(mclsDocs.DocDate).ToShortDateString();
 							}
 						}
@@ -1111,7 +1111,7 @@ namespace ZenlaVik
 							// The header is copied from the focused record rather than from a
 							// position's document, so a record must be focused; -1 fails and rolls
 							// back.
-							string cstr = ((object)((ColumnView)GridViewRecords).GetRowCellValue(CurrentRecRowIndex, "IdDoc")).ToString();
+							string cstr = ((ColumnView)GridViewRecords).GetRowCellValue(CurrentRecRowIndex, "IdDoc").ToString();
 							((TableHandlerDb)(object)mclsDocs).Read(cstr, enuExHandling.Throw);
 							((ZallaFen.TableHandler)(object)docsMerchandise).Add();
 							for (int j = 0; j < ((ZallaFen.TableHandler)(object)mclsDocs).FieldArray.Length; j++)
@@ -1378,11 +1378,11 @@ namespace ZenlaVik
 				int currentPosRowIndex = CurrentPosRowIndex;
 				if (currentPosRowIndex >= 0)
 				{
-					string text = ((object)((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "Status")).ToString();
-					string text2 = ((object)((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "PosType")).ToString();
-					string sIdDoc = ((object)((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "IdDoc")).ToString();
-					string text3 = ((object)((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "IdDocType")).ToString();
-					string sLine = ((object)((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "Line")).ToString();
+					string text = ((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "Status").ToString();
+					string text2 = ((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "PosType").ToString();
+					string sIdDoc = ((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "IdDoc").ToString();
+					string text3 = ((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "IdDocType").ToString();
+					string sLine = ((ColumnView)GridViewPositions).GetRowCellValue(currentPosRowIndex, "Line").ToString();
 					if (DataHandler.CBoolean(text))
 					{
 						text = "0";
@@ -1424,12 +1424,12 @@ namespace ZenlaVik
 								break;
 							}
 							((ColumnView)GridViewPositions).SetRowCellValue(i, "Status", text);
-							SetRowStatus(text3, sIdDoc, ((object)((ColumnView)GridViewPositions).GetRowCellValue(i, "Line")).ToString(), text);
+							SetRowStatus(text3, sIdDoc, ((ColumnView)GridViewPositions).GetRowCellValue(i, "Line").ToString(), text);
 						}
 						else
 						{
 							((ColumnView)GridViewPositions).SetRowCellValue(i, "Status", text);
-							SetRowStatus(text3, sIdDoc, ((object)((ColumnView)GridViewPositions).GetRowCellValue(i, "Line")).ToString(), text);
+							SetRowStatus(text3, sIdDoc, ((ColumnView)GridViewPositions).GetRowCellValue(i, "Line").ToString(), text);
 						}
 					}
 				}
@@ -1460,7 +1460,7 @@ namespace ZenlaVik
 			{
 				if (CurrentRecRowIndex >= 0)
 				{
-					string text = ((object)((ColumnView)GridViewRecords).GetRowCellValue(CurrentRecRowIndex, "Status")).ToString();
+					string text = ((ColumnView)GridViewRecords).GetRowCellValue(CurrentRecRowIndex, "Status").ToString();
 					if (DataHandler.CBoolean(text))
 					{
 						text = "0";
@@ -1485,8 +1485,8 @@ namespace ZenlaVik
 			try
 			{
 				((TableHandlerDb)mclsAdress).Read(txtSearchValue.Text, enuExHandling.Throw);
-				txtAdressName1.Text = ((object)mclsAdress.CompanyName1).ToString();
-				txtAdressName2.Text = ((object)mclsAdress.CompanyName2).ToString();
+				txtAdressName1.Text = mclsAdress.CompanyName1.ToString();
+				txtAdressName2.Text = mclsAdress.CompanyName2.ToString();
 				return true;
 			}
 			catch (Exception ex)
@@ -1905,9 +1905,9 @@ namespace ZenlaVik
 				if (CurrentPosRowIndex >= 0)
 				{
 					double cdbl = DataHandler.CDouble(((DevExpress.XtraEditors.TextEdit)sender).Text);
-					string text = ((object)((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "IdDoc")).ToString();
-					string text2 = ((object)((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "IdDocType")).ToString();
-					string text3 = ((object)((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "Line")).ToString();
+					string text = ((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "IdDoc").ToString();
+					string text2 = ((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "IdDocType").ToString();
+					string text3 = ((ColumnView)GridViewPositions).GetRowCellValue(CurrentPosRowIndex, "Line").ToString();
 					string filterExpression = "IdCompany=" + mclsAppSettings.IdCompany + " AND IdDocType=" + text2 + " AND IdDoc=" + text + " AND Line=" + text3;
 					DataRow[] array = mdtblPositions.Select(filterExpression);
 					DataRow[] array2 = array;
