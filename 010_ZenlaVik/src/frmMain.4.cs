@@ -1,6 +1,0 @@
-namespace ZenlaVik
-{
-    partial class frmMain
-    {
-    }
-}
