@@ -51,7 +51,7 @@ namespace ZenlaVik
                 {
                     // Only received mails with Details filled are offered for inline content-id
                     // resolution.
-                    if (mclsDocs.IdDocType.CInt() == 96 && row["Details"].ToString() != "")
+                    if (mclsDocs.IdDocType.CInt() == (int)DocTypes.EmailRecieved && row["Details"].ToString() != "")
                     {
                         ps = new ParamString("");
                         ps.SetValue("FileName", row["FileName"].ToString());
@@ -61,7 +61,7 @@ namespace ZenlaVik
                     }
                 }
 
-                if (mclsDocs.IdDocType.CInt() == 96)
+                if (mclsDocs.IdDocType.CInt() == (int)DocTypes.EmailRecieved)
                 {
                     this.pcmbRecipient.Text = mclsDocs.Recipient.EmailFrom.ToString();
                     this.lblFrom.Text = mclsDocs.Recipient.Email.ToString();
@@ -172,7 +172,7 @@ namespace ZenlaVik
                     // Received mails first look in the per-document attachment folder and last in
                     // the stored FilePath. Other types look in the reverse order. If no file
                     // exists at any of the paths, the last candidate is still listed.
-                    if (mclsDocs.IdDocType.CInt() == 96)
+                    if (mclsDocs.IdDocType.CInt() == (int)DocTypes.EmailRecieved)
                     {
                         fn = sPath2Attachments + row["FileName"].ToString();
                         if (!File.Exists(fn))
@@ -201,7 +201,7 @@ namespace ZenlaVik
                 }
                 lvwAttachments.EndUpdate();
 
-                if (mclsDocs.IdDocType.CInt() == 96)
+                if (mclsDocs.IdDocType.CInt() == (int)DocTypes.EmailRecieved)
                 {
                     DisplayShipmentMessage(mclsDocs.DocDate);
                 }
@@ -448,7 +448,7 @@ namespace ZenlaVik
             {
                 // Circulars are sent only from type 95. Pending changes must be saved first,
                 // because the address dialog works on the current document and editor.
-                if (miIdDocType != 95) return;
+                if (miIdDocType != (int)DocTypes.EmailOut) return;
                 if (mclsDocs.IsNothing) ReadAndDisplayRecord(txtControlID.Text, ExHandler.enuExHandling.Stop);
                 if (!ChangesUpdated()) return;
                 SwitchEditMode(false);
@@ -489,7 +489,7 @@ namespace ZenlaVik
                 // anything is written.
                 mclsDocs.IdAdress = ptxtIdAdress.Text;
 
-                if (mclsDocs.IdDocType.CInt() == 96)
+                if (mclsDocs.IdDocType.CInt() == (int)DocTypes.EmailRecieved)
                 {
                     mclsDocs.Update();
                 }
@@ -625,7 +625,7 @@ namespace ZenlaVik
                 // Other types show the sent date only when the value is a date.
                 if (dt != null)
                 {
-                    if (this.miIdDocType == 96)
+                    if (this.miIdDocType == (int)DocTypes.EmailRecieved)
                     {
                        this.SDTextControl1.DisplayInfo("Sie haben diese Nachricht am " + dt.ToString() + " erhalten ...");
                     }
@@ -690,7 +690,7 @@ namespace ZenlaVik
 
                 // Type 95 allows editing, circulars and attachment add or remove. Type 96 is
                 // read-only apart from replying and saving attachments.
-                case 95:
+                case (int)DocTypes.EmailOut:
                     // Deaktiviert senden, für rundschreiben ist button normal aktiv.
                     this.btnSend.Enabled = false;
                     SetBarItemVisible(this.mnuDoc, this.mnuDoc_New.Caption, true);
@@ -714,7 +714,7 @@ namespace ZenlaVik
                     this.lblFromText.Text = mclsAppSettings.Translate("Absender");
                     break;
 
-                case 96:
+                case (int)DocTypes.EmailRecieved:
                     // Deaktiviert senden, für email von Empfängern
                     this.btnSend.Enabled = false;
                     this.btnNew.Enabled = false;
@@ -771,7 +771,7 @@ namespace ZenlaVik
 
             // For received mails the text and data panel stay read-only. Only the address field
             // and its search follow bAllowEdit.
-            if (miIdDocType == 96)
+            if (miIdDocType == (int)DocTypes.EmailRecieved)
             {
                 // Mail von Empfängern read only
                 ZallaFen.ScreenHandler.SetEditMode(pnlDatas, false);

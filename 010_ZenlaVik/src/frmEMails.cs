@@ -374,7 +374,7 @@ namespace ZenlaVik
                 {
                     // The recipient combo box and contact fields apply only to document type 95,
                     // as the inline note marks it.
-                    if (miIdDocType == 95 /* idEmail */)
+                    if (miIdDocType == (int)DocTypes.EmailOut)
                     {
                         pcmbRecipient.DataSource = null;
                         pcmbRecipient.SelectedText = "";
@@ -412,7 +412,7 @@ namespace ZenlaVik
                     // data before handling the error with the caller's mode.
                     mclsAdress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Ok);
                     mbReRead = false;
-                    if (miIdDocType == 95 /* idEmail */)
+                    if (miIdDocType == (int)DocTypes.EmailOut)
                     {
                         mclsAdress.Contacts.FillListControlEMails(mclsAdress.ID.ToString(), pcmbRecipient);
                     }
@@ -951,7 +951,7 @@ namespace ZenlaVik
         {
             try
             {
-                if (miIdDocType != 96 /* idIncoming*/)
+                if (miIdDocType != (int)DocTypes.EmailRecieved)
                 {
                     return;
                 }

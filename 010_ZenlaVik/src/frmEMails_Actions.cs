@@ -121,7 +121,7 @@ namespace ZenlaVik
                     // Default attachments come from the type 95 settings of the company as a
                     // semicolon-separated list of paths; empty entries, such as from a trailing
                     // semicolon, are skipped.
-                    if (mclsDocs.DocsIds.Read(mclsDocs.IdCompany,95))
+                    if (mclsDocs.DocsIds.Read(mclsDocs.IdCompany,(int)DocTypes.EmailOut))
                     {
                         string sPaths = SD.CString(mclsDocs.DocsIds.AdditionalFiles);
                         if (!string.IsNullOrEmpty(sPaths))
@@ -171,7 +171,7 @@ namespace ZenlaVik
 
                     // The reply becomes a new document of type 95 in a fresh table object, so the
                     // previous document object is dropped; its values were saved in locals first.
-                    miIdDocType = 95;
+                    miIdDocType = (int)DocTypes.EmailOut;
                     mclsDocs = null;
                     mclsDocs = new ZenlaVik.Tables.DocsMerchandise(mclsAppSettings.Connection,
                                                            mclsAppSettings.IdCompany,
@@ -258,7 +258,7 @@ namespace ZenlaVik
                     string sText = SDTextControl1.TextControl.Text;
                     SDTextControl1.TextControl.Save(out sText, StringStreamType.HtmlFormat);
 
-                    miIdDocType = 95;
+                    miIdDocType = (int)DocTypes.EmailOut;
                     mclsDocs = null;
                     mclsDocs = new ZenlaVik.Tables.DocsMerchandise(mclsAppSettings.Connection,
                                                            mclsAppSettings.IdCompany,
@@ -320,7 +320,7 @@ namespace ZenlaVik
                 {
                     // A subject is required only for document type 95; other types may be sent
                     // without one.
-                    if (miIdDocType == 95 && string.IsNullOrEmpty(ptxtSubject.Text))
+                    if (miIdDocType == (int)DocTypes.EmailOut && string.IsNullOrEmpty(ptxtSubject.Text))
                     {
                         mclsAppSettings.DisplayMessage("Bitte zuerst Betreff eingeben !");
                         ptxtSubject.Focus();
