@@ -1009,7 +1009,7 @@ namespace ZenlaVik
                 // CSqlBool renders true as the literal of the engine in use, so one statement fits
                 // all engines. Every document that already exists is set to allow page breaks,
                 // unlike the default of 0 for new rows.
-                clsCommand.CommandText = "UPDATE tblDocs SET PositionAllowPageBreak = " + CSqlBool((object)true, mclsAppSettings.DatabaseType);
+                clsCommand.CommandText = "UPDATE tblDocs SET PositionAllowPageBreak = " + CSqlBool(true, mclsAppSettings.DatabaseType);
 
                 ExecuteNonQuery(clsCommand, 4500, protocol);
 
@@ -1061,7 +1061,7 @@ namespace ZenlaVik
 
 				// Only documents of type 45 are marked completely processed. Documents of every
 				// other type keep their current value.
-				clsCommand.CommandText = "UPDATE tblDocs SET CompletelyProcessed = " + CSqlBool((object)true, mclsAppSettings.DatabaseType) + " Where IdDocType = 45";
+				clsCommand.CommandText = "UPDATE tblDocs SET CompletelyProcessed = " + CSqlBool(true, mclsAppSettings.DatabaseType) + " Where IdDocType = 45";
 				
 				ExecuteNonQuery(clsCommand, 4500, protocol);
 

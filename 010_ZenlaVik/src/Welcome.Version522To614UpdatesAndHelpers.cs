@@ -649,7 +649,7 @@ namespace ZenlaVik
                 string country = culture.Substring(culture.Length - 2).ToUpper();
                 dVAT = 20.0;
                 // The command has no transaction set and runs directly on the connection.
-                string strSql = "UPDATE tblAccounts SET VAT=" + DataHandler.CSqlNum((object)dVAT) + " WHERE VAT <> 0";
+                string strSql = "UPDATE tblAccounts SET VAT=" + DataHandler.CSqlNum(dVAT) + " WHERE VAT <> 0";
                 cmd = mclsAppSettings.Connection.CreateCommand();
                 cmd.CommandText = strSql;
                 cmd.ExecuteNonQuery();

@@ -43,9 +43,7 @@ namespace ZenlaVik
 				// zero check below also covers new entries.
 				if (mclsAppSettings.Employees.EditMode == TableHandler.enuEditModes.emNew)
 				{
-					// The cast to object is required because ID is typed as object on the table
-					// class.
-					mclsAppSettings.Employees.ID = (object)ptxtId.Text;
+					mclsAppSettings.Employees.ID = ptxtId.Text;
 				}
 
                 // Daten gegen die Vorgaben prüfen
@@ -253,13 +251,13 @@ namespace ZenlaVik
                     DevExpress.XtraGrid.StyleFormatCondition conditionEdit = SDGridHelper.GetStyleFormatCondition(Color.Empty, FENTEVO.DMSFunctions.DMSEditColor);
                     conditionEdit.Column = col;
                     conditionEdit.Condition = DevExpress.XtraGrid.FormatConditionEnum.Equal;
-                    conditionEdit.Value1 = (object)1;
+                    conditionEdit.Value1 = 1;
                     GridViewExternal.FormatConditions.Add(conditionEdit);
 
                     DevExpress.XtraGrid.StyleFormatCondition conditionLocked = SDGridHelper.GetStyleFormatCondition(Color.Empty, FENTEVO.DMSFunctions.DMSLockedColor);
                     conditionLocked.Column = col;
                     conditionLocked.Condition = DevExpress.XtraGrid.FormatConditionEnum.Equal;
-                    conditionLocked.Value1 = (object)2;
+                    conditionLocked.Value1 = 2;
                     GridViewExternal.FormatConditions.Add(conditionLocked);
 
                     ZallaFen.SDGridHelper.AddGridColumn(GridViewExternal, this.gridBandExternal, AppRoutines.GetDefaultColumn("StateDescription", "Status", true, 70, false));
