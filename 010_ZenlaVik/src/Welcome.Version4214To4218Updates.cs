@@ -12,18 +12,18 @@ namespace ZenlaVik
 		/// </summary>
 		private void UpdateDatabaseToVersion4214(ZallaFen.ProtocolHandler protocol)
 		{
-			IDbTransaction cs = null;
+			IDbTransaction transaction = null;
 			IDbCommand cmd = null;
 			try
 			{
 				// The transaction is opened before the command is created so that every statement
 				// below, including those issued through the table classes, joins the same unit of
 				// work.
-				cs = mclsAppSettings.Connection.BeginTransaction();
+				transaction = mclsAppSettings.Connection.BeginTransaction();
 				cmd = mclsAppSettings.Connection.CreateCommand();
 				// Assigning the transaction is required. Without it, many ADO.NET providers reject
 				// a command on a connection that has an open transaction.
-				cmd.Transaction = cs;
+				cmd.Transaction = transaction;
 				cmd.Connection = mclsAppSettings.Connection;
 				// PrepareDatabaseForUpdate and ReleaseDatabaseFromUpdate wrap the step as a pair.
 				// The release call runs only after a successful commit.
@@ -70,8 +70,8 @@ namespace ZenlaVik
 				cmd.CommandText = "INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('PRIVDOC_0003', 'PRIVDOC', 3, 'Datenerfassung')";
 				ExecuteNonQuery(cmd, protocol);
 				//Init tblPrivacy_Relations:
-				Privacy_Relations clsRelation = new Privacy_Relations(mclsAppSettings.Connection, cs);
-				Privacy_DataTypes clsDataTypes = new Privacy_DataTypes(mclsAppSettings.Connection, cs);
+				Privacy_Relations clsRelation = new Privacy_Relations(mclsAppSettings.Connection, transaction);
+				Privacy_DataTypes clsDataTypes = new Privacy_DataTypes(mclsAppSettings.Connection, transaction);
 				// Add() starts a new row. The properties set afterwards fill that row, and
 				// Update() writes it.
 				clsRelation.Add();
@@ -150,16 +150,16 @@ namespace ZenlaVik
 
 				// The commit comes only after all inserts. AddPrivacyField reports its own
 				// exceptions and does not rethrow, so a failed field does not stop this commit.
-				cs.Commit();
+				transaction.Commit();
 				ReleaseDatabaseFromUpdate(cmd);
 			}
 			catch (Exception ex)
 			{
-				// cs is null if BeginTransaction itself threw. In that case there is nothing to
+				// The transaction is null if BeginTransaction itself threw. In that case there is nothing to
 				// roll back.
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Rollback();
+					transaction.Rollback();
 				}
 				// The exception is shown to the user and not rethrown, so the caller cannot tell
 				// from this method whether the step succeeded.
@@ -175,10 +175,10 @@ namespace ZenlaVik
 					cmd.Dispose();
 					cmd = null;
 				}
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Dispose();
-					cs = null;
+					transaction.Dispose();
+					transaction = null;
 				}
 			}
 		}
@@ -226,27 +226,27 @@ namespace ZenlaVik
 		/// </summary>
 		private void UpdateDatabaseToVersion4215(ZallaFen.ProtocolHandler protocol)
 		{
-			IDbTransaction cs = null;
+			IDbTransaction transaction = null;
 			IDbCommand cmd = null;
 			try
 			{
-				cs = mclsAppSettings.Connection.BeginTransaction();
+				transaction = mclsAppSettings.Connection.BeginTransaction();
 				cmd = mclsAppSettings.Connection.CreateCommand();
-				cmd.Transaction = cs;
+				cmd.Transaction = transaction;
 				cmd.Connection = mclsAppSettings.Connection;
 				PrepareDatabaseForUpdate(cmd);
 				cmd.CommandText = "ALTER TABLE tblAdress ADD IsEncrypted BIT DEFAULT 0";
 				ExecuteNonQuery(cmd, protocol);
 				cmd.CommandText = "ALTER TABLE tblAdress_Contacts ADD IsEncrypted BIT DEFAULT 0";
 				ExecuteNonQuery(cmd, protocol);
-				cs.Commit();
+				transaction.Commit();
 				ReleaseDatabaseFromUpdate(cmd);
 			}
 			catch (Exception ex)
 			{
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Rollback();
+					transaction.Rollback();
 				}
 				mclsAppSettings.ExHandler.HandleException(ex, ZallaFen.ExHandler.enuExHandling.Show);
 			}
@@ -258,10 +258,10 @@ namespace ZenlaVik
 					cmd.Dispose();
 					cmd = null;
 				}
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Dispose();
-					cs = null;
+					transaction.Dispose();
+					transaction = null;
 				}
 			}
 		}
@@ -271,13 +271,13 @@ namespace ZenlaVik
 		/// </summary>
 		private void UpdateDatabaseToVersion4216(ZallaFen.ProtocolHandler protocol)
 		{
-			IDbTransaction cs = null;
+			IDbTransaction transaction = null;
 			IDbCommand cmd = null;
 			try
 			{
-				cs = mclsAppSettings.Connection.BeginTransaction();
+				transaction = mclsAppSettings.Connection.BeginTransaction();
 				cmd = mclsAppSettings.Connection.CreateCommand();
-				cmd.Transaction = cs;
+				cmd.Transaction = transaction;
 				cmd.Connection = mclsAppSettings.Connection;
 				PrepareDatabaseForUpdate(cmd);
 				cmd.CommandText = "ALTER TABLE tblEmployees ADD ShowPrivacyRequest BIT DEFAULT 0";
@@ -321,14 +321,14 @@ namespace ZenlaVik
 					cmd.CommandText = "ALTER TABLE tblPrivacy_Request ADD NoticeInternal TEXT NULL";
 				}
 				ExecuteNonQuery(cmd, protocol);
-				cs.Commit();
+				transaction.Commit();
 				ReleaseDatabaseFromUpdate(cmd);
 			}
 			catch (Exception ex)
 			{
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Rollback();
+					transaction.Rollback();
 				}
 				mclsAppSettings.ExHandler.HandleException(ex, ZallaFen.ExHandler.enuExHandling.Show);
 			}
@@ -340,10 +340,10 @@ namespace ZenlaVik
 					cmd.Dispose();
 					cmd = null;
 				}
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Dispose();
-					cs = null;
+					transaction.Dispose();
+					transaction = null;
 				}
 			}
 		}
@@ -352,25 +352,25 @@ namespace ZenlaVik
 		/// </summary>
 		private void UpdateDatabaseToVersion4217(ZallaFen.ProtocolHandler protocol)
 		{
-			IDbTransaction cs = null;
+			IDbTransaction transaction = null;
 			IDbCommand cmd = null;
 			try
 			{
-				cs = mclsAppSettings.Connection.BeginTransaction();
+				transaction = mclsAppSettings.Connection.BeginTransaction();
 				cmd = mclsAppSettings.Connection.CreateCommand();
-				cmd.Transaction = cs;
+				cmd.Transaction = transaction;
 				cmd.Connection = mclsAppSettings.Connection;
 				PrepareDatabaseForUpdate(cmd);
 				cmd.CommandText = "ALTER TABLE tblPrivacy_Request ADD IdCompany INT DEFAULT NULL";
 				ExecuteNonQuery(cmd, protocol);
-				cs.Commit();
+				transaction.Commit();
 				ReleaseDatabaseFromUpdate(cmd);
 			}
 			catch (Exception ex)
 			{
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Rollback();
+					transaction.Rollback();
 				}
 				mclsAppSettings.ExHandler.HandleException(ex, ZallaFen.ExHandler.enuExHandling.Show);
 			}
@@ -382,10 +382,10 @@ namespace ZenlaVik
 					cmd.Dispose();
 					cmd = null;
 				}
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Dispose();
-					cs = null;
+					transaction.Dispose();
+					transaction = null;
 				}
 			}
 		}
@@ -395,17 +395,17 @@ namespace ZenlaVik
 		/// </summary>
 		private void UpdateDatabaseToVersion4218(ZallaFen.ProtocolHandler protocol)
 		{
-			IDbTransaction cs = null;
+			IDbTransaction transaction = null;
 			IDbCommand cmd = null;
 			try
 			{
-				cs = mclsAppSettings.Connection.BeginTransaction();
+				transaction = mclsAppSettings.Connection.BeginTransaction();
 				cmd = mclsAppSettings.Connection.CreateCommand();
-				cmd.Transaction = cs;
+				cmd.Transaction = transaction;
 				cmd.Connection = mclsAppSettings.Connection;
 				PrepareDatabaseForUpdate(cmd);
-				Privacy_Relations clsRelation = new Privacy_Relations(mclsAppSettings.Connection, cs);
-				Privacy_DataTypes clsDataTypes = new Privacy_DataTypes(mclsAppSettings.Connection, cs);
+				Privacy_Relations clsRelation = new Privacy_Relations(mclsAppSettings.Connection, transaction);
+				Privacy_DataTypes clsDataTypes = new Privacy_DataTypes(mclsAppSettings.Connection, transaction);
 				int IdAutoPrivacy = 0;
 				// TOP 1 and LIMIT 1 express the same single-row limit. Only the syntax differs by
 				// database. If more than one row has this description, which one is returned is
@@ -469,14 +469,14 @@ namespace ZenlaVik
 					AddPrivacyField(cmd, protocol, clsDataTypes, IdAutoPrivacy, 5, new int[] { 1 }, "Aktivität - Vorname", sLegalBase, "Verweis");
 					AddPrivacyField(cmd, protocol, clsDataTypes, IdAutoPrivacy, 5, new int[] { 1 }, "Aktivität - Nachname", sLegalBase, "Verweis");
 				}
-				cs.Commit();
+				transaction.Commit();
 				ReleaseDatabaseFromUpdate(cmd);
 			}
 			catch (Exception ex)
 			{
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Rollback();
+					transaction.Rollback();
 				}
 				mclsAppSettings.ExHandler.HandleException(ex, ZallaFen.ExHandler.enuExHandling.Show);
 			}
@@ -488,10 +488,10 @@ namespace ZenlaVik
 					cmd.Dispose();
 					cmd = null;
 				}
-				if (cs != null)
+				if (transaction != null)
 				{
-					cs.Dispose();
-					cs = null;
+					transaction.Dispose();
+					transaction = null;
 				}
 			}
 		}
