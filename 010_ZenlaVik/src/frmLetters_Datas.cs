@@ -82,7 +82,6 @@ namespace ZenlaVik
 
         private bool CancelEdit()
         {
-            bool CancelEditRet = default;
             bool bOk = true;
 
             try
@@ -128,8 +127,7 @@ namespace ZenlaVik
                 mclsAppSettings.ExHandler.ShowException(ex);
             }
 
-            CancelEditRet = bOk;
-            return CancelEditRet;
+            return bOk;
         }
 		
 		
