@@ -151,7 +151,7 @@ namespace ZenlaVik
             {
                 // Only document type 30 gets a payment code. Every other type yields the
                 // placeholder.
-                if (DataHandler.CInt(clsDocs.IdDocType) == 30)
+                if (DataHandler.CInt(clsDocs.IdDocType) == (int)AppSettings.enuDocType.Invoice)
                 {
                     // Shares the document's transaction so the company read sees the same
                     // uncommitted state as the document.

@@ -181,7 +181,7 @@ namespace ZenlaVik
 				// Document type 30 gets part-invoice lines in detail table 2000. They are inserted
 				// only when that table does not exist yet; otherwise the rows only fill dataList,
 				// so repeated calls do not add duplicate lines.
-				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 30)
+				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == (int)AppSettings.enuDocType.Invoice)
 				{
 					IList dataList = new System.Collections.ArrayList();
 					Dictionary<int, List<TxControlDataField>> dictPosImages = null;
@@ -362,7 +362,7 @@ namespace ZenlaVik
 				}
 
 				//evaluate Positionsumme if part invoice
-				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == 30 && mclsDocs.NoOfPartInvoices.CInt() > 0)
+				if (ZallaFen.DataHandler.CInt(mclsDocs.IdDocType) == (int)AppSettings.enuDocType.Invoice && mclsDocs.NoOfPartInvoices.CInt() > 0)
 				{
 					tf = null;
 					if (ZallaFen.DataHandler.CBoolean(mclsDocs.PartInvoiceSumFromPayments))

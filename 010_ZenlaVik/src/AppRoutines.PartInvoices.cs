@@ -125,7 +125,7 @@ namespace ZenlaVik
                 // Only a final document (type 30) is processed, and only when the detail table has
                 // exactly one data row per partial invoice; the count excludes one row of table
                 // 2000. On any mismatch no field is written.
-                if (DataHandler.CInt(mclsDocs.IdDocType) == 30 && lngNoOfItems == marrPartInvoices.Count)
+                if (DataHandler.CInt(mclsDocs.IdDocType) == (int)AppSettings.enuDocType.Invoice && lngNoOfItems == marrPartInvoices.Count)
                 {
 
                     for (int i = 0; i < lngNoOfItems; i++)

@@ -498,7 +498,7 @@ namespace ZenlaVik
                                     // For document type 21, the weights are multiplied by the
                                     // production quantity. Example: 2 pieces × 0.5 kg × production
                                     // 10 gives 10 kg.
-                                    if (mclsDocs.miIdDocType == 21)
+                                    if (mclsDocs.miIdDocType == (int)AppSettings.enuDocType.ProductionOrder)
                                         dblQFactor = DataHandler.CDouble(mclsDocs.QuantityProduction);
                                     double dblMul = DataHandler.CDouble(sglAmount);
                                     double dblPosNetWeight = dblQFactor * dblMul * DataHandler.CDouble(psArticleData.GetValue( "NetWeightKg"));
@@ -533,7 +533,7 @@ namespace ZenlaVik
                                     // Stock values are queried only for document types 25 and 21,
                                     // and only if the layout uses a stock field. ctlX is never
                                     // null inside this block.
-                                    if (mclsDocs.miIdDocType == 25 || mclsDocs.miIdDocType == 21)
+                                    if (mclsDocs.miIdDocType == (int)AppSettings.enuDocType.DeliveryNote || mclsDocs.miIdDocType == (int)AppSettings.enuDocType.ProductionOrder)
                                     {
                                         bool boDFAllocated = false;
                                         TxControlDataField dfAllocated = null;
@@ -560,7 +560,7 @@ namespace ZenlaVik
                                                 // quantity first.
                                                 if (DataHandler.CInt(mclsDocs.IdDoc) == 0)
                                                 {
-                                                    if (mclsDocs.miIdDocType == 25)
+                                                    if (mclsDocs.miIdDocType == (int)AppSettings.enuDocType.DeliveryNote)
                                                         dblTempAllocatedStock -= sglAmount;
                                                     else
                                                         dblTempAllocatedStock -= sglAmount * DataHandler.CDouble(mclsDocs.FieldValGet("QuantityProduction"));
@@ -582,11 +582,11 @@ namespace ZenlaVik
                                 }
                                 // SumStock and DispStock are written for types 25 and 21 even
                                 // without article data, and then stay 0.
-                                if (mclsDocs.miIdDocType == 25 || mclsDocs.miIdDocType == 21)
+                                if (mclsDocs.miIdDocType == (int)AppSettings.enuDocType.DeliveryNote || mclsDocs.miIdDocType == (int)AppSettings.enuDocType.ProductionOrder)
                                 {
                                     psPosData.SetValue("SumStock", dblTempDispStock);
                                     psPosData.SetValue("DispStock", dblTempAllocatedStock);
-                                    if (mclsDocs.miIdDocType == 21)
+                                    if (mclsDocs.miIdDocType == (int)AppSettings.enuDocType.ProductionOrder)
                                     {
                                         double dblTempTotalOrderQuantity = sglAmount * DataHandler.CDouble(mclsDocs.FieldValGet("QuantityProduction"));
                                         psPosData.SetValue("TotalOrderQuantity", dblTempTotalOrderQuantity);

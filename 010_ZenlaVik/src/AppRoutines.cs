@@ -546,7 +546,7 @@ namespace ZenlaVik
                     DataTable dtPartInvoices = mclsDocs.PartInvoicesTable(mclsDocs.UseDistinctSums);
                     // Document type 30 with part-invoice rows gets part-invoice rows inserted into
                     // their own template sections.
-                    if (DataHandler.CInt(mclsDocs.IdDocType) == 30
+                    if (DataHandler.CInt(mclsDocs.IdDocType) == (int)AppSettings.enuDocType.Invoice
                             && dtPartInvoices.Rows.Count > 0)
                     {
                         IList lstPrinted = new ArrayList();
@@ -639,7 +639,7 @@ namespace ZenlaVik
                     return false;
                 }
                 // Single receipts are printed only for document type 45.
-                if (DataHandler.CInt(mclsDocs.IdDocType) != 45)
+                if (DataHandler.CInt(mclsDocs.IdDocType) != (int)AppSettings.enuDocType.CashSale)
                 {
                     return false;
                 }

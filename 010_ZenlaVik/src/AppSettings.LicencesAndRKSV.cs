@@ -955,14 +955,14 @@ namespace ZenlaVik
 
 				//Wenn es sich um einen Gutschriftsbeleg handelt, den Beleg zum Vorgänger anbringen
 				//Vorgänger ist hier ein Barverkauf
-				if (DataHandler.CInt(clsDocs.IdDocType) == 35)
+				if (DataHandler.CInt(clsDocs.IdDocType) == (int)AppSettings.enuDocType.CreditNote)
 				{
 					sVoucherRemarkText = sVoucherRemarkText + System.Environment.NewLine + "Gutschrift zu Barverkauf " + DataHandler.CString(clsDocs.SourceIdDoc);
 				}
 				//Wenn es sich um einen Barverkauf handelt, der eine Rechnung in einen Barverkauf verwandelt, Nummer der Rechnung
 				//am Bon anbringen
 				//Annahme: Wenn der Barverkauf von einer Rechnung (30) erzeugt wurde, ist das IdDocType = 45
-				if (DataHandler.CInt(clsDocs.IdDocType) == 45 && DataHandler.CInt(clsDocs.SourceIdDocType) == 30)
+				if (DataHandler.CInt(clsDocs.IdDocType) == (int)AppSettings.enuDocType.CashSale && DataHandler.CInt(clsDocs.SourceIdDocType) == (int)AppSettings.enuDocType.Invoice)
 				{
 					sVoucherRemarkText = sVoucherRemarkText + System.Environment.NewLine + "Barverkauf zu Rechnung " + DataHandler.CString(clsDocs.SourceIdDoc);
 				}
