@@ -260,7 +260,7 @@ namespace ZenlaVik
                     // The detail rows of table 2000 are cleared and placeholder text is written to
                     // field 2001.
                     SDTextControlFunctions.DetailTableFieldRowClear(ctlX, 2000);
-                    ctlX.FieldTextSet(2001,(object)"...");
+                    ctlX.FieldTextSet(2001,"...");
 
                     // Both branches write the same fields. They differ only in the rounding mode
                     // and in the setter used: the else branch uses FieldTextSetF.
