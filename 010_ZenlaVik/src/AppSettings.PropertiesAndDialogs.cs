@@ -1094,12 +1094,12 @@ namespace ZenlaVik
 		{
 			try
 			{
-				string s100 = Translate(textGerman);
+				string sTranslation = Translate(textGerman);
 				// The comparison is case-sensitive, so a translation that differs only in case is
 				// still appended, e.g. "Suche (suche)".
-				if(string.Compare(s100, textGerman, false) != 0)
+				if(string.Compare(sTranslation, textGerman, false) != 0)
 				{
-					return textGerman + " (" + s100 + ")";
+					return textGerman + " (" + sTranslation + ")";
 				}
 				else
 				{
