@@ -614,7 +614,7 @@ namespace ZenlaVik
 					// makes the gross and digit corrections run anyway.
 					if (!clsDocs.IsUpdateable)
 					{
-						double[] sums = clsDocs.Sums(ZallaFen.DataHandler.CInt(2));
+						double[] sums = clsDocs.Sums(2);
 						compareGross = sums[1];
 						compareNet = sums[0];
 					}
