@@ -405,12 +405,12 @@ namespace ZenlaVik
 		/// </summary>
 		public static Type GetColumnDBTypeFromQuery(DataTable dtRecords, string Fieldname)
 		{
-			Type connectionType = System.Type.GetType("System.Int32");
+			Type columnType = System.Type.GetType("System.Int32");
 			if (dtRecords != null && dtRecords.Columns.Contains(Fieldname))
 			{
-				connectionType = dtRecords.Columns[Fieldname].DataType;
+				columnType = dtRecords.Columns[Fieldname].DataType;
 			}
-			return connectionType;
+			return columnType;
 		}
 		/// <summary>
 		/// Returns DBType for Attachmentcolumn
@@ -433,9 +433,9 @@ namespace ZenlaVik
 				{
 					if (ctlX.RepositoryItems[i].Name == "rep_" + Fieldname)
 					{
-						Type connectionType = AppRoutines.GetColumnDBTypeFromQuery(dtRecords, Fieldname);
+						Type columnType = AppRoutines.GetColumnDBTypeFromQuery(dtRecords, Fieldname);
 						RepositoryItemCheckEdit repItem = (RepositoryItemCheckEdit)ctlX.RepositoryItems[i];
-						switch (connectionType.Name)
+						switch (columnType.Name)
 						{
 							case "Int32":
 								repItem.ValueUnchecked = 0;
@@ -518,10 +518,10 @@ namespace ZenlaVik
 				DataTable dtRecords = (DataTable)ctlX.DataSource;
 				if (dtRecords.Columns.Contains(Fieldname))
 				{
-					Type connectionType = AppRoutines.GetColumnDBTypeFromQuery(dtRecords, Fieldname);
+					Type columnType = AppRoutines.GetColumnDBTypeFromQuery(dtRecords, Fieldname);
 					for (int i = 0; i < conditions.Count; i++)
 					{
-						switch (connectionType.Name)
+						switch (columnType.Name)
 						{
 							case "Int32":
 								conditions[i].Value1 = Value;
