@@ -177,7 +177,7 @@ namespace ZenlaVik
                     if (dblVat == 0) m_dblValueZero = Math.Round(dblNetSum + dblVATSum, 2);
 
                     // Rechnungskükgeld Umsätze sind als negative Umsätze zu melden!
-                    if (DataHandler.CInt(mclsDocs.IdDocType) == 35)
+                    if (DataHandler.CInt(mclsDocs.IdDocType) == (int)SDGlobalConst.enuDocType.DocKOut)
                     {
                         m_dblValueNormal = DataHandler.NegateValue(m_dblValueNormal);
                         m_dblValueReduced1 = DataHandler.NegateValue(m_dblValueReduced1);
