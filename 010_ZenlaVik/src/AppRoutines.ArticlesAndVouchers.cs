@@ -538,12 +538,11 @@ namespace ZenlaVik
         {
           IdLand = DataHandler.CInt(appSettings.Companies.IdCountry);
         }
-        int intTemp = IdVAT;
         if (appSettings.Countries.Read(IdLand.ToString(), ExHandler.enuExHandling.DoNotWarn))
         {
           // Rates are stored per country in numbered columns VAT1, VAT2 and so on, selected by
           // IdVAT. Example: a price of 100 with a rate of 20 gives 120.
-          SingleVAT = DataHandler.CDecimal(appSettings.Countries.FieldValGet("VAT" + intTemp.ToString()));
+          SingleVAT = DataHandler.CDecimal(appSettings.Countries.FieldValGet("VAT" + IdVAT.ToString()));
         }
         outsidePrice = DataHandler.CDouble(SalesPrice * (1 + SingleVAT / 100));
       }
