@@ -1046,6 +1046,7 @@ namespace ZenlaVik
                 string strType = GetControlTypeFromValue(ps);
                 string IniValue = DataHandler.CString(ps.GetValue("Name"));
                 string DefaultValue = DataHandler.CString(ps.GetValue("DefaultValue"));
+                bIsEditorLoading = true;
                 ReadValueX(IniValue, DefaultValue, strType);
 
                 // These per-setting overrides run after the generic ReadValueX, so they replace
@@ -1089,6 +1090,9 @@ namespace ZenlaVik
                         break;
                     case "Posteingang Server-Kennwort":
                         this.txtValue.Text = mclsAppSettings.IniValues.POP3_PasswordDecrypted;
+                        break;
+                    case "Postausgang Server-Kennwort":
+                        this.txtValue.Text = mclsAppSettings.IniValues.SMTP_PasswordDecrypted;
                         break;
                     case "Datenbank-Kennwort":
                         this.txtValue.Text = mclsAppSettings.IniValues.Database_PasswordDecrypted;
@@ -1142,6 +1146,7 @@ namespace ZenlaVik
 
                 // Filling the editors fires change events, but those are not user edits, so the
                 // dirty flag is cleared last.
+                bIsEditorLoading = false;
                 IsModified = false;
             }
             catch (System.Exception ex)
@@ -1722,6 +1727,18 @@ namespace ZenlaVik
                                 this.mclsAppSettings.IniValues.Adress_CategoriesInfoCenter = strCheckedValue.Substring(7, strCheckedValue.Length - 8);
                             }
                             break;
+                        case "Admin-Kennwort":
+                            this.mclsAppSettings.IniValues.AdminPassword = this.txtValue.Text;
+                            break;
+                        case "Posteingang Server-Kennwort":
+                            this.mclsAppSettings.IniValues.POP3_Password = this.txtValue.Text;
+                            break;
+                        case "Postausgang Server-Kennwort":
+                            this.mclsAppSettings.IniValues.SMTP_Password = this.txtValue.Text;
+                            break;
+                        case "Datenbank-Kennwort":
+                            this.mclsAppSettings.IniValues.Database_Password = this.txtValue.Text;
+                            break;
                         case "Nachtdienstspalte Von":
                         case "Nachtdienstspalte Bis":
                             string strText = this.txtValue.Text;
@@ -2010,7 +2027,10 @@ namespace ZenlaVik
 
         private void txtValue_EditValueChanged(object sender, System.EventArgs e)
         {
-            WriteIniValue();
+            if (!bIsEditorLoading)
+            {
+                WriteIniValue();
+            }
         }
 
         private void cmbValue_SelectedIndexChanged(object sender, System.EventArgs e)

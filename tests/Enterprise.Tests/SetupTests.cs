@@ -89,6 +89,40 @@ namespace Enterprise.Tests
             }
         }
 
+        // Admin, e-mail and database settings after Bearbeiten: a password typed anew, and later
+        // only chosen there again, is what the program reads back as the password.
+        [Fact]
+        public void SetupAll_PasswordTypedInEditMode_IsReadBackAsTyped()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    foreach (bool typed in new[] { true, false })
+                        foreach (var entry in new[] { "Admin|Admin-Kennwort", "eMail|Posteingang Server-Kennwort", "eMail|Postausgang Server-Kennwort", "Database|Datenbank-Kennwort" })
+                        {
+                            var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupAll", settings, entry.Split('|')[0]);
+                            form.Show();
+                            Click(form, "btnEdit_Click");
+                            Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbCategories").EditValue = entry.Split('|')[1];
+                            if (typed)
+                            {
+                                Set(form, "txtValue", "neu");
+                                Click(form, "btnCheck_Click");
+                            }
+                            form.Close();
+                        }
+                });
+                Assert.Empty(texts);
+                Assert.Equal("neu", settings.IniValues.AdminPasswordDecrypted);
+                Assert.Equal("neu", settings.IniValues.POP3_PasswordDecrypted);
+                Assert.Equal("neu", settings.IniValues.SMTP_PasswordDecrypted);
+                Assert.Equal("neu", settings.IniValues.Database_PasswordDecrypted);
+                settings.CloseConnection();
+            }
+        }
+
         // Kassa Einstellungen, "Anzahl Kopien" after Bearbeiten: the 0 erased in Wert brings the
         // screen's message; once it is answered the keys go to Wert again, and the 2 typed once is stored.
         [Fact]
