@@ -897,10 +897,9 @@ namespace ZenlaVik
         {
             get
             {
-                // Unlike the other mail properties this one switches on the webmail setting, not
-                // on admin status: the per-user login is used only with the webmail client,
-                // otherwise the INI login applies to everyone.
-                if (this.IniValues.Email_UseWebmailClient == true)
+                // Like the password, the admin uses the INI login and every other user the
+                // per-user login.
+                if (UserIsAdmin == false)
                 {
                     return msUserSMTPServerLogin;
                 }

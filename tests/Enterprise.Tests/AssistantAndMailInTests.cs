@@ -213,6 +213,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // The administrator with the webmail client and the outgoing login and password set in the
+        // settings: sending asks to send, the login is not reported missing.
+        [Fact]
+        public void MailOut_WebmailOfTheAdminWithTheSettingsLogin_AsksToSend()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test'); UPDATE tblDocs_Ids SET DocPath='{AppPath}Docs/'", con).ExecuteNonQuery();
+                settings.IniValues.Email_UseWebmailClient = true;
+                settings.IniValues.SMTP_ServerLogin = "buero@example.test";
+                settings.IniValues.SMTP_Password = "geheim";
+                var texts = Dialogs.Answer(DialogResult.No, () =>
+                {
+                    var form = (ZenlaVik.frmEMails)ZenlaVik.AppRoutines.GetFormByName("frmEMails", settings, "95");
+                    form.Show();
+                    Dialogs.Call(form, "btnNew_Click", form, EventArgs.Empty);
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtIdAdress").Text = "4711";
+                    Dialogs.Field<ZallaFen.Controls.IO.SDTextBox>(form, "ptxtSubject").Text = "Angebot";
+                    Dialogs.Call(form, "mnuDoc_Save_Click", form, EventArgs.Empty);
+                    Dialogs.Call(form, "btnSend_Click", form, EventArgs.Empty);
+                    form.Close();
+                });
+                Assert.DoesNotContain(settings.GetMessage("InfoSMTPDatasRequired"), texts);
+                Assert.Contains(settings.GetMessage("QstSendMails"), texts);
+                settings.CloseConnection();
+            }
+        }
+
         // Listendruck > Dokumente, Export: the run reads each document into one table object of
         // no doc type; the invoice read is exported through its own number range's template.
         [Fact]
