@@ -7,10 +7,10 @@ namespace ZenlaVik
     public partial class IniValues
     {
         /// <summary>
-        /// The three dunning charges are read the same way, with a fallback of 0 and
-        /// DefaultValue(0), so the grid shows a zero charge as unchanged.
+        /// The three dunning charges are read the same way, with a fallback of 0 and a decimal
+        /// DefaultValue of 0, so the grid shows a zero charge as unchanged.
         /// </summary>
-        [Category("Mahnwesen"), DefaultValue(0), Description("Mahngebühr 1.Mahnung"), DisplayName("Mahngebühr 1.Mahnung")]
+        [Category("Mahnwesen"), DefaultValue(typeof(decimal), "0"), Description("Mahngebühr 1.Mahnung"), DisplayName("Mahngebühr 1.Mahnung")]
         public decimal DunningCharge1
         {
             get
@@ -29,7 +29,7 @@ namespace ZenlaVik
             }
         }
 
-        [Category("Mahnwesen"), DefaultValue(0), Description("Mahngebühr 2.Mahnung"), DisplayName("Mahngebühr 2.Mahnung")]
+        [Category("Mahnwesen"), DefaultValue(typeof(decimal), "0"), Description("Mahngebühr 2.Mahnung"), DisplayName("Mahngebühr 2.Mahnung")]
         public decimal DunningCharge2
         {
             get
@@ -42,7 +42,7 @@ namespace ZenlaVik
             }
         }
 
-        [Category("Mahnwesen"), DefaultValue(0), Description("Mahngebühr 3.Mahnung"), DisplayName("Mahngebühr 3.Mahnung")]
+        [Category("Mahnwesen"), DefaultValue(typeof(decimal), "0"), Description("Mahngebühr 3.Mahnung"), DisplayName("Mahngebühr 3.Mahnung")]
         public decimal DunningCharge3
         {
             get
