@@ -288,10 +288,8 @@ namespace ZenlaVik
                 int count = dataTable.Rows.Count;
                 int i = 1;
 
-                // The history table is read before anything else. ReportPlain is added only when
-                // it already holds at least one row. An empty table gets no new column, no
-                // transaction and no progress window.
-                if (count > 0)
+                // The history table is read before anything else. ReportPlain is added also when
+                // the table holds no row yet.
                 {
                     // One ServerTextControl is created once and reused for every row's conversion.
                     TXTextControl.ServerTextControl serverTextControl1 = new TXTextControl.ServerTextControl();

@@ -72,6 +72,26 @@ namespace Enterprise.Tests
             }
         }
 
+        // The database update to 5.2.7 on an address history without rows adds ReportPlain, which
+        // the history screens read and write.
+        [Fact]
+        public void Update527_OnAnEmptyAddressHistory_AddsReportPlain()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("ALTER TABLE tblAdress_History DROP COLUMN ReportPlain", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var protocol = new ZallaFen.ProtocolHandler("Datenbank Update", ZenlaVik.AppSettings.AppPath + "update.txt", false, ZallaFen.ProtocolHandler.enuExHandling.HandleMessage);
+                    Dialogs.Call(new ZenlaVik.Welcome(settings), "UpdateDatabaseToVersion527", protocol);
+                    protocol.Dispose();
+                });
+                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA=DATABASE() AND TABLE_NAME='tblAdress_History' AND COLUMN_NAME='ReportPlain'", con).ExecuteScalar()));
+                settings.CloseConnection();
+            }
+        }
+
         // The data layer: a table object adds, changes, reads and deletes its row on MariaDB and
         // fills a list; the messages come from the embedded resource.
         [Fact]
