@@ -1056,7 +1056,6 @@ namespace ZenlaVik {
                 cmdInsert.CommandText = "ALTER TABLE tblFileAttachments ADD FreeField5 VARCHAR(100) NULL";
                 ExecuteNonQuery(cmdInsert, protocol);
 
-                // OleDbSqlServer is handled with the MySQL statement, not with the SQL Server one.
                 // A database type not listed here skips the data rewrite, but the column changes
                 // above are still committed.
                 switch (mclsAppSettings.DatabaseType) {
@@ -1072,6 +1071,7 @@ namespace ZenlaVik {
                     break;
 
                     case SupportedDatabases.MicrosoftSqlServer:
+                    case SupportedDatabases.OleDbSqlServer:
                     case SupportedDatabases.OdbcMsSqlServerDriver:
 					
                         // Details is converted to varchar before RTRIM and IsNumeric, because the
@@ -1084,7 +1084,6 @@ namespace ZenlaVik {
                     break;
 
                     case SupportedDatabases.MySqlWithODBC:
-                    case SupportedDatabases.OleDbSqlServer:
 
                         // This branch uses CONCAT and REGEXP. '(^[0-9]+$)' matches only Details
                         // made entirely of digits, so empty, signed or decimal values are left
