@@ -381,6 +381,7 @@ namespace ZenlaVik
 							// "IdCompany|IdDocType|IdDoc".
 							string iD = mclsDocs.IdCompany.ToString() + "|" + mclsDocs.IdDocType.ToString() + "|" + mclsDocs.IdDoc.ToString();
 							int num3 = num2;
+							mclsDocs.FileAttachments.DeleteX(mclsDocs.Tablename, "ID", iD);
 							// Redemption attachment indexes are 1-based, so the loop runs from 1
 							// to the count.
 							for (int j = 1; j <= num3; j++)
@@ -394,7 +395,6 @@ namespace ZenlaVik
 									// attachment folder.
 									string text6 = AttachementPath + DataHandler.FormatValue(mclsDocs.IdCompany, "00") + "_" + mclsDocs.IdDocType.ToString() + "_" + DataHandler.FormatValue(mclsDocs.IdDoc, "00000000") + "_" + attachmentFileName;
 									rDOAttachment.SaveAsFile(text6);
-									mclsDocs.FileAttachments.DeleteX(mclsDocs.Tablename, "ID", iD);
 									mclsFileAttachments.Add();
 									mclsFileAttachments.SourceTable = mclsDocs.Tablename;
 									mclsFileAttachments.SourceField = "ID";

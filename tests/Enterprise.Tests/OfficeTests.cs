@@ -506,7 +506,7 @@ namespace Enterprise.Tests
         }
 
         // A mail in the Outlook inbox is imported as an incoming mail (import screen, "Eingangsmails")
-        // and filed to the address of its sender, with its attachment.
+        // and filed to the address of its sender, with both its attachments.
         [Fact]
         public void OutlookInboxMail_IsImportedAndFiledToTheAddress()
         {
@@ -516,6 +516,7 @@ namespace Enterprise.Tests
                 Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, Email) VALUES ('4711', 'Eva Bau', 'eva@example.test')");
                 string app = Install(con);
                 File.WriteAllText(app + "plan.txt", "Plan 4711");
+                File.WriteAllText(app + "liste.txt", "Liste 4711");
                 var helper = new ZallaFen.RedemptionHelper();
                 Redemption.RDOMail mail = helper.Session.GetDefaultFolder(Redemption.rdoDefaultFolders.olFolderInbox).Items.Add("IPM.Note");
                 mail.Subject = "Plan aus Outlook";
@@ -523,6 +524,7 @@ namespace Enterprise.Tests
                 mail.HTMLBody = "<p>Anbei der Plan</p>";
                 mail.ReceivedTime = DateTime.Now;
                 mail.Attachments.Add(app + "plan.txt");
+                mail.Attachments.Add(app + "liste.txt");
                 System.Data.DataTable mails = helper.GetTable(ZallaFen.RedemptionHelper.OlDefaultFolders.olFolderInbox);
                 var docs = new ZenlaVik.Tables.DocsMerchandise(settings.Connection, settings.IdCompany, (int)ZenlaVik.Tables.DocsMerchandise.DocType.EmailIn, settings.IniValues.Docs_CalculateDistinctSums);
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
@@ -535,7 +537,7 @@ namespace Enterprise.Tests
                 });
                 Assert.Contains(texts, t => t.Contains("1 Mails wurden importiert!"));
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblDocs D JOIN tblDocs_Recipients R USING (IdCompany, IdDocType, IdDoc) WHERE D.IdDocType=96 AND D.IdAdress='4711' AND D.Subject='Plan aus Outlook' AND D.IdOutlook=@p0 AND R.EmailFrom='eva@example.test'", con) { Parameters = { new MySqlParameter("@p0", mail.EntryID) } }.ExecuteScalar()));
-                Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM tblFileAttachments WHERE SourceId='1|96|1' AND FileName='plan.txt'", con).ExecuteScalar()));
+                Assert.Equal("liste.txt,plan.txt", new MySqlCommand("SELECT GROUP_CONCAT(FileName ORDER BY FileName) FROM tblFileAttachments WHERE SourceId='1|96|1'", con).ExecuteScalar());
                 settings.CloseConnection();
             }
         }
