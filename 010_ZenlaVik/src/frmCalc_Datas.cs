@@ -261,7 +261,7 @@ namespace ZenlaVik
 		{
 			try
 			{
-				mclsAdress.Read(ptxtIdAdress.Text, enuExHandling.Show);
+				if (!mclsAdress.Read(ptxtIdAdress.Text, iOnEx)) {AdressClear(); return false;}
 				ptxtCompanyName1.Text = mclsAdress.CompanyName1.ToString();
 				ptxtCompanyName2.Text = mclsAdress.CompanyName2.ToString();
 				ptxtStreet.Text =  mclsAdress.Street.ToString();

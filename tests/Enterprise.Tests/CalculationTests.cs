@@ -685,6 +685,35 @@ namespace Enterprise.Tests
             }
         }
 
+        // Head data: an unknown customer number typed after a known one and left opens the address search and shows
+        // none of the earlier customer's data.
+        [Fact]
+        public void Calculation_UnknownCustomerNumberLeft_OpensTheSearch()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                bool searched = false;
+                string name = null;
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Datas"] = f =>
+                    {
+                        SetText(f, "ptxtIdAdress", "K100");
+                        Dialogs.Call(f, "ptxtIdAdress_Leave", f, EventArgs.Empty);
+                        Dialogs.Call(f, "AdressClear"); // as typing into the number does
+                        SetText(f, "ptxtIdAdress", "K999");
+                        Dialogs.Call(f, "ptxtIdAdress_Leave", f, EventArgs.Empty);
+                        name = Dialogs.Field<Control>(f, "ptxtCompanyName1").Text;
+                        NewCalculationDialogs["frmCalc_Datas"](f);
+                    },
+                    ["frmAdressSearching"] = f => { searched = true; Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty); },
+                };
+                OnNewCalculation(con, calc => { }, dialogs: dialogs);
+                Assert.True(searched);
+                Assert.Equal("", name);
+            }
+        }
+
         // Fertigung > Stücklistenkalkulation of A3 (own purchase 300; parts 10 x A1 at 1.20, 2 x A2 at 7): Bearbeiten > Kalkulation
         // starts from the parts' purchase sum 26.00, as the screen's Summe EK shows, not from 326.00.
         [Fact]
