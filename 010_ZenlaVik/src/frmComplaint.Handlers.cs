@@ -701,12 +701,13 @@ namespace ZenlaVik
 							bRetVal = false;
 							break;
 					}
+				}
 
-					// Edit mode is left only when the caller may go on.
-					if (bRetVal == true)
-					{
-						SwitchEditMode(false);
-					}
+				// Edit mode is left only when the caller may go on.
+				if (bRetVal == true)
+				{
+					mclsComplaint.CancelUpdate();
+					SwitchEditMode(false);
 				}
 				return bRetVal;
 			}

@@ -123,6 +123,33 @@ namespace Enterprise.Tests
             }
         }
 
+        // Bearbeiten, then Abbrechen without a change: the complaint leaves edit mode.
+        [Fact]
+        public void Complaint_EditCancelledWithoutChange_LeavesEditMode()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Sql(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('K1', 'Huber Bau'); INSERT INTO tblComplaint (IdComplaint, IdCompany, ComplaintNumber, IdAdress) VALUES (1, 1, 'R-1', 'K1')");
+                bool save = true, edit = false;
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmComplaint>(main, "mnuSale_Complaint");
+                    Assert.True(form.ReadAndDisplayRecord("1"));
+                    Click(form, "btnEdit");
+                    Click(form, "btnCancel");
+                    save = Dialogs.Field<Control>(form, "btnCheck").Enabled;
+                    edit = Dialogs.Field<Control>(form, "btnEdit").Enabled;
+                    form.Dispose();
+                    main.Dispose();
+                });
+                Assert.False(save);
+                Assert.True(edit);
+                settings.CloseConnection();
+            }
+        }
+
         // The complaint's preview keeps what the print filled in (the cursor moves on the shown
         // text while the actions' table is laid out do not count as changes).
         [Fact]
