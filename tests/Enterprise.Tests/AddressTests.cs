@@ -151,6 +151,19 @@ namespace Enterprise.Tests
             }
         }
 
+        // A name holding a word that also stands for an infinite number ("unendlich") is stored as typed.
+        [Fact]
+        public void Address_SavedWithTheWordUnendlichInItsName_KeepsIt()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () => NewAddress(settings, "Holz unendlich GmbH").Close());
+                Assert.Equal("Holz unendlich GmbH", Scalar(con, "SELECT CompanyName1 FROM tblAdress"));
+                settings.CloseConnection();
+            }
+        }
+
         // A new address opened from the search (as its "new" opens it) that can't be saved (no search term):
         // the screen stays open and returns no ID.
         [Fact]

@@ -737,10 +737,8 @@ namespace ZallaFen
 				string sSql = SqlCommand;
 				if (sSql != "")
 				{
-					// The display texts for infinite and undefined values are stored as 0.
-					sSql = sSql.Replace("-unendlich", "0");
-					sSql = sSql.Replace("unendlich", "0");
-                    sSql = sSql.Replace("n. def.", "0");
+					// The display texts for infinite and undefined values are stored as 0; quoted texts keep them.
+					sSql = System.Text.RegularExpressions.Regex.Replace(sSql, @"'(?:[^']|'')*'|-?unendlich|n\. def\.", m => m.Value.StartsWith("'") ? m.Value : "0");
 					
 					Command.CommandText = sSql;
 					Command.ExecuteNonQuery();
