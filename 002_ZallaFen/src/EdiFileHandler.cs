@@ -2672,9 +2672,8 @@ namespace ZallaFen {
 			public double PositionVatValue {
 				get {
 					double value = this.dPositionVatValue;
-					// The gross amount less the net value. For example, gross 3 and net 2.5 with
-					// quantity 4 give 12 - 10 = 2. A stored value above 0 is also treated as a
-					// gross amount, and the net value is subtracted from it.
+					// Without a stored VAT amount: the gross amount less the net value. For example,
+					// gross 3 and net 2.5 with quantity 4 give 12 - 10 = 2.
 					if ( value == 0 && dPicePriceGross > 0 ) {
 						double amount = dQuantityOrdered;
 						if ( amount == 0 ) {
@@ -2686,7 +2685,7 @@ namespace ZallaFen {
 						value = dPicePriceGross * amount; 
 
 					}
-					if ( value > 0 ) {
+					if ( this.dPositionVatValue == 0 && value > 0 ) {
 						value = value - PositionNetValue;
 					}
 					return value;
