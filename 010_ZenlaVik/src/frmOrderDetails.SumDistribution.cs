@@ -82,8 +82,10 @@ namespace ZenlaVik
 								double num6 = DataHandler.CDouble(paramString.GetValue("PiecePrice"));
 								double num9 = DataHandler.CDouble(paramString.GetValue("AdditionalCosts", 0));
 								// The share is spread per unit, so 10 over a quantity of 4 adds
-								// 2.5 to both AdditionalCosts and PiecePrice; a quantity of zero
-								// gives an infinite or NaN price rather than an exception.
+								// 2.5 to both AdditionalCosts and PiecePrice; a line of quantity
+								// zero takes no share and keeps its values.
+								if (num5 == 0f)
+									break;
 								paramString.SetValue("AdditionalCosts", num9 + num4 / DataHandler.CDouble(num5));
 								paramString.SetValue("PiecePrice", num6 + num4 / DataHandler.CDouble(num5));
 								row = mdtblCalcGroup.Rows[i];
