@@ -682,7 +682,7 @@ namespace ZenlaVik
 
 						if (psel3.SqlWhere != "")
 						{
-							WhereClause = " WHERE (" + psel3.SqlWhere + ") AND ";
+							WhereClause = " WHERE (" + psel3.SqlWhere + ")";
 						}
 
 						//Zeitraum
@@ -691,6 +691,10 @@ namespace ZenlaVik
 							if (WhereClause == "")
 							{
 								WhereClause = " WHERE";
+							}
+							else
+							{
+								WhereClause += " AND";
 							}
 
 							if (mbCashBoxReports == false)
@@ -718,6 +722,10 @@ namespace ZenlaVik
 							{
 								WhereClause = " WHERE";
 							}
+							else
+							{
+								WhereClause += " AND";
+							}
 
 							if (mbCashBoxReports == false)
 							{
@@ -739,7 +747,7 @@ namespace ZenlaVik
 						}
 
 						//Damit wird nach Vorbedingungen gesucht
-						if (WhereClause == "")
+						if (WhereClause == "" && cmbPriceFormulas.Text != "nach Zahlungseingängen")
 						{
 							WhereClause = " WHERE";
 						}
@@ -786,7 +794,7 @@ namespace ZenlaVik
 							{
 								if (psel4.SqlWhere.Contains("IdCompany"))
 								{
-									WhereClause = WhereClause + " AND " + psel4.SqlWhere;
+									WhereClause = WhereClause + (WhereClause == "" ? " WHERE " : " AND ") + psel4.SqlWhere;
 								}
 							}
 							else

@@ -837,5 +837,57 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Umsätze (Adressen or Artikel): an invoice of address 1 for article A1 and
+        // its payment, the period's field emptied (all time); the report is exported with the
+        // given filter row.
+        static List<string> SalesExportWithoutPeriod(ZenlaVik.AppSettings settings, MySqlConnection con, string type, string criteria, string filter, string item, string value)
+        {
+            Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Rohr')");
+            Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, '2020-05-04', '1')");
+            Exec(con, "INSERT INTO tblDocs_Details (IdCompany, IdDocType, IdDoc, Line, PosType, IdArticle, Quantity, PriceUnit, PiecePrice) VALUES (1, 30, 1, 1, 'A', 'A1', 2, 1, 12.5)");
+            Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress) VALUES (1, 30, 1, '1')");
+            Exec(con, "INSERT INTO tblVouchers (IdCompany, IdAdress, DateOfPayment, AmountOfPayment) VALUES (1, '1', '2020-05-04', 100)");
+            return Dialogs.Answer(DialogResult.OK, () =>
+            {
+                var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, type);
+                form.Show();
+                Dialogs.Field<ComboBoxEdit>(form, "cmbPriceFormulas").SelectedItem = Dialogs.Field<ComboBoxEdit>(form, "cmbPriceFormulas").Properties.Items.Cast<object>().First(i => i.ToString() == criteria);
+                Dialogs.Field<ComboBoxEdit>(Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel1"), "cmbFields").SelectedIndex = -1;
+                var sel = Dialogs.Field<ZallaFen.Controls.SDSelect>(form, filter);
+                sel.DefaultItem = item;
+                sel.DefaultComparator = ZallaFen.Controls.SDSelect.enuComparators.Equal;
+                sel.DefaultValue = value;
+                WhenFileDialog(ZenlaVik.AppSettings.AppPath + "Umsatz.csv");
+                Click(form, "btnExport_Click");
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void SalesReport_ThirdFilterWithoutPeriod_Exports()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Assert.Equal(new[] { "Export abgeschlossen!" }, SalesExportWithoutPeriod(settings, con, "sales_articles", "nach Rechnungen", "psel3", "IdArticle", "A1"));
+                Assert.Contains("A1;", File.ReadAllText(ZenlaVik.AppSettings.AppPath + "Umsatz.csv"));
+                settings.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void SalesReport_PaymentsByCompanyWithoutPeriod_Exports()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Assert.Equal(new[] { "Export abgeschlossen!" }, SalesExportWithoutPeriod(settings, con, "sales", "nach Zahlungseingängen", "psel4", "IdCompany", "1"));
+                Assert.Contains("Huber Bau GmbH", File.ReadAllText(ZenlaVik.AppSettings.AppPath + "Umsatz.csv"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
