@@ -36,20 +36,21 @@ namespace ZenlaVik
         {
             frmReportsEditor frmRep = null;
             FormWindowState formState = FormWindowState.Normal;
+            // Control check, if we are already running; before the try, so that the finally of
+            // this second call leaves the running flag of the first alone
+            if (this.mbIsRunning)
+                return;
+
             try
             {
                 // If type is a template type label, print it
                 if (this.msTemplateType == "doc_printing")
                 {
-                    // Document printing has its own path and returns before the running check, so
-                    // it is not blocked by a run that is still going.
+                    // Document printing has its own path, which sets and checks the running flag
+                    // itself.
                     this.PrintDocs(bExport);
                     return;
                 }
-
-                // Control check, if we are already running
-                if (this.mbIsRunning)
-                    return;
 
                 // Some vars
                 DocsMerchandise clsSum = null;

@@ -575,13 +575,14 @@ namespace ZenlaVik
         {
             frmDocsMerchandise frmDocs = null;
 
+            // Guards against a second run while a print or export loop is still active, since
+            // DoEvents below lets the user trigger this method again. It stands before the try, so
+            // that the finally of the second call leaves the running flag of the first alone.
+            if (this.mbIsRunning)
+                return;
+
             try
             {
-                // Guards against a second run while a print or export loop is still active, since
-                // DoEvents below lets the user trigger this method again.
-                if (this.mbIsRunning)
-                    return;
-
                 DocsMerchandise tblDocs = null;
                 string sPrinter = "";
                 string sFilename = "";

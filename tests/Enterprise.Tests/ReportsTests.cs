@@ -889,5 +889,87 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Adressen, Export clicked once more while the export runs: the second
+        // click is ignored and the running export completes.
+        [Fact]
+        public void AddressReport_ExportClickedAgainWhileRunning_Completes()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                string file = ZenlaVik.AppSettings.AppPath + "Abfrage.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = AddressReport(settings);
+                    var bar = Dialogs.Field<ProgressBarControl>(form, "progressBar1");
+                    bool clicked = false;
+                    bar.EditValueChanged += (s, e) =>
+                    {
+                        if (bar.Position == 1 && !clicked)
+                        {
+                            clicked = true;
+                            form.BeginInvoke(new Action(() => Click(form, "btnExport_Click")));
+                        }
+                    };
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                    Assert.True(clicked);
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                Assert.Contains("Hubert Elektro", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // Listendruck > Dokumente, Export of two invoices into a folder, Export clicked once more
+        // while the first is written: the second click is ignored and both documents are exported.
+        [Fact]
+        public void DocsExport_ClickedAgainWhileRunning_ExportsAll()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblDocs (IdCompany, IdDocType, IdDoc, DocDate, IdAdress) VALUES (1, 30, 1, NOW(), '1'), (1, 30, 2, NOW(), '2')");
+                Exec(con, "INSERT INTO tblDocs_Recipients (IdCompany, IdDocType, IdDoc, IdAdress, CompanyName1) VALUES (1, 30, 1, '1', 'Huber Bau GmbH'), (1, 30, 2, '2', 'Hubert Elektro')");
+                string folder = Path.Combine(ZenlaVik.AppSettings.AppPath, "Belege");
+                Directory.CreateDirectory(folder);
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "doc_printing");
+                    form.Show();
+                    var bar = Dialogs.Field<ProgressBarControl>(form, "progressBar1");
+                    bool clicked = false;
+                    bar.EditValueChanged += (s, e) =>
+                    {
+                        if (bar.Position == 1 && !clicked)
+                        {
+                            clicked = true;
+                            form.BeginInvoke(new Action(() => Click(form, "btnExport_Click")));
+                        }
+                    };
+                    EventHandler idle = null;
+                    idle = (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
+                        if (box == null)
+                            return;
+                        Application.Idle -= idle;
+                        Dialogs.Field<FolderBrowserDialog>(box, "owner").SelectedPath = folder;
+                        box.DialogResult = DialogResult.OK;
+                    };
+                    Application.Idle += idle;
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                    Assert.True(clicked);
+                });
+                Assert.Empty(texts);
+                Assert.Equal(2, Directory.GetFiles(folder, "*.pdf").Length);
+                settings.CloseConnection();
+            }
+        }
     }
 }
