@@ -554,6 +554,48 @@ namespace Enterprise.Tests
             }
         }
 
+        // An order with an article line 2 x 50 and one of quantity 0: Bearbeiten > Kalkulation, the planned sum
+        // raised by 20 and distributed: the zero-quantity line keeps its price, the other takes the difference.
+        [Fact]
+        public void Calculation_OrderDetails_SumDistributedOverZeroQuantityLine()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "UPDATE tblArticles SET SalesPriceFixed=50 WHERE ID='A1'");
+                var prices = new List<string>();
+                var dialogs = new Dictionary<string, Action<Form>>
+                {
+                    ["frmDocsMerchandise_Datas"] = Ok,
+                    ["frmOrderDetails"] = f =>
+                    {
+                        Dialogs.Call(f, "LoadCalcTable"); // the group "Gesamter Beleg" chosen
+                        Dialogs.Call(f, "btnChangeSum_Click", f, EventArgs.Empty);
+                        Dialogs.Field<Control>(f, "sdtxtSum").Text = "120.00";
+                        Dialogs.Call(f, "DisplayAmounts");
+                        Dialogs.Call(f, "DistributeSum");
+                        foreach (System.Data.DataRow r in Dialogs.Field<System.Data.DataTable>(f, "mdtblPos").Rows)
+                            prices.Add(r["PiecePrice"].ToString());
+                        Dialogs.Call(f, "btnCancel_Click", f, EventArgs.Empty);
+                    },
+                };
+                Drive(() =>
+                {
+                    var order = new ZenlaVik.frmDocsMerchandise(settings, 15) { Tag = "IdDocType=15" };
+                    order.InitializeDatas();
+                    order.RecordAdd("K100");
+                    Dialogs.Call(order, "AddArticle", 0, "A1", 2.0, "A");
+                    Dialogs.Call(order, "AddArticle", 1, "A1", 0.0, "A");
+                    Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
+                    Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                }, dialogs);
+                Assert.Equal(new[] { "60", "50" }, prices);
+                settings.CloseConnection();
+            }
+        }
+
         // An order's article line carrying its wage (2 x 80: 50 material, 90 minutes at 40 = 60 for the line): Bearbeiten >
         // Kalkulation shows the material sales as the line less its wage once, 100.00.
         [Fact]
