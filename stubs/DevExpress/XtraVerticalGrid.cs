@@ -36,7 +36,7 @@ namespace DevExpress.XtraVerticalGrid
         public bool AutoScaleBands { get; set; }
     }
 
-    public partial class PropertyGridControl : Control
+    public partial class PropertyGridControl : Control, System.ComponentModel.ISupportInitialize
     {
         readonly PropertyGrid grid = new PropertyGrid();
 
@@ -132,7 +132,8 @@ namespace DevExpress.XtraVerticalGrid
                 };
             }
         }
-
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
 
