@@ -160,12 +160,12 @@ namespace ZenlaVik
 					int iRows = mdtblCalcGroup.Rows.Count;
 					for (int iRow = 0; iRow < iRows; iRow++)
 					{
-						// The PosType value is read as a string, so "A", "M" and "X" must match
-						// exactly, case included. A row with any other code, or none, or with a
-						// quantity of zero, which DistributeSum cannot give a share, is not
-						// counted.
+						// The PosType value is read as a string, so "A", "M" and "G", the types
+						// DistributeSum gives a share, must match exactly, case included. A row
+						// with any other code, or none, or with a quantity of zero, which
+						// DistributeSum cannot give a share, is not counted.
 						string strPosType = ParamString.FromDataRow(mdtblCalcGroup.Rows[iRow]).GetValue("PosType").ToString();
-						if ((strPosType == "A" || strPosType == "M" || strPosType == "X") && DataHandler.CFloat(mdtblCalcGroup.Rows[iRow]["Quantity"]) != 0f)
+						if ((strPosType == "A" || strPosType == "M" || strPosType == "G") && DataHandler.CFloat(mdtblCalcGroup.Rows[iRow]["Quantity"]) != 0f)
 						{
 							iCount++;
 						}
