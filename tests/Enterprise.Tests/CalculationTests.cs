@@ -554,8 +554,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // An order with an article line 2 x 50 and one of quantity 0: Bearbeiten > Kalkulation, the planned sum
-        // raised by 20 and distributed: the zero-quantity line keeps its price, the other takes the difference.
+        // An order with an article line 2 x 50, one of quantity 0 and a credit line (G) 1 x 50: Bearbeiten > Kalkulation,
+        // the planned sum 120 distributed: the zero-quantity line keeps its price, the other two share the difference.
         [Fact]
         public void Calculation_OrderDetails_SumDistributedOverZeroQuantityLine()
         {
@@ -587,11 +587,12 @@ namespace Enterprise.Tests
                     order.RecordAdd("K100");
                     Dialogs.Call(order, "AddArticle", 0, "A1", 2.0, "A");
                     Dialogs.Call(order, "AddArticle", 1, "A1", 0.0, "A");
+                    Dialogs.Call(order, "AddArticle", 2, "A1", 1.0, "G");
                     Assert.True(order.RecordUpdate(ZallaFen.ExHandler.enuExHandling.ThrowException));
                     Dialogs.Call(order, "mnuEdit_OrderDetails_Click", order, EventArgs.Empty);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
                 }, dialogs);
-                Assert.Equal(new[] { "60", "50" }, prices);
+                Assert.Equal(new[] { "42.5", "50", "35" }, prices);
                 settings.CloseConnection();
             }
         }
