@@ -84,8 +84,10 @@ namespace Enterprise.Tests
                 Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var protocol = new ZallaFen.ProtocolHandler("Datenbank Update", ZenlaVik.AppSettings.AppPath + "update.txt", false, ZallaFen.ProtocolHandler.enuExHandling.HandleMessage);
-                    Dialogs.Call(new ZenlaVik.Welcome(settings), "UpdateDatabaseToVersion527", protocol);
+                    var welcome = new ZenlaVik.Welcome(settings);
+                    Dialogs.Call(welcome, "UpdateDatabaseToVersion527", protocol);
                     protocol.Dispose();
+                    welcome.PrepareDatabaseForWork(); // as the start does after the updates
                 });
                 Assert.Equal(1L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA=DATABASE() AND TABLE_NAME='tblAdress_History' AND COLUMN_NAME='ReportPlain'", con).ExecuteScalar()));
                 settings.CloseConnection();
