@@ -854,39 +854,9 @@ namespace Enterprise.Tests
             }
         }
 
-        // The order file written by the EDI export, read the way EDI Import's "Beleg anzeigen" reads
-        // it: its line's VAT amount (MOA+124, 20 % of 200) is read as written.
-        [Fact]
-        public void Edi_OrderFileReadWithItsLineVat()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                SeedOrder(con);
-                AppSettings settings = Programs.StartMain();
-                string file = Path.Combine(TempDir(), "orders_7.edi");
-                Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    using (var form = new frmExchangeEDI(settings, false))
-                    {
-                        form.Show();
-                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "cmbDocTypes").ComboLocate(50);
-                        Ctl<ZallaFen.Controls.IO.SDComboBox>(form, "pcmbExportAs").ComboLocate("220");
-                        Ctl<Control>(form, "ptxtSourceIdDoc").Text = "7";
-                        Ctl<Control>(form, "ptxtExportFileId").Text = file;
-                        Dialogs.Call(form, "StartExport");
-                    }
-                });
-                Assert.Contains("MOA+124:40", File.ReadAllText(file, Encoding.Default).Split('\''));
-                var reader = new ZallaFen.EdiFileHandler.Reader(file);
-                reader.InitializeProperties();
-                Assert.Equal(40, reader.Document.Positions[0].PositionVatValue);
-                Assert.Equal(40, reader.Document.TotalVatAmountCalculated);
-                settings.CloseConnection();
-            }
-        }
-
         // An order file written by the EDI export is read back by EDI Import as a sales order
-        // (Auftrag): its line of a known article keeps the article, text and quantity.
+        // (Auftrag): its line of a known article keeps the article, text and quantity; read as
+        // "Beleg anzeigen" reads it, the line's VAT amount (MOA+124, 20 % of 200) stays as written.
         [Fact]
         public void Edi_OrderFileImportedAsOrderKeepsItsArticleLine()
         {
@@ -908,6 +878,11 @@ namespace Enterprise.Tests
                         Dialogs.Call(form, "StartExport");
                     }
                 });
+                Assert.Contains("MOA+124:40", File.ReadAllText(file, Encoding.Default).Split('\''));
+                var reader = new ZallaFen.EdiFileHandler.Reader(file);
+                reader.InitializeProperties();
+                Assert.Equal(40, reader.Document.Positions[0].PositionVatValue);
+                Assert.Equal(40, reader.Document.TotalVatAmountCalculated);
                 List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de-DE"); // as modMain sets them
