@@ -872,9 +872,10 @@ namespace ZenlaVik
                 }
                 else
                 {
-                    double dblDeductionRetention = ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionRetention);
-                    double dblDeductionGeneral = ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionGeneral);
-                    double dblDeductionDiscount = ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionDiscount);
+                    // The deductions are stored negative; the percentages are taken from their amounts.
+                    double dblDeductionRetention = Math.Abs(ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionRetention));
+                    double dblDeductionGeneral = Math.Abs(ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionGeneral));
+                    double dblDeductionDiscount = Math.Abs(ZallaFen.DataHandler.CDouble(mclsVouchers.DeductionDiscount));
                     double dblAmountOfPaymennt = ZallaFen.DataHandler.CDouble(mclsVouchers.AmountOfPayment);
                     // Reverse-derives the percent boxes from the stored amounts, using the same
                     // cascading bases as the Calculated* methods. Example: a base of 1000, a

@@ -973,5 +973,32 @@ namespace Enterprise.Tests
             };
             Application.Idle += idle;
         }
+
+        // Buchungen, Zahlung on a voucher paid with 5 % retention (50.00) and 2 % general deduction (19.00) of 1000.00:
+        // the dialog shows those percentages, not negative ones.
+        [Fact]
+        public void VoucherPayment_BookedDeductions_ShowTheirPercentages()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, DateOfPayment, GrossAmount, NetAmount, VAT1, AmountOfPayment, DeductionRetention, DeductionGeneral) VALUES (1, 30, '1', CURDATE(), CURDATE(), 1000, 833.33, 20, 931, -50, -19)");
+                AppSettings settings = Programs.StartMain();
+                var vouchers = new frmVouchers(settings);
+                string percents = null;
+                DocumentsScreenTests.WithModal<frmVouchersPayment>(p =>
+                {
+                    percents = Math.Round(ZallaFen.DataHandler.CDouble(Ctl<DevExpress.XtraEditors.BaseEdit>(p, "ptxtDeductionRetentionPercent").EditValue), 2) + "|" +
+                        Math.Round(ZallaFen.DataHandler.CDouble(Ctl<DevExpress.XtraEditors.BaseEdit>(p, "ptxtDeductionGeneralPercent").EditValue), 2);
+                    p.Close();
+                }, () =>
+                {
+                    Dialogs.Call(vouchers, "frmVouchers_Load", vouchers, EventArgs.Empty);
+                    Dialogs.Call(vouchers, "BtnEuro_Click", vouchers, EventArgs.Empty);
+                });
+                Assert.Equal("5|2", percents);
+                vouchers.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }
