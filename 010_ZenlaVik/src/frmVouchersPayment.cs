@@ -806,6 +806,7 @@ namespace ZenlaVik
                     mclsVouchers.DeductionRetention = 0;
                     mclsVouchers.PaymentDiscount = 0;
                     mclsVouchers.LedgerSheet = "";
+                    mclsVouchers.PaymentRemark = "";
                     mclsVouchers.Update();
                     mbVoucherGenerated = true;
                 }

@@ -1000,5 +1000,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Buchungen, Zahlung: 200.00 of 240.00 paid with a payment remark; the voucher made for the rest carries no remark of that payment.
+        [Fact]
+        public void VoucherPayment_RestVoucher_HasNoPaymentRemark()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Exec(con, "INSERT INTO tblVouchers (IdCompany, IdDocType, IdDoc, DateOfVoucher, GrossAmount, NetAmount, VAT1) VALUES (1, 30, '1', CURDATE(), 240, 200, 20)");
+                AppSettings settings = Programs.StartMain();
+                var vouchers = new frmVouchers(settings);
+                DocumentsScreenTests.WithModal<frmVouchersPayment>(p =>
+                {
+                    Ctl<Control>(p, "ptxtAmountOfPayment").Text = 200.ToString();
+                    Ctl<Control>(p, "ptxtPaymentRemark").Text = "Teilzahlung bar";
+                    Dialogs.Call(p, "btnOk_Click", p, EventArgs.Empty);
+                }, () =>
+                {
+                    Dialogs.Call(vouchers, "frmVouchers_Load", vouchers, EventArgs.Empty);
+                    Dialogs.Call(vouchers, "BtnEuro_Click", vouchers, EventArgs.Empty);
+                });
+                Assert.Equal("Teilzahlung bar", Scalar(con, "SELECT PaymentRemark FROM tblVouchers WHERE Remark IS NULL OR Remark <> 'Restbetrag'"));
+                Assert.Equal("", Convert.ToString(Scalar(con, "SELECT PaymentRemark FROM tblVouchers WHERE Remark = 'Restbetrag'")));
+                vouchers.Dispose();
+                settings.CloseConnection();
+            }
+        }
     }
 }
