@@ -251,7 +251,7 @@ namespace ZenlaVik
         {
             try
             {
-                mclsAppSettings.Companies.Adress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.IsMsgBox_Error);
+                mclsAppSettings.Companies.Adress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Throw);
 
                 lblCompanyName1.Text = mclsAppSettings.Companies.Adress.CompanyName1.ToString();
                 lblZipCity.Text = mclsAppSettings.Companies.Adress.Zip.ToString() + " " + mclsAppSettings.Companies.Adress.City.ToString();
