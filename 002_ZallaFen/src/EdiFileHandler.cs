@@ -380,10 +380,10 @@ namespace ZallaFen {
 									switch ( sPart ) {
 										// Means VAT here !
 										case "7":
-											// The value is taken from the last '+' field of the
-											// segment.
-											sArgsPart = sArray[iLine].Split(':');
+											// The value is taken from the last ':' component of
+											// the last '+' field of the segment.
 											sArgsPart = sArray[iLine].Split('+');
+											sArgsPart = sArgsPart[sArgsPart.Length-1].Split(':');
 											clsEdiDocument.Tax = EdiFileHandler.Convert2Double( sArgsPart[sArgsPart.Length-1] );
 											break;
 									}

@@ -960,5 +960,17 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // The VAT rate of an EDI document is written as TAX+7+VAT+++:::19 and read back as 19.
+        [Fact]
+        public void Edi_VatRateReadBackFromItsTaxSegment()
+        {
+            string file = Path.Combine(TempDir(), "orders_7.edi");
+            var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", Tax = 19 };
+            Assert.True(new ZallaFen.EdiFileHandler.Writer(file, document).WriteFile());
+            var reader = new ZallaFen.EdiFileHandler.Reader(file);
+            reader.InitializeProperties();
+            Assert.Equal(19, reader.Document.Tax);
+        }
     }
 }
