@@ -1901,6 +1901,9 @@ namespace ZallaFen {
 				if ( ePayerRecipient != null ) {
 					sReturnString += ePayerRecipient.GetString("PE");
 				}
+				if ( eConsignee != null ) {
+					sReturnString += eConsignee.GetString("CN");
+				}
 
 				// TAX, both CUX segments and the totals are written even when their values are 0.
 				sReturnString += "TAX+7+VAT+++:::" + EdiFileHandler.ConvertFromDouble( dTax ) + "'";

@@ -972,5 +972,20 @@ namespace Enterprise.Tests
             reader.InitializeProperties();
             Assert.Equal(19, reader.Document.Tax);
         }
+
+        // The consignee of an EDI document (as read from a file's NAD+CN) is written with its
+        // contacts and read back.
+        [Fact]
+        public void Edi_ConsigneeWrittenWithItsContacts()
+        {
+            string file = Path.Combine(TempDir(), "orders_7.edi");
+            var consignee = new ZallaFen.EdiFileHandler.EdiAdress("Lager Nord", "Weg 3", "4020", "Linz") { PurchaseContact = new ZallaFen.EdiFileHandler.EdiContact("Einkauf", "Maier") };
+            var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", Consignee = consignee };
+            Assert.True(new ZallaFen.EdiFileHandler.Writer(file, document).WriteFile());
+            var reader = new ZallaFen.EdiFileHandler.Reader(file);
+            reader.InitializeProperties();
+            Assert.Equal("Lager Nord|Weg 3|4020|Linz|Maier", reader.Document.Consignee?.Name + "|" + reader.Document.Consignee?.Street + "|" +
+                reader.Document.Consignee?.ZIP + "|" + reader.Document.Consignee?.City + "|" + reader.Document.Consignee?.PurchaseContact?.Name);
+        }
     }
 }
