@@ -61,7 +61,9 @@ namespace ZallaFen
             string strResult = "";
             try
             {
-                string[] strSplitter = Searchstring.Split(new Char[] { ' ' });
+                // Outer spaces are trimmed and a run of spaces splits once, so no empty word
+                // becomes a match-anything LIKE '%%' term. A blank Searchstring gives (Name LIKE '%%').
+                string[] strSplitter = System.Text.RegularExpressions.Regex.Split(Searchstring.Trim(' '), " +");
 
                 strResult = "(";
                 for (int i = 0; i < strSplitter.Length; i++)

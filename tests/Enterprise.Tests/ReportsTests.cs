@@ -971,5 +971,32 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An OR search whose text ends in a space finds the rows of either word, not every row.
+        [Fact]
+        public void FreeTextSearch_OrSearchWithTrailingSpaceFindsOnlyItsWords()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                Exec(con, "INSERT INTO tblArticles (ID, DescriptionLine1) VALUES ('A1', 'Solarmodul 400 W'), ('A2', 'Kabel'), ('A3', 'Pumpe')");
+                DataTable found = null;
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmFreeTextSearch)ZenlaVik.AppRoutines.GetFormByName("frmFreeTextSearch", settings);
+                    form.Show();
+                    Dialogs.Field<RadioGroup>(form, "radioGroupSearchKind").SelectedIndex = 1; // ODER - Suche
+                    Dialogs.Field<Control>(form, "txtSuchfeld").Text = "Solarmodul Kabel ";
+                    Click(form, "btnSearch_Click");
+                    found = (DataTable)Dialogs.Field<DevExpress.XtraGrid.GridControl>(form, "grdRecords").DataSource;
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Equal(new[] { "Artikel:Kabel", "Artikel:Solarmodul 400 W" },
+                    found.Rows.Cast<DataRow>().Select(r => r["SourceTable2"] + ":" + r["FileName"]).OrderBy(t => t));
+                settings.CloseConnection();
+            }
+        }
     }
 }
