@@ -956,7 +956,7 @@ namespace ZallaFen
 		{
 			private double dblMenge = 0;
 			private double dblEinzelpreisBrutto = 0;
-			private int iPreiseinheit = 0;
+			private int iPreiseinheit = 1;
 			private double dblPositionswertNetto = 0;
 			private double dblRabatt1 = 0;
 			private double dblRabatt2 = 0;

@@ -73,5 +73,15 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A position made in code, with no price unit set, is written per 1 and read back with
+        // its fields in place.
+        [Fact]
+        public void UglPosition_WithoutPriceUnitKeepsItsFieldsInPlace()
+        {
+            var pos = new ZallaFen.UGLFileHandler.UGLPosition { Artikelnummer = "A1", Menge = 2, PositionswertNetto = 200, Mengeneinheit = "Stk" };
+            var read = new ZallaFen.UGLFileHandler.UGLPosition(pos.GetString());
+            Assert.Equal("1|200|Stk", read.Preiseinheit + "|" + read.PositionswertNetto + "|" + read.Mengeneinheit);
+        }
     }
 }
