@@ -1076,9 +1076,8 @@ namespace ZallaFen
 			{
 				get
 				{
-					// A blank flag counts as true, just like "J". Setting false stores a blank, so
-					// the getter still reports true afterwards.
-					if (string.IsNullOrEmpty(this.sTechnischeKlaerung) || this.sTechnischeKlaerung == "J") return true;
+					// Only "J" counts as true. Setting false stores a blank, which reads as false.
+					if (this.sTechnischeKlaerung == "J") return true;
 					return false;
 				}
 				set
