@@ -912,11 +912,12 @@ namespace ZallaFen {
 										int iQtyIdentifier = ( DataHandler.CInt( sArgsPart[0] ));
 										switch ( iQtyIdentifier ) {
 											case 21:
-												// Qualifier 21 and qualifier 1 also set the unit.
+												// Qualifier 21 and qualifier 1 also set the unit, if
+												// the segment has one.
 												// Qualifier 47 only fills the ordered quantity if it
 												// is still 0, so a later 21 still overrides it.
 												position.QuantityOrdered = EdiFileHandler.Convert2Double( sArgsPart[1] );
-												position.Measure = StringUtilities.RemoveNewLines(sArgsPart[2]);
+												position.Measure = StringUtilities.RemoveNewLines(AssignArrayValue( sArgsPart, 2 ));
 												break;
 											case 113:
 												position.QuantityForDelivery = EdiFileHandler.Convert2Double( sArgsPart[1] );
@@ -926,12 +927,12 @@ namespace ZallaFen {
 												break;
 											case 1:
 												position.QuantityDiscrete = EdiFileHandler.Convert2Double( sArgsPart[1] );
-												position.Measure = StringUtilities.RemoveNewLines(sArgsPart[2]);
+												position.Measure = StringUtilities.RemoveNewLines(AssignArrayValue( sArgsPart, 2 ));
 												break;
 											case 47:
 												if ( position.QuantityOrdered == 0 ) {
 													position.QuantityOrdered = EdiFileHandler.Convert2Double( sArgsPart[1] );
-													position.Measure = StringUtilities.RemoveNewLines(sArgsPart[2]);
+													position.Measure = StringUtilities.RemoveNewLines(AssignArrayValue( sArgsPart, 2 ));
 												}
 												break;
 										}

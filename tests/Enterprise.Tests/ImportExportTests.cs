@@ -987,5 +987,16 @@ namespace Enterprise.Tests
             Assert.Equal("Lager Nord|Weg 3|4020|Linz|Maier", reader.Document.Consignee?.Name + "|" + reader.Document.Consignee?.Street + "|" +
                 reader.Document.Consignee?.ZIP + "|" + reader.Document.Consignee?.City + "|" + reader.Document.Consignee?.PurchaseContact?.Name);
         }
+
+        // An order line's quantity without a unit (QTY+21:48, as EANCOM writes it) is read.
+        [Fact]
+        public void Edi_QuantityWithoutUnitIsRead()
+        {
+            string file = Path.Combine(TempDir(), "orders_7.edi");
+            File.WriteAllText(file, "UNA:+.? 'UNB+UNOC:3+1+2+240101:1200+R1++++++0'UNH+1+ORDERS:D:99B:UN'BGM+220+7'LIN+1+1+A1:SA'QTY+21:48'UNS+S'UNT+7+1'UNZ+1+R1'", Encoding.Default);
+            var reader = new ZallaFen.EdiFileHandler.Reader(file);
+            reader.InitializeProperties();
+            Assert.Equal(48, reader.Document.Positions[0].QuantityOrdered);
+        }
     }
 }
