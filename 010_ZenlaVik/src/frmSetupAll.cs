@@ -1015,7 +1015,9 @@ namespace ZenlaVik
         {
             try
             {
-
+                // Clearing and filling the editors fires their change events; those are no user
+                // edits and must not be written into the newly selected setting.
+                bIsEditorLoading = true;
                 this.SetupComboValues(mUseCategories);
                 this.btnSearchFile.Visible = false;
                 this.btnCreateStatusSheet.Visible = false;
@@ -1046,7 +1048,6 @@ namespace ZenlaVik
                 string strType = GetControlTypeFromValue(ps);
                 string IniValue = DataHandler.CString(ps.GetValue("Name"));
                 string DefaultValue = DataHandler.CString(ps.GetValue("DefaultValue"));
-                bIsEditorLoading = true;
                 ReadValueX(IniValue, DefaultValue, strType);
 
                 // These per-setting overrides run after the generic ReadValueX, so they replace
@@ -1515,7 +1516,8 @@ namespace ZenlaVik
                     }
                 }
 
-                if (bWrite)
+                // Nothing is written while ReadValue loads the editors.
+                if (bWrite && !bIsEditorLoading)
                 {
                     SetIniValue(ps);
                     // The dialog is marked dirty after every attempted write, even when

@@ -1175,5 +1175,29 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Barverkauf after Bearbeiten: choosing another setting only shows it. "Tomra
+        // Mehrwertsteuer berechnen" (on by default) stays on after the account list shown before.
+        [Fact]
+        public void SetupAll_OtherSettingChosenInEditMode_KeepsItsValue()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupAll", settings, "CashSale");
+                    form.Show();
+                    Click(form, "btnEdit_Click");
+                    var settingsBox = Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbCategories");
+                    settingsBox.EditValue = "Standard Konto Sonstige";
+                    settingsBox.EditValue = "Tomra Mehrwertsteuer berechnen";
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.True(settings.IniValues.CashSale_RecalcTomraArticlesVat);
+                settings.CloseConnection();
+            }
+        }
     }
 }
