@@ -136,8 +136,8 @@ namespace ZenlaVik
       base.Dispose(disposing);
     }
     /// <summary>
-    /// Decides whether the form may close and returns true to allow it. If the record was already
-    /// saved, or cannot be updated, it closes without asking. On Yes the form closes only when
+    /// Decides whether the form may close and returns true to allow it. If OK has just saved the
+    /// record, or it cannot be updated, it closes without asking. On Yes the form closes only when
     /// saving succeeds. Cancel or another answer keeps the form open.
     /// </summary>
     private bool CancelEdit()
@@ -146,7 +146,7 @@ namespace ZenlaVik
 
       try
       {
-        if (!this.mbRecordUpdated)
+        if (this.DialogResult != DialogResult.OK)
         {
           if (this.mclsRequest.IsUpdateable)
           {
@@ -464,8 +464,8 @@ namespace ZenlaVik
     }
     /// <summary>
     /// Checks the input, reads the chosen employee, optionally spell-checks the public remark, then
-    /// copies the form values into the request and saves it. Sets mbRecordUpdated so that
-    /// CancelEdit does not ask again. Any exception is shown to the user and turns into false.
+    /// copies the form values into the request and saves it. Sets mbRecordUpdated so that the
+    /// caller reloads its list. Any exception is shown to the user and turns into false.
     /// </summary>
     private bool RecordUpdate()
     {
@@ -1426,7 +1426,7 @@ namespace ZenlaVik
     }
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
-      if (this.RecordUpdate()) this.Close();
+      if (this.RecordUpdate()) this.DialogResult = DialogResult.OK;
     }
     /// <summary>
     /// Closing is cancelled when CancelEdit returns false.

@@ -1199,5 +1199,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A request saved on the way (linking a file saves it first), edited further and then
+        // closed with Abbrechen: the question to save comes, and Ja stores the later text.
+        [Fact]
+        public void PrivacyRequest_EditedAfterTheSaveOfALinkedFile_IsSavedOnCancel()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, CompanyName1) VALUES ('10001', 'Huber Bau GmbH')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    new ZenlaVik.frmMain(settings); // hands its image lists to the settings, as at the start
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmPrivacy_Requests", settings);
+                    form.Show();
+                    WhenShown<ZenlaVik.frmPrivacy_RequestsDatas>(datas =>
+                    {
+                        Set(datas, "ptxtIdAdress", "10001");
+                        Set(datas, "ptxtRemark", "Anfrage erhalten");
+                        Dialogs.Call(datas, "GetCurrentIdAuto"); // as linking a file does before its file dialog
+                        Set(datas, "ptxtRemark", "Auskunft schriftlich erteilt");
+                        datas.Close();
+                    });
+                    Click(form, "btnNew_Click");
+                    form.Close();
+                });
+                Assert.Equal("Auskunft schriftlich erteilt", Scalar(con, "SELECT Notice FROM tblPrivacy_Request"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
