@@ -170,9 +170,9 @@ namespace ZenlaVik
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			// Form values are saved on every Dispose call, including the finalizer path where
-			// disposing is false.
-			mclsAppSettings.SetIniFormValues(this);
+			// Form values are saved only on an explicit Dispose; on the finalizer path (disposing
+			// false) the controls may already be finalized.
+			if (disposing) mclsAppSettings.SetIniFormValues(this);
 
 			if( disposing )
 			{

@@ -129,7 +129,7 @@ namespace ZenlaVik
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-      this.mclsAppSettings.SetIniFormValues(this);
+      if (disposing) this.mclsAppSettings.SetIniFormValues(this);
 
       if (disposing && components != null) components.Dispose();
 

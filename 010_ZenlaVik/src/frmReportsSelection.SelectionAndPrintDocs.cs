@@ -118,7 +118,7 @@ namespace ZenlaVik
         protected override void Dispose(bool disposing)
         {
 			// The form's ini values are stored before the components are released.
-			mclsAppSettings.SetIniFormValues(this);
+			if (disposing) mclsAppSettings.SetIniFormValues(this);
 
 			if (disposing && components != null)
 			{

@@ -71,9 +71,9 @@ namespace ZenlaVik
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            mclsAppSettings.SetIniFormValues(this);
             if (disposing)
             {
+                mclsAppSettings.SetIniFormValues(this);
                 if (components != null)
                 {
                     components.Dispose();
