@@ -311,6 +311,35 @@ namespace Enterprise.Tests
             Assert.Contains(texts, t => t.Contains("no TWAIN data source found"));
             Assert.True(enabled);
         }
+
+        // A login the server refuses stops Connect: the greeting is read first, so each command
+        // reads its own reply, also from a server that answers a little late.
+        [Fact]
+        public void Mail_RefusedLoginStopsConnect()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int auth = 0;
+            Task<List<string>> server = LocalServers.Serve(listener, "220 localhost ESMTP", line =>
+            {
+                System.Threading.Thread.Sleep(100);
+                if (auth > 0) return --auth > 0 ? "334 UGFzc3dvcmQ6" : "535 authentication failed";
+                if (line == "AUTH LOGIN") auth = 2;
+                return auth > 0 ? "334 VXNlcm5hbWU6" : line == "QUIT" ? "221 bye" : "250 ok";
+            });
+            try
+            {
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", LoginType = SMTP.enuSMTPLogin.SMTPLoginEHLO, Loginname = "hans", Password = "falsch", From = "hans@example.test", TimeoutSec = 20 };
+                Exception e = Assert.Throws<Exception>(() => smtp.Connect());
+                Assert.StartsWith("535", e.Message);
+                smtp.Disconnect();
+                Assert.True(server.Wait(30000), "SMTP dialogue did not end");
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 
     // IDS Connect (frmExchangeIDS): the shop posts the cart to the hook URL, where the handler's own

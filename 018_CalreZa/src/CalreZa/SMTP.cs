@@ -344,6 +344,9 @@ namespace CalreZa
 			Thread.Sleep(500);
 
 			string mstResponse;
+			// The server's greeting is read before the first command, so that every command reads
+			// its own reply.
+			mstResponse = SendData("");
 			// The greeting domain is the text after '@' in From. If there is no '@', IndexOf
 			// returns -1, so the whole From value is used.
 			string lDomain = msFrom.Substring(msFrom.IndexOf("@") + 1);
