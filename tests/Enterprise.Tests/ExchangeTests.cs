@@ -30,8 +30,9 @@ namespace Enterprise.Tests
             return Path.Combine(dir, name);
         }
 
-        // Sends a mail with an attachment the way the program's mail helper does, to a small SMTP
-        // server of the test; returns the message as it arrived (the lines between DATA and ".").
+        // Sends a mail with an attachment (none for null) the way the program's mail helper does,
+        // to a small SMTP server of the test; returns the message as it arrived (the lines between
+        // DATA and ".").
         static List<string> SendMail(string attachment, out List<string> dialogue)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -63,7 +64,7 @@ namespace Enterprise.Tests
                 smtp.ContentType = CalreZa.CalreZa.enuContentTypes.MultipartMixed;
                 smtp.ContentTransferEncoding = CalreZa.CalreZa.enuEncodings._8bit;
                 smtp.MessageText = "Anbei die Rechnung.";
-                smtp.Attachments.Add(new MailAttachment(attachment));
+                if (attachment != null) smtp.Attachments.Add(new MailAttachment(attachment));
                 smtp.Connect();
                 smtp.Send();
                 smtp.Disconnect();
@@ -310,6 +311,14 @@ namespace Enterprise.Tests
             });
             Assert.Contains(texts, t => t.Contains("no TWAIN data source found"));
             Assert.True(enabled);
+        }
+
+        // A mail without attachments: a blank line ends its headers, so its text is the body.
+        [Fact]
+        public void Mail_WithoutAttachmentHasItsTextAfterTheHeaders()
+        {
+            List<string> message = SendMail(null, out _);
+            Assert.Equal("", message[message.IndexOf("Anbei die Rechnung.") - 1]);
         }
 
         // A login the server refuses stops Connect: the greeting is read first, so each command

@@ -535,6 +535,8 @@ if (Attachments.Count == 0)
     //put Header-Info to Body only
 
     MessageBody.Append(MessageContentDeclaration);
+    // A blank line ends the header block.
+    MessageBody.Append("\r\n");
     MessageText = msMessageText;
 }
 else
