@@ -183,5 +183,16 @@ namespace Enterprise.Tests
             Assert.True(SelriTo.PDFHelper.MergeFiles(a, b, merged, false));
             Assert.Equal(3, PdfReader.Open(merged, PdfDocumentOpenMode.Import).PageCount);
         }
+
+        // A picture of a PDF, stored Flate-compressed, is read back as a bitmap of its size.
+        [Fact]
+        public void Pdf_FlateImageIsExtracted()
+        {
+            string pdf = Temp("bild.pdf");
+            Assert.True(SelriTo.PDFHelper.GenerateFile(pdf, new System.Collections.Generic.List<System.Drawing.Image> { new System.Drawing.Bitmap(40, 20) }, ZallaFen.ExHandler.enuExHandling.ExThrow, false, false));
+            System.Collections.Generic.List<System.Drawing.Image> images = null;
+            Assert.Empty(Dialogs.Answer(DialogResult.OK, () => images = SelriTo.PDFHelper.ExtractImages(pdf, false, ZallaFen.ExHandler.enuExHandling.ExThrow)));
+            Assert.Equal(new System.Drawing.Size(40, 20), images.Single().Size);
+        }
     }
 }

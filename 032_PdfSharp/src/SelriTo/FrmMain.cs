@@ -690,7 +690,7 @@ namespace SelriTo
             {
                 var sourceIdx = i * stride;
                 var destinationIdx = (i * bitmapData.Stride);
-                Marshal.Copy(rgb, sourceIdx, new IntPtr(bitmapData.Scan0.ToInt32() + destinationIdx), stride); 
+                Marshal.Copy(rgb, sourceIdx, new IntPtr(bitmapData.Scan0.ToInt64() + destinationIdx), stride); 
             }
 
             bmp.UnlockBits(bitmapData);
