@@ -194,5 +194,16 @@ namespace Enterprise.Tests
             Assert.Empty(Dialogs.Answer(DialogResult.OK, () => images = SelriTo.PDFHelper.ExtractImages(pdf, false, ZallaFen.ExHandler.enuExHandling.ExThrow)));
             Assert.Equal(new System.Drawing.Size(40, 20), images.Single().Size);
         }
+
+        // A damaged PDF whose embedded files cannot be removed stays as it was, under its name.
+        [Fact]
+        public void Pdf_DamagedFileIsKeptWhenEmbeddedFilesCannotBeRemoved()
+        {
+            string pdf = Temp("beschaedigt.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4 kaputt");
+            Assert.False(SelriTo.PDFHelper.RemoveEmbeddedFiles(pdf, ZallaFen.ExHandler.enuExHandling.ExThrow));
+            Assert.Equal(new[] { pdf }, Directory.GetFiles(Path.GetDirectoryName(pdf)));
+            Assert.Equal("%PDF-1.4 kaputt", File.ReadAllText(pdf));
+        }
     }
 }

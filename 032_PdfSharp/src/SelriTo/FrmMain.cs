@@ -288,6 +288,7 @@ namespace SelriTo
         public static bool RemoveEmbeddedFiles(string sFileName, enuExHandling onEx)
         {
             var retValue = false;
+            string sOrgCopy = null;
 
             try
             {
@@ -299,6 +300,7 @@ namespace SelriTo
                 // rename org. file
                 File.Copy(sFileName, tempFile);
                 File.Delete(sFileName);
+                sOrgCopy = tempFile;
 
                 var pdfTemp = PdfReader.Open(tempFile, PdfDocumentOpenMode.Import);
                 var pdfNew = new PdfDocument();
@@ -324,6 +326,13 @@ namespace SelriTo
             catch (Exception ex)
             {
                 WaitForm.CloseForm();
+
+                // the org. file is put back from its copy
+                if (sOrgCopy != null)
+                {
+                    File.Copy(sOrgCopy, sFileName, true);
+                    File.Delete(sOrgCopy);
+                }
 
                 AssemblyInfoHelper.HandleException(ex, onEx, GetCaption(), true);
             }
