@@ -1648,10 +1648,8 @@ namespace ZenlaVik
                 }
                 else
                 {
-                    // "Next" steps in the Prior direction and "Previous" steps in the Next
-                    // direction, so the two buttons move opposite to their direction names.
                     mclsFileAttachments.Locate(Convert.ToInt32(mclsFileAttachments.IdAuto), mclsRooms.Tablename, 
-                        "Picture", mclsRooms.ID.ToString(), TableHandler.enuMoveDirections.Prior, enuExHandling.Break);
+                        "Picture", mclsRooms.ID.ToString(), TableHandler.enuMoveDirections.Next, enuExHandling.Break);
                 }
                 DisplayPicture();
             }
@@ -1678,7 +1676,7 @@ namespace ZenlaVik
                 else
                 {
                     mclsFileAttachments.Locate(Convert.ToInt32(mclsFileAttachments.IdAuto), mclsRooms.Tablename, 
-                        "Picture", mclsRooms.ID.ToString(), TableHandler.enuMoveDirections.Next, enuExHandling.Break);
+                        "Picture", mclsRooms.ID.ToString(), TableHandler.enuMoveDirections.Prior, enuExHandling.Break);
                 }
                 DisplayPicture();
             }

@@ -1229,5 +1229,34 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Räume, Bilder: the next-picture button shows the first picture, then the second, and the
+        // previous-picture button goes back to the first.
+        [Fact]
+        public void Room_PictureButtons_BrowseInTheirDirection()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblRooms (ID, DescriptionLine1) VALUES ('R1', 'Seminarraum');" +
+                    "INSERT INTO tblFileAttachments (FileName, FilePath, Details, SourceTable, SourceField, SourceId) VALUES ('a.jpg', '/tmp', 'Eingang', 'tblRooms', 'Picture', 'R1'), ('b.jpg', '/tmp', 'Fenster', 'tblRooms', 'Picture', 'R1')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                var shown = new List<string>();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var rooms = ZenlaVik.AppRoutines.GetFormByName("frmRooms", settings);
+                    rooms.Show();
+                    Click(rooms, "btnNext_Click");
+                    foreach (string button in new[] { "cmdNextPicture_Click", "cmdNextPicture_Click", "cmdPreviousPicture_Click" })
+                    {
+                        Click(rooms, button);
+                        shown.Add(Dialogs.Field<Control>(rooms, "ptxtPictureDescription").Text);
+                    }
+                    rooms.Close();
+                });
+                Assert.Equal(new[] { "Eingang", "Fenster", "Eingang" }, shown);
+                settings.CloseConnection();
+            }
+        }
     }
 }
