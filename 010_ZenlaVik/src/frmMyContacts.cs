@@ -1269,8 +1269,8 @@ namespace ZenlaVik
               // The company address is shown only when the linked contact uses it and the address
               // can be read.
               mclsAdress.DisplayAtControl(fraAdress);
-              ScreenHandler.ComboLocate(pcmbContacts, clsContacts.FieldValGet("IdAuto"));
             }
+            ScreenHandler.ComboLocate(pcmbContacts, clsContacts.FieldValGet("IdAuto"));
           }
         }
         else if (IsListedAdress && mclsAdress.Read(ptxtIdAdress.Text, ExHandler.enuExHandling.Ignore))

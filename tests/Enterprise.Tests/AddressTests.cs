@@ -921,5 +921,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A personal contact linked to a stored contact of the address that has its own address (not
+        // the company's): opened and saved again, it stays linked to that contact.
+        [Fact]
+        public void MyContacts_LinkToAContactWithItsOwnAddress_IsKeptOnSave()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblAdress (ID, Matchcode, CompanyName1) VALUES ('1', 'HUBER', 'Huber Bau GmbH');" +
+                    "INSERT INTO tblAdress_Contacts (IdAuto, IdAdress, Forename, Surname, UseCompanyAdress) VALUES (5, '1', 'Anna', 'Mayrhofer', 0);" +
+                    "INSERT INTO tblAdress_Contacts (IdAuto, IdAdress, IdContact, IdEmployee, Surname) VALUES (6, '1', '5', 'ADMIN', 'Mayrhofer')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var my = new ZenlaVik.frmMyContacts(settings, "ADMIN");
+                    Assert.True(my.RecordReadAndDisplay("6", ZallaFen.ExHandler.enuExHandling.Show));
+                    my.RecordEdit();
+                    my.Show();
+                    Click(my, "btnCheck_Click");
+                });
+                Assert.Empty(texts);
+                Assert.Equal("5", Scalar(con, "SELECT IdContact FROM tblAdress_Contacts WHERE IdAuto = 6"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
