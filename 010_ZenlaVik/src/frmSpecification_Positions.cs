@@ -425,7 +425,6 @@ namespace ZenlaVik {
 				// Eingabedaten prüfen
 				ScreenHandler.CheckInput(this);
 				mclsPosition.AcceptFromForm(this);
-				mclsPosition.PosNr = mclsPosition.GroupNumber.ToString() + " " + mclsPosition.SubGroupNumber.ToString() + " " + mclsPosition.PositionNumber.ToString();
 				// Naechste automatische PositionNumber ermitteln
 				if (string.IsNullOrEmpty(DataHandler.CString(mclsPosition.PositionNumber))) {
 					DataTable oTable = mclsPosition.Query(mclsPosition.IdBook.ToString(), mclsPosition.GroupNumber.ToString(), mclsPosition.SubGroupNumber.ToString());
@@ -447,6 +446,7 @@ namespace ZenlaVik {
 					// The derived number is shown back in the form.
 					ptxtID.Text = mclsPosition.PositionNumber.ToString();
 				}
+				mclsPosition.PosNr = mclsPosition.GroupNumber.ToString() + " " + mclsPosition.SubGroupNumber.ToString() + " " + mclsPosition.PositionNumber.ToString();
 				mclsPosition.Update();
 				mbOkClicked = true;
 				// Clearing the flag means the following Close does not ask to save again.

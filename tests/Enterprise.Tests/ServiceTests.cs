@@ -645,5 +645,32 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Positionen > Neu with the position number left empty: the service gets the next number (1)
+        // and its stored key PosNr carries it.
+        [Fact]
+        public void SpecificationPosition_NewWithoutNumber_KeyCarriesTheAssignedNumber()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                Sql(con, "INSERT INTO tblSpecification_Books (ID, DescriptionLine1) VALUES ('LB1', 'Hochbau'); INSERT INTO tblSpecification_Groups (IdBook, GroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', 'LB1 01', 'Erdarbeiten'); INSERT INTO tblSpecification_SubGroups (IdBook, GroupNumber, SubGroupNumber, PosNr, DescriptionLine1) VALUES ('LB1', '01', '01', '01 01', 'Aushub')");
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var main = new ZenlaVik.frmMain(settings);
+                    var form = Open<ZenlaVik.frmSpecifications>(main, "mnuDatas_Specifications");
+                    OnDialog<ZenlaVik.frmSpecification_Positions>(position =>
+                    {
+                        Type(position, "ptxtDescriptionLine1", "Graben");
+                        Click(position, "btnCheck");
+                    });
+                    Dialogs.Call(form, "cmnuPositions_New_Click", null, EventArgs.Empty);
+                    form.Close();
+                    main.Dispose();
+                });
+                Assert.Equal("1|01 01 1", Scalar(con, "SELECT CONCAT_WS('|', PositionNumber, PosNr) FROM tblSpecification_Positions WHERE IdBook = 'LB1'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
