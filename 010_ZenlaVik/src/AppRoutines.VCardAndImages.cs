@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Win32;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using System.Drawing;
@@ -118,15 +119,15 @@ namespace ZenlaVik
 
                     case "Employees":
                         // The country table is loaded once per call. The country name is found by
-                        // matching the stored IdCountry against the column "Nr". Select returns an
-                        // empty array when no row matches, so indexing [0] then throws.
+                        // matching the stored IdCountry against the column "Nr"; an empty or unknown
+                        // country gives an empty country name.
                         if (mdtCountries == null) { mdtCountries = ((ZenlaVik.Tables.Employees)mclsTableObject).Countries.DataTable(); }
                         lDAdresses.Add(new ZallaFen.VCard.DeliveryAddress()
                         {
                             Street = mclsTableObject.FieldValGet("Street").ToString(),
                             PostalCode = mclsTableObject.FieldValGet("Zip").ToString(),
                             Locality = mclsTableObject.FieldValGet("City").ToString(),
-                            Country = mdtCountries.Select("Nr=" + mclsTableObject.FieldValGet("IdCountry").ToString())[0]["Country"].ToString(),
+                            Country = ZallaFen.DataHandler.CString(mdtCountries.Select("Nr=" + ZallaFen.DataHandler.CInt(mclsTableObject.FieldValGet("IdCountry"))).Select(r => r["Country"]).FirstOrDefault()),
                             DeliveryAddressType = ZallaFen.VCard.AddressType.Work
                         });
                         break;

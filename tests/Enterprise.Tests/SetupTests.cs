@@ -1258,5 +1258,31 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // VCard Export of an employee with no country chosen: the card is still written.
+        [Fact]
+        public void Employee_VCardExportWithoutCountry_WritesTheCard()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
+                File.Delete(file);
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.Empty(texts);
+                Assert.Contains("Hauptstrasse 1", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
     }
 }
