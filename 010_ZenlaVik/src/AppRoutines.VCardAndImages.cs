@@ -90,13 +90,16 @@ namespace ZenlaVik
 
                     case "Adress_Contacts":
                     case "Employees":
-                        if (!String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet("eMailBusiness"))))
+                        // The contacts' mail columns are EmailBusiness/EmailPrivat, the employees'
+                        // eMailBusiness/eMailPrivat.
+                        string sMail = sType == "Employees" ? "eMail" : "Email";
+                        if (!String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet(sMail + "Business"))))
                         {
-                            lAddresses.Add(mclsTableObject.FieldValGet("eMailBusiness").ToString());
+                            lAddresses.Add(mclsTableObject.FieldValGet(sMail + "Business").ToString());
                         }
-                        if (!String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet("eMailPrivat"))))
+                        if (!String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet(sMail + "Privat"))))
                         {
-                            lAddresses.Add(mclsTableObject.FieldValGet("eMailPrivat").ToString());
+                            lAddresses.Add(mclsTableObject.FieldValGet(sMail + "Privat").ToString());
                         }
                         break;
                 }
@@ -412,13 +415,14 @@ namespace ZenlaVik
                                     break;
                                 case "Adress_Contacts":
                                 case "Employees":
-                                    if (String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet("eMailBusiness"))))
+                                    string sMail = sType == "Employees" ? "eMail" : "Email";
+                                    if (String.IsNullOrEmpty(ZallaFen.DataHandler.CString(mclsTableObject.FieldValGet(sMail + "Business"))))
                                     {
-                                        mclsTableObject.FieldValSet("eMailBusiness", clsVCard.EmailAddresses[0]);
+                                        mclsTableObject.FieldValSet(sMail + "Business", clsVCard.EmailAddresses[0]);
                                     }
                                     else
                                     {
-                                        mclsTableObject.FieldValSet("eMailPrivat", clsVCard.EmailAddresses[0]);
+                                        mclsTableObject.FieldValSet(sMail + "Privat", clsVCard.EmailAddresses[0]);
                                     }
                                     break;
                             }

@@ -947,5 +947,56 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Kontakte, Export > VCard of a contact with a business mail: the card carries the mail.
+        [Fact]
+        public void Contact_VCardExport_WritesTheMail()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Anna Mayrhofer.vcf";
+                File.Delete(file);
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname, EmailBusiness) VALUES ('" + form.Adress.ID + "', 'Anna', 'Mayrhofer', 'anna@huber.test')", con).ExecuteNonQuery();
+                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
+                    details.Show();
+                    var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
+                    tree.FocusedNode = tree.Nodes[0];
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(details, "barItemVCardExport_ItemClick", details, null);
+                    details.Close();
+                    form.Close();
+                });
+                Assert.Contains("anna@huber.test", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // Kontakte, Import > VCard of a card with a mail: the contact is stored with the mail.
+        [Fact]
+        public void Contact_VCardImport_StoresTheMail()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Karte.vcf";
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Mayrhofer;Anna;;;\r\nEMAIL:anna@huber.test\r\nEND:VCARD\r\n");
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
+                    details.Show();
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(details, "barItemImportVCard_ItemClick", details, null);
+                    details.Close();
+                    form.Close();
+                });
+                Assert.Equal("anna@huber.test", Scalar(con, "SELECT EmailBusiness FROM tblAdress_Contacts WHERE Surname = 'Mayrhofer'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
