@@ -149,7 +149,7 @@ namespace ZenlaVik
                                 Street = mclsTableObject.FieldValGet("Street").ToString(),
                                 PostalCode = mclsTableObject.FieldValGet("Zip").ToString(),
                                 Locality = mclsTableObject.FieldValGet("City").ToString(),
-                                Country = mdtCountries.Select("Nr=" + mclsTableObject.FieldValGet("IdCountry").ToString())[0]["Country"].ToString(),
+                                Country = ZallaFen.DataHandler.CString(mdtCountries.Select("Nr=" + ZallaFen.DataHandler.CInt(mclsTableObject.FieldValGet("IdCountry"))).Select(r => r["Country"]).FirstOrDefault()),
                                 DeliveryAddressType = ZallaFen.VCard.AddressType.Work
                             });
                         }
@@ -162,7 +162,7 @@ namespace ZenlaVik
                                 Street = mclsTableObject.FieldValGet("StreetPrivat").ToString(),
                                 PostalCode = mclsTableObject.FieldValGet("ZipPrivat").ToString(),
                                 Locality = mclsTableObject.FieldValGet("CityPrivat").ToString(),
-                                Country = mdtCountries.Select("Nr=" + mclsTableObject.FieldValGet("IdCountryPrivat").ToString())[0]["Country"].ToString(),
+                                Country = ZallaFen.DataHandler.CString(mdtCountries.Select("Nr=" + ZallaFen.DataHandler.CInt(mclsTableObject.FieldValGet("IdCountryPrivat"))).Select(r => r["Country"]).FirstOrDefault()),
                                 DeliveryAddressType = ZallaFen.VCard.AddressType.Home
                             });
                         }

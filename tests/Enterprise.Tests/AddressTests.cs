@@ -998,5 +998,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Kontakte, Export > VCard of a contact with a business and a private street but no country
+        // chosen for either: the card is written with both streets.
+        [Fact]
+        public void Contact_VCardExportWithoutCountries_WritesTheCard()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Anna Mayrhofer.vcf";
+                File.Delete(file);
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = NewAddress(settings, "Huber Bau GmbH");
+                    new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname, Street, StreetPrivat) VALUES ('" + form.Adress.ID + "', 'Anna', 'Mayrhofer', 'Hauptplatz 1', 'Gartenweg 3')", con).ExecuteNonQuery();
+                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
+                    details.Show();
+                    var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
+                    tree.FocusedNode = tree.Nodes[0];
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(details, "barItemVCardExport_ItemClick", details, null);
+                    details.Close();
+                    form.Close();
+                });
+                string card = File.ReadAllText(file);
+                Assert.Contains("Hauptplatz 1", card);
+                Assert.Contains("Gartenweg 3", card);
+                settings.CloseConnection();
+            }
+        }
     }
 }
