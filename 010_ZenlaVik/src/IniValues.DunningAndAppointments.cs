@@ -585,11 +585,7 @@ namespace ZenlaVik
             }
         }
 
-        /// <summary>
-        /// The grid compares the current text with this DefaultValue of integer 1, so it decides on
-        /// its own whether "1" counts as the default.
-        /// </summary>
-        [Category("Währungen"), DefaultValue(1), Description("Umrechnungsdivisor - Rechnet Hauptwährung in Währung 2 um"), DisplayName("Divisor")]
+        [Category("Währungen"), DefaultValue("1"), Description("Umrechnungsdivisor - Rechnet Hauptwährung in Währung 2 um"), DisplayName("Divisor")]
         public string CurrencyDivisor
         {
             get
