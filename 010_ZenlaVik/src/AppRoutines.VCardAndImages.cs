@@ -199,7 +199,7 @@ namespace ZenlaVik
                         if (!String.IsNullOrEmpty(s)) { lPhoneNumbers.Add(new ZallaFen.VCard.TelephoneNumber() { PhoneNumber = s, PhoneNumberType = ZallaFen.VCard.TelephoneNumberType.PersonalMobile }); }
                         s = GetValueFromTableObject(mclsTableObject, "PhoneBusiness");
                         if (!String.IsNullOrEmpty(s)) { lPhoneNumbers.Add(new ZallaFen.VCard.TelephoneNumber() { PhoneNumber = s, PhoneNumberType = ZallaFen.VCard.TelephoneNumberType.CellularPhone }); }
-                        s = GetValueFromTableObject(mclsTableObject, "PhonePrivat");
+                        s = GetValueFromTableObject(mclsTableObject, sType == "Employees" ? "PhonePrivate" : "PhonePrivat");
                         if (!String.IsNullOrEmpty(s)) { lPhoneNumbers.Add(new ZallaFen.VCard.TelephoneNumber() { PhoneNumber = s, PhoneNumberType = ZallaFen.VCard.TelephoneNumberType.HomePhone }); }
                         s = GetValueFromTableObject(mclsTableObject, "FaxBusiness");
                         if (!String.IsNullOrEmpty(s)) { lPhoneNumbers.Add(new ZallaFen.VCard.TelephoneNumber() { PhoneNumber = s, PhoneNumberType = ZallaFen.VCard.TelephoneNumberType.PersonalFax }); }
@@ -332,7 +332,8 @@ namespace ZenlaVik
                                                 break;
                                             case "Adress_Contacts":
                                             case "Employees":
-                                                mclsTableObject.FieldValSet("PhonePrivat", clsVCard.PhoneNumber[i].PhoneNumber);
+                                                // The employees' column is PhonePrivate, the contacts' PhonePrivat.
+                                                mclsTableObject.FieldValSet(sType == "Employees" ? "PhonePrivate" : "PhonePrivat", clsVCard.PhoneNumber[i].PhoneNumber);
                                                 break;
                                         }
                                         break;
@@ -393,7 +394,7 @@ namespace ZenlaVik
                                                 }
                                                 else
                                                 {
-                                                    mclsTableObject.FieldValSet("PhonePrivat", clsVCard.PhoneNumber[i].PhoneNumber);
+                                                    mclsTableObject.FieldValSet(sType == "Employees" ? "PhonePrivate" : "PhonePrivat", clsVCard.PhoneNumber[i].PhoneNumber);
                                                 }
                                                 break;
                                         }

@@ -1284,5 +1284,43 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // VCard Export of an employee with a private phone: the card carries the number.
+        [Fact]
+        public void Employee_VCardExport_WritesThePrivatePhone()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, PhonePrivate) VALUES ('1', 'MH', 'Maria', 'Huber', '0732 123456')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
+                File.Delete(file);
+                Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    new ZenlaVik.frmMain(settings);
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
+                    form.Show();
+                    Click(form, "btnNext_Click");
+                    CashBoxTests.WhenFileDialog(file);
+                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
+                    form.Close();
+                });
+                Assert.Contains("0732 123456", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
+
+        // A card with a home phone is imported as an employee with that private phone.
+        [Fact]
+        public void Employee_VCardImport_TakesTheHomePhone()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nTEL;TYPE=HOME:0662 98765\r\nEND:VCARD\r\n");
+                Assert.Equal("0662 98765", Scalar(con, "SELECT PhonePrivate FROM tblEmployees WHERE ID <> 'ADMIN'"));
+                settings.CloseConnection();
+            }
+        }
     }
 }
