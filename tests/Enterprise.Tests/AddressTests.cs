@@ -948,33 +948,6 @@ namespace Enterprise.Tests
             }
         }
 
-        // Kontakte, Export > VCard of a contact with a business mail: the card carries the mail.
-        [Fact]
-        public void Contact_VCardExport_WritesTheMail()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                string file = ZenlaVik.AppSettings.AppPath + "Anna Mayrhofer.vcf";
-                File.Delete(file);
-                Dialogs.Answer(DialogResult.Yes, () =>
-                {
-                    var form = NewAddress(settings, "Huber Bau GmbH");
-                    new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname, EmailBusiness) VALUES ('" + form.Adress.ID + "', 'Anna', 'Mayrhofer', 'anna@huber.test')", con).ExecuteNonQuery();
-                    var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
-                    details.Show();
-                    var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
-                    tree.FocusedNode = tree.Nodes[0];
-                    CashBoxTests.WhenFileDialog(file);
-                    Dialogs.Call(details, "barItemVCardExport_ItemClick", details, null);
-                    details.Close();
-                    form.Close();
-                });
-                Assert.Contains("anna@huber.test", File.ReadAllText(file));
-                settings.CloseConnection();
-            }
-        }
-
         // Kontakte, Import > VCard of a card with a mail: the contact is stored with the mail.
         [Fact]
         public void Contact_VCardImport_StoresTheMail()
@@ -999,8 +972,8 @@ namespace Enterprise.Tests
             }
         }
 
-        // Kontakte, Export > VCard of a contact with a business and a private street but no country
-        // chosen for either: the card is written with both streets.
+        // Kontakte, Export > VCard of a contact with a business mail, a business and a private street
+        // but no country chosen for either: the card is written with the mail and both streets.
         [Fact]
         public void Contact_VCardExportWithoutCountries_WritesTheCard()
         {
@@ -1012,7 +985,7 @@ namespace Enterprise.Tests
                 Dialogs.Answer(DialogResult.Yes, () =>
                 {
                     var form = NewAddress(settings, "Huber Bau GmbH");
-                    new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname, Street, StreetPrivat) VALUES ('" + form.Adress.ID + "', 'Anna', 'Mayrhofer', 'Hauptplatz 1', 'Gartenweg 3')", con).ExecuteNonQuery();
+                    new MySqlCommand("INSERT INTO tblAdress_Contacts (IdAdress, Forename, Surname, EmailBusiness, Street, StreetPrivat) VALUES ('" + form.Adress.ID + "', 'Anna', 'Mayrhofer', 'anna@huber.test', 'Hauptplatz 1', 'Gartenweg 3')", con).ExecuteNonQuery();
                     var details = new ZenlaVik.frmAdressDetails(settings, form.Adress) { SelectedComboValue = 0 };
                     details.Show();
                     var tree = Dialogs.Field<ZallaFen.Controls.IO.SDTreeList>(details, "tvwDetails");
@@ -1025,6 +998,7 @@ namespace Enterprise.Tests
                 string card = File.ReadAllText(file);
                 Assert.Contains("Hauptplatz 1", card);
                 Assert.Contains("Gartenweg 3", card);
+                Assert.Contains("anna@huber.test", card);
                 settings.CloseConnection();
             }
         }

@@ -1163,15 +1163,15 @@ namespace Enterprise.Tests
             }
         }
 
-        // The card's address is the employee's street, zip and city.
+        // The card's address is the employee's street, zip and city, its home phone his private phone.
         [Fact]
         public void Employee_VCardImport_TakesTheZip()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nEMAIL:jb@example.com\r\nADR;TYPE=WORK:;;Getreidegasse 2;Salzburg;;5020;\r\nEND:VCARD\r\n");
-                Assert.Equal("Getreidegasse 2|5020|Salzburg", Scalar(con, "SELECT CONCAT_WS('|', Street, Zip, City) FROM tblEmployees WHERE ID <> 'ADMIN'"));
+                ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nEMAIL:jb@example.com\r\nADR;TYPE=WORK:;;Getreidegasse 2;Salzburg;;5020;\r\nTEL;TYPE=HOME:0662 98765\r\nEND:VCARD\r\n");
+                Assert.Equal("Getreidegasse 2|5020|Salzburg|0662 98765", Scalar(con, "SELECT CONCAT_WS('|', Street, Zip, City, PhonePrivate) FROM tblEmployees WHERE ID <> 'ADMIN'"));
                 settings.CloseConnection();
             }
         }
@@ -1259,13 +1259,14 @@ namespace Enterprise.Tests
             }
         }
 
-        // VCard Export of an employee with no country chosen: the card is still written.
+        // VCard Export of an employee with no country chosen: the card is still written, with his
+        // private phone.
         [Fact]
         public void Employee_VCardExportWithoutCountry_WritesTheCard()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
-                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz')", con).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City, PhonePrivate) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz', '0732 123456')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
                 string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
                 File.Delete(file);
@@ -1280,45 +1281,9 @@ namespace Enterprise.Tests
                     form.Close();
                 });
                 Assert.Empty(texts);
-                Assert.Contains("Hauptstrasse 1", File.ReadAllText(file));
-                settings.CloseConnection();
-            }
-        }
-
-        // VCard Export of an employee with a private phone: the card carries the number.
-        [Fact]
-        public void Employee_VCardExport_WritesThePrivatePhone()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, PhonePrivate) VALUES ('1', 'MH', 'Maria', 'Huber', '0732 123456')", con).ExecuteNonQuery();
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
-                File.Delete(file);
-                Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    new ZenlaVik.frmMain(settings);
-                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
-                    form.Show();
-                    Click(form, "btnNext_Click");
-                    CashBoxTests.WhenFileDialog(file);
-                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
-                    form.Close();
-                });
-                Assert.Contains("0732 123456", File.ReadAllText(file));
-                settings.CloseConnection();
-            }
-        }
-
-        // A card with a home phone is imported as an employee with that private phone.
-        [Fact]
-        public void Employee_VCardImport_TakesTheHomePhone()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                ImportEmployeeCard(settings, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berger;Josef;;;\r\nTEL;TYPE=HOME:0662 98765\r\nEND:VCARD\r\n");
-                Assert.Equal("0662 98765", Scalar(con, "SELECT PhonePrivate FROM tblEmployees WHERE ID <> 'ADMIN'"));
+                string card = File.ReadAllText(file);
+                Assert.Contains("Hauptstrasse 1", card);
+                Assert.Contains("0732 123456", card);
                 settings.CloseConnection();
             }
         }
