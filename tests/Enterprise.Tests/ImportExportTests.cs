@@ -961,31 +961,20 @@ namespace Enterprise.Tests
             }
         }
 
-        // The VAT rate of an EDI document is written as TAX+7+VAT+++:::19 and read back as 19.
+        // The VAT rate of an EDI document (written as TAX+7+VAT+++:::19) and its consignee (as read
+        // from a file's NAD+CN) are written, the consignee with its contacts, and read back.
         [Fact]
-        public void Edi_VatRateReadBackFromItsTaxSegment()
-        {
-            string file = Path.Combine(TempDir(), "orders_7.edi");
-            var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", Tax = 19 };
-            Assert.True(new ZallaFen.EdiFileHandler.Writer(file, document).WriteFile());
-            var reader = new ZallaFen.EdiFileHandler.Reader(file);
-            reader.InitializeProperties();
-            Assert.Equal(19, reader.Document.Tax);
-        }
-
-        // The consignee of an EDI document (as read from a file's NAD+CN) is written with its
-        // contacts and read back.
-        [Fact]
-        public void Edi_ConsigneeWrittenWithItsContacts()
+        public void Edi_VatRateAndConsigneeWithItsContactsReadBack()
         {
             string file = Path.Combine(TempDir(), "orders_7.edi");
             var consignee = new ZallaFen.EdiFileHandler.EdiAdress("Lager Nord", "Weg 3", "4020", "Linz") { PurchaseContact = new ZallaFen.EdiFileHandler.EdiContact("Einkauf", "Maier") };
-            var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", Consignee = consignee };
+            var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", Tax = 19, Consignee = consignee };
             Assert.True(new ZallaFen.EdiFileHandler.Writer(file, document).WriteFile());
             var reader = new ZallaFen.EdiFileHandler.Reader(file);
             reader.InitializeProperties();
             Assert.Equal("Lager Nord|Weg 3|4020|Linz|Maier", reader.Document.Consignee?.Name + "|" + reader.Document.Consignee?.Street + "|" +
                 reader.Document.Consignee?.ZIP + "|" + reader.Document.Consignee?.City + "|" + reader.Document.Consignee?.PurchaseContact?.Name);
+            Assert.Equal(19, reader.Document.Tax);
         }
 
         // An order line's quantity without a unit (QTY+21:48, as EANCOM writes it) is read.

@@ -1116,21 +1116,28 @@ namespace Enterprise.Tests
             {
                 new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City, IdCountry) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz', '40')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
-                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    new ZenlaVik.frmMain(settings);
-                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
-                    form.Show();
-                    Click(form, "btnNext_Click");
-                    CashBoxTests.WhenFileDialog(file);
-                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
-                    form.Close();
-                });
-                Assert.Empty(texts);
-                Assert.Contains("4020", File.ReadAllText(file));
+                Assert.Contains("4020", ExportEmployeeCard(settings));
                 settings.CloseConnection();
             }
+        }
+
+        // Mitarbeiter, Export > VCard Export of the first employee, with no message; returns the card.
+        static string ExportEmployeeCard(ZenlaVik.AppSettings settings)
+        {
+            string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
+            File.Delete(file);
+            List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+            {
+                new ZenlaVik.frmMain(settings);
+                var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
+                form.Show();
+                Click(form, "btnNext_Click");
+                CashBoxTests.WhenFileDialog(file);
+                Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
+                form.Close();
+            });
+            Assert.Empty(texts);
+            return File.ReadAllText(file);
         }
 
         // Mitarbeiter, Import > VCard Import of a card (from the employees screen with no employee shown).
@@ -1268,20 +1275,7 @@ namespace Enterprise.Tests
             {
                 new MySqlCommand("INSERT INTO tblEmployees (ID, Shortcut, Forename, Surname, Street, Zip, City, PhonePrivate) VALUES ('1', 'MH', 'Maria', 'Huber', 'Hauptstrasse 1', '4020', 'Linz', '0732 123456')", con).ExecuteNonQuery();
                 ZenlaVik.AppSettings settings = Programs.StartMain();
-                string file = ZenlaVik.AppSettings.AppPath + "Maria Huber.vcf";
-                File.Delete(file);
-                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    new ZenlaVik.frmMain(settings);
-                    var form = ZenlaVik.AppRoutines.GetFormByName("frmEmployees", settings);
-                    form.Show();
-                    Click(form, "btnNext_Click");
-                    CashBoxTests.WhenFileDialog(file);
-                    Dialogs.Call(form, "barItemVCardExport_ItemClick", form, null);
-                    form.Close();
-                });
-                Assert.Empty(texts);
-                string card = File.ReadAllText(file);
+                string card = ExportEmployeeCard(settings);
                 Assert.Contains("Hauptstrasse 1", card);
                 Assert.Contains("0732 123456", card);
                 settings.CloseConnection();
