@@ -85,6 +85,17 @@ namespace Enterprise.Tests
             Assert.Equal("MSSQL", ini.GetValue("DatabaseType", ""));
             Assert.Equal("ConnectionTypeSQLNative", ini.GetValue("ConnectionType", ""));
         }
+
+        // A schema step that fails (here: no Access file open, as after an ACE driver that did not
+        // load) is reported to the caller, which then stops before the data, relations and ini.
+        [Fact]
+        public void Access2Sql_StopsWhenTheSchemaCannotBeCreated()
+        {
+            var mySql = new Access2MySqlServer.clsAccess2MySqlServer { msDatabaseName = "zenlavik_neu" };
+            var sqlServer = new a2s::Access2SqlServer.clsAccess2SqlServer { msDatabaseName = "ZenlaVik" };
+            Assert.StartsWith("Fehler beim Anlegen des Datenbankschemas", Assert.ThrowsAny<Exception>(() => mySql.MySqlServerCreateDatabaseSchema()).Message);
+            Assert.StartsWith("Fehler beim Anlegen des Datenbankschemas", Assert.ThrowsAny<Exception>(() => sqlServer.SqlServerCreateDatabaseSchema()).Message);
+        }
     }
 
     [Collection("Database")]

@@ -638,7 +638,7 @@ public class clsAccess2MySqlServer
     }
     catch (Exception ex)
 		{
-      System.Console.WriteLine(ex.Message);
+      throw new Exception("Fehler beim Anlegen des Datenbankschemas :\n" + ex.Message);
 		}
     finally
     {
@@ -727,7 +727,7 @@ public class clsAccess2MySqlServer
     }
     catch (Exception ex)
 		{
-      System.Console.WriteLine(ex.Message);
+      throw new Exception("Fehler beim Anlegen der Beziehungen :\n" + ex.Message);
 		}
   }
 
@@ -828,7 +828,7 @@ public class clsAccess2MySqlServer
     }
     catch (Exception ex)
 		{
-			System.Console.WriteLine(ex.Message);
+			throw new Exception("Fehler beim Übernehmen der Daten :\n" + ex.Message);
 		}
     finally
     {

@@ -678,7 +678,7 @@ namespace Access2SqlServer
 			}
 			catch (Exception e)
 			{
-				System.Console.WriteLine(e.Message);
+				throw new Exception("Fehler beim Anlegen des Datenbankschemas :\n" + e.Message);
 			}
 			finally
 			{
@@ -809,7 +809,7 @@ namespace Access2SqlServer
 			}
 			catch (Exception e)
 			{
-				System.Console.WriteLine(e.Message);
+				throw new Exception("Fehler beim Anlegen der Beziehungen :\n" + e.Message);
 			}
 		}
 
@@ -960,7 +960,7 @@ namespace Access2SqlServer
 			}
 			catch (Exception e)
 			{
-				System.Console.WriteLine(e.Message);
+				throw new Exception("Fehler beim Übernehmen der Daten :\n" + e.Message);
 			}
 			finally
 			{
