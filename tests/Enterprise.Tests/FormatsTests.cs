@@ -205,5 +205,33 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { pdf }, Directory.GetFiles(Path.GetDirectoryName(pdf)));
             Assert.Equal("%PDF-1.4 kaputt", File.ReadAllText(pdf));
         }
+
+        // An 8-bit grey picture stored Flate-compressed keeps its greys when it is read back.
+        [Fact]
+        public void Pdf_GreyFlateImageKeepsItsGreys()
+        {
+            string pdf = Temp("grau.pdf");
+            var doc = new PdfDocument();
+            PdfPage page = doc.AddPage();
+            var image = new PdfDictionary(doc);
+            image.Elements["/Type"] = new PdfName("/XObject");
+            image.Elements["/Subtype"] = new PdfName("/Image");
+            image.Elements["/Width"] = new PdfInteger(8);
+            image.Elements["/Height"] = new PdfInteger(2);
+            image.Elements["/ColorSpace"] = new PdfName("/DeviceGray");
+            image.Elements["/BitsPerComponent"] = new PdfInteger(8);
+            image.Elements["/Filter"] = new PdfName("/FlateDecode");
+            image.CreateStream(new PdfSharp.Pdf.Filters.FlateDecode().Encode(new byte[] { 0, 32, 64, 96, 128, 160, 192, 255, 255, 200, 150, 100, 50, 25, 10, 0 }, PdfFlateEncodeMode.Default));
+            doc.Internals.AddObject(image);
+            var xObjects = new PdfDictionary(doc);
+            xObjects.Elements["/Im0"] = image.Reference;
+            page.Resources.Elements["/XObject"] = xObjects;
+            doc.Save(pdf);
+            System.Collections.Generic.List<System.Drawing.Image> images = null;
+            Assert.Empty(Dialogs.Answer(DialogResult.OK, () => images = SelriTo.PDFHelper.ExtractImages(pdf, false, ZallaFen.ExHandler.enuExHandling.ExThrow)));
+            var bmp = (System.Drawing.Bitmap)images.Single();
+            Assert.Equal(System.Drawing.Color.FromArgb(128, 128, 128).ToArgb(), bmp.GetPixel(4, 0).ToArgb());
+            Assert.Equal(System.Drawing.Color.FromArgb(50, 50, 50).ToArgb(), bmp.GetPixel(4, 1).ToArgb());
+        }
     }
 }

@@ -693,6 +693,13 @@ namespace SelriTo
 
             rgb = Enumerable.Reverse(rgb).ToArray();
             var bmp = new Bitmap(width, height, nPixelFormat);
+            if (nPixelFormat == PixelFormat.Format8bppIndexed)
+            {
+                var palette = bmp.Palette;
+                for (var i = 0; i < 256; i++)
+                    palette.Entries[i] = Color.FromArgb(i, i, i);
+                bmp.Palette = palette;
+            }
             var bitmapData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             var stride = (int)Math.Ceiling(width * (nbBitsPerComponent / 8.0));
             for (var i = 0; i < height; i++)
