@@ -206,32 +206,38 @@ namespace Enterprise.Tests
             Assert.Equal("%PDF-1.4 kaputt", File.ReadAllText(pdf));
         }
 
-        // An 8-bit grey picture stored Flate-compressed keeps its greys when it is read back.
+        // Grey pictures stored Flate-compressed, 8 and 1 bit per pixel, keep their pixels when read back.
         [Fact]
-        public void Pdf_GreyFlateImageKeepsItsGreys()
+        public void Pdf_GreyFlateImagesKeepTheirPixels()
         {
-            string pdf = Temp("grau.pdf");
-            var doc = new PdfDocument();
-            PdfPage page = doc.AddPage();
-            var image = new PdfDictionary(doc);
-            image.Elements["/Type"] = new PdfName("/XObject");
-            image.Elements["/Subtype"] = new PdfName("/Image");
-            image.Elements["/Width"] = new PdfInteger(8);
-            image.Elements["/Height"] = new PdfInteger(2);
-            image.Elements["/ColorSpace"] = new PdfName("/DeviceGray");
-            image.Elements["/BitsPerComponent"] = new PdfInteger(8);
-            image.Elements["/Filter"] = new PdfName("/FlateDecode");
-            image.CreateStream(new PdfSharp.Pdf.Filters.FlateDecode().Encode(new byte[] { 0, 32, 64, 96, 128, 160, 192, 255, 255, 200, 150, 100, 50, 25, 10, 0 }, PdfFlateEncodeMode.Default));
-            doc.Internals.AddObject(image);
-            var xObjects = new PdfDictionary(doc);
-            xObjects.Elements["/Im0"] = image.Reference;
-            page.Resources.Elements["/XObject"] = xObjects;
-            doc.Save(pdf);
-            System.Collections.Generic.List<System.Drawing.Image> images = null;
-            Assert.Empty(Dialogs.Answer(DialogResult.OK, () => images = SelriTo.PDFHelper.ExtractImages(pdf, false, ZallaFen.ExHandler.enuExHandling.ExThrow)));
-            var bmp = (System.Drawing.Bitmap)images.Single();
-            Assert.Equal(System.Drawing.Color.FromArgb(128, 128, 128).ToArgb(), bmp.GetPixel(4, 0).ToArgb());
-            Assert.Equal(System.Drawing.Color.FromArgb(50, 50, 50).ToArgb(), bmp.GetPixel(4, 1).ToArgb());
+            System.Drawing.Bitmap Extract(int width, int height, int bits, byte[] data)
+            {
+                string pdf = Temp("grau.pdf");
+                var doc = new PdfDocument();
+                PdfPage page = doc.AddPage();
+                var image = new PdfDictionary(doc);
+                image.Elements["/Type"] = new PdfName("/XObject");
+                image.Elements["/Subtype"] = new PdfName("/Image");
+                image.Elements["/Width"] = new PdfInteger(width);
+                image.Elements["/Height"] = new PdfInteger(height);
+                image.Elements["/ColorSpace"] = new PdfName("/DeviceGray");
+                image.Elements["/BitsPerComponent"] = new PdfInteger(bits);
+                image.Elements["/Filter"] = new PdfName("/FlateDecode");
+                image.CreateStream(new PdfSharp.Pdf.Filters.FlateDecode().Encode(data, PdfFlateEncodeMode.Default));
+                doc.Internals.AddObject(image);
+                var xObjects = new PdfDictionary(doc);
+                xObjects.Elements["/Im0"] = image.Reference;
+                page.Resources.Elements["/XObject"] = xObjects;
+                doc.Save(pdf);
+                System.Collections.Generic.List<System.Drawing.Image> images = null;
+                Assert.Empty(Dialogs.Answer(DialogResult.OK, () => images = SelriTo.PDFHelper.ExtractImages(pdf, false, ZallaFen.ExHandler.enuExHandling.ExThrow)));
+                return (System.Drawing.Bitmap)images.Single();
+            }
+            var grey = Extract(8, 2, 8, new byte[] { 0, 32, 64, 96, 128, 160, 192, 255, 255, 200, 150, 100, 50, 25, 10, 0 });
+            Assert.Equal(System.Drawing.Color.FromArgb(128, 128, 128).ToArgb(), grey.GetPixel(4, 0).ToArgb());
+            Assert.Equal(System.Drawing.Color.FromArgb(50, 50, 50).ToArgb(), grey.GetPixel(4, 1).ToArgb());
+            var blackWhite = Extract(16, 1, 1, new byte[] { 0x80, 0x01 });
+            Assert.Equal("1000000000000001", string.Concat(Enumerable.Range(0, 16).Select(x => blackWhite.GetPixel(x, 0).R > 0 ? "1" : "0")));
         }
     }
 }

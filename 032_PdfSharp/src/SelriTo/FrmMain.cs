@@ -692,6 +692,11 @@ namespace SelriTo
             }
 
             rgb = Enumerable.Reverse(rgb).ToArray();
+            // The turn by 180 degrees below puts the bytes back in order; with one bit per pixel
+            // the bits in each byte must be turned too.
+            if (nbBitsPerComponent == 1)
+                for (var i = 0; i < rgb.Length; i++)
+                    rgb[i] = (byte)Enumerable.Range(0, 8).Sum(bit => ((rgb[i] >> bit) & 1) << (7 - bit));
             var bmp = new Bitmap(width, height, nPixelFormat);
             if (nPixelFormat == PixelFormat.Format8bppIndexed)
             {
