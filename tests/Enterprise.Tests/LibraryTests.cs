@@ -108,5 +108,13 @@ namespace Enterprise.Tests
             ex.HandleException("ignored", ExHandler.enuExHandling.ExIgnore);
             Assert.Equal("fail", Assert.Throws<Exception>(() => ex.HandleException("fail", ExHandler.enuExHandling.ExThrow)).Message);
         }
+
+        // A present-day date with a time of day keeps its minutes in the serial day number.
+        [Fact]
+        public void DateTimeUtilities_ConvertToFloatKeepsTheTimeOfDay()
+        {
+            var date = new DateTime(2026, 3, 4, 10, 0, 0);
+            Assert.Equal(DateTimeUtilities.ConvertToInt(date) + 10 / 24d, DateTimeUtilities.ConvertToFloat(date), 6);
+        }
     }
 }

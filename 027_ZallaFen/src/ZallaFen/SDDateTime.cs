@@ -41,15 +41,16 @@ namespace ZallaFen
             return DataHandler.CDouble(iDays) + (DataHandler.CDouble(iMinutes) / DataHandler.CDouble(1440));
         }
         /// <summary>
-        /// Float counterpart of ConvertToDouble, using the same day-plus-minutes formula.
+        /// Counterpart of ConvertToDouble, using the same day-plus-minutes formula. The result is a
+        /// double: a float near today's day numbers (about 739000) only holds steps of 1/16 day.
         /// </summary>
-        public static float ConvertToFloat(DateTime date)
+        public static double ConvertToFloat(DateTime date)
         {
             DateTime dtStart = new DateTime(1, 1, 1);
             TimeSpan sp = date - dtStart;
             int iDays = (int)sp.TotalDays + 1;
             int iMinutes = (sp.Hours * 60) + sp.Minutes;
-            return DataHandler.CFloat(iDays) + (DataHandler.CFloat(iMinutes) / DataHandler.CFloat(1440));
+            return DataHandler.CDouble(iDays) + (DataHandler.CDouble(iMinutes) / DataHandler.CDouble(1440));
         }
         /// <summary>
         /// Returns the last whole second of the day with milliseconds at zero. A value such as
