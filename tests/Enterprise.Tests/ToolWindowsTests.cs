@@ -268,5 +268,15 @@ namespace Enterprise.Tests
             Assert.DoesNotContain("Registrierung erfolgreich!", texts);
             Assert.Single(texts);
         }
+
+        // A .NET DLL with a type library is registered by the regasm of the runtime MiriRix runs on.
+        [Fact]
+        public void MiriRix_RegistersWithTheRegasmOfItsRuntime()
+        {
+            string dll = typeof(ZallaFen.ParamString).Assembly.Location;
+            string tlb = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tlb");
+            Exception ex = Assert.ThrowsAny<Exception>(() => MiriRix.WelroNo.RegisterDllTlb(dll, tlb, true));
+            Assert.Contains(Path.Combine(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe"), ex.Message);
+        }
     }
 }

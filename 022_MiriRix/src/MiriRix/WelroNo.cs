@@ -250,9 +250,9 @@ namespace MiriRix
                 // /codebase writes the file location into the registry, so the DLL must stay where
                 // it is; /tlb exports the type library to PathTlb.
                 string sargs = "/s /codebase \"" + PathDll + "\" /tlb \"" + PathTlb + "\"";
-                // Fixed path to the .NET 2.0 regasm; on a machine without it Process.Start throws
-                // and the exception is rethrown.
-                string sProzess = @"C:\WINDOWS\Microsoft.NET\Framework\v2.0.50727\regasm.exe";
+                // The regasm of the runtime this program runs on (its folder and bitness); on a
+                // machine without it Process.Start throws and the exception is rethrown.
+                string sProzess = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe");
 
                 ProcessStartInfo Info = new ProcessStartInfo(sProzess);
                 Info.Arguments = sargs;
@@ -331,7 +331,7 @@ namespace MiriRix
             {
                 // PathTlb is never passed on here; only the assembly is unregistered.
                 string sargs = "/s /u \"" + PathDll + "\"";
-                string sProzess = @"C:\WINDOWS\Microsoft.NET\Framework\v2.0.50727\regasm.exe";
+                string sProzess = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe");
 
                 ProcessStartInfo Info = new ProcessStartInfo(sProzess);
 
