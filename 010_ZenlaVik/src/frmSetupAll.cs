@@ -2063,7 +2063,7 @@ namespace ZenlaVik
         {
             try
             {
-                string strTempValue = "";
+                string strTempValue = this.txtValue.Text;
                 string strCategory = "";
                 if (this.sFormType != "Setup")
                 {
@@ -2108,7 +2108,7 @@ namespace ZenlaVik
                                     xslFile.GetDocument();
                                     // A template is accepted only if it has this program's XML
                                     // format and contains the expected root node. Otherwise the
-                                    // message appears and strTempValue stays empty.
+                                    // message appears and the value stays as it was.
                                     if (xslFile.NodeList("StatusSheet").Count != 0)
                                     {
                                         strTempValue = dlgOpen1.FileName;
@@ -2258,9 +2258,7 @@ namespace ZenlaVik
                         break;
                 }
 
-                // Every picker path that reaches this line, including a cancelled file dialog or
-                // an invalid template, overwrites the value. In those cases that means an empty
-                // string.
+                // A cancelled picker or an invalid template leaves the value as it was.
                 this.txtValue.Text = strTempValue;
             }
             catch (System.Exception ex)

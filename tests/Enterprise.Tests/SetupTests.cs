@@ -1281,5 +1281,30 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Kassa Einstellungen, "Standard ID Adresse" after Bearbeiten: the address search closed
+        // without a choice keeps the address stored before.
+        [Fact]
+        public void CashSaleDefaultAddress_SearchClosedWithoutChoice_IsKept()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var form = ZenlaVik.AppRoutines.GetFormByName("frmSetupAll", settings, "CashSale");
+                    form.Show();
+                    Dialogs.Field<ZallaFen.Controls.IO.SDComboBox>(form, "cmbCategories").EditValue = "Standard ID Adresse";
+                    Click(form, "btnEdit_Click");
+                    Set(form, "txtValue", "7");
+                    WhenShown<ZenlaVik.frmAdressSearching>(search => search.Close());
+                    Click(form, "btnOpenFile_Click");
+                    Click(form, "btnCheck_Click");
+                    form.Close();
+                });
+                Assert.Equal("7", settings.IniValues.CashSale_DefaultIdAdress);
+                settings.CloseConnection();
+            }
+        }
     }
 }
