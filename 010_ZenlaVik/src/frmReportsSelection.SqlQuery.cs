@@ -573,9 +573,17 @@ namespace ZenlaVik
 								sSQL += " AND (" + psel4.SqlWhere + ")";
 							}
 
-							if (psel1.SqlWhere != "" && psel2.SqlWhere != "")
+							if (psel1.SqlWhere != "")
 							{
-								sSQL += " AND ((" + psel1.SqlWhere + ") OR (" + psel2.SqlWhere + "))) > 0";
+								sSQL += " AND ((" + psel1.SqlWhere + ")";
+								if (psel2.SqlWhere != "")
+								{
+									sSQL += " OR (" + psel2.SqlWhere + "))) > 0";
+								}
+								else
+								{
+									sSQL += ")) > 0";
+								}
 							}
 							else
 							{

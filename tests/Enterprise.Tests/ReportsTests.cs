@@ -998,5 +998,35 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // Listendruck > Umsätze (Adressen) nach Artikelbewegungen with Zeitraum 2 emptied: only the
+        // address with a movement in Zeitraum 1 is exported.
+        [Fact]
+        public void SalesReport_ByMovementsInTheFirstPeriodOnly_ExportsItsAddress()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Seed(con);
+                DateTime month = DateTime.Today.AddMonths(-13);
+                Exec(con, "INSERT INTO tblArticles_Movements (IdArticle, IdAdress, DateOfMovement, Quantity, PiecePrice, PriceUnit) VALUES " +
+                    "('A1', '1', '" + month.ToString("yyyy-MM") + "-10', 2, 12.5, 1), ('A1', '2', '2020-05-04', 1, 10, 1)");
+                string file = ZenlaVik.AppSettings.AppPath + "Umsatz.csv";
+                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
+                {
+                    var form = (ZenlaVik.frmReportsSelection)ZenlaVik.AppRoutines.GetFormByName("frmReportsSelection", settings, "sales");
+                    form.Show();
+                    Dialogs.Field<ComboBoxEdit>(form, "cmbPriceFormulas").SelectedItem = Dialogs.Field<ComboBoxEdit>(form, "cmbPriceFormulas").Properties.Items.Cast<object>().First(i => i.ToString() == "nach Artikelbewegungen");
+                    Dialogs.Field<ComboBoxEdit>(Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel2"), "cmbFields").SelectedIndex = -1;
+                    WhenFileDialog(file);
+                    Click(form, "btnExport_Click");
+                    form.Close();
+                });
+                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                Assert.Contains("Huber Bau GmbH", File.ReadAllText(file));
+                Assert.DoesNotContain("Hubert Elektro", File.ReadAllText(file));
+                settings.CloseConnection();
+            }
+        }
     }
 }
