@@ -970,10 +970,9 @@ namespace ZenlaVik
 
 			try
 			{
-				// The save prompt appears only if no save has succeeded on this form yet. After
-				// the first successful RecordUpdate, mbRecordUpdated stays true and closing no
-				// longer asks.
-				if (mbRecordUpdated == false && mclsHistory.IsUpdateable)
+				// The save prompt appears while the record is still in edit mode, also after a
+				// save on the way (e-mail, print, attachments); Ok ends the edit mode after its save.
+				if (mclsHistory.IsUpdateable)
 				{
 					switch (mclsAppSettings.ExHandler.DlgSaveChanges())
 					{
@@ -1474,6 +1473,7 @@ namespace ZenlaVik
 		{
 			if (RecordUpdate())
 			{
+				mclsHistory.CancelUpdate();
 				this.Close();
 			}
 		}

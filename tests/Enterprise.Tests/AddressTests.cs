@@ -1002,5 +1002,33 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // An activity saved by its e-mail button and changed afterwards: closing asks to save, and
+        // the change answered with Yes is stored.
+        [Fact]
+        public void HistoryEntry_ChangedAfterTheEmailSave_IsSavedOnClosing()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                new MySqlCommand("INSERT INTO tblConstants (ID, Grouping, Nr, Lettering) VALUES ('ADDHISTTYPE_0001', 'ADDHISTTYPE', '1', 'Besuch')", con).ExecuteNonQuery();
+                ZenlaVik.AppSettings settings = Programs.StartMain();
+                Dialogs.Answer(DialogResult.Yes, () =>
+                {
+                    var activity = new ZenlaVik.Tables.Adress_History(settings.Connection);
+                    activity.Add();
+                    var history = new ZenlaVik.frmAdressHistory(settings, activity);
+                    history.Show();
+                    Set(history, "pcbiHistoryTypes", "1");
+                    Set(history, "ptxtSubject", "Baustelle");
+                    var text = Dialogs.Field<ZallaFen.Controls.IO.SDTextControl>(history, "sdTextControl1").TextControl;
+                    text.Text = "Heizung besichtigt";
+                    Click(history, "btnEmail_Click");
+                    text.Text = "Ventil getauscht";
+                    Click(history, "btnCancel_Click");
+                });
+                Assert.Equal("Ventil getauscht", Scalar(con, "SELECT ReportPlain FROM tblAdress_History").ToString().Trim());
+                settings.CloseConnection();
+            }
+        }
     }
 }
