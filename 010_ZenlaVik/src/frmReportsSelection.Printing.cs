@@ -1839,7 +1839,11 @@ namespace ZenlaVik
                                 // selectors.
                                 strSqlQuery = "SELECT SUM(" + strLineSum + ") AS TurnoverPeriod1, SUM(Quantity) AS QuantityPeriod1 FROM tblArticles_Movements WHERE IsPurchase=" +
                                     ZallaFen.DataHandler.CSqlBool(false, this.mclsAppSettings.mDatabaseType)?.ToString() +
-                                    " AND " + strKeyField + "=@KeyValue AND " + this.psel1.SqlWhere;
+                                    " AND " + strKeyField + "=@KeyValue";
+                                if (this.psel1.SqlWhere != "")
+                                {
+                                    strSqlQuery = strSqlQuery + " AND " + this.psel1.SqlWhere;
+                                }
                                 if (this.psel4.SqlWhere != "")
                                 {
                                     strSqlQuery = strSqlQuery + " AND " + this.psel4.SqlWhere;

@@ -1020,11 +1020,16 @@ namespace Enterprise.Tests
                     Dialogs.Field<ComboBoxEdit>(Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel2"), "cmbFields").SelectedIndex = -1;
                     WhenFileDialog(file);
                     Click(form, "btnExport_Click");
+                    // Zeitraum 1 emptied as well: all movements count.
+                    Dialogs.Field<ComboBoxEdit>(Dialogs.Field<ZallaFen.Controls.SDSelect>(form, "psel1"), "cmbFields").SelectedIndex = -1;
+                    WhenFileDialog(file + ".all.csv");
+                    Click(form, "btnExport_Click");
                     form.Close();
                 });
-                Assert.Equal(new[] { "Export abgeschlossen!" }, texts);
+                Assert.Equal(new[] { "Export abgeschlossen!", "Export abgeschlossen!" }, texts);
                 Assert.Contains("Huber Bau GmbH", File.ReadAllText(file));
                 Assert.DoesNotContain("Hubert Elektro", File.ReadAllText(file));
+                Assert.Contains("2;Hubert Elektro;;Ringstraße 5;1010;Wien;1010 Wien;10;", File.ReadAllText(file + ".all.csv"));
                 settings.CloseConnection();
             }
         }
