@@ -149,7 +149,7 @@ namespace ZallaFen
                 }
                 catch (Exception)
                 {
-                    return null;
+                    throw;
                 }
             }
         }

@@ -147,9 +147,8 @@ namespace ZallaFen
                 }
                 catch (Exception)
                 {
-                    // Any read or decoding failure is reported as null, the same as the end of the
-                    // file.
-                    return null;
+                    // A read or decoding failure is thrown, so it is not taken for the end of the file.
+                    throw;
                 }
             }
 

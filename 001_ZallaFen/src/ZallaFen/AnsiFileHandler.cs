@@ -70,7 +70,7 @@ namespace ZallaFen
 
 			/// <summary>
 			/// Returns one line without its CR LF, decoded with Codepage. Returns null at end of
-			/// file and on any read error; an empty line returns an empty string.
+			/// file; a read error is thrown; an empty line returns an empty string.
 			/// </summary>
 			public string ReadLine()
 			{
@@ -130,7 +130,7 @@ namespace ZallaFen
 				}
 				catch
 				{
-					return(null);
+					throw;
 				}
 			}
 

@@ -58,7 +58,7 @@ public class AnsiFileHandler
     public string ReadLine()
     {
       byte bytCharacter;
-      // A line holds at most 4096 bytes; longer lines raise, and ReadLine then returns null.
+      // A line holds at most 4096 bytes; longer lines raise.
       byte[] bytRecord = new byte[4096];
       int lngCharCounter = 0;
       long lngStartBytes = miBytesRead;
@@ -99,7 +99,7 @@ public class AnsiFileHandler
       }
       catch (Exception)
 			{
-        return null;
+        throw;
 			}
     }
   }

@@ -64,8 +64,8 @@ namespace ZallaFen
 
 			/// <summary>
 			/// Reads bytes up to CR LF or end of file and decodes them with Codepage; a lone CR or
-			/// LF stays in the text. Returns null at end of file or on any error; an empty line
-			/// returns an empty string.
+			/// LF stays in the text. Returns null at end of file and throws on an error; an empty
+			/// line returns an empty string.
 			/// </summary>
 			public string ReadLine()
 			{
@@ -118,7 +118,7 @@ namespace ZallaFen
 				}
 				catch (Exception)
 				{
-					return null;
+					throw;
 				}
 			}
 		}

@@ -113,7 +113,7 @@ namespace ZallaFen
 
         catch
         {
-          return null;
+          throw;
         }
       }
     }
