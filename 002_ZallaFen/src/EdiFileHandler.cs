@@ -1832,6 +1832,9 @@ namespace ZallaFen {
 				if ( string.IsNullOrEmpty( sOrderDate ) == false ) {
 					sReturnString += "DTM+137:" + sOrderDate + ":203'";
 				}
+				if ( string.IsNullOrEmpty( sPlacementDate ) == false ) {
+					sReturnString += "DTM+727:" + sPlacementDate + ":203'";
+				}
 
 				if ( string.IsNullOrEmpty( sTitle ) == false ) {
 					sReturnString += "FTX+AFM+++" + sTitle + "'";
@@ -1917,10 +1920,6 @@ namespace ZallaFen {
 
 				for ( int i=0; i<colRecords.Count; i++ ) {
 					sReturnString += colRecords[i].GetString();
-				}
-
-				if ( string.IsNullOrEmpty( sPlacementDate ) == false ) {
-					sReturnString += "DTM+727:" + sPlacementDate + ":203'";
 				}
 
 				sReturnString += "UNS+S'";
