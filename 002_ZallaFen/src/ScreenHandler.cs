@@ -2982,7 +2982,7 @@ namespace ZallaFen
           if (dateTimePicker.DataField.Length > 0)
           {
             string value = DataHandler.CString(Param.GetValue(dateTimePicker.DataField));
-            // An empty value clears the picker only if it allows null. Otherwise the picker keeps
+            // An empty value clears the picker unless it disallows null. Otherwise the picker keeps
             // its previous date, and its modified flag is left unchanged in both cases.
             if (!string.IsNullOrEmpty(value))
             {
@@ -2995,7 +2995,7 @@ namespace ZallaFen
               }
               dateTimePicker.Modified = false;
             }
-            else if (dateTimePicker.Properties.AllowNullInput == DevExpress.Utils.DefaultBoolean.True)
+            else if (dateTimePicker.Properties.AllowNullInput != DevExpress.Utils.DefaultBoolean.False)
             {
               dateTimePicker.EditValue = null;
             }
@@ -3121,7 +3121,7 @@ namespace ZallaFen
               }
               dateTimePicker.Modified = false;
             }
-            else if (dateTimePicker.Properties.AllowNullInput == DevExpress.Utils.DefaultBoolean.True)
+            else if (dateTimePicker.Properties.AllowNullInput != DevExpress.Utils.DefaultBoolean.False)
             {
               dateTimePicker.EditValue = null;
             }

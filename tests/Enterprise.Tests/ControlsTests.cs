@@ -133,5 +133,26 @@ namespace Enterprise.Tests
             select.TextTo = textTo;
             Assert.Equal(where, select.SqlWhere);
         }
+
+        // A record without a date, shown after one with a date, empties a picker whose null input is left at Default, from
+        // a row as from a parameter string.
+        [Fact]
+        public void ScreenHandler_EmptyDateOfTheNextRecordEmptiesThePicker()
+        {
+            var dt = new DataTable("tblAdress");
+            dt.Columns.Add("Birthday", typeof(System.DateTime));
+            using (var form = new XtraForm())
+            {
+                var birthday = new SDDateTimePicker { DataField = "Birthday" };
+                birthday.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.Default;
+                form.Controls.Add(birthday);
+                ScreenHandler.DisplayDataRowAtForm(form, dt.Rows.Add(new System.DateTime(2020, 1, 1)));
+                ScreenHandler.DisplayDataRowAtForm(form, dt.Rows.Add(System.DBNull.Value));
+                Assert.Null(birthday.EditValue);
+                ScreenHandler.DisplayParamStringAtForm(form, new ParamString("Birthday=2020-01-01"));
+                ScreenHandler.DisplayParamStringAtForm(form, new ParamString("Birthday="));
+                Assert.Null(birthday.EditValue);
+            }
+        }
     }
 }
