@@ -1943,9 +1943,9 @@ namespace ZallaFen {
 					sReturnString += "MOA+128:" + EdiFileHandler.ConvertFromDouble( this.dTotalAmount ) + "'";
 				}
 
-				// Splitting n terminated segments yields n+1 parts, so the value is the number of
-				// segments written so far, including UNA and UNB, plus two.
-				int i2 = sReturnString.Split('\'').Length + 1;
+				// Splitting n terminated segments yields n+1 parts. UNT counts the message from UNH to
+				// UNT itself, so UNA and UNB are left out and UNT is added.
+				int i2 = sReturnString.Split('\'').Length - 2;
 				sReturnString += "UNT+" + i2.ToString() + "+" + this.sMessageReferenceNumber + "'";
 				sReturnString += "UNZ+1+" + sReferenceNumber + "'";
 

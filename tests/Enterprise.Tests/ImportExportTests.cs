@@ -988,14 +988,18 @@ namespace Enterprise.Tests
             Assert.Equal(48, reader.Document.Positions[0].QuantityOrdered);
         }
 
-        // An order written with a line and a placement date: the placement date is read back.
+        // An order written with a line and a placement date: UNT counts the message's segments from
+        // UNH to UNT, and the placement date is read back.
         [Fact]
-        public void Edi_OrderWithALineKeepsItsPlacementDate()
+        public void Edi_OrderWithALineCountsItsSegmentsAndKeepsItsPlacementDate()
         {
             string file = Path.Combine(TempDir(), "orders_7.edi");
             var document = new ZallaFen.EdiFileHandler.EdiDocument { DocumentType = "220", DocNumber = "7", MessageReferenceNumber = "1", PlacementDate = new DateTime(2024, 5, 2) };
             document.Positions.Add(new ZallaFen.EdiFileHandler.EdiLineItem { ArticleNumber = "A1" });
             Assert.True(new ZallaFen.EdiFileHandler.Writer(file, document).WriteFile());
+            List<string> segments = File.ReadAllText(file, Encoding.Default).Split('\'').ToList();
+            int unh = segments.FindIndex(s => s.StartsWith("UNH+")), unt = segments.FindIndex(s => s.StartsWith("UNT+"));
+            Assert.Equal("UNT+" + (unt - unh + 1) + "+1", segments[unt]);
             var reader = new ZallaFen.EdiFileHandler.Reader(file);
             reader.InitializeProperties();
             Assert.Equal(new DateTime(2024, 5, 2), reader.Document.PlacementDate);
