@@ -1606,11 +1606,13 @@ namespace ZallaFen
 					string s = UGLFileHandler.ReplaceSpecialChars(value);
 					int i = s.Length;
 					// Text is split into 40-character lines. Example: 95 characters become 40, 40
-					// and 15. At 40 characters or fewer, lines 2 and 3 are left unchanged; at 80
-					// or fewer, line 3 is left unchanged.
+					// and 15. At 40 characters or fewer, lines 2 and 3 are emptied; at 80 or
+					// fewer, line 3 is emptied.
 					if (i <= 40)
 					{
 						sInfoText1 = s;
+						sInfoText2 = "";
+						sInfoText3 = "";
 					}
 					else
 					{
@@ -1618,6 +1620,7 @@ namespace ZallaFen
 						if (i <= 80)
 						{
 							sInfoText2 = s.Substring(40, i - 40);
+							sInfoText3 = "";
 						}
 						else
 						{

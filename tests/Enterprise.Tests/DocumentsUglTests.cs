@@ -83,5 +83,14 @@ namespace Enterprise.Tests
             var read = new ZallaFen.UGLFileHandler.UGLPosition(pos.GetString());
             Assert.Equal("1|200|Stk", read.Preiseinheit + "|" + read.PositionswertNetto + "|" + read.Mengeneinheit);
         }
+
+        // A short text set on a text record that held a long one is all the record writes.
+        [Fact]
+        public void UglTextPosition_ShortTextReplacesALongOne()
+        {
+            var text = new ZallaFen.UGLFileHandler.UGLTextPosition { InfotextComplete = new string('a', 100) };
+            text.InfotextComplete = "Kurz";
+            Assert.Equal("Kurz", new ZallaFen.UGLFileHandler.UGLTextPosition(text.GetString()).InfotextComplete);
+        }
     }
 }
