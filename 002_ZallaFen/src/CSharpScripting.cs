@@ -27,10 +27,15 @@ namespace ZallaFen
 
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                // Dynamic assemblies throw NotSupportedException on Location. This loop does not
-                // catch that, unlike CompileSource.
-                if (assembly.Location.Length > 0)
-                    cp.ReferencedAssemblies.Add(assembly.Location);
+                try
+                {
+                    if (assembly.Location.Length > 0)
+                        cp.ReferencedAssemblies.Add(assembly.Location);
+                }
+                // Dynamic assemblies throw NotSupportedException on Location; they are skipped, as in CompileSource.
+                catch (NotSupportedException)
+                {
+                }
             }
 
             return c.CompileAssemblyFromFile(cp, filename);

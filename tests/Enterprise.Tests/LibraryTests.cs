@@ -116,5 +116,15 @@ namespace Enterprise.Tests
             var date = new DateTime(2026, 3, 4, 10, 0, 0);
             Assert.Equal(DateTimeUtilities.ConvertToInt(date) + 10 / 24d, DateTimeUtilities.ConvertToFloat(date), 6);
         }
+
+        // A source file compiles while a dynamic assembly (one made at run time) is loaded.
+        [Fact]
+        public void Scripting_FileCompilesBesideADynamicAssembly()
+        {
+            AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("Made"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+            string file = Path.Combine(Path.GetTempPath(), "script.cs");
+            File.WriteAllText(file, "public class Script { public int Two() { return 2; } }");
+            Assert.Empty(CSharpScripting.GetErrorsForFilename(file));
+        }
     }
 }
