@@ -1607,7 +1607,7 @@ namespace ZallaFen
 					int i = s.Length;
 					// Text is split into 40-character lines. Example: 95 characters become 40, 40
 					// and 15. At 40 characters or fewer, lines 2 and 3 are emptied; at 80 or
-					// fewer, line 3 is emptied.
+					// fewer, line 3 is emptied. Text past 120 characters has no room in the record.
 					if (i <= 40)
 					{
 						sInfoText1 = s;
@@ -1625,7 +1625,7 @@ namespace ZallaFen
 						else
 						{
 							sInfoText2 = s.Substring(40, 40);
-							sInfoText3 = s.Substring(80, i - 80);
+							sInfoText3 = s.Substring(80, Math.Min(i - 80, 40));
 						}
 					}
 				}

@@ -84,13 +84,16 @@ namespace Enterprise.Tests
             Assert.Equal("1|200|Stk", read.Preiseinheit + "|" + read.PositionswertNetto + "|" + read.Mengeneinheit);
         }
 
-        // A short text set on a text record that held a long one is all the record writes.
+        // A short text set on a text record that held a long one is all the record writes; a text too long for its three
+        // lines leaves the LV position number in its place.
         [Fact]
         public void UglTextPosition_ShortTextReplacesALongOne()
         {
             var text = new ZallaFen.UGLFileHandler.UGLTextPosition { InfotextComplete = new string('a', 100) };
             text.InfotextComplete = "Kurz";
             Assert.Equal("Kurz", new ZallaFen.UGLFileHandler.UGLTextPosition(text.GetString()).InfotextComplete);
+            text = new ZallaFen.UGLFileHandler.UGLTextPosition { PositionsnummerLV = "LV1", InfotextComplete = new string('a', 130) };
+            Assert.Equal("LV1", new ZallaFen.UGLFileHandler.UGLTextPosition(text.GetString()).PositionsnummerLV);
         }
     }
 }
