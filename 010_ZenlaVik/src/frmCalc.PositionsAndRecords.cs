@@ -664,16 +664,17 @@ namespace ZenlaVik
 				if (mclsDocs.IsNothing) ReadAndDisplayRecord(sCalcID, ExHandler.enuExHandling.Ignore);
 				if (!ChangesUpdated()) return;
 
-				bool bCancel = false;
+				bool bCancel = false, bCorrectStock = false;
 				if (ZallaFen.DataHandler.CBoolean(mclsDocs.StockUpdated))
 				{
-					// With stock updated, Cancel stops the deletion. Any other answer continues.
+					// With stock updated, Cancel stops the deletion and Yes also takes the booked
+					// stock back. Any other answer continues.
 					switch (mclsAppSettings.Question("QstCorrectStock", true))
 					{
 						case DialogResult.Cancel:
 							bCancel = true;break;
 						case DialogResult.Yes:
-							break;
+							bCorrectStock = true;break;
 					}
 				}
 
@@ -681,6 +682,7 @@ namespace ZenlaVik
 				{
 					tra = mclsAppSettings.Connection.BeginTransaction();
 					mclsDocs.Transaction = tra;
+					if (bCorrectStock) mclsDocs.CorrectStock();
 					mclsDocs.Delete(false);
 					tra.Commit();
 					// The variable is cleared after the commit, so the catch block does not roll

@@ -780,5 +780,21 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A booked-out calculation deleted with Ja to "Soll der Lagerstand korrigiert werden?": the 6 x A1 return to the
+        // stock room and the movements go with the calculation.
+        [Fact]
+        public void Calculation_BookedOutDeletedWithStockCorrection_ReturnsTheStock()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                OnNewCalculation(con, calc =>
+                {
+                    Dialogs.Call(calc, "mnuDoc_BookOut_Click", calc, EventArgs.Empty);
+                    Dialogs.Call(calc, "btnDelete_Click", calc, EventArgs.Empty);
+                });
+                Assert.Equal("0/0", Scalar(con, "SELECT CONCAT((SELECT SUM(Stock) FROM tblArticles_Stock WHERE IdArticle='A1'), '/', (SELECT COUNT(*) FROM tblArticles_Movements))"));
+            }
+        }
     }
 }

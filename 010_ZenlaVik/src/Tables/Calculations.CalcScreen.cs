@@ -124,6 +124,17 @@ namespace ZenlaVik.Tables
 			UpdateStatus("CompletelyProcessed", true);
 		}
 
+		/// <summary>Takes back what BookOut booked: the quantities of the calculation's article movements return to the stock, and the movements go.</summary>
+		public void CorrectStock()
+		{
+			foreach (DataRow r in GetTable("SELECT IdArticle, IdStockRoom, Quantity FROM tblArticles_Movements WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", Key()).Rows)
+			{
+				Exec("UPDATE tblArticles SET Stock=Stock-@p1 WHERE ID=@p0", r["IdArticle"], r["Quantity"]);
+				Exec("UPDATE tblArticles_Stock SET Stock=Stock-@p3 WHERE IdCompany=@p0 AND IdArticle=@p1 AND IdStockRoom=@p2", DataHandler.CInt(IdCompany), r["IdArticle"], r["IdStockRoom"], r["Quantity"]);
+			}
+			Exec("DELETE FROM tblArticles_Movements WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2", Key());
+		}
+
 		private void CopyPositions(string toTable, int newCompany, int newType, int newDoc)
 		{
 			DataTable dt = GetTable("SELECT * FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY Line", Key());
