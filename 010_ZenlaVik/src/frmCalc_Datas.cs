@@ -178,9 +178,10 @@ namespace ZenlaVik
 					AdressReadAndDisplay(enuExHandling.Show);
 				}
 
-				// A blocked address throws here. The catch shows the message and returns false, so
-				// nothing is taken over.
-				if (DataHandler.CBoolean(mclsAdress.IsObstructed))
+				// The customer is read again, as the delivery search and ShowAdress reuse the address
+				// record. A blocked customer throws here. The catch shows the message and returns
+				// false, so nothing is taken over.
+				if (mclsAdress.Read(ptxtIdAdress.Text, enuExHandling.ReturnFalse) && DataHandler.CBoolean(mclsAdress.IsObstructed))
                 {
                     mclsAppSettings.ExHandler.ThrowException(enuMsgNoPs.ValueIsObstructed, mclsAdress.ID, mclsAdress.Tablename);
                 }

@@ -796,5 +796,33 @@ namespace Enterprise.Tests
                 Assert.Equal("0/0", Scalar(con, "SELECT CONCAT((SELECT SUM(Stock) FROM tblArticles_Stock WHERE IdArticle='A1'), '/', (SELECT COUNT(*) FROM tblArticles_Movements))"));
             }
         }
+
+        // Head data: the blocked K200 taken as customer, then K100 viewed as the delivery address: OK is still refused,
+        // as the customer is blocked.
+        [Fact]
+        public void Calculation_BlockedCustomerAfterViewingDeliveryAddress_IsRefused()
+        {
+            using (MySqlConnection con = Programs.FreshDatabase())
+            {
+                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                {
+                    ["frmCalc_Datas"] = f =>
+                    {
+                        Exec(con, "INSERT INTO tblAdress (ID, CompanyName1, IsObstructed) VALUES ('K200', 'Gesperrt GmbH', 1)");
+                        SetText(f, "ptxtIdAdress", "K200");
+                        Dialogs.Call(f, "ptxtIdAdress_Leave", f, EventArgs.Empty);
+                        SetText(f, "ptxtIdDeliveryAdress", "K100");
+                        Dialogs.Call(f, "btnShowAdressAlternate_Click", f, EventArgs.Empty);
+                        Ok(f); // refused: the customer is blocked
+                        Dialogs.Call(f, "AdressClear");
+                        SetText(f, "ptxtIdAdress", "K100");
+                        Ok(f);
+                    },
+                    ["frmAdress"] = f => f.Close(),
+                };
+                var texts = OnNewCalculation(con, calc => { }, dialogs: dialogs);
+                Assert.Contains(texts, t => t.StartsWith("Datensatz gesperrt"));
+            }
+        }
     }
 }
