@@ -315,8 +315,8 @@ namespace ZenlaVik
 							if(!string.IsNullOrEmpty(GroupTitle) && GroupTitle != dRow["DescriptionLine1"].ToString() && chkBuildSums.Checked && strPosType != "A")
 							{
 								// An indent-1 group that is itself the current main group gets no
-								// ordinary group sum; its "Summe" line is written with indent 0
-								// below.
+								// ordinary group sum; unless this title is one of its subgroups,
+								// its "Summe" line is written with indent 0 below.
 								if(!(GroupIndent == 1 && GroupTitle == MainGroupLabel))
 								{
 									Line += 1;
@@ -334,6 +334,12 @@ namespace ZenlaVik
 										AddGroupSum(clsDocsMerchandise.Details, Line, "Summe " + MainGroupLabel, 0);
 										intCount += 1;
 									}
+								}
+								else if(ZallaFen.DataHandler.CInt(dRow["Indent"]) <= GroupIndent)
+								{
+									Line += 1;
+									AddGroupSum(clsDocsMerchandise.Details, Line, "Summe " + MainGroupLabel, 0);
+									intCount += 1;
 								}
 							}
 							
