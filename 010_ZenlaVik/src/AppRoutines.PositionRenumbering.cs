@@ -704,6 +704,7 @@ namespace ZenlaVik
                                 if (ctlX == null)
                                     dtblPosData.Rows[ir]["IdVAT"] = sVAT2;
                                 else psPosData.SetValue("IdVAT", sVAT2);
+                                iVAT2 = DataHandler.CInt(sVAT2);
                             }
 
                             int miIncludeSurcharge2 = DataHandler.CInt(psPosData.GetValue("CalcNetPlusSurcharge"));
