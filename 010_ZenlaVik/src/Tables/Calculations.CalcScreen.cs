@@ -208,10 +208,10 @@ namespace ZenlaVik.Tables
 			grid.GetType().GetProperty("DataSource")?.SetValue(grid, dt);
 		}
 
-		/// <summary>The titles (PosType T) of the positions with their Line and Indent.</summary>
+		/// <summary>All positions with their Line and Indent: the convert's main group ends before the next row of its indent.</summary>
 		public DataTable Structure
 		{
-			get { return GetTable("SELECT Line, Indent, DescriptionLine1 FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 AND PosType='T' ORDER BY Line", Key()); }
+			get { return GetTable("SELECT Line, Indent, DescriptionLine1 FROM " + Details.Tablename + " WHERE IdCompany=@p0 AND IdDocType=@p1 AND IdDoc=@p2 ORDER BY Line", Key()); }
 		}
 
 		public int MaxGroupIndent
