@@ -454,9 +454,13 @@ namespace ZenlaVik
 						{
 							if(strPosType == "A")
 							{
-								Line += 1;
-								AddGroupSum(clsDocsMerchandise.Details, Line, "Summe " + GroupTitle, 1);
-								intCount += 1;
+								// As above, a main group without subgroups gets only its indent-0 sum.
+								if(!(GroupIndent == 1 && GroupTitle == MainGroupLabel))
+								{
+									Line += 1;
+									AddGroupSum(clsDocsMerchandise.Details, Line, "Summe " + GroupTitle, 1);
+									intCount += 1;
+								}
 								
 								if(MaxGroupIndent > 1)
 								{

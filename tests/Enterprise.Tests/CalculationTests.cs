@@ -826,7 +826,8 @@ namespace Enterprise.Tests
         }
 
         // Übernehmen into an offer with Gruppensummen: "Rohbau" (Ziegel below it, no sub group) is closed by "Ausbau" with
-        // its sub group "Fenster": Rohbau gets its sum with indent 0 before Ausbau, as Ausbau does at the end.
+        // its sub group "Fenster": Rohbau gets its sum with indent 0 before Ausbau, as Ausbau does before "Dach" (no sub
+        // group either), and Dach at the end, once.
         [Fact]
         public void Calculation_ConvertedWithGroupSums_MainGroupWithoutSubGroupGetsItsSum()
         {
@@ -838,11 +839,11 @@ namespace Enterprise.Tests
                 };
                 OnNewCalculation(con, calc =>
                 {
-                    Exec(con, "INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 3, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations");
+                    Exec(con, "INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 3, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 6, 'T', 1, 'Dach', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 7, 'A', 2, 'Ziegel', 'A1', 1 FROM tblCalculations");
                     Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
                 }, dialogs: dialogs);
-                Assert.Equal("Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0", Scalar(con, "SELECT GROUP_CONCAT(CONCAT(DescriptionLine1, ' ', Indent) ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=10 AND PosType='S'"));
+                Assert.Equal("Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0,Summe Dach 0", Scalar(con, "SELECT GROUP_CONCAT(CONCAT(DescriptionLine1, ' ', Indent) ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=10 AND PosType='S'"));
             }
         }
 
