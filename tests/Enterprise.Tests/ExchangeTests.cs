@@ -349,6 +349,40 @@ namespace Enterprise.Tests
                 listener.Stop();
             }
         }
+
+        // A mail to addresses typed with a space after each separator: every address reaches the
+        // server as it is.
+        [Fact]
+        public void Mail_ToAListOfRecipientsReachesEachOfThem()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            bool data = false;
+            Task<List<string>> server = LocalServers.Serve(listener, "220 localhost ESMTP", line =>
+            {
+                if (data)
+                {
+                    data = line != ".";
+                    return data ? null : "250 queued";
+                }
+                data = line == "DATA";
+                return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : line.StartsWith("RCPT TO: < ") ? "501 bad address" : "250 ok";
+            });
+            try
+            {
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test; max@example.test", CC = "ute@example.test, jan@example.test", TimeoutSec = 20 };
+                smtp.MessageText = "Anbei die Rechnung.";
+                smtp.Connect();
+                smtp.Send();
+                smtp.Disconnect();
+                Assert.True(server.Wait(30000), "SMTP dialogue did not end");
+            }
+            finally
+            {
+                listener.Stop();
+            }
+            Assert.Equal(new[] { "eva", "max", "ute", "jan" }.Select(n => "RCPT TO: <" + n + "@example.test>"), server.Result.Where(l => l.StartsWith("RCPT")));
+        }
     }
 
     // IDS Connect (frmExchangeIDS): the shop posts the cart to the hook URL, where the handler's own

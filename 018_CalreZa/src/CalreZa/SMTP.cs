@@ -309,7 +309,9 @@ namespace CalreZa
 			string sResult;
 
 			// Brackets are added only where they are missing. For example, "a@b" becomes "<a@b>",
-			// and "<a@b>" is returned unchanged.
+			// and "<a@b>" is returned unchanged. The spaces around a listed address ("a@b; c@d")
+			// are not part of it and are dropped.
+			sOrg = sOrg.Trim();
 			if (sOrg.StartsWith("<"))
 			{
 				sResult = sOrg;
