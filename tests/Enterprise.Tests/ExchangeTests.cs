@@ -383,6 +383,31 @@ namespace Enterprise.Tests
             }
             Assert.Equal(new[] { "eva", "max", "ute", "jan" }.Select(n => "RCPT TO: <" + n + "@example.test>"), server.Result.Where(l => l.StartsWith("RCPT")));
         }
+
+        // A quoted-printable mail as the incoming mail stores it: "_" in its text stays, in its
+        // encoded subject it is a space.
+        [Fact]
+        public void Mail_QuotedPrintableTextKeepsItsUnderscores()
+        {
+            string mail = "From: eva@example.test\r\nSubject: =?utf-8?Q?Plan_f=C3=BCr_Bau?=\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\nSiehe plan_2024.pdf =3D Anlage";
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task<List<string>> server = LocalServers.Serve(listener, "+OK POP3 ready", line => line == "RETR 1" ? "+OK\r\n" + mail + "\r\n." : "+OK");
+            try
+            {
+                var pop = new POP3 { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), Loginname = "eva", Password = "geheim", VerifyingCode = "x", TimeoutSec = 20 };
+                pop.Connect();
+                pop.Retrieve(1, false);
+                Assert.Equal("Plan für Bau", pop.Subject);
+                Assert.Equal("Siehe plan_2024.pdf = Anlage", pop.DecodeToString());
+                pop.Disconnect();
+                Assert.True(server.Wait(30000), "POP3 dialogue did not end");
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 
     // IDS Connect (frmExchangeIDS): the shop posts the cart to the hook URL, where the handler's own

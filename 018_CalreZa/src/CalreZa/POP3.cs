@@ -151,7 +151,7 @@ namespace CalreZa {
           System.Text.Encoding enc = mclsStringEncoding.EncodingX(sA[1]);
           if (sA[2].ToUpper() == "Q")
           {
-            arData = mclsStringEncoding.DecodeFromQuotedPrintableString(sA[3]);
+            arData = mclsStringEncoding.DecodeFromQuotedPrintableString(sA[3], true);
             // An empty array passed to TrimEnd trims trailing whitespace.
             sReturn = enc.GetString(arData, 0, arData.Length).TrimEnd(new char[] { });
           }

@@ -29,8 +29,9 @@ namespace ZallaFen
 		}
 
 
-		//Takes QuotedPrintable string an return a byte array
-		public byte[] DecodeFromQuotedPrintableString(string sQP)
+		//Takes QuotedPrintable string an return a byte array. bEncodedWord is set for the text of an
+		//encoded header word (=?charset?Q?text?=), the only place where "_" stands for a space.
+		public byte[] DecodeFromQuotedPrintableString(string sQP, bool bEncodedWord = false)
 		{
 			//can't be larger as sQP (worst case)
 			byte[] buf = new byte[sQP.Length];
@@ -64,9 +65,9 @@ namespace ZallaFen
 							//jump over bytes like '48' =34igen e-mail
 							i = i + 2;
 						}
-						else if (sQP[i] == '_')
+						else if (bEncodedWord && sQP[i] == '_')
 						{
-							buf[count] = 32;	// "_" is a space in QP.
+							buf[count] = 32;	// "_" is a space in an encoded header word.
 						}
 						else
 						{
