@@ -312,8 +312,9 @@ namespace ZallaFen.FTP
                     using (FtpWebResponse responseFileDownload = (FtpWebResponse)request.GetResponse())
                     {
                         Stream responseStream = responseFileDownload.GetResponseStream();
-                        // File.Create truncates an existing file, so overwrite has no effect here.
-                        using (Stream fileStream = File.Create(pathLocalFile))
+                        // Without overwrite an existing local file is kept: CreateNew throws, and
+                        // the error is recorded and rethrown below.
+                        using (Stream fileStream = new FileStream(pathLocalFile, overwrite ? FileMode.Create : FileMode.CreateNew))
                         {
                             responseStream.CopyTo(fileStream);
                         }

@@ -181,6 +181,9 @@ namespace Enterprise.Tests
                 Assert.True(ftp.RenameFile("/beleg.txt", "/beleg1.txt"));
                 Assert.True(ftp.DownloadFile("/beleg1.txt", back));
                 Assert.Equal("Beleg 4711", File.ReadAllText(back));
+                File.WriteAllText(back, "alt");
+                Assert.ThrowsAny<IOException>(() => ftp.DownloadFile("/beleg1.txt", back));
+                Assert.Equal("alt", File.ReadAllText(back));
                 Assert.True(ftp.DeleteFile("/beleg1.txt"));
                 Assert.Empty(server.Files);
                 Assert.Contains("USER user", server.Commands);
