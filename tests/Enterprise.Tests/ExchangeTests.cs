@@ -354,14 +354,16 @@ namespace Enterprise.Tests
         }
 
         // A mail to addresses typed with a space after each separator: every address reaches the
-        // server as it is.
+        // server as it is. Each reply is read whole, also a greeting of two lines that takes two
+        // reads.
         [Fact]
         public void Mail_ToAListOfRecipientsReachesEachOfThem()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             bool data = false;
-            Task<List<string>> server = LocalServers.Serve(listener, "220 localhost ESMTP", line =>
+            var replies = new List<string>();
+            Task<List<string>> server = LocalServers.Serve(listener, "220-localhost ESMTP\r\n220 ready", line =>
             {
                 if (data)
                 {
@@ -373,8 +375,9 @@ namespace Enterprise.Tests
             });
             try
             {
-                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test; max@example.test", CC = "ute@example.test, jan@example.test", TimeoutSec = 20 };
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test; max@example.test", CC = "ute@example.test, jan@example.test", TimeoutSec = 20, ReceiveBufferSize = 16 };
                 smtp.MessageText = "Anbei die Rechnung.";
+                smtp.StatusChanged += (sender, reply) => replies.Add(reply);
                 smtp.Connect();
                 smtp.Send();
                 smtp.Disconnect();
@@ -385,6 +388,8 @@ namespace Enterprise.Tests
                 listener.Stop();
             }
             Assert.Equal(new[] { "eva", "max", "ute", "jan" }.Select(n => "RCPT TO: <" + n + "@example.test>"), server.Result.Where(l => l.StartsWith("RCPT")));
+            Assert.Equal("220-localhost ESMTP\r\n220 ready\r\n", replies.First());
+            Assert.Equal("221 bye\r\n", replies.Last());
         }
 
         // A quoted-printable mail as the incoming mail stores it: "_" in its text stays, in its

@@ -646,16 +646,19 @@ SendData(sData + "\r\n.\r\n");
 			mobjStream.Write(buffer, 0, buffer.Length);
 			
 			
-			// Wait to get the response, otherwise, in some cases an exception is generated, can use a private function to
-			// read and wait for a response.
-			WaitForResponse(ref mobjStream, WaitForAnswerMsec);
-			
 			// Get the response, just read the stream.
 			byte[] Buffer = new byte[ReceiveBufferSize];
-			// The reply is read with one Read call into a buffer of ReceiveBufferSize bytes.
-			// Unused buffer bytes are still decoded into the string.
-			mobjStream.Read(Buffer, 0, ReceiveBufferSize);
-			mstResponse = System.Text.ASCIIEncoding.ASCII.GetString(Buffer, 0, Buffer.Length);
+			// The reply is read until its last line has arrived whole: the line whose code is not
+			// followed by '-', the mark of the other lines of a multi-line reply. Only the bytes
+			// read are decoded.
+			while (!System.Text.RegularExpressions.Regex.IsMatch(mstResponse, @"^\d{3}( [^\n]*)?\r?\n\z", System.Text.RegularExpressions.RegexOptions.Multiline))
+			{
+				// Wait to get the response, otherwise, in some cases an exception is generated, can use a private function to
+				// read and wait for a response.
+				WaitForResponse(ref mobjStream, WaitForAnswerMsec);
+				int iRead = mobjStream.Read(Buffer, 0, ReceiveBufferSize);
+				mstResponse += System.Text.ASCIIEncoding.ASCII.GetString(Buffer, 0, iRead);
+			}
 			
 			// The first three characters must be the numeric reply code. A shorter or non-numeric
 			// reply throws here.
