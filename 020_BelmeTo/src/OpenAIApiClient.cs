@@ -609,7 +609,8 @@ namespace BelmeTo
         }
 
         /// <summary>
-        /// Engines listed in the cases get a chat body that replays the history. All other engines,
+        /// Engines listed in the cases, and any other gpt, o1 or o3 name that GetRequestUrlFromType
+        /// sends to the chat endpoint, get a chat body that replays the history. All other engines,
         /// including the instruct model, use the text template, which sends the prompt alone.
         /// </summary>
         public string GetRequestBody(string prompt, string engine)
@@ -712,6 +713,8 @@ namespace BelmeTo
                     }
                     break;
                 default:
+                    if ((engine.Contains("gpt") && engine != OpenAISupportedEngines.GPT35TurboInstruct) || engine.StartsWith("o1") || engine.StartsWith("o3"))
+                        goto case OpenAISupportedEngines.GPT4o;
                     requestBody = GetRequestBodyTextCompletition(prompt);
                     break;
             }

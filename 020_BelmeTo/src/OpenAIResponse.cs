@@ -165,8 +165,8 @@ namespace BelmeTo
         public const string GPTo1mini = "o1-mini";
         public const string GPTo3mini = "o3-mini";
         /// <summary>
-        /// This name is not among the chat cases in GetRequestBody, so it gets the plain text
-        /// template.
+        /// This name is not among the chat cases in GetRequestBody; as an o1 name it still gets the
+        /// chat body.
         /// </summary>
         public const string GPTo1 = "o1-preview";
 

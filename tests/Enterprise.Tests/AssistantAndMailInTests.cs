@@ -263,5 +263,47 @@ namespace Enterprise.Tests
                 settings.CloseConnection();
             }
         }
+
+        // A gpt model that the client's list lacks, and the chat window's o1-preview, go to the chat
+        // endpoint, and so each takes the chat body with the prompt as its last message.
+        [Fact]
+        public void Assistant_ModelsOffTheListSendTheChatBody()
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + LocalServers.Port(probe) + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            var bodies = new System.Collections.Generic.List<string>();
+            Task server = LocalServers.Run(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    bodies.Add(ctx.Request.Url.AbsolutePath + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"choices\":[{\"index\":0,\"message\":{\"role\":\"assistant\",\"content\":\"Gerne\"},\"finish_reason\":\"stop\"}]}");
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                var client = new BelmeTo.OpenAIApiClient("sk-test", "") { BaseUrl = url };
+                foreach (string model in new[] { "gpt-4.1", "o1-preview" })
+                {
+                    client.Engine = model;
+                    client.GetCompletionResult("Schreibe einen Gruss");
+                }
+                Assert.True(server.Wait(20000), "not every prompt reached the server");
+                Assert.All(bodies, b => Assert.StartsWith("/v1/chat/completions {", b));
+                Assert.All(bodies, b => Assert.Equal("Schreibe einen Gruss", (string)Newtonsoft.Json.Linq.JObject.Parse(b.Substring(b.IndexOf('{')))["messages"].Last["content"]));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }
