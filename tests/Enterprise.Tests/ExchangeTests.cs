@@ -353,16 +353,13 @@ namespace Enterprise.Tests
             }
         }
 
-        // A mail to addresses typed with a space after each separator: every address reaches the
-        // server as it is. Each reply is read whole, also a greeting of two lines that takes two
-        // reads.
-        [Fact]
-        public void Mail_ToAListOfRecipientsReachesEachOfThem()
+        // Sends "Anbei die Rechnung." from hans to eva, set up further by setup, to a small SMTP
+        // server of the test whose greeting takes two lines; returns the lines the server received.
+        static List<string> SendMailSetUp(Action<SMTP> setup)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             bool data = false;
-            var replies = new List<string>();
             Task<List<string>> server = LocalServers.Serve(listener, "220-localhost ESMTP\r\n220 ready", line =>
             {
                 if (data)
@@ -375,9 +372,9 @@ namespace Enterprise.Tests
             });
             try
             {
-                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test; max@example.test", CC = "ute@example.test, jan@example.test", TimeoutSec = 20, ReceiveBufferSize = 16 };
+                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test", TimeoutSec = 20 };
                 smtp.MessageText = "Anbei die Rechnung.";
-                smtp.StatusChanged += (sender, reply) => replies.Add(reply);
+                setup(smtp);
                 smtp.Connect();
                 smtp.Send();
                 smtp.Disconnect();
@@ -387,7 +384,24 @@ namespace Enterprise.Tests
             {
                 listener.Stop();
             }
-            Assert.Equal(new[] { "eva", "max", "ute", "jan" }.Select(n => "RCPT TO: <" + n + "@example.test>"), server.Result.Where(l => l.StartsWith("RCPT")));
+            return server.Result;
+        }
+
+        // A mail to addresses typed with a space after each separator: every address reaches the
+        // server as it is. Each reply is read whole, also a greeting of two lines that takes two
+        // reads.
+        [Fact]
+        public void Mail_ToAListOfRecipientsReachesEachOfThem()
+        {
+            var replies = new List<string>();
+            List<string> dialogue = SendMailSetUp(smtp =>
+            {
+                smtp.SendTo = "eva@example.test; max@example.test";
+                smtp.CC = "ute@example.test, jan@example.test";
+                smtp.ReceiveBufferSize = 16;
+                smtp.StatusChanged += (sender, reply) => replies.Add(reply);
+            });
+            Assert.Equal(new[] { "eva", "max", "ute", "jan" }.Select(n => "RCPT TO: <" + n + "@example.test>"), dialogue.Where(l => l.StartsWith("RCPT")));
             Assert.Equal("220-localhost ESMTP\r\n220 ready\r\n", replies.First());
             Assert.Equal("221 bye\r\n", replies.Last());
         }
@@ -415,6 +429,29 @@ namespace Enterprise.Tests
             {
                 listener.Stop();
             }
+        }
+
+        // A text sent base64 or quoted-printable arrives encoded as its header declares, in lines
+        // of at most 76 characters.
+        [Fact]
+        public void Mail_TextIsSentInTheDeclaredTransferEncoding()
+        {
+            string text = "Grüße zu plan_2024.pdf = Anlage " + new string('x', 80) + " \r\nEnde";
+            Func<CalreZa.CalreZa.enuEncodings, List<string>> body = encoding =>
+            {
+                List<string> dialogue = SendMailSetUp(smtp =>
+                {
+                    smtp.Charset = CalreZa.CalreZa.enuCharsets.UTF_8;
+                    smtp.ContentTransferEncoding = encoding;
+                    smtp.MessageText = text;
+                });
+                Assert.Contains("Content-Transfer-Encoding: " + (encoding == CalreZa.CalreZa.enuEncodings.base64 ? "base64" : "quoted-printable"), dialogue);
+                List<string> lines = dialogue.Skip(dialogue.IndexOf("DATA")).SkipWhile(l => l != "").Skip(1).TakeWhile(l => l != ".").ToList();
+                Assert.All(lines, l => Assert.InRange(l.Length, 0, 76));
+                return lines;
+            };
+            Assert.Equal(text, Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(body(CalreZa.CalreZa.enuEncodings.base64)))));
+            Assert.Equal(text, Encoding.UTF8.GetString(new StringEncoding().DecodeFromQuotedPrintableString(string.Join("\r\n", body(CalreZa.CalreZa.enuEncodings.quoted_printable)))));
         }
     }
 

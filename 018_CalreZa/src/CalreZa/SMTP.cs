@@ -528,7 +528,14 @@ if (msAdditionalHeader.Length > 0)
 
 
 string MessageText;
-
+// The text is sent as the Content-Transfer-Encoding header declares, its bytes in the declared
+// charset.
+string sText = msMessageText;
+Encoding oCharset = mclsStringEncoding.EncodingX(CharsetName(miMsgCharset));
+if (miMsgEncoding == enuEncodings.base64)
+    sText = Convert.ToBase64String(oCharset.GetBytes(msMessageText), Base64FormattingOptions.InsertLineBreaks);
+else if (miMsgEncoding == enuEncodings.quoted_printable)
+    sText = mclsStringEncoding.EncodeToQuotedPrintableString(msMessageText, oCharset);
 
 // Without attachments the message is a single part, so its content headers go straight into the
 // header block.
@@ -539,7 +546,7 @@ if (Attachments.Count == 0)
     MessageBody.Append(MessageContentDeclaration);
     // A blank line ends the header block.
     MessageBody.Append("\r\n");
-    MessageText = msMessageText;
+    MessageText = sText;
 }
 else
 {
@@ -562,7 +569,7 @@ else
     // headers.
     TempBody.Append(MessageContentDeclaration);
     TempBody.Append("\r\n");
-    TempBody.Append(msMessageText + "\r\n");
+    TempBody.Append(sText + "\r\n");
 
 
     foreach (object o in Attachments)

@@ -96,6 +96,36 @@ namespace ZallaFen
 		}
 		
 		
+		// Takes a string and returns it quoted-printable: its bytes in the given encoding, its line
+		// breaks kept as CRLF, longer lines broken by "=" CRLF before 76 characters.
+		public string EncodeToQuotedPrintableString(string sText, Encoding enc)
+		{
+			StringBuilder sb = new StringBuilder();
+			byte[] arData = enc.GetBytes(sText.Replace("\r\n", "\n"));
+			int iLine = 0;
+			for (int i = 0; i < arData.Length; i++)
+			{
+				if (arData[i] == '\n')
+				{
+					sb.Append("\r\n");
+					iLine = 0;
+					continue;
+				}
+				// Printable ASCII stays as it is, except "=" and a space at the end of a line.
+				bool bPlain = (arData[i] > 32 && arData[i] < 127 && arData[i] != '=') || (arData[i] == ' ' && i + 1 < arData.Length && arData[i + 1] != '\n');
+				string sChar = bPlain ? ((char)arData[i]).ToString() : "=" + arData[i].ToString("X2");
+				if (iLine + sChar.Length > 75)
+				{
+					sb.Append("=\r\n");
+					iLine = 0;
+				}
+				sb.Append(sChar);
+				iLine += sChar.Length;
+			}
+			return sb.ToString();
+		}
+
+
 		// Gets a system encoding from codepage
 		public Encoding EncodingX(string sCodepage)
 		{
