@@ -453,6 +453,23 @@ namespace Enterprise.Tests
             Assert.Equal(text, Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(body(CalreZa.CalreZa.enuEncodings.base64)))));
             Assert.Equal(text, Encoding.UTF8.GetString(new StringEncoding().DecodeFromQuotedPrintableString(string.Join("\r\n", body(CalreZa.CalreZa.enuEncodings.quoted_printable)))));
         }
+
+        // Subject and text in ISO-8859-1, as the e-mail screen declares them, are sent in that
+        // charset (the server of the test reads UTF-8, so each Latin-1 umlaut of the text arrives
+        // there as U+FFFD).
+        [Fact]
+        public void Mail_SubjectAndTextAreSentInTheDeclaredCharset()
+        {
+            List<string> dialogue = SendMailSetUp(smtp =>
+            {
+                smtp.SubjectCharset = CalreZa.CalreZa.enuCharsets.ISO_8859_1;
+                smtp.Subject = "Größe";
+                smtp.Charset = CalreZa.CalreZa.enuCharsets.ISO_8859_1;
+                smtp.MessageText = "Grüße";
+            });
+            Assert.Contains("Subject: =?iso-8859-1?B?" + Convert.ToBase64String(Encoding.GetEncoding("iso-8859-1").GetBytes("Größe")) + "?=", dialogue);
+            Assert.Contains("Gr\uFFFD\uFFFDe", dialogue);
+        }
     }
 
     // IDS Connect (frmExchangeIDS): the shop posts the cart to the hook URL, where the handler's own

@@ -269,8 +269,8 @@ namespace CalreZa
 				}
 				else
 				{
-					// Subject-Header need to be encoded in base64
-					msSubject = "=?" + sCharsetName + "?B?" + mclsStringEncoding.EncodeToBase64String(value + DemoNotice) + "?=";
+					// Subject-Header need to be encoded in base64, from its bytes in the charset it names
+					msSubject = "=?" + sCharsetName + "?B?" + Convert.ToBase64String(mclsStringEncoding.EncodingX(sCharsetName).GetBytes(value + DemoNotice)) + "?=";
 				}
 			}
 		}
@@ -645,8 +645,9 @@ SendData(sData + "\r\n.\r\n");
 			// Status Message.
 			string mstResponse = "";
 			
-			// Outgoing text is converted to bytes with the system default code page.
-			byte[] buffer = Encoding.Default.GetBytes(Data);
+			// Outgoing text is converted to bytes in the charset that the Content-Type header
+			// declares; commands and headers are ASCII and come out the same in each of them.
+			byte[] buffer = mclsStringEncoding.EncodingX(CharsetName(miMsgCharset)).GetBytes(Data);
 			
 		
 			// Sending on a live network stream. But also enough with a file.
