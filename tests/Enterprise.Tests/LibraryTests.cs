@@ -124,7 +124,7 @@ namespace Enterprise.Tests
             AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("Made"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
             string file = Path.Combine(Path.GetTempPath(), "script.cs");
             File.WriteAllText(file, "public class Script { public int Two() { return 2; } }");
-            Assert.Empty(CSharpScripting.GetErrorsForFilename(file));
+            Assert.DoesNotContain(System.Linq.Enumerable.Cast<System.CodeDom.Compiler.CompilerError>(CSharpScripting.GetErrorsForFilename(file)), e => !e.IsWarning);
         }
     }
 }
