@@ -825,48 +825,33 @@ namespace Enterprise.Tests
             }
         }
 
-        // Übernehmen into an offer with Gruppensummen: "Rohbau" (Ziegel below it, no sub group) is closed by "Ausbau" with
-        // its sub group "Fenster": Rohbau gets its sum with indent 0 before Ausbau, as Ausbau does before "Dach" (no sub
-        // group either), and Dach at the end, once.
+        // Übernehmen into an offer with Gruppensummen: a main group's sum with indent 0 follows its last line when the next
+        // main group begins, with or without sub groups, and the last main group's comes once at the end.
         [Fact]
-        public void Calculation_ConvertedWithGroupSums_MainGroupWithoutSubGroupGetsItsSum()
+        public void Calculation_ConvertedWithGroupSums_EachMainGroupGetsItsSum()
         {
-            using (MySqlConnection con = Programs.FreshDatabase())
+            string Converted(params string[] sql)
             {
-                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                using (MySqlConnection con = Programs.FreshDatabase())
                 {
-                    ["frmCalc_Convert"] = f => { Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "chkBuildSums").Checked = true; Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
-                };
-                OnNewCalculation(con, calc =>
-                {
-                    Exec(con, "INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 3, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 6, 'T', 1, 'Dach', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 7, 'A', 2, 'Ziegel', 'A1', 1 FROM tblCalculations");
-                    Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
-                }, dialogs: dialogs);
-                Assert.Equal("Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0,Summe Dach 0", Scalar(con, "SELECT GROUP_CONCAT(CONCAT(DescriptionLine1, ' ', Indent) ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=10 AND PosType='S'"));
+                    var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
+                    {
+                        ["frmCalc_Convert"] = f => { Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "chkBuildSums").Checked = true; Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
+                    };
+                    OnNewCalculation(con, calc =>
+                    {
+                        foreach (string s in sql) Exec(con, s);
+                        Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                    }, dialogs: dialogs);
+                    return Scalar(con, "SELECT GROUP_CONCAT(CONCAT(DescriptionLine1, ' ', Indent) ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=10 AND PosType='S'").ToString();
+                }
             }
-        }
-
-        // Übernehmen with Gruppensummen of "Rohbau" (sub group "Keller") and "Ausbau" (sub group "Fenster"): Rohbau's
-        // sum with indent 0 follows Keller's when Ausbau begins, as Ausbau's does at the end.
-        [Fact]
-        public void Calculation_ConvertedWithGroupSums_MainGroupWithSubGroupGetsItsSum()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                var dialogs = new Dictionary<string, Action<Form>>(NewCalculationDialogs)
-                {
-                    ["frmCalc_Convert"] = f => { Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(f, "chkBuildSums").Checked = true; Dialogs.Call(f, "btnCheck_Click", f, EventArgs.Empty); },
-                };
-                OnNewCalculation(con, calc =>
-                {
-                    Exec(con, "UPDATE tblCalculations_Details SET Line=3, Indent=3 WHERE Line=2");
-                    Exec(con, "INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 2, 'T', 2, 'Keller', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 6, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations");
-                    Dialogs.Call(calc, "mnuDoc_Convert_Offer_Click", calc, EventArgs.Empty);
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
-                }, dialogs: dialogs);
-                Assert.Equal("Summe Keller 1,Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0", Scalar(con, "SELECT GROUP_CONCAT(CONCAT(DescriptionLine1, ' ', Indent) ORDER BY Line) FROM tblDocs_Details WHERE IdDocType=10 AND PosType='S'"));
-            }
+            // "Rohbau" (Ziegel below it, no sub group), "Ausbau" with its sub group "Fenster", "Dach" (no sub group).
+            Assert.Equal("Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0,Summe Dach 0", Converted("INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 3, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 6, 'T', 1, 'Dach', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 7, 'A', 2, 'Ziegel', 'A1', 1 FROM tblCalculations"));
+            // "Rohbau" with its sub group "Keller", "Ausbau" with its sub group "Fenster".
+            Assert.Equal("Summe Keller 1,Summe Rohbau 0,Summe Fenster 1,Summe Ausbau 0", Converted("UPDATE tblCalculations_Details SET Line=3, Indent=3 WHERE Line=2",
+                "INSERT INTO tblCalculations_Details (IdCompany, IdDocType, IdDoc, Line, PosType, Indent, DescriptionLine1, IdArticle, TotalQuantity) SELECT IdCompany, 5, 1, 2, 'T', 2, 'Keller', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 4, 'T', 1, 'Ausbau', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 5, 'T', 2, 'Fenster', '999999', 1 FROM tblCalculations UNION ALL SELECT IdCompany, 5, 1, 6, 'A', 3, 'Ziegel', 'A1', 1 FROM tblCalculations"));
         }
     }
 }

@@ -31,15 +31,15 @@ namespace Enterprise.Tests
         }
 
         // Sends a mail with an attachment (none for null) the way the program's mail helper does,
-        // to a small SMTP server of the test; returns the message as it arrived (the lines between
-        // DATA and ".").
-        static List<string> SendMail(string attachment, out List<string> dialogue)
+        // set up further by setup, to a small SMTP server of the test whose greeting takes two
+        // lines; returns the message as it arrived (the lines between DATA and ".").
+        static List<string> SendMail(string attachment, out List<string> dialogue, Action<SMTP> setup = null)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int auth = 0;
             bool data = false;
-            Task<List<string>> server = LocalServers.Serve(listener, "220 localhost ESMTP", line =>
+            Task<List<string>> server = LocalServers.Serve(listener, "220-localhost ESMTP\r\n220 ready", line =>
             {
                 if (data)
                 {
@@ -54,7 +54,7 @@ namespace Enterprise.Tests
                     return "334 VXNlcm5hbWU6";
                 }
                 data = line == "DATA";
-                return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : "250 ok";
+                return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : line.StartsWith("RCPT TO: < ") ? "501 bad address" : "250 ok";
             });
             try
             {
@@ -65,6 +65,7 @@ namespace Enterprise.Tests
                 smtp.ContentTransferEncoding = CalreZa.CalreZa.enuEncodings._8bit;
                 smtp.MessageText = "Anbei die Rechnung.";
                 if (attachment != null) smtp.Attachments.Add(new MailAttachment(attachment));
+                setup?.Invoke(smtp);
                 smtp.Connect();
                 smtp.Send();
                 smtp.Disconnect();
@@ -353,40 +354,6 @@ namespace Enterprise.Tests
             }
         }
 
-        // Sends "Anbei die Rechnung." from hans to eva, set up further by setup, to a small SMTP
-        // server of the test whose greeting takes two lines; returns the lines the server received.
-        static List<string> SendMailSetUp(Action<SMTP> setup)
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            bool data = false;
-            Task<List<string>> server = LocalServers.Serve(listener, "220-localhost ESMTP\r\n220 ready", line =>
-            {
-                if (data)
-                {
-                    data = line != ".";
-                    return data ? null : "250 queued";
-                }
-                data = line == "DATA";
-                return data ? "354 go ahead" : line == "QUIT" ? "221 bye" : line.StartsWith("RCPT TO: < ") ? "501 bad address" : "250 ok";
-            });
-            try
-            {
-                var smtp = new SMTP { MailServer = "127.0.0.1", Mailport = LocalServers.Port(listener), VerifyingCode = "x", From = "hans@example.test", SendTo = "eva@example.test", TimeoutSec = 20 };
-                smtp.MessageText = "Anbei die Rechnung.";
-                setup(smtp);
-                smtp.Connect();
-                smtp.Send();
-                smtp.Disconnect();
-                Assert.True(server.Wait(30000), "SMTP dialogue did not end");
-            }
-            finally
-            {
-                listener.Stop();
-            }
-            return server.Result;
-        }
-
         // A mail to addresses typed with a space after each separator: every address reaches the
         // server as it is. Each reply is read whole, also a greeting of two lines that takes two
         // reads.
@@ -394,7 +361,7 @@ namespace Enterprise.Tests
         public void Mail_ToAListOfRecipientsReachesEachOfThem()
         {
             var replies = new List<string>();
-            List<string> dialogue = SendMailSetUp(smtp =>
+            SendMail(null, out List<string> dialogue, smtp =>
             {
                 smtp.SendTo = "eva@example.test; max@example.test";
                 smtp.CC = "ute@example.test, jan@example.test";
@@ -439,7 +406,7 @@ namespace Enterprise.Tests
             string text = "Grüße zu plan_2024.pdf = Anlage " + new string('x', 80) + " \r\nEnde";
             Func<CalreZa.CalreZa.enuEncodings, List<string>> body = encoding =>
             {
-                List<string> dialogue = SendMailSetUp(smtp =>
+                SendMail(null, out List<string> dialogue, smtp =>
                 {
                     smtp.Charset = CalreZa.CalreZa.enuCharsets.UTF_8;
                     smtp.ContentTransferEncoding = encoding;
@@ -460,7 +427,7 @@ namespace Enterprise.Tests
         [Fact]
         public void Mail_SubjectAndTextAreSentInTheDeclaredCharset()
         {
-            List<string> dialogue = SendMailSetUp(smtp =>
+            SendMail(null, out List<string> dialogue, smtp =>
             {
                 smtp.SubjectCharset = CalreZa.CalreZa.enuCharsets.ISO_8859_1;
                 smtp.Subject = "Größe";
