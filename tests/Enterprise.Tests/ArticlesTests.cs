@@ -189,20 +189,32 @@ namespace Enterprise.Tests
             }
         }
 
+        // Lagerkorrektur: leaving the empty article field, and, for Warenzugang vom Lieferanten, leaving Lieferant with a
+        // number no address has, shows no message and no name of an address read before.
         [Fact]
-        public void StockBooking_LeavingTheEmptyArticleField_ShowsNoMessage()
+        public void StockBooking_LeavingAnEmptyArticleOrAnUnknownAddress_ShowsNoMessage()
         {
             using (MySqlConnection con = Programs.FreshDatabase())
             {
+                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH')");
                 ZenlaVik.AppSettings settings = Programs.StartMain();
+                string name = null;
                 List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
                 {
                     var frm = AppRoutines.GetFormByName("frmStockBooking", settings);
                     frm.Show();
                     Click(frm, "ptxtArticleNr_Leave");
+                    C<DevExpress.XtraEditors.ComboBoxEdit>(frm, "cmbSelection").SelectedIndex = 2;
+                    C<Control>(frm, "ptxtIdAdress").Text = "4711";
+                    Click(frm, "ptxtIdAdress_Leave");
+                    C<Control>(frm, "ptxtIdAdress").Text = "9999";
+                    Dialogs.Call(frm, "AdressClear"); // as typing in the field does
+                    Click(frm, "ptxtIdAdress_Leave");
+                    name = C<Label>(frm, "lblCompanyName1").Text;
                     frm.Close();
                 });
                 Assert.DoesNotContain(texts, t => t.Contains("nicht gefunden"));
+                Assert.Equal("", name);
                 settings.CloseConnection();
             }
         }
@@ -766,35 +778,6 @@ namespace Enterprise.Tests
                 Assert.Equal(15.0, Convert.ToDouble(Scalar(con, "SELECT Stock FROM tblArticles_Stock WHERE IdArticle='A1' AND IdStockRoom='1'")));
                 // Its movement is a purchase with the position's price and the room.
                 Assert.Equal("1 2.5 1 L1", Scalar(con, "SELECT CONCAT_WS(' ', IsPurchase, PiecePrice, IdStockRoom, IdAdress) FROM tblArticles_Movements"));
-                settings.CloseConnection();
-            }
-        }
-
-        // Lagerkorrektur, Warenzugang vom Lieferanten: leaving Lieferant with a number no address has shows no message and
-        // no name of an address read before.
-        [Fact]
-        public void StockBooking_LeavingAnUnknownAddress_ShowsNoMessageAndNoName()
-        {
-            using (MySqlConnection con = Programs.FreshDatabase())
-            {
-                Exec(con, "INSERT INTO tblAdress (ID, CompanyName1) VALUES ('4711', 'Huber GmbH')");
-                ZenlaVik.AppSettings settings = Programs.StartMain();
-                string name = null;
-                List<string> texts = Dialogs.Answer(DialogResult.OK, () =>
-                {
-                    var frm = AppRoutines.GetFormByName("frmStockBooking", settings);
-                    frm.Show();
-                    C<DevExpress.XtraEditors.ComboBoxEdit>(frm, "cmbSelection").SelectedIndex = 2;
-                    C<Control>(frm, "ptxtIdAdress").Text = "4711";
-                    Click(frm, "ptxtIdAdress_Leave");
-                    C<Control>(frm, "ptxtIdAdress").Text = "9999";
-                    Dialogs.Call(frm, "AdressClear"); // as typing in the field does
-                    Click(frm, "ptxtIdAdress_Leave");
-                    name = C<Label>(frm, "lblCompanyName1").Text;
-                    frm.Close();
-                });
-                Assert.DoesNotContain(texts, t => t.Contains("nicht gefunden"));
-                Assert.Equal("", name);
                 settings.CloseConnection();
             }
         }
