@@ -46,7 +46,6 @@ namespace Enterprise.Tests
                     byte[] bytes = Encoding.UTF8.GetBytes(Soap(a.Item2));
                     ctx.Response.StatusCode = a.Item1;
                     ctx.Response.ContentType = "text/xml; charset=utf-8";
-                    ctx.Response.KeepAlive = false; // Mono's listener now and then misses a request on a kept-alive connection
                     ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     ctx.Response.Close();
                 }
