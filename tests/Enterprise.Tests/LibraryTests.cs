@@ -117,6 +117,13 @@ namespace Enterprise.Tests
             Assert.Equal(DateTimeUtilities.ConvertToInt(date) + 10 / 24d, DateTimeUtilities.ConvertToFloat(date), 6);
         }
 
+        // Text with umlauts comes back from its Base64 form as it was.
+        [Fact]
+        public void StringUtilities_Base64KeepsUmlauts()
+        {
+            Assert.Equal("Müller Straße", StringUtilities.Base64StringDecode(StringUtilities.Base64StringEncode("Müller Straße")));
+        }
+
         // A source file compiles while a dynamic assembly (one made at run time) is loaded.
         [Fact]
         public void Scripting_FileCompilesBesideADynamicAssembly()

@@ -908,8 +908,7 @@ namespace ZallaFen
     /// <returns>A Base64 encoded version of the input string.</returns>
     public static string Base64StringEncode(string val)
     {
-      // ASCII turns any non-ASCII char into '?', so decoding does not always give back the input.
-      return Convert.ToBase64String(Encoding.ASCII.GetBytes(val));
+      return Convert.ToBase64String(Encoding.UTF8.GetBytes(val));
     }
     
     /// <summary>
@@ -920,7 +919,7 @@ namespace ZallaFen
     public static string Base64StringDecode(string val)
     {
       var base64EncodedBytes = System.Convert.FromBase64String(val);
-      return System.Text.Encoding.ASCII.GetString(base64EncodedBytes);
+      return System.Text.Encoding.UTF8.GetString(base64EncodedBytes);
     }
 
     /// <summary>
